@@ -1,0 +1,497 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using System.Data.SqlClient;
+
+
+namespace Welsaren
+{
+    public partial class CleanUpData : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// Loads all locations into g5 and styles the grid. Any failure is swallowed, leaving the
+        /// grid as it was.
+        /// </summary>
+        private void showItems()
+        {
+            try
+            {
+
+                SqlDataAdapter da = new SqlDataAdapter();
+                DataSet ds = new DataSet();
+
+                cmdR.CommandText = "select_locationMaster_all";
+                cmdR.Parameters.Clear();
+
+                da.SelectCommand = cmdR;
+                da.Fill(ds);
+                g5.DataSource = ds.Tables[0];
+
+                // RowCount - 1 skips the trailing new-row placeholder. Column 0 is overwritten
+                // with serial numbers 1, 2, 3 in display order.
+                for (int i = 0; i < g5.RowCount - 1; i++)
+                {
+                    g5.Rows[i].Cells[0].Value = (i + 1).ToString();
+                }
+
+                g5.EditMode = DataGridViewEditMode.EditProgrammatically;
+                foreach (DataGridViewColumn col in g5.Columns)
+                {
+                    col.SortMode = DataGridViewColumnSortMode.Programmatic;
+                }
+
+                g5.ColumnHeadersDefaultCellStyle.Font = new Font("Microsoft Sans Serif", 8, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+                g5.ColumnHeadersDefaultCellStyle.WrapMode = DataGridViewTriState.False;
+                g5.ColumnHeadersDefaultCellStyle.Font = new Font("Microsoft Sans Serif", 9, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+                g5.BackgroundColor = this.BackColor;
+                g5.RowsDefaultCellStyle.BackColor = Color.Bisque;
+                g5.AlternatingRowsDefaultCellStyle.BackColor = Color.Beige;
+                g5.CellBorderStyle = DataGridViewCellBorderStyle.None;
+                g5.DefaultCellStyle.SelectionBackColor = Color.Orange;
+                g5.DefaultCellStyle.SelectionForeColor = Color.Yellow;
+
+                g5.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                g5.Columns[0].HeaderText = "S#";
+                g5.Columns[0].Width = 50;
+                g5.Columns[1].HeaderText = "LocationId";
+                // Column 1 carries the LocationId that g5_CellClick reads back into clickedId. It
+                // is kept in the grid but hidden.
+                g5.Columns[1].Width = 0;
+                g5.Columns[2].HeaderText = "HO/Office/Branch";
+                g5.Columns[2].Width = 300;
+                g5.Columns[3].HeaderText = "Address/Particulars";
+                g5.Columns[3].Width = 300;
+
+                g5.Columns[0].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                g5.Columns[1].Visible = false;
+
+            }
+            catch (Exception) { }
+        }
+
+        private void btnAdd_Click(object sender, EventArgs e)
+        {
+            int currId = 0;
+            if (txtLocation.Text.Trim().Equals("")) 
+            {
+                MessageBox.Show(" Name of HO/Branch Missing!", "Check *Compulsory  Entries", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+
+            // When askB4SavingIm is set, answering No cancels before anything is written.
+            if (askB4SavingIm && MessageBox.Show("Continue with Saving?", "Location Details", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) 
+            {
+                return;
+            }
+
+            // Names of three characters or fewer are dropped without any message. This length
+            // counts untrimmed text, while the empty check above trims.
+            if (txtLocation.Text.Length > 3)
+            {
+                // Both stored procedure calls share one transaction, so a location is never
+                // committed without its entryNos row. A failure in either call rolls both back and
+                // shows the error text.
+                SqlTransaction tran = DbModule.con.BeginTransaction();
+                cmdW.Transaction = tran;
+                try
+                {
+                    cmdW.CommandText = "add_edit_locationMaster";
+                    cmdW.Parameters.Clear();
+                    cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = this.clickedId;
+                    cmdW.Parameters.Add("@pLocation", SqlDbType.VarChar, 50).Value = txtLocation.Text;
+                    // An empty address is stored as "NA". A whitespace-only address is stored as
+                    // typed.
+                    cmdW.Parameters.Add("@pFaddress", SqlDbType.VarChar, 200).Value = txtAddress.Text.Equals("") ? "NA" : txtAddress.Text;
+                    // The procedure must return the location id as its scalar result. A null or
+                    // non-numeric result throws here, and the catch rolls back.
+                    currId = int.Parse(cmdW.ExecuteScalar().ToString());
+
+                    // Only a click on btnAdd creates the entryNos row for a new location. Any
+                    // other sender that reaches this handler saves just the location row under
+                    // clickedId.
+                    if (sender == btnAdd)
+                    {// make entry in entryNos
+                        cmdW.CommandText = "add_entryNos_for_Newlocation";
+                        cmdW.Parameters.Clear();
+                        cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = currId;
+                        // The branch letter is the character 64 + currId, so id 1 gives 'A' and id
+                        // 3 gives 'C'. It depends on the id that add_edit_locationMaster returns,
+                        // so this call has to come after that one.
+                        cmdW.Parameters.Add("@pLetter", SqlDbType.Char, 1).Value = ((char)(64 + currId)).ToString();
+                        cmdW.ExecuteNonQuery();
+                    }
+
+                    tran.Commit();
+                    MessageBox.Show("OK..");
+
+                }
+                catch (Exception ee) { tran.Rollback(); MessageBox.Show(ee.Message.ToString()); }
+            }
+        }
+
+        private void btnDelete_Click(object sender, EventArgs e)
+        {
+            // Two confirmations are required before the delete procedure runs.
+            if (MessageBox.Show("Delete Items Details?", txtLocation.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                if (MessageBox.Show("Are you sure?", txtLocation.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                {
+                    SqlTransaction tran = DbModule.con.BeginTransaction();
+                    cmdW.Transaction = tran;
+                    try
+                    {
+                        cmdW.CommandText = "delete_locations_details";
+                        cmdW.Parameters.Clear();
+                        cmdW.Parameters.Add("@pLocationId ", SqlDbType.SmallInt).Value = this.clickedId;
+                        cmdW.ExecuteNonQuery();
+
+                        tran.Commit();
+                        String addon = txtLocation.Text + " Removed Successfuly [Tables affcted: itemsStock itemsBatchStock locations locationMaster itemsShelfLocations]";
+                        MessageBox.Show(addon, "Stock Location Removal!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
+                    catch (Exception ee) { tran.Rollback(); MessageBox.Show(ee.Message.ToString()); }
+                }
+            }
+        }
+
+        private void btnHelp_Click(object sender, EventArgs e)
+        {
+            String hlp = "1. How To Add a New Head Office/Branch Office?" +
+                          "\n\n  (i) Type in Head Office/Branch Office Name,Address." +
+                          "\n  (ii) Click on OK.";
+            String hlp2 = "\n\n\n2. How To Change an Existing Office Details?" +
+                          "\n\n  (i) Select the corresponding S#" +
+                          "\n  (ii) Make Changes." +
+                          "\n  (iii) Finally Click on Edit.";
+            String hlp3 = "\n\n\n3. How To Remove an Office Details?" +
+                          "\n\n  (i) Follow 2(i)" +
+                          "\n  (ii) Click on Remove.";
+
+            MessageBox.Show(hlp + hlp2 + hlp3, "[Help?]");
+        }
+
+        private void g5_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            try
+            {
+                // Rows outside this range are the header (-1) and the new-row placeholder, which
+                // have no location behind them.
+                if (e.RowIndex >= 0 && e.RowIndex < g5.RowCount - 1)
+                {
+                    txtLocation.Text = g5.CurrentRow.Cells[2].Value.ToString();
+                    txtAddress.Text = g5.CurrentRow.Cells[3].Value.ToString();
+                    // clickedId drives the following edit or delete, so Add is disabled once an
+                    // existing location is picked.
+                    this.clickedId = int.Parse(g5.CurrentRow.Cells[1].Value.ToString());
+                    btnAdd.Enabled = false;
+                    btnEdit.Enabled = true;
+                    btnDelete.Enabled = true;
+
+                }
+
+            }
+            catch (Exception) { }
+        }      
+
+        private void g4_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            try
+            {
+                e.Control.KeyPress += new KeyPressEventHandler(g4_KeyPress);
+            }
+            catch (Exception) { }
+        }
+
+        private void g4_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            try
+            {
+                // Upper-casing first lets 'y' and 'n' pass the Y/N test.
+                e.KeyChar = Char.Parse(e.KeyChar.ToString().ToUpper());
+                // Only Y, N and backspace (8) are accepted. Keys are also blocked once the cell
+                // already holds more than one character, and in columns before index 3. If the
+                // cell value is null, ToString throws, the catch leaves Handled false, and the key
+                // goes through.
+                if ((e.KeyChar != 'N' && e.KeyChar != 'Y' && e.KeyChar != 8) || (g4.CurrentCell.Value.ToString().Length > 1 || g4.CurrentCell.ColumnIndex < 3))
+                {
+                    e.Handled = true;
+                }
+            }
+            catch (Exception) { }
+        }
+
+        private void g6_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            try
+            {
+                if (e.RowIndex >= 0 && e.RowIndex < g6.RowCount - 1)
+                {
+                    txtSubMenu.Text = g6.CurrentRow.Cells[2].Value.ToString();
+                    btnSubMenuOk.Enabled = true;
+                }
+            }
+            catch (Exception) { }
+        }
+
+        private void btnSubMenuOk_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                // This runs on cmdT outside any transaction. It renames every menubar row with the
+                // picked displayOrder, which is taken from column 3 of g6.
+                cmdT.CommandText = "update menubar set submenua=@pSubMenu where displayOrder=@pDisplayOrder";
+                cmdT.Parameters.Clear();
+                cmdT.Parameters.AddWithValue("@pSubMenu", txtSubMenu.Text);
+                cmdT.Parameters.AddWithValue("@pDisplayOrder", g6.CurrentRow.Cells[3].Value.ToString());
+                cmdT.ExecuteNonQuery();
+                MessageBox.Show("OK..");
+                // Disabled again so a second click needs a fresh row selection from g6.
+                btnSubMenuOk.Enabled = false;
+            }
+            catch (Exception) { }
+        }
+
+        private void btnMastersOk_Click(object sender, EventArgs e)
+        {
+            DataGridViewRow row;
+            int i = 0;
+            // Clearing and reloading run in one transaction. If any selected table fails to
+            // insert, the clear is rolled back too and the old masters stay.
+            SqlTransaction tran = DbModule.con.BeginTransaction();
+            cmdW.Transaction = tran;
+            try
+            {
+                cmdW.CommandText = "clear_masters_and_reset";
+                cmdW.Parameters.Clear();
+                cmdW.ExecuteNonQuery();
+
+                cmdW.CommandText = "insert_masters_on_tablename";
+                cmdW.Parameters.Clear();
+                // The parameter is added once and only its value changes per row, so the command
+                // text and parameter list stay fixed inside the loop.
+                cmdW.Parameters.Add("@pTableName", SqlDbType.VarChar);
+
+                for (int k = 0; k < g7.RowCount - 1; k++)
+                {
+                    row = g7.Rows[k];
+                    // A row counts as selected when column 3 starts with Y in any case. Null and
+                    // empty cells are skipped. Column 2 holds the table name passed to the
+                    // procedure.
+                    if (row.Cells[3].Value != null && row.Cells[3].Value.ToString() != "" && row.Cells[3].Value.ToString().ToUpper().StartsWith("Y"))
+                    {
+                        cmdW.Parameters[0].Value = row.Cells[2].Value.ToString();
+                        cmdW.ExecuteNonQuery();
+                        // i counts the tables reloaded and is shown in the OK message. For
+                        // example, three rows marked Y shows "OK..[3]".
+                        i++;
+                    }
+                }
+                tran.Commit();
+                MessageBox.Show("OK..[" + i.ToString() + "]");
+            }
+            catch (Exception ee)
+            {
+                tran.Rollback();
+                // An error whose text contains PK or UQ is taken as a key or unique constraint
+                // clash and reported as a duplicate entry. Any other error shows its message.
+                if (ee.ToString().Contains("PK") || ee.ToString().Contains("UQ"))
+                {
+                    MessageBox.Show("Duplicate Entry..", "[Duplicate Entry!]", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
+                else
+                {
+                    MessageBox.Show(ee.Message.ToString());
+                }
+            }
+        }
+
+
+        private void g7_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            try
+            {
+                e.Control.KeyPress += new KeyPressEventHandler(g7_KeyPress);
+            }
+            catch (Exception) { }
+        }
+
+        private void g7_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            try
+            {
+                e.KeyChar = Char.Parse(e.KeyChar.ToString().ToUpper());
+                if ((e.KeyChar != 'N' && e.KeyChar != 'Y' && e.KeyChar != 8) || (g7.CurrentCell.Value.ToString().Length > 1 || g7.CurrentCell.ColumnIndex < 3))
+                {
+                    e.Handled = true;
+                }
+            }
+            catch (Exception) { }
+        }
+
+        private void g8_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            try
+            {
+                e.Control.KeyPress += new KeyPressEventHandler(g8_KeyPress);
+            }
+            catch (Exception) { }
+        }
+
+        private void g8_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            try
+            {
+                e.KeyChar = Char.Parse(e.KeyChar.ToString().ToUpper());
+                if ((e.KeyChar != 'N' && e.KeyChar != 'Y' && e.KeyChar != 8) || (g8.CurrentCell.Value.ToString().Length > 1 || g8.CurrentCell.ColumnIndex < 3))
+                {
+                    e.Handled = true;
+                }
+            }
+            catch (Exception) { }
+        }
+
+        private void g9_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            try
+            {
+                e.Control.KeyPress += new KeyPressEventHandler(g9_KeyPress);
+            }
+            catch (Exception) { }
+        }
+
+        private void g9_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            try
+            {
+                e.KeyChar = Char.Parse(e.KeyChar.ToString().ToUpper());
+                if ((e.KeyChar != 'N' && e.KeyChar != 'Y' && e.KeyChar != 8) || (g9.CurrentCell.Value.ToString().Length > 1 || g9.CurrentCell.ColumnIndex < 3))
+                {
+                    e.Handled = true;
+                }
+            }
+            catch (Exception) { }
+        }
+
+        /// <summary>
+        /// Same clear-then-reload sequence as btnMastersOk_Click, using the masters2Frn procedures
+        /// and the rows of g8.
+        /// </summary>
+        private void btnMastersFrnOk_Click(object sender, EventArgs e)
+        {
+            DataGridViewRow row;
+            int i = 0;
+            SqlTransaction tran = DbModule.con.BeginTransaction();
+            cmdW.Transaction = tran;
+            try
+            {
+                cmdW.CommandText = "clear_masters2Frn_and_reset";
+                cmdW.Parameters.Clear();
+                cmdW.ExecuteNonQuery();
+
+                cmdW.CommandText = "insert_masters2Frn_on_tablename";
+                cmdW.Parameters.Clear();
+                cmdW.Parameters.Add("@pTableName", SqlDbType.VarChar);
+
+                for (int k = 0; k < g8.RowCount - 1; k++)
+                {
+                    row = g8.Rows[k];
+                    if (row.Cells[3].Value != null && row.Cells[3].Value.ToString() != "" && row.Cells[3].Value.ToString().ToUpper().StartsWith("Y"))
+                    {
+                        cmdW.Parameters[0].Value = row.Cells[2].Value.ToString();
+                        cmdW.ExecuteNonQuery();
+                        i++;
+                    }
+                }
+                tran.Commit();
+                MessageBox.Show("OK..[" + i.ToString() + "]");
+            }
+            catch (Exception ee)
+            {
+                tran.Rollback();
+                if (ee.ToString().Contains("PK") || ee.ToString().Contains("UQ"))
+                {
+                    MessageBox.Show("Duplicate Entry..", "[Duplicate Entry!]", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
+                else
+                {
+                    MessageBox.Show(ee.Message.ToString());
+                }
+            }
+        }
+
+        /// <summary>
+        /// Same clear-then-reload sequence as btnMastersOk_Click, using the masters2Local
+        /// procedures and the rows of g9.
+        /// </summary>
+        private void btnMastersLocalOk_Click(object sender, EventArgs e)
+        {
+            DataGridViewRow row;
+            int i = 0;
+            SqlTransaction tran = DbModule.con.BeginTransaction();
+            cmdW.Transaction = tran;
+            try
+            {
+                cmdW.CommandText = "clear_masters2Local_and_reset";
+                cmdW.Parameters.Clear();
+                cmdW.ExecuteNonQuery();
+
+                cmdW.CommandText = "insert_masters2Local_on_tablename";
+                cmdW.Parameters.Clear();
+                cmdW.Parameters.Add("@pTableName", SqlDbType.VarChar);
+
+                for (int k = 0; k < g9.RowCount - 1; k++)
+                {
+                    row = g9.Rows[k];
+                    if (row.Cells[3].Value != null && row.Cells[3].Value.ToString() != "" && row.Cells[3].Value.ToString().ToUpper().StartsWith("Y"))
+                    {
+                        cmdW.Parameters[0].Value = row.Cells[2].Value.ToString();
+                        cmdW.ExecuteNonQuery();
+                        i++;
+                    }
+                }
+                tran.Commit();
+                MessageBox.Show("OK..[" + i.ToString() + "]");
+            }
+            catch (Exception ee)
+            {
+                tran.Rollback();
+                if (ee.ToString().Contains("PK") || ee.ToString().Contains("UQ"))
+                {
+                    MessageBox.Show("Duplicate Entry..", "[Duplicate Entry!]", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
+                else
+                {
+                    MessageBox.Show(ee.Message.ToString());
+                }
+            }
+        }
+
+        /// <summary>
+        /// Only sets the checkboxes. No cleanup runs from this handler.
+        /// </summary>
+        private void btnTickAll_Click(object sender, EventArgs e)
+        {
+            chkInventoryMaster.Checked = true;
+            chkInventoryData.Checked = true;
+            chkHrMaster.Checked = true;
+            chkInventory.Checked = true;
+            chkEmployeeData.Checked = true;
+            chkHrData.Checked = true;
+            chkRemoveComplaintEtc.Checked = true;
+            chkRemoveAccommodationData.Checked = true;
+            chkRemoveHospitalData.Checked = true;
+            chkRemoveLabMasterData.Checked = true;
+            chkRemoeServiceMasterData.Checked = true;
+            chkSurgeryMasterData.Checked = true;
+            chkRemoveAcCustomers.Checked = true;
+            chkCylinderMaster.Checked = true;
+            chkCylinderData.Checked = true;
+            chkResetCompay.Checked = true;
+            chkResetRefNos.Checked = true;
+            chkPlaceCity.Checked = true;
+            chkdeleteWorkOrderData.Checked = true;
+        }
+    }
+}

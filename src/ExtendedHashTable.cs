@@ -1,0 +1,58 @@
+using System;
+using System.Collections;
+
+namespace Welsaren
+{
+    public class ExtendedHashTable : Hashtable
+    {
+        public ExtendedHashTable()
+        {
+        }
+
+        /// <summary>
+        /// Returns the first key, parsed as an integer, whose value equals the given value; 0 if none matches.
+        /// </summary>
+        public int getKeyat(Hashtable tb, Object vlue)
+        {
+            // A key of 0 looks the same as no match.
+            int keley = 0;
+            object g;
+            // Hashtable keys come in no defined order, so when several keys share the value, which
+            // one is returned is unpredictable.
+            foreach (Object k in tb.Keys)
+            {
+                g = tb[k];
+                if (g.Equals(vlue))
+                {
+                    // A matching key whose text is not an integer makes int.Parse throw instead of
+                    // returning 0.
+                    keley = int.Parse(k.ToString());
+                    break;
+                }
+            }
+
+            return keley;
+        }
+
+        /// <summary>
+        /// Returns the first key, as text, whose value equals the given value; an empty string if none matches.
+        /// </summary>
+        public string getKeyat2(Hashtable tb, Object vlue)
+        {
+            string keley = "";
+            object g;
+            foreach (Object k in tb.Keys)
+            {
+                g = tb[k];
+                if (g.Equals(vlue))
+                {
+                    keley = k.ToString();
+                    break;
+                }
+            }
+
+            return keley;
+        }
+
+    }
+}
