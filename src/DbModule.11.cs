@@ -21,7 +21,6 @@ using System.Drawing.Text;
 using System.Drawing.Printing;
 using System.Globalization;
 using System.Runtime.CompilerServices;
-using Shell32;
 using iTextSharp.text.pdf;
 using ExcelLibrary.SpreadSheet;
 

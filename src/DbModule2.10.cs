@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 
 namespace Welsaren
 {
-    public static class DbModule2
+    public static partial class DbModule2
     {
         /// <summary>
         /// Shared command for every step and for checkAndRemoveProc. Because of this, the DROP

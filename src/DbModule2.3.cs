@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Management;
-using WebCam_Capture;
 using System.Net.Mail;
 using Microsoft.Win32;
 using System.Security.Cryptography;

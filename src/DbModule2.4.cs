@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using WebCam_Capture;
 using Microsoft.Win32;
 using System.Net.NetworkInformation;
 using ExcelLibrary.SpreadSheet;

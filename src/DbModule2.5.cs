@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using System.Management;
 using System.Net.Mail;
-using WebCam_Capture;
 
 namespace Welsaren
 {

@@ -18,7 +18,7 @@ namespace Welsaren
             // msg stays "Y" unless a transactional step fails. An exception outside those handlers
             // reaches the outer catch, writes no log row, and still returns "Y".
             string msg = "Y", str = "";
-            string online = DbModule.online;
+            bool online = DbModule.online;
             cmdT = new SqlCommand(); 
             try
                 {

@@ -3,10 +3,9 @@ using System.Linq;
 
 namespace Welsaren
 {
-    public static class DbModule2
+    public static partial class DbModule2
     {
         #region common_db_classes
-        private static System.Data.SqlClient.SqlCommand cmdT;
         public static string getSingleFieldP(string procedureName,string paramName,string paramValue)
         {
             System.Data.SqlClient.SqlCommand cmdT = new System.Data.SqlClient.SqlCommand();

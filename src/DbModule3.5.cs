@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using WpfApplication2.DataLayer;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Net.Mail;

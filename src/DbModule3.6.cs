@@ -9,7 +9,6 @@ using iTextSharp.text.pdf;
 using System.Net.Mail;
 using System.Linq;
 using System.Security.Cryptography;
-using WebCam_Capture;
 using System.Management;
 
 namespace Welsaren

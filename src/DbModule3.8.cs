@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Data.SqlClient;
 using System.Data.OleDb;
-using Core;
 
 
 namespace Welsaren
