@@ -92,7 +92,7 @@ namespace SqlServerStandIn.Engine
             if (errors.Count > 0)
             {
                 var e = errors[0];
-                throw new SqlError(e.Number == 46010 ? 102 : 156, e.Message, 15) { LineNumber = e.Line };
+                throw new SqlError(102, e.Message, 15) { LineNumber = e.Line };
             }
             if (parsed.Count > 5000) parsed.Clear();
             parsed[sql] = script;

@@ -242,12 +242,17 @@ namespace SqlServerStandIn.Engine
                 if (!(s is IfStatement || s is WhileStatement || s is BeginEndBlockStatement || s is TryCatchStatement)) lastError = 0;
                 return f;
             }
-            catch (SqlError e) when (!cancelled)
+            catch (Exception x) when (!cancelled)
             {
+                var e = x as SqlError ?? new SqlError(50000, x.Message);
                 lastError = e.Number;
                 if (e.LineNumber <= 1) e.LineNumber = s.StartLine;
                 if (string.IsNullOrEmpty(e.Procedure)) e.Procedure = frame.Procedure;
-                if (tryDepth > 0 || aborting.Contains(e) || PgErrors.EndsBatch(e)) throw;
+                if (tryDepth > 0 || aborting.Contains(e) || PgErrors.EndsBatch(e))
+                {
+                    if (e == x) throw;
+                    throw e;
+                }
                 client.Error(e);
                 return Flow.Next;
             }
@@ -348,7 +353,7 @@ namespace SqlServerStandIn.Engine
             SqlError error = null;
             tryDepth++;
             try { return ExecList(t.TryStatements); }
-            catch (SqlError e) when (!cancelled) { error = e; }
+            catch (Exception e) when (!cancelled) { error = e as SqlError ?? new SqlError(50000, e.Message); }
             finally { tryDepth--; }
             aborting.Remove(error);
             caught.Push(error);
@@ -572,19 +577,16 @@ namespace SqlServerStandIn.Engine
             if (sp) Raw("SAVEPOINT tsql_statement");
             T r;
             try { r = body(); }
-            catch (PostgresException e)
+            catch (Exception e)
             {
+                if (e is NpgsqlException && !(e is PostgresException) && conn.FullState != System.Data.ConnectionState.Open)
+                    throw new SqlError(0, "The connection to the database broke: " + e.Message, 20);
                 if (sp) Raw("ROLLBACK TO SAVEPOINT tsql_statement; RELEASE SAVEPOINT tsql_statement");
-                if (cancelled || e.SqlState == "57014") throw Cancelled();
-                throw PgErrors.From(e, IsConstraint);
+                if (cancelled || e is OperationCanceledException || e is PostgresException c && c.SqlState == "57014") throw Cancelled();
+                if (e is PostgresException pe) throw PgErrors.From(pe, IsConstraint);
+                if (e is SqlError) throw;
+                throw new SqlError(50000, e.Message);
             }
-            catch (SqlError)
-            {
-                if (sp) Raw("ROLLBACK TO SAVEPOINT tsql_statement; RELEASE SAVEPOINT tsql_statement");
-                throw;
-            }
-            catch (OperationCanceledException) { throw Cancelled(); }
-            catch (NpgsqlException e) { throw new SqlError(0, "The connection to the database broke: " + e.Message, 20); }
             if (sp) Raw("RELEASE SAVEPOINT tsql_statement");
             return r;
         }
@@ -596,15 +598,21 @@ namespace SqlServerStandIn.Engine
             return c.ExecuteScalar() != null;
         }
 
+        static readonly Regex ParameterMark = new Regex(@"(?<![\w$])\$(\d+)", RegexOptions.Compiled);
+
+        /// <summary>The command for a translated statement, its $n bound to the variables it names (those it uses).</summary>
         NpgsqlCommand Command(PgStatement st)
         {
             var cmd = new NpgsqlCommand(st.Sql, conn);
-            foreach (var name in st.Parameters)
+            int used = 0;
+            if (st.Parameters.Count > 0)
+                foreach (Match m in ParameterMark.Matches(st.Sql)) used = Math.Max(used, int.Parse(m.Groups[1].Value));
+            foreach (var name in st.Parameters.Take(used))
             {
                 object v = GetValue(name);
                 var p = new NpgsqlParameter();
                 if (v is DBNull) { p.NpgsqlDbType = Values.PgType(VariableType(name)); p.Value = DBNull.Value; }
-                else p.Value = v is byte b ? (short)b : v is DateTime d ? DateTime.SpecifyKind(d, DateTimeKind.Unspecified) : v;
+                else p.Value = v is byte b ? (short)b : v is bool t ? (short)(t ? 1 : 0) : v is DateTime d ? DateTime.SpecifyKind(d, DateTimeKind.Unspecified) : v;
                 cmd.Parameters.Add(p);
             }
             return cmd;

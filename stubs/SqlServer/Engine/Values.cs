@@ -211,8 +211,7 @@ namespace SqlServerStandIn.Engine
             {
                 case "int": return NpgsqlDbType.Integer;
                 case "bigint": return NpgsqlDbType.Bigint;
-                case "smallint": case "tinyint": return NpgsqlDbType.Smallint;
-                case "bit": return NpgsqlDbType.Boolean;
+                case "smallint": case "tinyint": case "bit": return NpgsqlDbType.Smallint;
                 case "decimal": case "numeric": case "money": case "smallmoney": return NpgsqlDbType.Numeric;
                 case "float": return NpgsqlDbType.Double;
                 case "real": return NpgsqlDbType.Real;
@@ -233,7 +232,7 @@ namespace SqlServerStandIn.Engine
             int pa = 0, pb = 0;
             int par = pgType == null ? -1 : pgType.IndexOf('(');
             if (par >= 0) BaseType(pgType, out pa, out pb);
-            string tb = tsqlType == null ? null : BaseType(tsqlType, out int ta, out int tbb);
+            string tb = tsqlType == null ? null : BaseType(tsqlType, out _, out _);
             BaseType(tsqlType ?? "", out int tA, out int tB);
             switch (tb)
             {
