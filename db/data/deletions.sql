@@ -1,0 +1,4 @@
+-- The itemsMaster row that check4Deletion reads, in the old itemId layout; masterUpdateTables
+-- turns its ids to prodId (which is how the start knows that the migration is done).
+INSERT INTO deletions(tableName,ids,foreignTable,msgs) VALUES('itemsMaster','itemId;itemId;itemId;itemId;itemId;itemId;itemId;itemId;itemId;itemId;itemId;itemId;itemId;itemId;itemId;itemId;itemId','itemsSub;itemsStock;itemsBatchStock;itemsVsSupplier;itemsCatelogCode;itemsXtraNames;bundleSub;consumptionSub;finishedProductsSub;itemsRemarks;materialReturnSub;pOrderSub;prescriptionSub;receiptSub;salesSub;purchaseSub;transferSub','Sub Items;Stock;Batch Stock;Suppliers;Catalogue Codes;Other Names;Bundles;Consumption;Finished Products;Remarks;Material Returns;Purchase Orders;Prescriptions;Stock Receipts;Sales;Purchases;Stock Transfers')
+GO

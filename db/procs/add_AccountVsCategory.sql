@@ -1,0 +1,2 @@
+CREATE PROCEDURE add_AccountVsCategory(@pAccId smallint,@pCatId smallint,@pRpAccount char(1),@pDp smallint=0) as declare @pEntries smallint;set @pEntries=(select accId from AccountVsCategory where accId=@pAccId and catId=@pCatId) if @pEntries is null begin   insert into AccountVsCategory(accId,catId,rpAccount,dp) values(@pAccId,@pCatId,@pRpAccount,@pDp) end update accounts set catId=@pCatId where accId=@pAccId
+GO

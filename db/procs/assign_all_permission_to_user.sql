@@ -1,0 +1,2 @@
+CREATE PROCEDURE assign_all_permission_to_user(@pUserId SMALLINT,@pDesignation VARCHAR(50)='DOCTOR') AS IF @pDesignation = 'DOCTOR'  INSERT INTO userpermissions select @pUserId as userId,permissionId from permissionss  where permissionId in(11,19,29,30,33,60,61,63,67,68,162,172,173,177,178,179,181) ELSE  INSERT INTO userpermissions select @pUserId,permissionId from userpermissions where userId=3
+GO

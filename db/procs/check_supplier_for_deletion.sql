@@ -1,0 +1,2 @@
+CREATE PROCEDURE check_supplier_for_deletion(@pAccId INT)as DECLARE @pCount smallint set @pCount=(select count(*) from purchaseMaster where accId=@pAccId) IF @pCount IS NULL begin set @pCount=(select count(*) from purReturnMaster where accId=@pAccId) IF @pCount IS NULL begin set @pCount=(select count(*) from journal where (debitAccId=@pAccId or creditAccId=@pAccId) and  journalId not in (select journalId from journal where (debitAccId=@pAccId and creditAccId=0) OR debitAccId=0 and creditAccId=@pAccId)) IF @pCount IS NULL SET @pCount=0 end end SELECT @pCount 'entries'
+GO

@@ -1,0 +1,2 @@
+CREATE PROCEDURE get_bank_accounts as declare @pCashAtBankSubheadId smallint,@pBankWithOverDraftSubHeadId smallint set @pCashAtBankSubheadId=(select headId from heads where head='CASH AT BANK' AND headType='U') set @pBankWithOverDraftSubHeadId=(select headId from heads where head='BANK WITH OVERDRAFT' AND headType='U') SELECT account FROM accounts WHERE subHeadId in(@pCashAtBankSubheadId,@pBankWithOverDraftSubHeadId) ORDER BY ACCOUNT
+GO

@@ -1,0 +1,2 @@
+CREATE PROCEDURE get_transaction_summary_accounts(@pCatId smallint) as if @pCatId=0   select accId,account from accounts where account not in('CASH','DEPRECIATION','PROFIT & LOSS ACCOUNT') order by account  else   select a.accId,account from accounts a join AccountVsCategory aw on a.accId=aw.accId where account not in('CASH','DEPRECIATION','PROFIT & LOSS ACCOUNT')    and (aw.catId=@pCatId OR a.catId=@pCatId) order by aw.dp
+GO

@@ -1,0 +1,2 @@
+CREATE PROCEDURE select_employees_on_permission(@pPermission varchar(50),@pUserId smallint) as declare @pPermissionId smallint;SET @pPermissionId=(SELECT permissionId FROM permissionss WHERE permission=@pPermission) select employeeNo,employee from employees e join users u on e.employeeId=u.accId where u.userId in(select userId from userPermissions p where permissionId=@pPermissionId) and u.userId>1 UNION SELECT employeeNo,employee from employees e join users u on e.employeeId=u.accId    WHERE u.userId=@pUserId and @pUserId<2
+GO

@@ -1,0 +1,2 @@
+CREATE PROCEDURE select_menuBarParent_for_cleanUp as select 0 'S#',mp.mainMenu,mp.submenua,mp.displayorder,case when m.displayorder is null then '' else 'Y' end 'yn',mp.formname,permission,mp.toolBarId,mp.menuBarId,mp.typeId, mp.permissionId,p.remarks from menuBarParent mp left join permissionssParent p on mp.permissionId=p.permissionId left join menuBar m on mp.displayorder=m.displayorder order by mp.displayorder
+GO

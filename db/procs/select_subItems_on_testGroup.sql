@@ -1,0 +1,2 @@
+CREATE PROCEDURE select_subItems_on_testGroup(@pTestGroup varchar(50),@pType char(1)='M') AS SELECT lt.labTestId,testCode,testName,CASE WHEN @pType='C' THEN normalValueC WHEN @pType='M' THEN normalValueM ELSE normalValueF END 'normalValue',lu.unit,'' result,'0.00' amount,gm.tgId,normalValueF,normalValueC,0 'cAmountRate' FROM LabTestGroupMaster gm LEFT JOIN LabTestGroupSub gs on gm.tgId=gs.tgId LEFT JOIN LABtests lt on gs.labTestId=lt.labTestId LEFT JOIN LABunits lu on lt.unitId=lu.unitId WHERE gm.testGroup=@pTestGroup order by gs.displayOrder
+GO

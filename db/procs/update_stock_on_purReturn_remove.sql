@@ -1,0 +1,2 @@
+CREATE PROCEDURE update_stock_on_purReturn_remove(@pSrcId int,@pLocationId smallint) as update ik set ik.stockA=ik.stockA+pb.qty from itemsStock ik join (select prodId,sum(quantity+gift) 'qty' from purReturnSub where srcId=@pSrcId group by prodId)pb on ik.prodId=pb.prodId and ik.locationId=@pLocationId update ik set ik.stockA=ik.stockA+pb.qty from itemsbatchstock ik join (select batchId,sum(quantity+gift) 'qty' from purReturnSub where srcId=@pSrcId group by batchId)pb on ik.batchId=pb.batchId
+GO

@@ -1,0 +1,4 @@
+CREATE TABLE WoPurchaseRequestMaster(
+	entryNo varchar(100),
+	srcId int)
+GO

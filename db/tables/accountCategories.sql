@@ -1,0 +1,4 @@
+CREATE TABLE accountCategories(
+	fcategory varchar(100),
+	catId int)
+GO

@@ -1,0 +1,5 @@
+CREATE TABLE accountVsCategory(
+	catId smallint,
+	rpAccount char(1),
+	accId smallint)
+GO

@@ -1,0 +1,16 @@
+CREATE TABLE bedRegister(
+	bedId smallint,
+	ipId int,
+	brId int,
+	Vacated varchar(100),
+	bookingDate smalldatetime,
+	bookingTime varchar(5),
+	feestatus tinyInt,
+	fromDate smalldatetime,
+	fromtime int,
+	lmyDateId int,
+	lmyUserId SMALLINT,
+	roomNo varchar(100),
+	toDate smalldatetime,
+	toTime int)
+GO

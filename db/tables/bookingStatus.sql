@@ -1,0 +1,3 @@
+CREATE TABLE bookingStatus(
+	remarks varchar(100))
+GO

@@ -1,0 +1,4 @@
+CREATE TABLE brandNames(
+	brandId int,
+	brandName varchar(100))
+GO

@@ -1,0 +1,3 @@
+CREATE TABLE cabinets(
+	cabinetId int IDENTITY(1,1))
+GO

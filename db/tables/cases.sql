@@ -1,0 +1,4 @@
+CREATE TABLE cases(
+	caseId int,
+	casee varchar(100))
+GO

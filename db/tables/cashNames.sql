@@ -1,0 +1,15 @@
+CREATE TABLE cashNames(
+	srcId int,
+	fname nvarchar(396),
+	mobile varchar(15),
+	tin varchar(15),
+	Email varchar(100),
+	account int,
+	cst varchar(100),
+	edNo varchar(100),
+	fax varchar(100),
+	locationId SMALLINT,
+	patientId int,
+	phone varchar(15),
+	viaSrcId int)
+GO

@@ -1,0 +1,6 @@
+CREATE TABLE cities(
+	cityId int IDENTITY(1,1),
+	city varchar(50),
+	stateId SMALLINT,
+	fstate varchar(100))
+GO

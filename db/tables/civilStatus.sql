@@ -1,0 +1,4 @@
+CREATE TABLE civilStatus(
+	civilStatusId int,
+	cvStatus char(1))
+GO

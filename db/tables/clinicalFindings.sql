@@ -1,0 +1,3 @@
+CREATE TABLE clinicalFindings(
+	patientId int)
+GO

@@ -1,0 +1,4 @@
+CREATE TABLE companies(
+	companyId int IDENTITY(1,1),
+	companyname varchar (100))
+GO

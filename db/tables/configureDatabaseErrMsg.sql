@@ -1,0 +1,2 @@
+CREATE TABLE configureDatabaseErrMsg(msgId tinyint,errMsg nvarchar(2500))
+GO

@@ -1,0 +1,5 @@
+CREATE TABLE contents(
+	contentId int IDENTITY(1,1),
+	fcontent varchar(100),
+	igid int)
+GO

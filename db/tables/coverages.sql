@@ -1,0 +1,3 @@
+CREATE TABLE coverages(
+	cardNo varchar(100))
+GO

@@ -1,0 +1,23 @@
+CREATE TABLE customers(
+	customer varchar(100),
+	accId int,
+	csb char(1),
+	custNo varchar(15),
+	phone varchar(15),
+	adress varchar(200),
+	localStNo varchar(15),
+	placeId smallint,
+	mobile varchar(15),
+	contactName VARCHAR(200),
+	countryId SMALLINT,
+	emailId VARCHAR(50),
+	fax VARCHAR(50),
+	stateId smallint,
+	ContactdsgnId SMALLINT,
+	account CHAR(1),
+	centralStNo varchar(15),
+	districtId smallint,
+	openingTrays varchar(100),
+	remarks VARCHAR(200),
+	website VARCHAR(50))
+GO

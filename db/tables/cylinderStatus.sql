@@ -1,0 +1,4 @@
+CREATE TABLE cylinderStatus(
+	fstatus char(1),
+	statusId int)
+GO

@@ -1,0 +1,3 @@
+CREATE TABLE dayPlanVsEmployees(
+	patientId int)
+GO

@@ -1,0 +1,4 @@
+CREATE TABLE discharges(
+	ipId int,
+	remarks varchar(100))
+GO

@@ -1,0 +1,16 @@
+CREATE TABLE doctors(
+	doctorId smallint IDENTITY(1,1),
+	categoryId smallint,
+	opDays VARCHAR(200),
+	Wef smalldatetime,
+	consultationFee FLOAT,
+	reValidDays TINYINT,
+	reValidVisits TINYINT,
+	reconsultationFee FLOAT,
+	remarks varchar(200),
+	validDays TINYINT,
+	validVisits TINYINT,
+	visitFee FLOAT,
+	cfId int,
+	employee varchar(100))
+GO

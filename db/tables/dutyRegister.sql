@@ -1,0 +1,10 @@
+CREATE TABLE dutyRegister(
+	employeeId int,
+	dutyDate smalldatetime,
+	dutyId int,
+	dutyYfs float,
+	lmyDateId smalldatetime,
+	lmyUserId int,
+	sessionId int,
+	registerid int)
+GO

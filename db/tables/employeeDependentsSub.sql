@@ -1,0 +1,3 @@
+CREATE TABLE employeeDependentsSub(
+	employeeId int)
+GO

@@ -1,0 +1,3 @@
+CREATE TABLE employeeEducationSub(
+	employeeId int)
+GO

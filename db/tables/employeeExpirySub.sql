@@ -1,0 +1,3 @@
+CREATE TABLE employeeExpirySub(
+	employeeId int)
+GO

@@ -1,0 +1,3 @@
+CREATE TABLE employeeIqamaSub(
+	employeeId int)
+GO

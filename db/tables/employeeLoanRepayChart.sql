@@ -1,0 +1,20 @@
+CREATE TABLE employeeLoanRepayChart(
+	LoanAmount float,
+	billSrcId int,
+	cfAmount float,
+	cfSrcId int,
+	deductionFrom varchar(100),
+	employeeId int,
+	fdate smalldatetime,
+	flat varchar(100),
+	interestDue float,
+	interestRate float,
+	lmyDateId smalldatetime,
+	lmyUserId int,
+	period varchar(100),
+	preparedById int,
+	principalAmountDue float,
+	remarks varchar(100),
+	slNo smallint,
+	srcId int)
+GO

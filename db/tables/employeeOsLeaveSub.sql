@@ -1,0 +1,3 @@
+CREATE TABLE employeeOsLeaveSub(
+	leaveId int)
+GO

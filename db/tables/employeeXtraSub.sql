@@ -1,0 +1,3 @@
+CREATE TABLE employeeXtraSub(
+	employeeId int)
+GO

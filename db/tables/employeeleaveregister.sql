@@ -1,0 +1,4 @@
+CREATE TABLE employeeleaveregister(
+	leaveId int,
+	statusId int)
+GO

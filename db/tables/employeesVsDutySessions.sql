@@ -1,0 +1,4 @@
+CREATE TABLE employeesVsDutySessions(
+	employeeId int,
+	sessionId int)
+GO

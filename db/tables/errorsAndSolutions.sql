@@ -1,0 +1,3 @@
+CREATE TABLE errorsAndSolutions(
+	slNo int)
+GO

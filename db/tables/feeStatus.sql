@@ -1,0 +1,4 @@
+CREATE TABLE feeStatus(
+	acronym varchar(100),
+	statusId int)
+GO

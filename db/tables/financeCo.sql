@@ -1,0 +1,4 @@
+CREATE TABLE financeCo(
+	companyName varchar(100),
+	finId int)
+GO

@@ -1,0 +1,11 @@
+CREATE TABLE finishedProductsMaster(
+	account tinyint,
+	amount FLOAT,
+	employeeId smallint,
+	entryNo VARCHAR(15),
+	fdate smalldatetime,
+	lmyDateId int,
+	lmyUserId SMALLINT,
+	locationId SMALLINT,
+	remarks varchar(200))
+GO

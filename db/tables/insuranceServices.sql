@@ -1,0 +1,5 @@
+CREATE TABLE insuranceServices(
+	serviceId int,
+	typeId int,
+	ssId int)
+GO

@@ -1,0 +1,3 @@
+CREATE TABLE ipPatientVsEmployees(
+	patientId int)
+GO

@@ -1,0 +1,15 @@
+CREATE TABLE ipRegister(
+	ipId int,
+	patientId int,
+	ipNo varchar(100),
+	admittedDate smalldatetime,
+	admittedTime varchar(100),
+	Remarks varchar(100),
+	balance float,
+	categoryId int,
+	dischargeDate smalldatetime,
+	dischargeTime varchar(100),
+	inDoctorId int,
+	roomDetails varchar(100),
+	statusId int)
+GO

@@ -1,0 +1,5 @@
+CREATE TABLE itemsCatelogCode(
+	catelogCode varchar(100),
+	itemId int,
+	igid int)
+GO

@@ -1,0 +1,3 @@
+CREATE TABLE itemsCatelogOldcode(
+	remarks varchar(100))
+GO

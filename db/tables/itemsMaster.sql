@@ -1,0 +1,2 @@
+CREATE TABLE itemsMaster(itemId int,item varchar(200),igId int,unitId int,ruRatio int,pr float,mwp float,sp1 float,discount float,sp2 float,sp3 float,sizeId smallint,colorId smallint,typeId smallint,makerId smallint,schemeMinimum smallint DEFAULT 0,free smallint DEFAULT 0,prA float,account tinyint,coCommissionRate float,schDrug tinyint,exFromRol tinyint,exempted tinyint,medical tinyint,stockOk tinyint,brandId int DEFAULT 0,contentId int DEFAULT 0,warrantyId smallint,eleCodeId smallint,prLc float DEFAULT 0)
+GO

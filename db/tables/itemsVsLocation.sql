@@ -1,0 +1,3 @@
+CREATE TABLE itemsVsLocation(
+	remarks varchar(100))
+GO

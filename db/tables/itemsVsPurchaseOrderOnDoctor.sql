@@ -1,0 +1,3 @@
+CREATE TABLE itemsVsPurchaseOrderOnDoctor(
+	remarks varchar(100))
+GO

@@ -1,0 +1,5 @@
+CREATE TABLE itemsXtraNames(
+	XtraName NVARCHAR(398),
+	itemId int,
+	igid int)
+GO

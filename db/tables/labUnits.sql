@@ -1,0 +1,4 @@
+CREATE TABLE labUnits(
+	unitId int,
+	unit VARCHAR(15))
+GO

@@ -1,0 +1,4 @@
+CREATE TABLE maritalStatus(
+	mgStatusId int,
+	mgStatus float)
+GO

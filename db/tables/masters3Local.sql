@@ -1,0 +1,2 @@
+CREATE TABLE masters3Local(masterId smallint IDENTITY(1,1),discription varchar(50),tableName varchar(25) UNIQUE,keyField varchar(25),mainField varchar(25),fieldSize smallint,foreignTable varchar(200),editMin tinyint,deleteMin tinyint,caption1 varchar(50),subfield varchar(25),subfieldType char(1),subfieldMinSize smallint,subfieldMaxSize smallint,caption2 varchar(50),subfield3 varchar(25),subfield3Type char(1),subfield3MinSize smallint,subfield3MaxSize smallint,caption3 varchar(50))
+GO

@@ -1,0 +1,3 @@
+CREATE TABLE materialIssueMaster(
+	remarks varchar(100))
+GO

@@ -1,0 +1,3 @@
+CREATE TABLE materialReturnMaster(
+	remarks varchar(100))
+GO

@@ -1,0 +1,7 @@
+CREATE TABLE materialReturnSub(
+	fdate smalldatetime,
+	locationId int,
+	srcId int,
+	itemId int,
+	igid int)
+GO

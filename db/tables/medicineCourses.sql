@@ -1,0 +1,4 @@
+CREATE TABLE medicineCourses(
+	course varchar(100),
+	courseId int)
+GO

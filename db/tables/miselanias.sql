@@ -1,0 +1,4 @@
+CREATE TABLE miselanias(
+	entries varchar(100),
+	entryValue float)
+GO

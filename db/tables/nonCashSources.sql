@@ -1,0 +1,23 @@
+CREATE TABLE nonCashSources(
+	srcId int,
+	modeId smallint,
+	remarks varchar(200),
+	accId smallint,
+	account smallint,
+	bankAccId smallint,
+	cashDiscount float,
+	charges float,
+	charges2 float,
+	debitCustomer char(1),
+	entryNo varchar(100),
+	insAmount float,
+	insdate smalldatetime,
+	lmyDateId int,
+	lmyUserId smallint,
+	locationId SMALLint,
+	statusDate smalldatetime,
+	statusId smallint,
+	tranType char(2),
+	trandate smalldatetime,
+	tt varchar(100))
+GO

@@ -1,0 +1,3 @@
+CREATE TABLE nursingInstructionCatDoc(
+	remarks varchar(100))
+GO

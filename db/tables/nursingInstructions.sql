@@ -1,0 +1,6 @@
+CREATE TABLE nursingInstructions(
+	catDocId int,
+	ftype varchar(100),
+	instruction varchar(100),
+	instructionId int)
+GO

@@ -1,0 +1,3 @@
+CREATE TABLE passportSub(
+	employeeId int)
+GO

@@ -1,0 +1,3 @@
+CREATE TABLE patientAllergySub(
+	patientId int)
+GO

@@ -1,0 +1,3 @@
+CREATE TABLE patientDailySub(
+	patientId int)
+GO

@@ -1,0 +1,3 @@
+CREATE TABLE patientHistory(
+	patientId int)
+GO

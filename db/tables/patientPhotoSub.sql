@@ -1,0 +1,4 @@
+CREATE TABLE patientPhotoSub(
+	patientId int,
+	photofile varchar(100))
+GO

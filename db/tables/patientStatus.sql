@@ -1,0 +1,4 @@
+CREATE TABLE patientStatus(
+	statusId int,
+	fstatus char(1))
+GO

@@ -1,0 +1,4 @@
+CREATE TABLE paymentFrequency(
+	frequencyId int,
+	Frequency varchar(100))
+GO

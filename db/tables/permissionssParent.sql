@@ -1,0 +1,2 @@
+CREATE TABLE permissionssParent(permissionId smallint PRIMARY KEY,permission varchar(50) UNIQUE,remarks varchar(200))
+GO

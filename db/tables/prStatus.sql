@@ -1,0 +1,4 @@
+CREATE TABLE prStatus(
+	fstatus char(1),
+	statusId int)
+GO

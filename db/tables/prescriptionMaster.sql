@@ -1,0 +1,9 @@
+CREATE TABLE prescriptionMaster(
+	patientId int,
+	doctorId int,
+	entryNo varchar(100),
+	pmId int,
+	Remarks varchar(100),
+	issued CHAR(1),
+	prescriptionDate smalldatetime)
+GO

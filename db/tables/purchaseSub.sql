@@ -1,0 +1,21 @@
+CREATE TABLE purchaseSub(
+	srcId int,
+	quantity float,
+	discountRs float,
+	rate float,
+	slNo SMALLINT,
+	taxRs varchar(15),
+	taxRate FLOAT,
+	batchId INT,
+	exciseDutyRs float CONSTRAINT DF__purchaseS__excis__2D687A82 DEFAULT 0,
+	gift FLOAT,
+	igId int,
+	locationId SMALLINT,
+	mrp FLOAT CONSTRAINT DF__purchaseSub__mrp__2E5C9EBB DEFAULT 0,
+	MakerId smallint,
+	damage FLOAT,
+	itemId int,
+	account int,
+	interState varchar(100),
+	purchaseDate smalldatetime)
+GO

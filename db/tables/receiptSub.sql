@@ -1,0 +1,23 @@
+CREATE TABLE receiptSub(
+	batchId INT,
+	srcId INT,
+	quantity FLOAT,
+	locationId SMALLINT,
+	rate FLOAT,
+	amount float,
+	entryvalue float,
+	fdate smalldatetime,
+	fentry varchar(100),
+	fromId int,
+	fromName varchar(100),
+	lmyDateId smalldatetime,
+	lmyUserId int,
+	mrp float,
+	rateType float,
+	remarks varchar(100),
+	slNo SMALLINT,
+	viaSrcId int,
+	itemId int,
+	igid int,
+	duration float)
+GO

@@ -1,0 +1,3 @@
+CREATE TABLE regions(
+	regionId int IDENTITY(1,1))
+GO

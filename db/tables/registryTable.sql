@@ -1,0 +1,2 @@
+CREATE TABLE registryTable(fentry varchar(50),entryValue nvarchar(200))
+GO

@@ -1,0 +1,5 @@
+CREATE TABLE roomVisits(
+	doctorId int,
+	ipId int,
+	rvId int)
+GO

@@ -1,0 +1,20 @@
+CREATE TABLE salarySlipMaster(
+	srcId int IDENTITY(1,1),
+	statusId smallint,
+	entryNo varchar(25),
+	paidUpto smalldatetime,
+	cyUserId smallint,
+	employeeId smallint,
+	fId smallint,
+	ftype char(2),
+	grossBill float,
+	lmyUserId smallint,
+	lmydateId int,
+	netbill float,
+	remarks varchar(400),
+	statusdate smalldatetime,
+	billType char(1),
+	fdate smalldatetime,
+	monthYear varchar(25),
+	locationid smallint)
+GO

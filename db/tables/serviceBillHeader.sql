@@ -1,0 +1,4 @@
+CREATE TABLE serviceBillHeader(
+	bhId int,
+	entryvalue float)
+GO

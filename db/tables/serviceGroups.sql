@@ -1,0 +1,4 @@
+CREATE TABLE serviceGroups(
+	groupId int,
+	serviceGroup varchar(100))
+GO

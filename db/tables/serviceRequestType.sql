@@ -1,0 +1,4 @@
+CREATE TABLE serviceRequestType(
+	ftype varchar(100),
+	typeId int)
+GO

@@ -1,0 +1,4 @@
+CREATE TABLE serviceSub(
+	srId int,
+	ssId int)
+GO

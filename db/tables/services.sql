@@ -1,0 +1,10 @@
+CREATE TABLE services(
+	serviceId int IDENTITY(1,1),
+	serviceName VARCHAR(50),
+	groupId int,
+	amount float,
+	bhId smallint,
+	entryValue VARCHAR(40),
+	serviceGroup varchar(100),
+	typeId int)
+GO

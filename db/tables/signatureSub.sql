@@ -1,0 +1,3 @@
+CREATE TABLE signatureSub(
+	employeeId int)
+GO

@@ -1,0 +1,7 @@
+CREATE TABLE states(
+	stateId int IDENTITY(1,1),
+	fstate varchar(100),
+	countryId int,
+	country varchar(100),
+	fentry varchar(100))
+GO

@@ -1,0 +1,4 @@
+CREATE TABLE tempPrescriptionSub(
+	itemId int,
+	igid int)
+GO

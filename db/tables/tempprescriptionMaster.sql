@@ -1,0 +1,3 @@
+CREATE TABLE tempprescriptionMaster(
+	remarks varchar(100))
+GO

@@ -1,0 +1,7 @@
+CREATE TABLE transEditHistory(
+	srcId int,
+	entryNo2 int,
+	lmydateId smalldatetime,
+	patientId int,
+	userId int)
+GO

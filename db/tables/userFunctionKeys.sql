@@ -1,0 +1,2 @@
+CREATE TABLE userFunctionKeys(userId smallint,mbDisplayOrder int,fnKey int)
+GO

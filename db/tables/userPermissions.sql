@@ -1,0 +1,2 @@
+CREATE TABLE userPermissions(userId smallint,permissionId smallint)
+GO

@@ -1,0 +1,3 @@
+CREATE TABLE visaSub(
+	employeeId int)
+GO

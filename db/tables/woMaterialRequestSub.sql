@@ -1,0 +1,4 @@
+CREATE TABLE woMaterialRequestSub(
+	itemId int,
+	igid int)
+GO

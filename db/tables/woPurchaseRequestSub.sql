@@ -1,0 +1,5 @@
+CREATE TABLE woPurchaseRequestSub(
+	quantity varchar(100),
+	itemId int,
+	igid int)
+GO

@@ -1,0 +1,4 @@
+CREATE TABLE workSites(
+	fsite varchar(100),
+	siteId int)
+GO

@@ -1,0 +1,3 @@
+CREATE TABLE works(
+	remarks varchar(100))
+GO
