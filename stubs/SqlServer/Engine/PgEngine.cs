@@ -33,10 +33,17 @@ namespace SqlServerStandIn.Engine
         {
             string name = (database ?? "").Trim().Trim('[', ']').ToLowerInvariant();
             if (name.Length == 0) name = "master";
-            Prepare(name);
-            var c = new NpgsqlConnection(Builder(name).ConnectionString);
-            c.Open();
-            return c;
+            try
+            {
+                Prepare(name);
+                var c = new NpgsqlConnection(Builder(name).ConnectionString);
+                c.Open();
+                return c;
+            }
+            catch (Exception e) when (!(e is SqlError))
+            {
+                throw new SqlError(4060, "Cannot open database \"" + database + "\" requested by the login. The login failed. (" + e.Message + ")", 11);
+            }
         }
 
         NpgsqlConnectionStringBuilder Builder(string database) =>

@@ -598,6 +598,26 @@ namespace SqlServerStandIn.Engine
             return c.ExecuteScalar() != null;
         }
 
+        /// <summary>The T-SQL types of table columns (kept by the translator as column comments), by table oid and column number.</summary>
+        readonly Dictionary<(uint, short), string> columnTypes = new Dictionary<(uint, short), string>();
+
+        /// <summary>The declared T-SQL type of each result column that comes straight from a table column; null for the others.</summary>
+        string[] DeclaredTypes((uint table, short column)[] origins)
+        {
+            var missing = origins.Where(o => o.table != 0 && o.column > 0 && !columnTypes.ContainsKey(o)).Distinct().ToList();
+            if (missing.Count > 0)
+            {
+                if (columnTypes.Count > 20000) columnTypes.Clear();
+                using var c = new NpgsqlCommand("SELECT t::int8, n, col_description(t, n) FROM unnest($1::int8[]::oid[], $2::int2[]) AS o(t, n)", conn);
+                c.Parameters.AddWithValue(missing.Select(o => (long)o.table).ToArray());
+                c.Parameters.AddWithValue(missing.Select(o => o.column).ToArray());
+                foreach (var o in missing) columnTypes[o] = null;
+                using var r = c.ExecuteReader();
+                while (r.Read()) columnTypes[((uint)r.GetInt64(0), r.GetInt16(1))] = r.IsDBNull(2) ? null : r.GetString(2);
+            }
+            return origins.Select(o => columnTypes.TryGetValue(o, out var t) ? t : null).ToArray();
+        }
+
         static readonly Regex ParameterMark = new Regex(@"(?<![\w$])\$(\d+)", RegexOptions.Compiled);
 
         /// <summary>The command for a translated statement, its $n bound to the variables it names (those it uses).</summary>
@@ -643,6 +663,7 @@ namespace SqlServerStandIn.Engine
                 Remember(s, t);
             }
             rowCount = 0;
+            if (!(s is SelectStatement || s is InsertStatement || s is UpdateStatement || s is DeleteStatement)) columnTypes.Clear();
             Guarded(() => { foreach (var st in t.Statements) RunPg(st); return 0; });
             if (t.CreatesTemp != null && frame.OwnedTemps != null) frame.OwnedTemps.Add(t.CreatesTemp);
         }
@@ -670,27 +691,45 @@ namespace SqlServerStandIn.Engine
                 }
                 else if (st.ReturnsRows)
                 {
-                    var readers = new List<ColumnReader>();
                     var rows = new List<object[]>();
+                    int count;
+                    string[] names, pgTypes;
+                    Type[] fields;
+                    (uint, short)[] origins;
                     using (var r = cmd.ExecuteReader())
                     {
-                        if (r.FieldCount == 0) return;
-                        for (int i = 0; i < r.FieldCount; i++)
+                        count = r.FieldCount;
+                        if (count == 0) return;
+                        names = new string[count];
+                        pgTypes = new string[count];
+                        fields = new Type[count];
+                        origins = new (uint, short)[count];
+                        var schema = r.GetColumnSchema();
+                        for (int i = 0; i < count; i++)
                         {
-                            string tsql = st.ColumnTypes != null && i < st.ColumnTypes.Count ? st.ColumnTypes[i] : null;
-                            readers.Add(Values.Describe(r.GetName(i), r.GetFieldType(i), r.GetDataTypeName(i), tsql));
+                            names[i] = r.GetName(i);
+                            pgTypes[i] = r.GetDataTypeName(i);
+                            try { fields[i] = r.GetFieldType(i); } catch (InvalidCastException) { fields[i] = typeof(string); }
+                            origins[i] = (schema[i].TableOID, schema[i].ColumnAttributeNumber ?? 0);
                         }
                         while (r.Read())
                         {
-                            var row = new object[r.FieldCount];
-                            for (int i = 0; i < row.Length; i++)
-                            {
-                                object v = r.IsDBNull(i) ? DBNull.Value : r.GetValue(i);
-                                row[i] = v is DBNull ? v : readers[i].Convert(v);
-                            }
+                            var row = new object[count];
+                            for (int i = 0; i < count; i++)
+                                row[i] = r.IsDBNull(i) ? DBNull.Value : fields[i] == typeof(string) ? r.GetFieldValue<string>(i) : r.GetValue(i);
                             rows.Add(row);
                         }
                     }
+                    var tsqlTypes = DeclaredTypes(origins);
+                    var readers = new List<ColumnReader>();
+                    for (int i = 0; i < count; i++)
+                    {
+                        string tsql = st.ColumnTypes != null && i < st.ColumnTypes.Count && st.ColumnTypes[i] != null ? st.ColumnTypes[i] : tsqlTypes[i];
+                        readers.Add(Values.Describe(names[i], fields[i], pgTypes[i], tsql));
+                    }
+                    foreach (var row in rows)
+                        for (int i = 0; i < count; i++)
+                            if (!(row[i] is DBNull)) row[i] = readers[i].Convert(row[i]);
                     var columns = readers.Select(x => x.Column).ToList();
                     for (int i = 0; i < columns.Count; i++)
                         if (columns[i].Type == typeof(decimal) && columns[i].Scale == 255)
