@@ -126,7 +126,7 @@ namespace Welsaren
             string osBalanceCutoffDate = "";
             int trialCountEntries = 0;
             string setMrpWrate2 = "";
-            // Starts as "Y" so steps 31 to 36 run. The runconfigdb3 marker turns them off.
+            // Starts as "Y" so steps 00 to 36 run. The runconfigdb3 marker turns them off.
             string runconfigdb3 = "Y";
             string labNetTotalCap = "";
             string detailedPayroll = "";
@@ -550,11 +550,23 @@ namespace Welsaren
                 if (online || thisName.ToUpper().Equals(servername.ToUpper()))
                 {
                     // prodIdDbOK is still "Y" here, so only the runconfigdb3 marker decides
-                    // whether steps 31 to 36 run. Each return replaces the last one.
+                    // whether steps 00 to 36 run. Each return replaces the last one.
                     // configureDatabase37 below runs either way and sets the value that gates 38
                     // to 41.
                     if (prodIdDbOK.Equals("Y") && runconfigdb3.Equals("Y"))
                     {
+                        prodIdDbOK = configureDatabase00();
+                        prodIdDbOK = configureDatabase10();
+                        prodIdDbOK = configureDatabase11();
+                        prodIdDbOK = configureDatabase12();
+                        prodIdDbOK = configureDatabase13();
+                        prodIdDbOK = configureDatabase14();
+                        prodIdDbOK = configureDatabase15();
+                        prodIdDbOK = configureDatabase16();
+                        prodIdDbOK = configureDatabase21();
+                        prodIdDbOK = DbModule2.configureDatabase22();
+                        prodIdDbOK = DbModule2.configureDatabase23();
+                        prodIdDbOK = DbModule2.configureDatabase24();
                         prodIdDbOK = DbModule2.configureDatabase31();
                         prodIdDbOK = DbModule2.configureDatabase32();
                         prodIdDbOK = DbModule2.configureDatabase33();
