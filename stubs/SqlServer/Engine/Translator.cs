@@ -1,0 +1,412 @@
+// Stand-in for SQL Server: translates one T-SQL query or data-changing statement (SELECT, INSERT,
+// UPDATE, DELETE with their FROM/joins, SELECT INTO) into PostgreSQL. DDL is in TranslatorDdl.cs.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using Microsoft.SqlServer.TransactSql.ScriptDom;
+
+namespace SqlServerStandIn.Engine
+{
+    public static partial class Translator
+    {
+        public static List<PgStatement> Translate(TSqlStatement statement, ITranslationScope scope)
+        {
+            var c = new Ctx(scope);
+            var list = new List<PgStatement>();
+            switch (statement)
+            {
+                case SelectStatement s: list.AddRange(Select(s, c)); break;
+                case InsertStatement i: list.AddRange(Insert(i.InsertSpecification, i.WithCtesAndXmlNamespaces, c)); break;
+                case UpdateStatement u: list.Add(Update(u.UpdateSpecification, u.WithCtesAndXmlNamespaces, c)); break;
+                case DeleteStatement d: list.Add(Delete(d.DeleteSpecification, d.WithCtesAndXmlNamespaces, c)); break;
+                default: list.AddRange(Ddl(statement, c)); break;
+            }
+            foreach (var st in list) st.Parameters = c.Parameters;
+            return list;
+        }
+
+        // ---- SELECT ----
+
+        static IEnumerable<PgStatement> Select(SelectStatement s, Ctx c)
+        {
+            if (s.ComputeClauses.Count > 0 || s.On != null) throw Unsupported(s);
+            string with = Ctes(s.WithCtesAndXmlNamespaces, c);
+            if (s.Into != null)
+            {
+                string target = TableName(s.Into, c);
+                bool temp = s.Into.BaseIdentifier.Value.StartsWith("#");
+                string q = Query(s.QueryExpression, c, false);
+                return new[]
+                {
+                    new PgStatement { Sql = "CREATE " + (temp ? "TEMP " : "") + "TABLE " + target + " AS " + with + q, CountsRows = true },
+                    new PgStatement { Sql = "SELECT tsql_citext_columns('" + target.Replace("'", "''") + "')" }
+                };
+            }
+            var assign = new List<string>();
+            var types = new List<string>();
+            string sql = with + Query(s.QueryExpression, c, true, assign, types);
+            var st = new PgStatement { Sql = sql };
+            if (assign.Count > 0)
+            {
+                if (assign.Count != CountItems(s.QueryExpression))
+                    throw new SqlError(141, "A SELECT statement that assigns a value to a variable must not be combined with data-retrieval operations.", 15);
+                st.AssignTo = assign;
+            }
+            else st.ReturnsRows = true;
+            if (types.Any(x => x != null)) st.ColumnTypes = types;
+            return new[] { st };
+        }
+
+        static int CountItems(QueryExpression q)
+        {
+            while (q is QueryParenthesisExpression p) q = p.QueryExpression;
+            if (q is QuerySpecification qs) return qs.SelectElements.Count;
+            if (q is BinaryQueryExpression b) return CountItems(b.FirstQueryExpression);
+            return -1;
+        }
+
+        static string Ctes(WithCtesAndXmlNamespaces w, Ctx c)
+        {
+            if (w == null || w.CommonTableExpressions.Count == 0) return "";
+            return "WITH " + string.Join(", ", w.CommonTableExpressions.Select(cte =>
+                Id(cte.ExpressionName.Value) + (cte.Columns.Count > 0 ? " (" + string.Join(", ", cte.Columns.Select(x => Id(x.Value))) + ")" : "")
+                + " AS (" + Query(cte.QueryExpression, c, false) + ")")) + " ";
+        }
+
+        /// <summary>A query. At top level result columns keep the written case and ORDER BY may name aliases.</summary>
+        static string Query(QueryExpression q, Ctx c, bool top, List<string> assign = null, List<string> types = null)
+        {
+            var aliases = new Dictionary<string, string>();
+            string body = QueryBody(q, c, top, assign, types, aliases);
+            var sb = new StringBuilder(body);
+            if (q.OrderByClause != null)
+            {
+                var first = FirstSpec(q);
+                if (q is QuerySpecification qs0 && qs0.TopRowFilter == null && !top && q.OffsetClause == null)
+                {
+                    // SQL Server ignores ORDER BY without TOP in subqueries and views; PostgreSQL may keep it.
+                }
+                sb.Append(' ').Append(OrderBy(q.OrderByClause, c, aliases));
+            }
+            var spec = q as QuerySpecification;
+            if (spec?.TopRowFilter != null)
+            {
+                var tr = spec.TopRowFilter;
+                if (tr.WithTies) throw Unsupported(tr);
+                string n = Expr(tr.Expression, c);
+                if (tr.Percent)
+                {
+                    var inner = new Dictionary<string, string>();
+                    string all = QueryBody(q, c, false, null, null, inner, skipTop: true);
+                    sb.Append(" LIMIT (SELECT ceil(count(*) * (" + n + ") / 100.0)::bigint FROM (" + all + ") tsql_percent)");
+                }
+                else sb.Append(" LIMIT ").Append(n);
+            }
+            if (q.OffsetClause != null)
+            {
+                sb.Append(" OFFSET ").Append(Expr(q.OffsetClause.OffsetExpression, c));
+                if (q.OffsetClause.FetchExpression != null) sb.Append(" LIMIT ").Append(Expr(q.OffsetClause.FetchExpression, c));
+            }
+            if (q.ForClause != null) throw Unsupported(q.ForClause);
+            return sb.ToString();
+        }
+
+        static QuerySpecification FirstSpec(QueryExpression q)
+        {
+            while (true)
+            {
+                if (q is QuerySpecification s) return s;
+                if (q is QueryParenthesisExpression p) q = p.QueryExpression;
+                else if (q is BinaryQueryExpression b) q = b.FirstQueryExpression;
+                else return null;
+            }
+        }
+
+        static string QueryBody(QueryExpression q, Ctx c, bool top, List<string> assign, List<string> types,
+            Dictionary<string, string> aliases, bool skipTop = false)
+        {
+            switch (q)
+            {
+                case QuerySpecification s: return Spec(s, c, top, assign, types, aliases);
+                case QueryParenthesisExpression p:
+                    return "(" + Query(p.QueryExpression, c, false) + ")";
+                case BinaryQueryExpression b:
+                    {
+                        string op = b.BinaryQueryExpressionType == BinaryQueryExpressionType.Union ? "UNION"
+                            : b.BinaryQueryExpressionType == BinaryQueryExpressionType.Except ? "EXCEPT" : "INTERSECT";
+                        if (b.All) op += " ALL";
+                        string l = Operand(b.FirstQueryExpression, c, top, assign, types, aliases);
+                        string r = Operand(b.SecondQueryExpression, c, false, null, null, new Dictionary<string, string>());
+                        return l + " " + op + " " + r;
+                    }
+            }
+            throw Unsupported(q);
+        }
+
+        /// <summary>A branch of UNION: one with its own TOP or ORDER BY goes in parentheses.</summary>
+        static string Operand(QueryExpression q, Ctx c, bool top, List<string> assign, List<string> types, Dictionary<string, string> aliases)
+        {
+            if (q.OrderByClause != null || (q is QuerySpecification s && s.TopRowFilter != null))
+                return "(" + Query(q, c, false) + ")";
+            return QueryBody(q, c, top, assign, types, aliases);
+        }
+
+        static string Spec(QuerySpecification s, Ctx c, bool top, List<string> assign, List<string> types, Dictionary<string, string> aliases)
+        {
+            var sb = new StringBuilder("SELECT ");
+            if (s.UniqueRowFilter == UniqueRowFilter.Distinct) sb.Append("DISTINCT ");
+            var items = new List<string>();
+            foreach (var el in s.SelectElements)
+            {
+                switch (el)
+                {
+                    case SelectStarExpression star:
+                        items.Add(star.Qualifier == null ? "*" : Qualifier(star.Qualifier.Identifiers, star.Qualifier.Count, c) + ".*");
+                        types?.Add(null);
+                        break;
+                    case SelectScalarExpression sse:
+                        {
+                            string e = Expr(sse.Expression, c);
+                            string alias = sse.ColumnName?.Value;
+                            if (alias == null && sse.Expression is ColumnReferenceExpression cr && cr.MultiPartIdentifier != null && cr.ColumnType == ColumnType.Regular)
+                                alias = cr.MultiPartIdentifier.Identifiers.Last().Value;
+                            if (alias != null)
+                            {
+                                string a = top ? Alias(alias) : Id(alias);
+                                e += " AS " + a;
+                                aliases[alias.ToLowerInvariant()] = a;
+                            }
+                            items.Add(e);
+                            types?.Add(ExplicitType(sse.Expression));
+                            break;
+                        }
+                    case SelectSetVariable sv:
+                        {
+                            if (assign == null) throw Unsupported(sv);
+                            string e = Expr(sv.Expression, c);
+                            if (sv.AssignmentKind != AssignmentKind.Equals) throw Unsupported(sv);
+                            assign.Add(sv.Variable.Name.ToLowerInvariant());
+                            items.Add(e);
+                            types?.Add(ExplicitType(sv.Expression));
+                            break;
+                        }
+                    default: throw Unsupported(el);
+                }
+            }
+            sb.Append(string.Join(", ", items));
+            if (s.FromClause != null)
+                sb.Append(" FROM ").Append(string.Join(", ", s.FromClause.TableReferences.Select(t => TableRef(t, c))));
+            if (s.WhereClause != null) sb.Append(" WHERE ").Append(Where(s.WhereClause, c));
+            if (s.GroupByClause != null)
+            {
+                if (s.GroupByClause.GroupByOption != GroupByOption.None) throw Unsupported(s.GroupByClause);
+                sb.Append(" GROUP BY ").Append(string.Join(", ", s.GroupByClause.GroupingSpecifications.Select(g =>
+                    g is ExpressionGroupingSpecification eg ? Expr(eg.Expression, c) : throw Unsupported(g))));
+            }
+            if (s.HavingClause != null) sb.Append(" HAVING ").Append(Cond(s.HavingClause.SearchCondition, c));
+            return sb.ToString();
+        }
+
+        static string Where(WhereClause w, Ctx c)
+        {
+            if (w.Cursor != null) throw Unsupported(w);
+            return Cond(w.SearchCondition, c);
+        }
+
+        static string OrderBy(OrderByClause o, Ctx c, Dictionary<string, string> aliases)
+        {
+            return "ORDER BY " + string.Join(", ", o.OrderByElements.Select(el =>
+            {
+                string e = null;
+                if (aliases != null && el.Expression is ColumnReferenceExpression cr && cr.MultiPartIdentifier?.Count == 1
+                    && aliases.TryGetValue(cr.MultiPartIdentifier.Identifiers[0].Value.ToLowerInvariant(), out string a))
+                    e = a;
+                if (e == null) e = Expr(el.Expression, c);
+                // SQL Server sorts NULLs first ascending and last descending.
+                return e + (el.SortOrder == SortOrder.Descending ? " DESC NULLS LAST" : " NULLS FIRST");
+            }));
+        }
+
+        static string TableRef(TableReference t, Ctx c)
+        {
+            switch (t)
+            {
+                case NamedTableReference n:
+                    {
+                        if (n.TableSampleClause != null || n.TemporalClause != null) throw Unsupported(n);
+                        string name = TableName(n.SchemaObject, c);
+                        string alias = n.Alias?.Value;
+                        if (alias != null) return name + " AS " + Id(alias);
+                        string b = n.SchemaObject.BaseIdentifier.Value;
+                        // A catalog view or temp table keeps its written name as alias for qualified column references.
+                        if (b.StartsWith("#")) return name;
+                        if (name != Id(b)) return name + " AS " + Id(b);
+                        return name;
+                    }
+                case QualifiedJoin j:
+                    {
+                        string kind = j.QualifiedJoinType == QualifiedJoinType.Inner ? "JOIN"
+                            : j.QualifiedJoinType == QualifiedJoinType.LeftOuter ? "LEFT JOIN"
+                            : j.QualifiedJoinType == QualifiedJoinType.RightOuter ? "RIGHT JOIN" : "FULL JOIN";
+                        return TableRef(j.FirstTableReference, c) + " " + kind + " " + TableRef(j.SecondTableReference, c)
+                            + " ON " + Cond(j.SearchCondition, c);
+                    }
+                case UnqualifiedJoin u:
+                    switch (u.UnqualifiedJoinType)
+                    {
+                        case UnqualifiedJoinType.CrossJoin: return TableRef(u.FirstTableReference, c) + " CROSS JOIN " + TableRef(u.SecondTableReference, c);
+                        case UnqualifiedJoinType.CrossApply: return TableRef(u.FirstTableReference, c) + " CROSS JOIN LATERAL " + TableRef(u.SecondTableReference, c);
+                        case UnqualifiedJoinType.OuterApply: return TableRef(u.FirstTableReference, c) + " LEFT JOIN LATERAL " + TableRef(u.SecondTableReference, c) + " ON true";
+                    }
+                    break;
+                case QueryDerivedTable d:
+                    return "(" + Query(d.QueryExpression, c, false) + ") AS " + Id(d.Alias?.Value ?? "tsql_derived")
+                        + (d.Columns.Count > 0 ? " (" + string.Join(", ", d.Columns.Select(x => Id(x.Value))) + ")" : "");
+                case JoinParenthesisTableReference jp: return "(" + TableRef(jp.Join, c) + ")";
+            }
+            throw Unsupported(t);
+        }
+
+        // ---- INSERT ----
+
+        static IEnumerable<PgStatement> Insert(InsertSpecification s, WithCtesAndXmlNamespaces w, Ctx c)
+        {
+            if (s.OutputClause != null || s.OutputIntoClause != null || s.TopRowFilter != null) throw Unsupported(s);
+            string target = DmlTarget(s.Target, c);
+            string cols = s.Columns.Count == 0 ? "" : " (" + string.Join(", ", s.Columns.Select(x => Id(x.MultiPartIdentifier.Identifiers.Last().Value))) + ")";
+            string with = Ctes(w, c);
+            switch (s.InsertSource)
+            {
+                case ValuesInsertSource v:
+                    if (v.IsDefaultValues) return new[] { new PgStatement { Sql = "INSERT INTO " + target + " DEFAULT VALUES", CountsRows = true } };
+                    if (s.Columns.Count == 0)
+                    {
+                        // Without a column list SQL Server fills the columns in order, skipping the identity:
+                        // tsql_insert_values finds them at run time; one call a row, each counting 1.
+                        return v.RowValues.Select(r => new PgStatement
+                        {
+                            Sql = "SELECT tsql_insert_values('" + target.Replace("'", "''") + "', ARRAY[" +
+                                string.Join(", ", r.ColumnValues.Select(x => "(" + Expr(x, c) + ")::text")) + "]::text[])",
+                            CountsRows = true
+                        }).ToList();
+                    }
+                    return new[] { new PgStatement { Sql = with + "INSERT INTO " + target + cols + " VALUES " +
+                        string.Join(", ", v.RowValues.Select(r => "(" + string.Join(", ", r.ColumnValues.Select(x => Expr(x, c))) + ")")), CountsRows = true } };
+                case SelectInsertSource sel:
+                    return new[] { new PgStatement { Sql = with + "INSERT INTO " + target + cols + " " + Query(sel.Select, c, false), CountsRows = true } };
+                case ExecuteInsertSource _:
+                    throw new SqlError(156, "INSERT ... EXEC is not supported by this server.");
+            }
+            throw Unsupported(s);
+        }
+
+        static string DmlTarget(TableReference t, Ctx c)
+        {
+            if (t is NamedTableReference n) return TableName(n.SchemaObject, c);
+            throw Unsupported(t);
+        }
+
+        // ---- UPDATE / DELETE ----
+
+        /// <summary>The FROM entry that the target names (by alias, or by table name when it has none); null when none.</summary>
+        static NamedTableReference FindTarget(IList<TableReference> refs, string name)
+        {
+            foreach (var r in refs)
+            {
+                var found = FindTarget(r, name);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        static NamedTableReference FindTarget(TableReference r, string name)
+        {
+            switch (r)
+            {
+                case NamedTableReference n:
+                    if (n.Alias != null ? string.Equals(n.Alias.Value, name, StringComparison.OrdinalIgnoreCase)
+                        : string.Equals(n.SchemaObject.BaseIdentifier.Value, name, StringComparison.OrdinalIgnoreCase)) return n;
+                    return null;
+                case JoinTableReference j: return FindTarget(j.FirstTableReference, name) ?? FindTarget(j.SecondTableReference, name);
+                case JoinParenthesisTableReference p: return FindTarget(p.Join, name);
+            }
+            return null;
+        }
+
+        /// <summary>For UPDATE/DELETE with FROM: the real table, and the name that the FROM gives its row (null if FROM lacks it).</summary>
+        static (string table, string rowRef) Target(TableReference target, FromClause from, Ctx c)
+        {
+            var n = target as NamedTableReference ?? throw Unsupported(target);
+            if (from == null) return (TableName(n.SchemaObject, c), null);
+            var inFrom = n.SchemaObject.SchemaIdentifier == null ? FindTarget(from.TableReferences, n.SchemaObject.BaseIdentifier.Value) : null;
+            if (inFrom == null) return (TableName(n.SchemaObject, c), null);
+            string table = TableName(inFrom.SchemaObject, c);
+            string rowRef = inFrom.Alias != null ? Id(inFrom.Alias.Value)
+                : inFrom.SchemaObject.BaseIdentifier.Value.StartsWith("#") ? table : Id(inFrom.SchemaObject.BaseIdentifier.Value);
+            return (table, rowRef);
+        }
+
+        static PgStatement Update(UpdateSpecification s, WithCtesAndXmlNamespaces w, Ctx c)
+        {
+            if (s.OutputClause != null || s.OutputIntoClause != null || s.TopRowFilter != null) throw Unsupported(s);
+            var (table, rowRef) = Target(s.Target, s.FromClause, c);
+            string with = Ctes(w, c);
+            var sets = new List<string>();
+            foreach (var sc in s.SetClauses)
+            {
+                if (!(sc is AssignmentSetClause a) || a.Variable != null || a.Column == null) throw Unsupported(sc);
+                string col = Id(a.Column.MultiPartIdentifier.Identifiers.Last().Value);
+                string v = Expr(a.NewValue, c);
+                string qualified = (rowRef ?? table) + "." + col;
+                switch (a.AssignmentKind)
+                {
+                    case AssignmentKind.Equals: break;
+                    case AssignmentKind.AddEquals: v = qualified + " + " + v; break;
+                    case AssignmentKind.SubtractEquals: v = qualified + " - " + v; break;
+                    case AssignmentKind.MultiplyEquals: v = qualified + " * " + v; break;
+                    case AssignmentKind.DivideEquals: v = qualified + " / " + v; break;
+                    default: throw Unsupported(sc);
+                }
+                sets.Add(col + " = " + v);
+            }
+            var sb = new StringBuilder(with + "UPDATE " + table);
+            string where = s.WhereClause == null ? null : Where(s.WhereClause, c);
+            if (rowRef != null)
+            {
+                // The target is one of the FROM's tables: update it through its row (ctid) in the whole FROM.
+                sb.Append(" AS tsql_target SET ").Append(string.Join(", ", sets));
+                sb.Append(" FROM ").Append(string.Join(", ", s.FromClause.TableReferences.Select(t => TableRef(t, c))));
+                sb.Append(" WHERE tsql_target.ctid = ").Append(rowRef).Append(".ctid");
+                if (where != null) sb.Append(" AND ").Append(where);
+            }
+            else
+            {
+                sb.Append(" SET ").Append(string.Join(", ", sets));
+                if (s.FromClause != null) sb.Append(" FROM ").Append(string.Join(", ", s.FromClause.TableReferences.Select(t => TableRef(t, c))));
+                if (where != null) sb.Append(" WHERE ").Append(where);
+            }
+            return new PgStatement { Sql = sb.ToString(), CountsRows = true };
+        }
+
+        static PgStatement Delete(DeleteSpecification s, WithCtesAndXmlNamespaces w, Ctx c)
+        {
+            if (s.OutputClause != null || s.OutputIntoClause != null || s.TopRowFilter != null) throw Unsupported(s);
+            var (table, rowRef) = Target(s.Target, s.FromClause, c);
+            var sb = new StringBuilder(Ctes(w, c) + "DELETE FROM " + table);
+            string where = s.WhereClause == null ? null : Where(s.WhereClause, c);
+            if (rowRef != null)
+            {
+                sb.Append(" AS tsql_target USING ").Append(string.Join(", ", s.FromClause.TableReferences.Select(t => TableRef(t, c))));
+                sb.Append(" WHERE tsql_target.ctid = ").Append(rowRef).Append(".ctid");
+                if (where != null) sb.Append(" AND ").Append(where);
+            }
+            else
+            {
+                if (s.FromClause != null) sb.Append(" USING ").Append(string.Join(", ", s.FromClause.TableReferences.Select(t => TableRef(t, c))));
+                if (where != null) sb.Append(" WHERE ").Append(where);
+            }
+            return new PgStatement { Sql = sb.ToString(), CountsRows = true };
+        }
+    }
+}
