@@ -1,6 +1,2 @@
-CREATE TABLE doctors3(
-	doctorId int,
-	fentry varchar(100),
-	op varchar(100),
-	testGroup varchar(100))
+CREATE TABLE doctors3(doctorId smallint,fentry char(1),op char(1))
 GO

@@ -1,3 +1,2 @@
-CREATE TABLE errorsAndSolutions(
-	slNo int)
+CREATE TABLE errorsAndSolutions(slNo smallint,errorType varchar(200),solution varchar(500),details varchar(max))
 GO

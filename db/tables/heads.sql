@@ -1,8 +1,2 @@
-CREATE TABLE heads(
-	headId int IDENTITY(1,1),
-	head varchar(100),
-	headType varchar(100),
-	dualHeadId int,
-	mainHeadId int,
-	slno int)
+CREATE TABLE heads(headId smallint,head varchar(50),headType char(1),dualHeadId smallint,mainHeadId smallint)
 GO

@@ -1,6 +1,2 @@
-CREATE TABLE itemCessRate(
-	rate float,
-	igId int,
-	wef varchar(100),
-	scheduleId int)
+CREATE TABLE itemCessRate(igId int,rate float,wef smalldatetime)
 GO

@@ -1,8 +1,2 @@
-CREATE TABLE schedules(
-	scheduleId int IDENTITY(1,1),
-	salesTax float,
-	scheduleWithEntryNo varchar(100),
-	igId int,
-	shelflocation varchar(100),
-	shelflocationId int)
+CREATE TABLE schedules(scheduleId smallint IDENTITY(1,1),scheduleWithEntryNo varchar(50),salesTax float,schedule varchar(50))
 GO

@@ -8,7 +8,6 @@ CREATE TABLE similarAccounts(
 	closingBalance float,
 	mainHeadId int,
 	parentaccId int,
-	ROWCOUNT int,
 	accId int,
 	formalName varchar(100))
 GO

@@ -1,4 +1,4 @@
-CREATE TABLE itemsShelfLocations(
+CREATE TABLE itemsshelflocations(
 	locationId int,
 	shelflocationId int,
 	shelfLocation varchar(100),

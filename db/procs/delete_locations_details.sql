@@ -1,0 +1,2 @@
+CREATE PROCEDURE delete_locations_details(@pLocationId smallint) AS DELETE FROM itemsStock WHERE locationId=@pLocationId;DELETE FROM itemsBatchStock WHERE locationId=@pLocationId; DELETE FROM itemsopStock WHERE locationId=@pLocationId;DELETE FROM itemsShelfLocations WHERE locationId=@pLocationId; DELETE FROM locations WHERE locationId=@pLocationId;DELETE FROM locationMaster WHERE locationId=@pLocationId;
+GO

@@ -1,0 +1,2 @@
+CREATE PROCEDURE manage_itemsXtraNames(@pProdId INT,@pXtraName NVARCHAR(398)='NA',@pXtraName2 NVARCHAR(398)='NA') AS IF @pXtraName='NA' and @pXtraName2='NA'     BEGIN  DELETE FROM itemsXtraNames WHERE prodId=@pProdId END ELSE        BEGIN IF(SELECT COUNT(*) FROM itemsXtraNames WHERE prodId=@pProdId)=0  BEGIN INSERT INTO itemsXtraNames(prodId,xtraName,xtraName2) VALUES(@pProdId,@pXtraName,@pXtraName2) END ELSE  BEGIN UPDATE itemsXtraNames SET xtraName=@pXtraName,xtraName2=@pXtraName2 WHERE prodId=@pProdId END END
+GO

@@ -1,3 +1,0 @@
-CREATE TABLE bookingStatus(
-	remarks varchar(100))
-GO
