@@ -23,7 +23,13 @@ namespace SqlServerStandIn
         /// <summary>Binds the UDP port and answers on a background thread.</summary>
         public void Start()
         {
-            var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, udpPort));
+            UdpClient udp;
+            try { udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, udpPort)); }
+            catch (SocketException e)
+            {
+                log("browser: UDP " + udpPort + " not available (" + e.Message + "); connect by port");
+                return;
+            }
             new Thread(() => Serve(udp)) { IsBackground = true }.Start();
             log("browser on 127.0.0.1:" + udpPort);
         }

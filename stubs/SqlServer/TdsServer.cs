@@ -640,6 +640,7 @@ namespace SqlServerStandIn
             public void ResultSet(IReadOnlyList<Column> columns, IReadOnlyList<object[]> rows)
             {
                 if (columns == null || columns.Count == 0) return;
+                columns = Fit(columns, rows);
                 FlushPending();
                 var t = new TokenWriter();
                 t.ColMetadata(columns);
@@ -652,6 +653,36 @@ namespace SqlServerStandIn
                     c.Token(t.ToArray());
                 }
                 pending = true; pendingStatus = DoneCount; pendingCmd = CmdSelect; pendingCount = rows.Count;
+            }
+
+            /// <summary>Widens a column whose values do not fit what it declares (longer strings or
+            /// binaries, decimals with more digits), so that the client can read every value.</summary>
+            static IReadOnlyList<Column> Fit(IReadOnlyList<Column> columns, IReadOnlyList<object[]> rows)
+            {
+                Column[] fitted = null;
+                for (int i = 0; i < columns.Count; i++)
+                {
+                    Column c = columns[i];
+                    bool text = c.Type == typeof(string), binary = c.Type == typeof(byte[]);
+                    bool number = c.Type == typeof(decimal) && !c.IsMoney;
+                    if (!(text && c.MaxLength >= 0 && c.MaxLength <= 4000) && !(binary && c.MaxLength >= 0 && c.MaxLength <= 8000) && !number) continue;
+                    int length = c.MaxLength, precision = c.Precision == 0 ? 18 : Math.Min((int)c.Precision, 38);
+                    foreach (var row in rows)
+                    {
+                        object v = row != null && i < row.Length ? row[i] : null;
+                        if (text && v != null && !(v is DBNull)) length = Math.Max(length, v is string str ? str.Length : Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture).Length);
+                        else if (binary && v is byte[] b) length = Math.Max(length, b.Length);
+                        else if (number && v is decimal d)
+                        {
+                            int digits = Math.Truncate(Math.Abs(d)).ToString(System.Globalization.CultureInfo.InvariantCulture).TrimStart('0').Length;
+                            precision = Math.Max(precision, Math.Min(38, digits + Math.Min((int)c.Scale, precision)));
+                        }
+                    }
+                    if (length == c.MaxLength && precision == (c.Precision == 0 ? 18 : c.Precision)) continue;
+                    fitted ??= new List<Column>(columns).ToArray();
+                    fitted[i] = new Column { Name = c.Name, Type = c.Type, MaxLength = length, Precision = (byte)precision, Scale = c.Scale, IsMoney = c.IsMoney };
+                }
+                return fitted ?? columns;
             }
 
             public void RowCount(long count)
