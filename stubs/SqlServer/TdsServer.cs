@@ -75,7 +75,8 @@ namespace SqlServerStandIn
         string loginDatabase = "master", clientDatabase = "master";
         long lastTransaction;
         byte[] transaction;
-        bool requestActive, attention;
+        bool requestActive;
+        volatile bool attention;
         // The token stream of the response being built; sent in packets as it fills.
         readonly MemoryStream outBuf = new MemoryStream();
         readonly Dictionary<int, string[]> prepared = new Dictionary<int, string[]>();
@@ -111,7 +112,7 @@ namespace SqlServerStandIn
                         case PktRpc:
                         case PktTm:
                             lock (stateLock) { requestActive = true; attention = false; }
-                            running = Task.Run(() => Request(type, status, data));
+                            running = Task.Factory.StartNew(() => Request(type, status, data), TaskCreationOptions.LongRunning);
                             break;
                         default:
                             Log("unsupported packet type " + type);
@@ -309,12 +310,10 @@ namespace SqlServerStandIn
         void Request(byte type, byte status, byte[] data)
         {
             var client = new Response(this);
-            int depthBefore = 0;
             bool committed = false;
             try
             {
                 if ((status & StatusReset) != 0) Reset();
-                depthBefore = session.TransactionDepth;
                 var r = new Reader(data);
                 // ALL_HEADERS
                 if (data.Length >= 4)
@@ -354,7 +353,7 @@ namespace SqlServerStandIn
                 else
                 {
                     var t = new TokenWriter();
-                    EnvChanges(t, depthBefore, committed);
+                    EnvChanges(t, committed);
                     outBuf.Write(t.ToArray(), 0, t.Length);
                     client.WriteFinal();
                 }
@@ -374,13 +373,14 @@ namespace SqlServerStandIn
             prepared.Clear();
         }
 
-        void EnvChanges(TokenWriter t, int depthBefore, bool committed)
+        /// <summary>ENVCHANGE for a transaction begun or ended and for a changed database.</summary>
+        void EnvChanges(TokenWriter t, bool committed)
         {
             int depth;
             string db;
             try { depth = session.TransactionDepth; db = session.Database; }
             catch (Exception) { return; }
-            if (depthBefore > 0 && depth == 0 && transaction != null)
+            if (depth == 0 && transaction != null)
             {
                 t.EnvChange((byte)(committed ? 9 : 10), new byte[0], transaction, true);
                 transaction = null;
@@ -566,7 +566,7 @@ namespace SqlServerStandIn
                     {
                         // fBeginXact: a new transaction follows at once.
                         var t = new TokenWriter();
-                        EnvChanges(t, 1, committed);
+                        EnvChanges(t, committed);
                         client.Raw(t.ToArray());
                         r.Byte();
                         string next = r.Pos < r.Data.Length ? r.TmName() : "";
