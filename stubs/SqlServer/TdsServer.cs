@@ -338,7 +338,7 @@ namespace SqlServerStandIn
             catch (Exception e)
             {
                 Log("request failed: " + e);
-                try { client.Fail(new SqlError(50000, e.Message, 16), 0xFD); } catch (Exception) { }
+                try { client.Fail(e as SqlError ?? new SqlError(50000, e.Message, 16), 0xFD); } catch (Exception) { }
             }
             lock (stateLock)
             {
@@ -770,11 +770,10 @@ namespace SqlServerStandIn
         }
     }
 
-    /// <summary>A parameter as it came over the wire, with its TYPE_INFO kept for RETURNVALUE.</summary>
+    /// <summary>A parameter as it came over the wire; money is kept apart so that RETURNVALUE sends it as money.</summary>
     sealed class RpcParameter
     {
         public Parameter P = new Parameter();
-        public byte TdsType;
         public bool IsMoney;
 
         public static RpcParameter Read(Reader r)
@@ -785,7 +784,6 @@ namespace SqlServerStandIn
             byte flags = r.Byte();
             p.IsOutput = (flags & 1) != 0;
             byte type = r.Byte();
-            rp.TdsType = type;
             int len = 0;
             switch (type)
             {
