@@ -23,6 +23,9 @@ namespace SqlServerStandIn.Engine
         /// <summary>The SQL Server error for a PostgreSQL one. isConstraint tells a unique constraint from a unique index.</summary>
         public static SqlError From(PostgresException e, Func<string, bool> isConstraint)
         {
+            // The translator's helper functions raise SQL Server's own errors with HINT 'tsql:<number>'.
+            if (e.Hint != null && e.Hint.StartsWith("tsql:") && int.TryParse(e.Hint.Substring(5), out int number))
+                return new SqlError(number, e.MessageText, (byte)(number >= 15000 && number < 16000 ? 11 : 16));
             string table = e.TableName ?? "";
             string column = e.ColumnName ?? "";
             switch (e.SqlState)
@@ -100,6 +103,6 @@ namespace SqlServerStandIn.Engine
         /// <summary>Errors that end the batch (or procedure) rather than the statement alone, as in SQL Server.</summary>
         public static bool EndsBatch(SqlError e) =>
             e.Number == 208 || e.Number == 207 || e.Number == 245 || e.Number == 241 || e.Number == 8114 || e.Number == 137 ||
-            e.Number == 102 || e.Number == 156 || e.Number == 1205 || e.Severity >= 20;
+            e.Number == 102 || e.Number == 156 || e.Number == 213 || e.Number == 1205 || e.Severity >= 20;
     }
 }
