@@ -84,6 +84,8 @@ namespace  Welsaren
                         "update registrytable set entryvalue='71' where fentry='cashDiscountAllowedId';update registrytable set entryvalue='72' where fentry='discountRcvdId';"+
                         "update registrytable set entryvalue='73' where fentry='loadUnloadPaidId';update journal set debitAccId=71 where debitAccId=11;"+
                         "dbcc checkident('accounts', reseed, 270);";
+                        cmdT.CommandText = myQ; cmdT.ExecuteNonQuery();
+                        myTran.Commit();
                     }
                     catch (Exception ex)
                     {

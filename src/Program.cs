@@ -6,7 +6,7 @@ using Microsoft.Win32;
 
 namespace Welsaren
 {
-    static class Program
+    public static class Program
     {
         /// <summary>
         /// Connects, runs the start-up batch with its upgrade chain, has the user log in and

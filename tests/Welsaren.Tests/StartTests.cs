@@ -1,0 +1,93 @@
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using Xunit;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// Runs the program's start once on the fresh database that .ci/run loads from db/, and
+    /// keeps what the database held right after it.
+    /// </summary>
+    public class StartFixture
+    {
+        public string startResult;
+        public List<string> afterFirstStart;
+
+        public StartFixture()
+        {
+            Program.setCulture();
+            startResult = Program.start();
+            if (startResult.Equals("Y")) afterFirstStart = StartTests.snapshot();
+        }
+    }
+
+    public class StartTests : IClassFixture<StartFixture>
+    {
+        StartFixture start;
+
+        public StartTests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        /// <summary>
+        /// The tables, columns, procedures, registry rows and menu rows, one line each.
+        /// </summary>
+        public static List<string> snapshot()
+        {
+            List<string> rows = new List<string>();
+            string[] queries = {
+                "select TABLE_NAME + '.' + COLUMN_NAME from INFORMATION_SCHEMA.COLUMNS",
+                "select ROUTINE_NAME from INFORMATION_SCHEMA.ROUTINES",
+                "select fentry + '=' + isnull(entryValue,'') from registryTable",
+                "select convert(varchar,displayOrder) + ':' + isnull(formName,'') from menubar",
+                "select convert(varchar,userId) + ':' + convert(varchar,permissionId) from userpermissions" };
+            SqlCommand cmd = new SqlCommand();
+            cmd.Connection = DbModule.con;
+            foreach (string query in queries)
+            {
+                cmd.CommandText = query;
+                using (SqlDataReader dr = cmd.ExecuteReader())
+                {
+                    while (dr.Read()) rows.Add(dr[0].ToString().ToLower());
+                }
+            }
+            rows.Sort();
+            return rows;
+        }
+
+        [Fact]
+        public void StartRunsTheWholeUpgradeChainAndTheAdministratorLogsIn()
+        {
+            Assert.Equal("Y", start.startResult);
+            // The last steps of the chain leave their markers.
+            Assert.Contains("configureddatafn48=1", start.afterFirstStart);
+            Assert.Contains("configureddatafn49=1", start.afterFirstStart);
+            Assert.Contains(start.afterFirstStart, r => r.StartsWith("itemlistqryver879="));
+
+            Login login = new Login();
+            Assert.True(login.logIn("admin", "a", 1));
+            Assert.Equal(1, DbModule.loginUserId);
+            Assert.Equal(1, DbModule.loginLocationId);
+        }
+
+        [Fact]
+        public void WrongPasswordIsRefused()
+        {
+            Assert.Equal("Y", start.startResult);
+            DbModule.loginUserId = 0;
+            Login login = new Login();
+            Assert.False(login.logIn("admin", "b", 1));
+            Assert.Equal(0, DbModule.loginUserId);
+        }
+
+        [Fact]
+        public void SecondStartLeavesTheDatabaseAsTheFirst()
+        {
+            Assert.Equal("Y", start.startResult);
+            string again = DbModule.initialiseDbNcreateUserPermissionsNsetCompanyCap();
+            Assert.False(again.Equals("N") || again.StartsWith("Q"), again);
+            Assert.Equal(start.afterFirstStart, snapshot());
+        }
+    }
+}
