@@ -390,6 +390,7 @@ namespace SqlServerStandIn.Engine
             conn = c;
             database = name;
             translations.Clear();
+            columnTypes.Clear();
         }
 
         // ---- PRINT, RAISERROR, THROW ------------------------------------------------------------
@@ -667,8 +668,32 @@ namespace SqlServerStandIn.Engine
             }
             rowCount = 0;
             if (!(s is SelectStatement || s is InsertStatement || s is UpdateStatement || s is DeleteStatement)) columnTypes.Clear();
-            Guarded(() => { foreach (var st in t.Statements) RunPg(st); return 0; });
+            try { Guarded(() => { foreach (var st in t.Statements) RunPg(st); return 0; }); }
+            catch (SqlError e) when (e.Number == 208 || e.Number == 207)
+            {
+                throw DdlError(s, e);
+            }
             if (t.CreatesTemp != null && frame.OwnedTemps != null) frame.OwnedTemps.Add(t.CreatesTemp);
+        }
+
+        /// <summary>A missing table or column met by DDL is the statement's own error in SQL Server, not one that ends the batch.</summary>
+        static SqlError DdlError(TSqlStatement s, SqlError e)
+        {
+            string name = Regex.Match(e.Message, "'([^']*)'").Groups[1].Value;
+            switch (s)
+            {
+                case DropTableStatement d when e.Number == 208:
+                    return new SqlError(3701, "Cannot drop the table '" + BareName(d.Objects.FirstOrDefault(o => o.BaseIdentifier.Value.Equals(name, StringComparison.OrdinalIgnoreCase))?.BaseIdentifier.Value ?? name) + "', because it does not exist or you do not have permission.", 11);
+                case DropViewStatement _ when e.Number == 208:
+                    return new SqlError(3701, "Cannot drop the view '" + name + "', because it does not exist or you do not have permission.", 11);
+                case DropIndexStatement _:
+                    return new SqlError(3703, "Cannot drop the index '" + name + "', because it does not exist or you do not have permission.", 11);
+                case AlterTableDropTableElementStatement a when e.Number == 207:
+                    return new SqlError(4924, "ALTER TABLE DROP COLUMN failed because column '" + name + "' does not exist in table '" + a.SchemaObjectName.BaseIdentifier.Value + "'.");
+                case AlterTableStatement a when e.Number == 208:
+                    return new SqlError(4902, "Cannot find the object \"" + a.SchemaObjectName.BaseIdentifier.Value + "\" because it does not exist or you do not have permissions.");
+            }
+            return e;
         }
 
         void RunPg(PgStatement st)
