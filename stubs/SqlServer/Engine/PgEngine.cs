@@ -73,13 +73,22 @@ namespace SqlServerStandIn.Engine
                 using (var c = new NpgsqlConnection(Builder(name).ConnectionString))
                 {
                     c.Open();
+                    string setup = Translator.DatabaseSetup();
+                    string marker = SetupMarker + " " + Convert.ToHexString(System.Security.Cryptography.SHA256.HashData(System.Text.Encoding.UTF8.GetBytes(setup))).Substring(0, 16);
                     using var mark = new NpgsqlCommand("SELECT shobj_description(oid, 'pg_database') FROM pg_database WHERE datname = current_database()", c);
-                    if (mark.ExecuteScalar() as string != SetupMarker)
+                    string found = mark.ExecuteScalar() as string;
+                    if (found != marker)
                     {
-                        using var tx = c.BeginTransaction();
-                        using (var setup = new NpgsqlCommand(Translator.DatabaseSetup(), c, tx)) setup.ExecuteNonQuery();
-                        using (var note = new NpgsqlCommand("COMMENT ON DATABASE " + Quote(name) + " IS '" + SetupMarker + "'", c, tx)) note.ExecuteNonQuery();
-                        tx.Commit();
+                        // A database set up by an earlier version of the setup gets the new one run over it
+                        // (the setup is written to run again); if that fails, the database stays as it was.
+                        try
+                        {
+                            using var tx = c.BeginTransaction();
+                            using (var run = new NpgsqlCommand(setup, c, tx)) run.ExecuteNonQuery();
+                            using (var note = new NpgsqlCommand("COMMENT ON DATABASE " + Quote(name) + " IS '" + marker + "'", c, tx)) note.ExecuteNonQuery();
+                            tx.Commit();
+                        }
+                        catch (PostgresException) when (found != null && found.StartsWith(SetupMarker)) { }
                         c.ReloadTypes();
                     }
                 }
