@@ -1026,55 +1026,23 @@ namespace SqlServerStandIn.Engine
             return c.ExecuteScalar();
         });
 
-        /// <summary>sp_rename of a table (or view, procedure, constraint) and of a column ('table.column', ..., 'COLUMN').</summary>
+        /// <summary>sp_rename of a table (or view, procedure, constraint, index) and of a column ('table.column', ..., 'COLUMN'),
+        /// by the setup's tsql_sp_rename, which also keeps the translator's catalogs in step.</summary>
         void Rename(string objname, string newname, string objtype)
         {
             rowCount = 0;
             if (objname == null || newname == null)
                 throw new SqlError(15248, "Either the parameter @objname is ambiguous or the claimed @objtype (" + (objtype ?? "(null)") + ") is wrong.", 11);
-            string type = objtype?.Trim().ToUpperInvariant();
-            string lowerNew = BareName(newname).ToLowerInvariant();
-            if (type == "COLUMN" || type == "INDEX")
+            Guarded(() =>
             {
-                var parts = objname.Split('.').Select(x => x.Trim().Trim('[', ']', '"').ToLowerInvariant()).ToArray();
-                if (parts.Length < 2) throw new SqlError(15248, "Either the parameter @objname is ambiguous or the claimed @objtype (" + objtype + ") is wrong.", 11);
-                string table = parts[parts.Length - 2], item = parts[parts.Length - 1];
-                string sql = type == "COLUMN"
-                    ? "SELECT 1 FROM pg_attribute a JOIN pg_class c ON c.oid = a.attrelid WHERE c.relname = $1 AND a.attname = $2 AND a.attnum > 0 AND NOT a.attisdropped AND pg_table_is_visible(c.oid)"
-                    : "SELECT 1 FROM pg_index i JOIN pg_class t ON t.oid = i.indrelid JOIN pg_class x ON x.oid = i.indexrelid WHERE t.relname = $1 AND x.relname = $2 AND pg_table_is_visible(t.oid)";
-                if (QueryOne(sql, table, item) == null)
-                    throw new SqlError(15248, "Either the parameter @objname is ambiguous or the claimed @objtype (" + objtype + ") is wrong.", 11);
-                Guarded(() =>
-                {
-                    Raw(type == "COLUMN"
-                        ? "ALTER TABLE " + PgEngine.Quote(table) + " RENAME COLUMN " + PgEngine.Quote(item) + " TO " + PgEngine.Quote(lowerNew)
-                        : "ALTER INDEX " + PgEngine.Quote(item) + " RENAME TO " + PgEngine.Quote(lowerNew));
-                    return 0;
-                });
-                return;
-            }
-            if (type != null && type != "OBJECT")
-                throw new SqlError(15248, "Either the parameter @objname is ambiguous or the claimed @objtype (" + objtype + ") is wrong.", 11);
-            string bare = BareName(objname).ToLowerInvariant();
-            var kind = QueryOne("SELECT relkind::text FROM pg_class WHERE relname = $1 AND relkind IN ('r', 'v', 'p') AND pg_table_is_visible(oid)", bare) as string;
-            if (kind != null)
-            {
-                Guarded(() => { Raw("ALTER " + (kind == "v" ? "VIEW " : "TABLE ") + PgEngine.Quote(bare) + " RENAME TO " + PgEngine.Quote(lowerNew)); return 0; });
-                return;
-            }
-            var table2 = QueryOne("SELECT conrelid::regclass::text FROM pg_constraint WHERE conname = $1", bare) as string;
-            if (table2 != null)
-            {
-                Guarded(() => { Raw("ALTER TABLE " + table2 + " RENAME CONSTRAINT " + PgEngine.Quote(bare) + " TO " + PgEngine.Quote(lowerNew)); return 0; });
-                return;
-            }
-            if (QueryOne("SELECT 1 FROM tsql_procedures WHERE name = $1::citext", bare) != null)
-            {
-                QueryOne("UPDATE tsql_procedures SET name = $2, modified = clock_timestamp() WHERE name = $1::citext", bare, BareName(newname));
-                return;
-            }
-            throw new SqlError(15225, "No item by the name of '" + objname + "' could be found in the current database '" + database +
-                "', given that @itemtype was input as '" + (objtype ?? "(null)") + "'.", 11);
+                using var c = new NpgsqlCommand("SELECT tsql_sp_rename($1, $2, $3)", conn);
+                c.Parameters.AddWithValue(objname);
+                c.Parameters.AddWithValue(newname);
+                c.Parameters.Add(new NpgsqlParameter { NpgsqlDbType = NpgsqlTypes.NpgsqlDbType.Text, Value = (object)objtype ?? DBNull.Value });
+                c.ExecuteNonQuery();
+                return 0;
+            });
+            columnTypes.Clear();
         }
 
         /// <summary>DBCC CHECKIDENT('table'[, RESEED[, n]]): moves the identity's sequence. As in SQL Server, a table
