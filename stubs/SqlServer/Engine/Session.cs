@@ -67,7 +67,7 @@ namespace SqlServerStandIn.Engine
         public override void ExplicitVisit(CreateOrAlterProcedureStatement node) { }
     }
 
-    public sealed class Session : ISession, ITranslationScope
+    public sealed partial class Session : ISession, ITranslationScope
     {
         static int lastId;
         readonly PgEngine engine;
@@ -79,11 +79,14 @@ namespace SqlServerStandIn.Engine
         IClient client;
         Frame frame;
         long rowCount;
+        /// <summary>Whether the statement running now has set @@ROWCOUNT.</summary>
+        bool counted;
         int lastError, tryDepth, nest;
         bool nocount;
         readonly Stack<SqlError> caught = new Stack<SqlError>();
         readonly HashSet<SqlError> aborting = new HashSet<SqlError>();
         volatile NpgsqlCommand running;
+        volatile NpgsqlBatch runningBatch;
         volatile bool cancelled;
         readonly Dictionary<TSqlFragment, object> translations = new Dictionary<TSqlFragment, object>();
         readonly Dictionary<TSqlFragment, List<DeclareVariableElement>> declarations = new Dictionary<TSqlFragment, List<DeclareVariableElement>>();
@@ -109,7 +112,7 @@ namespace SqlServerStandIn.Engine
         public void Cancel()
         {
             cancelled = true;
-            try { running?.Cancel(); } catch (Exception) { }
+            try { running?.Cancel(); runningBatch?.Cancel(); } catch (Exception) { }
         }
 
         void Begin(IClient c)
@@ -540,12 +543,14 @@ namespace SqlServerStandIn.Engine
                     var x = Eval(u.Expression);
                     return x is int xi ? -xi : x is long xl ? -xl : x is decimal xd ? (object)(-xd) : x;
             }
+            if (TryInteger(e, out var local)) return local == null ? DBNull.Value : (object)(int)local.Value;
             var st = Translation(e, () => Translator.Expression(e, this));
             return Scalar(st);
         }
 
         bool Test(BooleanExpression b)
         {
+            if (TryCondition(b, out var local)) return local == true;
             var st = Translation(b, () => Translator.Condition(b, this));
             var v = Scalar(st);
             return v is bool t ? t : !(v is DBNull) && Convert.ToDecimal(v) != 0;
@@ -628,6 +633,12 @@ namespace SqlServerStandIn.Engine
         NpgsqlCommand Command(PgStatement st)
         {
             var cmd = new NpgsqlCommand(st.Sql, conn);
+            Bind(st, cmd.Parameters);
+            return cmd;
+        }
+
+        void Bind(PgStatement st, NpgsqlParameterCollection parameters)
+        {
             int used = 0;
             if (st.Parameters.Count > 0)
                 foreach (Match m in ParameterMark.Matches(st.Sql)) used = Math.Max(used, int.Parse(m.Groups[1].Value));
@@ -637,9 +648,22 @@ namespace SqlServerStandIn.Engine
                 var p = new NpgsqlParameter();
                 if (v is DBNull) { p.NpgsqlDbType = Values.PgType(VariableType(name)); p.Value = DBNull.Value; }
                 else p.Value = v is byte b ? (short)b : v is bool t ? (short)(t ? 1 : 0) : v is DateTime d ? DateTime.SpecifyKind(d, DateTimeKind.Unspecified) : v;
-                cmd.Parameters.Add(p);
+                parameters.Add(p);
             }
-            return cmd;
+        }
+
+        /// <summary>Runs a statement whose rows the client is told of; PostgreSQL's own count is taken from its
+        /// command tag, so that SELECT INTO (CREATE TABLE AS) and a helper function's SELECT count too.</summary>
+        long Count(PgStatement st)
+        {
+            using var batch = new NpgsqlBatch(conn);
+            var command = new NpgsqlBatchCommand(st.Sql);
+            Bind(st, command.Parameters);
+            batch.BatchCommands.Add(command);
+            runningBatch = batch;
+            try { batch.ExecuteNonQuery(); }
+            finally { runningBatch = null; }
+            return (long)command.Rows;
         }
 
         object Scalar(PgStatement st) => Guarded(() =>
@@ -666,13 +690,14 @@ namespace SqlServerStandIn.Engine
                 if (name != null && name.StartsWith("#")) t.CreatesTemp = TempTableName(name);
                 Remember(s, t);
             }
-            rowCount = 0;
+            counted = false;
             if (!(s is SelectStatement || s is InsertStatement || s is UpdateStatement || s is DeleteStatement)) columnTypes.Clear();
             try { Guarded(() => { foreach (var st in t.Statements) RunPg(st); return 0; }); }
             catch (SqlError e) when (e.Number == 208 || e.Number == 207)
             {
                 throw DdlError(s, e);
             }
+            if (!counted) rowCount = 0;
             if (t.CreatesTemp != null && frame.OwnedTemps != null) frame.OwnedTemps.Add(t.CreatesTemp);
         }
 
@@ -698,6 +723,13 @@ namespace SqlServerStandIn.Engine
 
         void RunPg(PgStatement st)
         {
+            if (st.AssignTo == null && !st.ReturnsRows && st.CountsRows)
+            {
+                rowCount = Count(st);
+                counted = true;
+                if (!nocount) client.RowCount(rowCount);
+                return;
+            }
             using var cmd = Command(st);
             running = cmd;
             try
@@ -716,6 +748,7 @@ namespace SqlServerStandIn.Engine
                     if (last != null)
                         for (int i = 0; i < st.AssignTo.Count && i < last.Length; i++) SetVariable(st.AssignTo[i], last[i]);
                     rowCount = n;
+                    counted = true;
                 }
                 else if (st.ReturnsRows)
                 {
@@ -763,16 +796,12 @@ namespace SqlServerStandIn.Engine
                         if (columns[i].Type == typeof(decimal) && columns[i].Scale == 255)
                             columns[i].Scale = (byte)Math.Min(rows.Select(w => w[i] is decimal d ? Values.ScaleOf(d) : 0).DefaultIfEmpty(0).Max(), 38);
                     rowCount = rows.Count;
+                    counted = true;
                     client.ResultSet(columns, rows);
                 }
                 else
                 {
-                    int n = cmd.ExecuteNonQuery();
-                    if (st.CountsRows)
-                    {
-                        rowCount = n;
-                        if (!nocount) client.RowCount(n);
-                    }
+                    cmd.ExecuteNonQuery();
                 }
             }
             finally { running = null; }
