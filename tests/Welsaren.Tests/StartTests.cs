@@ -59,7 +59,7 @@ namespace Welsaren.Tests
         [Fact]
         public void StartRunsTheWholeUpgradeChainAndTheAdministratorLogsIn()
         {
-            Assert.Equal("Y", start.startResult);
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
             // The last steps of the chain leave their markers.
             Assert.Contains("configureddatafn48=1", start.afterFirstStart);
             Assert.Contains("configureddatafn49=1", start.afterFirstStart);
@@ -74,7 +74,7 @@ namespace Welsaren.Tests
         [Fact]
         public void WrongPasswordIsRefused()
         {
-            Assert.Equal("Y", start.startResult);
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
             DbModule.loginUserId = 0;
             Login login = new Login();
             Assert.False(login.logIn("admin", "b", 1));
@@ -84,7 +84,7 @@ namespace Welsaren.Tests
         [Fact]
         public void SecondStartLeavesTheDatabaseAsTheFirst()
         {
-            Assert.Equal("Y", start.startResult);
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
             string again = DbModule.initialiseDbNcreateUserPermissionsNsetCompanyCap();
             Assert.False(again.Equals("N") || again.StartsWith("Q"), again);
             Assert.Equal(start.afterFirstStart, snapshot());
