@@ -313,12 +313,15 @@ namespace Welsaren
             }
             return chart.ToString();
         }
+        /// <summary>
+        /// Help for the sRateFromPurchaseAlert setting of the product-list settings.
+        /// </summary>
         public static string ratesFromPurchaseAlert()
         {
             return "[SALES RATES FROM PURCHASES PAGE]\n" +
-                "When ticked, the sales rates (MRP and the price levels) typed against each item in the Purchases page " +
-                "are saved as the item's sales rates for its batch, and the Sales page takes them from there.\n" +
-                "When not ticked, the sales rates are kept in the item master only.";
+                "When ticked, the Purchases page alerts you to the sales rates (MRP and the price levels) of each item " +
+                "you purchase, so that they can be set there from the new purchase rate.\n" +
+                "When not ticked, no alert is shown and the sales rates stay as they are in the item master.";
         }
         /// <summary>
         /// Asks for one line of text; value holds the default and takes the reply on OK.
