@@ -53,7 +53,13 @@ namespace ExcelLibrary.BinaryFileFormat
 
         private static string FontKey(Font font, ExcelColor color)
         {
-            return (font == null ? "" : font.Name + "/" + font.SizeInPoints + "/" + (int)font.Style) + "/" + color;
+            return (font == null ? "" : FontName(font) + "/" + font.SizeInPoints + "/" + (int)font.Style) + "/" + color;
+        }
+
+        // the family the caller asked for, not the one this machine put in its place
+        private static string FontName(Font font)
+        {
+            return string.IsNullOrEmpty(font.OriginalFontName) ? font.Name : font.OriginalFontName;
         }
 
         private IFont FontOf(Font font, ExcelColor color)
@@ -64,7 +70,7 @@ namespace ExcelLibrary.BinaryFileFormat
             f = book.CreateFont();
             if (font != null)
             {
-                f.FontName = font.Name;
+                f.FontName = FontName(font);
                 f.FontHeightInPoints = font.SizeInPoints;
                 f.IsBold = font.Bold;
                 f.IsItalic = font.Italic;
