@@ -28,8 +28,7 @@ INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(170,'MANU
 INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(606,'DELIVERY','Delivery Reports')
 INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(615,'PURCHASE RETURNS','Purchases Returns Register')
 INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(900,'DEVELOPER SETTINGS','Developer Settings')
-GO
-SET IDENTITY_INSERT permissionss ON
+
 INSERT INTO permissionss(permissionId,permission,remarks) VALUES(1,'MATERIAL ISSUE','Issue Materials and Reports')
 INSERT INTO permissionss(permissionId,permission,remarks) VALUES(2,'PURCHASES','Purchases Entry and Reports')
 INSERT INTO permissionss(permissionId,permission,remarks) VALUES(3,'SALES','Sales Entry and Reports')
@@ -59,5 +58,5 @@ INSERT INTO permissionss(permissionId,permission,remarks) VALUES(170,'MANUFACTUR
 INSERT INTO permissionss(permissionId,permission,remarks) VALUES(606,'DELIVERY','Delivery Reports')
 INSERT INTO permissionss(permissionId,permission,remarks) VALUES(615,'PURCHASE RETURNS','Purchases Returns Register')
 INSERT INTO permissionss(permissionId,permission,remarks) VALUES(900,'DEVELOPER SETTINGS','Developer Settings')
-SET IDENTITY_INSERT permissionss OFF
+
 GO

@@ -1,5 +1,2 @@
-CREATE TABLE accountVsCategory(
-	catId smallint,
-	rpAccount char(1),
-	accId smallint)
+CREATE TABLE accountVsCategory(accId smallint,catId smallint,rpAccount char(1))
 GO

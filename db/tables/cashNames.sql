@@ -3,12 +3,12 @@ CREATE TABLE cashNames(
 	fname nvarchar(396),
 	mobile varchar(15),
 	tin varchar(15),
+	locationId SMALLINT,
 	Email varchar(100),
 	account int,
 	cst varchar(100),
 	edNo varchar(100),
 	fax varchar(100),
-	locationId SMALLINT,
 	patientId int,
 	phone varchar(15),
 	viaSrcId int)

@@ -1,2 +1,2 @@
-CREATE TABLE heads(headId smallint,head varchar(50),headType char(1),dualHeadId smallint,mainHeadId smallint)
+CREATE TABLE heads(headId smallint,head varchar(50),headType char(1),dualHeadId smallint,slNo smallint)
 GO

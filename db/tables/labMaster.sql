@@ -15,5 +15,6 @@ CREATE TABLE labMaster(
 	feeStatus SMALLINT,
 	groupAmount float,
 	printed varchar(100),
-	sampleTime VARCHAR(5))
+	sampleTime VARCHAR(5),
+	lmydate smalldatetime)
 GO

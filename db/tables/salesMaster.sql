@@ -37,5 +37,6 @@ CREATE TABLE salesMaster(
 	traysIn smallint,
 	traysOut smallint,
 	vehicleNo varchar(25),
-	remotesrcid int CONSTRAINT DF__salesMast__remot__60BE0156 DEFAULT 0)
+	remotesrcid int CONSTRAINT DF__salesMast__remot__60BE0156 DEFAULT 0,
+	drId int)
 GO

@@ -1,2 +1,0 @@
-CREATE TABLE itemCessRate(igId int,rate float,wef smalldatetime)
-GO
