@@ -67,7 +67,7 @@ namespace Welsaren
             tspNo.Name = "tspNo";
             tspName.Name = "tspName";
             tspName.AutoSize = false;
-            tspName.Width = 220;
+            tspName.Size = new Size(220, 22);
             tspName.TextAlign = ContentAlignment.MiddleLeft;
             tspGender0.Name = "tspGender0";
             tspGender.Name = "tspGender";
