@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data.OleDb;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using WebCam_Capture;
 
 #endregion
 

@@ -4,13 +4,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Globalization;
-using EVDEVANLib.CompanyModules;
 using System.Security.Cryptography;
 using System.Net.Mail;
 using System.Net.NetworkInformation;
 using ExcelLibrary.SpreadSheet;
-using WebCam_Capture;
-using ECompiereConnect;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 
