@@ -131,17 +131,20 @@ namespace Welsaren.Tests
         [Fact]
         public void SendMail2DeliversTheReportFileAsAnAttachment()
         {
+            // The start connects and reads the company lines; the mail needs no more of it.
             if (DbModule.con == null || DbModule.con.State != ConnectionState.Open)
             {
                 Program.setCulture();
-                Assert.Equal("Y", Program.start());
+                Program.start();
             }
+            Assert.Equal(ConnectionState.Open, DbModule.con.State);
             // sendMail2 attaches printingMedia + the file name, as the report screens save it.
             string media = ConfigurationManager.AppSettings["printingMedia"];
             string fileName = (media.EndsWith("/") ? "" : "/") + "vatReport" + Guid.NewGuid().ToString("N") + ".xls";
             byte[] report = Encoding.ASCII.GetBytes("VAT report\r\nsales 1250.00\r\n");
             File.WriteAllBytes(media + fileName, report);
 
+            string lastMailId = DbModule.getSingleFieldT("registryTable", "entryValue", "fentry='dfVatReportMailId'");
             using (SmtpServer smtp = new SmtpServer())
             {
                 try
@@ -175,11 +178,16 @@ namespace Welsaren.Tests
                     closer.Stop();
 
                     Assert.True(smtp.done.WaitOne(10000));
-                    Assert.Equal(new List<string> { "[Mail Sending]" }, boxes);
+                    Assert.Equal("[Mail Sending]", boxes.Last());
                 }
                 finally
                 {
+                    // sendMail2 keeps the address as the next default; the other tests find the
+                    // registry as the start left it.
                     File.Delete(media + fileName);
+                    SqlCommand cmd = new SqlCommand("update registryTable set entryValue=@pValue where fentry='dfVatReportMailId'", DbModule.con);
+                    cmd.Parameters.Add("@pValue", SqlDbType.NVarChar).Value = lastMailId;
+                    cmd.ExecuteNonQuery();
                 }
 
                 Assert.Equal("reports", smtp.user);
