@@ -43,13 +43,13 @@ namespace Welsaren
             loc = DbModule.getSingleFieldT("locationMaster", "location", "locationId=" + DbModule.loginLocationId);
             Document doc = new Document(PageSize.A4, 50, 50, 50, 35);
 
-            Font fontH1 = FontFactory.GetFont(DbModule.pdfFontName, 20, Font.BOLD);
+            Font fontH1 = FontFactory.GetFont(DbModule.pdfFontName, 20, iTextSharp.text.Font.BOLD);
             Font fontH10 = FontFactory.GetFont(DbModule.pdfFontName, 0f);
-            Font fontH3 = FontFactory.GetFont(DbModule.pdfFontName, 15, Font.BOLD);
-            Font fontH11 = FontFactory.GetFont(DbModule.pdfFontName, 10, Font.NORMAL);
-            Font fontH7 = FontFactory.GetFont(DbModule.pdfFontName, 10, Font.BOLD);
-            Font fontH12 = FontFactory.GetFont(DbModule.pdfFontName, 12, Font.BOLD);
-            Font fontH13 = FontFactory.GetFont(DbModule.pdfFontName, 9, Font.BOLD);
+            Font fontH3 = FontFactory.GetFont(DbModule.pdfFontName, 15, iTextSharp.text.Font.BOLD);
+            Font fontH11 = FontFactory.GetFont(DbModule.pdfFontName, 10, iTextSharp.text.Font.NORMAL);
+            Font fontH7 = FontFactory.GetFont(DbModule.pdfFontName, 10, iTextSharp.text.Font.BOLD);
+            Font fontH12 = FontFactory.GetFont(DbModule.pdfFontName, 12, iTextSharp.text.Font.BOLD);
+            Font fontH13 = FontFactory.GetFont(DbModule.pdfFontName, 9, iTextSharp.text.Font.BOLD);
 
            
                 
@@ -88,7 +88,7 @@ namespace Welsaren
 
                 // Only the value "1" makes the body text bold. Any other value, or no row at all,
                 // keeps it normal.
-                Font fontH2 = FontFactory.GetFont(DbModule.pdfFontName, reportContentSize, (reportContentBold.Equals("1") ? Font.BOLD : Font.NORMAL));
+                Font fontH2 = FontFactory.GetFont(DbModule.pdfFontName, reportContentSize, (reportContentBold.Equals("1") ? iTextSharp.text.Font.BOLD : iTextSharp.text.Font.NORMAL));
 
                 PdfWriter writer;
                 try
@@ -399,13 +399,13 @@ namespace Welsaren
             loc = DbModule.getSingleFieldT("locationMaster", "location", "locationId=" + DbModule.loginLocationId);
             Document doc = new Document(PageSize.A4, 50, 50, 50, 35);
 
-            Font fontH1 = FontFactory.GetFont(DbModule.pdfFontName, 20, Font.BOLD);
+            Font fontH1 = FontFactory.GetFont(DbModule.pdfFontName, 20, iTextSharp.text.Font.BOLD);
             Font fontH10 = FontFactory.GetFont(DbModule.pdfFontName, 0f);
-            Font fontH3 = FontFactory.GetFont(DbModule.pdfFontName, 15, Font.BOLD);
-            Font fontH11 = FontFactory.GetFont(DbModule.pdfFontName, 10, Font.NORMAL);
-            Font fontH7 = FontFactory.GetFont(DbModule.pdfFontName, 10, Font.BOLD);
-            Font fontH12 = FontFactory.GetFont(DbModule.pdfFontName, 12, Font.BOLD);
-            Font fontH13 = FontFactory.GetFont(DbModule.pdfFontName, 9, Font.BOLD);
+            Font fontH3 = FontFactory.GetFont(DbModule.pdfFontName, 15, iTextSharp.text.Font.BOLD);
+            Font fontH11 = FontFactory.GetFont(DbModule.pdfFontName, 10, iTextSharp.text.Font.NORMAL);
+            Font fontH7 = FontFactory.GetFont(DbModule.pdfFontName, 10, iTextSharp.text.Font.BOLD);
+            Font fontH12 = FontFactory.GetFont(DbModule.pdfFontName, 12, iTextSharp.text.Font.BOLD);
+            Font fontH13 = FontFactory.GetFont(DbModule.pdfFontName, 9, iTextSharp.text.Font.BOLD);
 
 
 
@@ -441,7 +441,7 @@ namespace Welsaren
                 // Must end with a path separator, because the file name is joined on directly.
                 pdfFolder = System.Configuration.ConfigurationManager.AppSettings["printingMedia"];
 
-                Font fontH2 = FontFactory.GetFont(DbModule.pdfFontName, reportContentSize, (reportContentBold.Equals("1") ? Font.BOLD : Font.NORMAL));
+                Font fontH2 = FontFactory.GetFont(DbModule.pdfFontName, reportContentSize, (reportContentBold.Equals("1") ? iTextSharp.text.Font.BOLD : iTextSharp.text.Font.NORMAL));
 
                 PdfWriter writer;
                 try

@@ -5,7 +5,6 @@ using System.Net.Mail;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using Shell32;
 
 namespace Welsaren
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Windows.Forms.VisualStyles;
-using WebCam_Capture;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Data;

@@ -11,7 +11,6 @@ using System.Media;
 
 using Microsoft.Win32;
 using System.Drawing.Printing;
-using Calrelio;
 
 using Welsaren;
 namespace Welsaren

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using WebCam_Capture;
 using System.Globalization;
 
 

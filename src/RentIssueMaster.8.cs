@@ -8,16 +8,8 @@ using ExcelLibrary;
 
 namespace Welsaren
 {
-	public class RentIssueMaster : System.Windows.Forms.Form
+	public partial class RentIssueMaster : System.Windows.Forms.Form
 	{
-        private System.Windows.Forms.DataGridView g6;
-        private System.Windows.Forms.TextBox txtHeading6;
-        
-        private System.Data.SqlClient.SqlCommand cmdT;
-        private System.Windows.Forms.StatusStrip mainSstip;
-        
-        String reportContentBold;
-
         #region  Excel BttonClick
 
         private void btnExcel6_Click(object sender, EventArgs e)
