@@ -1,11 +1,8 @@
-using GlobalSettings;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using Welsaren.Model;
-using CarwashManagement.CarDALManagement;
 
 namespace Welsaren
 {

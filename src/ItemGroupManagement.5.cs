@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.Drawing.Printing;
-using WebCam_Capture;
 
 namespace Welsaren
 {

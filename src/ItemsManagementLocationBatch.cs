@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using MyLibrary;
 
 namespace Welsaren
 {

@@ -1,0 +1,23 @@
+-- The menu rows of issue 8's screens (customers, item masters, barcodes, generic masters, users)
+-- and the user-account permissions that UserManagement checks (37 new, 11 edit, 153 reset).
+INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(11,'EDIT USERS','Edit User Login Accounts')
+INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(37,'USERS','Create User Login Accounts')
+INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(153,'RESET PASSWORDS','Reset Passwords of Users')
+INSERT INTO permissionss(permissionId,permission,remarks) VALUES(11,'EDIT USERS','Edit User Login Accounts')
+INSERT INTO permissionss(permissionId,permission,remarks) VALUES(37,'USERS','Create User Login Accounts')
+INSERT INTO permissionss(permissionId,permission,remarks) VALUES(153,'RESET PASSWORDS','Reset Passwords of Users')
+GO
+INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Inventory','Group Names',11154,'Add/Edit Group Names[Tab/Capsule/Syrup];Commodities;6;menu',0,0,0,6)
+INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Inventory','Brand Names',11158,'Add/Edit Brand Names;ItemGroupManagement;6;menu',0,0,0,6)
+INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Inventory','Opening Stock [Batch]',11163,'Opening Stock [Batch/Location];ItemsManagementLocationBatch;6;opStock',0,0,0,6)
+INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Inventory','Batches',11164,'Change/Remove Batch Details;ItemsManagementLocationBatch;6;manage',0,0,0,6)
+INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Inventory','Rate Change',11165,'Batch Rate Change;ItemsManagementLocationBatch;6;rateChange',0,0,0,6)
+INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Inventory','Barcode Printing',11166,'Barcode Printing;BarcodeManagement;6;menu',0,0,0,6)
+INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Sales','Customers',11161,'Add/Edit Customers;Customers;3;cust',0,0,0,3)
+INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Purchases','Suppliers',11162,'Add/Edit Suppliers;Customers;2;sup',0,0,0,2)
+INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Masters','Masters 1',30423,'Miscellaneous Masters;Miscellaneous;23;menu;',0,0,0,23)
+INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Masters','Masters 2L',30422,'Masters [2 Fields];Master2FieldLocal;23;menu',0,0,0,23)
+INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Masters','Masters 3 Fields',30421,'Miscellaneous;Master3FieldLocal;23;menu',0,0,0,23)
+INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Masters','Users',30424,'User Management;UserManagement;37;fresh',0,0,0,37)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) SELECT mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId FROM menubarParent WHERE displayOrder IN(11154,11158,11161,11162,11163,11164,11165,11166,30421,30422,30423,30424)
+GO

@@ -1,0 +1,2 @@
+CREATE PROCEDURE add_edit_User(@pUserId smallint,@pUser varchar(50),@pPazword varchar(200),@pAccId smallint,@pLocation varchar(50)) AS DECLARE @pLocationId smallint SET @pLocationId=ISNULL((SELECT locationId FROM locationMaster WHERE location=@pLocation),0) IF @pUserId=0 INSERT INTO users(usar,pazword,accId,locationId) VALUES(@pUser,@pPazword,@pAccId,@pLocationId) ELSE UPDATE users SET locationId=@pLocationId WHERE userId=@pUserId
+GO

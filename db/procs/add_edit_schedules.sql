@@ -1,0 +1,2 @@
+CREATE PROCEDURE add_edit_schedules(@pScheduleId smallint,@pScheduleWithEntryNo varchar(50),@pSalesTax float,@pHsnCode varchar(20)='NA') AS IF @pScheduleId=0 INSERT INTO schedules(scheduleWithEntryNo,salesTax,schedule) VALUES(@pScheduleWithEntryNo,@pSalesTax,@pScheduleWithEntryNo) ELSE UPDATE schedules SET scheduleWithEntryNo=@pScheduleWithEntryNo,salesTax=@pSalesTax,schedule=@pScheduleWithEntryNo WHERE scheduleId=@pScheduleId
+GO

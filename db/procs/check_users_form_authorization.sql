@@ -1,0 +1,2 @@
+CREATE PROCEDURE check_users_form_authorization(@pUserId smallint,@pPermissionId smallint) AS SELECT COUNT(*) FROM userPermissions WHERE userId=@pUserId AND permissionId=@pPermissionId
+GO

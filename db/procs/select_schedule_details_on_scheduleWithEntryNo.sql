@@ -1,0 +1,2 @@
+CREATE PROCEDURE select_schedule_details_on_scheduleWithEntryNo(@pScheduleWithEntryNo varchar(50)) AS SELECT scheduleId,scheduleWithEntryNo,salesTax FROM schedules WHERE scheduleWithEntryNo=@pScheduleWithEntryNo
+GO
