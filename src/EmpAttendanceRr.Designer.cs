@@ -180,25 +180,18 @@ namespace Welsaren
             this.dtpFrom4.Name = "dtpFrom4";
             this.dtpTo2.Name = "dtpTo2";
             this.dtpTo4.Name = "dtpTo4";
-            this.g1.AllowUserToAddRows = false;
             this.g1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.g1.Name = "g1";
-            this.g2.AllowUserToAddRows = false;
             this.g2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.g2.Name = "g2";
-            this.g3.AllowUserToAddRows = false;
             this.g3.Dock = System.Windows.Forms.DockStyle.Fill;
             this.g3.Name = "g3";
-            this.g4.AllowUserToAddRows = false;
             this.g4.Dock = System.Windows.Forms.DockStyle.Fill;
             this.g4.Name = "g4";
-            this.g42.AllowUserToAddRows = false;
             this.g42.Dock = System.Windows.Forms.DockStyle.Fill;
             this.g42.Name = "g42";
-            this.g43.AllowUserToAddRows = false;
             this.g43.Dock = System.Windows.Forms.DockStyle.Fill;
             this.g43.Name = "g43";
-            this.g5.AllowUserToAddRows = false;
             this.g5.Dock = System.Windows.Forms.DockStyle.Fill;
             this.g5.Name = "g5";
             this.label1.Text = "";
@@ -600,6 +593,10 @@ namespace Welsaren
             this.ClientSize = new System.Drawing.Size(1200, 720);
             this.Name = "EmpAttendanceRr";
             this.Text = "Attendance Register";
+            this.g2.Tag = "0";
+            this.g3.Tag = "500";
+            this.btnSearch.Tag = "0";
+            this.cmbWcompany.Tag = "0";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

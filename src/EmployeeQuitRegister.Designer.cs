@@ -279,16 +279,12 @@ namespace Welsaren
             this.cmdEntryNoSearch.Text = "Entry No Search";
             this.cmdEntryNoSearch.Name = "cmdEntryNoSearch";
             this.comboBox2.Name = "comboBox2";
-            this.dataGridView1.AllowUserToAddRows = false;
             this.dataGridView1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGridView1.Name = "dataGridView1";
-            this.dataGridView2.AllowUserToAddRows = false;
             this.dataGridView2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGridView2.Name = "dataGridView2";
-            this.dataGridView3.AllowUserToAddRows = false;
             this.dataGridView3.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGridView3.Name = "dataGridView3";
-            this.dataGridView4.AllowUserToAddRows = false;
             this.dataGridView4.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGridView4.Name = "dataGridView4";
             this.dateTimePicker2.Name = "dateTimePicker2";
@@ -301,10 +297,8 @@ namespace Welsaren
             this.dtpFrom7.Name = "dtpFrom7";
             this.dtpTo7.Name = "dtpTo7";
             this.dtpWefDate.Name = "dtpWefDate";
-            this.g1.AllowUserToAddRows = false;
             this.g1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.g1.Name = "g1";
-            this.g7.AllowUserToAddRows = false;
             this.g7.Dock = System.Windows.Forms.DockStyle.Fill;
             this.g7.Name = "g7";
             this.gpbFinalApproval.Text = "gpb Final Approval";

@@ -8,7 +8,6 @@ using System.IO;
 using System.Net.NetworkInformation;
 using System.Configuration;
 using System.Data.SqlClient;
-using WebCam_Capture;
 using System.Net.Mail;
 using System.Management;
 

@@ -14,18 +14,13 @@ namespace Welsaren
     using iTextSharp.text.html.simpleparser;
     using Font = iTextSharp.text.Font;
     
-    public class SalarySlip : Form
+    public partial class SalarySlip : Form
     {
         private System.Windows.Forms.DataGridView g6;
         private System.Windows.Forms.TextBox txtEntryNo6;
         private System.Windows.Forms.DateTimePicker dtpDate6;
         private System.Data.SqlClient.SqlCommand cmdT;
         private System.Windows.Forms.ToolStripProgressBar mainPgbar;
-        private string fmtStr;
-
-        int en;
-        
-        int srh3, pu3, ff3; string labSalaryDwm;
 
         /// <summary>
         /// This writes one PDF holding a slip for each employee in the selected run and then opens
@@ -54,13 +49,13 @@ namespace Welsaren
             // The page is A4 with 50-point side and top margins and a 35-point bottom margin.
             Document salarySlippPdfDoc = new Document(PageSize.A4, 50, 50, 50f, 35f);
 
-            Font fntHead = FontFactory.GetFont(DbModule.pdfFontName, 20, Font.BOLD);
-            Font fntContent = FontFactory.GetFont(DbModule.pdfFontName, 15, Font.NORMAL);
-            Font contentBoldFnt = FontFactory.GetFont(DbModule.pdfFontName, 15, Font.BOLD);
-            Font footFnt = FontFactory.GetFont(DbModule.pdfFontName, 10, Font.NORMAL);
-            Font pdftableFnt = FontFactory.GetFont(DbModule.pdfFontName, 8, Font.NORMAL);
-            Font innerTableBold = FontFactory.GetFont(DbModule.pdfFontName, 10, Font.BOLD);
-            Font npStatusFnt = FontFactory.GetFont(DbModule.pdfFontName, 12, Font.BOLD);
+            Font fntHead = FontFactory.GetFont(DbModule.pdfFontName, 20, iTextSharp.text.Font.BOLD);
+            Font fntContent = FontFactory.GetFont(DbModule.pdfFontName, 15, iTextSharp.text.Font.NORMAL);
+            Font contentBoldFnt = FontFactory.GetFont(DbModule.pdfFontName, 15, iTextSharp.text.Font.BOLD);
+            Font footFnt = FontFactory.GetFont(DbModule.pdfFontName, 10, iTextSharp.text.Font.NORMAL);
+            Font pdftableFnt = FontFactory.GetFont(DbModule.pdfFontName, 8, iTextSharp.text.Font.NORMAL);
+            Font innerTableBold = FontFactory.GetFont(DbModule.pdfFontName, 10, iTextSharp.text.Font.BOLD);
+            Font npStatusFnt = FontFactory.GetFont(DbModule.pdfFontName, 12, iTextSharp.text.Font.BOLD);
             
             // Heads are lowered before ToTitleCase because it leaves all-capital words unchanged.
             // For example, "BASIC PAY" becomes "Basic Pay".
@@ -129,7 +124,7 @@ namespace Welsaren
                 salarySlipAdapter.Dispose();
                 mainPgbar.Value = 190;
 
-                Font invoicePdfFont = FontFactory.GetFont(DbModule.pdfFontName, reportContentSize, (contentInBold.Equals("1") ? Font.BOLD : Font.NORMAL));
+                Font invoicePdfFont = FontFactory.GetFont(DbModule.pdfFontName, reportContentSize, (contentInBold.Equals("1") ? iTextSharp.text.Font.BOLD : iTextSharp.text.Font.NORMAL));
                 // printingMedia is prefixed directly, so it must end with a path separator.
                 // FileMode.Create overwrites the previous slip file, and it fails if a viewer
                 // still holds that file open.

@@ -37,5 +37,6 @@ CREATE TABLE employees(
 	sectionId smallint,
 	lmyUserId smallint,
 	parentId char(5),
-	lmydate smalldatetime)
+	lmydate smalldatetime,
+	paidupto smalldatetime)
 GO
