@@ -293,6 +293,16 @@ namespace SqlServerStandIn.Engine
                     }
                     return new[] { new PgStatement { Sql = with + "INSERT INTO " + target + cols + " VALUES " +
                         string.Join(", ", v.RowValues.Select(r => "(" + string.Join(", ", r.ColumnValues.Select(x => Expr(x, c))) + ")")), CountsRows = true } };
+                case SelectInsertSource sel when s.Columns.Count == 0:
+                    {
+                        // Without a column list SQL Server fills the columns in order, skipping the identity:
+                        // tsql_insert_select finds them at run time and runs the query, its parameters as $1[k].
+                        c.ArrayParams = true;
+                        string q = with + Query(sel.Select, c, false);
+                        c.ArrayParams = false;
+                        return new[] { new PgStatement { Sql = "SELECT tsql_insert_select('" + target.Replace("'", "''") + "', " + Lit(q) + ", ARRAY["
+                            + string.Join(", ", c.Parameters.Select((p, k) => "$" + (k + 1) + "::text")) + "]::text[])", CountsRows = true } };
+                    }
                 case SelectInsertSource sel:
                     return new[] { new PgStatement { Sql = with + "INSERT INTO " + target + cols + " " + Query(sel.Select, c, false), CountsRows = true } };
                 case ExecuteInsertSource _:

@@ -16,6 +16,8 @@ namespace SqlServerStandIn.Engine
         {
             public ITranslationScope Scope;
             public List<string> Parameters = new List<string>();
+            /// <summary>Inside SQL run by EXECUTE ... USING a text[] of the parameters: $1[k] for $k.</summary>
+            public bool ArrayParams;
             public Ctx(ITranslationScope scope) { Scope = scope; }
         }
 
@@ -44,7 +46,11 @@ namespace SqlServerStandIn.Engine
         /// <summary>A PostgreSQL identifier: lower case, always quoted.</summary>
         static string Id(string name)
         {
-            return "\"" + name.ToLowerInvariant().Replace("\"", "\"\"") + "\"";
+            string n = name.ToLowerInvariant();
+            // PostgreSQL's system columns can't be user columns: such a name gets a trailing "_" (the
+            // catalog views show it without; the interpreter reports result columns without it).
+            switch (n) { case "ctid": case "xmin": case "xmax": case "cmin": case "cmax": case "tableoid": n += "_"; break; }
+            return "\"" + n.Replace("\"", "\"\"") + "\"";
         }
 
         /// <summary>A result column name that keeps the case the T-SQL wrote.</summary>
@@ -63,7 +69,7 @@ namespace SqlServerStandIn.Engine
             string lower = name.ToLowerInvariant();
             int i = c.Parameters.IndexOf(lower);
             if (i < 0) { c.Parameters.Add(lower); i = c.Parameters.Count - 1; }
-            return "$" + (i + 1);
+            return c.ArrayParams ? "($1)[" + (i + 1) + "]" : "$" + (i + 1);
         }
 
         static string Variable(string name, Ctx c)

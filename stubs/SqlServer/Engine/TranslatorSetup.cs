@@ -224,6 +224,34 @@ BEGIN
     IF m IS NOT NULL AND m > (CASE WHEN called THEN lv ELSE lv - 1 END) THEN PERFORM setval(r.seq::regclass, m::bigint, true); END IF;
   END LOOP;
 END $f$;
+CREATE OR REPLACE FUNCTION tsql_checkident(tbl text, n numeric) RETURNS void LANGUAGE plpgsql VOLATILE AS $f$
+DECLARE col name; seq text; called boolean; nxt bigint;
+BEGIN
+  SELECT a.attname, pg_get_serial_sequence(tbl, a.attname) INTO col, seq FROM pg_attribute a
+   WHERE a.attrelid = tbl::regclass AND a.attnum > 0 AND a.attidentity <> '' LIMIT 1;
+  IF col IS NULL THEN
+    RAISE EXCEPTION 'Cannot find a table or object with the name ""%"". Check the system catalog.', btrim(tbl, '""') USING HINT = 'tsql:7997';
+  END IF;
+  EXECUTE 'SELECT is_called FROM ' || seq INTO called;
+  -- SQL Server: the next value is n on a table that never had a row, n + increment otherwise.
+  nxt := CASE WHEN called THEN n + (SELECT seqincrement FROM pg_sequence WHERE seqrelid = seq::regclass) ELSE n END;
+  EXECUTE format('ALTER TABLE %s ALTER COLUMN %I SET MINVALUE %s RESTART WITH %s', tbl, col,
+    least(nxt, (SELECT seqmin FROM pg_sequence WHERE seqrelid = seq::regclass)), nxt);
+END $f$;
+CREATE OR REPLACE FUNCTION tsql_insert_select(tbl text, q text, p text[]) RETURNS SETOF integer LANGUAGE plpgsql VOLATILE AS $f$
+DECLARE cols text[]; n bigint;
+BEGIN
+  SELECT array_agg(quote_ident(attname) ORDER BY attnum) INTO cols FROM pg_attribute
+   WHERE attrelid = tbl::regclass AND attnum > 0 AND NOT attisdropped AND attidentity = '' AND attgenerated = '';
+  BEGIN
+    EXECUTE 'INSERT INTO ' || tbl || ' (' || array_to_string(cols, ', ') || ') ' || q USING p;
+  EXCEPTION WHEN syntax_error THEN
+    RAISE EXCEPTION 'Column name or number of supplied values does not match table definition.' USING HINT = 'tsql:213';
+  END;
+  GET DIAGNOSTICS n = ROW_COUNT;
+  -- One row for each inserted row, so the statement's row count is the INSERT's.
+  RETURN QUERY SELECT 1 FROM generate_series(1, n);
+END $f$;
 CREATE OR REPLACE FUNCTION tsql_insert_values(tbl text, vals text[]) RETURNS void LANGUAGE plpgsql VOLATILE AS $f$
 DECLARE cols text[]; sql text;
 BEGIN
@@ -346,7 +374,7 @@ SELECT CASE lower(data_type)
   WHEN 'numeric' THEN CASE WHEN coalesce(split_part(args, ',', 1), '18')::int <= 9 THEN 5 WHEN coalesce(split_part(args, ',', 1), '18')::int <= 19 THEN 9 ELSE 13 END
   ELSE 8 END $f$;
 CREATE OR REPLACE VIEW tsql_columns_base AS
-SELECT c.oid::int AS object_id, c.relname::citext AS table_name, a.attname::citext AS name, a.attnum::int AS column_id,
+SELECT c.oid::int AS object_id, c.relname::citext AS table_name, regexp_replace(a.attname, '^(ctid|xmin|xmax|cmin|cmax|tableoid)_$', '\1')::citext AS name, a.attnum::int AS column_id,
        split_part(tsql_coltype(c.oid, a.attnum), '(', 1)::citext AS data_type,
        CASE WHEN tsql_coltype(c.oid, a.attnum) LIKE '%(%' THEN rtrim(split_part(tsql_coltype(c.oid, a.attnum), '(', 2), ')') END AS type_args,
        NOT a.attnotnull AS is_nullable, a.attidentity <> '' AS is_identity, pg_get_expr(d.adbin, d.adrelid) AS column_default
