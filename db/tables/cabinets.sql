@@ -1,3 +1,4 @@
 CREATE TABLE cabinets(
-	cabinetId int IDENTITY(1,1))
+	cabinetId int IDENTITY(1,1),
+	cabinet varchar(50))
 GO

@@ -37,6 +37,5 @@ CREATE TABLE employees(
 	sectionId smallint,
 	lmyUserId smallint,
 	parentId char(5),
-	lmydate smalldatetime,
-	paidupto smalldatetime)
+	lmydate smalldatetime)
 GO

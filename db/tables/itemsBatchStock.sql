@@ -22,7 +22,6 @@ CREATE TABLE itemsBatchStock(
 	opStockA float,
 	bhEntries varchar(100),
 	discountM float,
-	finyear varchar(100),
 	remoteBatchId int,
 	CONSTRAINT PK__itemsBatchStock__42EDA74D PRIMARY KEY(itemId,igId,locationId,batchId))
 GO

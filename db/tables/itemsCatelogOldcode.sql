@@ -1,3 +1,2 @@
-CREATE TABLE itemsCatelogOldcode(
-	remarks varchar(100))
+CREATE TABLE itemsCatelogOldcode(itemId int,igId int,oldCode varchar(50))
 GO

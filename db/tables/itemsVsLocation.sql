@@ -1,3 +1,2 @@
-CREATE TABLE itemsVsLocation(
-	remarks varchar(100))
+CREATE TABLE itemsVsLocation(itemId int,igId int,locationId smallint)
 GO

@@ -1,3 +1,2 @@
-CREATE TABLE itemsVsPurchaseOrderOnDoctor(
-	remarks varchar(100))
+CREATE TABLE itemsVsPurchaseOrderOnDoctor(doctorId smallint,itemId int,igId int)
 GO

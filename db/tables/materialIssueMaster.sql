@@ -1,3 +1,2 @@
-CREATE TABLE materialIssueMaster(
-	remarks varchar(100))
+CREATE TABLE materialIssueMaster(srcId int IDENTITY(1,1),entryNo varchar(50),fdate smalldatetime,locationId smallint,lmyUserId smallint,lmyDateId int,remarks varchar(200))
 GO

@@ -1,3 +1,2 @@
-CREATE TABLE materialReturnMaster(
-	remarks varchar(100))
+CREATE TABLE materialReturnMaster(srcId int IDENTITY(1,1),entryNo varchar(50),fdate smalldatetime,locationId smallint,lmyUserId smallint,lmyDateId int,remarks varchar(200))
 GO

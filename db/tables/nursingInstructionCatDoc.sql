@@ -1,3 +1,2 @@
-CREATE TABLE nursingInstructionCatDoc(
-	remarks varchar(100))
+CREATE TABLE nursingInstructionCatDoc(instructionId smallint,catDocId smallint,ftype char(1))
 GO

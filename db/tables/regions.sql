@@ -1,3 +1,4 @@
 CREATE TABLE regions(
-	regionId int IDENTITY(1,1))
+	regionId int IDENTITY(1,1),
+	region varchar(50))
 GO

@@ -1,6 +1,5 @@
 CREATE TABLE salesReturnSub(
 	srcId INT,
-	prodId INT,
 	locationId SMALLINT,
 	accId SMALLINT,
 	batchId INT,
@@ -46,5 +45,6 @@ CREATE TABLE salesReturnSub(
 	traysOut varchar(100),
 	vehicleNo varchar(100),
 	wSale varchar(100),
+	itemId int,
 	igid int CONSTRAINT DF__salesRetur__igId__36DCD623 DEFAULT 0)
 GO

@@ -1,6 +1,2 @@
-CREATE TABLE schedulesWef(
-	scheduleId smallint,
-	wef smalldatetime,
-	IgId int,
-	fentry varchar(100))
+CREATE TABLE schedulesWef(igId int,scheduleId smallint,wef smalldatetime)
 GO

@@ -1,3 +1,2 @@
-CREATE TABLE tempprescriptionMaster(
-	remarks varchar(100))
+CREATE TABLE tempprescriptionMaster(pmId int IDENTITY(1,1),patientId int,doctorId smallint,fdate smalldatetime,remarks varchar(200))
 GO

@@ -1,3 +1,2 @@
-CREATE TABLE works(
-	remarks varchar(100))
+CREATE TABLE works(workId smallint IDENTITY(1,1),work varchar(100))
 GO
