@@ -1,7 +1,2 @@
-CREATE TABLE customerVscategory(
-	accId int,
-	catId smallint,
-	srcId int,
-	statusDate smalldatetime,
-	statusId int)
+CREATE TABLE customerVscategory(accId smallint,catId smallint)
 GO
