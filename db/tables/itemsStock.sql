@@ -1,16 +1,13 @@
 CREATE TABLE itemsStock(
-	locationId int,
-	stockA float,
-	igId int CONSTRAINT DF__itemsStock__igId__79E8D67C DEFAULT 0,
 	itemId int,
+	igId int CONSTRAINT DF__itemsStock__igId__79E8D67C DEFAULT 0,
+	locationId smallint,
 	opStock float,
-	reorder float,
-	shelflocationId smallint,
-	damage varchar(100),
-	damageA varchar(100),
-	opStockA float,
 	stock float,
-	batchId int,
-	curStock float,
-	stockValue float)
+	opStockA float,
+	stockA float,
+	damage float,
+	damageA float,
+	reorder float,
+	shelflocationId smallint)
 GO
