@@ -1,10 +1,19 @@
 -- The menu rows of issue 16's screens (attendance, salary bills, resignation and termination,
 -- staff loans, sub-contractor payments, project works), as the upgrade steps write them into
 -- menubarParent, here put straight into menubar; resignation is the Tag "rsgn", termination "trmn".
+-- Then the employee statuses that the quit register sets (update_employees_status_details) and
+-- that new employees start in.
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Payroll','Attendance Register',11620,'Attendance Register;EmpAttendanceRr;705;menu',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Payroll','Salary Master',11670,'Salary Master;SalaryHeads;705;menu',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Payroll','Salary to Labourer [Preparation]',11660,'Prepare Salary to Labourer;SalarySlip;705;lab',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Payroll','Salary to Staff [Preparation]',11665,'Prepare Salary to Staff;SalarySlip;705;staf',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('HR Management','Emp Resignation',11584,'Manage Employee Resignations;EmployeeQuitRegister;71;rsgn',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('HR Management','Emp Quit Register',11585,'Manage Employee Termination/Resignsation;EmployeeQuitRegister;71;trmn',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('HR Management','Employee Loans',11586,'Employee Loan Register;EmployeeLoanRegister;71;menu',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Project Works','New Project',10051,'Add/Edit Project Works;WorkOrder;702;worder',0,0)
+GO
+INSERT INTO empStatus(statusId,statuse) VALUES(1,'Working')
+INSERT INTO empStatus(statusId,statuse) VALUES(2,'Resigned')
+INSERT INTO empStatus(statusId,statuse) VALUES(3,'Terminated')
+INSERT INTO empStatus(statusId,statuse) VALUES(5,'Expired')
 GO

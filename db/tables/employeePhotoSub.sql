@@ -34,5 +34,6 @@ CREATE TABLE employeePhotoSub(
 	remarks varchar(100),
 	slNo int,
 	specialisationId int,
-	tt varchar(100))
+	tt varchar(100),
+	photofile varbinary(max))
 GO
