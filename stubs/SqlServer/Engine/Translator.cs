@@ -12,7 +12,11 @@ namespace SqlServerStandIn.Engine
     {
         public static List<PgStatement> Translate(TSqlStatement statement, ITranslationScope scope)
         {
-            var c = new Ctx(scope);
+            return Translate(statement, scope, new Ctx(scope));
+        }
+
+        static List<PgStatement> Translate(TSqlStatement statement, ITranslationScope scope, Ctx c)
+        {
             var list = new List<PgStatement>();
             switch (statement)
             {

@@ -38,6 +38,19 @@ namespace SqlServerStandIn.Engine
     /// <summary>Stored procedures live in the PostgreSQL table tsql_procedures(name citext primary key,
     /// definition text, created timestamp, modified timestamp), made by Translator.DatabaseSetup;
     /// the catalog views (sysobjects, sys.objects, INFORMATION_SCHEMA.ROUTINES ...) list them.</summary>
+    // Agreed in the translator's files (read by the interpreter):
+    //  - Parameters may also name "@@rowcount", "@@error", "@@trancount", "@@fetch_status", "@@nestlevel" and
+    //    "error_message()", "error_number()", "error_severity()", "error_state()", "error_line()", "error_procedure()";
+    //    each $n is cast in the SQL ($n::integer, $n::citext...), so a value may be bound typed or as text.
+    //    @@IDENTITY, SCOPE_IDENTITY() and IDENT_CURRENT() need nothing: they read lastval() in PostgreSQL.
+    //  - Npgsql must ReloadTypes() after DatabaseSetup (citext is new then).
+    //  - A statement may be a SELECT of a tsql_* helper (INSERT without a column list, ALTER COLUMN, DROP CONSTRAINT,
+    //    DBCC CHECKIDENT, DROP TRIGGER ...): with CountsRows its row count is the rows it changed. Helpers raise
+    //    SQLSTATE P0001 with SQL Server's words and HINT 'tsql:<error number>' (e.g. tsql:3728, tsql:213).
+    //  - Columns named like a PostgreSQL system column (ctid, xmin, xmax, cmin, cmax, tableoid) are stored with a
+    //    trailing "_" ("ctid_"): report such a result column without it.
+    //  - tsql_sp_rename(objname, newname, objtype) renames as sp_rename does (also the DEFAULT constraint catalog).
+    //  - INSERT ... EXEC is not translated (src has none).
     public static partial class Translator
     {
         // Implemented in Translator*.cs:

@@ -76,11 +76,13 @@ namespace SqlServerStandIn.Engine
                         bool reseed = dbcc.Literals.Count > 1 && (dbcc.Literals[1].Value?.ToString() != null)
                             && string.Concat(dbcc.ScriptTokenStream.Skip(dbcc.FirstTokenIndex).Take(dbcc.LastTokenIndex - dbcc.FirstTokenIndex + 1).Select(x => x.Text)).ToLowerInvariant().Contains("reseed");
                         if (reseed && dbcc.Literals.Count > 2)
-                            return One("SELECT tsql_checkident('" + table.Replace("'", "''") + "', " + ConstExpr(dbcc.Literals[2].Value, c) + ")");
+                            return One("SELECT tsql_checkident('" + table.Replace("'", "''") + "', " + Expr(dbcc.Literals[2].Value, c) + ")");
                         return One("SELECT tsql_identity_resync('" + table.Replace("'", "''") + "')");
                     }
-                case CreateTriggerStatement tr:
-                    throw new SqlError(156, "Incorrect syntax near the keyword 'TRIGGER': triggers are not supported by this server.");
+                case CreateTriggerStatement tr: return CreateTrigger(tr, c);
+                case DropTriggerStatement dtr:
+                    if (dtr.TriggerScope != TriggerScope.Normal) throw Unsupported(dtr);
+                    return dtr.Objects.Select(o => new PgStatement { Sql = "SELECT tsql_drop_trigger(" + Lit(o.BaseIdentifier.Value) + ", " + (dtr.IsIfExists ? "true" : "false") + ")" }).ToList();
             }
             throw Unsupported(statement);
         }
@@ -277,9 +279,12 @@ namespace SqlServerStandIn.Engine
         {
             string table = TableName(drop.SchemaObjectName, c);
             var list = new List<PgStatement>();
+            var kind = TableElementType.Constraint;
             foreach (var el in drop.AlterTableDropTableElements)
             {
-                switch (el.TableElementType)
+                // ALTER TABLE t DROP COLUMN a, b: an element without its own keyword is of the kind before it.
+                if (el.TableElementType != TableElementType.NotSpecified) kind = el.TableElementType;
+                switch (kind)
                 {
                     case TableElementType.Column:
                         list.Add(new PgStatement { Sql = "ALTER TABLE " + table + " DROP COLUMN " + (el.IsIfExists ? "IF EXISTS " : "") + Id(el.Name.Value) });

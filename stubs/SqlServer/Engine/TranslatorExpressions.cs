@@ -18,6 +18,8 @@ namespace SqlServerStandIn.Engine
             public List<string> Parameters = new List<string>();
             /// <summary>Inside SQL run by EXECUTE ... USING a text[] of the parameters: $1[k] for $k.</summary>
             public bool ArrayParams;
+            /// <summary>Inside a PL/pgSQL body: variables are the body's own v_name.</summary>
+            public bool PlVars;
             public Ctx(ITranslationScope scope) { Scope = scope; }
         }
 
@@ -67,6 +69,7 @@ namespace SqlServerStandIn.Engine
         static string Param(string name, Ctx c)
         {
             string lower = name.ToLowerInvariant();
+            if (c.PlVars) throw new SqlError(156, "'" + name + "' is not supported in a trigger by this server.");
             int i = c.Parameters.IndexOf(lower);
             if (i < 0) { c.Parameters.Add(lower); i = c.Parameters.Count - 1; }
             return c.ArrayParams ? "($1)[" + (i + 1) + "]" : "$" + (i + 1);
@@ -77,6 +80,7 @@ namespace SqlServerStandIn.Engine
             string type = c.Scope.VariableType(name);
             if (type == null)
                 throw new SqlError(137, "Must declare the scalar variable \"" + name + "\".", 15);
+            if (c.PlVars) return PlVar(name);
             return "(" + Param(name, c) + "::" + PgTypeOf(type) + ")";
         }
 

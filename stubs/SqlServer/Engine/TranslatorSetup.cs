@@ -230,7 +230,7 @@ BEGIN
   SELECT a.attname, pg_get_serial_sequence(tbl, a.attname) INTO col, seq FROM pg_attribute a
    WHERE a.attrelid = tbl::regclass AND a.attnum > 0 AND a.attidentity <> '' LIMIT 1;
   IF col IS NULL THEN
-    RAISE EXCEPTION 'Cannot find a table or object with the name ""%"". Check the system catalog.', btrim(tbl, '""') USING HINT = 'tsql:7997';
+    RAISE EXCEPTION '''%'' does not contain an identity column.', btrim(tbl, '""') USING HINT = 'tsql:7997';
   END IF;
   EXECUTE 'SELECT is_called FROM ' || seq INTO called;
   -- SQL Server: the next value is n on a table that never had a row, n + increment otherwise.
@@ -251,6 +251,19 @@ BEGIN
   GET DIAGNOSTICS n = ROW_COUNT;
   -- One row for each inserted row, so the statement's row count is the INSERT's.
   RETURN QUERY SELECT 1 FROM generate_series(1, n);
+END $f$;
+CREATE OR REPLACE FUNCTION tsql_drop_trigger(tname text, ifexists boolean) RETURNS void LANGUAGE plpgsql VOLATILE AS $f$
+DECLARE r record; n int := 0;
+BEGIN
+  FOR r IN SELECT t.tgname, t.tgrelid::regclass AS rel FROM pg_trigger t
+            WHERE NOT t.tgisinternal AND (t.tgname = lower(tname) OR t.tgname LIKE lower(tname) || '\_\_%') LOOP
+    EXECUTE format('DROP TRIGGER %I ON %s', r.tgname, r.rel);
+    n := n + 1;
+  END LOOP;
+  IF n = 0 AND NOT ifexists THEN
+    RAISE EXCEPTION 'Cannot drop the trigger ''%'', because it does not exist or you do not have permission.', tname USING HINT = 'tsql:3701';
+  END IF;
+  EXECUTE format('DROP FUNCTION IF EXISTS %I()', 'tsql_trg_' || lower(tname));
 END $f$;
 CREATE OR REPLACE FUNCTION tsql_insert_values(tbl text, vals text[]) RETURNS void LANGUAGE plpgsql VOLATILE AS $f$
 DECLARE cols text[]; sql text;
@@ -393,6 +406,9 @@ SELECT k.conname::citext, k.oid::int, (CASE k.contype WHEN 'p' THEN 'PK' WHEN 'u
        (CASE k.contype WHEN 'p' THEN 'K' WHEN 'u' THEN 'K' WHEN 'f' THEN 'F' ELSE 'C' END)::citext, 1::smallint, k.conrelid::int, localtimestamp(3)
   FROM pg_constraint k JOIN pg_namespace n ON n.oid = k.connamespace WHERE n.nspname = 'public' AND k.contype IN ('p', 'u', 'f', 'c')
    AND k.conrelid::regclass::text !~ '^tsql_'
+UNION ALL
+SELECT t.tgname::citext, t.oid::int, 'TR'::citext, 'TR'::citext, 1::smallint, t.tgrelid::int, localtimestamp(3)
+  FROM pg_trigger t WHERE NOT t.tgisinternal AND t.tgname NOT LIKE '%\_\_%'
 UNION ALL
 SELECT d.name, tsql_name_id(d.name), 'D'::citext, 'D'::citext, 1::smallint, coalesce(to_regclass(quote_ident(lower(d.table_name)))::oid::int, 0), localtimestamp(3)
   FROM tsql_default_constraints d;
