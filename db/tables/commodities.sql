@@ -1,7 +1,7 @@
 CREATE TABLE commodities(
-	cyId int,
-	commodity VARCHAR(50),
-	code VARCHAR(3),
+	cyId int IDENTITY(1,1),
+	commodity VARCHAR(50) CONSTRAINT UQ__commodities__commodity UNIQUE,
+	code VARCHAR(3) CONSTRAINT UQ__commodities__code UNIQUE,
 	profit float,
 	inventory char(1),
 	ccMust char(1))

@@ -1,9 +1,9 @@
 CREATE TABLE itemsGroup(
-	igId int,
+	igId int IDENTITY(1,1),
 	cyId smallint,
-	itemGroup VARCHAR(50),
+	itemGroup VARCHAR(50) CONSTRAINT UQ__itemsGroup__itemGroup UNIQUE,
 	bhMust char(1),
-	igCode VARCHAR(50),
+	igCode VARCHAR(50) CONSTRAINT no_duplicate_igcode UNIQUE,
 	commodity varchar(100),
 	discount FLOAT,
 	lastItemId INT,

@@ -5,7 +5,7 @@ CREATE TABLE labTests(
 	testName varchar(100),
 	ipFee float,
 	opFee float,
-	normalValue float,
+	normalValue varchar(100),
 	normalValueC varchar(100),
 	normalValueF varchar(100),
 	normalValueM varchar(100),

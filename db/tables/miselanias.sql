@@ -1,4 +1,4 @@
 CREATE TABLE miselanias(
 	entries varchar(100),
-	entryValue float)
+	entryValue varchar(200))
 GO

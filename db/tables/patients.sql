@@ -34,3 +34,6 @@ CREATE TABLE patients(
 	tempr float,
 	vacant char(1) CONSTRAINT DF__patients__vacant__02E830D1 DEFAULT 'Y')
 GO
+CREATE TRIGGER update_patients_lmyUserId_on_insert ON patients AFTER INSERT AS
+UPDATE patients SET lmyUserId=cyUserId WHERE patientId IN (SELECT patientId FROM inserted)
+GO

@@ -5,7 +5,6 @@ CREATE TABLE receiptSub(
 	locationId SMALLINT,
 	rate FLOAT,
 	amount float,
-	entryvalue float,
 	fdate smalldatetime,
 	fentry varchar(100),
 	fromId int,

@@ -40,3 +40,6 @@ CREATE TABLE salesMaster(
 	remotesrcid int CONSTRAINT DF__salesMast__remot__60BE0156 DEFAULT 0,
 	drId int)
 GO
+CREATE TRIGGER delete_demandRegister_entry_on_salesMaster_delete ON salesMaster AFTER DELETE AS
+DELETE FROM demandRegister WHERE drId IN (SELECT drId FROM deleted)
+GO

@@ -1,4 +1,3 @@
 CREATE TABLE serviceBillHeader(
-	bhId int,
-	entryvalue float)
+	bhId int)
 GO

@@ -7,7 +7,6 @@ CREATE TABLE transferSub(
 	rate FLOAT,
 	addRs varchar(100),
 	amount float,
-	entryvalue float,
 	fentry varchar(100),
 	lessRs varchar(100),
 	lmyDateId smalldatetime,
