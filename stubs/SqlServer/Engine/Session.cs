@@ -104,7 +104,8 @@ namespace SqlServerStandIn.Engine
 
         public void Dispose()
         {
-            try { if (depth > 0 && conn.FullState == System.Data.ConnectionState.Open) Raw("ROLLBACK"); } catch (Exception) { }
+            // An open transaction is rolled back and the session's #temp tables go, as when a SQL Server connection closes.
+            try { if (conn.FullState == System.Data.ConnectionState.Open) Raw((depth > 0 ? "ROLLBACK; " : "") + "DISCARD TEMP"); } catch (Exception) { }
             depth = 0;
             conn.Dispose();
         }
