@@ -86,11 +86,6 @@ namespace SqlServerStandIn.Engine
             var sb = new StringBuilder(body);
             if (q.OrderByClause != null)
             {
-                var first = FirstSpec(q);
-                if (q is QuerySpecification qs0 && qs0.TopRowFilter == null && !top && q.OffsetClause == null)
-                {
-                    // SQL Server ignores ORDER BY without TOP in subqueries and views; PostgreSQL may keep it.
-                }
                 sb.Append(' ').Append(OrderBy(q.OrderByClause, c, aliases));
             }
             var spec = q as QuerySpecification;
@@ -114,17 +109,6 @@ namespace SqlServerStandIn.Engine
             }
             if (q.ForClause != null) throw Unsupported(q.ForClause);
             return sb.ToString();
-        }
-
-        static QuerySpecification FirstSpec(QueryExpression q)
-        {
-            while (true)
-            {
-                if (q is QuerySpecification s) return s;
-                if (q is QueryParenthesisExpression p) q = p.QueryExpression;
-                else if (q is BinaryQueryExpression b) q = b.FirstQueryExpression;
-                else return null;
-            }
         }
 
         static string QueryBody(QueryExpression q, Ctx c, bool top, List<string> assign, List<string> types,

@@ -463,9 +463,8 @@ namespace SqlServerStandIn.Engine
                 case "sum": case "avg": case "min": case "max": case "stdev": case "var":
                     {
                         count(1, 1);
-                        string fn = name == "stdev" ? "stddev" : name == "var" ? "variance" : name;
+                        string fn = name == "stdev" ? "stddev" : name == "var" ? "variance" : name == "sum" ? "tsql_sum" : name;
                         string arg = (f.UniqueRowFilter == UniqueRowFilter.Distinct ? "DISTINCT " : "") + a(0);
-                        // Strings aggregate as citext so MIN/MAX of a text expression stay case-insensitive.
                         return fn + "(" + arg + ")" + over;
                     }
                 case "row_number": case "rank": case "dense_rank":

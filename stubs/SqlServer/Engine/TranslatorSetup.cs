@@ -119,6 +119,17 @@ CREATE OR REPLACE FUNCTION tsql_bit(b boolean) RETURNS smallint LANGUAGE sql IMM
 CREATE OR REPLACE FUNCTION tsql_bit(s text) RETURNS smallint LANGUAGE sql IMMUTABLE AS $f$
 SELECT CASE lower(btrim(s)) WHEN 'true' THEN 1 WHEN 'false' THEN 0 ELSE tsql_bit(btrim(s)::numeric) END::smallint $f$;
 
+CREATE OR REPLACE FUNCTION tsql_sum_int2(st integer, v smallint) RETURNS integer LANGUAGE sql IMMUTABLE AS $f$
+SELECT CASE WHEN v IS NULL THEN st WHEN st IS NULL THEN v ELSE st + v END $f$;
+DO $$ BEGIN
+  -- SUM as SQL Server types it: int for tinyint, smallint and int (PostgreSQL's gives bigint or numeric).
+  CREATE AGGREGATE tsql_sum(integer) (SFUNC = int4pl, STYPE = integer);
+  CREATE AGGREGATE tsql_sum(smallint) (SFUNC = tsql_sum_int2, STYPE = integer);
+  CREATE AGGREGATE tsql_sum(bigint) (SFUNC = int8pl, STYPE = bigint);
+  CREATE AGGREGATE tsql_sum(numeric) (SFUNC = numeric_add, STYPE = numeric);
+  CREATE AGGREGATE tsql_sum(double precision) (SFUNC = float8pl, STYPE = double precision);
+  CREATE AGGREGATE tsql_sum(real) (SFUNC = float4pl, STYPE = real);
+EXCEPTION WHEN duplicate_function OR duplicate_object THEN NULL; END $$;
 CREATE OR REPLACE FUNCTION tsql_len(s text) RETURNS integer LANGUAGE sql IMMUTABLE AS $f$ SELECT length(rtrim(s, ' ')) $f$;
 CREATE OR REPLACE FUNCTION tsql_substring(s text, st numeric, ln numeric) RETURNS citext LANGUAGE sql IMMUTABLE AS $f$
 SELECT substring(s from st::int for greatest(ln::int, 0))::citext $f$;
