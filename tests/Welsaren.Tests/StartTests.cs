@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Welsaren.Tests
@@ -16,8 +18,34 @@ namespace Welsaren.Tests
         public StartFixture()
         {
             Program.setCulture();
-            startResult = Program.start();
+            startResult = closingDialogs(Program.start);
             if (startResult.Equals("Y")) afterFirstStart = StartTests.snapshot();
+        }
+
+        /// <summary>
+        /// Runs the start; a message box that it shows would wait for a click, so each one is
+        /// closed and its text added to the result.
+        /// </summary>
+        public static string closingDialogs(System.Func<string> start)
+        {
+            List<string> dialogs = new List<string>();
+            Timer closer = new Timer();
+            closer.Interval = 500;
+            closer.Tick += delegate
+            {
+                List<Form> open = new List<Form>();
+                foreach (Form f in Application.OpenForms) if (f.Modal) open.Add(f);
+                foreach (Form f in open)
+                {
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    dialogs.Add(f.Text + ": " + (text == null ? "" : text.GetValue(f)));
+                    f.Close();
+                }
+            };
+            closer.Start();
+            string result = start();
+            closer.Stop();
+            return dialogs.Count == 0 ? result : result + " [message boxes: " + string.Join(" | ", dialogs) + "]";
         }
     }
 
@@ -85,8 +113,8 @@ namespace Welsaren.Tests
         public void SecondStartLeavesTheDatabaseAsTheFirst()
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
-            string again = DbModule.initialiseDbNcreateUserPermissionsNsetCompanyCap();
-            Assert.False(again.Equals("N") || again.StartsWith("Q"), again);
+            string again = StartFixture.closingDialogs(DbModule.initialiseDbNcreateUserPermissionsNsetCompanyCap);
+            Assert.False(again.Equals("N") || again.StartsWith("Q") || again.Contains("[message boxes:"), again);
             Assert.Equal(start.afterFirstStart, snapshot());
         }
     }
