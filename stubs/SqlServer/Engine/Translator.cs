@@ -86,7 +86,7 @@ namespace SqlServerStandIn.Engine
             var sb = new StringBuilder(body);
             if (q.OrderByClause != null)
             {
-                sb.Append(' ').Append(OrderBy(q.OrderByClause, c, aliases));
+                sb.Append(' ').Append(OrderBy(q.OrderByClause, c, aliases, q is BinaryQueryExpression));
             }
             var spec = q as QuerySpecification;
             if (spec?.TopRowFilter != null)
@@ -202,13 +202,15 @@ namespace SqlServerStandIn.Engine
             return Cond(w.SearchCondition, c);
         }
 
-        static string OrderBy(OrderByClause o, Ctx c, Dictionary<string, string> aliases)
+        static string OrderBy(OrderByClause o, Ctx c, Dictionary<string, string> aliases, bool union = false)
         {
             return "ORDER BY " + string.Join(", ", o.OrderByElements.Select(el =>
             {
                 string e = null;
-                if (aliases != null && el.Expression is ColumnReferenceExpression cr && cr.MultiPartIdentifier?.Count == 1
-                    && aliases.TryGetValue(cr.MultiPartIdentifier.Identifiers[0].Value.ToLowerInvariant(), out string a))
+                // A name of the select list (an alias, or after UNION also t.column of the first query) is the output column.
+                if (aliases != null && el.Expression is ColumnReferenceExpression cr && cr.MultiPartIdentifier != null
+                    && (cr.MultiPartIdentifier.Count == 1 || union)
+                    && aliases.TryGetValue(cr.MultiPartIdentifier.Identifiers.Last().Value.ToLowerInvariant(), out string a))
                     e = a;
                 if (e == null) e = Expr(el.Expression, c);
                 // SQL Server sorts NULLs first ascending and last descending.

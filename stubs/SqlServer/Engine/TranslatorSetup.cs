@@ -14,18 +14,24 @@ namespace SqlServerStandIn.Engine
             // Strings against numbers compare as numbers; strings against dates as dates (SQL Server's precedence).
             foreach (var op in new[] { "=", "<>", "<", ">", "<=", ">=" })
             {
-                string neg = op == "=" ? "<>" : op == "<>" ? "=" : null;
-                sb.Append(Operator(op, "citext", "numeric", "$1::numeric " + op + " $2", "boolean"));
-                sb.Append(Operator(op, "numeric", "citext", "$1 " + op + " $2::numeric", "boolean"));
+                foreach (var num in new[] { "numeric", "double precision" })
+                {
+                    sb.Append(Operator(op, "citext", num, "$1::" + num + " " + op + " $2", "boolean"));
+                    sb.Append(Operator(op, num, "citext", "$1 " + op + " $2::" + num, "boolean"));
+                }
                 sb.Append(Operator(op, "timestamp", "citext", "$1 " + op + " tsql_todate($2::text)", "boolean"));
                 sb.Append(Operator(op, "citext", "timestamp", "tsql_todate($1::text) " + op + " $2", "boolean"));
             }
-            // + concatenates strings (NULL when either is NULL), adds a string to a number as numbers,
-            // and adds days to a datetime.
+            // + concatenates strings (NULL when either is NULL); a string with a number in arithmetic is
+            // taken as a number; + and - add days to a datetime.
             sb.Append(Operator("+", "citext", "citext", "($1::text || $2::text)::citext", "citext"));
             sb.Append(Operator("+", "text", "text", "($1 || $2)::citext", "citext"));
-            sb.Append(Operator("+", "citext", "numeric", "$1::numeric + $2", "numeric"));
-            sb.Append(Operator("+", "numeric", "citext", "$1 + $2::numeric", "numeric"));
+            foreach (var op in new[] { "+", "-", "*", "/" })
+                foreach (var num in new[] { "numeric", "double precision" })
+                {
+                    sb.Append(Operator(op, "citext", num, "$1::" + num + " " + op + " $2", num));
+                    sb.Append(Operator(op, num, "citext", "$1 " + op + " $2::" + num, num));
+                }
             sb.Append(Operator("+", "timestamp", "numeric", "$1 + $2 * interval '1 day'", "timestamp"));
             sb.Append(Operator("-", "timestamp", "numeric", "$1 - $2 * interval '1 day'", "timestamp"));
             foreach (var t in new[] { "smallint", "integer", "bigint", "numeric", "double precision", "real", "timestamp", "date", "uuid" })
@@ -36,7 +42,8 @@ namespace SqlServerStandIn.Engine
 
         static string Operator(string op, string left, string right, string body, string result)
         {
-            string word = op == "=" ? "eq" : op == "<>" ? "ne" : op == "<" ? "lt" : op == ">" ? "gt" : op == "<=" ? "le" : op == ">=" ? "ge" : op == "+" ? "add" : "sub";
+            string word = op == "=" ? "eq" : op == "<>" ? "ne" : op == "<" ? "lt" : op == ">" ? "gt" : op == "<=" ? "le" : op == ">=" ? "ge"
+                : op == "+" ? "add" : op == "-" ? "sub" : op == "*" ? "mul" : "div";
             string fn = "tsql_" + word + "_" + left.Replace(" ", "") + "_" + right.Replace(" ", "");
             return "CREATE OR REPLACE FUNCTION " + fn + "(" + left + ", " + right + ") RETURNS " + result
                 + " LANGUAGE sql IMMUTABLE STRICT AS $f$ SELECT " + body + " $f$;\n"
@@ -243,6 +250,7 @@ BEGIN
   IF col IS NULL THEN
     RAISE EXCEPTION '''%'' does not contain an identity column.', btrim(tbl, '""') USING HINT = 'tsql:7997';
   END IF;
+  IF n IS NULL THEN RETURN; END IF;
   EXECUTE 'SELECT is_called FROM ' || seq INTO called;
   -- SQL Server: the next value is n on a table that never had a row, n + increment otherwise.
   nxt := CASE WHEN called THEN n + (SELECT seqincrement FROM pg_sequence WHERE seqrelid = seq::regclass) ELSE n END;
@@ -309,7 +317,9 @@ BEGIN
   IF def IS NOT NULL THEN
     BEGIN EXECUTE format('ALTER TABLE %s ALTER COLUMN %I SET DEFAULT %s', tbl, col, def); EXCEPTION WHEN others THEN NULL; END;
   END IF;
-  SELECT EXISTS (SELECT 1 FROM pg_constraint WHERE conrelid = tbl::regclass AND contype = 'p' AND num = ANY (conkey)) INTO inpk;
+  -- A primary-key or identity column stays NOT NULL, as in SQL Server.
+  SELECT EXISTS (SELECT 1 FROM pg_constraint WHERE conrelid = tbl::regclass AND contype = 'p' AND num = ANY (conkey))
+      OR EXISTS (SELECT 1 FROM pg_attribute WHERE attrelid = tbl::regclass AND attnum = num AND attidentity <> '') INTO inpk;
   IF nullable AND NOT inpk THEN EXECUTE format('ALTER TABLE %s ALTER COLUMN %I DROP NOT NULL', tbl, col);
   ELSIF NOT nullable THEN
     BEGIN
