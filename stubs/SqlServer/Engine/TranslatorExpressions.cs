@@ -463,7 +463,7 @@ namespace SqlServerStandIn.Engine
                 case "sum": case "avg": case "min": case "max": case "stdev": case "var":
                     {
                         count(1, 1);
-                        string fn = name == "stdev" ? "stddev" : name == "var" ? "variance" : name == "sum" ? "tsql_sum" : name;
+                        string fn = name == "stdev" ? "stddev" : name == "var" ? "variance" : name == "sum" ? "tsql_sum" : name == "avg" ? "tsql_avg" : name;
                         string arg = (f.UniqueRowFilter == UniqueRowFilter.Distinct ? "DISTINCT " : "") + a(0);
                         return fn + "(" + arg + ")" + over;
                     }

@@ -137,6 +137,16 @@ DO $$ BEGIN
   CREATE AGGREGATE tsql_sum(double precision) (SFUNC = float8pl, STYPE = double precision);
   CREATE AGGREGATE tsql_sum(real) (SFUNC = float4pl, STYPE = real);
 EXCEPTION WHEN duplicate_function OR duplicate_object THEN NULL; END $$;
+CREATE OR REPLACE FUNCTION tsql_avg_int(st bigint[]) RETURNS integer LANGUAGE sql IMMUTABLE AS $f$
+SELECT CASE WHEN st[1] = 0 THEN NULL ELSE (st[2] / st[1])::integer END $f$;
+DO $$ BEGIN
+  -- AVG as SQL Server types it: an int average of ints, truncated.
+  CREATE AGGREGATE tsql_avg(integer) (SFUNC = int4_avg_accum, STYPE = bigint[], FINALFUNC = tsql_avg_int, INITCOND = '{0,0}');
+  CREATE AGGREGATE tsql_avg(smallint) (SFUNC = int2_avg_accum, STYPE = bigint[], FINALFUNC = tsql_avg_int, INITCOND = '{0,0}');
+  CREATE AGGREGATE tsql_avg(numeric) (SFUNC = numeric_avg_accum, STYPE = internal, FINALFUNC = numeric_avg);
+  CREATE AGGREGATE tsql_avg(double precision) (SFUNC = float8_accum, STYPE = double precision[], FINALFUNC = float8_avg, INITCOND = '{0,0,0}');
+  CREATE AGGREGATE tsql_avg(real) (SFUNC = float4_accum, STYPE = double precision[], FINALFUNC = float8_avg, INITCOND = '{0,0,0}');
+EXCEPTION WHEN duplicate_function OR duplicate_object THEN NULL; END $$;
 CREATE OR REPLACE FUNCTION tsql_len(s text) RETURNS integer LANGUAGE sql IMMUTABLE AS $f$ SELECT length(rtrim(s, ' ')) $f$;
 CREATE OR REPLACE FUNCTION tsql_substring(s text, st numeric, ln numeric) RETURNS citext LANGUAGE sql IMMUTABLE AS $f$
 SELECT substring(s from st::int for greatest(ln::int, 0))::citext $f$;
