@@ -344,12 +344,11 @@ CREATE OR REPLACE FUNCTION tsql_drop_constraint(tbl text, cname text, ifexists b
 DECLARE d record; real_name name;
 BEGIN
   SELECT * INTO d FROM tsql_default_constraints WHERE name = cname::citext;
-  IF FOUND THEN
-    IF to_regclass(quote_ident(lower(d.table_name))) = tbl::regclass THEN
-      EXECUTE format('ALTER TABLE %s ALTER COLUMN %I DROP DEFAULT', tbl, lower(d.column_name));
-      DELETE FROM tsql_default_constraints WHERE name = cname::citext;
-      RETURN;
-    END IF;
+  -- A DEFAULT constraint by its name (the table it was recorded on may have been renamed since).
+  IF FOUND AND EXISTS (SELECT 1 FROM pg_attribute WHERE attrelid = tbl::regclass AND attname = lower(d.column_name) AND NOT attisdropped) THEN
+    EXECUTE format('ALTER TABLE %s ALTER COLUMN %I DROP DEFAULT', tbl, lower(d.column_name));
+    DELETE FROM tsql_default_constraints WHERE name = cname::citext;
+    RETURN;
   END IF;
   SELECT conname INTO real_name FROM pg_constraint WHERE conrelid = tbl::regclass AND lower(conname) = lower(cname);
   IF real_name IS NOT NULL THEN
