@@ -443,7 +443,13 @@ namespace SqlServerStandIn.Engine
                 case "newid": count(0, 0); return "gen_random_uuid()";
                 case "scope_identity": count(0, 0); return "tsql_identity()";
                 case "ident_current": count(1, 1); return "tsql_ident_current(" + t(0) + ")";
-                case "object_id": count(1, 2); return "tsql_object_id(" + t(0) + (p.Count > 1 ? ", " + t(1) : "") + ")";
+                case "object_id":
+                    {
+                        count(1, 2);
+                        string call = "tsql_object_id(" + t(0) + (p.Count > 1 ? ", " + t(1) : "") + ")";
+                        // Of constants: looked up once for the statement, not once a row of the catalog it filters.
+                        return p.All(x => x is Literal) ? "(SELECT " + call + ")" : call;
+                    }
                 case "object_name": count(1, 1); return "tsql_object_name(" + a(0) + ")";
                 case "objectproperty": count(2, 2); return "tsql_objectproperty(" + a(0) + ", " + t(1) + ")";
                 case "col_length": count(2, 2); return "tsql_col_length(" + t(0) + ", " + t(1) + ")";

@@ -499,17 +499,51 @@ SELECT current_database()::citext AS constraint_catalog, 'dbo'::citext AS constr
        'NO'::citext AS is_deferrable, 'NO'::citext AS initially_deferred
   FROM pg_constraint k JOIN pg_class c ON c.oid = k.conrelid JOIN pg_namespace n ON n.oid = c.relnamespace
  WHERE n.nspname = 'public' AND k.contype IN ('p', 'u', 'f', 'c') AND c.relname !~ '^tsql_';
-CREATE OR REPLACE FUNCTION tsql_object_id(objname text, objtype text DEFAULT NULL) RETURNS integer LANGUAGE sql STABLE AS $f$
-SELECT id FROM tsql_sysobjects WHERE name = tsql_base_name(objname)::citext AND (objtype IS NULL OR xtype = btrim(objtype)::citext) LIMIT 1 $f$;
+CREATE OR REPLACE FUNCTION tsql_object_type(objid integer) RETURNS text LANGUAGE plpgsql STABLE AS $f$
+DECLARE k ""char"";
+BEGIN
+  IF objid IS NULL OR objid <= 0 THEN RETURN NULL; END IF;
+  SELECT relkind INTO k FROM pg_class WHERE oid = objid::oid AND relkind IN ('r', 'v', 'p');
+  IF FOUND THEN RETURN CASE k WHEN 'v' THEN 'V' ELSE 'U' END; END IF;
+  SELECT contype INTO k FROM pg_constraint WHERE oid = objid::oid;
+  IF FOUND THEN RETURN CASE k WHEN 'p' THEN 'PK' WHEN 'u' THEN 'UQ' WHEN 'f' THEN 'F' ELSE 'C' END; END IF;
+  IF EXISTS (SELECT 1 FROM pg_trigger WHERE oid = objid::oid) THEN RETURN 'TR'; END IF;
+  IF EXISTS (SELECT 1 FROM tsql_procedures WHERE tsql_name_id(name) = objid) THEN RETURN 'P'; END IF;
+  IF EXISTS (SELECT 1 FROM tsql_default_constraints WHERE tsql_name_id(name) = objid) THEN RETURN 'D'; END IF;
+  RETURN NULL;
+END $f$;
+CREATE OR REPLACE FUNCTION tsql_object_id(objname text, objtype text DEFAULT NULL) RETURNS integer LANGUAGE plpgsql STABLE AS $f$
+DECLARE n text := lower(tsql_base_name(objname)); t text := upper(btrim(objtype)); r integer;
+BEGIN
+  IF n IS NULL THEN RETURN NULL; END IF;
+  IF t IS NULL OR t IN ('U', 'V') THEN
+    SELECT c.oid::int INTO r FROM pg_class c JOIN pg_namespace s ON s.oid = c.relnamespace
+     WHERE s.nspname = 'public' AND c.relname = n AND c.relkind IN ('r', 'v', 'p') AND (t IS NULL OR (t = 'V') = (c.relkind = 'v'));
+    IF r IS NOT NULL THEN RETURN r; END IF;
+  END IF;
+  IF (t IS NULL OR t = 'P') AND EXISTS (SELECT 1 FROM tsql_procedures WHERE name = n::citext) THEN RETURN tsql_name_id(n); END IF;
+  IF t IS NULL OR t IN ('PK', 'UQ', 'F', 'C') THEN
+    SELECT k.oid::int INTO r FROM pg_constraint k JOIN pg_namespace s ON s.oid = k.connamespace
+     WHERE s.nspname = 'public' AND lower(k.conname) = n
+       AND (t IS NULL OR t = CASE k.contype WHEN 'p' THEN 'PK' WHEN 'u' THEN 'UQ' WHEN 'f' THEN 'F' ELSE 'C' END) LIMIT 1;
+    IF r IS NOT NULL THEN RETURN r; END IF;
+  END IF;
+  IF t IS NULL OR t = 'TR' THEN
+    SELECT oid::int INTO r FROM pg_trigger WHERE tgname = n AND NOT tgisinternal LIMIT 1;
+    IF r IS NOT NULL THEN RETURN r; END IF;
+  END IF;
+  IF (t IS NULL OR t = 'D') AND EXISTS (SELECT 1 FROM tsql_default_constraints WHERE name = n::citext) THEN RETURN tsql_name_id(n); END IF;
+  RETURN NULL;
+END $f$;
 CREATE OR REPLACE FUNCTION tsql_object_name(objid integer) RETURNS citext LANGUAGE sql STABLE AS $f$
 SELECT name FROM tsql_sysobjects WHERE id = objid LIMIT 1 $f$;
 CREATE OR REPLACE FUNCTION tsql_objectproperty(objid integer, prop text) RETURNS integer LANGUAGE sql STABLE AS $f$
-SELECT CASE lower(prop)
-  WHEN 'istable' THEN (xtype = 'U')::int WHEN 'isusertable' THEN (xtype = 'U')::int WHEN 'isview' THEN (xtype = 'V')::int
-  WHEN 'isprocedure' THEN (xtype = 'P')::int WHEN 'isconstraint' THEN (xtype IN ('PK', 'UQ', 'F', 'C', 'D'))::int
-  WHEN 'isprimarykey' THEN (xtype = 'PK')::int WHEN 'isdefaultcnst' THEN (xtype = 'D')::int WHEN 'isforeignkey' THEN (xtype = 'F')::int
-  WHEN 'ismsshipped' THEN 0 END
-  FROM tsql_sysobjects WHERE id = objid LIMIT 1 $f$;
+SELECT CASE WHEN x IS NULL THEN NULL ELSE CASE lower(prop)
+  WHEN 'istable' THEN (x = 'U')::int WHEN 'isusertable' THEN (x = 'U')::int WHEN 'isview' THEN (x = 'V')::int
+  WHEN 'isprocedure' THEN (x = 'P')::int WHEN 'isconstraint' THEN (x IN ('PK', 'UQ', 'F', 'C', 'D'))::int
+  WHEN 'isprimarykey' THEN (x = 'PK')::int WHEN 'isdefaultcnst' THEN (x = 'D')::int WHEN 'isforeignkey' THEN (x = 'F')::int
+  WHEN 'istrigger' THEN (x = 'TR')::int WHEN 'ismsshipped' THEN 0 END END
+  FROM (SELECT tsql_object_type(objid) AS x) t $f$;
 CREATE OR REPLACE FUNCTION tsql_col_length(tbl text, col text) RETURNS integer LANGUAGE sql STABLE AS $f$
 SELECT max_length::int FROM tsql_sys_columns WHERE object_id = tsql_object_id(tbl) AND name = col::citext $f$;
 ";
