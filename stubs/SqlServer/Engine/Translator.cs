@@ -339,7 +339,7 @@ namespace SqlServerStandIn.Engine
         {
             var n = target as NamedTableReference ?? throw Unsupported(target);
             if (from == null) return (TableName(n.SchemaObject, c), null);
-            var inFrom = n.SchemaObject.SchemaIdentifier == null ? FindTarget(from.TableReferences, n.SchemaObject.BaseIdentifier.Value) : null;
+            var inFrom = FindTarget(from.TableReferences, n.SchemaObject.BaseIdentifier.Value);
             if (inFrom == null) return (TableName(n.SchemaObject, c), null);
             string table = TableName(inFrom.SchemaObject, c);
             string rowRef = inFrom.Alias != null ? Id(inFrom.Alias.Value)

@@ -213,6 +213,13 @@ SELECT (CASE part
   WHEN 'second' THEN extract(epoch from date_trunc('second', b)) - extract(epoch from date_trunc('second', a))
   WHEN 'millisecond' THEN (extract(epoch from b) - extract(epoch from a)) * 1000
   ELSE b::date - a::date END)::integer $f$;
+-- A date given as a string (a varchar variable or column) is converted, as SQL Server does.
+CREATE OR REPLACE FUNCTION tsql_dateadd(part text, n numeric, d text) RETURNS timestamp LANGUAGE sql STABLE AS $f$ SELECT tsql_dateadd(part, n, tsql_todate(d)) $f$;
+CREATE OR REPLACE FUNCTION tsql_datepart(part text, d text) RETURNS integer LANGUAGE sql STABLE AS $f$ SELECT tsql_datepart(part, tsql_todate(d)) $f$;
+CREATE OR REPLACE FUNCTION tsql_datename(part text, d text) RETURNS citext LANGUAGE sql STABLE AS $f$ SELECT tsql_datename(part, tsql_todate(d)) $f$;
+CREATE OR REPLACE FUNCTION tsql_datediff(part text, a text, b timestamp) RETURNS integer LANGUAGE sql STABLE AS $f$ SELECT tsql_datediff(part, tsql_todate(a), b) $f$;
+CREATE OR REPLACE FUNCTION tsql_datediff(part text, a timestamp, b text) RETURNS integer LANGUAGE sql STABLE AS $f$ SELECT tsql_datediff(part, a, tsql_todate(b)) $f$;
+CREATE OR REPLACE FUNCTION tsql_datediff(part text, a text, b text) RETURNS integer LANGUAGE sql STABLE AS $f$ SELECT tsql_datediff(part, tsql_todate(a), tsql_todate(b)) $f$;
 CREATE OR REPLACE FUNCTION tsql_isdate(s text) RETURNS integer LANGUAGE plpgsql STABLE SET datestyle = 'ISO, DMY' AS $f$
 BEGIN
   IF s IS NULL OR btrim(s) = '' OR btrim(s) ~ '^[0-9]{1,3}$' THEN RETURN 0; END IF;
