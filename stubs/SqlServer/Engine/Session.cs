@@ -347,9 +347,6 @@ namespace SqlServerStandIn.Engine
                 case DropProcedureStatement d:
                     DropProcedures(d);
                     return Flow.Next;
-                case DbccStatement d when d.Command == DbccCommand.CheckIdent:
-                    CheckIdent(d);
-                    return Flow.Next;
             }
             RunTranslated(s);
             return Flow.Next;
@@ -628,6 +625,9 @@ namespace SqlServerStandIn.Engine
             return origins.Select(o => columnTypes.TryGetValue(o, out var t) ? t : null).ToArray();
         }
 
+        /// <summary>A column named like a PostgreSQL system column, which the translator stores with a trailing "_".</summary>
+        static readonly Regex SystemColumn = new Regex("^(ctid|xmin|xmax|cmin|cmax|tableoid)_$", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+
         static readonly Regex ParameterMark = new Regex(@"(?<![\w$])\$(\d+)", RegexOptions.Compiled);
 
         /// <summary>The command for a translated statement, its $n bound to the variables it names (those it uses).</summary>
@@ -716,6 +716,8 @@ namespace SqlServerStandIn.Engine
                     return new SqlError(3703, "Cannot drop the index '" + name + "', because it does not exist or you do not have permission.", 11);
                 case AlterTableDropTableElementStatement a when e.Number == 207:
                     return new SqlError(4924, "ALTER TABLE DROP COLUMN failed because column '" + name + "' does not exist in table '" + a.SchemaObjectName.BaseIdentifier.Value + "'.");
+                case DbccStatement _ when e.Number == 208:
+                    return new SqlError(2501, "Cannot find a table or object with the name \"" + name + "\". Check the system catalog.");
                 case AlterTableStatement a when e.Number == 208:
                     return new SqlError(4902, "Cannot find the object \"" + a.SchemaObjectName.BaseIdentifier.Value + "\" because it does not exist or you do not have permissions.");
             }
@@ -769,7 +771,7 @@ namespace SqlServerStandIn.Engine
                         var schema = r.GetColumnSchema();
                         for (int i = 0; i < count; i++)
                         {
-                            names[i] = r.GetName(i);
+                            names[i] = SystemColumn.IsMatch(r.GetName(i)) ? r.GetName(i).TrimEnd('_') : r.GetName(i);
                             pgTypes[i] = r.GetDataTypeName(i);
                             try { fields[i] = r.GetFieldType(i); } catch (InvalidCastException) { fields[i] = typeof(string); }
                             origins[i] = (schema[i].TableOID, schema[i].ColumnAttributeNumber ?? 0);
@@ -1073,53 +1075,6 @@ namespace SqlServerStandIn.Engine
                 return 0;
             });
             columnTypes.Clear();
-        }
-
-        /// <summary>DBCC CHECKIDENT('table'[, RESEED[, n]]): moves the identity's sequence. As in SQL Server, a table
-        /// that never had a row gets n itself next, one that had rows n + the increment.</summary>
-        void CheckIdent(DbccStatement d)
-        {
-            rowCount = 0;
-            string table = d.Literals.Count > 0 ? BareName(Values.ToText(d.Literals[0].Value is IdentifierLiteral il ? il.Value : Eval(d.Literals[0].Value))) : "";
-            bool reseed = d.Literals.Count > 1 && d.Literals[1].Value is IdentifierLiteral r && r.Value.Equals("reseed", StringComparison.OrdinalIgnoreCase);
-            object value = d.Literals.Count > 2 ? Eval(d.Literals[2].Value) : null;
-            string relation = table.StartsWith("#") ? TempTableName(table) : table.ToLowerInvariant();
-            Guarded(() =>
-            {
-                string column = null, sequence = null;
-                using (var c = new NpgsqlCommand("SELECT a.attname::text, pg_get_serial_sequence(a.attrelid::regclass::text, a.attname) FROM pg_attribute a " +
-                    "WHERE a.attrelid = to_regclass($1) AND a.attnum > 0 AND NOT a.attisdropped AND a.attidentity <> ''", conn))
-                {
-                    c.Parameters.AddWithValue(PgEngine.Quote(relation));
-                    using var rd = c.ExecuteReader();
-                    if (rd.Read()) { column = rd.GetString(0); sequence = rd.GetString(1); }
-                }
-                if (column == null)
-                {
-                    if (QueryOne("SELECT 1 WHERE to_regclass($1) IS NOT NULL", PgEngine.Quote(relation)) == null)
-                        throw new SqlError(2501, "Cannot find a table or object with the name \"" + table + "\". Check the system catalog.");
-                    throw new SqlError(7997, "'" + table + "' does not contain an identity column.");
-                }
-                long current;
-                bool called;
-                using (var c = new NpgsqlCommand("SELECT last_value, is_called FROM " + sequence, conn))
-                using (var rd = c.ExecuteReader()) { rd.Read(); current = rd.GetInt64(0); called = rd.GetBoolean(1); }
-                long max = Convert.ToInt64(QueryOne("SELECT coalesce(max(" + PgEngine.Quote(column) + "), 0)::int8 FROM " + PgEngine.Quote(relation)));
-                long target = !reseed ? Math.Max(current, max) : value == null || value is DBNull ? max : Convert.ToInt64(Values.ToType(value, "bigint"));
-                if (reseed || target != current)
-                {
-                    if (target < 1) Raw("ALTER SEQUENCE " + sequence + " MINVALUE " + Math.Min(target, current));
-                    using var c = new NpgsqlCommand("SELECT setval($1::regclass, $2, $3)", conn);
-                    c.Parameters.AddWithValue(sequence);
-                    c.Parameters.AddWithValue(target);
-                    c.Parameters.AddWithValue(called || !reseed);
-                    c.ExecuteNonQuery();
-                }
-                if (!d.Options.Any(o => o.OptionKind == DbccOptionKind.NoInfoMessages))
-                    client.Message("Checking identity information: current identity value '" + (called ? current.ToString() : "NULL") + "'" +
-                        (reseed ? "." : ", current column value '" + target + "'.") + "\nDBCC execution completed. If DBCC printed error messages, contact your system administrator.");
-                return 0;
-            });
         }
 
         void HelpText(string name)
