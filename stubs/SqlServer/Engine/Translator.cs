@@ -58,8 +58,26 @@ namespace SqlServerStandIn.Engine
                 st.AssignTo = assign;
             }
             else st.ReturnsRows = true;
-            if (types.Any(x => x != null)) st.ColumnTypes = types;
+            // A * stands for columns not counted here: then no list rather than a shifted one.
+            if (types.Any(x => x != null) && !HasStar(s.QueryExpression)) st.ColumnTypes = types;
             return new[] { st };
+        }
+
+        static bool HasStar(QueryExpression q)
+        {
+            var spec = FirstSpecOf(q);
+            return spec != null && spec.SelectElements.Any(e => e is SelectStarExpression);
+        }
+
+        static QuerySpecification FirstSpecOf(QueryExpression q)
+        {
+            while (true)
+            {
+                if (q is QuerySpecification s) return s;
+                if (q is QueryParenthesisExpression p) q = p.QueryExpression;
+                else if (q is BinaryQueryExpression b) q = b.FirstQueryExpression;
+                else return null;
+            }
         }
 
         static int CountItems(QueryExpression q)
@@ -277,7 +295,8 @@ namespace SqlServerStandIn.Engine
                         return v.RowValues.Select(r => new PgStatement
                         {
                             Sql = "SELECT tsql_insert_values('" + target.Replace("'", "''") + "', ARRAY[" +
-                                string.Join(", ", r.ColumnValues.Select(x => "(" + Expr(x, c) + ")::text")) + "]::text[])",
+                                string.Join(", ", r.ColumnValues.Select(x => x is DefaultLiteral ? "NULL" : "(" + Expr(x, c) + ")::text")) + "]::text[], ARRAY["
+                                + string.Join(", ", r.ColumnValues.Select((x, k) => x is DefaultLiteral ? (k + 1).ToString() : null).Where(x => x != null)) + "]::integer[])",
                             CountsRows = true
                         }).ToList();
                     }

@@ -301,7 +301,7 @@ BEGIN
   END IF;
   EXECUTE format('DROP FUNCTION IF EXISTS %I()', 'tsql_trg_' || lower(tname));
 END $f$;
-CREATE OR REPLACE FUNCTION tsql_insert_values(tbl text, vals text[]) RETURNS void LANGUAGE plpgsql VOLATILE AS $f$
+CREATE OR REPLACE FUNCTION tsql_insert_values(tbl text, vals text[], defaults integer[] DEFAULT '{}') RETURNS void LANGUAGE plpgsql VOLATILE AS $f$
 DECLARE cols text[]; sql text;
 BEGIN
   SELECT array_agg(quote_ident(attname) ORDER BY attnum) INTO cols FROM pg_attribute
@@ -310,7 +310,8 @@ BEGIN
     RAISE EXCEPTION 'Column name or number of supplied values does not match table definition.' USING HINT = 'tsql:213';
   END IF;
   SELECT 'INSERT INTO ' || tbl || ' (' || array_to_string(cols, ', ') || ') VALUES (' ||
-         string_agg(quote_nullable(v), ', ' ORDER BY i) || ')' INTO sql FROM unnest(vals) WITH ORDINALITY AS u(v, i);
+         string_agg(CASE WHEN i = ANY (defaults) THEN 'DEFAULT' ELSE quote_nullable(v) END, ', ' ORDER BY i) || ')'
+    INTO sql FROM unnest(vals) WITH ORDINALITY AS u(v, i);
   EXECUTE sql;
 END $f$;
 CREATE OR REPLACE FUNCTION tsql_citext_columns(tbl text) RETURNS void LANGUAGE plpgsql VOLATILE AS $f$
