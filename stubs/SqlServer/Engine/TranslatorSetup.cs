@@ -103,8 +103,25 @@ CREATE OR REPLACE FUNCTION tsql_str(n numeric, style integer DEFAULT 0) RETURNS 
 CREATE OR REPLACE FUNCTION tsql_str(n integer, style integer DEFAULT 0) RETURNS text LANGUAGE sql IMMUTABLE AS $f$ SELECT n::text $f$;
 CREATE OR REPLACE FUNCTION tsql_str(n bigint, style integer DEFAULT 0) RETURNS text LANGUAGE sql IMMUTABLE AS $f$ SELECT n::text $f$;
 CREATE OR REPLACE FUNCTION tsql_str(n smallint, style integer DEFAULT 0) RETURNS text LANGUAGE sql IMMUTABLE AS $f$ SELECT n::text $f$;
-CREATE OR REPLACE FUNCTION tsql_str(n double precision, style integer DEFAULT 0) RETURNS text LANGUAGE sql IMMUTABLE AS $f$ SELECT n::text $f$;
-CREATE OR REPLACE FUNCTION tsql_str(n real, style integer DEFAULT 0) RETURNS text LANGUAGE sql IMMUTABLE AS $f$ SELECT n::text $f$;
+-- float and real as SQL Server writes them by default: six significant digits, 1.23457e+006 from a million up.
+CREATE OR REPLACE FUNCTION tsql_str(n double precision, style integer DEFAULT 0) RETURNS text LANGUAGE plpgsql IMMUTABLE AS $f$
+DECLARE e int; m numeric; r text;
+BEGIN
+  IF n IS NULL THEN RETURN NULL; END IF;
+  IF n = 0 THEN RETURN '0'; END IF;
+  IF coalesce(style, 0) <> 0 THEN RETURN n::text; END IF;
+  e := floor(log(abs(n)::numeric));
+  m := round((abs(n)::numeric / power(10::numeric, e)), 5);
+  IF m >= 10 THEN e := e + 1; m := round(abs(n)::numeric / power(10::numeric, e), 5); END IF;
+  IF e >= 6 OR e < -4 THEN
+    r := rtrim(rtrim(m::text, '0'), '.') || 'e' || (CASE WHEN e < 0 THEN '-' ELSE '+' END) || lpad(abs(e)::text, 3, '0');
+  ELSE
+    r := round(abs(n)::numeric, 5 - e)::text;
+    IF strpos(r, '.') > 0 THEN r := rtrim(rtrim(r, '0'), '.'); END IF;
+  END IF;
+  RETURN CASE WHEN n < 0 THEN '-' || r ELSE r END;
+END $f$;
+CREATE OR REPLACE FUNCTION tsql_str(n real, style integer DEFAULT 0) RETURNS text LANGUAGE sql IMMUTABLE AS $f$ SELECT tsql_str(n::double precision, style) $f$;
 CREATE OR REPLACE FUNCTION tsql_str(s text, style integer DEFAULT 0) RETURNS text LANGUAGE sql IMMUTABLE AS $f$ SELECT s $f$;
 CREATE OR REPLACE FUNCTION tsql_str(s citext, style integer DEFAULT 0) RETURNS text LANGUAGE sql IMMUTABLE AS $f$ SELECT s::text $f$;
 CREATE OR REPLACE FUNCTION tsql_str(u uuid, style integer DEFAULT 0) RETURNS text LANGUAGE sql IMMUTABLE AS $f$ SELECT upper(u::text) $f$;
