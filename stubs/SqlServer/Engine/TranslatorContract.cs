@@ -44,6 +44,9 @@ namespace SqlServerStandIn.Engine
     //    each $n is cast in the SQL ($n::integer, $n::citext...), so a value may be bound typed or as text.
     //    @@IDENTITY, SCOPE_IDENTITY() and IDENT_CURRENT() need nothing: they read lastval() in PostgreSQL.
     //  - Npgsql must ReloadTypes() after DatabaseSetup (citext is new then).
+    //  - Sessions need DateStyle 'ISO, DMY' (day-first date strings): DatabaseSetup sets it on the database, which a
+    //    pooled connection opened before the setup does not see (a first session then reads '01/04/2024' as 4 January);
+    //    "Options=-c DateStyle=ISO,DMY" in the connection string, or clearing the pool after the setup, covers it.
     //  - A statement may be a SELECT of a tsql_* helper (INSERT without a column list, ALTER COLUMN, DROP CONSTRAINT,
     //    DBCC CHECKIDENT, DROP TRIGGER ...): with CountsRows its row count is the rows it changed. Helpers raise
     //    SQLSTATE P0001 with SQL Server's words and HINT 'tsql:<error number>' (e.g. tsql:3728, tsql:213).
