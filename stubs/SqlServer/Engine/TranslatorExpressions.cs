@@ -176,7 +176,8 @@ namespace SqlServerStandIn.Engine
                 case NumericLiteral n: return n.Value;
                 case RealLiteral r: return "(" + r.Value + ")::double precision";
                 case MoneyLiteral m: return "(" + m.Value.TrimStart('$') + ")::numeric(19,4)";
-                case StringLiteral s: return Lit(s.Value);
+                // A blank string is citext, so that as a number it is 0 and as a date 1900-01-01, as SQL Server converts it.
+                case StringLiteral s: return s.Value.Trim().Length == 0 ? Lit(s.Value) + "::citext" : Lit(s.Value);
                 case NullLiteral _: return "NULL";
                 case BinaryLiteral b: return "'\\x" + b.Value.Substring(2) + "'::bytea";
                 case DefaultLiteral _: return "DEFAULT";

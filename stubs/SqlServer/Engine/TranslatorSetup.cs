@@ -34,8 +34,18 @@ namespace SqlServerStandIn.Engine
                 }
             sb.Append(Operator("+", "timestamp", "numeric", "$1 + $2 * interval '1 day'", "timestamp"));
             sb.Append(Operator("-", "timestamp", "numeric", "$1 - $2 * interval '1 day'", "timestamp"));
-            foreach (var t in new[] { "smallint", "integer", "bigint", "numeric", "double precision", "real", "timestamp", "date", "uuid" })
-                sb.Append("DO $$ BEGIN CREATE CAST (citext AS " + t + ") WITH INOUT AS ASSIGNMENT; EXCEPTION WHEN duplicate_object THEN NULL; END $$;\n");
+            // A string goes into a number or date column as SQL Server converts it: '' is 0 (1900-01-01 for a date).
+            foreach (var t in new[] { "smallint", "integer", "bigint", "numeric", "double precision", "real", "timestamp", "date" })
+            {
+                string fn = "tsql_citext_to_" + t.Replace(" ", "_");
+                string body = t == "timestamp" ? "tsql_todate(s::text)" : t == "date" ? "tsql_todate(s::text)::date"
+                    : "CASE WHEN btrim(s::text) = '' THEN 0 ELSE btrim(s::text)::" + t + " END";
+                sb.Append("CREATE OR REPLACE FUNCTION " + fn + "(s citext) RETURNS " + t + " LANGUAGE sql STABLE STRICT AS $f$ SELECT " + body + " $f$;\n");
+                sb.Append("DO $$ BEGIN IF NOT EXISTS (SELECT 1 FROM pg_cast WHERE castsource = 'citext'::regtype AND casttarget = '" + t
+                    + "'::regtype AND castmethod = 'f') THEN DROP CAST IF EXISTS (citext AS " + t + "); CREATE CAST (citext AS " + t + ") WITH FUNCTION "
+                    + fn + "(citext) AS ASSIGNMENT; END IF; END $$;\n");
+            }
+            sb.Append("DO $$ BEGIN CREATE CAST (citext AS uuid) WITH INOUT AS ASSIGNMENT; EXCEPTION WHEN duplicate_object THEN NULL; END $$;\n");
             sb.Append(SetupFunctions).Append(SetupCatalog);
             return sb.ToString();
         }
@@ -327,7 +337,7 @@ BEGIN
     RAISE EXCEPTION 'Column name or number of supplied values does not match table definition.' USING HINT = 'tsql:213';
   END IF;
   SELECT 'INSERT INTO ' || tbl || ' (' || array_to_string(cols, ', ') || ') VALUES (' ||
-         string_agg(CASE WHEN i = ANY (defaults) THEN 'DEFAULT' ELSE quote_nullable(v) END, ', ' ORDER BY i) || ')'
+         string_agg(CASE WHEN i = ANY (defaults) THEN 'DEFAULT' WHEN btrim(v) = '' THEN quote_literal(v) || '::citext' ELSE quote_nullable(v) END, ', ' ORDER BY i) || ')'
     INTO sql FROM unnest(vals) WITH ORDINALITY AS u(v, i);
   EXECUTE sql;
 END $f$;
