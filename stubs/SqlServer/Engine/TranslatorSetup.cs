@@ -109,6 +109,8 @@ SELECT CASE
   WHEN style IN (13, 113) THEN to_char(d, 'DD Mon YYYY HH24:MI:SS:MS')
   WHEN style IN (14, 114) THEN to_char(d, 'HH24:MI:SS:MS')
   ELSE to_char(d, 'YYYY-MM-DD HH24:MI:SS') END $f$;
+CREATE OR REPLACE FUNCTION tsql_str(d date, style integer DEFAULT 0) RETURNS text LANGUAGE sql IMMUTABLE AS $f$
+SELECT CASE WHEN coalesce(style, 0) IN (0, 100) THEN to_char(d, 'YYYY-MM-DD') ELSE tsql_str(d::timestamp, style) END $f$;
 CREATE OR REPLACE FUNCTION tsql_str(n numeric, style integer DEFAULT 0) RETURNS text LANGUAGE sql IMMUTABLE AS $f$ SELECT n::text $f$;
 CREATE OR REPLACE FUNCTION tsql_str(n integer, style integer DEFAULT 0) RETURNS text LANGUAGE sql IMMUTABLE AS $f$ SELECT n::text $f$;
 CREATE OR REPLACE FUNCTION tsql_str(n bigint, style integer DEFAULT 0) RETURNS text LANGUAGE sql IMMUTABLE AS $f$ SELECT n::text $f$;
