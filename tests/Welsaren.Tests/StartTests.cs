@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -29,22 +30,32 @@ namespace Welsaren.Tests
         public static string closingDialogs(System.Func<string> start)
         {
             List<string> dialogs = new List<string>();
-            Timer closer = new Timer();
-            closer.Interval = 500;
-            closer.Tick += delegate
+            HashSet<Form> closed = new HashSet<Form>();
+            bool running = true;
+            Thread closer = new Thread(delegate ()
             {
-                List<Form> open = new List<Form>();
-                foreach (Form f in Application.OpenForms) if (f.Modal) open.Add(f);
-                foreach (Form f in open)
+                while (running)
                 {
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    dialogs.Add(f.Text + ": " + (text == null ? "" : text.GetValue(f)));
-                    f.Close();
+                    Thread.Sleep(500);
+                    List<Form> open = new List<Form>();
+                    try
+                    {
+                        foreach (Form f in Application.OpenForms) if (f.Modal && closed.Add(f)) open.Add(f);
+                    }
+                    catch (System.InvalidOperationException) { continue; }
+                    foreach (Form f in open)
+                    {
+                        FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        lock (dialogs) dialogs.Add(f.Text + ": " + (text == null ? "" : text.GetValue(f)));
+                        f.BeginInvoke(new MethodInvoker(f.Close));
+                    }
                 }
-            };
+            });
+            closer.IsBackground = true;
             closer.Start();
             string result = start();
-            closer.Stop();
+            running = false;
+            closer.Join();
             return dialogs.Count == 0 ? result : result + " [message boxes: " + string.Join(" | ", dialogs) + "]";
         }
     }
