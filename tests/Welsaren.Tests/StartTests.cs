@@ -60,7 +60,15 @@ namespace Welsaren.Tests
         }
     }
 
-    public class StartTests : IClassFixture<StartFixture>
+    /// <summary>
+    /// The test classes that need the started program join this collection, so that the start
+    /// runs once, on the fresh database, before any of them.
+    /// </summary>
+    [CollectionDefinition("Start")]
+    public class StartCollection : ICollectionFixture<StartFixture> { }
+
+    [Collection("Start")]
+    public class StartTests
     {
         StartFixture start;
 
