@@ -76,7 +76,6 @@ namespace Welsaren
                 cmdT.Parameters.AddWithValue("@pUsarId", DbModule.loginUserId);
                 cmdT.ExecuteNonQuery();
 
-                DataItem wc = (DataItem)cmbWcompany.SelectedItem;
                 cmdT.Parameters.Clear();
                 cmdT.CommandText = "select e.employeeId,e.employeeNo,e.employee+case when e.lastName='NA' or e.lastName is null then '' else ' '+e.lastName end+';'+d.designation 'name'," +
                     "sm.smId,convert(varchar,sm.wef,103) 'wef',d.ftype," +
@@ -96,7 +95,7 @@ namespace Welsaren
                 cmdT.Parameters.Add("@pDesignation", SqlDbType.VarChar).Value = cmbDesignation.Text;
                 cmdT.Parameters.Add("@pDepartment", SqlDbType.VarChar).Value = cmbDepartment.Text;
                 cmdT.Parameters.Add("@pDivision", SqlDbType.VarChar).Value = cmbDivision.Text;
-                cmdT.Parameters.Add("@pWcompanyId", SqlDbType.Int).Value = cmbWcompany.SelectedItem == null ? 0 : wc.idField;
+                cmdT.Parameters.Add("@pWcompanyId", SqlDbType.Int).Value = cmbWcompany.SelectedItem == null ? 0 : ((DataItem)cmbWcompany.SelectedItem).idField;
                 da.SelectCommand = cmdT;
                 da.Fill(ds);
                 mainPgbar.Value = 75;

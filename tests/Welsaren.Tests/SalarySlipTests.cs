@@ -1,0 +1,187 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// The salary bill of the staff screen (SalarySlip, Tag "staf"), opened from its menu row:
+    /// three clerks' January attendance gives their bill, which is saved and checked; a month
+    /// without attendance gives an empty bill, which is refused.
+    /// </summary>
+    public class SalarySlipTests : IClassFixture<StartFixture>
+    {
+        StartFixture start;
+        static readonly string run = new Random().Next(100, 999).ToString();
+        static readonly string designation = "Clerk " + run;
+        static readonly string[] empNos = { "A" + run, "B" + run, "C" + run };
+        static readonly int year = DateTime.Now.Year;
+
+        public SalarySlipTests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        static int exec(string sql, params object[] values)
+        {
+            SqlCommand cmd = new SqlCommand(sql, DbModule.con);
+            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+            return cmd.ExecuteNonQuery();
+        }
+
+        static string scalar(string sql, params object[] values)
+        {
+            SqlCommand cmd = new SqlCommand(sql, DbModule.con);
+            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+            object o = cmd.ExecuteScalar();
+            return o == null ? null : o.ToString();
+        }
+
+        static T get<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        static void call(object form, string method, object sender)
+        {
+            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { sender, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// A staff designation, three employees on Basic 15000 less PF 1200, and their January
+        /// attendance: A present all 31 days, B 15 days and a morning, C 10 days and 21 absent.
+        /// </summary>
+        static void clerksWithJanuaryAttendance()
+        {
+            if (scalar("select count(*) from designations where designation=@p0", designation) != "0") return;
+            exec("insert into designations(designation,acronym,ftype) values(@p0,'CL','S')", designation);
+            string dId = scalar("select designationId from designations where designation=@p0", designation);
+            exec("insert into salaryHeads(salaryHead,payment,slNo,frequencyId) values(@p0,'Y',1,1)", "BASIC " + run);
+            exec("insert into salaryHeads(salaryHead,payment,slNo,frequencyId) values(@p0,'N',2,1)", "PF " + run);
+            string basic = scalar("select shId from salaryHeads where salaryHead=@p0", "BASIC " + run);
+            string pf = scalar("select shId from salaryHeads where salaryHead=@p0", "PF " + run);
+            for (int i = 0; i < 3; i++)
+            {
+                exec("insert into employees(employee,employeeNo,designationId,slNo,statusId,lastName,payroll) values(@p0,@p1,@p2,@p3,1,'NA','Y')",
+                    "Clerk" + "ABC"[i], empNos[i], dId, i + 1);
+                string eId = scalar("select employeeId from employees where employeeNo=@p0", empNos[i]);
+                exec("insert into salaryMaster(wef,employeeId,cyUserId,lmyUserId,lmydateId) values(@p0,@p1,1,1,0)", new DateTime(year - 1, 12, 1), eId);
+                string smId = scalar("select max(smId) from salaryMaster where employeeId=@p0", eId);
+                exec("insert into salarySub(smId,shId,amount) values(@p0,@p1,15000)", smId, basic);
+                exec("insert into salarySub(smId,shId,amount) values(@p0,@p1,1200)", smId, pf);
+            }
+            for (int day = 1; day <= 31; day++)
+            {
+                DateTime d = new DateTime(year, 1, day);
+                exec("insert into attendanceMaster(fdate,dsgnOrEmpId,ftype,cyUserId,lmyUserId,lmyDateId,firmId,remarks) values(@p0,@p1,'D',1,1,0,1,'NA')", d, dId);
+                string amId = scalar("select amId from attendanceMaster where fdate=@p0 and dsgnOrEmpId=@p1 and ftype='D'", d, dId);
+                string[] present = { "P", day <= 15 ? "P" : (day == 16 ? "M" : "A"), day <= 10 ? "P" : "A" };
+                for (int i = 0; i < 3; i++)
+                {
+                    string eId = scalar("select employeeId from employees where employeeNo=@p0", empNos[i]);
+                    exec("insert into attendanceSub(amId,employeeId,present,overtime,present2,wcompanyId) values(@p0,@p1,@p2,0,0,0)", amId, eId, present[i]);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens the staff bill from its menu row inside the main window, with the clerks picked,
+        /// and works out the bill of the month (0 = January); the message boxes that come up are
+        /// closed and their titles kept in boxes.
+        /// </summary>
+        static void withBill(int month, List<string> boxes, Action<Form> job)
+        {
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.Modal) { boxes.Add(f.Text); f.Close(); }
+                }
+            };
+            closer.Start();
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                Form bill = main.openForm("Prepare Salary to Staff;SalarySlip;705;staf");
+                Assert.NotNull(bill);
+                get<ComboBox>(bill, "cmbWcompany").SelectedIndex = 0;
+                get<ComboBox>(bill, "cmbDesignation").Text = designation;
+                get<NumericUpDown>(bill, "nudYear").Value = year;
+                ComboBox cmbMonth = get<ComboBox>(bill, "cmbMonth");
+                cmbMonth.SelectedIndex = month == 0 ? 1 : 0;
+                cmbMonth.SelectedIndex = month;
+                job(bill);
+                bill.Close();
+                main.Close();
+            }
+            closer.Stop();
+        }
+
+        [Fact]
+        public void JanuaryAttendanceGivesTheClerksBillWhichIsSavedAndChecked()
+        {
+            Assert.Equal("Y", start.startResult);
+            clerksWithJanuaryAttendance();
+            List<string> boxes = new List<string>();
+            string entryNo = "SB" + run;
+            withBill(0, boxes, bill =>
+            {
+                DataGridView g1 = get<DataGridView>(bill, "g1");
+                DataGridView g2 = get<DataGridView>(bill, "g2");
+                // Three employees and the trailing row; gross for the days on duty, PF deducted.
+                Assert.Equal(4, g1.RowCount);
+                Assert.Equal(new[] { "15000.00", "7500.00", "4838.71" }, Enumerable.Range(0, 3).Select(i => g1.Rows[i].Cells[8].Value.ToString()));
+                Assert.Equal(new[] { "31", "15.5", "10" }, Enumerable.Range(0, 3).Select(i => g1.Rows[i].Cells[11].Value.ToString()));
+                Assert.Equal("21", g1.Rows[2].Cells[14].Value.ToString());
+                Assert.Equal("27338.71", g2.Columns[8].HeaderText);
+                Assert.Equal("3600.00", g2.Columns[9].HeaderText);
+                Assert.Equal("23738.71", g2.Columns[10].HeaderText);
+
+                get<CheckBox>(bill, "chkAuto").Checked = false;
+                get<TextBox>(bill, "txtEntryNo").Text = entryNo;
+                get<ComboBox>(bill, "cmbEmpNo").Text = empNos[0];
+                call(bill, "btnAdd_Click", get<Button>(bill, "btnAdd"));
+                Assert.Equal("23738.71", scalar("select convert(varchar,cast(netBill as decimal(12,2))) from salarySlipMaster where entryNo=@p0", entryNo));
+                Assert.Equal("January/" + year, scalar("select monthYear from salarySlipMaster where entryNo=@p0", entryNo));
+                Assert.Equal("3", scalar("select count(*) from salarySlipSub b join salarySlipMaster m on b.srcId=m.srcId where m.entryNo=@p0", entryNo));
+                Assert.Equal("Created", scalar("select s.fstatus from salarySlipMaster m join prStatus s on m.statusId=s.statusId where m.entryNo=@p0", entryNo));
+
+                // The checking stage: the checker approves, the bill becomes Checked.
+                ComboBox cmbEmpNo2 = get<ComboBox>(bill, "cmbEmpNo2");
+                cmbEmpNo2.Items.Add(empNos[1]);
+                cmbEmpNo2.Text = empNos[1];
+                get<RadioButton>(bill, "optApproved2").Checked = true;
+                call(bill, "btnAddChecking_Click", get<Button>(bill, "btnAddChecking"));
+                Assert.Equal("Checked", scalar("select s.fstatus from salarySlipMaster m join prStatus s on m.statusId=s.statusId where m.entryNo=@p0", entryNo));
+                Assert.Equal("1", scalar("select count(*) from salarySlipCheckingSub c join salarySlipMaster m on c.srcId=m.srcId where m.entryNo=@p0 and c.approved='Y'", entryNo));
+            });
+            Assert.DoesNotContain("Empty Paybill Cart!", boxes);
+        }
+
+        [Fact]
+        public void AMonthWithoutAttendanceGivesAnEmptyBillThatIsRefused()
+        {
+            Assert.Equal("Y", start.startResult);
+            clerksWithJanuaryAttendance();
+            List<string> boxes = new List<string>();
+            string entryNo = "SE" + run;
+            withBill(1, boxes, bill =>
+            {
+                Assert.Equal(1, get<DataGridView>(bill, "g1").RowCount);
+                Assert.Equal("0.00", get<DataGridView>(bill, "g2").Columns[10].HeaderText);
+                get<CheckBox>(bill, "chkAuto").Checked = false;
+                get<TextBox>(bill, "txtEntryNo").Text = entryNo;
+                get<ComboBox>(bill, "cmbEmpNo").Text = empNos[0];
+                call(bill, "btnAdd_Click", get<Button>(bill, "btnAdd"));
+            });
+            Assert.Contains("Empty Paybill Cart!", boxes);
+            Assert.Equal("0", scalar("select count(*) from salarySlipMaster where entryNo=@p0", entryNo));
+        }
+    }
+}
