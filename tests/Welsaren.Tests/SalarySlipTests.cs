@@ -14,7 +14,8 @@ namespace Welsaren.Tests
     /// three clerks' January attendance gives their bill, which is saved and checked; a month
     /// without attendance gives an empty bill, which is refused.
     /// </summary>
-    public class SalarySlipTests : IClassFixture<StartFixture>
+    [Collection("Start")]
+    public class SalarySlipTests
     {
         StartFixture start;
         static readonly string run = new Random().Next(100, 999).ToString();
