@@ -11,6 +11,7 @@ INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('HR Management','Emp Quit Register',11585,'Manage Employee Termination/Resignsation;EmployeeQuitRegister;71;trmn',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('HR Management','Employee Loans',11586,'Employee Loan Register;EmployeeLoanRegister;71;menu',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Project Works','New Project',10051,'Add/Edit Project Works;WorkOrder;702;worder',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Project Works','Sub Work - Payment Due',10057,'Sub Work - Payment to Sub Contrator[Set Payment Eligibility];WorkAssignmentDirectPay;703;eligibility',0,0)
 GO
 INSERT INTO empStatus(statusId,statuse) VALUES(1,'Working')
 INSERT INTO empStatus(statusId,statuse) VALUES(2,'Resigned')
