@@ -1,8 +1,9 @@
 -- Issue 17: the menu rows of the tool-rent and gas-cylinder screens (formName
 -- 'Caption;FormClass;permissionId;mode', as the rows in src), and what these screens read that
 -- no step inserts: the issue, receipt and cylinder entry numbers of location 1, the money format
--- and customer-list settings, and the cylinder statuses that the cylinder screen tests for
--- (1 and 6 may go back to the supplier; a receipt sets 1, a return 4, a removed receipt 3).
+-- and customer-list settings, the size and weight of the reports' content (size 0 prints no
+-- text), and the cylinder statuses that the cylinder screen tests for (1 and 6 may go back to
+-- the supplier; a receipt sets 1, a return 4, a removed receipt 3).
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Rent A Tool','Issue & Returns',11255,'Issue && Return of Items;RentIssueMaster;6;menu',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Rent A Tool','Item History',11256,'Item History and Customer Statement;RentItemHistory;6;menu',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Gas Agency','Empty Cylinders',11260,'Empty Cylinder Receipt and Return;GasCylinderReceiveReturn;3;menu',0,0)
@@ -14,6 +15,8 @@ INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('cylRecei
 INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('cylReturnNo','ECS0',1,'EMPTY CYLINDER RETURN NO')
 INSERT INTO registryTable VALUES('paisaHas2DigitsOnly','1')
 INSERT INTO registryTable VALUES('showCustomerListOnLetter','0')
+INSERT INTO registryTable VALUES('reportContentSize','9')
+INSERT INTO registryTable VALUES('reportContentBold','0')
 INSERT INTO cylinderStatus(fstatus,statusId) VALUES('E',1)
 INSERT INTO cylinderStatus(fstatus,statusId) VALUES('F',2)
 INSERT INTO cylinderStatus(fstatus,statusId) VALUES('C',3)
