@@ -150,30 +150,28 @@ namespace Welsaren
                 txtCustomer.Focus();
                 return false;
             }
-            cmdT.Parameters.Clear();
-            cmdT.CommandText = "select count(*) from customers where customer=@pCustomer and accId<>@pAccId";
-            cmdT.Parameters.Add("@pCustomer", SqlDbType.VarChar).Value = name;
-            cmdT.Parameters.Add("@pAccId", SqlDbType.Int).Value = add ? 0 : clickedId;
-            int same = int.Parse(cmdT.ExecuteScalar().ToString());
-            cmdT.Parameters.Clear();
-            if (same > 0)
-            {
-                MessageBox.Show("'" + name + "' already Exists, Cannot be Added....", "Customers", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                txtCustomer.Focus();
-                return false;
-            }
             string csb = optBoth.Checked ? "B" : partyCsb();
-            int mainHeadId = 0, subHeadId = 0;
-            cmdT.CommandText = "select headId,mainHeadId from heads where head=@pHead and headType='U'";
-            cmdT.Parameters.Add("@pHead", SqlDbType.VarChar).Value = csb.Equals("C") || csb.Equals("A") ? "SUNDRY DEBTORS" : "SUNDRY CREDITORS";
-            SqlDataReader dr = cmdT.ExecuteReader();
-            if (dr.Read())
+            int subHeadId = 0;
+            try
             {
-                subHeadId = int.Parse(dr[0].ToString());
-                mainHeadId = dr[1] == DBNull.Value ? 0 : int.Parse(dr[1].ToString());
+                cmdT.Parameters.Clear();
+                cmdT.CommandText = "select count(*) from customers where customer=@pCustomer and accId<>@pAccId";
+                cmdT.Parameters.Add("@pCustomer", SqlDbType.VarChar).Value = name;
+                cmdT.Parameters.Add("@pAccId", SqlDbType.Int).Value = add ? 0 : clickedId;
+                int same = int.Parse(cmdT.ExecuteScalar().ToString());
+                cmdT.Parameters.Clear();
+                if (same > 0)
+                {
+                    MessageBox.Show("'" + name + "' already Exists, Cannot be Added....", "Customers", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    txtCustomer.Focus();
+                    return false;
+                }
+                cmdT.CommandText = "select isnull(max(headId),0) from heads where head=@pHead and headType='U'";
+                cmdT.Parameters.Add("@pHead", SqlDbType.VarChar).Value = csb.Equals("C") || csb.Equals("A") ? "SUNDRY DEBTORS" : "SUNDRY CREDITORS";
+                subHeadId = int.Parse(cmdT.ExecuteScalar().ToString());
+                cmdT.Parameters.Clear();
             }
-            dr.Close();
-            cmdT.Parameters.Clear();
+            catch (Exception ex) { cmdT.Parameters.Clear(); MessageBox.Show(ex.Message.ToString()); return false; }
 
             SqlTransaction trans = DbModule.con.BeginTransaction();
             cmdW.Transaction = trans;
@@ -184,7 +182,7 @@ namespace Welsaren
                 cmdW.Parameters.Clear();
                 cmdW.Parameters.Add("@pAccId", SqlDbType.SmallInt).Value = add ? 0 : clickedId;
                 cmdW.Parameters.Add("@pAccount", SqlDbType.VarChar).Value = name;
-                cmdW.Parameters.Add("@pMainHeadId", SqlDbType.TinyInt).Value = mainHeadId;
+                cmdW.Parameters.Add("@pMainHeadId", SqlDbType.TinyInt).Value = 0;
                 cmdW.Parameters.Add("@pSubHeadId", SqlDbType.TinyInt).Value = subHeadId;
                 cmdW.Parameters.Add("@pBalancePeriod", SqlDbType.TinyInt).Value = 3;
                 cmdW.Parameters.Add("@pBalanceNature", SqlDbType.TinyInt).Value = 1;

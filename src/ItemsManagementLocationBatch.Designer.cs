@@ -646,6 +646,7 @@ namespace Welsaren
             this.g2.Name = "g2";
             this.g1.Name = "g1";
             this.g6.Name = "g6";
+            this.btnSearch6.Tag = "N";
             // handlers
             this.Load += new System.EventHandler(this.Items_ManageMent_Load);
             this.cmbItemGroup.SelectedIndexChanged += new System.EventHandler(this.cmbItemGroup_SelectedIndexChanged);

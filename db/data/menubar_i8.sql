@@ -21,3 +21,26 @@ INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menu
 INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Masters','Users',30424,'User Management;UserManagement;37;fresh',0,0,0,37)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) SELECT mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId FROM menubarParent WHERE displayOrder IN(11154,11158,11161,11162,11163,11164,11165,11166,30421,30422,30423,30424)
 GO
+-- The settings these screens read that no step inserts, at the values that leave their options
+-- off: no tax columns, no service/job-card/SMS/Arabic tabs, all parties listed ("*"), no default
+-- country, state, city, place or group.
+INSERT INTO registryTable(fentry,entryValue) VALUES('taxesFirm','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('customerFull','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('dfCustomerLetter','*')
+INSERT INTO registryTable(fentry,entryValue) VALUES('dfNationalityId','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('dfStateId','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('dfCityId','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('dfPlaceId','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('smsServiceEnabled','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('showInArabic','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('phoneNoInSms','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('custDebitName','Debit')
+INSERT INTO registryTable(fentry,entryValue) VALUES('custCreditName','Credit')
+INSERT INTO registryTable(fentry,entryValue) VALUES('printItemWise','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('cessRate','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('dfCommodityId','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('estimate2Bill','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('HideItemControls','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('catalogCodeName','Catalogue No')
+INSERT INTO registryTable(fentry,entryValue) VALUES('wholeSalesDealer','0')
+GO

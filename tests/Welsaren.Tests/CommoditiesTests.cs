@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// The group names screen (Commodities), opened from its menu row: two groups are added, one
+    /// is edited and the other removed; a repeated name is refused and leaves one row.
+    /// </summary>
+    public class CommoditiesTests : IClassFixture<StartFixture>
+    {
+        StartFixture start;
+        static readonly string run = new Random().Next(100, 999).ToString();
+
+        public CommoditiesTests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        static string scalar(string sql, params object[] values)
+        {
+            SqlCommand cmd = new SqlCommand(sql, DbModule.con);
+            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+            object o = cmd.ExecuteScalar();
+            return o == null ? null : o.ToString();
+        }
+
+        static T get<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        static void call(object form, string method, object sender)
+        {
+            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { sender, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Opens the screen from its menu row inside the main window; the message boxes that come
+        /// up are answered Yes, closed and their texts kept in boxes.
+        /// </summary>
+        static void withScreen(List<string> boxes, Action<Form> job)
+        {
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Modal) continue;
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    boxes.Add(text == null ? f.Text : text.GetValue(f).ToString());
+                    f.DialogResult = DialogResult.Yes;
+                    f.Close();
+                }
+            };
+            closer.Start();
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                Form screen = main.openForm("Add/Edit Group Names[Tab/Capsule/Syrup];Commodities;6;menu");
+                Assert.NotNull(screen);
+                job(screen);
+                screen.Close();
+            }
+            closer.Stop();
+        }
+
+        static void add(Form screen, string code, string name)
+        {
+            get<TextBox>(screen, "txtCode").Text = code;
+            get<TextBox>(screen, "txtCommodity").Text = name;
+            call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+        }
+
+        [Fact]
+        public void GroupsAreAddedEditedAndRemoved()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string tab = "TB" + run.Substring(0, 1), syr = "SY" + run.Substring(0, 1);
+            withScreen(boxes, screen =>
+            {
+                add(screen, tab, "TABLETS " + run);
+                add(screen, syr, "SYRUPS " + run);
+                string tabId = scalar("select cyId from commodities where commodity=@p0", "TABLETS " + run);
+                string syrId = scalar("select cyId from commodities where commodity=@p0", "SYRUPS " + run);
+                Assert.NotNull(tabId);
+                Assert.NotNull(syrId);
+
+                // a row clicked in the list is edited: its profit becomes 12
+                DataGridView g1 = get<DataGridView>(screen, "g1");
+                int row = g1.Rows.Cast<DataGridViewRow>().First(r => r.Cells["cyId"].Value.ToString() == tabId).Index;
+                call(screen, "g1_CellClick", new DataGridViewCellEventArgs(0, row));
+                get<TextBox>(screen, "txtProfit").Text = "12";
+                call(screen, "btnEdit_Click", get<Button>(screen, "btnEdit"));
+                Assert.Equal("12", scalar("select profit from commodities where cyId=@p0", tabId));
+
+                row = g1.Rows.Cast<DataGridViewRow>().First(r => r.Cells["cyId"].Value.ToString() == syrId).Index;
+                call(screen, "g1_CellClick", new DataGridViewCellEventArgs(0, row));
+                call(screen, "btnRemove_Click", get<Button>(screen, "btnRemove"));
+                Assert.Equal("0", scalar("select count(*) from commodities where cyId=@p0", syrId));
+            });
+            Assert.Contains("SYRUPS " + run + " Removed..", boxes);
+        }
+
+        [Fact]
+        public void ARepeatedNameIsRefused()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            withScreen(boxes, screen =>
+            {
+                add(screen, "CP" + run.Substring(0, 1), "CAPSULES " + run);
+                add(screen, "CQ" + run.Substring(0, 1), "CAPSULES " + run);
+            });
+            Assert.Equal("1", scalar("select count(*) from commodities where commodity=@p0", "CAPSULES " + run));
+            Assert.Contains(boxes, b => b.Contains("Already Exists") || b.Contains("Error occured"));
+        }
+    }
+}
