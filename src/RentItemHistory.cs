@@ -91,8 +91,9 @@ namespace Welsaren
 
                 // g42 is a one-row footer: column 2 carries the label and header 7 carries the
                 // running total. btnSearch4 resizes it to g4's columns.
-                g42.RowCount = 1;
+                // Columns first: on a shown grid, Mono gives a row made before its columns one cell.
                 g42.ColumnCount = 8;
+                g42.RowCount = 1;
                 g42.Columns[2].HeaderText = "GRAND TOTAL";
                 g42.Columns[2].Width = 400;
                 g42.Columns[7].HeaderText = "0.00";
