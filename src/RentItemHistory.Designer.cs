@@ -26,8 +26,8 @@ namespace Welsaren
             this.button4 = new System.Windows.Forms.Button();
             this.label27 = new System.Windows.Forms.Label();
             this.label28 = new System.Windows.Forms.Label();
-            this.dtpFrom4 = new System.Windows.Forms.DateTimePicker();
-            this.dtpTo4 = new System.Windows.Forms.DateTimePicker();
+            this.dtpFrom4 = new Welsaren.DateTextPicker();
+            this.dtpTo4 = new Welsaren.DateTextPicker();
             this.label13 = new System.Windows.Forms.Label();
             this.cmbSaleTo4 = new System.Windows.Forms.ComboBox();
             this.txtLetter4 = new System.Windows.Forms.TextBox();
@@ -42,8 +42,8 @@ namespace Welsaren
             this.cmbItem5 = new System.Windows.Forms.ComboBox();
             this.label22 = new System.Windows.Forms.Label();
             this.label24 = new System.Windows.Forms.Label();
-            this.dtpFrom5 = new System.Windows.Forms.DateTimePicker();
-            this.dtpTo5 = new System.Windows.Forms.DateTimePicker();
+            this.dtpFrom5 = new Welsaren.DateTextPicker();
+            this.dtpTo5 = new Welsaren.DateTextPicker();
             this.btnSearch5 = new System.Windows.Forms.Button();
             this.button2 = new System.Windows.Forms.Button();
             this.label26 = new System.Windows.Forms.Label();
