@@ -233,7 +233,7 @@ namespace Welsaren
                 formLoaded = false;
                 cmbDesignation.Enabled = true; cmbSupervisor.Enabled = true;
                 cmbDesignation.Text = "-Select One-";cmbSupervisor.Text = "-Select One-";
-                dtpDate.Text = CModule.systemDate.ToLongDateString(); dtpDate.Enabled = true; 
+                dtpDate.Value = CModule.systemDate; dtpDate.Enabled = true; 
                 txtRemarks.Text = "";
                 g1.DataSource = null; g2.Tag = "0"; 
                 btnOk.Enabled = true;btnEdit.Enabled = false; btnRemove.Enabled = false;
@@ -407,7 +407,7 @@ namespace Welsaren
                 {
                     cmbDesignation.Enabled = false;cmbSupervisor.Enabled = false;
                     g2.Tag = g2.CurrentRow.Cells[amh2].Value.ToString();
-                    dtpDate.Text = g2.CurrentRow.Cells[dt2].Value.ToString();
+                    dtpDate.Value = DateTime.Parse(g2.CurrentRow.Cells[dt2].Value.ToString());
                     txtRemarks.Text = g2.CurrentRow.Cells[rm2].Value.ToString();
                     // Type "E" fills the supervisor combo. Every other type is shown in the
                     // designation combo.

@@ -454,23 +454,23 @@ namespace Welsaren
             // CModule.systemDate and period 4 three months before.
             dtpDate.Format = DateTimePickerFormat.Custom;
             dtpDate.CustomFormat = "dd-MM-yyyy";
-            dtpDate.Text = CModule.systemDate.ToLongDateString();
+            dtpDate.Value = CModule.systemDate;
 
             dtpFrom2.Format = DateTimePickerFormat.Custom;
             dtpFrom2.CustomFormat = "dd-MM-yyyy";
-            dtpFrom2.Text = CModule.systemDate.AddMonths(-1).ToLongDateString();
+            dtpFrom2.Value = CModule.systemDate.AddMonths(-1);
 
             dtpTo2.Format = DateTimePickerFormat.Custom;
             dtpTo2.CustomFormat = "dd-MM-yyyy";
-            dtpTo2.Text = CModule.systemDate.ToLongDateString();
+            dtpTo2.Value = CModule.systemDate;
 
             dtpFrom4.Format = DateTimePickerFormat.Custom;
             dtpFrom4.CustomFormat = "dd-MM-yyyy";
-            dtpFrom4.Text = CModule.systemDate.AddMonths(-3).ToLongDateString();
+            dtpFrom4.Value = CModule.systemDate.AddMonths(-3);
 
             dtpTo4.Format = DateTimePickerFormat.Custom;
             dtpTo4.CustomFormat = "dd-MM-yyyy";
-            dtpTo4.Text = CModule.systemDate.ToLongDateString();
+            dtpTo4.Value = CModule.systemDate;
             string epFromDate;
             try
             {
