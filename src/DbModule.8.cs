@@ -202,12 +202,12 @@ namespace Welsaren
                     cmdT.Transaction = trnsctn;
                     try
                     {
-                        // The insert hands back its new id through @@IDENTITY, or -1 when no row
-                        // was added. ExecuteScalar returns that value as a whole number, so
+                        // The insert takes the next id after the highest and hands it back, or -1
+                        // when no row was added. ExecuteScalar returns that value as a whole number, so
                         // int.Parse accepts its text. The id is then written into the third
                         // ';'-separated field of formName: with an id of 47, menu 214 becomes
                         // 'Prescription Register;PrescriptionReports;47'.
-                        query = "INSERT INTO permissionss VALUES('PRESCRIPTION') IF @@ROWCOUNT=1 SELECT @@IDENTITY ELSE SELECT -1";
+                        query = "INSERT INTO permissionss(permissionId,permission) SELECT MAX(permissionId)+1,'PRESCRIPTION' FROM permissionss IF @@ROWCOUNT=1 SELECT MAX(permissionId) FROM permissionss ELSE SELECT -1";
                         cmdT.CommandText = query;
                         permissionId = int.Parse(cmdT.ExecuteScalar().ToString());
 
@@ -268,7 +268,7 @@ namespace Welsaren
                     cmdT.Transaction = trnsctn;
                     try
                     {
-                        query = "INSERT INTO permissionss VALUES('MANAGE BATCHES') IF @@ROWCOUNT=1 SELECT @@IDENTITY ELSE SELECT -1";
+                        query = "INSERT INTO permissionss(permissionId,permission) SELECT MAX(permissionId)+1,'MANAGE BATCHES' FROM permissionss IF @@ROWCOUNT=1 SELECT MAX(permissionId) FROM permissionss ELSE SELECT -1";
                         cmdT.CommandText = query;
                         permissionId = int.Parse(cmdT.ExecuteScalar().ToString());
 
@@ -380,7 +380,7 @@ namespace Welsaren
                     cmdT.Transaction = trnsctn;
                     try
                     {
-                        query = "INSERT INTO permissionss VALUES('RETURN PURCHASES') IF @@ROWCOUNT=1 SELECT @@IDENTITY ELSE SELECT -1";
+                        query = "INSERT INTO permissionss(permissionId,permission) SELECT MAX(permissionId)+1,'RETURN PURCHASES' FROM permissionss IF @@ROWCOUNT=1 SELECT MAX(permissionId) FROM permissionss ELSE SELECT -1";
                         cmdT.CommandText = query;
                         permissionId = int.Parse(cmdT.ExecuteScalar().ToString());
 

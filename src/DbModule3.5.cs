@@ -228,7 +228,7 @@ namespace Welsaren
 
                     if (showVATreport.Equals(""))
                     {
-                        sql = "update users set pazword ='<ENCRYPTED_DEFAULT_PASSWORD>' where userid=1;INSERT INTO registrytable values('waitCursoratCrate','0');INSERT INTO registrytable values('showVATreport','0');";
+                        sql = "update users set pazword ='u9mVtBBvv8U=' where userid=1;INSERT INTO registrytable values('waitCursoratCrate','0');INSERT INTO registrytable values('showVATreport','0');";
                         cmdT.CommandText = sql;
                         cmdT.ExecuteNonQuery();
                     }
@@ -368,7 +368,7 @@ namespace Welsaren
 
                     if (cessInProductPage.Equals(""))
                     {
-                        sql = "update users set pazword='<ENCRYPTED_DEFAULT_PASSWORD>' where userId=1;INSERT INTO registrytable values('cessInProductPage','1');";
+                        sql = "update users set pazword='u9mVtBBvv8U=' where userId=1;INSERT INTO registrytable values('cessInProductPage','1');";
                         cmdT.CommandText = sql;
                         cmdT.ExecuteNonQuery();
                     }
