@@ -17,6 +17,10 @@ INSERT INTO registryTable VALUES('paisaHas2DigitsOnly','1')
 INSERT INTO registryTable VALUES('showCustomerListOnLetter','0')
 INSERT INTO registryTable VALUES('reportContentSize','9')
 INSERT INTO registryTable VALUES('reportContentBold','0')
+-- The main income account, which the rent screen posts advances and rent to and refuses to save
+-- without: the upgrade step in DbModule2.2.cs renames hospitalAccId to mainIncAccId after it reseeds
+-- accounts to 2 and adds MAIN INCOME A/C, which SQL Server numbers 3.
+INSERT INTO registryTable VALUES('hospitalAccId','3')
 INSERT INTO cylinderStatus(fstatus,statusId) VALUES('E',1)
 INSERT INTO cylinderStatus(fstatus,statusId) VALUES('F',2)
 INSERT INTO cylinderStatus(fstatus,statusId) VALUES('C',3)
