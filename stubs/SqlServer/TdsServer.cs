@@ -620,7 +620,7 @@ namespace SqlServerStandIn
             public bool InProc;
             ushort pendingStatus, pendingCmd;
             long pendingCount;
-            bool pending, failed;
+            bool pending, failed, thrown;
 
             public Response(TdsConnection c) { this.c = c; }
 
@@ -701,6 +701,7 @@ namespace SqlServerStandIn
 
             public void Error(SqlError error)
             {
+                if (!thrown) c.Log("statement error " + error.Number + ": " + Short(error.Message));
                 FlushPending();
                 var t = new TokenWriter();
                 t.Error(error);
@@ -711,7 +712,9 @@ namespace SqlServerStandIn
             /// <summary>A thrown error: ERROR, and the request's end says so.</summary>
             public void Failed(SqlError error)
             {
+                thrown = true;
                 Error(error);
+                thrown = false;
                 failed = true;
             }
 

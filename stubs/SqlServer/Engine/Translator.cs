@@ -394,10 +394,11 @@ namespace SqlServerStandIn.Engine
             if (rowRef != null)
             {
                 // The target is one of the FROM's tables: update it through its row (ctid) in the whole FROM.
+                string from = string.Join(", ", s.FromClause.TableReferences.Select(t => TableRef(t, c)));
                 sb.Append(" AS tsql_target SET ").Append(string.Join(", ", sets));
-                sb.Append(" FROM ").Append(string.Join(", ", s.FromClause.TableReferences.Select(t => TableRef(t, c))));
+                sb.Append(" FROM ").Append(from);
                 sb.Append(" WHERE tsql_target.ctid = ").Append(rowRef).Append(".ctid");
-                if (where != null) sb.Append(" AND ").Append(where);
+                if (where != null) sb.Append(" AND ").Append(FromWhere(rowRef, from, where));
             }
             else
             {
@@ -408,6 +409,11 @@ namespace SqlServerStandIn.Engine
             return new PgStatement { Sql = sb.ToString(), CountsRows = true };
         }
 
+        /// <summary>The WHERE of an UPDATE/DELETE whose target is in its FROM, over the FROM alone: SQL Server
+        /// resolves an unqualified column among the FROM's tables, where tsql_target would make it ambiguous.</summary>
+        static string FromWhere(string rowRef, string from, string where) =>
+            rowRef + ".ctid = ANY (SELECT " + rowRef + ".ctid FROM " + from + " WHERE " + where + ")";
+
         static PgStatement Delete(DeleteSpecification s, WithCtesAndXmlNamespaces w, Ctx c)
         {
             if (s.OutputClause != null || s.OutputIntoClause != null || s.TopRowFilter != null) throw Unsupported(s);
@@ -416,9 +422,10 @@ namespace SqlServerStandIn.Engine
             string where = s.WhereClause == null ? null : Where(s.WhereClause, c);
             if (rowRef != null)
             {
-                sb.Append(" AS tsql_target USING ").Append(string.Join(", ", s.FromClause.TableReferences.Select(t => TableRef(t, c))));
+                string from = string.Join(", ", s.FromClause.TableReferences.Select(t => TableRef(t, c)));
+                sb.Append(" AS tsql_target USING ").Append(from);
                 sb.Append(" WHERE tsql_target.ctid = ").Append(rowRef).Append(".ctid");
-                if (where != null) sb.Append(" AND ").Append(where);
+                if (where != null) sb.Append(" AND ").Append(FromWhere(rowRef, from, where));
             }
             else
             {

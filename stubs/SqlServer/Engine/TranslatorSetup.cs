@@ -304,14 +304,23 @@ BEGIN
     least(nxt, (SELECT seqmin FROM pg_sequence WHERE seqrelid = seq::regclass)), nxt);
 END $f$;
 CREATE OR REPLACE FUNCTION tsql_insert_select(tbl text, q text, p text[]) RETURNS SETOF integer LANGUAGE plpgsql VOLATILE AS $f$
-DECLARE cols text[]; n bigint;
+DECLARE cols text[]; types text[]; n bigint;
 BEGIN
-  SELECT array_agg(quote_ident(attname) ORDER BY attnum) INTO cols FROM pg_attribute
-   WHERE attrelid = tbl::regclass AND attnum > 0 AND NOT attisdropped AND attidentity = '' AND attgenerated = '';
+  SELECT array_agg(quote_ident(attname) ORDER BY attnum), array_agg(format_type(atttypid, atttypmod) ORDER BY attnum) INTO cols, types
+    FROM pg_attribute WHERE attrelid = tbl::regclass AND attnum > 0 AND NOT attisdropped AND attidentity = '' AND attgenerated = '';
   BEGIN
     EXECUTE 'INSERT INTO ' || tbl || ' (' || array_to_string(cols, ', ') || ') ' || q USING p;
   EXCEPTION WHEN syntax_error THEN
     RAISE EXCEPTION 'Column name or number of supplied values does not match table definition.' USING HINT = 'tsql:213';
+  WHEN datatype_mismatch THEN
+    -- SQL Server converts each value to its column's type; PostgreSQL leaves a literal of a DISTINCT or UNION query text.
+    BEGIN
+      EXECUTE 'INSERT INTO ' || tbl || ' (' || array_to_string(cols, ', ') || ') SELECT '
+        || (SELECT string_agg(format('tsql_s.c%s::%s', i, t), ', ' ORDER BY i) FROM unnest(types) WITH ORDINALITY AS u(t, i))
+        || ' FROM (' || q || ') AS tsql_s(' || (SELECT string_agg('c' || i, ', ') FROM generate_series(1, array_length(cols, 1)) i) || ')' USING p;
+    EXCEPTION WHEN syntax_error OR invalid_column_reference THEN
+      RAISE EXCEPTION 'Column name or number of supplied values does not match table definition.' USING HINT = 'tsql:213';
+    END;
   END;
   GET DIAGNOSTICS n = ROW_COUNT;
   -- One row for each inserted row, so the statement's row count is the INSERT's.
@@ -400,10 +409,15 @@ CREATE OR REPLACE FUNCTION tsql_sp_rename(objname text, newname text, objtype te
 DECLARE parts text[]; t text; c text; nn text := lower(tsql_base_name(newname)); kind text := upper(coalesce(objtype, ''));
 BEGIN
   parts := string_to_array(replace(replace(replace(objname, '[', ''), ']', ''), '""', ''), '.');
+  -- SQL Server takes blanks around the dots ('table .column').
+  parts := ARRAY(SELECT btrim(p) FROM unnest(parts) p);
   IF kind = 'COLUMN' THEN
     t := lower(parts[array_length(parts, 1) - 1]); c := lower(parts[array_length(parts, 1)]);
+    -- columns named like a PostgreSQL system column are stored with a trailing '_'
+    IF c ~ '^(ctid|xmin|xmax|cmin|cmax|tableoid)$' THEN c := c || '_'; END IF;
+    IF nn ~ '^(ctid|xmin|xmax|cmin|cmax|tableoid)$' THEN nn := nn || '_'; END IF;
     IF array_length(parts, 1) < 2 OR to_regclass(quote_ident(t)) IS NULL OR NOT EXISTS (SELECT 1 FROM pg_attribute
-        WHERE attrelid = to_regclass(quote_ident(t)) AND attname = c AND NOT attisdropped) THEN
+        WHERE attrelid = to_regclass(quote_ident(t)) AND attname = c AND attnum > 0 AND NOT attisdropped) THEN
       RAISE EXCEPTION 'Either the parameter @objname is ambiguous or the claimed @objtype (%) is wrong.', objtype USING HINT = 'tsql:15248';
     END IF;
     EXECUTE format('ALTER TABLE %I RENAME COLUMN %I TO %I', t, c, nn);
