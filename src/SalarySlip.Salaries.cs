@@ -216,6 +216,8 @@ namespace Welsaren
             g2.Columns[gs].HeaderText = string.Format(fmtStr, gross);
             g2.Columns[td].HeaderText = string.Format(fmtStr, deduction);
             g2.Columns[ns].HeaderText = string.Format(fmtStr, net);
+            // Mono repaints a header only when its grid is invalidated.
+            g2.Invalidate();
         }
 
         private void findTotals5()
@@ -249,6 +251,7 @@ namespace Welsaren
             totals.Columns[c1].HeaderText = string.Format(fmtStr, t1);
             totals.Columns[c2].HeaderText = string.Format(fmtStr, t2);
             totals.Columns[c3].HeaderText = string.Format(fmtStr, t3);
+            totals.Invalidate();
         }
     }
 }
