@@ -142,8 +142,9 @@ namespace Welsaren
                         cmdT.CommandText = tmpStr; cmdT.ExecuteNonQuery();
 
                         // Only sources joined to a journal row with a zero debit or credit account
-                        // get the new date.
-                        tmpStr = "update registrytable set entryvalue='2016-04-01' where fentry ='osBalanceCutoffDate';" +
+                        // get the new date. The setting is written dd/mm/yyyy, the layout the start
+                        // reads it in (mended: it was written yyyy-mm-dd, which no start could read).
+                        tmpStr = "update registrytable set entryvalue='01/04/2016' where fentry ='osBalanceCutoffDate';" +
                         "update s set s.fdate='2016-04-01' from sources s join journal j on s.srcId=j.srcId where j.debitAccId=0 or j.creditAccId=0";
                         cmdT.CommandText = tmpStr; cmdT.ExecuteNonQuery();
 

@@ -1,4 +1,6 @@
 -- The permissions the start hands out (users 1 and 2) and that the menus and pages name.
+-- DEVELOPER SETTINGS (900) stands in permissionssParent alone: the start keeps it from users, and step 15 numbers its
+-- permissions on from permissionss, so step 42 (which numbers on from permissionssParent) finds its next id free.
 INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(1,'MATERIAL ISSUE','Issue Materials and Reports')
 INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(2,'PURCHASES','Purchases Entry and Reports')
 INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(3,'SALES','Sales Entry and Reports')
@@ -57,6 +59,5 @@ INSERT INTO permissionss(permissionId,permission,remarks) VALUES(169,'INVENTORY 
 INSERT INTO permissionss(permissionId,permission,remarks) VALUES(170,'MANUFACTURING','Finished Products')
 INSERT INTO permissionss(permissionId,permission,remarks) VALUES(606,'DELIVERY','Delivery Reports')
 INSERT INTO permissionss(permissionId,permission,remarks) VALUES(615,'PURCHASE RETURNS','Purchases Returns Register')
-INSERT INTO permissionss(permissionId,permission,remarks) VALUES(900,'DEVELOPER SETTINGS','Developer Settings')
 
 GO

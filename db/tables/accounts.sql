@@ -1,5 +1,7 @@
+-- The identity stands at 70 as the steps find it: the first step that adds accounts (DbModule.5) files
+-- their ids as 71, 72 and 73, and step 22's reseed to 2 then gives MAIN INCOME A/C the free id 3.
 CREATE TABLE accounts(
-	accId smallint IDENTITY(1,1),
+	accId smallint IDENTITY(71,1),
 	account varchar(100),
 	subHeadId TINYINT,
 	mainHeadId TINYINT,

@@ -6,7 +6,6 @@ CREATE TABLE employees(
 	slNo smallint,
 	statusId smallint,
 	deptId smallint,
-	designation varchar(100),
 	joiningDate smalldatetime,
 	lastName VARCHAR(50),
 	statusDate smalldatetime,

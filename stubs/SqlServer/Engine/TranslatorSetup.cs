@@ -298,6 +298,8 @@ BEGIN
   END IF;
   IF n IS NULL THEN RETURN; END IF;
   EXECUTE 'SELECT is_called FROM ' || seq INTO called;
+  -- A reseed leaves the sequence not called (RESTART): a table that holds rows has had rows all the same.
+  IF NOT called THEN EXECUTE 'SELECT EXISTS (SELECT 1 FROM ' || tbl || ')' INTO called; END IF;
   -- SQL Server: the next value is n on a table that never had a row, n + increment otherwise.
   nxt := CASE WHEN called THEN n + (SELECT seqincrement FROM pg_sequence WHERE seqrelid = seq::regclass) ELSE n END;
   EXECUTE format('ALTER TABLE %s ALTER COLUMN %I SET MINVALUE %s RESTART WITH %s', tbl, col,
