@@ -273,13 +273,13 @@ namespace Welsaren
             this.tabMain3.Name = "tabMain3";
             this.tabMain4.Name = "tabMain4";
             this.tabMain5.Name = "tabMain5";
-            this.tabPage1.Text = "Tab 1";
+            this.tabPage1.Text = "Daily Attendance";
             this.tabPage1.Name = "tabPage1";
-            this.tabPage2.Text = "Tab 2";
+            this.tabPage2.Text = "Past Entries";
             this.tabPage2.Name = "tabPage2";
-            this.tabPage3.Text = "Tab 3";
+            this.tabPage3.Text = "Monthly Chart";
             this.tabPage3.Name = "tabPage3";
-            this.tabPage4.Text = "Tab 4";
+            this.tabPage4.Text = "Duty cum Payment";
             this.tabPage4.Name = "tabPage4";
             this.tabPage5.Text = "Tab 5";
             this.tabPage5.Name = "tabPage5";

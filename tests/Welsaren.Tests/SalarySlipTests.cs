@@ -106,22 +106,34 @@ namespace Welsaren.Tests
                 }
             };
             closer.Start();
-            using (MainForm main = new MainForm())
+            try
             {
-                main.Show();
-                Form bill = main.openForm("Prepare Salary to Staff;SalarySlip;705;staf");
-                Assert.NotNull(bill);
-                get<ComboBox>(bill, "cmbWcompany").SelectedIndex = 0;
-                get<ComboBox>(bill, "cmbDesignation").Text = designation;
-                get<NumericUpDown>(bill, "nudYear").Value = year;
-                ComboBox cmbMonth = get<ComboBox>(bill, "cmbMonth");
-                cmbMonth.SelectedIndex = month == 0 ? 1 : 0;
-                cmbMonth.SelectedIndex = month;
-                job(bill);
-                bill.Close();
-                main.Close();
+                using (MainForm main = new MainForm())
+                {
+                    main.Show();
+                    Form bill = main.openForm("Prepare Salary to Staff;SalarySlip;705;staf");
+                    Assert.NotNull(bill);
+                    try
+                    {
+                        get<ComboBox>(bill, "cmbWcompany").SelectedIndex = 0;
+                        get<ComboBox>(bill, "cmbDesignation").Text = designation;
+                        get<NumericUpDown>(bill, "nudYear").Value = year;
+                        ComboBox cmbMonth = get<ComboBox>(bill, "cmbMonth");
+                        cmbMonth.SelectedIndex = month == 0 ? 1 : 0;
+                        cmbMonth.SelectedIndex = month;
+                        job(bill);
+                    }
+                    finally
+                    {
+                        bill.Close();
+                        main.Close();
+                    }
+                }
             }
-            closer.Stop();
+            finally
+            {
+                closer.Stop();
+            }
         }
 
         [Fact]

@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// The attendance register, opened from its menu row: a day's attendance of a designation is
+    /// marked and saved; a day with nothing marked is refused.
+    /// </summary>
+    [Collection("Start")]
+    public class EmpAttendanceRrTests
+    {
+        StartFixture start;
+        static readonly string run = new Random().Next(100, 999).ToString();
+        static readonly string designation = "Porter " + run;
+        static readonly int year = DateTime.Now.Year;
+
+        public EmpAttendanceRrTests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        static string scalar(string sql, params object[] values)
+        {
+            SqlCommand cmd = new SqlCommand(sql, DbModule.con);
+            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+            object o = cmd.ExecuteScalar();
+            return o == null ? null : o.ToString();
+        }
+
+        static T get<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        static void call(object form, string method, object sender)
+        {
+            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { sender, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// A staff designation (select_designations_all lists ids above 10 only) with three
+        /// porters on the payroll of the first working company.
+        /// </summary>
+        static void porters()
+        {
+            if (scalar("select count(*) from designations where designation=@p0", designation) != "0") return;
+            while (float.Parse(scalar("insert into designations(designation,acronym,ftype) values('TEMP','T','S'); select @@IDENTITY")) < 10)
+            {
+            }
+            scalar("insert into designations(designation,acronym,ftype) values(@p0,'PR','S')", designation);
+            string dId = scalar("select designationId from designations where designation=@p0", designation);
+            string wc = scalar("select min(wcompanyId) from woCompanies");
+            for (int i = 0; i < 3; i++)
+            {
+                scalar("insert into employees(employee,employeeNo,designationId,slNo,statusId,lastName,payroll,wcompanyId) values(@p0,@p1,@p2,@p3,1,'NA','Y',@p4)",
+                    "Porter" + "ABC"[i], "P" + "ABC"[i] + run, dId, i + 1, wc);
+            }
+        }
+
+        static void withRegister(List<string> boxes, Action<Form> job)
+        {
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.Modal) { boxes.Add(f.Text); f.Close(); }
+                }
+            };
+            closer.Start();
+            try
+            {
+                using (MainForm main = new MainForm())
+                {
+                    main.Show();
+                    Form register = main.openForm("Attendance Register;EmpAttendanceRr;705;menu");
+                    Assert.NotNull(register);
+                    try
+                    {
+                        job(register);
+                    }
+                    finally
+                    {
+                        register.Close();
+                        main.Close();
+                    }
+                }
+            }
+            finally
+            {
+                closer.Stop();
+            }
+        }
+
+        [Fact]
+        public void ADesignationsDayIsMarkedAndSaved()
+        {
+            Assert.Equal("Y", start.startResult);
+            porters();
+            List<string> boxes = new List<string>();
+            DateTime day = new DateTime(year, 2, 2);
+            withRegister(boxes, register =>
+            {
+                get<DateTimePicker>(register, "dtpDate").Value = day;
+                ComboBox cmbDesignation = get<ComboBox>(register, "cmbDesignation");
+                cmbDesignation.SelectedIndex = cmbDesignation.Items.IndexOf(designation);
+                DataGridView g1 = get<DataGridView>(register, "g1");
+                Assert.Equal(3, g1.RowCount - 1);
+                call(register, "btnPresent_Click", get<Button>(register, "btnPresent"));
+                g1.Rows[2].Cells[5].Value = "A";
+                call(register, "btnOk_Click", get<Button>(register, "btnOk"));
+            });
+            Assert.Contains("[Daily/Monthly Attendance]", boxes);
+            SqlCommand cmd = new SqlCommand("select sb.present from attendanceSub sb join attendanceMaster am on sb.amId=am.amId " +
+                "join employees e on sb.employeeId=e.employeeId join designations d on e.designationId=d.designationId where d.designation=@p0 and am.fdate=@p1 order by e.employeeNo", DbModule.con);
+            cmd.Parameters.AddWithValue("@p0", designation);
+            cmd.Parameters.AddWithValue("@p1", day);
+            string marks = "";
+            using (SqlDataReader dr = cmd.ExecuteReader())
+            {
+                while (dr.Read()) marks += dr[0].ToString();
+            }
+            Assert.Equal("PPA", marks);
+        }
+
+        [Fact]
+        public void ADayWithNothingMarkedIsRefused()
+        {
+            Assert.Equal("Y", start.startResult);
+            porters();
+            List<string> boxes = new List<string>();
+            DateTime day = new DateTime(year, 2, 3);
+            withRegister(boxes, register =>
+            {
+                get<DateTimePicker>(register, "dtpDate").Value = day;
+                ComboBox cmbDesignation = get<ComboBox>(register, "cmbDesignation");
+                cmbDesignation.SelectedIndex = cmbDesignation.Items.IndexOf(designation);
+                call(register, "btnOk_Click", get<Button>(register, "btnOk"));
+            });
+            Assert.Contains("[Attendance Cart is Empty!]", boxes);
+            Assert.Equal("0", scalar("select count(*) from attendanceSub sb join attendanceMaster am on sb.amId=am.amId join employees e on sb.employeeId=e.employeeId " +
+                "join designations d on e.designationId=d.designationId where d.designation=@p0 and am.fdate=@p1", designation, day));
+        }
+    }
+}
