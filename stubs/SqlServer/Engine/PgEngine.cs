@@ -46,8 +46,10 @@ namespace SqlServerStandIn.Engine
             }
         }
 
+        // Day-first date strings from every connection's start: the setup's ALTER DATABASE reaches only sessions opened
+        // after it, and the pool keeps the one that ran the setup.
         NpgsqlConnectionStringBuilder Builder(string database) =>
-            new NpgsqlConnectionStringBuilder(connectionString) { Database = database, CommandTimeout = 0, IncludeErrorDetail = true, Enlist = false };
+            new NpgsqlConnectionStringBuilder(connectionString) { Database = database, CommandTimeout = 0, IncludeErrorDetail = true, Enlist = false, Options = "-c DateStyle=ISO,DMY" };
 
         /// <summary>Creates the database when missing and runs the translator's setup in it once.</summary>
         void Prepare(string name)
