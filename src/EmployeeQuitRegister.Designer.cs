@@ -1101,6 +1101,9 @@ namespace Welsaren
             this.Name = "EmployeeQuitRegister";
             this.Text = "Employee Quit Register";
             this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolStripMenuItem1, this.toolStripTextBox2 });
+            this.txtEntryNo.Tag = "0";
+            this.btnAdd.Tag = "0";
+            this.lblBaseFrom.Tag = "01/04/2016";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -1,8 +1,8 @@
 -- The menu rows of issue 16's screens (attendance, salary bills, resignation and termination,
 -- staff loans, sub-contractor payments, project works), as the upgrade steps write them into
 -- menubarParent, here put straight into menubar; resignation is the Tag "rsgn", termination "trmn".
--- Then the employee statuses that the quit register sets (update_employees_status_details) and
--- that new employees start in.
+-- Then the employee statuses: the quit register lets an employee between On Probation and On Annual
+-- Leave (the steps add 4 Re Joined) resign, and sets Resigned, Terminated or Expired.
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Payroll','Attendance Register',11620,'Attendance Register;EmpAttendanceRr;705;menu',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Payroll','Salary Master',11670,'Salary Master;SalaryHeads;705;menu',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Payroll','Salary to Labourer [Preparation]',11660,'Prepare Salary to Labourer;SalarySlip;705;lab',0,0)
@@ -13,8 +13,11 @@ INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Project Works','New Project',10051,'Add/Edit Project Works;WorkOrder;702;worder',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Project Works','Sub Work - Payment Due',10057,'Sub Work - Payment to Sub Contrator[Set Payment Eligibility];WorkAssignmentDirectPay;703;eligibility',0,0)
 GO
-INSERT INTO empStatus(statusId,statuse) VALUES(1,'Working')
-INSERT INTO empStatus(statusId,statuse) VALUES(2,'Resigned')
-INSERT INTO empStatus(statusId,statuse) VALUES(3,'Terminated')
-INSERT INTO empStatus(statusId,statuse) VALUES(5,'Expired')
+INSERT INTO empStatus(statusId,statuse) VALUES(1,'On Probation')
+INSERT INTO empStatus(statusId,statuse) VALUES(2,'Working')
+INSERT INTO empStatus(statusId,statuse) VALUES(3,'On Leave')
+INSERT INTO empStatus(statusId,statuse) VALUES(5,'On Annual Leave')
+INSERT INTO empStatus(statusId,statuse) VALUES(6,'Resigned')
+INSERT INTO empStatus(statusId,statuse) VALUES(7,'Terminated')
+INSERT INTO empStatus(statusId,statuse) VALUES(8,'Expired')
 GO

@@ -58,7 +58,7 @@ namespace Welsaren.Tests
             string wc = scalar("select min(wcompanyId) from woCompanies");
             for (int i = 0; i < 3; i++)
             {
-                scalar("insert into employees(employee,employeeNo,designationId,slNo,statusId,lastName,payroll,wcompanyId) values(@p0,@p1,@p2,@p3,1,'NA','Y',@p4)",
+                scalar("insert into employees(employee,employeeNo,designationId,slNo,statusId,lastName,payroll,wcompanyId) values(@p0,@p1,@p2,@p3,2,'NA','Y',@p4)",
                     "Porter" + "ABC"[i], "P" + "ABC"[i] + run, dId, i + 1, wc);
             }
         }

@@ -68,7 +68,7 @@ namespace Welsaren.Tests
             string pf = scalar("select shId from salaryHeads where salaryHead=@p0", "PF " + run);
             for (int i = 0; i < 3; i++)
             {
-                exec("insert into employees(employee,employeeNo,designationId,slNo,statusId,lastName,payroll) values(@p0,@p1,@p2,@p3,1,'NA','Y')",
+                exec("insert into employees(employee,employeeNo,designationId,slNo,statusId,lastName,payroll) values(@p0,@p1,@p2,@p3,2,'NA','Y')",
                     "Clerk" + "ABC"[i], empNos[i], dId, i + 1);
                 string eId = scalar("select employeeId from employees where employeeNo=@p0", empNos[i]);
                 exec("insert into salaryMaster(wef,employeeId,cyUserId,lmyUserId,lmydateId) values(@p0,@p1,1,1,0)", new DateTime(year - 1, 12, 1), eId);
