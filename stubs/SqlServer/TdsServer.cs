@@ -125,6 +125,13 @@ namespace SqlServerStandIn
             catch (Exception e) { Log("connection error: " + e); }
             finally
             {
+                // A client that goes away (its command timed out, or it closed) ends what its session runs, as SQL Server
+                // does: a statement left waiting on a lock would otherwise keep its transaction's locks from the others.
+                if (running != null && !running.IsCompleted)
+                {
+                    Log("client gone while a request runs: cancelled");
+                    try { session?.Cancel(); } catch (Exception) { }
+                }
                 try { running?.Wait(); } catch (Exception) { }
                 try { session?.Dispose(); } catch (Exception e) { Log("dispose: " + e.Message); }
                 tcp.Close();
