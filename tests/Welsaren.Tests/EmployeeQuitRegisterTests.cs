@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// The resignation screen (EmployeeQuitRegister, Tag "rsgn"), opened from its menu row: a
+    /// working employee's resignation request passes its four approvals and its exit sets the
+    /// employee Resigned and takes him off the payroll; an approval of a request that does not
+    /// exist is refused.
+    /// </summary>
+    [Collection("Start")]
+    public class EmployeeQuitRegisterTests
+    {
+        StartFixture start;
+        static readonly string run = new Random().Next(100, 999).ToString();
+
+        public EmployeeQuitRegisterTests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        static string scalar(string sql, params object[] values)
+        {
+            SqlCommand cmd = new SqlCommand(sql, DbModule.con);
+            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+            object o = cmd.ExecuteScalar();
+            return o == null ? null : o.ToString();
+        }
+
+        static T get<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        static void call(object form, string method, object sender)
+        {
+            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { sender, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// A stage of the approval: the approver's Emp No, Approved, then the stage's button.
+        /// </summary>
+        static void approve(Form register, int stage, string approver, string handler, string button)
+        {
+            ComboBox cmbEmpNo = get<ComboBox>(register, "cmbEmpNo" + stage);
+            if (!cmbEmpNo.Items.Contains(approver)) cmbEmpNo.Items.Add(approver);
+            cmbEmpNo.Text = approver;
+            get<RadioButton>(register, "optApproved" + stage).Checked = true;
+            call(register, handler, get<Button>(register, button));
+        }
+
+        static void withRegister(List<string> boxes, Action<Form> job)
+        {
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.Modal) { boxes.Add(f.Text); f.Close(); }
+                }
+            };
+            closer.Start();
+            try
+            {
+                using (MainForm main = new MainForm())
+                {
+                    main.Show();
+                    Form register = main.openForm("Manage Employee Resignations;EmployeeQuitRegister;71;rsgn");
+                    Assert.NotNull(register);
+                    try
+                    {
+                        job(register);
+                    }
+                    finally
+                    {
+                        register.Close();
+                        main.Close();
+                    }
+                }
+            }
+            finally
+            {
+                closer.Stop();
+            }
+        }
+
+        [Fact]
+        public void AResignationPassesItsApprovalsAndTheExitSetsTheEmployeeResigned()
+        {
+            Assert.Equal("Y", start.startResult);
+            string empNo = "Q" + run, approver = "R" + run, entryNo = "ER" + run;
+            foreach (string no in new[] { empNo, approver })
+            {
+                scalar("insert into employees(employee,employeeNo,designationId,slNo,statusId,lastName,payroll,joiningDate) values(@p0,@p0,1,1,2,'NA','Y',@p1)", no, new DateTime(2020, 6, 1));
+            }
+            // The request as the screen's save leaves it: registered, the employee Working before and Resigned after.
+            scalar("insert into employeeQuitRegister(entryNo,employeeId,fdate,reasonId,statusId,remarks,rte,wefDate,wefAm,locationId,lmyUserId,lmyDateId,preStatusId,postStatusId) " +
+                "select @p0,employeeId,@p1,8,1,'NA','R',@p1,'Y',1,1,0,2,6 from employees where employeeNo=@p2", entryNo, DateTime.Today, empNo);
+            List<string> boxes = new List<string>();
+            withRegister(boxes, register =>
+            {
+                get<TextBox>(register, "txtEntryNo").Text = entryNo;
+                approve(register, 2, approver, "btnAddChecking_Click", "btnAddChecking");
+                approve(register, 3, approver, "btnAddOverChecking_Click", "btnAddOverChecking");
+                approve(register, 4, approver, "btnApproval_Click", "btnAddApproval");
+                approve(register, 5, approver, "btnAddPassed_Click", "btnAddPassed");
+                get<DateTimePicker>(register, "dtpAvailedDate").Value = DateTime.Today;
+                call(register, "btnInLeave_Click", get<Button>(register, "btnRemoveFromRoll"));
+            });
+            foreach (string stage in new[] { "EmployeeQuitCheckingSub", "EmployeeQuitOverCheckingSub", "EmployeeQuitApprovalSub", "EmployeeQuitPassingSub" })
+            {
+                Assert.Equal("Y", scalar("select s.approved from " + stage + " s join employeeQuitRegister q on s.srcId=q.srcId where q.entryNo=@p0", entryNo));
+            }
+            Assert.Equal("Availed", scalar("select l.fstatus from employeeQuitRegister q join leaveStatus l on q.statusId=l.statusId where q.entryNo=@p0", entryNo));
+            Assert.Equal("Resigned", scalar("select s.statuse from employees e join empStatus s on e.statusId=s.statusId where e.employeeNo=@p0", empNo));
+            Assert.Equal("N", scalar("select payroll from employees where employeeNo=@p0", empNo));
+        }
+
+        [Fact]
+        public void AnApprovalOfAnUnknownRequestIsRefused()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            int checks = int.Parse(scalar("select count(*) from EmployeeQuitCheckingSub"));
+            withRegister(boxes, register =>
+            {
+                get<TextBox>(register, "txtEntryNo").Text = "NO-SUCH-" + run;
+                approve(register, 2, "X" + run, "btnAddChecking_Click", "btnAddChecking");
+            });
+            Assert.Equal(checks, int.Parse(scalar("select count(*) from EmployeeQuitCheckingSub")));
+            Assert.Single(boxes);
+        }
+    }
+}
