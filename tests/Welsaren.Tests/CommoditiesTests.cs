@@ -35,9 +35,9 @@ namespace Welsaren.Tests
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        static void call(object form, string method, object sender)
+        static void call(object form, string method, object sender, EventArgs e = null)
         {
-            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { sender, EventArgs.Empty });
+            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { sender, e ?? EventArgs.Empty });
         }
 
         /// <summary>
@@ -59,15 +59,18 @@ namespace Welsaren.Tests
                 }
             };
             closer.Start();
-            using (MainForm main = new MainForm())
+            try
             {
-                main.Show();
-                Form screen = main.openForm("Add/Edit Group Names[Tab/Capsule/Syrup];Commodities;6;menu");
-                Assert.NotNull(screen);
-                job(screen);
-                screen.Close();
+                using (MainForm main = new MainForm())
+                {
+                    main.Show();
+                    Form screen = main.openForm("Add/Edit Group Names[Tab/Capsule/Syrup];Commodities;6;menu");
+                    Assert.NotNull(screen);
+                    job(screen);
+                    screen.Close();
+                }
             }
-            closer.Stop();
+            finally { closer.Stop(); }
         }
 
         static void add(Form screen, string code, string name)
@@ -95,13 +98,13 @@ namespace Welsaren.Tests
                 // a row clicked in the list is edited: its profit becomes 12
                 DataGridView g1 = get<DataGridView>(screen, "g1");
                 int row = g1.Rows.Cast<DataGridViewRow>().First(r => r.Cells["cyId"].Value.ToString() == tabId).Index;
-                call(screen, "g1_CellClick", new DataGridViewCellEventArgs(0, row));
+                call(screen, "g1_CellClick", get<DataGridView>(screen, "g1"), new DataGridViewCellEventArgs(0, row));
                 get<TextBox>(screen, "txtProfit").Text = "12";
                 call(screen, "btnEdit_Click", get<Button>(screen, "btnEdit"));
                 Assert.Equal("12", scalar("select profit from commodities where cyId=@p0", tabId));
 
                 row = g1.Rows.Cast<DataGridViewRow>().First(r => r.Cells["cyId"].Value.ToString() == syrId).Index;
-                call(screen, "g1_CellClick", new DataGridViewCellEventArgs(0, row));
+                call(screen, "g1_CellClick", get<DataGridView>(screen, "g1"), new DataGridViewCellEventArgs(0, row));
                 call(screen, "btnRemove_Click", get<Button>(screen, "btnRemove"));
                 Assert.Equal("0", scalar("select count(*) from commodities where cyId=@p0", syrId));
             });

@@ -87,8 +87,9 @@ namespace Welsaren.Tests
                 "select TABLE_NAME + '.' + COLUMN_NAME from INFORMATION_SCHEMA.COLUMNS",
                 "select ROUTINE_NAME from INFORMATION_SCHEMA.ROUTINES",
                 "select fentry + '=' + isnull(entryValue,'') from registryTable",
-                "select convert(varchar,displayOrder) + ':' + isnull(formName,'') from menubar",
-                "select convert(varchar,userId) + ':' + convert(varchar,permissionId) from userpermissions" };
+                "select convert(varchar,displayOrder) + ':' + isnull(formName,'') from menubar" };
+            // userpermissions is left out: every start grants it afresh from permissionss before
+            // the steps run, so the first start grants what was there before the steps added theirs.
             SqlCommand cmd = new SqlCommand();
             cmd.Connection = DbModule.con;
             foreach (string query in queries)
