@@ -130,7 +130,7 @@ namespace Welsaren.Tests
             call(f, "cmbSaleTo_SelectedIndexChanged", cmbSaleTo, EventArgs.Empty);
         }
 
-        [Fact(Skip = "RentIssueMaster is out of the build until PaymentRequestMaster, which it opens, is in (issue 9)")]
+        [Fact]
         public void TwoToolsIssuedToACustomerComeBackWithTheirRentSettled()
         {
             Assert.Equal("Y", start.startResult);
@@ -203,7 +203,7 @@ namespace Welsaren.Tests
             }
         }
 
-        [Fact(Skip = "RentIssueMaster is out of the build until PaymentRequestMaster, which it opens, is in (issue 9)")]
+        [Fact]
         public void ReturnOfAnIssueNeverMadeIsRefused()
         {
             Assert.Equal("Y", start.startResult);
@@ -221,7 +221,7 @@ namespace Welsaren.Tests
             }
         }
 
-        [Fact(Skip = "RentIssueMaster is out of the build until PaymentRequestMaster, which it opens, is in (issue 9)")]
+        [Fact]
         public void IssueBeyondTheStockIsRefused()
         {
             Assert.Equal("Y", start.startResult);
