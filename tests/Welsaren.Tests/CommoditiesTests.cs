@@ -40,6 +40,13 @@ namespace Welsaren.Tests
             form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { sender, e ?? EventArgs.Empty });
         }
 
+        /// <summary>A click on a row of the list, which makes it the current row as a user's does.</summary>
+        static void click(Form screen, DataGridView grid, int row)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            call(screen, "g1_CellClick", grid, new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, row));
+        }
+
         /// <summary>
         /// Opens the screen from its menu row inside the main window; the message boxes that come
         /// up are answered Yes, closed and their texts kept in boxes.
@@ -98,13 +105,13 @@ namespace Welsaren.Tests
                 // a row clicked in the list is edited: its profit becomes 12
                 DataGridView g1 = get<DataGridView>(screen, "g1");
                 int row = g1.Rows.Cast<DataGridViewRow>().First(r => r.Cells["cyId"].Value.ToString() == tabId).Index;
-                call(screen, "g1_CellClick", get<DataGridView>(screen, "g1"), new DataGridViewCellEventArgs(0, row));
+                click(screen, g1, row);
                 get<TextBox>(screen, "txtProfit").Text = "12";
                 call(screen, "btnEdit_Click", get<Button>(screen, "btnEdit"));
                 Assert.Equal("12", scalar("select profit from commodities where cyId=@p0", tabId));
 
                 row = g1.Rows.Cast<DataGridViewRow>().First(r => r.Cells["cyId"].Value.ToString() == syrId).Index;
-                call(screen, "g1_CellClick", get<DataGridView>(screen, "g1"), new DataGridViewCellEventArgs(0, row));
+                click(screen, g1, row);
                 call(screen, "btnRemove_Click", get<Button>(screen, "btnRemove"));
                 Assert.Equal("0", scalar("select count(*) from commodities where cyId=@p0", syrId));
             });
