@@ -1,6 +1,5 @@
 CREATE TABLE districts(
 	districtId int IDENTITY(1,1),
 	DISTRICT VARCHAR(50),
-	StateId smallint,
-	fstate varchar(100))
+	StateId smallint)
 GO

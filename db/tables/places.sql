@@ -1,6 +1,5 @@
 CREATE TABLE places(
 	placeId int IDENTITY(1,1),
 	place varchar(50),
-	stateId SMALLINT,
-	fstate varchar(100))
+	stateId SMALLINT)
 GO

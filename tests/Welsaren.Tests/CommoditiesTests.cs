@@ -129,7 +129,7 @@ namespace Welsaren.Tests
                 add(screen, "CQ" + run.Substring(0, 1), "CAPSULES " + run);
             });
             Assert.Equal("1", scalar("select count(*) from commodities where commodity=@p0", "CAPSULES " + run));
-            Assert.Contains(boxes, b => b.Contains("Already Exists") || b.Contains("Error occured"));
+            Assert.Contains("Category Name/Code Already Exists..", boxes);
         }
     }
 }

@@ -113,7 +113,19 @@ namespace SqlServerStandIn.Engine
             return s;
         }
 
-        static string ColumnSql(ColumnDefinition d, Ctx c, bool forAdd, out string tsqlType, out string defaultSql, out string defaultName)
+        /// <summary>
+        /// A constraint's name as SQL Server keeps it: a declared name in its own case, an unnamed
+        /// PRIMARY KEY or UNIQUE one as PK__/UQ__, the table's first 8 characters, __ and 16 hex digits.
+        /// </summary>
+        static string ConstraintName(ConstraintDefinition con, string tsqlTable)
+        {
+            if (con.ConstraintIdentifier != null) return "CONSTRAINT " + Alias(con.ConstraintIdentifier.Value) + " ";
+            if (!(con is UniqueConstraintDefinition u)) return "";
+            string t = tsqlTable.TrimStart('#');
+            return "CONSTRAINT " + Alias((u.IsPrimaryKey ? "PK__" : "UQ__") + t.Substring(0, Math.Min(8, t.Length)) + "__" + Guid.NewGuid().ToString("N").Substring(0, 16).ToUpperInvariant()) + " ";
+        }
+
+        static string ColumnSql(ColumnDefinition d, Ctx c, bool forAdd, string tsqlTable, out string tsqlType, out string defaultSql, out string defaultName)
         {
             defaultSql = null; defaultName = null;
             if (d.ComputedColumnExpression != null || d.DataType == null) throw Unsupported(d);
@@ -132,7 +144,7 @@ namespace SqlServerStandIn.Engine
             }
             foreach (var con in d.Constraints)
             {
-                string named = con.ConstraintIdentifier == null ? "" : "CONSTRAINT " + Id(con.ConstraintIdentifier.Value) + " ";
+                string named = ConstraintName(con, tsqlTable);
                 switch (con)
                 {
                     case NullableConstraintDefinition n: sb.Append(n.Nullable ? " NULL" : " NOT NULL"); break;
@@ -165,9 +177,9 @@ namespace SqlServerStandIn.Engine
             return s;
         }
 
-        static string TableConstraint(ConstraintDefinition con, Ctx c)
+        static string TableConstraint(ConstraintDefinition con, Ctx c, string tsqlTable)
         {
-            string named = con.ConstraintIdentifier == null ? "" : "CONSTRAINT " + Id(con.ConstraintIdentifier.Value) + " ";
+            string named = ConstraintName(con, tsqlTable);
             switch (con)
             {
                 case UniqueConstraintDefinition u:
@@ -203,7 +215,7 @@ namespace SqlServerStandIn.Engine
             var after = new List<PgStatement>();
             foreach (var d in ct.Definition.ColumnDefinitions)
             {
-                string sql = ColumnSql(d, c, false, out string type, out string def, out string defName);
+                string sql = ColumnSql(d, c, false, ct.SchemaObjectName.BaseIdentifier.Value, out string type, out string def, out string defName);
                 if (def != null)
                 {
                     sql += " DEFAULT " + def;
@@ -212,7 +224,7 @@ namespace SqlServerStandIn.Engine
                 parts.Add(sql);
                 if (!temp) after.Add(TypeComment(table, d.ColumnIdentifier.Value, type));
             }
-            foreach (var con in ct.Definition.TableConstraints) parts.Add(TableConstraint(con, c));
+            foreach (var con in ct.Definition.TableConstraints) parts.Add(TableConstraint(con, c, ct.SchemaObjectName.BaseIdentifier.Value));
             foreach (var ix in ct.Definition.Indexes)
                 after.Add(new PgStatement { Sql = "CREATE " + (ix.Unique ? "UNIQUE " : "") + "INDEX " + Id(ix.Name.Value) + " ON " + table + " ("
                     + string.Join(", ", ix.Columns.Select(x => Id(x.Column.MultiPartIdentifier.Identifiers.Last().Value))) + ")" });
@@ -228,7 +240,7 @@ namespace SqlServerStandIn.Engine
             var def = add.Definition;
             foreach (var d in def.ColumnDefinitions)
             {
-                string sql = ColumnSql(d, c, true, out string type, out string dflt, out string defName);
+                string sql = ColumnSql(d, c, true, add.SchemaObjectName.BaseIdentifier.Value, out string type, out string dflt, out string defName);
                 bool notNull = d.Constraints.OfType<NullableConstraintDefinition>().Any(n => !n.Nullable)
                     || d.Constraints.OfType<UniqueConstraintDefinition>().Any(u => u.IsPrimaryKey);
                 bool withValues = d.DefaultConstraint?.WithValues == true || d.Constraints.OfType<DefaultConstraintDefinition>().Any(x => x.WithValues);
@@ -254,7 +266,7 @@ namespace SqlServerStandIn.Engine
                     if (df.WithValues)
                         list.Add(new PgStatement { Sql = "UPDATE " + table + " SET " + Id(df.Column.Value) + " = DEFAULT WHERE " + Id(df.Column.Value) + " IS NULL" });
                 }
-                else list.Add(new PgStatement { Sql = "ALTER TABLE " + table + " ADD " + TableConstraint(con, c) });
+                else list.Add(new PgStatement { Sql = "ALTER TABLE " + table + " ADD " + TableConstraint(con, c, add.SchemaObjectName.BaseIdentifier.Value) });
             }
             if (def.Indexes.Count > 0) throw Unsupported(def.Indexes[0]);
             return list;
