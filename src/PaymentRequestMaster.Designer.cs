@@ -90,7 +90,7 @@ namespace Welsaren
             this.cmbType.SelectedIndexChanged += new System.EventHandler(this.cmbType_SelectedIndexChanged);
             this.cmbStaffType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbStaffType.Items.AddRange(new object[] { "S;Staff", "L;Labourers" });
-            this.cmbStaffType.Location = new System.Drawing.Point(990, 12);
+            this.cmbStaffType.Location = new System.Drawing.Point(885, 64);
             this.cmbStaffType.Size = new System.Drawing.Size(100, 21);
             //
             // request line
@@ -161,11 +161,11 @@ namespace Welsaren
             this.lblTotal.Size = new System.Drawing.Size(300, 20);
             this.g2.AllowUserToAddRows = false;
             this.g2.Location = new System.Drawing.Point(12, 315);
-            this.g2.Size = new System.Drawing.Size(1080, 300);
+            this.g2.Size = new System.Drawing.Size(985, 300);
             //
             // PaymentRequestMaster
             //
-            this.ClientSize = new System.Drawing.Size(1104, 630);
+            this.ClientSize = new System.Drawing.Size(1000, 630);
             this.Controls.Add(this.lblEntryNo);
             this.Controls.Add(this.txtEntryNo);
             this.Controls.Add(this.lblDate);
