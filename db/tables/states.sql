@@ -1,7 +1,5 @@
 CREATE TABLE states(
 	stateId int IDENTITY(1,1),
 	fstate varchar(100),
-	countryId int,
-	country varchar(100),
-	fentry varchar(100))
+	countryId int)
 GO

@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// The two-field list editor (Master2FieldLocal), opened from its menu row on the SMS EVENTS
+    /// list of masters2Local: two events are added, one is edited and the other removed; a
+    /// repeated event is refused with the screen's own message and an empty one adds nothing.
+    /// </summary>
+    public class Master2FieldLocalTests : IClassFixture<StartFixture>
+    {
+        StartFixture start;
+        static readonly string run = new Random().Next(100, 999).ToString();
+
+        public Master2FieldLocalTests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        static string scalar(string sql, params object[] values)
+        {
+            SqlCommand cmd = new SqlCommand(sql, DbModule.con);
+            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+            object o = cmd.ExecuteScalar();
+            return o == null ? null : o.ToString();
+        }
+
+        static T get<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        static void call(object form, string method, object sender, EventArgs e = null)
+        {
+            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { sender, e ?? EventArgs.Empty });
+        }
+
+        /// <summary>The listed row of an event, clicked as a user clicks it.</summary>
+        static void click(Form screen, string value)
+        {
+            DataGridView g1 = get<DataGridView>(screen, "g1");
+            DataGridViewRow row = g1.Rows.Cast<DataGridViewRow>().First(r => !r.IsNewRow && r.Cells[2].Value.ToString() == value);
+            g1.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            call(screen, "g1_CellClick", g1, new DataGridViewCellEventArgs(g1.CurrentCell.ColumnIndex, row.Index));
+        }
+
+        /// <summary>
+        /// Opens the screen from its menu row inside the main window and picks the SMS EVENTS list;
+        /// the message boxes that come up are answered Yes, closed and their texts kept in boxes.
+        /// </summary>
+        static void withScreen(List<string> boxes, Action<Form> job)
+        {
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Modal) continue;
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    boxes.Add(text == null ? f.Text : text.GetValue(f).ToString());
+                    f.DialogResult = DialogResult.Yes;
+                    f.Close();
+                }
+            };
+            closer.Start();
+            try
+            {
+                using (MainForm main = new MainForm())
+                {
+                    main.Show();
+                    Form screen = main.openForm("Masters [2 Fields];Master2FieldLocal;23;menu");
+                    Assert.NotNull(screen);
+                    get<ComboBox>(screen, "cmbDescription").Text = "SMS EVENTS";
+                    job(screen);
+                    screen.Close();
+                }
+            }
+            finally { closer.Stop(); }
+        }
+
+        static void add(Form screen, string main, string sub)
+        {
+            get<TextBox>(screen, "txtMainField").Text = main;
+            get<TextBox>(screen, "txtSubField").Text = sub;
+            call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+        }
+
+        [Fact]
+        public void EventsAreAddedEditedAndRemoved()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string admit = "ADMISSION " + run, discharge = "DISCHARGE " + run;
+            withScreen(boxes, screen =>
+            {
+                add(screen, admit, "Y");
+                add(screen, discharge, "N");
+                Assert.Equal("Y", scalar("select fevent from smsevents where smsEvent=@p0", admit));
+
+                click(screen, discharge);
+                Assert.Equal("N", get<TextBox>(screen, "txtSubField").Text);
+                get<TextBox>(screen, "txtSubField").Text = "Y";
+                call(screen, "btnEdit_Click", get<Button>(screen, "btnEdit"));
+                Assert.Equal("Y", scalar("select fevent from smsevents where smsEvent=@p0", discharge));
+
+                click(screen, admit);
+                call(screen, "btnRemove_Click", get<Button>(screen, "btnRemove"));
+                Assert.Equal("0", scalar("select count(*) from smsevents where smsEvent=@p0", admit));
+                Assert.DoesNotContain(get<DataGridView>(screen, "g1").Rows.Cast<DataGridViewRow>(), r => !r.IsNewRow && r.Cells[2].Value.ToString() == admit);
+            });
+            Assert.DoesNotContain(boxes, b => b != "OK.." && b != "Delete Master Details?" && b != "Are you sure?");
+        }
+
+        [Fact]
+        public void ARepeatedOrEmptyEventIsRefused()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string name = "BILL PAID " + run;
+            string before = null;
+            withScreen(boxes, screen =>
+            {
+                add(screen, name, "Y");
+                add(screen, name, "N");
+                before = scalar("select count(*) from smsevents");
+                add(screen, " ", "Y");
+            });
+            Assert.Equal("1", scalar("select count(*) from smsevents where smsEvent=@p0", name));
+            Assert.Contains(name + " already exists", boxes);
+            Assert.Equal(before, scalar("select count(*) from smsevents"));
+        }
+    }
+}
