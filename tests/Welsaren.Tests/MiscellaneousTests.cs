@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// The one-field list editor (Miscellaneous), opened from its menu row on the COURIER
+    /// COMPANIES list of masters: two couriers are added, one is edited and the other removed; a
+    /// repeated courier is refused with the screen's own message and an empty one adds nothing.
+    /// </summary>
+    public class MiscellaneousTests : IClassFixture<StartFixture>
+    {
+        StartFixture start;
+        static readonly string run = new Random().Next(100, 999).ToString();
+
+        public MiscellaneousTests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        static string scalar(string sql, params object[] values)
+        {
+            SqlCommand cmd = new SqlCommand(sql, DbModule.con);
+            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+            object o = cmd.ExecuteScalar();
+            return o == null ? null : o.ToString();
+        }
+
+        static T get<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        static void call(object form, string method, object sender, EventArgs e = null)
+        {
+            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { sender, e ?? EventArgs.Empty });
+        }
+
+        /// <summary>The listed row of a courier, clicked as a user clicks it.</summary>
+        static void click(Form screen, string value)
+        {
+            DataGridView g1 = get<DataGridView>(screen, "g1");
+            DataGridViewRow row = g1.Rows.Cast<DataGridViewRow>().First(r => !r.IsNewRow && r.Cells[1].Value.ToString() == value);
+            g1.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            call(screen, "g1_CellClick", g1, new DataGridViewCellEventArgs(g1.CurrentCell.ColumnIndex, row.Index));
+        }
+
+        /// <summary>
+        /// Opens the screen from its menu row inside the main window and picks the COURIER COMPANIES list;
+        /// the message boxes that come up are answered Yes, closed and their texts kept in boxes.
+        /// </summary>
+        static void withScreen(List<string> boxes, Action<Form> job)
+        {
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Modal) continue;
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    boxes.Add(text == null ? f.Text : text.GetValue(f).ToString());
+                    f.DialogResult = DialogResult.Yes;
+                    f.Close();
+                }
+            };
+            closer.Start();
+            try
+            {
+                using (MainForm main = new MainForm())
+                {
+                    main.Show();
+                    Form screen = main.openForm("Miscellaneous Masters;Miscellaneous;23;menu;");
+                    Assert.NotNull(screen);
+                    get<ComboBox>(screen, "cmbDescription").Text = "COURIER COMPANIES";
+                    job(screen);
+                    screen.Close();
+                }
+            }
+            finally { closer.Stop(); }
+        }
+
+        static void add(Form screen, string main)
+        {
+            get<TextBox>(screen, "txtMainField").Text = main;
+            call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+        }
+
+        [Fact]
+        public void CouriersAreAddedEditedAndRemoved()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string blue = "BLUE DART " + run, dtdc = "DTDC " + run;
+            withScreen(boxes, screen =>
+            {
+                add(screen, blue);
+                add(screen, dtdc);
+                string dtdcId = scalar("select carrierId from carriers where carrier=@p0", dtdc);
+                Assert.NotNull(scalar("select carrierId from carriers where carrier=@p0", blue));
+
+                click(screen, dtdc);
+                get<TextBox>(screen, "txtMainField").Text = "DTDC EXPRESS " + run;
+                call(screen, "btnEdit_Click", get<Button>(screen, "btnEdit"));
+                Assert.Equal("DTDC EXPRESS " + run, scalar("select carrier from carriers where carrierId=@p0", dtdcId));
+
+                click(screen, blue);
+                call(screen, "btnRemove_Click", get<Button>(screen, "btnRemove"));
+                Assert.Equal("0", scalar("select count(*) from carriers where carrier=@p0", blue));
+                Assert.DoesNotContain(get<DataGridView>(screen, "g1").Rows.Cast<DataGridViewRow>(), r => !r.IsNewRow && r.Cells[1].Value.ToString() == blue);
+            });
+            Assert.DoesNotContain(boxes, b => b != "OK.." && b != "Delete Master Details?" && b != "Are you sure?");
+        }
+
+        [Fact]
+        public void ARepeatedOrEmptyCourierIsRefused()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string name = "PROFESSIONAL " + run;
+            string before = null;
+            withScreen(boxes, screen =>
+            {
+                add(screen, name);
+                add(screen, name);
+                before = scalar("select count(*) from carriers");
+                add(screen, " ");
+            });
+            Assert.Equal("1", scalar("select count(*) from carriers where carrier=@p0", name));
+            Assert.Contains(name + " already exists", boxes);
+            Assert.Equal(before, scalar("select count(*) from carriers"));
+        }
+    }
+}
