@@ -10,8 +10,6 @@ using System.Data.OleDb;
 using System.Data.Sql;
 using System.Configuration;
 using System.Drawing.Printing;
-using DBraiders;
-using EmailRn;
 namespace Welsaren
 {
     public class IpConsultationTime : Form
