@@ -6,46 +6,6 @@ namespace Welsaren
 {
     public partial class StockTransfer : System.Windows.Forms.Form
     {
-        private DataGridView g1;
-        private System.Windows.Forms.DateTimePicker dtpDate;
-        private System.Windows.Forms.ComboBox cmbParty;
-        private TextBox txtEntryNo;
-        private System.Windows.Forms.TextBox txtRemarks;
-        private CheckBox chkAuto;
-        private Button btnExcel;
-        private Label lblParty;
-        private ComboBox cmbRateType;
-        private Button btnSearchTransfer;
-        private Button btnEditTransfer;
-        private Button btnAddTransfer;
-        private Button btnRemoveTransfer;
-        private TextBox txtInvNo;
-        private Button btnInvNo;
-        private Label lblTotal;
-        private TextBox txtHeading;
-        private TextBox txtAddRs;
-        private TextBox txtLessRs;
-        private Label lblNewQty;
-        private TextBox txtNewQty;
-        int sl = 0;
-        bool askB4SavingIm=true;
-        ToolStripProgressBar mainPgbar;
-        private Int32 noOfOldItems = 0;
-
-        bool saleOnNoStock = false;
-        bool purInvSingleOut = false;
-
-        /// <summary>
-        /// These are the grid column indexes used throughout, with sl (0) as the serial column.
-        /// </summary>
-        private int cy = 1, ic = 3, qy = 4, bh = 6, ey = 7, rt = 8, tx = 9, cc = 10, it = 11, am = 12, ut = 13, skh = 14, ruh = 15, igh = 16, bih = 17, pih = 18, upn = 19, rth = 20, bhm = 21, txh = 22, cch = 23, xth = 24;
-
-        String fmtStr;
-        String oldEntryNo = "";
-        SqlCommand cmdW;
-        SqlCommand cmdR;
-        SqlCommand cmdT;
-
         private void btnAddTransfer_Click(object sender, System.EventArgs e)
         {
             mainPgbar.Maximum = 200; mainPgbar.Visible = true; mainPgbar.Value = 25;

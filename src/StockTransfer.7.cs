@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Management;
 using ExcelLibrary.SpreadSheet;
-using WebCam_Capture;
 using System.Drawing.Imaging;
 using CDO;
 using ADODB;
