@@ -1,3 +1,4 @@
 CREATE TABLE coverages(
-	cardNo varchar(100))
+	cardNo varchar(100),
+	pmId int)
 GO

@@ -1,5 +1,5 @@
 CREATE TABLE insuranceServices(
 	serviceId int,
 	typeId int,
-	ssId int)
+	ssId int IDENTITY(1,1))
 GO

@@ -1,6 +1,6 @@
 CREATE TABLE sponserCompanies(
 	companyId int IDENTITY(1,1),
-	companyName varchar(100),
+	companyName varchar(100) UNIQUE,
 	adress varchar(100),
 	emailid int,
 	website varchar(100),

@@ -1,0 +1,17 @@
+-- Issue 15: the menu rows of the insurance and evaluation screens (formName
+-- 'Caption;FormClass;permissionId;mode', as the rows in src), under the hospital permission 33,
+-- and what check4Deletion reads before a company is removed: the policies and vehicles that name it.
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Insurance','Insurance Companies',23510,'Insurance Companies;InsSponserCompanies;33;menu',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Insurance','Policy Rates',23520,'Insurance Policy Rates;InsPolicyRates;33;menu',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Reports','Performance Evaluation',100120,'Performance Evaluation;PerformanceEvaluation;33;menu',0,0)
+INSERT INTO deletions(tableName,ids,foreignTable,msgs) VALUES('sponserCompanies','companyId;insId','policyMaster;vehicles','Policy Rates;Vehicles')
+-- The cards (the first two stay when the insurance data is cleaned up) and the ways a policy's
+-- rate is reckoned, in the order of the calculations enum (on service, on bill, on card period,
+-- on one year).
+INSERT INTO cards(fCard) VALUES('SILVER')
+INSERT INTO cards(fCard) VALUES('GOLD')
+INSERT INTO calculations(calculation) VALUES('ON SERVICE')
+INSERT INTO calculations(calculation) VALUES('ON BILL')
+INSERT INTO calculations(calculation) VALUES('ON CARD PERIOD')
+INSERT INTO calculations(calculation) VALUES('ON ONE YEAR')
+INSERT INTO deletions(tableName,ids,foreignTable,msgs) VALUES('policyMaster','pmId','coverages','Coverages')

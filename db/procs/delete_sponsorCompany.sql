@@ -1,0 +1,3 @@
+CREATE PROCEDURE delete_sponsorCompany(@pCompanyId smallint) AS
+DELETE FROM sponserCompanies WHERE insId=@pCompanyId
+GO

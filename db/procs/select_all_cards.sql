@@ -1,0 +1,3 @@
+CREATE PROCEDURE select_all_cards AS
+SELECT cardId,fCard FROM cards ORDER BY cardId
+GO

@@ -1,0 +1,6 @@
+CREATE TABLE policySub(
+	pmId smallint,
+	insId smallint,
+	rate float,
+	isRate char(1))
+GO
