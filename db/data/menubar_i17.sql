@@ -21,6 +21,13 @@ INSERT INTO registryTable VALUES('reportContentBold','0')
 -- without: the upgrade step in DbModule2.2.cs renames hospitalAccId to mainIncAccId after it reseeds
 -- accounts to 2 and adds MAIN INCOME A/C, which SQL Server numbers 3.
 INSERT INTO registryTable VALUES('hospitalAccId','3')
+-- The accounts that the cylinder screen posts rent and cap charges to: collected from customers on a
+-- receipt, paid to suppliers on a return. No step adds them or an account of their own, so they
+-- name the main income account, where the rent screen posts its rent.
+INSERT INTO registryTable VALUES('cylinderRentCollectedId','3')
+INSERT INTO registryTable VALUES('capChargesCollectedId','3')
+INSERT INTO registryTable VALUES('cylinderRentPaidId','3')
+INSERT INTO registryTable VALUES('capChargesPaidId','3')
 INSERT INTO cylinderStatus(fstatus,statusId) VALUES('E',1)
 INSERT INTO cylinderStatus(fstatus,statusId) VALUES('F',2)
 INSERT INTO cylinderStatus(fstatus,statusId) VALUES('C',3)

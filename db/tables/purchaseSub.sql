@@ -16,6 +16,5 @@ CREATE TABLE purchaseSub(
 	damage FLOAT,
 	itemId int,
 	account int,
-	interState varchar(100),
-	purchaseDate smalldatetime)
+	interState varchar(100))
 GO

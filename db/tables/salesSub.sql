@@ -28,9 +28,7 @@ CREATE TABLE salesSub(
 	returndate smalldatetime,
 	returntime varchar(100),
 	rtnqty float,
-	sa varchar(100),
 	saleSrcId int,
-	salesDate smalldatetime,
 	stockId int,
 	cocommissionrs float CONSTRAINT DF__salesSub__coComm__6D23D83B DEFAULT 0)
 GO

@@ -138,7 +138,7 @@ namespace Welsaren.Tests
             return Convert.ToInt32(scalar("select statusId from cylinderMaster where cylNo=@p0", cylNo));
         }
 
-        [Fact(Skip = "db/tables/salesSub.sql and purchaseSub.sql carry sa, salesDate and purchaseDate, which make the screen's cylinder queries ambiguous (issue 4)")]
+        [Fact]
         public void TwoCylindersTakenBackWithRentAndOneReturnedToTheSupplier()
         {
             Assert.Equal("Y", start.startResult);
@@ -172,6 +172,8 @@ namespace Welsaren.Tests
                 Assert.NotNull(srcId);
                 Assert.Equal(2, Convert.ToInt32(scalar("select count(*) from cylinderReceiptSub where srcId=@p0", srcId)));
                 Assert.Equal(170.0, Convert.ToDouble(scalar("select sum(rentCharged) from cylinderReceiptSub where srcId=@p0", srcId)));
+                // The rent is credited to the rent-collected account that the registry names.
+                Assert.Equal(170.0, Convert.ToDouble(scalar("select sum(j.amount) from journal j join registryTable r on r.fentry='cylinderRentCollectedId' and j.creditAccId=convert(int,r.entryValue) where j.srcId=@p0", srcId)));
                 Assert.Equal(2, Convert.ToInt32(scalar("select count(*) from saleCylinderSub where rtnSrcId=@p0", srcId)));
                 Assert.Equal(1, status("CY" + t + "-1"));
                 Assert.Equal(1, status("CY" + t + "-2"));
@@ -201,7 +203,7 @@ namespace Welsaren.Tests
             }
         }
 
-        [Fact(Skip = "db/tables/salesSub.sql and purchaseSub.sql carry sa, salesDate and purchaseDate, which make the screen's cylinder queries ambiguous (issue 4)")]
+        [Fact]
         public void ACylinderStillWithTheCustomerIsNotReturnedToTheSupplier()
         {
             Assert.Equal("Y", start.startResult);

@@ -72,7 +72,7 @@ namespace Welsaren.Tests
             return tag;
         }
 
-        [Fact(Skip = "db/tables/places.sql and districts.sql carry fstate, which makes select_customers_all ambiguous, so the statement's customer list stays empty (issue 4)")]
+        [Fact]
         public void TheItemHistoryAndTheCustomersStatementShowBothTools()
         {
             Assert.Equal("Y", start.startResult);
