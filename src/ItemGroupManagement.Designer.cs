@@ -303,6 +303,7 @@ namespace Welsaren
             this.tabPage1.Controls.Add(this.lblTax);
             this.txtSalesTax.Location = new System.Drawing.Point(756, 28);
             this.txtSalesTax.Size = new System.Drawing.Size(150, 22);
+            this.txtSalesTax.Tag = "0.00";
             this.tabPage1.Controls.Add(this.txtSalesTax);
             this.lblWef.Location = new System.Drawing.Point(906, 6);
             this.lblWef.Size = new System.Drawing.Size(150, 20);
@@ -347,6 +348,7 @@ namespace Welsaren
             this.tabPage1.Controls.Add(this.btnHelp);
             this.btnAdd.Location = new System.Drawing.Point(556, 120);
             this.btnAdd.Size = new System.Drawing.Size(105, 26);
+            this.btnAdd.Tag = "0";
             this.btnAdd.UseVisualStyleBackColor = true;
             this.tabPage1.Controls.Add(this.btnAdd);
             this.cmdExcel.Location = new System.Drawing.Point(666, 120);
@@ -522,6 +524,7 @@ namespace Welsaren
             this.tabPage5.Controls.Add(this.label25);
             this.txtDiscountM.Location = new System.Drawing.Point(846, 60);
             this.txtDiscountM.Size = new System.Drawing.Size(270, 22);
+            this.txtDiscountM.Tag = "0.00";
             this.tabPage5.Controls.Add(this.txtDiscountM);
             this.label26.Location = new System.Drawing.Point(6, 90);
             this.label26.Size = new System.Drawing.Size(270, 20);

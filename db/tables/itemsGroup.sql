@@ -4,7 +4,6 @@ CREATE TABLE itemsGroup(
 	itemGroup VARCHAR(50) CONSTRAINT UQ__itemsGroup__itemGroup UNIQUE,
 	bhMust char(1),
 	igCode VARCHAR(50) CONSTRAINT no_duplicate_igcode UNIQUE,
-	commodity varchar(100),
 	discount FLOAT,
 	lastItemId INT,
 	medical tinyint,
