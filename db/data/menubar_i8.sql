@@ -1,5 +1,6 @@
 -- The menu rows of issue 8's screens (customers, item masters, barcodes, generic masters, users)
--- and the user-account permissions that UserManagement checks (37 new, 11 edit, 153 reset).
+-- and the user-account permissions that UserManagement checks (37 new, 11 edit, 153 reset); the
+-- settings the screens read and the rack numbers list that ItemsManagementLocationBatch opens.
 INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(11,'EDIT USERS','Edit User Login Accounts')
 INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(37,'USERS','Create User Login Accounts')
 INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(153,'RESET PASSWORDS','Reset Passwords of Users')
@@ -43,4 +44,5 @@ INSERT INTO registryTable(fentry,entryValue) VALUES('estimate2Bill','0')
 INSERT INTO registryTable(fentry,entryValue) VALUES('HideItemControls','0')
 INSERT INTO registryTable(fentry,entryValue) VALUES('catalogCodeName','Catalogue No')
 INSERT INTO registryTable(fentry,entryValue) VALUES('wholeSalesDealer','0')
+INSERT INTO masters2Frn(discription,tableName,keyField,mainField1,fieldSize1,foreignTable,editMin,deleteMin,notes,caption1,foreignKeyField,foreignKeyMainField,foreignKeyTable,caption2) VALUES('RACK NUMBERS','itemsshelflocations','shelflocationId','shelfLocation',100,'itemsMaster',0,1,'Rack/Shelf Number of Products within a Location','Rack No','locationId','location','locationMaster','Location')
 GO
