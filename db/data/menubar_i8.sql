@@ -1,6 +1,7 @@
 -- The menu rows of issue 8's screens (customers, item masters, barcodes, generic masters, users)
 -- and the user-account permissions that UserManagement checks (37 new, 11 edit, 153 reset); the
--- settings the screens read and the rack numbers list that ItemsManagementLocationBatch opens.
+-- settings the screens read, the customer and supplier numbers (as the sales settings write them
+-- when a firm is set up) and the rack numbers list that ItemsManagementLocationBatch opens.
 INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(11,'EDIT USERS','Edit User Login Accounts')
 INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(37,'USERS','Create User Login Accounts')
 INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(153,'RESET PASSWORDS','Reset Passwords of Users')
@@ -44,5 +45,7 @@ INSERT INTO registryTable(fentry,entryValue) VALUES('estimate2Bill','0')
 INSERT INTO registryTable(fentry,entryValue) VALUES('HideItemControls','0')
 INSERT INTO registryTable(fentry,entryValue) VALUES('catalogCodeName','Catalogue No')
 INSERT INTO registryTable(fentry,entryValue) VALUES('wholeSalesDealer','0')
+INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('custNo','C100',1,'CUSTOMER REF NO')
+INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('suppNo','S100',1,'SUPPLIER NO')
 INSERT INTO masters2Frn(discription,tableName,keyField,mainField1,fieldSize1,foreignTable,editMin,deleteMin,notes,caption1,foreignKeyField,foreignKeyMainField,foreignKeyTable,caption2) VALUES('RACK NUMBERS','itemsshelflocations','shelflocationId','shelfLocation',100,'itemsMaster',0,1,'Rack/Shelf Number of Products within a Location','Rack No','locationId','location','locationMaster','Location')
 GO

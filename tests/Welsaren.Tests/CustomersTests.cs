@@ -101,6 +101,7 @@ namespace Welsaren.Tests
                 add(screen, first, "0484111");
                 add(screen, second, "0484222");
                 Assert.Equal("C", scalar("select csb from customers where customer=@p0", first));
+                Assert.StartsWith("C1", scalar("select custNo from customers where customer=@p0", first));
                 DataGridView g1 = get<DataGridView>(screen, "g1");
                 Assert.Contains(g1.Rows.Cast<DataGridViewRow>(), r => r.Cells["Customer Name"].Value.ToString() == second);
 
