@@ -1,17 +1,21 @@
 -- The menu rows of issue 16's screens (attendance, salary bills, resignation and termination,
 -- staff loans, sub-contractor payments, project works), as the upgrade steps write them into
 -- menubarParent, here put straight into menubar; resignation is the Tag "rsgn", termination "trmn".
+-- The step that adds menubar.permissionId takes each row's permission from the largest number
+-- below 60 in its formName, so these rows name EMPLOYEES (24) and ACCOUNTS (12), which it reads
+-- as such, rather than 705/71/702/703 (read as 7); the salary bills sit at 11661/11666 because a
+-- step deletes the menubar rows 11660 and 11665.
 -- Then the employee statuses: the quit register lets an employee between On Probation and On Annual
 -- Leave (the steps add 4 Re Joined) resign, and sets Resigned, Terminated or Expired.
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Payroll','Attendance Register',11620,'Attendance Register;EmpAttendanceRr;705;menu',0,0)
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Payroll','Salary Master',11670,'Salary Master;SalaryHeads;705;menu',0,0)
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Payroll','Salary to Labourer [Preparation]',11660,'Prepare Salary to Labourer;SalarySlip;705;lab',0,0)
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Payroll','Salary to Staff [Preparation]',11665,'Prepare Salary to Staff;SalarySlip;705;staf',0,0)
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('HR Management','Emp Resignation',11584,'Manage Employee Resignations;EmployeeQuitRegister;71;rsgn',0,0)
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('HR Management','Emp Quit Register',11585,'Manage Employee Termination/Resignsation;EmployeeQuitRegister;71;trmn',0,0)
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('HR Management','Employee Loans',11586,'Employee Loan Register;EmployeeLoanRegister;71;menu',0,0)
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Project Works','New Project',10051,'Add/Edit Project Works;WorkOrder;702;worder',0,0)
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Project Works','Sub Work - Payment Due',10057,'Sub Work - Payment to Sub Contrator[Set Payment Eligibility];WorkAssignmentDirectPay;703;eligibility',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Payroll','Attendance Register',11620,'Attendance Register;EmpAttendanceRr;24;menu',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Payroll','Salary Master',11670,'Salary Master;SalaryHeads;24;menu',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Payroll','Salary to Labourer [Preparation]',11661,'Prepare Salary to Labourer;SalarySlip;24;lab',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Payroll','Salary to Staff [Preparation]',11666,'Prepare Salary to Staff;SalarySlip;24;staf',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('HR Management','Emp Resignation',11584,'Manage Employee Resignations;EmployeeQuitRegister;24;rsgn',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('HR Management','Emp Quit Register',11585,'Manage Employee Termination/Resignsation;EmployeeQuitRegister;24;trmn',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('HR Management','Employee Loans',11586,'Employee Loan Register;EmployeeLoanRegister;24;menu',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Project Works','New Project',10051,'Add/Edit Project Works;WorkOrder;12;worder',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Project Works','Sub Work - Payment Due',10057,'Sub Work - Payment to Sub Contrator[Set Payment Eligibility];WorkAssignmentDirectPay;12;eligibility',0,0)
 GO
 INSERT INTO empStatus(statusId,statuse) VALUES(1,'On Probation')
 INSERT INTO empStatus(statusId,statuse) VALUES(2,'Working')
