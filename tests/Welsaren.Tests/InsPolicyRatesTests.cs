@@ -10,8 +10,9 @@ namespace Welsaren.Tests
 {
     /// <summary>
     /// The policy rates (InsPolicyRates), opened from its menu row: two companies' policies are
-    /// saved with rates for the services open to insurance and shown again when picked; a rate
-    /// left empty, a repeated company and card, and a policy with no company are refused.
+    /// saved with rates for the services open to insurance, shown again when picked, one edited
+    /// and then removed; a rate left empty, a repeated company and card, and a policy with no
+    /// company are refused.
     /// </summary>
     [Collection("Start")]
     public class InsPolicyRatesTests
@@ -125,7 +126,7 @@ namespace Welsaren.Tests
         }
 
         [Fact]
-        public void PoliciesAreSavedWithTheirRatesAndShownAgain()
+        public void PoliciesAreSavedShownAgainEditedAndRemoved()
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
             seed();
@@ -153,7 +154,21 @@ namespace Welsaren.Tests
                 DataGridView g2 = get<DataGridView>(screen, "g2");
                 DataGridViewRow row = g2.Rows.Cast<DataGridViewRow>().First(r => r.Cells[2].Value != null && r.Cells[2].Value.ToString() == services[1]);
                 Assert.Equal("250", row.Cells[3].Value.ToString());
+                Assert.True(get<Button>(screen, "btnEdit").Enabled);
+
+                rate(screen, services[1], "275");
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnEdit"));
             });
+            Assert.Equal("275", rateOf(companies[1], "SILVER", services[1]));
+
+            withScreen(boxes, screen =>
+            {
+                click(screen, "g1", companies[1]);
+                call(screen, "btnRemove_Click", get<Button>(screen, "btnRemove"));
+            });
+            Assert.Contains("OK, Removed..", boxes);
+            Assert.Null(rateOf(companies[1], "SILVER", services[1]));
+            Assert.Equal("0", scalar("select count(*) from policyMaster p join sponserCompanies s on p.companyId=s.insId where s.companyName=@p0", companies[1]));
         }
 
         [Fact]
