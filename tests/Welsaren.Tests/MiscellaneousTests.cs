@@ -74,7 +74,8 @@ namespace Welsaren.Tests
                 using (MainForm main = new MainForm())
                 {
                     main.Show();
-                    Form screen = main.openForm("Miscellaneous Masters;Miscellaneous;23;menu;");
+                    Form screen = main.openForm(scalar("select formName from menubar where displayOrder=30423"));
+                    Assert.True(get<ComboBox>(screen, "cmbDescription").Enabled);
                     Assert.NotNull(screen);
                     get<ComboBox>(screen, "cmbDescription").Text = "COURIER COMPANIES";
                     job(screen);
