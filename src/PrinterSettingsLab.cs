@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using MayLibrary;
-using connectionClass;
 
 namespace Welsaren
 {

@@ -1,0 +1,18 @@
+-- The menu rows of issue 12's screens: the lab print settings (PrinterSettingsLab, whose close
+-- splits its Tag on ';') under REPORTS - PATIENTS (40), since the step that adds menubar.permissionId
+-- takes each row's permission from the largest number below 60 in its formName; then the registry
+-- entries that its Load reads through select_entryValue, its OK writes back and no
+-- upgrade step adds.
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Lab','Lab Print Settings',11701,'Lab Print Settings;PrinterSettingsLab;40;menu',0,0)
+GO
+INSERT INTO registryTable(fentry,entryValue) VALUES('serviceLabPatient','Name;MR No;2')
+INSERT INTO registryTable(fentry,entryValue) VALUES('showLabReportPatientNo','1')
+INSERT INTO registryTable(fentry,entryValue) VALUES('showInsuranceInLab','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('showSexAgeInLab','1')
+INSERT INTO registryTable(fentry,entryValue) VALUES('showBorderLabReport','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('showDoctorInPrint','1')
+INSERT INTO registryTable(fentry,entryValue) VALUES('border2TopMarginLabReport','2')
+INSERT INTO registryTable(fentry,entryValue) VALUES('border2BottomLabReport','2')
+INSERT INTO registryTable(fentry,entryValue) VALUES('border2LeftMarginLabReport','2')
+INSERT INTO registryTable(fentry,entryValue) VALUES('labSettings','0;20;1;0;0;0;0;0;10;50;150;160;450;550;560;0;0;0')
+GO
