@@ -954,11 +954,10 @@ namespace Welsaren
                             if (float.Parse(dgR.Cells[ft].Value.ToString()) > 0 || float.Parse(dgR.Cells[ft].Value.ToString()) < 24)
                             {
                                 cmdW.Parameters[0].Value = dgR.Cells[cth].Value.ToString();
-                          
+                                cmdW.ExecuteNonQuery();
                             }
                         }
                     }
-                    cmdW.ExecuteNonQuery();
                     MessageBox.Show("OK..");
              
                 }
@@ -1100,7 +1099,7 @@ namespace Welsaren
             this.lblDate = new System.Windows.Forms.Label();
             this.label15 = new System.Windows.Forms.Label();
             this.dtpTo = new System.Windows.Forms.DateTimePicker();
-            this.dtpFrom = new System.Windows.Forms.DateTimePicker();
+            this.dtpFrom = new Welsaren.DateTextPicker();
             this.label16 = new System.Windows.Forms.Label();
             this.label7 = new System.Windows.Forms.Label();
             this.txtRemarks = new System.Windows.Forms.TextBox();

@@ -1113,10 +1113,10 @@ namespace Welsaren
             this.dtpAgeTo = new System.Windows.Forms.DateTimePicker();
             this.dtpAgeFrom = new System.Windows.Forms.DateTimePicker();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
-            this.dtpAdmittedTo = new System.Windows.Forms.DateTimePicker();
+            this.dtpAdmittedTo = new Welsaren.DateTextPicker();
             this.chkAdmitted = new System.Windows.Forms.CheckBox();
             this.checkBox6 = new System.Windows.Forms.CheckBox();
-            this.dtpAdmittedFrom = new System.Windows.Forms.DateTimePicker();
+            this.dtpAdmittedFrom = new Welsaren.DateTextPicker();
             this.groupBox9 = new System.Windows.Forms.GroupBox();
             this.radioButton3 = new System.Windows.Forms.RadioButton();
             this.radioButton4 = new System.Windows.Forms.RadioButton();
@@ -1124,13 +1124,13 @@ namespace Welsaren
             this.optPatientName = new System.Windows.Forms.RadioButton();
             this.optPatientNo = new System.Windows.Forms.RadioButton();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.dtpDischargedTo = new System.Windows.Forms.DateTimePicker();
+            this.dtpDischargedTo = new Welsaren.DateTextPicker();
             this.chkDischarged = new System.Windows.Forms.CheckBox();
             this.checkBox2 = new System.Windows.Forms.CheckBox();
             this.groupBox8 = new System.Windows.Forms.GroupBox();
             this.radioButton1 = new System.Windows.Forms.RadioButton();
             this.radioButton2 = new System.Windows.Forms.RadioButton();
-            this.dtpDischargedFrom = new System.Windows.Forms.DateTimePicker();
+            this.dtpDischargedFrom = new Welsaren.DateTextPicker();
             this.lblPrintHeading = new System.Windows.Forms.Label();
             this.txtPrintHeading = new System.Windows.Forms.TextBox();
             this.groupBox1.SuspendLayout();

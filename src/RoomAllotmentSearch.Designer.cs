@@ -839,9 +839,9 @@ namespace Welsaren
             this.txtPatientNo = new System.Windows.Forms.TextBox();
             this.lblPatientNo = new System.Windows.Forms.Label();
             this.lblTo = new System.Windows.Forms.Label();
-            this.dtpToDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpToDate = new Welsaren.DateTextPicker();
             this.lblDate = new System.Windows.Forms.Label();
-            this.dtpFromDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpFromDate = new Welsaren.DateTextPicker();
             this.g1 = new System.Windows.Forms.DataGridView();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
             this.btnAdmissionSearch = new System.Windows.Forms.Button();

@@ -10,7 +10,6 @@ CREATE TABLE bedRegister(
 	fromtime int,
 	lmyDateId int,
 	lmyUserId SMALLINT,
-	roomNo varchar(100),
 	toDate smalldatetime,
 	toTime int)
 GO

@@ -11,6 +11,5 @@ CREATE TABLE doctors(
 	validDays TINYINT,
 	validVisits TINYINT,
 	visitFee FLOAT,
-	cfId int,
-	employee varchar(100))
+	cfId int)
 GO

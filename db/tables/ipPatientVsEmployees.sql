@@ -1,3 +1,4 @@
 CREATE TABLE ipPatientVsEmployees(
-	patientId int)
+	patientId int,
+	employeeId smallint)
 GO

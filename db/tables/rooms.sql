@@ -2,6 +2,5 @@ CREATE TABLE rooms(
 	roomId int IDENTITY(1,1),
 	roomNo varchar(100),
 	blockId int,
-	categoryId int,
-	block varchar(100))
+	categoryId int)
 GO

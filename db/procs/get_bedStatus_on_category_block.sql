@@ -1,0 +1,2 @@
+CREATE PROCEDURE get_bedStatus_on_category_block(@pCategory VARCHAR(50),@pBlock VARCHAR(100),@pRoomNo VARCHAR(100),@pVacantStatus VARCHAR(1)) AS SELECT b.bedId,b.bedNo,r.roomNo,b.vacant,rc.category,rc.rent FROM beds b INNER JOIN rooms r ON b.roomId=r.roomId INNER JOIN blocks bl ON r.blockId=bl.blockId INNER JOIN roomcategories rc ON r.categoryId=rc.categoryId WHERE bl.block=@pBlock AND (@pCategory='NA' OR rc.category=@pCategory) AND (@pRoomNo='NA' OR r.roomNo=@pRoomNo) AND (@pVacantStatus='A' OR b.vacant=@pVacantStatus) ORDER BY r.roomNo,b.bedNo
+GO

@@ -1,0 +1,2 @@
+CREATE PROCEDURE get_yoga_patient_list_on_employeeId_date(@pEmployeeId SMALLINT,@pDate SMALLDATETIME) AS SELECT 0 'S#',pe.employeeId,p.patientId,ir.ipId,p.patientNo,ir.ipNo,p.patient FROM ipPatientVsEmployees pe INNER JOIN patients p ON pe.patientId=p.patientId INNER JOIN ipRegister ir ON ir.patientId=p.patientId WHERE pe.employeeId=@pEmployeeId AND ir.admittedDate<=@pDate AND (ir.dischargeDate IS NULL OR ir.dischargeDate>=@pDate) ORDER BY p.patient
+GO

@@ -1,0 +1,2 @@
+CREATE PROCEDURE select_all_block AS SELECT blockId,block FROM blocks ORDER BY block
+GO

@@ -1,0 +1,2 @@
+CREATE PROCEDURE select_employees_on_designation_category(@pDesignation VARCHAR(50),@pCategory VARCHAR(100)) AS SELECT e.employeeId,e.employeeNo,e.employee FROM employees e INNER JOIN designations d ON e.designationId=d.designationId INNER JOIN doctors dr ON dr.doctorId=e.employeeId INNER JOIN categories c ON dr.categoryId=c.categoryId WHERE d.designation=@pDesignation AND c.category=@pCategory ORDER BY e.employee
+GO

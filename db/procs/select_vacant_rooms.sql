@@ -1,0 +1,2 @@
+CREATE PROCEDURE select_vacant_rooms(@pCategory VARCHAR(50),@pBlock VARCHAR(100),@pVacant CHAR(1)) AS SELECT r.roomId,r.roomNo FROM rooms r INNER JOIN blocks bl ON r.blockId=bl.blockId INNER JOIN roomcategories rc ON r.categoryId=rc.categoryId WHERE bl.block=@pBlock AND rc.category=@pCategory AND (@pVacant='A' OR EXISTS(SELECT bedId FROM beds b WHERE b.roomId=r.roomId AND b.vacant=@pVacant)) ORDER BY r.roomNo
+GO

@@ -1,0 +1,90 @@
+using System;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// The IP register (IpRegister), opened from its menu row: a search by name lists a patient's
+    /// stay and its room stays; an IP number picks that stay alone, and an unknown one lists neither.
+    /// </summary>
+    [Collection("Start")]
+    public class IpRegisterTests
+    {
+        StartFixture start;
+
+        public IpRegisterTests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        static object field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        static void call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
+        static object scalar(string sql, params object[] values)
+        {
+            using (SqlCommand cmd = new SqlCommand(sql, DbModule.con))
+            {
+                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                object o = cmd.ExecuteScalar();
+                return o == DBNull.Value ? null : o;
+            }
+        }
+
+        static string[] rows(DataGridView g)
+        {
+            return Enumerable.Range(0, Math.Max(0, g.RowCount - 1))
+                .Select(r => string.Join("|", g.Rows[r].Cells.Cast<DataGridViewCell>().Select(c => (c.Value ?? "").ToString()))).ToArray();
+        }
+
+        [Fact]
+        public void AStayIsFoundByNameAndByIpNumberWithItsRoomStay()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = RoomAllotmentSearchTests.seed();
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                Form f = main.openForm(scalar("select formName from menubar where formName like '%;IpRegister;%'").ToString());
+                Assert.NotNull(f);
+                TextBox patientNo = (TextBox)field(f, "txtPatientNo");
+                TextBox ipNo = (TextBox)field(f, "txtIpNo");
+                DataGridView g1 = (DataGridView)field(f, "g1");
+                DataGridView g2 = (DataGridView)field(f, "g2");
+
+                patientNo.Text = "";
+                ((TextBox)field(f, "txtPatient")).Text = "BINA " + t;
+                call(f, "cmdSearch_Click", field(f, "cmdSearch"), EventArgs.Empty);
+                string[] found = rows(g1);
+                Assert.Single(found);
+                Assert.StartsWith("1|PB" + t + "|IB" + t + "|BINA " + t + "|", found[0]);
+                string[] stays = rows(g2);
+                Assert.Single(stays);
+                Assert.Contains("|101-2|BLOCK " + t + "|WARD " + t + "|", stays[0]);
+
+                ((TextBox)field(f, "txtPatient")).Text = "";
+                ipNo.Text = "IA" + t;
+                call(f, "cmdSearch_Click", field(f, "cmdSearch"), EventArgs.Empty);
+                found = rows(g1);
+                Assert.Single(found);
+                Assert.Contains("|IA" + t + "|ANIL " + t + "|", found[0]);
+
+                ipNo.Text = "IX" + t;
+                call(f, "cmdSearch_Click", field(f, "cmdSearch"), EventArgs.Empty);
+                Assert.DoesNotContain(rows(g1), r => r.Contains(t));
+                f.Close();
+                main.Close();
+            }
+        }
+    }
+}
