@@ -469,7 +469,7 @@ namespace Welsaren
             dtpFromDate.Text = CModule.systemDate.AddMonths(-1).ToString("dd-MM-yyyy");
             dtpToDate.Format = DateTimePickerFormat.Custom;
             dtpToDate.CustomFormat = "dd-MM-yyyy";
-            dtpToDate.Text = CModule.systemDate.ToLongDateString();
+            dtpToDate.Text = CModule.systemDate.ToString("dd-MM-yyyy");
             try
             {
                 cmdR.CommandText = "select_employees_on_designation";

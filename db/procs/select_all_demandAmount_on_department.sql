@@ -1,0 +1,6 @@
+-- PerformanceEvaluation: the revenue of a department (the doctors of that category) from lab tests, services, consultations, room
+-- visits and surgeries together, month by month from
+-- @pFromDate to @pToDate (S#, Month, Amount).
+CREATE PROCEDURE select_all_demandAmount_on_department(@pCategory varchar(100),@pFromDate smalldatetime,@pToDate smalldatetime) AS
+SELECT 0 'S#',RIGHT(CONVERT(varchar,MIN(x.demandDate),106),8) 'Month',SUM(x.Amount) 'Amount' FROM (SELECT l.doctorId,r.demandDate,r.Amount FROM labMaster l JOIN demandRegister r ON l.drId=r.drId UNION ALL SELECT s.doctorId,r.demandDate,r.Amount FROM serviceRegister s JOIN demandRegister r ON s.drId=r.drId UNION ALL SELECT t.doctorId,r.demandDate,r.Amount FROM tockenRegister t JOIN demandRegister r ON r.refId=t.tockenId AND r.typeId=2 UNION ALL SELECT p.doctorId,r.demandDate,r.Amount FROM patients p JOIN demandRegister r ON r.patientId=p.patientId AND r.typeId=6 UNION ALL SELECT p.doctorId,r.demandDate,r.Amount FROM patients p JOIN demandRegister r ON r.patientId=p.patientId AND r.typeId=7) x WHERE x.doctorId IN (SELECT doctorId FROM doctors WHERE categoryId=(SELECT categoryId FROM categories WHERE category=@pCategory)) AND x.demandDate BETWEEN @pFromDate AND @pToDate GROUP BY YEAR(x.demandDate),MONTH(x.demandDate) ORDER BY YEAR(x.demandDate),MONTH(x.demandDate)
+GO

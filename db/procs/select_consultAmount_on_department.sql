@@ -1,0 +1,5 @@
+-- PerformanceEvaluation: the revenue of a department (the doctors of that category) from consultation fees (demand type 2 on the token, tockenRegister), month by month from
+-- @pFromDate to @pToDate (S#, Month, Amount).
+CREATE PROCEDURE select_consultAmount_on_department(@pCategory varchar(100),@pFromDate smalldatetime,@pToDate smalldatetime) AS
+SELECT 0 'S#',RIGHT(CONVERT(varchar,MIN(x.demandDate),106),8) 'Month',SUM(x.Amount) 'Amount' FROM (SELECT t.doctorId,r.demandDate,r.Amount FROM tockenRegister t JOIN demandRegister r ON r.refId=t.tockenId AND r.typeId=2) x WHERE x.doctorId IN (SELECT doctorId FROM doctors WHERE categoryId=(SELECT categoryId FROM categories WHERE category=@pCategory)) AND x.demandDate BETWEEN @pFromDate AND @pToDate GROUP BY YEAR(x.demandDate),MONTH(x.demandDate) ORDER BY YEAR(x.demandDate),MONTH(x.demandDate)
+GO

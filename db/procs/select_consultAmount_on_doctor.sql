@@ -1,0 +1,5 @@
+-- PerformanceEvaluation: the revenue of a doctor (an employee; doctorId is the employeeId) from consultation fees (demand type 2 on the token, tockenRegister), month by month from
+-- @pFromDate to @pToDate (S#, Month, Amount).
+CREATE PROCEDURE select_consultAmount_on_doctor(@pDoctor varchar(100),@pFromDate smalldatetime,@pToDate smalldatetime) AS
+SELECT 0 'S#',RIGHT(CONVERT(varchar,MIN(x.demandDate),106),8) 'Month',SUM(x.Amount) 'Amount' FROM (SELECT t.doctorId,r.demandDate,r.Amount FROM tockenRegister t JOIN demandRegister r ON r.refId=t.tockenId AND r.typeId=2) x WHERE x.doctorId=(SELECT employeeId FROM employees WHERE employee=@pDoctor) AND x.demandDate BETWEEN @pFromDate AND @pToDate GROUP BY YEAR(x.demandDate),MONTH(x.demandDate) ORDER BY YEAR(x.demandDate),MONTH(x.demandDate)
+GO

@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// The revenue evaluation (PerformanceEvaluation), opened from its menu row: a doctor's lab and
+    /// consultation demands of this month are shown as this month's revenue, and with
+    /// consultations picked only the consultation fees; a doctor with nothing in the period
+    /// shows no row.
+    /// </summary>
+    [Collection("Start")]
+    public class PerformanceEvaluationTests
+    {
+        StartFixture start;
+        static readonly string run = new Random().Next(100, 999).ToString();
+        static readonly string doctor = "DR ANIL " + run, idle = "DR BINU " + run;
+
+        public PerformanceEvaluationTests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        /// <summary>
+        /// Two doctors, and for the first a patient's consultation fee of 300 on a token and a
+        /// lab test of 200 today, as the booking and lab screens leave them.
+        /// </summary>
+        static void seed()
+        {
+            if (scalar("select count(*) from employees where employee=@p0", doctor) != "0") return;
+            if (scalar("select count(*) from designations where designation='DOCTOR'") == "0")
+                scalar("insert into designations(designation,acronym) values('DOCTOR','DR')");
+            foreach (string d in new[] { doctor, idle })
+                scalar("insert into employees(employee,employeeNo,designationId,firmId) select @p0,@p1,designationId,1 from designations where designation='DOCTOR'", d, "D" + run + d.Length);
+            string id = scalar("select employeeId from employees where employee=@p0", doctor);
+            scalar("insert into patients(patient,doctorId) values(@p0,@p1)", "RAVI " + run, id);
+            string patient = scalar("select max(patientId) from patients");
+            scalar("insert into tockenRegister(tockenNo,dutyDate,doctorId,patientId,patientType) values(1,@p0,@p1,@p2,'O')", DateTime.Today, id, patient);
+            string token = scalar("select max(tockenId) from tockenRegister");
+            string dr = scalar("select isnull(max(drId),0)+1 from demandRegister");
+            scalar("insert into demandRegister(drId,refId,patientId,typeId,demandDate,Amount) values(@p0,@p1,@p2,2,@p3,300)", dr, token, patient, DateTime.Today);
+            scalar("insert into demandRegister(drId,refId,patientId,typeId,demandDate,Amount) values(@p0,0,@p1,3,@p2,200)", int.Parse(dr) + 1, patient, DateTime.Today);
+            scalar("insert into labMaster(labId,patientId,doctorId,drId) values(@p0,@p1,@p2,@p3)", int.Parse(dr) + 1, patient, id, int.Parse(dr) + 1);
+        }
+
+        static string scalar(string sql, params object[] values)
+        {
+            SqlCommand cmd = new SqlCommand(sql, DbModule.con);
+            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+            object o = cmd.ExecuteScalar();
+            return o == null ? null : o.ToString();
+        }
+
+        static T get<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        static void call(object form, string method, object sender, EventArgs e = null)
+        {
+            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { sender, e ?? EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Opens the screen from its menu row inside the main window; the message boxes that come
+        /// up are answered Yes, closed and their texts kept in boxes.
+        /// </summary>
+        static void withScreen(List<string> boxes, Action<Form> job)
+        {
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Modal) continue;
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    boxes.Add(text == null ? f.Text : text.GetValue(f).ToString());
+                    f.DialogResult = DialogResult.Yes;
+                    f.Close();
+                }
+            };
+            closer.Start();
+            try
+            {
+                using (MainForm main = new MainForm())
+                {
+                    main.Show();
+                    Form screen = main.openForm("Performance Evaluation;PerformanceEvaluation;33;menu");
+                    Assert.NotNull(screen);
+                    job(screen);
+                    screen.Close();
+                }
+            }
+            finally { closer.Stop(); }
+        }
+
+        static List<string> search(Form screen, string name, string service)
+        {
+            get<ComboBox>(screen, "cmbCategory").Text = "-Select One-";
+            get<ComboBox>(screen, "cmbDoctor").Text = name;
+            get<ComboBox>(screen, "cmbServices").Text = service;
+            get<RadioButton>(screen, "optTable").Checked = true;
+            call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
+            DataGridView g1 = get<DataGridView>(screen, "g1");
+            return g1.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["Month"].Value + " " + r.Cells["Amount"].Value).ToList();
+        }
+
+        [Fact]
+        public void ADoctorsRevenueOfThePeriodIsShown()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            seed();
+            string month = DateTime.Today.ToString("MMM yyyy", System.Globalization.CultureInfo.InvariantCulture);
+            List<string> boxes = new List<string>();
+            withScreen(boxes, screen =>
+            {
+                Assert.Equal(new[] { month + " 500" }, search(screen, doctor, "-Select One-"));
+                Assert.Equal(new[] { month + " 300" }, search(screen, doctor, "OP ROOM"));
+                Assert.Empty(search(screen, idle, "-Select One-"));
+            });
+            Assert.Empty(boxes);
+        }
+    }
+}
