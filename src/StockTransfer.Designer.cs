@@ -149,15 +149,18 @@ namespace Welsaren
             // lblNewQty
             this.lblNewQty.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lblNewQty.Name = "lblNewQty";
+            this.lblNewQty.Tag = "0";
             this.lblNewQty.Text = "No of Packets";
             // txtNewQty
             this.txtNewQty.Dock = System.Windows.Forms.DockStyle.Fill;
             this.txtNewQty.Name = "txtNewQty";
+            this.txtNewQty.Tag = "0";
             this.txtNewQty.Text = "0";
             this.txtNewQty.TabIndex = 5;
             // btnInvNo
             this.btnInvNo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnInvNo.Name = "btnInvNo";
+            this.btnInvNo.Tag = "0";
             this.btnInvNo.Text = "Copy Invoice";
             this.btnInvNo.TabIndex = 6;
             // txtHeading
@@ -399,6 +402,7 @@ namespace Welsaren
             // btnSearchTransfer
             this.btnSearchTransfer.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnSearchTransfer.Name = "btnSearchTransfer";
+            this.btnSearchTransfer.Tag = "0";
             this.btnSearchTransfer.Text = "Search";
             this.btnSearchTransfer.TabIndex = 23;
             // btnAddTransfer
@@ -484,6 +488,7 @@ namespace Welsaren
             this.chkAuto.Checked = true;
             // btnSearchReceipt
             this.btnSearchReceipt.Name = "btnSearchReceipt";
+            this.btnSearchReceipt.Tag = "0";
             this.btnSearchReceipt.Text = "Search";
             this.btnSearchReceipt.TabIndex = 36;
             // btnAddReceipt
@@ -713,7 +718,7 @@ namespace Welsaren
             this.cmbParty.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cmbParty_KeyPress);
             this.txtNewQty.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNewQty_KeyPress);
             // StockTransfer
-            this.ClientSize = new System.Drawing.Size(1000, 640);
+            this.ClientSize = new System.Drawing.Size(725, 590);
             this.Controls.Add(this.tabControl1);
             this.KeyPreview = true;
             this.Name = "StockTransfer";

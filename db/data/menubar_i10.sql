@@ -1,9 +1,31 @@
 -- The menu rows of issue 10's stock screens, put straight into menubar: the branch transfer
 -- (Tag "transfer"), the receipt from head office or a branch ("receipt"), and the work-order
 -- material issue ("issue") and return ("return"); the upgrade steps write the repack and request
--- rows into menubarParent themselves.
+-- rows into menubarParent, the repack row here put straight into menubar as well.
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Store','Stock Transfer',10480,'Stock Transfer;StockTransfer;5;transfer',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Store','Stock Receipt',10481,'Receipts of Stock;StockTransfer;4;receipt',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Store','Re Packing',10484,'Bulk Product to Repacking;StockTransfer;4;repack:4',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Issue-Return','Material Issue',10577,'Material Issue to Work Order;StockTransfer;170;issue:1',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Issue-Return','Material Return',10578,'Material Return from Work Order;StockTransfer;170;return:1',0,0)
+GO
+-- A second location for the transfers to go to, the entry counters of the transfer, receipt,
+-- issue and return pages at both, and the settings that the stock screen reads that no step
+-- inserts: stock is not sold or moved below zero, the default branches under their older names
+-- (a step renames them and adds the transfer columns when stockTransferTo is not there yet), no
+-- batch or expiry lists.
+INSERT INTO locationMaster(locationId,location,faddress) VALUES(2,'BRANCH 1','Market Road')
+INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('TransferNo','ST0',1,'STOCK TRANSFER NO')
+INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('stockReceiptNo','SR0',1,'STOCK RECEIPT NO')
+INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('MaterialIssueNo','MI0',1,'MATERIAL ISSUE NO')
+INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('MaterialReturnNo','MR0',1,'MATERIAL RETURN NO')
+INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('TransferNo','ST0',2,'STOCK TRANSFER NO')
+INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('stockReceiptNo','SR0',2,'STOCK RECEIPT NO')
+INSERT INTO registryTable(fentry,entryValue) VALUES('saleOnNoStock','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('stockTransferReportTo','BRANCH 1')
+INSERT INTO registryTable(fentry,entryValue) VALUES('stockTransferReportFrom','HEAD OFFICE')
+INSERT INTO registryTable(fentry,entryValue) VALUES('showBatchExpiredB4Month','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('showBatchWithStock','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('expiryAlertDays','30')
+INSERT INTO registryTable(fentry,entryValue) VALUES('medicalStore','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('duplicateAllowedInStockTransfer','0')
 GO

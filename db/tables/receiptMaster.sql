@@ -1,6 +1,6 @@
 CREATE TABLE receiptMaster(
 	locationId SMALLINT,
-	srcId int,
+	srcId int IDENTITY(1,1),
 	amount FLOAT,
 	entryNo VARCHAR(25),
 	fdate SMALLDATETIME,

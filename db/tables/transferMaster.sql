@@ -1,7 +1,7 @@
 CREATE TABLE transferMaster(
 	entryNo VARCHAR(25),
 	fdate SMALLDATETIME,
-	srcId int,
+	srcId int IDENTITY(1,1),
 	amount FLOAT,
 	lmyDateId int,
 	lmyUserId smallint,
