@@ -4,12 +4,12 @@
 -- any other Tag and marks a clicked bed vacant under "Cleaning". The patient-number and patient
 -- captions that the IP register shows on its labels and grid headers; the yoga department whose
 -- therapists the consultation timetable lists, and its patient list refreshed by hand (0 minutes).
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','IP Register',11701,'IP Register;IpRegister;47;menu',0,0)
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','Admission Register',11702,'Admission Register;RoomAllotmentSearch;47;Admission',0,0)
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','Discharge Register',11703,'Discharge Register;RoomAllotmentSearch;47;Discharge',0,0)
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','Bed Status',11704,'Bed Status;RoomAllotmentSearchVisual;47;menu',0,0)
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','Bed Cleaning',11705,'Bed Cleaning;RoomAllotmentSearchVisual;47;Cleaning',0,0)
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','IP Consultation Time',11706,'IP Consultation Timetable;IpConsultationTime;47;menu',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','IP Register',11741,'IP Register;IpRegister;47;menu',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','Admission Register',11742,'Admission Register;RoomAllotmentSearch;47;Admission',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','Discharge Register',11743,'Discharge Register;RoomAllotmentSearch;47;Discharge',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','Bed Status',11744,'Bed Status;RoomAllotmentSearchVisual;47;menu',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','Bed Cleaning',11745,'Bed Cleaning;RoomAllotmentSearchVisual;47;Cleaning',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','IP Consultation Time',11746,'IP Consultation Timetable;IpConsultationTime;47;menu',0,0)
 INSERT INTO registryTable VALUES('PatientNoCaption','Patient#')
 INSERT INTO registryTable VALUES('PatientCaption','Patient')
 INSERT INTO registryTable VALUES('yogaDeptId','91')
