@@ -122,9 +122,10 @@ namespace Welsaren
                 g52.EditMode = DataGridViewEditMode.EditProgrammatically;
                 foreach (DataGridViewColumn c in g52.Columns) c.SortMode = DataGridViewColumnSortMode.Programmatic;
 
-                // g53 is the same kind of footer for g52, with the label in column 4.
+                // g53 is the same kind of footer for g52, with the label in column 4, and g52's nine
+                // columns: on a shown grid, Mono gives a column added later no cell in this row.
+                g53.ColumnCount = 9;
                 g53.RowCount = 1;
-                g53.ColumnCount = 8;
                 g53.Columns[4].HeaderText = "GRAND TOTAL";
                 g53.Columns[4].Width = 400;
                 g53.Columns[7].HeaderText = "0.00";

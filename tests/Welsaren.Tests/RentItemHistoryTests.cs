@@ -83,7 +83,10 @@ namespace Welsaren.Tests
                 Form f = main.openForm(scalar("select formName from menubar where formName like '%;RentItemHistory;%'").ToString());
                 Assert.NotNull(f);
 
-                // The drill's history: issued to the customer, back with 300.00 rent.
+                // The drill's history, on its tab as the user sees it: issued to the customer, back
+                // with 300.00 rent, which the total under the list shows.
+                ctl<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                Application.DoEvents();
                 ctl<DateTimePicker>(f, "dtpFrom5").Value = CModule.systemDate.AddDays(-10);
                 ctl<DateTimePicker>(f, "dtpTo5").Value = CModule.systemDate;
                 ctl<TextBox>(f, "txtCode5").Text = "D" + t;
@@ -92,6 +95,10 @@ namespace Welsaren.Tests
                 Assert.Equal(2, g52.RowCount);
                 Assert.Equal("HIRER " + t, g52.Rows[0].Cells[4].Value.ToString());
                 Assert.Equal("300.00", g52.Rows[0].Cells[7].Value.ToString());
+                DataGridView g53 = ctl<DataGridView>(f, "g53");
+                Assert.Equal("300.00", g53.Columns[7].HeaderText);
+                using (System.Drawing.Bitmap shot = new System.Drawing.Bitmap(g53.Width, g53.Height))
+                    g53.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, shot.Width, shot.Height));
 
                 // The statement: the mixer still out [P], the drill returned [R] with its rent.
                 ctl<DateTimePicker>(f, "dtpFrom4").Value = CModule.systemDate.AddDays(-10);
