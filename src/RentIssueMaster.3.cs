@@ -512,8 +512,9 @@ namespace Welsaren
         g5.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
         g5.DefaultCellStyle.WrapMode = DataGridViewTriState.False;
 
+        // Seven columns, as the receipts list has: on a shown grid, Mono gives a column added later no cell in this row.
+        g52.ColumnCount = 7;
         g52.RowCount = 1;
-        g52.ColumnCount = 5;
         g52.Columns[3].Width = 450;
         g42.Columns[4].HeaderText = "0.00";
         g52.Columns[3].HeaderText = "Amount Received as Advance & Payment in Cash";

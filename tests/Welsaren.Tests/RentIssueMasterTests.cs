@@ -198,6 +198,18 @@ namespace Welsaren.Tests
                 Assert.Equal(410.0, Convert.ToDouble(scalar("select payment from rentIssueMaster where srcId=@p0", srcId)));
                 Assert.Equal(2, Convert.ToInt32(scalar("select curstock from rentitemsStock where code=@p0", "L" + t)));
                 Assert.Equal(1, Convert.ToInt32(scalar("select curstock from rentitemsStock where code=@p0", "S" + t)));
+
+                // The receipts list, on its tab as the user sees it: the advance and the final
+                // payment, 510.00 under the list.
+                ctl<TabControl>(f, "tabControl1").SelectedIndex = 4;
+                Application.DoEvents();
+                ctl<DateTimePicker>(f, "dtpFrom5").Value = CModule.systemDate.AddDays(-2);
+                ctl<TextBox>(f, "txtName5").Text = "BUILDERS " + t;
+                call(f, "btnSearch5_Click", ctl<Button>(f, "btnSearch5"), EventArgs.Empty);
+                DataGridView g52 = ctl<DataGridView>(f, "g52");
+                Assert.Equal("510.00", g52.Columns[4].HeaderText);
+                using (System.Drawing.Bitmap shot = new System.Drawing.Bitmap(g52.Width, g52.Height))
+                    g52.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, shot.Width, shot.Height));
                 f.Close();
                 main.Close();
             }
