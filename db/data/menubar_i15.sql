@@ -15,3 +15,6 @@ INSERT INTO calculations(calculation) VALUES('ON BILL')
 INSERT INTO calculations(calculation) VALUES('ON CARD PERIOD')
 INSERT INTO calculations(calculation) VALUES('ON ONE YEAR')
 INSERT INTO deletions(tableName,ids,foreignTable,msgs) VALUES('policyMaster','pmId','coverages','Coverages')
+-- The evaluation's default department: 0 is none, which leaves its department list on
+-- '-Select One-' (without the row its Load stopped before it made the chart's bars).
+INSERT INTO registryTable VALUES('dfMedicalDeptId','0')

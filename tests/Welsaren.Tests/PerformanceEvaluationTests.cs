@@ -10,9 +10,9 @@ namespace Welsaren.Tests
 {
     /// <summary>
     /// The revenue evaluation (PerformanceEvaluation), opened from its menu row: a doctor's lab and
-    /// consultation demands of this month are shown as this month's revenue, and with
-    /// consultations picked only the consultation fees; a doctor with nothing in the period
-    /// shows no row.
+    /// consultation demands of this month are shown as this month's revenue, in the table and as
+    /// a bar, and with consultations picked only the consultation fees; a doctor with nothing in
+    /// the period shows no row.
     /// </summary>
     [Collection("Start")]
     public class PerformanceEvaluationTests
@@ -122,6 +122,11 @@ namespace Welsaren.Tests
                 Assert.Equal(new[] { month + " 500" }, search(screen, doctor, "-Select One-"));
                 Assert.Equal(new[] { month + " 300" }, search(screen, doctor, "OP ROOM"));
                 Assert.Empty(search(screen, idle, "-Select One-"));
+
+                search(screen, doctor, "-Select One-");
+                get<RadioButton>(screen, "optVisual").Checked = true;
+                call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
+                Assert.Equal("500", get<Button[]>(screen, "btnBed")[0].Text);
             });
             Assert.Empty(boxes);
         }
