@@ -31,7 +31,7 @@ namespace Welsaren
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.toolTip3 = new System.Windows.Forms.ToolTip(this.components);
             this.lblDate = new System.Windows.Forms.Label();
-            this.dtpDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpDate = new Welsaren.DateTextPicker();
             this.lblRefNo = new System.Windows.Forms.Label();
             this.txtEntryNo = new System.Windows.Forms.TextBox();
             this.lblParty = new System.Windows.Forms.Label();
@@ -368,16 +368,19 @@ namespace Welsaren
             this.optCode.Location = new System.Drawing.Point(210, 56);
             this.optCode.Size = new System.Drawing.Size(70, 20);
             this.optCode.Name = "optCode";
+            this.optCode.Checked = true;
             this.optCode.Text = "Code";
             // optPartNo
             this.optPartNo.Location = new System.Drawing.Point(285, 56);
             this.optPartNo.Size = new System.Drawing.Size(80, 20);
             this.optPartNo.Name = "optPartNo";
+            this.optPartNo.Tag = "0";
             this.optPartNo.Text = "Part No";
             // optNameS
             this.optNameS.Location = new System.Drawing.Point(370, 56);
             this.optNameS.Size = new System.Drawing.Size(70, 20);
             this.optNameS.Name = "optNameS";
+            this.optNameS.Tag = "0";
             this.optNameS.Text = "Name";
             // optNameM
             this.optNameM.Location = new System.Drawing.Point(445, 56);
