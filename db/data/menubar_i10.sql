@@ -23,9 +23,6 @@ INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('stockRec
 INSERT INTO registryTable(fentry,entryValue) VALUES('saleOnNoStock','0')
 INSERT INTO registryTable(fentry,entryValue) VALUES('stockTransferReportTo','BRANCH 1')
 INSERT INTO registryTable(fentry,entryValue) VALUES('stockTransferReportFrom','HEAD OFFICE')
-INSERT INTO registryTable(fentry,entryValue) VALUES('showBatchExpiredB4Month','0')
-INSERT INTO registryTable(fentry,entryValue) VALUES('showBatchWithStock','0')
 INSERT INTO registryTable(fentry,entryValue) VALUES('expiryAlertDays','30')
-INSERT INTO registryTable(fentry,entryValue) VALUES('medicalStore','0')
 INSERT INTO registryTable(fentry,entryValue) VALUES('duplicateAllowedInStockTransfer','0')
 GO
