@@ -25,7 +25,7 @@ namespace Welsaren
             this.label12 = new System.Windows.Forms.Label();
             this.cmbDesignation = new System.Windows.Forms.ComboBox();
             this.label4 = new System.Windows.Forms.Label();
-            this.dtpDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpDate = new DateTextPicker();
             this.txtRemarks = new System.Windows.Forms.TextBox();
             this.tabMain2 = new System.Windows.Forms.TableLayoutPanel();
             this.g2 = new System.Windows.Forms.DataGridView();
@@ -37,7 +37,7 @@ namespace Welsaren
             this.cmbDesignation2 = new System.Windows.Forms.ComboBox();
             this.cmbSupervisor2 = new System.Windows.Forms.ComboBox();
             this.label6 = new System.Windows.Forms.Label();
-            this.dtpTo2 = new System.Windows.Forms.DateTimePicker();
+            this.dtpTo2 = new DateTextPicker();
             this.tabPage3 = new System.Windows.Forms.TabPage();
             this.tabMain3 = new System.Windows.Forms.TableLayoutPanel();
             this.g3 = new System.Windows.Forms.DataGridView();
@@ -52,7 +52,7 @@ namespace Welsaren
             this.cmbDesignation3 = new System.Windows.Forms.ComboBox();
             this.cmbSupervisor = new System.Windows.Forms.ComboBox();
             this.label11 = new System.Windows.Forms.Label();
-            this.dtpFrom2 = new System.Windows.Forms.DateTimePicker();
+            this.dtpFrom2 = new DateTextPicker();
             this.label13 = new System.Windows.Forms.Label();
             this.label14 = new System.Windows.Forms.Label();
             this.btnEdit = new System.Windows.Forms.Button();
@@ -76,8 +76,8 @@ namespace Welsaren
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.button2 = new System.Windows.Forms.Button();
             this.btnPrintSub4 = new System.Windows.Forms.Button();
-            this.dtpTo4 = new System.Windows.Forms.DateTimePicker();
-            this.dtpFrom4 = new System.Windows.Forms.DateTimePicker();
+            this.dtpTo4 = new DateTextPicker();
+            this.dtpFrom4 = new DateTextPicker();
             this.label15 = new System.Windows.Forms.Label();
             this.txtEmpNo4 = new System.Windows.Forms.TextBox();
             this.label16 = new System.Windows.Forms.Label();

@@ -454,23 +454,23 @@ namespace Welsaren
             // CModule.systemDate and period 4 three months before.
             dtpDate.Format = DateTimePickerFormat.Custom;
             dtpDate.CustomFormat = "dd-MM-yyyy";
-            dtpDate.Value = CModule.systemDate;
+            dtpDate.Text = CModule.systemDate.ToLongDateString();
 
             dtpFrom2.Format = DateTimePickerFormat.Custom;
             dtpFrom2.CustomFormat = "dd-MM-yyyy";
-            dtpFrom2.Value = CModule.systemDate.AddMonths(-1);
+            dtpFrom2.Text = CModule.systemDate.AddMonths(-1).ToLongDateString();
 
             dtpTo2.Format = DateTimePickerFormat.Custom;
             dtpTo2.CustomFormat = "dd-MM-yyyy";
-            dtpTo2.Value = CModule.systemDate;
+            dtpTo2.Text = CModule.systemDate.ToLongDateString();
 
             dtpFrom4.Format = DateTimePickerFormat.Custom;
             dtpFrom4.CustomFormat = "dd-MM-yyyy";
-            dtpFrom4.Value = CModule.systemDate.AddMonths(-3);
+            dtpFrom4.Text = CModule.systemDate.AddMonths(-3).ToLongDateString();
 
             dtpTo4.Format = DateTimePickerFormat.Custom;
             dtpTo4.CustomFormat = "dd-MM-yyyy";
-            dtpTo4.Value = CModule.systemDate;
+            dtpTo4.Text = CModule.systemDate.ToLongDateString();
             string epFromDate;
             try
             {

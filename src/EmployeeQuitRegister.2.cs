@@ -237,25 +237,26 @@ namespace Welsaren
 
             try
             {
-                // The custom format only changes the display.
+                // The custom format only changes the display. Text is parsed with the current
+                // culture, the same one ToShortDateString uses.
                 dtpDate.Format = DateTimePickerFormat.Custom;
-                dtpDate.CustomFormat = "dd-MM-yyyy"; dtpDate.Value = CModule.systemDate;
+                dtpDate.CustomFormat = "dd-MM-yyyy"; dtpDate.Text = CModule.systemDate.ToShortDateString();
                 dtpWefDate.Format = DateTimePickerFormat.Custom;
-                dtpWefDate.CustomFormat = "dd-MM-yyyy"; dtpWefDate.Value = CModule.systemDate;
+                dtpWefDate.CustomFormat = "dd-MM-yyyy"; dtpWefDate.Text = CModule.systemDate.ToShortDateString();
                 dtpDate2.Format = DateTimePickerFormat.Custom;
-                dtpDate2.CustomFormat = "dd-MM-yyyy"; dtpDate2.Value = CModule.systemDate;
+                dtpDate2.CustomFormat = "dd-MM-yyyy"; dtpDate2.Text = CModule.systemDate.ToShortDateString();
                 dtpDate3.Format = DateTimePickerFormat.Custom;
-                dtpDate3.CustomFormat = "dd-MM-yyyy"; dtpDate3.Value = CModule.systemDate;
+                dtpDate3.CustomFormat = "dd-MM-yyyy"; dtpDate3.Text = CModule.systemDate.ToShortDateString();
                 dtpDate4.Format = DateTimePickerFormat.Custom;
-                dtpDate4.CustomFormat = "dd-MM-yyyy"; dtpDate4.Value = CModule.systemDate;
+                dtpDate4.CustomFormat = "dd-MM-yyyy"; dtpDate4.Text = CModule.systemDate.ToShortDateString();
                 dtpDate5.Format = DateTimePickerFormat.Custom;
-                dtpDate5.CustomFormat = "dd-MM-yyyy"; dtpDate5.Value = CModule.systemDate;
+                dtpDate5.CustomFormat = "dd-MM-yyyy"; dtpDate5.Text = CModule.systemDate.ToShortDateString();
                 dtpAvailedDate.Format = DateTimePickerFormat.Custom;
-                dtpAvailedDate.CustomFormat = "dd-MM-yyyy"; dtpAvailedDate.Value = CModule.systemDate;
+                dtpAvailedDate.CustomFormat = "dd-MM-yyyy"; dtpAvailedDate.Text = CModule.systemDate.ToShortDateString();
                 dtpFrom7.Format = DateTimePickerFormat.Custom;
-                dtpFrom7.CustomFormat = "dd-MM-yyyy"; dtpFrom7.Value = CModule.systemDate;
+                dtpFrom7.CustomFormat = "dd-MM-yyyy"; dtpFrom7.Text = CModule.systemDate.ToShortDateString();
                 dtpTo7.Format = DateTimePickerFormat.Custom;
-                dtpTo7.CustomFormat = "dd-MM-yyyy"; dtpTo7.Value = CModule.systemDate;
+                dtpTo7.CustomFormat = "dd-MM-yyyy"; dtpTo7.Text = CModule.systemDate.ToShortDateString();
             }
             catch (Exception) 
             {

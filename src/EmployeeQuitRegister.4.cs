@@ -402,11 +402,11 @@ namespace Welsaren
                     // The srcId kept in the Tag is what btnAdd_Click sends as @pSrcId when
                     // editing.
                     this.txtEntryNo.Tag = text;
-                    this.dtpDate.Value = DateTime.Parse(reader["fdate"].ToString());
+                    this.dtpDate.Text = reader["fdate"].ToString();
                     this.txtEmpNo.Text =  reader["employeeNo"].ToString();
                     this.lblEmpDetails.Text = reader["employee"].ToString();
                     this.cmbReason.Text = reader["reason"].ToString();
-                    this.dtpWefDate.Value = DateTime.Parse(reader["wefdate"].ToString());
+                    this.dtpWefDate.Text = reader["wefdate"].ToString();
                     if (reader["wefAm"].ToString().Equals("Y"))
                     {
                         this.optWefAm.Checked = true;

@@ -21,7 +21,7 @@ namespace Welsaren
             this.label5 = new System.Windows.Forms.Label();
             this.btnEditChecking = new System.Windows.Forms.Button();
             this.lblEmployee2 = new System.Windows.Forms.Label();
-            this.dtpDate2 = new System.Windows.Forms.DateTimePicker();
+            this.dtpDate2 = new DateTextPicker();
             this.label9 = new System.Windows.Forms.Label();
             this.label10 = new System.Windows.Forms.Label();
             this.cmbEmpNo2 = new System.Windows.Forms.ComboBox();
@@ -45,7 +45,7 @@ namespace Welsaren
             this.txtTime3 = new System.Windows.Forms.TextBox();
             this.label24 = new System.Windows.Forms.Label();
             this.lblEmployee3 = new System.Windows.Forms.Label();
-            this.dtpDate3 = new System.Windows.Forms.DateTimePicker();
+            this.dtpDate3 = new DateTextPicker();
             this.label26 = new System.Windows.Forms.Label();
             this.label27 = new System.Windows.Forms.Label();
             this.cmbEmpNo3 = new System.Windows.Forms.ComboBox();
@@ -68,7 +68,7 @@ namespace Welsaren
             this.textBox4 = new System.Windows.Forms.TextBox();
             this.label14 = new System.Windows.Forms.Label();
             this.label15 = new System.Windows.Forms.Label();
-            this.dateTimePicker2 = new System.Windows.Forms.DateTimePicker();
+            this.dateTimePicker2 = new DateTextPicker();
             this.label16 = new System.Windows.Forms.Label();
             this.label17 = new System.Windows.Forms.Label();
             this.comboBox2 = new System.Windows.Forms.ComboBox();
@@ -92,7 +92,7 @@ namespace Welsaren
             this.txtTime4 = new System.Windows.Forms.TextBox();
             this.label32 = new System.Windows.Forms.Label();
             this.lblEmployee4 = new System.Windows.Forms.Label();
-            this.dtpDate4 = new System.Windows.Forms.DateTimePicker();
+            this.dtpDate4 = new DateTextPicker();
             this.label34 = new System.Windows.Forms.Label();
             this.label35 = new System.Windows.Forms.Label();
             this.cmbEmpNo4 = new System.Windows.Forms.ComboBox();
@@ -108,7 +108,7 @@ namespace Welsaren
             this.txtTime5 = new System.Windows.Forms.TextBox();
             this.label38 = new System.Windows.Forms.Label();
             this.lblEmployee5 = new System.Windows.Forms.Label();
-            this.dtpDate5 = new System.Windows.Forms.DateTimePicker();
+            this.dtpDate5 = new DateTextPicker();
             this.label40 = new System.Windows.Forms.Label();
             this.label41 = new System.Windows.Forms.Label();
             this.cmbEmpNo5 = new System.Windows.Forms.ComboBox();
@@ -122,7 +122,7 @@ namespace Welsaren
             this.lblReason = new System.Windows.Forms.Label();
             this.txtEntryNo = new System.Windows.Forms.TextBox();
             this.label20 = new System.Windows.Forms.Label();
-            this.dtpWefDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpWefDate = new DateTextPicker();
             this.label22 = new System.Windows.Forms.Label();
             this.btnEdit = new System.Windows.Forms.Button();
             this.btnRemove = new System.Windows.Forms.Button();
@@ -143,7 +143,7 @@ namespace Welsaren
             this.optApproved5 = new System.Windows.Forms.RadioButton();
             this.txtEmpNo = new System.Windows.Forms.TextBox();
             this.label25 = new System.Windows.Forms.Label();
-            this.dtpDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpDate = new DateTextPicker();
             this.label2 = new System.Windows.Forms.Label();
             this.picPhoto = new System.Windows.Forms.PictureBox();
             this.lblEmpDetails = new System.Windows.Forms.Label();
@@ -159,7 +159,7 @@ namespace Welsaren
             this.groupBox26 = new System.Windows.Forms.GroupBox();
             this.txtRemarks6 = new System.Windows.Forms.TextBox();
             this.label23 = new System.Windows.Forms.Label();
-            this.dtpAvailedDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpAvailedDate = new DateTextPicker();
             this.label39 = new System.Windows.Forms.Label();
             this.groupBox25 = new System.Windows.Forms.GroupBox();
             this.optAvailedAm = new System.Windows.Forms.RadioButton();
@@ -188,10 +188,10 @@ namespace Welsaren
             this.tableLayoutPanel6 = new System.Windows.Forms.TableLayoutPanel();
             this.label29 = new System.Windows.Forms.Label();
             this.label30 = new System.Windows.Forms.Label();
-            this.dtpFrom7 = new System.Windows.Forms.DateTimePicker();
+            this.dtpFrom7 = new DateTextPicker();
             this.lblDate = new System.Windows.Forms.Label();
             this.cmbStatus7 = new System.Windows.Forms.ComboBox();
-            this.dtpTo7 = new System.Windows.Forms.DateTimePicker();
+            this.dtpTo7 = new DateTextPicker();
             this.btnSearch7 = new System.Windows.Forms.Button();
             this.SuspendLayout();
             this.btnAdd.Text = "Add";

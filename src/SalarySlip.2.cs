@@ -678,41 +678,43 @@ namespace Welsaren
                 catch { }
                 dtpDate.Format = DateTimePickerFormat.Custom;
                 dtpDate.CustomFormat = "dd-MM-yyyy";
-                // CustomFormat only changes the display.
-                dtpDate.Value = CModule.systemDate;
+                // Text is parsed under the current culture. CustomFormat only changes the display.
+                dtpDate.Text = CModule.systemDate.ToShortDateString();
                 dtpSalaryUpto.Format = DateTimePickerFormat.Custom;
-                dtpSalaryUpto.Value = CModule.systemDate;
+                dtpSalaryUpto.Text = CModule.systemDate.ToShortDateString();
                 // Weekly labour pay shows the day name, because the date must fall on the
                 // configured week end.
                 dtpSalaryUpto.CustomFormat = Tag.ToString().Contains("lab") && labSalaryDwm.Equals("W") ? "ddd dd-MM-yyyy" : "dd-MM-yyyy";
                 dtpDate2.Format = DateTimePickerFormat.Custom;
                 dtpDate2.CustomFormat = "dd-MM-yyyy";
-                dtpDate2.Value = CModule.systemDate;
+                dtpDate2.Text = CModule.systemDate.ToShortDateString();
                 dtpDate3.Format = DateTimePickerFormat.Custom;
                 dtpDate3.CustomFormat = "dd-MM-yyyy";
-                dtpDate3.Value = CModule.systemDate;
+                dtpDate3.Text = CModule.systemDate.ToShortDateString();
                 dtpDate4.Format = DateTimePickerFormat.Custom;
                 dtpDate4.CustomFormat = "dd-MM-yyyy";
-                dtpDate4.Value = CModule.systemDate;
+                dtpDate4.Text = CModule.systemDate.ToShortDateString();
                 dtpDate5.Format = DateTimePickerFormat.Custom;
                 dtpDate5.CustomFormat = "dd-MM-yyyy";
-                dtpDate5.Value = CModule.systemDate;
+                dtpDate5.Text = CModule.systemDate.ToShortDateString();
                 dtpDate6.Format = DateTimePickerFormat.Custom;
                 dtpDate6.CustomFormat = "dd-MM-yyyy";
-                dtpDate6.Value = CModule.systemDate;
+                dtpDate6.Text = CModule.systemDate.ToShortDateString();
                 dtpChequeDate6.Format = DateTimePickerFormat.Custom;
                 dtpChequeDate6.CustomFormat = "dd-MM-yyyy";
-                dtpChequeDate6.Value = CModule.systemDate;
+                dtpChequeDate6.Text = CModule.systemDate.ToShortDateString();
                 dtpStatusDate6.Format = DateTimePickerFormat.Custom;
                 dtpStatusDate6.CustomFormat = "dd-MM-yyyy";
-                dtpStatusDate6.Value = CModule.systemDate;
+                dtpStatusDate6.Text = CModule.systemDate.ToShortDateString();
                 dtpFrom7.Format = DateTimePickerFormat.Custom;
                 dtpFrom7.CustomFormat = "dd-MM-yyyy";
-                // The first of the month.
-                dtpFrom7.Value = new DateTime(CModule.systemDate.Year, CModule.systemDate.Month, 1);
+                // The first of the month is built as text, so in March it reads "01-3-" followed
+                // by the year. Parsing it relies on the culture accepting day before month.
+                dtpFrom7.Text = "01-" + CModule.systemDate.Month.ToString() +
+                    "-" + CModule.systemDate.Year.ToString();
                 dtpTo7.Format = DateTimePickerFormat.Custom;
                 dtpTo7.CustomFormat = "dd-MM-yyyy";
-                dtpTo7.Value = CModule.systemDate;
+                dtpTo7.Text = CModule.systemDate.ToShortDateString();
                 DateTime dt4Sunday = CModule.systemDate;
                 // Weekly labour pay hides month and year. The date picker moves into their cell
                 // and spans both columns.
@@ -742,7 +744,7 @@ namespace Welsaren
                             }
                         }
                     }
-                    dtpSalaryUpto.Value = dt4Sunday;
+                    dtpSalaryUpto.Text = dt4Sunday.ToLongDateString();
                     dtpSalaryUpto.Font = new System.Drawing.Font("Microsoft Sans Serif", 9, System.Drawing.FontStyle.Bold);
                 }
                 else

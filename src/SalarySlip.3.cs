@@ -325,11 +325,11 @@ namespace Welsaren
                     mainPgbar.Value = 125;
                     if (dr.Read())
                     {
-                        dtpDate.Value = DateTime.Parse(dr["date"].ToString());
+                        dtpDate.Text = dr["date"].ToString();
                         txtEntryNo.Tag = dr["srcId"].ToString();
                         // Paid-upto is read by ordinal 4, not by name, so the procedure's column
                         // order matters here too.
-                        dtpSalaryUpto.Value = DateTime.Parse(dr[4].ToString());
+                        dtpSalaryUpto.Text = dr[4].ToString();
                         cmbEmpNo.Text = dr["employeeNo"].ToString();
                         lblEmployee.Text = dr["employee"].ToString();
                         status = dr["status"].ToString();

@@ -412,11 +412,11 @@ namespace Welsaren
                 {
                     // Setting Text fires this handler again. The new value is already in range, so
                     // the second pass changes nothing.
-                    dtpDate6.Value = CModule.cutoffdate;
+                    dtpDate6.Text = CModule.cutoffdate.ToShortDateString();
                 }
                 else if (CModule.beginFinYear.CompareTo(dtpDate6.Value) > 0)
                 {
-                    dtpDate6.Value = CModule.beginFinYear;
+                    dtpDate6.Text = CModule.beginFinYear.ToShortDateString();
                 }
                 else
                 {
@@ -426,7 +426,7 @@ namespace Welsaren
                     DateTime fDate = eDate.AddDays(-1);
                     if (fDate.CompareTo(dtpDate6.Value) < 0)
                     {
-                        dtpDate6.Value = CModule.beginFinYear.AddYears(1).AddDays(-1);
+                        dtpDate6.Text = CModule.beginFinYear.AddYears(1).AddDays(-1).ToShortDateString();
                     }
                 }
             }
