@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Welsaren.Tests.Screens;
 
 namespace Welsaren.Tests
 {
@@ -23,24 +24,6 @@ namespace Welsaren.Tests
         public EmpAttendanceRrTests(StartFixture fixture)
         {
             start = fixture;
-        }
-
-        static string scalar(string sql, params object[] values)
-        {
-            SqlCommand cmd = new SqlCommand(sql, DbModule.con);
-            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-            object o = cmd.ExecuteScalar();
-            return o == null ? null : o.ToString();
-        }
-
-        static T get<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        static void call(object form, string method, object sender)
-        {
-            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { sender, EventArgs.Empty });
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Welsaren.Tests.Screens;
 
 namespace Welsaren.Tests
 {
@@ -21,26 +22,6 @@ namespace Welsaren.Tests
             start = fixture;
         }
 
-        static object field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        static void call(object o, string name, params object[] args)
-        {
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-        }
-
-        static object scalar(string sql, params object[] values)
-        {
-            using (SqlCommand cmd = new SqlCommand(sql, DbModule.con))
-            {
-                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                object o = cmd.ExecuteScalar();
-                return o == DBNull.Value ? null : o;
-            }
-        }
-
         static string[] rows(DataGridView g)
         {
             return Enumerable.Range(0, Math.Max(0, g.RowCount - 1))
@@ -55,16 +36,16 @@ namespace Welsaren.Tests
             using (MainForm main = new MainForm())
             {
                 main.Show();
-                Form f = main.openForm(scalar("select formName from menubar where formName like '%;IpRegister;%'").ToString());
+                Form f = main.openForm(value("select formName from menubar where formName like '%;IpRegister;%'").ToString());
                 Assert.NotNull(f);
-                TextBox patientNo = (TextBox)field(f, "txtPatientNo");
-                TextBox ipNo = (TextBox)field(f, "txtIpNo");
-                DataGridView g1 = (DataGridView)field(f, "g1");
-                DataGridView g2 = (DataGridView)field(f, "g2");
+                TextBox patientNo = (TextBox)get<object>(f, "txtPatientNo");
+                TextBox ipNo = (TextBox)get<object>(f, "txtIpNo");
+                DataGridView g1 = (DataGridView)get<object>(f, "g1");
+                DataGridView g2 = (DataGridView)get<object>(f, "g2");
 
                 patientNo.Text = "";
-                ((TextBox)field(f, "txtPatient")).Text = "BINA " + t;
-                call(f, "cmdSearch_Click", field(f, "cmdSearch"), EventArgs.Empty);
+                ((TextBox)get<object>(f, "txtPatient")).Text = "BINA " + t;
+                invoke(f, "cmdSearch_Click", get<object>(f, "cmdSearch"), EventArgs.Empty);
                 string[] found = rows(g1);
                 Assert.Single(found);
                 Assert.StartsWith("1|PB" + t + "|IB" + t + "|BINA " + t + "|", found[0]);
@@ -72,15 +53,15 @@ namespace Welsaren.Tests
                 Assert.Single(stays);
                 Assert.Contains("|101-2|BLOCK " + t + "|WARD " + t + "|", stays[0]);
 
-                ((TextBox)field(f, "txtPatient")).Text = "";
+                ((TextBox)get<object>(f, "txtPatient")).Text = "";
                 ipNo.Text = "IA" + t;
-                call(f, "cmdSearch_Click", field(f, "cmdSearch"), EventArgs.Empty);
+                invoke(f, "cmdSearch_Click", get<object>(f, "cmdSearch"), EventArgs.Empty);
                 found = rows(g1);
                 Assert.Single(found);
                 Assert.Contains("|IA" + t + "|ANIL " + t + "|", found[0]);
 
                 ipNo.Text = "IX" + t;
-                call(f, "cmdSearch_Click", field(f, "cmdSearch"), EventArgs.Empty);
+                invoke(f, "cmdSearch_Click", get<object>(f, "cmdSearch"), EventArgs.Empty);
                 Assert.DoesNotContain(rows(g1), r => r.Contains(t));
                 f.Close();
                 main.Close();

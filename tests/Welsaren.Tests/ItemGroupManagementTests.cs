@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Welsaren.Tests.Screens;
 
 namespace Welsaren.Tests
 {
@@ -24,24 +25,6 @@ namespace Welsaren.Tests
             start = fixture;
         }
 
-        static string scalar(string sql, params object[] values)
-        {
-            SqlCommand cmd = new SqlCommand(sql, DbModule.con);
-            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-            object o = cmd.ExecuteScalar();
-            return o == null ? null : o.ToString();
-        }
-
-        static T get<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        static void call(object form, string method, object sender, EventArgs e = null)
-        {
-            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { sender, e ?? EventArgs.Empty });
-        }
-
         /// <summary>The listed row of a brand, clicked as a user clicks it.</summary>
         static void click(Form screen, string name)
         {
@@ -51,44 +34,19 @@ namespace Welsaren.Tests
             call(screen, "g1_CellClick", g1, new DataGridViewCellEventArgs(g1.CurrentCell.ColumnIndex, row.Index));
         }
 
-        /// <summary>
-        /// Opens the screen from its menu row inside the main window with a group of this run
-        /// chosen; the message boxes that come up are answered Yes, closed and their texts kept.
-        /// </summary>
         static void withScreen(List<string> boxes, string group, Action<Form> job)
         {
             if (scalar("select count(*) from commodities where commodity=@p0", group) == "0")
                 scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,@p1,0,'Y','N')", group, group.Substring(0, 1) + run.Substring(0, 2));
-            Timer closer = new Timer { Interval = 200 };
-            closer.Tick += (s, e) =>
+            Screens.withScreen("Add/Edit Brand Names;ItemGroupManagement;6;menu", boxes, screen =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (!f.Modal) continue;
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    boxes.Add(text == null ? f.Text : text.GetValue(f).ToString());
-                    f.DialogResult = DialogResult.Yes;
-                    f.Close();
-                }
-            };
-            closer.Start();
-            try
-            {
-                using (MainForm main = new MainForm())
-                {
-                    main.Show();
-                    Form screen = main.openForm("Add/Edit Brand Names;ItemGroupManagement;6;menu");
-                    Assert.NotNull(screen);
-                    get<ComboBox>(screen, "cmbCommodity").Text = group;
-                    get<TextBox>(screen, "txtSchedule2").Text = "GST5 " + group;
-                    get<TextBox>(screen, "txtSalesTax2").Text = "5";
-                    call(screen, "btnAdd2_Click", get<Button>(screen, "btnAdd2"));
-                    Assert.Equal("5", scalar("select salesTax from schedules where scheduleWithEntryNo=@p0", "GST5 " + group));
-                    job(screen);
-                    screen.Close();
-                }
-            }
-            finally { closer.Stop(); }
+                get<ComboBox>(screen, "cmbCommodity").Text = group;
+                get<TextBox>(screen, "txtSchedule2").Text = "GST5 " + group;
+                get<TextBox>(screen, "txtSalesTax2").Text = "5";
+                call(screen, "btnAdd2_Click", get<Button>(screen, "btnAdd2"));
+                Assert.Equal("5", scalar("select salesTax from schedules where scheduleWithEntryNo=@p0", "GST5 " + group));
+                job(screen);
+            });
         }
 
         static void add(Form screen, string name, string code)

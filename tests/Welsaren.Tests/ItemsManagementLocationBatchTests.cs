@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Welsaren.Tests.Screens;
 
 namespace Welsaren.Tests
 {
@@ -24,44 +25,6 @@ namespace Welsaren.Tests
             start = fixture;
         }
 
-        static string scalar(string sql, params object[] values)
-        {
-            SqlCommand cmd = new SqlCommand(sql, DbModule.con);
-            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-            object o = cmd.ExecuteScalar();
-            return o == null ? null : o.ToString();
-        }
-
-        static T get<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        static void call(object form, string method, object sender, EventArgs e = null)
-        {
-            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { sender, e ?? EventArgs.Empty });
-        }
-
-        /// <summary>Runs job while the message boxes that come up are answered Yes, closed and kept in boxes.</summary>
-        static void withBoxes(List<string> boxes, Action job)
-        {
-            Timer closer = new Timer { Interval = 200 };
-            closer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (!f.Modal) continue;
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    boxes.Add(text == null ? f.Text : text.GetValue(f).ToString());
-                    f.DialogResult = DialogResult.Yes;
-                    f.Close();
-                }
-            };
-            closer.Start();
-            try { job(); }
-            finally { closer.Stop(); }
-        }
-
         [Theory]
         [InlineData("Opening Stock [Batch/Location];ItemsManagementLocationBatch;6;opStock")]
         [InlineData("Change/Remove Batch Details;ItemsManagementLocationBatch;6;manage")]
@@ -70,7 +33,7 @@ namespace Welsaren.Tests
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
             List<string> boxes = new List<string>();
-            withBoxes(boxes, () =>
+            answering(boxes, () =>
             {
                 using (MainForm main = new MainForm())
                 {
@@ -105,7 +68,7 @@ namespace Welsaren.Tests
             Assert.True(start.startResult.Equals("Y"), start.startResult);
             List<string> boxes = new List<string>();
             string r1 = "R" + run + "-A", r2 = "R" + run + "-B";
-            withBoxes(boxes, () =>
+            answering(boxes, () =>
             {
                 using (Form racks = new Master2FieldFrn())
                 {

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Welsaren.Tests.Screens;
 
 namespace Welsaren.Tests
 {
@@ -23,24 +24,9 @@ namespace Welsaren.Tests
             start = fixture;
         }
 
-        static T ctl<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
         static void click(Form f, string method, string button)
         {
-            f.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { ctl<Button>(f, button), EventArgs.Empty });
-        }
-
-        static object scalar(string sql, params object[] values)
-        {
-            using (SqlCommand cmd = new SqlCommand(sql, DbModule.con))
-            {
-                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                object o = cmd.ExecuteScalar();
-                return o == DBNull.Value ? null : o;
-            }
+            f.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { get<Button>(f, button), EventArgs.Empty });
         }
 
         /// <summary>
@@ -68,9 +54,9 @@ namespace Welsaren.Tests
 
         static void addLine(Form f, string name, string particulars, string amount)
         {
-            ctl<TextBox>(f, "txtAcName").Text = name;
-            ctl<TextBox>(f, "txtParticulars").Text = particulars;
-            ctl<TextBox>(f, "txtAmount").Text = amount;
+            get<TextBox>(f, "txtAcName").Text = name;
+            get<TextBox>(f, "txtParticulars").Text = particulars;
+            get<TextBox>(f, "txtAmount").Text = amount;
             click(f, "btnAdd_Click", "btnAdd");
         }
 
@@ -79,25 +65,25 @@ namespace Welsaren.Tests
         {
             Assert.Equal("Y", start.startResult);
             string t = (DateTime.Now.Ticks / 10000 % 10000000).ToString();
-            if (scalar("select count(*) from heads where head='INDIRECT EXPENSES'").ToString().Equals("0"))
-                scalar("insert into heads(headId,head,headType,dualHeadId,slNo) values(99,'INDIRECT EXPENSES','E',0,99)");
-            object headId = scalar("select min(headId) from heads where head='INDIRECT EXPENSES'");
-            scalar("insert into accounts(account,mainHeadId,catId) values(@p0,@p1,1)", "POWER " + t, headId);
-            scalar("insert into accounts(account,mainHeadId,catId) values(@p0,@p1,1)", "WATER " + t, headId);
-            scalar("insert into employees(employee,employeeNo) values(@p0,@p1)", "CLERK " + t, "P" + t);
+            if (value("select count(*) from heads where head='INDIRECT EXPENSES'").ToString().Equals("0"))
+                value("insert into heads(headId,head,headType,dualHeadId,slNo) values(99,'INDIRECT EXPENSES','E',0,99)");
+            object headId = value("select min(headId) from heads where head='INDIRECT EXPENSES'");
+            value("insert into accounts(account,mainHeadId,catId) values(@p0,@p1,1)", "POWER " + t, headId);
+            value("insert into accounts(account,mainHeadId,catId) values(@p0,@p1,1)", "WATER " + t, headId);
+            value("insert into employees(employee,employeeNo) values(@p0,@p1)", "CLERK " + t, "P" + t);
 
             using (MainForm main = new MainForm())
             {
                 main.Show();
-                string row = scalar("select formName from menubar where formName like '%;PaymentRequestMaster;%'").ToString();
+                string row = value("select formName from menubar where formName like '%;PaymentRequestMaster;%'").ToString();
                 Form f = main.openForm(row);
                 Assert.NotNull(f);
-                ComboBox cmbType = ctl<ComboBox>(f, "cmbType");
+                ComboBox cmbType = get<ComboBox>(f, "cmbType");
                 Assert.True(cmbType.Enabled);
                 cmbType.SelectedIndex = 2;
-                ctl<ComboBox>(f, "cmbEmpNo").Text = "P" + t;
-                DataGridView g1 = ctl<DataGridView>(f, "g1");
-                DataGridView g2 = ctl<DataGridView>(f, "g2");
+                get<ComboBox>(f, "cmbEmpNo").Text = "P" + t;
+                DataGridView g1 = get<DataGridView>(f, "g1");
+                DataGridView g2 = get<DataGridView>(f, "g2");
 
                 // Refused: nothing to save, an amount of zero, a name not in the list.
                 List<string> boxes = closingBoxes(() =>
@@ -115,14 +101,14 @@ namespace Welsaren.Tests
                 addLine(f, "POWER " + t, "MARCH BILL", "1250.5");
                 addLine(f, "WATER " + t, "", "310");
                 Assert.Equal(2, g1.Rows.Count);
-                string entryNo = ctl<TextBox>(f, "txtEntryNo").Text;
+                string entryNo = get<TextBox>(f, "txtEntryNo").Text;
                 boxes = closingBoxes(() => click(f, "btnSave_Click", "btnSave"));
                 Assert.Contains("Saved as Ref# " + entryNo, boxes.Single());
                 Assert.Equal(0, g1.Rows.Count);
-                object srcId = scalar("select srcId from paymentRequestMaster where entryNo=@p0 and prTypeId=3", entryNo);
+                object srcId = value("select srcId from paymentRequestMaster where entryNo=@p0 and prTypeId=3", entryNo);
                 Assert.NotNull(srcId);
-                Assert.Equal("1560.5", scalar("select sum(amount) from paymentRequestSub where srcId=@p0 and statusId=1", srcId).ToString());
-                Assert.Equal("MARCH BILL", scalar("select particulars from paymentRequestSub sb join accounts a on sb.accId=a.accId where srcId=@p0 and account=@p1", srcId, "POWER " + t));
+                Assert.Equal("1560.5", value("select sum(amount) from paymentRequestSub where srcId=@p0 and statusId=1", srcId).ToString());
+                Assert.Equal("MARCH BILL", value("select particulars from paymentRequestSub sb join accounts a on sb.accId=a.accId where srcId=@p0 and account=@p1", srcId, "POWER " + t));
 
                 // The approval list shows both; power passed at 1200, water rejected.
                 click(f, "btnShow_Click", "btnShow");
@@ -141,9 +127,9 @@ namespace Welsaren.Tests
                 Assert.Contains("1 line(s) Rejected", boxes.Single());
                 Assert.Empty(g2.Rows.Cast<DataGridViewRow>().Where(r => r.Cells[1].Value.ToString() == srcId.ToString()));
 
-                Assert.Equal("5", scalar("select statusId from paymentRequestSub sb join accounts a on sb.accId=a.accId where srcId=@p0 and account=@p1", srcId, "POWER " + t).ToString());
-                Assert.Equal("6", scalar("select statusId from paymentRequestSub sb join accounts a on sb.accId=a.accId where srcId=@p0 and account=@p1", srcId, "WATER " + t).ToString());
-                Assert.Equal("Y", scalar("select approved from PrCheckingSub where srcId=@p0 and stage=5 and approved='Y'", srcId));
+                Assert.Equal("5", value("select statusId from paymentRequestSub sb join accounts a on sb.accId=a.accId where srcId=@p0 and account=@p1", srcId, "POWER " + t).ToString());
+                Assert.Equal("6", value("select statusId from paymentRequestSub sb join accounts a on sb.accId=a.accId where srcId=@p0 and account=@p1", srcId, "WATER " + t).ToString());
+                Assert.Equal("Y", value("select approved from PrCheckingSub where srcId=@p0 and stage=5 and approved='Y'", srcId));
                 f.Close();
             }
 

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Welsaren.Tests.Screens;
 
 namespace Welsaren.Tests
 {
@@ -48,57 +49,6 @@ namespace Welsaren.Tests
             scalar("insert into labMaster(labId,patientId,doctorId,drId) values(@p0,@p1,@p2,@p3)", int.Parse(dr) + 1, patient, id, int.Parse(dr) + 1);
         }
 
-        static string scalar(string sql, params object[] values)
-        {
-            SqlCommand cmd = new SqlCommand(sql, DbModule.con);
-            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-            object o = cmd.ExecuteScalar();
-            return o == null ? null : o.ToString();
-        }
-
-        static T get<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        static void call(object form, string method, object sender, EventArgs e = null)
-        {
-            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { sender, e ?? EventArgs.Empty });
-        }
-
-        /// <summary>
-        /// Opens the screen from its menu row inside the main window; the message boxes that come
-        /// up are answered Yes, closed and their texts kept in boxes.
-        /// </summary>
-        static void withScreen(List<string> boxes, Action<Form> job)
-        {
-            Timer closer = new Timer { Interval = 200 };
-            closer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (!f.Modal) continue;
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    boxes.Add(text == null ? f.Text : text.GetValue(f).ToString());
-                    f.DialogResult = DialogResult.Yes;
-                    f.Close();
-                }
-            };
-            closer.Start();
-            try
-            {
-                using (MainForm main = new MainForm())
-                {
-                    main.Show();
-                    Form screen = main.openForm("Performance Evaluation;PerformanceEvaluation;33;menu");
-                    Assert.NotNull(screen);
-                    job(screen);
-                    screen.Close();
-                }
-            }
-            finally { closer.Stop(); }
-        }
-
         static List<string> search(Form screen, string name, string service)
         {
             get<ComboBox>(screen, "cmbCategory").Text = "-Select One-";
@@ -109,6 +59,8 @@ namespace Welsaren.Tests
             DataGridView g1 = get<DataGridView>(screen, "g1");
             return g1.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["Month"].Value + " " + r.Cells["Amount"].Value).ToList();
         }
+
+        static void withScreen(List<string> boxes, Action<Form> job) => Screens.withScreen("Performance Evaluation;PerformanceEvaluation;33;menu", boxes, job);
 
         [Fact]
         public void ADoctorsRevenueOfThePeriodIsShown()

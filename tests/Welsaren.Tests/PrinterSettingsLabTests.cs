@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Xml;
 using System.Windows.Forms;
 using Xunit;
+using static Welsaren.Tests.Screens;
 
 namespace Welsaren.Tests
 {
@@ -24,21 +25,6 @@ namespace Welsaren.Tests
             start = fixture;
         }
 
-        static T ctl<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        static object scalar(string sql, params object[] values)
-        {
-            using (SqlCommand cmd = new SqlCommand(sql, DbModule.con))
-            {
-                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                object o = cmd.ExecuteScalar();
-                return o == DBNull.Value ? null : o;
-            }
-        }
-
         /// <summary>
         /// A setting as the config file holds it now: what the program reads at its next start.
         /// </summary>
@@ -54,7 +40,7 @@ namespace Welsaren.Tests
         /// </summary>
         static List<string> ok(Form f)
         {
-            return closingBoxes(() => f.GetType().GetMethod("cmdOk_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { ctl<Button>(f, "cmdOk"), EventArgs.Empty }));
+            return closingBoxes(() => f.GetType().GetMethod("cmdOk_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { get<Button>(f, "cmdOk"), EventArgs.Empty }));
         }
 
         static List<string> closingBoxes(Action action)
@@ -83,7 +69,7 @@ namespace Welsaren.Tests
         static Form open(MainForm main)
         {
             Form f = null;
-            string row = scalar("select formName from menubar where formName like '%;PrinterSettingsLab;%'").ToString();
+            string row = value("select formName from menubar where formName like '%;PrinterSettingsLab;%'").ToString();
             Assert.Empty(closingBoxes(() => f = main.openForm(row)));
             return f;
         }
@@ -106,8 +92,8 @@ namespace Welsaren.Tests
         {
             foreach (KeyValuePair<string, object> now in registry())
             {
-                if (!before.ContainsKey(now.Key)) scalar("delete from registryTable where fentry=@p0", now.Key);
-                else if (!before[now.Key].Equals(now.Value)) scalar("update registryTable set entryValue=@p1 where fentry=@p0", now.Key, before[now.Key]);
+                if (!before.ContainsKey(now.Key)) value("delete from registryTable where fentry=@p0", now.Key);
+                else if (!before[now.Key].Equals(now.Value)) value("update registryTable set entryValue=@p1 where fentry=@p0", now.Key, before[now.Key]);
             }
         }
 
@@ -123,32 +109,32 @@ namespace Welsaren.Tests
                     main.Show();
                     Form f = open(main);
                     Assert.NotNull(f);
-                    ctl<CheckBox>(f, "chkDos2Usb").Checked = false;
-                    ctl<TextBox>(f, "txtLeftMarginLab").Text = "12";
-                    ctl<TextBox>(f, "txtPatientNameCap").Text = "Patient";
-                    ctl<TextBox>(f, "txtPatientNoCap").Text = "OP No";
+                    get<CheckBox>(f, "chkDos2Usb").Checked = false;
+                    get<TextBox>(f, "txtLeftMarginLab").Text = "12";
+                    get<TextBox>(f, "txtPatientNameCap").Text = "Patient";
+                    get<TextBox>(f, "txtPatientNoCap").Text = "OP No";
                     Assert.Contains("|OK..", ok(f));
                     f.Close();
 
                     Assert.Equal("12", setting("leftMarginLab"));
-                    Assert.Equal("Patient;OP No;2", scalar("select entryValue from registryTable where fentry='serviceLabPatient'"));
+                    Assert.Equal("Patient;OP No;2", value("select entryValue from registryTable where fentry='serviceLabPatient'"));
                     f = open(main);
-                    Assert.Equal("Patient", ctl<TextBox>(f, "txtPatientNameCap").Text);
-                    Assert.Equal("OP No", ctl<TextBox>(f, "txtPatientNoCap").Text);
+                    Assert.Equal("Patient", get<TextBox>(f, "txtPatientNameCap").Text);
+                    Assert.Equal("OP No", get<TextBox>(f, "txtPatientNoCap").Text);
 
                     // No printing media: refused before anything is written.
-                    ctl<ComboBox>(f, "cmbPrintingMedia").Text = "";
-                    ctl<TextBox>(f, "txtLeftMarginLab").Text = "30";
+                    get<ComboBox>(f, "cmbPrintingMedia").Text = "";
+                    get<TextBox>(f, "txtLeftMarginLab").Text = "30";
                     Assert.Contains("Printing Media Missing !!!|Select a Hard Disk drive except C Drive/Windows Drive", ok(f));
                     Assert.Equal("12", setting("leftMarginLab"));
 
                     // A network share without its one backslash: the registry writes are rolled back.
-                    ctl<ComboBox>(f, "cmbPrintingMedia").Text = "/tmp/";
-                    ctl<CheckBox>(f, "chkDos2Usb").Checked = true;
-                    ctl<TextBox>(f, "txtPrintShareName").Text = "PRINTER2";
-                    ctl<TextBox>(f, "txtPatientNameCap").Text = "Guest";
+                    get<ComboBox>(f, "cmbPrintingMedia").Text = "/tmp/";
+                    get<CheckBox>(f, "chkDos2Usb").Checked = true;
+                    get<TextBox>(f, "txtPrintShareName").Text = "PRINTER2";
+                    get<TextBox>(f, "txtPatientNameCap").Text = "Guest";
                     Assert.Contains("Incorrect Printer\\Share!|Incorrect Printer\\Share PRINTER2  Use [NWT4\\Printer2] format", ok(f));
-                    Assert.Equal("Patient;OP No;2", scalar("select entryValue from registryTable where fentry='serviceLabPatient'"));
+                    Assert.Equal("Patient;OP No;2", value("select entryValue from registryTable where fentry='serviceLabPatient'"));
                     f.Close();
                     main.Close();
                 }

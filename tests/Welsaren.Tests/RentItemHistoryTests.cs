@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Welsaren.Tests.Screens;
 
 namespace Welsaren.Tests
 {
@@ -21,31 +22,6 @@ namespace Welsaren.Tests
             start = fixture;
         }
 
-        static object field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        static void call(object o, string name, params object[] args)
-        {
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-        }
-
-        static T ctl<T>(object o, string name)
-        {
-            return (T)field(o, name);
-        }
-
-        static object scalar(string sql, params object[] values)
-        {
-            using (SqlCommand cmd = new SqlCommand(sql, DbModule.con))
-            {
-                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                object o = cmd.ExecuteScalar();
-                return o == DBNull.Value ? null : o;
-            }
-        }
-
         /// <summary>
         /// A customer who took a drill and a mixer three days ago and brought the drill back
         /// yesterday for 300.00; the codes end with tag.
@@ -54,20 +30,20 @@ namespace Welsaren.Tests
         {
             string tag = (DateTime.Now.Ticks / 10000 % 10000000).ToString();
             DateTime issued = CModule.systemDate.AddDays(-3).Date;
-            scalar("insert into rentcategory(fcategory,rentfor) values(@p0,'D')", "HIRE " + tag);
-            object catId = scalar("select catId from rentcategory where fcategory=@p0", "HIRE " + tag);
-            scalar("insert into rentitems(fitem,rent,remarks,catId) values(@p0,150,'NA',@p1)", "DRILL " + tag, catId);
-            scalar("insert into rentitems(fitem,rent,remarks,catId) values(@p0,400,'NA',@p1)", "MIXER " + tag, catId);
-            scalar("insert into rentitemsStock(itemId,code,rent,remarks,fstatus,locationId,opstock,curstock) select itemId,@p0,0,'NA','R',1,1,1 from rentitems where fitem=@p1", "D" + tag, "DRILL " + tag);
-            scalar("insert into rentitemsStock(itemId,code,rent,remarks,fstatus,locationId,opstock,curstock) select itemId,@p0,0,'NA','R',1,1,0 from rentitems where fitem=@p1", "M" + tag, "MIXER " + tag);
-            scalar("insert into accounts(account,catId) values(@p0,1)", "HIRER " + tag);
-            scalar("insert into customers(customer,accId,csb,custNo,phone,adress,placeId,mobile,remarks) select account,accId,'C',@p1,'NA','NA',0,'NA','NA' from accounts where account=@p0", "HIRER " + tag, "H" + tag);
-            int srcId = Convert.ToInt32(scalar("insert into sources(entryNo,fdate,locationId,entryNo2,tt) values(@p0,@p1,1,'NA','T');select SCOPE_IDENTITY()", "Rent Issue No:I" + tag, issued));
-            scalar("insert into rentIssueMaster(srcId,entryNo,advance,issueDate,accId,employeeId,locationId,issueTime,remarks) select @p0,@p1,0,@p2,accId,0,1,10,'NA' from accounts where account=@p3",
+            value("insert into rentcategory(fcategory,rentfor) values(@p0,'D')", "HIRE " + tag);
+            object catId = value("select catId from rentcategory where fcategory=@p0", "HIRE " + tag);
+            value("insert into rentitems(fitem,rent,remarks,catId) values(@p0,150,'NA',@p1)", "DRILL " + tag, catId);
+            value("insert into rentitems(fitem,rent,remarks,catId) values(@p0,400,'NA',@p1)", "MIXER " + tag, catId);
+            value("insert into rentitemsStock(itemId,code,rent,remarks,fstatus,locationId,opstock,curstock) select itemId,@p0,0,'NA','R',1,1,1 from rentitems where fitem=@p1", "D" + tag, "DRILL " + tag);
+            value("insert into rentitemsStock(itemId,code,rent,remarks,fstatus,locationId,opstock,curstock) select itemId,@p0,0,'NA','R',1,1,0 from rentitems where fitem=@p1", "M" + tag, "MIXER " + tag);
+            value("insert into accounts(account,catId) values(@p0,1)", "HIRER " + tag);
+            value("insert into customers(customer,accId,csb,custNo,phone,adress,placeId,mobile,remarks) select account,accId,'C',@p1,'NA','NA',0,'NA','NA' from accounts where account=@p0", "HIRER " + tag, "H" + tag);
+            int srcId = Convert.ToInt32(value("insert into sources(entryNo,fdate,locationId,entryNo2,tt) values(@p0,@p1,1,'NA','T');select SCOPE_IDENTITY()", "Rent Issue No:I" + tag, issued));
+            value("insert into rentIssueMaster(srcId,entryNo,advance,issueDate,accId,employeeId,locationId,issueTime,remarks) select @p0,@p1,0,@p2,accId,0,1,10,'NA' from accounts where account=@p3",
                 srcId, "I" + tag, issued, "HIRER " + tag);
-            scalar("insert into rentIssueSub(srcId,stockId,slNo,fstatus,isuqty,isuEmpId,rtnqty) select @p0,stockId,1,'W',1,0,1 from rentitemsStock where code=@p1", srcId, "D" + tag);
-            scalar("insert into rentIssueSub(srcId,stockId,slNo,fstatus,isuqty,isuEmpId,rtnqty) select @p0,stockId,2,'W',1,0,0 from rentitemsStock where code=@p1", srcId, "M" + tag);
-            scalar("insert into rentReturnSub(srcId,stockId,returnDate,returnTime,rent,duration,rtnqty,rtnEmpId) select @p0,stockId,@p1,11,300,2,1,0 from rentitemsStock where code=@p2",
+            value("insert into rentIssueSub(srcId,stockId,slNo,fstatus,isuqty,isuEmpId,rtnqty) select @p0,stockId,1,'W',1,0,1 from rentitemsStock where code=@p1", srcId, "D" + tag);
+            value("insert into rentIssueSub(srcId,stockId,slNo,fstatus,isuqty,isuEmpId,rtnqty) select @p0,stockId,2,'W',1,0,0 from rentitemsStock where code=@p1", srcId, "M" + tag);
+            value("insert into rentReturnSub(srcId,stockId,returnDate,returnTime,rent,duration,rtnqty,rtnEmpId) select @p0,stockId,@p1,11,300,2,1,0 from rentitemsStock where code=@p2",
                 srcId, issued.AddDays(2), "D" + tag);
             return tag;
         }
@@ -80,35 +56,35 @@ namespace Welsaren.Tests
             using (MainForm main = new MainForm())
             {
                 main.Show();
-                Form f = main.openForm(scalar("select formName from menubar where formName like '%;RentItemHistory;%'").ToString());
+                Form f = main.openForm(value("select formName from menubar where formName like '%;RentItemHistory;%'").ToString());
                 Assert.NotNull(f);
 
                 // The drill's history, on its tab as the user sees it: issued to the customer, back
                 // with 300.00 rent, which the total under the list shows.
-                ctl<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                get<TabControl>(f, "tabControl1").SelectedIndex = 1;
                 Application.DoEvents();
-                ctl<DateTimePicker>(f, "dtpFrom5").Value = CModule.systemDate.AddDays(-10);
-                ctl<DateTimePicker>(f, "dtpTo5").Value = CModule.systemDate;
-                ctl<TextBox>(f, "txtCode5").Text = "D" + t;
-                call(f, "btnSearch5_Click", ctl<Button>(f, "btnSearch5"), EventArgs.Empty);
-                DataGridView g52 = ctl<DataGridView>(f, "g52");
+                get<DateTimePicker>(f, "dtpFrom5").Value = CModule.systemDate.AddDays(-10);
+                get<DateTimePicker>(f, "dtpTo5").Value = CModule.systemDate;
+                get<TextBox>(f, "txtCode5").Text = "D" + t;
+                invoke(f, "btnSearch5_Click", get<Button>(f, "btnSearch5"), EventArgs.Empty);
+                DataGridView g52 = get<DataGridView>(f, "g52");
                 Assert.Equal(2, g52.RowCount);
                 Assert.Equal("HIRER " + t, g52.Rows[0].Cells[4].Value.ToString());
                 Assert.Equal("300.00", g52.Rows[0].Cells[7].Value.ToString());
-                DataGridView g53 = ctl<DataGridView>(f, "g53");
+                DataGridView g53 = get<DataGridView>(f, "g53");
                 Assert.Equal("300.00", g53.Columns[7].HeaderText);
                 using (System.Drawing.Bitmap shot = new System.Drawing.Bitmap(g53.Width, g53.Height))
                     g53.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, shot.Width, shot.Height));
 
                 // The statement: the mixer still out [P], the drill returned [R] with its rent.
-                ctl<DateTimePicker>(f, "dtpFrom4").Value = CModule.systemDate.AddDays(-10);
-                ctl<DateTimePicker>(f, "dtpTo4").Value = CModule.systemDate;
-                ctl<TextBox>(f, "txtLetter4").Text = "H";
-                call(f, "txtLetter4_Leave", ctl<TextBox>(f, "txtLetter4"), EventArgs.Empty);
-                ctl<ComboBox>(f, "cmbSaleTo4").Text = "HIRER " + t;
-                Assert.Equal("HIRER " + t, ctl<ComboBox>(f, "cmbSaleTo4").Text);
-                call(f, "btnSearch4_Click", ctl<Button>(f, "btnSearch4"), EventArgs.Empty);
-                DataGridView g4 = ctl<DataGridView>(f, "g4");
+                get<DateTimePicker>(f, "dtpFrom4").Value = CModule.systemDate.AddDays(-10);
+                get<DateTimePicker>(f, "dtpTo4").Value = CModule.systemDate;
+                get<TextBox>(f, "txtLetter4").Text = "H";
+                invoke(f, "txtLetter4_Leave", get<TextBox>(f, "txtLetter4"), EventArgs.Empty);
+                get<ComboBox>(f, "cmbSaleTo4").Text = "HIRER " + t;
+                Assert.Equal("HIRER " + t, get<ComboBox>(f, "cmbSaleTo4").Text);
+                invoke(f, "btnSearch4_Click", get<Button>(f, "btnSearch4"), EventArgs.Empty);
+                DataGridView g4 = get<DataGridView>(f, "g4");
                 string[] rows = Enumerable.Range(0, g4.RowCount - 1)
                     .Select(r => g4.Rows[r].Cells[1].Value + " " + g4.Rows[r].Cells[3].Value + " " + g4.Rows[r].Cells[7].Value).ToArray();
                 Assert.Contains("M" + t + " I" + t + " [P] 0.00", rows);

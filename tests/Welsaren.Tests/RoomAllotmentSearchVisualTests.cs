@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Welsaren.Tests.Screens;
 
 namespace Welsaren.Tests
 {
@@ -23,26 +24,6 @@ namespace Welsaren.Tests
             start = fixture;
         }
 
-        static object field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        static void call(object o, string name, params object[] args)
-        {
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-        }
-
-        static object scalar(string sql, params object[] values)
-        {
-            using (SqlCommand cmd = new SqlCommand(sql, DbModule.con))
-            {
-                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                object o = cmd.ExecuteScalar();
-                return o == DBNull.Value ? null : o;
-            }
-        }
-
         /// <summary>
         /// A ward category at 500 a day and a block with room 101: bed 1 vacant, bed 2 occupied,
         /// bed 3 under cleaning. The names end with tag.
@@ -50,31 +31,31 @@ namespace Welsaren.Tests
         static string seed()
         {
             string tag = (DateTime.Now.Ticks / 10000 % 10000000).ToString();
-            scalar("insert into itemsGroup(itemGroup,igCode) values(@p0,@p0)", "WARD " + tag);
-            object catId = scalar("select igId from itemsGroup where itemGroup=@p0", "WARD " + tag);
-            scalar("insert into roomcategories(categoryId,category,rent,treatment) values(@p0,@p1,500,'N')", catId, "WARD " + tag);
-            scalar("insert into blocks(block) values(@p0)", "BLOCK " + tag);
-            object blockId = scalar("select blockId from blocks where block=@p0", "BLOCK " + tag);
-            scalar("insert into rooms(roomNo,blockId,categoryId) values('101',@p0,@p1)", blockId, catId);
-            object roomId = scalar("select roomId from rooms where blockId=@p0", blockId);
-            scalar("insert into beds(roomId,bedNo,vacant) values(@p0,'1','Y')", roomId);
-            scalar("insert into beds(roomId,bedNo,vacant) values(@p0,'2','N')", roomId);
-            scalar("insert into beds(roomId,bedNo,vacant) values(@p0,'3','C')", roomId);
+            value("insert into itemsGroup(itemGroup,igCode) values(@p0,@p0)", "WARD " + tag);
+            object catId = value("select igId from itemsGroup where itemGroup=@p0", "WARD " + tag);
+            value("insert into roomcategories(categoryId,category,rent,treatment) values(@p0,@p1,500,'N')", catId, "WARD " + tag);
+            value("insert into blocks(block) values(@p0)", "BLOCK " + tag);
+            object blockId = value("select blockId from blocks where block=@p0", "BLOCK " + tag);
+            value("insert into rooms(roomNo,blockId,categoryId) values('101',@p0,@p1)", blockId, catId);
+            object roomId = value("select roomId from rooms where blockId=@p0", blockId);
+            value("insert into beds(roomId,bedNo,vacant) values(@p0,'1','Y')", roomId);
+            value("insert into beds(roomId,bedNo,vacant) values(@p0,'2','N')", roomId);
+            value("insert into beds(roomId,bedNo,vacant) values(@p0,'3','C')", roomId);
             return tag;
         }
 
         static string vacant(string tag, string bedNo)
         {
-            return scalar("select b.vacant from beds b join rooms r on b.roomId=r.roomId join blocks bl on r.blockId=bl.blockId where bl.block=@p0 and b.bedNo=@p1", "BLOCK " + tag, bedNo).ToString();
+            return value("select b.vacant from beds b join rooms r on b.roomId=r.roomId join blocks bl on r.blockId=bl.blockId where bl.block=@p0 and b.bedNo=@p1", "BLOCK " + tag, bedNo).ToString();
         }
 
         static Button[] board(Form f, string tag, string status)
         {
-            ((ComboBox)field(f, "cmbBlock")).Text = "BLOCK " + tag;
-            ((ComboBox)field(f, "cmbCategory")).Text = "WARD " + tag;
-            ((ComboBox)field(f, "cmbStatus")).Text = status;
-            call(f, "btnSearch_Click", field(f, "btnSearch2"), EventArgs.Empty);
-            return ((Button[])field(f, "btnBed")).Where(b => b.Visible).ToArray();
+            ((ComboBox)get<object>(f, "cmbBlock")).Text = "BLOCK " + tag;
+            ((ComboBox)get<object>(f, "cmbCategory")).Text = "WARD " + tag;
+            ((ComboBox)get<object>(f, "cmbStatus")).Text = status;
+            invoke(f, "btnSearch_Click", get<object>(f, "btnSearch2"), EventArgs.Empty);
+            return ((Button[])get<object>(f, "btnBed")).Where(b => b.Visible).ToArray();
         }
 
         [Fact]
@@ -85,7 +66,7 @@ namespace Welsaren.Tests
             using (MainForm main = new MainForm())
             {
                 main.Show();
-                Form f = main.openForm(scalar("select formName from menubar where formName like '%;RoomAllotmentSearchVisual;%;Cleaning'").ToString());
+                Form f = main.openForm(value("select formName from menubar where formName like '%;RoomAllotmentSearchVisual;%;Cleaning'").ToString());
                 Assert.NotNull(f);
                 Button[] beds = board(f, t, "-Select One-");
                 Assert.Equal(new[] { "1/101", "2/101", "3/101" }, beds.Select(b => b.Text.Split('\n')[0]).ToArray());
@@ -108,7 +89,7 @@ namespace Welsaren.Tests
             using (MainForm main = new MainForm())
             {
                 main.Show();
-                Form f = main.openForm(scalar("select formName from menubar where formName like '%;RoomAllotmentSearchVisual;%;menu'").ToString());
+                Form f = main.openForm(value("select formName from menubar where formName like '%;RoomAllotmentSearchVisual;%;menu'").ToString());
                 Assert.NotNull(f);
                 Button[] occupied = board(f, t, "Occupied");
                 Assert.Single(occupied);

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Welsaren.Tests.Screens;
 
 namespace Welsaren.Tests
 {
@@ -23,61 +24,15 @@ namespace Welsaren.Tests
             start = fixture;
         }
 
-        static string scalar(string sql, params object[] values)
-        {
-            SqlCommand cmd = new SqlCommand(sql, DbModule.con);
-            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-            object o = cmd.ExecuteScalar();
-            return o == null ? null : o.ToString();
-        }
-
-        static T get<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         static int col(object form, string name)
         {
             return (int)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        static void call(object form, string method, object sender, EventArgs e = null)
-        {
-            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { sender, e ?? EventArgs.Empty });
-        }
-
-        /// <summary>
-        /// Opens the screen from its menu row inside the main window; the message boxes that come
-        /// up are answered Yes, closed and their texts kept in boxes.
-        /// </summary>
         static void withScreen(string menuRow, List<string> boxes, Action<Form> job)
         {
-            Timer closer = new Timer { Interval = 200 };
-            closer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (!f.Modal) continue;
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    boxes.Add(text == null ? f.Text : text.GetValue(f).ToString());
-                    f.DialogResult = DialogResult.Yes;
-                    f.Close();
-                }
-            };
-            closer.Start();
-            try
-            {
-                using (MainForm main = new MainForm())
-                {
-                    main.Show();
-                    Assert.Contains(menuRow, scalar("select formName from menubar where formName=@p0", menuRow) ?? "");
-                    Form screen = main.openForm(menuRow);
-                    Assert.NotNull(screen);
-                    job(screen);
-                    screen.Close();
-                }
-            }
-            finally { closer.Stop(); }
+            Assert.Contains(menuRow, scalar("select formName from menubar where formName=@p0", menuRow) ?? "");
+            Screens.withScreen(menuRow, boxes, job);
         }
 
         /// <summary>A product of its own group with one batch holding stock at the head office.</summary>

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Welsaren.Tests.Screens;
 
 namespace Welsaren.Tests
 {
@@ -22,54 +23,6 @@ namespace Welsaren.Tests
             start = fixture;
         }
 
-        static string scalar(string sql, params object[] values)
-        {
-            SqlCommand cmd = new SqlCommand(sql, DbModule.con);
-            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-            object o = cmd.ExecuteScalar();
-            return o == null ? null : o.ToString();
-        }
-
-        static T get<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        static void call(object form, string method, object sender)
-        {
-            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { sender, EventArgs.Empty });
-        }
-
-        /// <summary>
-        /// Opens the screen from its menu row inside the main window; the message boxes that come
-        /// up are answered Yes, closed and their texts kept in boxes.
-        /// </summary>
-        static void withScreen(List<string> boxes, Action<Form> job)
-        {
-            Timer closer = new Timer { Interval = 200 };
-            closer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (!f.Modal) continue;
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    boxes.Add(text == null ? f.Text : text.GetValue(f).ToString());
-                    f.DialogResult = DialogResult.Yes;
-                    f.Close();
-                }
-            };
-            closer.Start();
-            using (MainForm main = new MainForm())
-            {
-                main.Show();
-                Form screen = main.openForm("User Management;UserManagement;37;fresh");
-                Assert.NotNull(screen);
-                job(screen);
-                screen.Close();
-            }
-            closer.Stop();
-        }
-
         static void newUser(Form screen, string employee, string user, string password, string retype)
         {
             get<ComboBox>(screen, "cmbEmployee").Text = employee;
@@ -78,6 +31,8 @@ namespace Welsaren.Tests
             get<TextBox>(screen, "txtRetypePassword").Text = retype;
             call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
         }
+
+        static void withScreen(List<string> boxes, Action<Form> job) => Screens.withScreen("User Management;UserManagement;37;fresh", boxes, job);
 
         [Fact]
         public void ALoginMadeForAnEmployeeLogsIn()

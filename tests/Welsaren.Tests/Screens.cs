@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// What the screen tests share: SQL on the program's own connection, the screens' non-public
+    /// controls and handlers, and a screen opened from its menu row with its message boxes answered.
+    /// </summary>
+    public static class Screens
+    {
+        const BindingFlags members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        /// <summary>The first value of the SQL's first row (null for none or NULL); values go in as @p0, @p1, ...</summary>
+        public static object value(string sql, params object[] values)
+        {
+            using (SqlCommand cmd = new SqlCommand(sql, DbModule.con))
+            {
+                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                object o = cmd.ExecuteScalar();
+                return o == DBNull.Value ? null : o;
+            }
+        }
+
+        /// <summary>The same as text.</summary>
+        public static string scalar(string sql, params object[] values)
+        {
+            object o = value(sql, values);
+            return o == null ? null : o.ToString();
+        }
+
+        public static T get<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, members).GetValue(form);
+        }
+
+        /// <summary>Runs an event handler of the screen as its control would.</summary>
+        public static void call(object form, string method, object sender, EventArgs e = null)
+        {
+            invoke(form, method, sender, e ?? EventArgs.Empty);
+        }
+
+        public static object invoke(object o, string method, params object[] args)
+        {
+            return o.GetType().GetMethod(method, members).Invoke(o, args);
+        }
+
+        /// <summary>
+        /// Runs the job while a timer answers each message box (a modal form) and keeps its text
+        /// (Mono's message box holds it in msgbox_text; another modal form gives its title).
+        /// </summary>
+        public static List<string> answering(Action job, DialogResult answer = DialogResult.Yes)
+        {
+            List<string> boxes = new List<string>();
+            answering(boxes, job, answer);
+            return boxes;
+        }
+
+        /// <summary>The same, keeping the texts in boxes as they come.</summary>
+        public static void answering(List<string> boxes, Action job, DialogResult answer = DialogResult.Yes)
+        {
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Modal) continue;
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    boxes.Add(text == null ? f.Text : text.GetValue(f).ToString());
+                    f.DialogResult = answer;
+                    f.Close();
+                }
+            };
+            closer.Start();
+            try { job(); }
+            finally { closer.Stop(); closer.Dispose(); }
+        }
+
+        /// <summary>
+        /// Opens the menu row ("Caption;Class;permission;mode") in a shown main window as the menu
+        /// does, runs the job with the screen, its message boxes answered Yes and their texts added
+        /// to boxes, and closes it.
+        /// </summary>
+        public static void withScreen(string menuRow, List<string> boxes, Action<Form> job)
+        {
+            answering(boxes, () =>
+            {
+                using (MainForm main = new MainForm())
+                {
+                    main.Show();
+                    Form screen = main.openForm(menuRow);
+                    Assert.NotNull(screen);
+                    job(screen);
+                    screen.Close();
+                }
+            }, DialogResult.Yes);
+        }
+    }
+}
