@@ -40,7 +40,14 @@ namespace Welsaren.Tests
             call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
         }
 
-        static void withScreen(List<string> boxes, Action<Form> job) => Screens.withScreen("Masters [2 Fields];Master2FieldLocal;23;menu", boxes, job);
+        static void withScreen(List<string> boxes, Action<Form> job)
+        {
+            Screens.withScreen("Masters [2 Fields];Master2FieldLocal;23;menu", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbDescription").Text = "SMS EVENTS";
+                job(screen);
+            });
+        }
 
         [Fact]
         public void EventsAreAddedEditedAndRemoved()

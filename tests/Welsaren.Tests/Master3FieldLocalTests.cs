@@ -42,7 +42,14 @@ namespace Welsaren.Tests
             call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
         }
 
-        static void withScreen(List<string> boxes, Action<Form> job) => Screens.withScreen("Miscellaneous;Master3FieldLocal;23;menu", boxes, job);
+        static void withScreen(List<string> boxes, Action<Form> job)
+        {
+            Screens.withScreen("Miscellaneous;Master3FieldLocal;23;menu", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbDescription").Text = "BILLING TYPES [PAYABLE/NOT]";
+                job(screen);
+            });
+        }
 
         [Fact]
         public void BillingTypesAreAddedEditedAndRemoved()
