@@ -118,6 +118,19 @@ namespace Welsaren
             return days.ToString() + minutes.ToString("0000");
         }
         /// <summary>
+        /// The id of a given date and time (dd-MM-yyyy HH:mm or the culture's own form), in the
+        /// form dateTimeId() gives for now.
+        /// </summary>
+        public static string dateTimeId(string dateTime)
+        {
+            DateTime d;
+            if (!DateTime.TryParseExact(dateTime, new[] { "dd-MM-yyyy HH:mm", "dd/MM/yyyy HH:mm" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
+                d = DateTime.Parse(dateTime);
+            int days = (d.Date - baseDate).Days;
+            if (days <= 0) return "0";
+            return days.ToString() + (d.Hour * 60 + d.Minute).ToString("0000");
+        }
+        /// <summary>
         /// A date-time id back as dd/MM/yy@HH:mm, the way get_datetime_from_datetimeId shows it;
         /// text that is no id comes back as it is.
         /// </summary>

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Data.SqlTypes;
 using System.Net.Mail;
-using WebCam_Capture;
 using System.Management;
 using System.Drawing.Printing;
 using iTextSharp.text;
@@ -99,13 +98,12 @@ namespace Welsaren
                     dGRw = g2.Rows[rwNo];
                     for (ndx = 0; ndx < g2.ColumnCount; ndx++)
                         g2.Rows[0].Cells[ndx].Value = "0.00";
-                    dGRw.Cells[sL2.Index].Value = (rwNo + 1);
+                    dGRw.Cells[sL2].Value = (rwNo + 1);
                     dGRw.Cells[1].Value = "0";
-                    dGRw.Cells[particulars2.Index].Value = "OPENING BALANCE, CASH";
-                    // The local DataRow named dr1 hides the grid column field of the same name, so
-                    // "this." is required to reach the column's Index. Without it the name
-                    // resolves to the DataRow, which has no Index, and the line does not compile.
-                    dGRw.Cells[this.dr1.Index].Value = string.Format(fmtStr, openingBalance);
+                    dGRw.Cells[2].Value = "OPENING BALANCE, CASH";
+                    // The local DataRow named dr1 hides the column index field of the same name, so
+                    // "this." is required to reach the index.
+                    dGRw.Cells[this.dr1].Value = string.Format(fmtStr, openingBalance);
                     g2.Rows[rwNo].HeaderCell.Value = "Y";
                     g2.Rows[rwNo].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                     #endregion dGridFill
@@ -574,7 +572,7 @@ namespace Welsaren
                         rwNo++;
                         dGRw = g2.Rows[rwNo];
                         dr1 = ds1.Tables[0].Rows[ndx];
-                        dGRw.Cells[sL2.Index].Value = (rwNo + 1).ToString();
+                        dGRw.Cells[sL2].Value = (rwNo + 1).ToString();
                         dGRw.Cells[1].Value = dr1["typeId"].ToString();
                         // The column is read by name in lower case. DataRow name lookup falls back
                         // to a case-insensitive match, so it finds the 'Particulars' alias of the

@@ -10,7 +10,6 @@ using iTextSharp;
 using System.Globalization;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using iTextSharp.xmp;
 using System.Management;
 using ExcelLibrary;
 

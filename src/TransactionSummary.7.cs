@@ -21,47 +21,8 @@ using Font = iTextSharp.text.Font;
 
 namespace Welsaren
 {
-    public class TransactionSummary : Form
+    public partial class TransactionSummary : Form
     {
-        /// <summary>
-        /// Used both as the Excel column index 10 and as the 10 percent grid width in
-        /// btnSearch5_Click, so changing it changes both.
-        /// </summary>
-        const int rd2 = 10;
-        private SqlCommand cmdT;
-        private ToolStripProgressBar mainPgbar;
-        private bool formLoaded = false;
-        private IContainer components;
-        private DateTimePicker dtpFrom;
-        private DateTimePicker dtpTo;
-        private ComboBox cmbCategory;
-        private DateTimePicker dtpFrom2;
-        private ComboBox cmbCategory2;
-        private DateTimePicker dtpTo2;
-        private DataGridView g33;
-        private DataGridView g3;
-        private DataGridView g32;
-        private DataGridView g34;
-        private TabPage tabPage4;
-        private TextBox txtOpCashBalance;
-        private TableLayoutPanel tabMain5;
-        private DateTimePicker dtpFrom5;
-        private DateTimePicker dtpTo5;
-        private ComboBox cmbUser5;
-        private DataGridView g5;
-        private CheckBox chkCloseLogin2;
-        private Button btnCloseLogin2;
-        /// <summary>
-        /// Spliced into the audit query as the DECIMAL scale, so it must hold a whole number; "2"
-        /// gives DECIMAL(12,2).
-        /// </summary>
-        private string pdc;
-        /// <summary>
-        /// Cell index into g3's current row that supplies the account name for the Excel
-        /// transaction details.
-        /// </summary>
-        private short ac;
-
         /// <summary>
         /// Builds the transaction details PDF from g33 with the company letterhead, writes it to
         /// the printing media folder and opens it.

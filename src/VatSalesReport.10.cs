@@ -21,7 +21,7 @@ namespace Welsaren
     /// Report form with the HSN-wise (g4), cess (g5) and work invoice (g6) grids. Each PDF button
     /// writes an A3 document into the printingMedia folder and opens it.
     /// </summary>
-    public class VatSalesReport : Form
+    public partial class VatSalesReport : Form
     {
         const int en = 1;
         Button btnSendMail;
@@ -40,8 +40,6 @@ namespace Welsaren
         SqlCommand cmdT;
         ToolStripProgressBar mainPgbar;
         int sl4;
-        string fmtStr, fmtStr2;
-        int nv4;
         /// <summary>
         /// Writes the HSN grid to a PDF. A heading table is followed by a data table ending in a
         /// grand total row, and the file is then opened.

@@ -13,8 +13,6 @@ using System.Drawing.Printing;
 using System.Net.Mail;
 using System.Globalization;
 using SysPath = System.IO.Path;
-using Shell32;
-using WebCam_Capture;
 using System.Diagnostics;
 namespace Welsaren
 {

@@ -8,6 +8,7 @@ using System.Data.SqlClient;
 using System.Drawing.Printing;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
+using Font = System.Drawing.Font;
 
 namespace Welsaren
 {

@@ -167,12 +167,12 @@ namespace Welsaren
                     // character, so "ABC" gives "%B". vegChar must then have at least two
                     // characters.
                     cmdR.Parameters.Add("@pVegChar", SqlDbType.Char, 2).Value = (vegChar.Equals("") == true) ? "NA" : "%" + vegChar.Substring(vegChar.Length - 2, 1);
-                    for (pos = 0; pos < ds.Tables[0].Rows.Count; pos++)
+                    for (int bill = 0; bill < ds.Tables[0].Rows.Count; bill++)
                     {
-                        dr = ds.Tables[0].Rows[pos];
+                        dr = ds.Tables[0].Rows[bill];
                         srcId = dr["srcId"].ToString();
                         listItem++;
-                        gr = g1.Rows[listItem]; gr.Cells[0].Value = (pos + 1).ToString();
+                        gr = g1.Rows[listItem]; gr.Cells[0].Value = (bill + 1).ToString();
                         gr.Cells[1].Value = dr["entryNo"].ToString();
                         gr.Cells[2].Value = dr["date"].ToString();
                         gr.Cells[3].Value = dr["saleTo"].ToString();
@@ -433,15 +433,15 @@ namespace Welsaren
                 cmdR.Parameters.Add("@pInterState", SqlDbType.TinyInt);
                 listItem = -1;
                 cmdR.Parameters.Add("@pVegChar", SqlDbType.Char, 2).Value = (vegChar.Equals("") == true) ? "NA" : "%" + vegChar.Substring(vegChar.Length - 2, 1);
-                for (pos = 0; pos < ds.Tables[0].Rows.Count; pos++)
+                for (int bill = 0; bill < ds.Tables[0].Rows.Count; bill++)
                 {
-                    dr = ds.Tables[0].Rows[pos];
+                    dr = ds.Tables[0].Rows[bill];
                     srcId = dr["srcId"].ToString();
                     listItem++;
                     gr = g1.Rows[listItem];
 		    parFlag = true;
 		    mainPgbar.Value = 100 + listItem;
-                    gr.Cells[0].Value = (pos + 1).ToString();
+                    gr.Cells[0].Value = (bill + 1).ToString();
                     gr.Cells[1].Value = dr["entryNo"].ToString();
                     gr.Cells[2].Value = dr["date"].ToString();
                     gr.Cells[3].Value = dr["Purchasefrom"].ToString();

@@ -8,7 +8,6 @@ using iTextSharp.text.pdf;
 using iTextSharp.text.exceptions;
 using CDO;
 using ADODB;
-using Shell32;
 using ExcelLibrary.SpreadSheet;
 using ExcelLibrary.BinaryFileFormat;
 using Microsoft.Win32;

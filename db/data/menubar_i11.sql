@@ -1,0 +1,16 @@
+-- The menu rows of issue 11's reports, as the upgrade steps write them into menubarParent, here put straight into
+-- menubar: the tax registers (VatSalesReport) for sales, purchases and their returns (a Tag without "sale" is the
+-- purchase side, one with "return" the return side) and the transaction summary. The step that adds
+-- menubar.permissionId takes each row's permission from the largest number below 60 in its formName, so these rows
+-- name SALES (3), PURCHASES (2) and ACCOUNTS (12) rather than 615 and 36.
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Taxes Report','Sales Register',30741,'Sales Tax Register;VatSalesReport;3;sale',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Taxes Report','Sales Return Register',30742,'Sales Return Register[Bill Wise];VatSalesReport;3;salereturn',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Taxes Report','Purchase Register',30743,'Purchases Tax Register;VatSalesReport;2;purchase',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Taxes Report','Purchase Return Register',30744,'Purchases Returns Register;VatSalesReport;2;purreturn',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Voucher Entries','Transaction Summary',12631,'Transaction Summary;TransactionSummary;12;menu',0,0)
+GO
+-- The multi-item quantity reports (ItemMultiWiseReport): a Tag with "sales" lists customers and sales, any other
+-- suppliers and purchases.
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Stock Reports','Sales [Multi Item]',10741,'Sales [Multi Item Quantity Wise Report];ItemMultiWiseReport;3;sales',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Stock Reports','Purchases [Multi Item]',10742,'Purchases [Multi Item Quantity Wise Report];ItemMultiWiseReport;2;purchase',0,0)
+GO

@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static Welsaren.Tests.Screens;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// The transaction summary (TransactionSummary) from its menu row: the edit-history audit lists
+    /// the edits of the chosen days by whom and when, none for a period that ends before it starts.
+    /// </summary>
+    public class TransactionSummaryTests : IClassFixture<StartFixture>
+    {
+        StartFixture start;
+        static readonly int run = new Random().Next(100, 999);
+
+        public TransactionSummaryTests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        /// <summary>An edit of a bill by a user of its own, at the given time.</summary>
+        static void edit(DateTime when, string entryNo, string userId)
+        {
+            scalar("insert into transEditHistory(srcId,fpage,entryNo,entryNo2,pamount,camount,fedit,userId,lmydateId,fdate) values(0,'RSB',@p0,'NA',120,100,1,@p1,@p2,'NA')",
+                entryNo, int.Parse(userId), int.Parse(CModule.dateTimeId(when.ToString("dd-MM-yyyy HH:mm"))));
+        }
+
+        static List<string> audit(DateTime from, DateTime to)
+        {
+            List<string> listed = new List<string>();
+            withScreen("Transaction Summary;TransactionSummary;12;menu", listed, screen =>
+            {
+                TabControl tabs = get<TabControl>(screen, "tabControl1");
+                tabs.SelectedTab = get<TabPage>(screen, "tabPage5");
+                get<DateTimePicker>(screen, "dtpFrom5").Value = from;
+                get<DateTimePicker>(screen, "dtpTo5").Value = to;
+                call(screen, "btnSearch5_Click", get<Button>(screen, "btnSearch5"));
+                foreach (DataGridViewRow r in get<DataGridView>(screen, "g5").Rows)
+                    if (!r.IsNewRow) listed.Add(string.Join(";", r.Cells[2].Value, r.Cells[4].Value, r.Cells[5].Value, r.Cells[7].Value, r.Cells[8].Value, r.Cells[9].Value));
+            });
+            return listed;
+        }
+
+        [Fact]
+        public void TheEditHistoryListsTheEditsOfTheChosenDays()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string no = "AU" + run;
+            scalar("insert into employees(employee,employeeNo,designationId,slNo,statusId,lastName,payroll) values(@p0,@p1,1,1,2,'NA','Y')", "AUDITED " + run, no);
+            string empId = scalar("select employeeId from employees where employeeNo=@p0", no);
+            scalar("insert into users(usar,pazword,accId) values(@p0,'NA',@p1)", "audit" + run, int.Parse(empId));
+            string userId = scalar("select userId from users where usar=@p0", "audit" + run);
+            DateTime day = new DateTime(2012, 1 + run % 12, 10);
+            edit(day.AddHours(9).AddMinutes(30), "E" + run + "A", userId);
+            edit(day.AddDays(3).AddHours(17), "E" + run + "B", userId);
+            List<string> listed = audit(day, day.AddDays(1)).Where(s => s.Contains("E" + run)).ToList();
+            Assert.Equal(new[] { "E" + run + "A;120.00;100.00;Edit;AUDITED " + run + ";" + day.ToString("dd/MM/yy") + "@09:30" }, listed);
+            Assert.DoesNotContain(audit(day.AddDays(4), day), s => s.Contains("E" + run));
+        }
+    }
+}

@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static Welsaren.Tests.Screens;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// The tax registers (VatSalesReport) from their menu rows: the sales register lists the bills
+    /// of the chosen month by tax rate with totals that match the bills and writes its PDF and
+    /// Excel files; a period whose end comes before its start lists no bill.
+    /// </summary>
+    public class VatSalesReportTests : IClassFixture<StartFixture>
+    {
+        StartFixture start;
+        static readonly int run = new Random().Next(100, 999);
+
+        public VatSalesReportTests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        /// <summary>
+        /// Two sales bills of a month of 2011, as the sales save leaves them: bill 1 sells 2 x 100
+        /// at 5% (tax 10) and 1 x 50 at 18% (tax 9), bill 2 sells 1 x 100 at 5% (tax 5).
+        /// </summary>
+        static void twoBills(DateTime day)
+        {
+            string code = "V" + run;
+            scalar("insert into commodities(commodity,code,inventory) values(@p0,@p1,'Y')", "TAX TEST " + code, code.Substring(0, 3));
+            string cyId = scalar("select cyId from commodities where commodity=@p0", "TAX TEST " + code);
+            int[] prod = new int[2];
+            for (int k = 0; k < 2; k++)
+            {
+                scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p2,0)", int.Parse(cyId), "GROUP " + code + (k == 0 ? "A" : "B"), code + k);
+                string igId = scalar("select igId from itemsGroup where igCode=@p0", code + k);
+                prod[k] = run * 10 + k + 800000;
+                scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,1,@p1,@p2,1,1,5,6)", prod[k], "TAXED " + code + (k == 0 ? "A" : "B"), int.Parse(igId));
+            }
+            for (int b = 0; b < 2; b++)
+            {
+                int srcId = run * 10 + b + 800000;
+                scalar("insert into salesMaster(srcId,accId,entryNo,cancel,salesdate,account,locationId,patientId,amount,wSale,dpNo) values(@p0,1,@p1,0,@p2,1,1,0,@p3,'N',@p0)",
+                    srcId, "TX" + run + b, day.AddDays(b * 10), b == 0 ? 269 : 105);
+                scalar("insert into salesSub(srcId,prodId,quantity,rate,discountRs,taxRs,taxRate,utt,account,locationId) values(@p0,@p1,@p2,100,0,@p3,5,'R',1,1)",
+                    srcId, prod[0], b == 0 ? 2 : 1, b == 0 ? 10 : 5);
+                if (b == 0)
+                    scalar("insert into salesSub(srcId,prodId,quantity,rate,discountRs,taxRs,taxRate,utt,account,locationId) values(@p0,@p1,1,50,0,9,18,'R',1,1)", srcId, prod[1]);
+            }
+        }
+
+        [Fact]
+        public void TheSalesRegisterShowsTheMonthsBillsWithTheirTotalsAndWritesItsFiles()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            DateTime day = new DateTime(2011, 2 + run % 9, 3);
+            twoBills(day);
+            DateTime began = DateTime.Now.AddSeconds(-2);
+            withScreen("Sales Tax Register;VatSalesReport;3;sale", boxes, screen =>
+            {
+                get<DateTimePicker>(screen, "dtpFrom").Value = day.AddDays(-2);
+                get<DateTimePicker>(screen, "dtpTo").Value = day.AddDays(20);
+                call(screen, "btnSalesSearch_Click", get<Button>(screen, "btnSalesSearch"));
+                DataGridView g1 = get<DataGridView>(screen, "g1");
+                Assert.Equal("5% Sale", g1.Columns[6].HeaderText);
+                Assert.Equal("18% Sale", g1.Columns[8].HeaderText);
+                Assert.Equal("Total-Sale", g1.Columns[10].HeaderText);
+                Assert.Equal(new[] { "TX" + run + "0", "200.00", "10.00", "50.00", "9.00", "250.00", "19.00", "269.00" },
+                    new[] { 1, 6, 7, 8, 9, 10, 11, 12 }.Select(c => g1.Rows[0].Cells[c].Value.ToString()));
+                Assert.Equal("TX" + run + "1", g1.Rows[1].Cells[1].Value.ToString());
+                DataGridViewRow total = g1.Rows[g1.RowCount - 2];
+                Assert.Equal("GRAND TOTAL", total.Cells[3].Value.ToString());
+                Assert.Equal(new[] { "300.00", "15.00", "50.00", "9.00", "350.00", "24.00", "374.00" },
+                    new[] { 6, 7, 8, 9, 10, 11, 12 }.Select(c => total.Cells[c].Value.ToString()));
+                call(screen, "btnPrint_Click", get<Button>(screen, "btnPdf"));
+                call(screen, "btnExporttoExcel_Click", get<Button>(screen, "btnExcel"));
+            });
+            Assert.True(File.GetLastWriteTime("/tmp/Sales Tax Report.xls") > began, string.Join("|", boxes));
+            Assert.True(File.GetLastWriteTime("/tmp/Sales Tax Report.pdf") > began, string.Join("|", boxes));
+        }
+
+        [Fact]
+        public void APeriodEndingBeforeItStartsListsNoBill()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            withScreen("Sales Tax Register;VatSalesReport;3;sale", boxes, screen =>
+            {
+                get<DateTimePicker>(screen, "dtpFrom").Value = new DateTime(2011, 12, 31);
+                get<DateTimePicker>(screen, "dtpTo").Value = new DateTime(2011, 1, 1);
+                call(screen, "btnSalesSearch_Click", get<Button>(screen, "btnSalesSearch"));
+                DataGridView g1 = get<DataGridView>(screen, "g1");
+                Assert.All(g1.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow), r => Assert.Equal("", (r.Cells[1].Value ?? "").ToString()));
+            });
+        }
+    }
+}
