@@ -6,17 +6,15 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Diagnostics;
 using System.Net.Mail;
-using Shell32;
 using System.Globalization;
 using ADODB;
-using WebCam_Capture;
 using iTextSharp.text.pdf;
 using iTextSharp.text;
 using Font = iTextSharp.text.Font;
 
 namespace Welsaren
 {
-    public class SuppliersPayment : System.Windows.Forms.Form
+    public partial class SuppliersPayment : System.Windows.Forms.Form
     {
         private System.Windows.Forms.TextBox txtEntryNo;
         private System.Windows.Forms.DateTimePicker dtpDate;

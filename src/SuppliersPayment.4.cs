@@ -10,12 +10,9 @@ using System.Globalization;
 using System.Threading;
 using System.Management;
 using ADODB;
-using WebCam_Capture;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using iTextSharp.text.pdf.parser;
 using ExcelLibrary;
-using Shell32;
 
 
 namespace Welsaren

@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Xunit;
+using static Welsaren.Tests.Screens;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// A supplier's ledger on the payment screen (SuppliersPayment, Tag "sup") and in the main
+    /// ledger (LedgerReport), each opened from its menu row: a purchase of 500.00 credited to the
+    /// supplier and a payment of 200.00 debited show with the 300.00 left payable.
+    /// </summary>
+    [Collection("Start")]
+    public class SuppliersPaymentTests
+    {
+        StartFixture start;
+        static readonly string run = (DateTime.Now.Ticks / 10000 % 1000000).ToString();
+
+        public SuppliersPaymentTests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        static string account(string name)
+        {
+            scalar("insert into accounts(account,catId) values(@p0,1)", name);
+            return scalar("select accId from accounts where account=@p0", name);
+        }
+
+        /// <summary>A journal entry of today, as the purchase and payment screens post them.</summary>
+        static void entry(string entryNo, string debitAccId, string creditAccId, int amount)
+        {
+            scalar("insert into sources(entryNo,fdate,locationId,entryNo2,tt,currencyId) values(@p0,@p1,1,'NA','T',0)", entryNo, CModule.systemDate.Date);
+            string srcId = scalar("select max(srcId) from sources where entryNo=@p0", entryNo);
+            scalar("insert into journal(debitAccId,creditAccId,srcId,amount,slNo,usarId,locationId,otherAccId,account,lmyDateId,firmId,subFirmId) values(@p0,@p1,@p2,@p3,1,1,1,0,1,0,1,0)",
+                int.Parse(debitAccId), int.Parse(creditAccId), int.Parse(srcId), amount);
+        }
+
+        [Fact]
+        public void ASuppliersLedgerShowsItsPurchaseAndPayment()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string name = "LEDGER SUPPLIER " + run;
+            string accId = account(name), purchases = account("PURCHASES " + run), cash = account("CASH " + run);
+            scalar("insert into customers(customer,accId,csb,custNo,phone,adress,placeId,mobile,remarks) values(@p0,@p1,'S',@p2,'NA','NA',0,'NA','NA')", name, int.Parse(accId), "L" + run);
+            entry("PI" + run, purchases, accId, 500);
+            entry("PV" + run, accId, cash, 200);
+            List<string> boxes = new List<string>();
+            withScreen("Payment to Suppliers/Creditors;SuppliersPayment;12;sup", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbParty8").Text = name;
+                call(screen, "btnSearch8_Click", get<Button>(screen, "btnSearch8"));
+                DataGridView g8 = get<DataGridView>(screen, "g8");
+                Assert.Equal(4, g8.RowCount);
+                Assert.Contains("PI" + run, g8.Rows[1].Cells[2].Value.ToString());
+                Assert.Equal("500.00", g8.Rows[1].Cells[4].Value);
+                Assert.Equal("200.00", g8.Rows[2].Cells[3].Value);
+                Assert.Equal("Balance Payable", get<DataGridView>(screen, "g82").Columns[2].HeaderText);
+                Assert.Equal("300.00", get<DataGridView>(screen, "g82").Columns[5].HeaderText);
+            });
+            withScreen("MAIN LEDGER;LedgerReport;12;menu", boxes, screen =>
+            {
+                call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
+                get<ComboBox>(screen, "cmbAccount").Text = name;
+                call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
+                DataGridView g1 = get<DataGridView>(screen, "g1");
+                Assert.Equal(3, g1.RowCount);
+                Assert.Equal("By PURCHASES " + run, g1.Rows[1].Cells[1].Value);
+                Assert.Equal("To CASH " + run, g1.Rows[2].Cells[1].Value);
+                Assert.Equal("Balance Payable 300.00", get<Label>(screen, "lblBalance").Text);
+            });
+            Assert.Equal(new List<string> { "Select an Account & Try Again.." }, boxes);
+        }
+    }
+}
