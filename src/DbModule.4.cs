@@ -53,9 +53,12 @@ namespace Welsaren
 
                     try
                     {
-                        // Sets the batch stock to the given value rather than adding to it.
-                        sQuery = "create proc update_current_stock_itemsbatchstock(@pBatchId int,@pStock float) as update itemsbatchstock set stocka=@pStock where batchId=@pBatchId;INSERT INTO registrytable values('procUpdateCurrentStockOk','1')";
+                        // Sets the batch stock to the given value rather than adding to it. The
+                        // marker goes in by itself: in the same batch it was part of the body.
+                        sQuery = "create proc update_current_stock_itemsbatchstock(@pBatchId int,@pStock float) as update itemsbatchstock set stocka=@pStock where batchId=@pBatchId";
                         cmdT.CommandText = sQuery;
+                        cmdT.ExecuteNonQuery();
+                        cmdT.CommandText = "INSERT INTO registrytable values('procUpdateCurrentStockOk','1')";
                         cmdT.ExecuteNonQuery();
                     }
                     catch (Exception ex)

@@ -563,6 +563,10 @@ namespace Welsaren
                         prodIdDbOK = configureDatabase14();
                         prodIdDbOK = configureDatabase15();
                         prodIdDbOK = configureDatabase16();
+                        // configureDatabase11's Pharma_11 step (chemical names, districts, services)
+                        // sets menubar.permissionId, which configureDatabase16 adds: its marker is
+                        // still missing then, so it runs once more here.
+                        prodIdDbOK = configureDatabase11();
                         prodIdDbOK = configureDatabase21();
                         prodIdDbOK = DbModule2.configureDatabase22();
                         prodIdDbOK = DbModule2.configureDatabase23();

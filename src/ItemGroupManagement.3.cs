@@ -183,7 +183,7 @@ namespace Welsaren
                 mainPgbar.Visible = false;
                 // A form Tag of "items" means the form returns a value. The saved name is handed
                 // back through Tag and the form closes instead of refreshing the list.
-                if (!this.Tag.Equals("items"))
+                if (!"items".Equals(this.Tag))
                 {
                     clearControls();
                     if (!searchActive)

@@ -174,9 +174,10 @@ namespace Welsaren
             try
             {
                 if (!valid()) return;
-                cmdT.CommandText = "insert into " + tableName + "(" + keyField + "," + mainField + "," + foreignKeyField + ") select " +
-                    "isnull(max(" + keyField + "),0)+1,@pMain,(select " + foreignKeyField + " from " + foreignKeyTable + " where " +
-                    foreignKeyMainField + "=@pForeign) from " + tableName;
+                // The key is an identity column, as in the first-commit two-field lists.
+                cmdT.CommandText = "insert into " + tableName + "(" + mainField + "," + foreignKeyField + ") select " +
+                    "@pMain,(select " + foreignKeyField + " from " + foreignKeyTable + " where " +
+                    foreignKeyMainField + "=@pForeign)";
                 cmdT.Parameters.Clear();
                 cmdT.Parameters.Add("@pMain", SqlDbType.VarChar).Value = txtMainField.Text.Trim();
                 cmdT.Parameters.Add("@pForeign", SqlDbType.VarChar).Value = cmbForeign.Text;

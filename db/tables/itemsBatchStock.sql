@@ -1,5 +1,5 @@
 CREATE TABLE itemsBatchStock(
-	batchId int,
+	batchId int IDENTITY(1,1),
 	batchNo VARCHAR(20),
 	stockA float,
 	sp1 FLOAT,

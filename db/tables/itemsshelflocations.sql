@@ -1,6 +1,6 @@
 CREATE TABLE itemsshelflocations(
 	locationId int,
-	shelflocationId int,
+	shelflocationId int IDENTITY(1,1),
 	shelfLocation varchar(100),
 	igId int,
 	prodId int)

@@ -288,6 +288,13 @@ BEGIN
     IF m IS NOT NULL AND m > (CASE WHEN called THEN lv ELSE lv - 1 END) THEN PERFORM setval(r.seq::regclass, m::bigint, true); END IF;
   END LOOP;
 END $f$;
+CREATE OR REPLACE FUNCTION tsql_identity_resync_cols(tbl text, cols text[]) RETURNS void LANGUAGE plpgsql VOLATILE AS $f$
+BEGIN
+  IF EXISTS (SELECT 1 FROM pg_attribute a WHERE a.attrelid = tbl::regclass AND a.attnum > 0 AND a.attidentity <> ''
+             AND lower(a.attname) IN (SELECT lower(x) FROM unnest(cols) x)) THEN
+    PERFORM tsql_identity_resync(tbl);
+  END IF;
+END $f$;
 CREATE OR REPLACE FUNCTION tsql_checkident(tbl text, n numeric) RETURNS void LANGUAGE plpgsql VOLATILE AS $f$
 DECLARE col name; seq text; called boolean; nxt bigint;
 BEGIN
