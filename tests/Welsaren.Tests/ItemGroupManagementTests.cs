@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
@@ -13,12 +15,17 @@ namespace Welsaren.Tests
     /// The category and brand names (ItemGroupManagement), opened from its brand names menu row:
     /// a tax schedule is added on its schedules tab, two brands are added under a group with that
     /// schedule chosen for each, one is edited and the other removed; a repeated name and a missing code are
-    /// refused with the screen's own messages.
+    /// refused with the screen's own messages. A category's chemical names are kept, searched by
+    /// content and by chemical and removed, an empty one refused; HSN code and rack are set for a
+    /// category on the bulk settings tab; the list is exported to Excel and PDF.
     /// </summary>
     public class ItemGroupManagementTests : IClassFixture<StartFixture>
     {
         StartFixture start;
         static readonly string run = new Random().Next(100, 999).ToString();
+
+        static readonly string group = "CAPSULES " + run, category = "CALPOL " + run, product = "CALPOL 650 " + run;
+        const string menuRow = "Add/Edit Brand Names;ItemGroupManagement;6;menu";
 
         public ItemGroupManagementTests(StartFixture fixture)
         {
@@ -101,6 +108,112 @@ namespace Welsaren.Tests
             Assert.Equal("0", scalar("select count(*) from itemsGroup where itemGroup=@p0", "ARISTO " + run));
             Assert.Contains("Category/Brand Name already exists " + name, boxes);
             Assert.Contains("Group Name/Category Name/Code/Tax Group Missing!", boxes);
+        }
+
+        /// <summary>A group with a category of this run and one product of it in stock at the login location.</summary>
+        static void categoryWithProduct()
+        {
+            if (scalar("select count(*) from commodities where commodity=@p0", group) != "0") return;
+            scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,@p1,0,'Y','N')", group, "K" + run);
+            scalar("insert into itemsGroup(cyId,itemGroup,igCode,bhMust,discount,lastItemId,medical,taxOnMrp,mrpSale) select cyId,@p0,@p1,'N',0,1,1,0,0 from commodities where commodity=@p2", category, "C" + run, group);
+            scalar("insert into units(unit,upn,nunit) values(@p0,@p0,'')", "NOS" + run);
+            scalar("insert into itemsMaster(itemId,item,igId,unitId,ruRatio,pr,mwp,sp1,sp2,sp3,discount,medical,makerId,hsnCode) select 1,@p0,ig.igId,u.unitId,1,8,12,10,10,10,0,1,0,'NA' from itemsGroup ig,units u where ig.itemGroup=@p1 and u.unit=@p2", product, category, "NOS" + run);
+            string prodId = scalar("select prodId from itemsMaster where item=@p0", product);
+            scalar("insert into itemsSub(prodId,unitId,mrp,sp1,sp2,sp3,discount,partNo) select prodId,unitId,12,10,10,10,0,'NA' from itemsMaster where prodId=@p0", prodId);
+            scalar("insert into itemsStock(prodId,locationId,opStockA,opStock,stockA,stock,reorder,shelflocationId) values(@p0,@p1,0,0,7,0,0,0)", prodId, DbModule.loginLocationId);
+        }
+
+        static void clickRow(Form screen, string grid, int column, string value)
+        {
+            DataGridView g = get<DataGridView>(screen, grid);
+            DataGridViewRow row = g.Rows.Cast<DataGridViewRow>().First(r => !r.IsNewRow && (r.Cells[column].Value ?? "").ToString() == value);
+            g.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            call(screen, grid + "_CellClick", g, new DataGridViewCellEventArgs(g.CurrentCell.ColumnIndex, row.Index));
+        }
+
+        static void type(Form screen, string box, string text)
+        {
+            Control t = get<Control>(screen, box);
+            t.Text = text;
+            invoke(t, "OnKeyUp", new KeyEventArgs(Keys.End));
+            invoke(t, "OnLeave", EventArgs.Empty);
+        }
+
+        [Fact]
+        public void ChemicalNamesAreKeptSearchedByContentAndRemoved()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            categoryWithProduct();
+            List<string> boxes = new List<string>();
+            Screens.withScreen(menuRow, boxes, screen =>
+            {
+                get<TextBox>(screen, "txtItemGroup3").Text = category;
+                call(screen, "btnSearch3_Click", get<Button>(screen, "btnSearch3"));
+                clickRow(screen, "g3", 2, category);
+                get<TextBox>(screen, "txtChemicals").Text = "PARACETAMOL " + run;
+                get<TextBox>(screen, "txtContents").Text = "PARACETAMOL 650MG " + run;
+                call(screen, "btnOk_Click", get<Button>(screen, "btnOk"));
+                Assert.Equal("PARACETAMOL 650MG " + run, scalar("select cn.fcontent from chemicalNames cn join itemsGroup ig on cn.igId=ig.igId where ig.itemGroup=@p0", category));
+
+                get<TextBox>(screen, "txtContents2").Text = "650MG " + run;
+                call(screen, "btnChemicalSearch_Click", get<Button>(screen, "btnSearch2"));
+                DataGridView g32 = get<DataGridView>(screen, "g32");
+                Assert.Equal(new[] { product }, g32.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[3].Value.ToString()).ToArray());
+                get<TextBox>(screen, "txtChemicals2").Text = "CETAMOL " + run;
+                call(screen, "btnChemicalSearch_Click", get<Button>(screen, "btnChemicalSearch"));
+                Assert.Single(get<DataGridView>(screen, "g32").Rows.Cast<DataGridViewRow>());
+
+                clickRow(screen, "g3", 2, category);
+                get<TextBox>(screen, "txtChemicals").Text = "";
+                get<TextBox>(screen, "txtContents").Text = " ";
+                call(screen, "btnOk_Click", get<Button>(screen, "btnOk"));
+                call(screen, "btnRemove_Click", get<Button>(screen, "btnRemove"));
+            });
+            Assert.Equal("0", scalar("select count(*) from chemicalNames cn join itemsGroup ig on cn.igId=ig.igId where ig.itemGroup=@p0", category));
+            Assert.Contains("Check compulsory entries.. [NA not Editable/Removable]", boxes);
+        }
+
+        [Fact]
+        public void HsnAndRackAreSetForACategory()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            categoryWithProduct();
+            scalar("insert into hsnCodes(hsnCode) values(@p0)", "3004" + run);
+            List<string> boxes = new List<string>();
+            Screens.withScreen(menuRow, boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbCommodity5").Text = group;
+                clickRow(screen, "g5", 2, category);
+                type(screen, "txtHsnCode5", "3004" + run);
+                type(screen, "txtRackNo5", "RK" + run);
+                call(screen, "btnOk5_Click", get<Button>(screen, "btnOk5"));
+            });
+            Assert.Equal("3004" + run, scalar("select h.hsnCode from itemsGroup ig join hsnCodes h on ig.hsnId=h.hsnId where ig.itemGroup=@p0", category));
+            Assert.Equal("RK" + run, scalar("select sl.shelfLocation from itemsStock ik join itemsMaster im on ik.prodId=im.prodId join itemsShelfLocations sl on ik.shelflocationId=sl.shelflocationId where im.item=@p0", product));
+            Assert.Contains(boxes, b => b.StartsWith("OK, Saved..[1 HSN Entries, 1 Rack Entries"));
+        }
+
+        [Fact]
+        public void TheCategoriesAreExportedToExcelAndPdf()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            categoryWithProduct();
+            string media = ConfigurationManager.AppSettings["printingMedia"];
+            string xls = media + "Category List" + CModule.systemDate.ToString("ddMMyyyy") + ".xls", pdf = media + "ItemsGroup.pdf";
+            File.Delete(xls);
+            File.Delete(pdf);
+            List<string> boxes = new List<string>();
+            Screens.withScreen(menuRow, boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbCommodity").Text = group;
+                call(screen, "cmdExcel_Click", get<Button>(screen, "cmdExcel"));
+                call(screen, "button1_Click", get<Button>(screen, "button1"));
+            });
+            Assert.True(new FileInfo(xls).Length > 0);
+            Assert.Equal("%PDF", File.ReadAllText(pdf).Substring(0, 4));
+            // Both files are written; Mono then starts no viewer for them (Process.Start of a
+            // document answers "Access denied"), which each export reports as it reports a drive error.
+            Assert.All(boxes, b => Assert.StartsWith("Access denied", b));
         }
     }
 }
