@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data;
 using System.Data.SqlTypes;
-using WebCam_Capture;
-using ExcelLibrary.compoundfile;
 using ExcelLibrary.SpreadSheet;
 
 namespace Welsaren

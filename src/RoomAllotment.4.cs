@@ -9,7 +9,6 @@ namespace Welsaren
     using System.Data.SqlClient;
     using System.Windows.Forms;
 
-    using WelsaRen.Report;
 
     #endregion Using Directives
 
@@ -160,15 +159,15 @@ namespace Welsaren
                     // The last grid row is the new-row placeholder and is excluded. A patient may
                     // hold one occupied bed of each kind (treatment and non-treatment), but not
                     // two of the same kind.
-                    if (dgv.RowCount > 1)
+                    if (g1.RowCount > 1)
                     {
                         // On edit woborandload keeps its default "Y", and the check below and the
                         // brOption choice use it.
                         woborandload = roomtreatment;
-                        for (int ri = 0; ri < dgv.RowCount - 1; ri++)
+                        for (int ri = 0; ri < g1.RowCount - 1; ri++)
                         {
-                            dr = dgv.Rows[ri];
-                            if (dr.Cells[treatmentColIndex].Value.ToString().Equals(woborandload) && dr.Cells[vacantColIndex].Value.ToString().Equals("N"))
+                            dr = g1.Rows[ri];
+                            if (dr.Cells[tm].Value.ToString().Equals(woborandload) && dr.Cells[vd].Value.ToString().Equals("N"))
                             {
                                 errors = (woborandload.Equals("Y") ? "Treatment" : "Non-Treatment") + " Room/Bed Already alloted to this patient. [To check this Run IP Register, type Patient# & Search, see Occupied in RED Color]";
                                 MessageBox.Show(errors, "[New Allotment] before Vacating!", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -416,10 +415,10 @@ namespace Welsaren
                         // either 0 or 1.
                         if (woborandload.Equals("N"))
                         {
-                            for (int rti = 0; rti < dgv.RowCount - 1; rti++)
+                            for (int rti = 0; rti < g1.RowCount - 1; rti++)
                             {
-                                dr = dgv.Rows[rti];
-                                if (dr.Cells[treatmentColIndex].Value.ToString().Equals("Y") && dr.Cells[vacantColIndex].Value.ToString().Equals("N"))
+                                dr = g1.Rows[rti];
+                                if (dr.Cells[tm].Value.ToString().Equals("Y") && dr.Cells[vd].Value.ToString().Equals("N"))
                                 {
                                     wobantreatment++;
                                     break;

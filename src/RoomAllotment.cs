@@ -1,7 +1,6 @@
 using System.Data.SqlTypes;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using WelsaRen.databaseConnection;
 using System.Data.OleDb;
 
 using System.Data.SqlClient;

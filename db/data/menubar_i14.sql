@@ -16,3 +16,12 @@ INSERT INTO registryTable VALUES('yogaDeptId','91')
 INSERT INTO registryTable VALUES('refreshPatientListLabMints','0')
 INSERT INTO departments(deptId,department,divisionId,slNo) VALUES(91,'YOGA',0,91)
 GO
+-- Room allotment: the Tag "allotment" admits and allots, any other Tag opens it to vacate. Its
+-- print settings and the IP number counter of the office. (The patient statuses are no rows of
+-- db/: step roomstay2OK deletes those above 3 at the first start.)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','Room Allotment',11747,'Room Allotment;RoomAllotment;47;allotment',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','Room Vacating',11748,'Room Vacating;RoomAllotment;47;vacate',0,0)
+INSERT INTO registryTable VALUES('roomDeptPrintContinously','0')
+INSERT INTO registryTable VALUES('roomDeptWinPrintBill','1')
+INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('IPNo','IP0',1,'IP NO')
+GO

@@ -1,7 +1,7 @@
 CREATE TABLE bedRegister(
 	bedId smallint,
 	ipId int,
-	brId int,
+	brId int IDENTITY(1,1),
 	Vacated varchar(100),
 	bookingDate smalldatetime,
 	bookingTime varchar(5),

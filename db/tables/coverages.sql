@@ -1,4 +1,5 @@
 CREATE TABLE coverages(
 	cardNo varchar(100),
+	patientId int,
 	pmId int)
 GO

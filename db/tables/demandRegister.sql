@@ -1,5 +1,5 @@
 CREATE TABLE demandRegister(
-	drId int,
+	drId int IDENTITY(1,1),
 	refId int,
 	patientId int,
 	typeId smallint,

@@ -1,4 +1,4 @@
 CREATE TABLE patientStatus(
 	statusId int,
-	fstatus char(1))
+	fstatus varchar(50))
 GO

@@ -1,0 +1,2 @@
+CREATE PROCEDURE get_patientStatus_all AS SELECT statusId,fStatus FROM patientStatus ORDER BY statusId
+GO

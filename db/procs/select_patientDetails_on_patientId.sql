@@ -1,0 +1,3 @@
+CREATE PROCEDURE select_patientDetails_on_patientId(@pPatientId int) AS
+SELECT p.patientId,p.patientNo,p.patient,CONVERT(varchar,DATEDIFF(year,p.dob,GETDATE())) 'age',p.sex,p.guardian,p.mobileNo,p.adress,pl.place,c.city,cn.country,p.pin,r.relation,CONVERT(varchar,p.regDate,103) 'regDate',em.employee,p.doctorId,cT.category,ps.fstatus FROM patients p LEFT JOIN relations r ON p.relationId=r.relationId LEFT JOIN cities c ON p.cityId=c.cityId LEFT JOIN countries cn ON p.countryId=cn.countryId LEFT JOIN places pl ON p.placeId=pl.placeId LEFT JOIN categories cT ON p.categoryId=cT.categoryId LEFT JOIN employees em ON em.employeeId=p.doctorId LEFT JOIN patientStatus ps ON p.statusId=ps.statusId WHERE p.patientId=@pPatientId
+GO
