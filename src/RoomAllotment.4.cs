@@ -390,7 +390,7 @@ namespace Welsaren
                     #region Update Beds Register
                     cmdW.CommandText = "add_edit_bedRegister";
                     cmdW.Parameters.Clear();
-                    cmdW.Parameters.Add("@pBrId", SqlDbType.Int).Value = clickedId;
+                    cmdW.Parameters.Add("@pBrId", SqlDbType.Int).Value = (sender == btnAdd ? 0 : clickedId);
                     cmdW.Parameters.Add("@pBedNo", SqlDbType.Int).Value = IpId;
                     cmdW.Parameters.Add("@pRoomNo", SqlDbType.VarChar).Value = this.cmbRoomNo.Text;
                     cmdW.Parameters.Add("@pBlock", SqlDbType.VarChar).Value = this.cmbBlock.Text;

@@ -160,8 +160,8 @@ namespace Welsaren
 
         private void btnVacate_Click(object sender, EventArgs e)
         {
-            // When the bed list is disabled, bed number 1 is sent to update_beds.
-            string bNo = cmbBedNo.Enabled ? cmbBedNo.Text : "1";
+            // The bed of the clicked stay, which g1_CellClick put in the bed list.
+            string bNo = cmbBedNo.Text;
 
             string patientId = "0";
             string str="";
