@@ -14,7 +14,6 @@ namespace Welsaren
     using System.Globalization;
     using System.IO;
     using System.Windows.Forms;
-    using WebCam_Capture;
 
     public partial class EmployeeDoctors1 : Form
     {
@@ -355,7 +354,7 @@ namespace Welsaren
                 this.cmdW.Parameters.Add("@pValidVisits", System.Data.SqlDbType.Int).Value = num2;
                 this.cmdW.Parameters.Add("@pReconsultationFee", System.Data.SqlDbType.Float).Value = num5;
                 this.cmdW.Parameters.Add("@pVisitFee", System.Data.SqlDbType.Float).Value = num6;
-                this.cmdW.Parameters.Add("@pOpDays", System.Data.SqlDbType.VarChar).Value = this.txtOpDays;
+                this.cmdW.Parameters.Add("@pOpDays", System.Data.SqlDbType.VarChar).Value = this.txtOpDays.Text;
                 this.cmdW.ExecuteNonQuery();
             }
             catch (Exception)

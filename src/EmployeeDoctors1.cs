@@ -296,7 +296,7 @@ namespace Welsaren
             // Tag must be set before the form loads. A null Tag throws here, and this line is
             // outside the try blocks. Any Tag that contains "letterpad", in any letter case,
             // disables the second control panel.
-            this.gpbControlPanel2.Enabled = this.Tag.ToString().ToLower().Contains("letterpad") ? false : true;
+            this.gpbControlPanel2.Enabled = (this.Tag ?? "").ToString().ToLower().Contains("letterpad") ? false : true;
             lblHelp.Text = "Click Emp# in the List,  then Select Department [General Medicine/ENT etc],  type Consultation Details[optional]. Finally Click Edit..";
             label2.Text = "Doctors added in Medical Department only appears in this list.     How To Add Doctors into Medical Department?  --> See Help";
          

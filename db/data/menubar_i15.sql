@@ -18,3 +18,8 @@ INSERT INTO deletions(tableName,ids,foreignTable,msgs) VALUES('policyMaster','pm
 -- The evaluation's default department: 0 is none, which leaves its department list on
 -- '-Select One-' (without the row its Load stopped before it made the chart's bars).
 INSERT INTO registryTable VALUES('dfMedicalDeptId','0')
+-- The doctors' consultation terms, case sheets and letter pad (EmployeeDoctors1); under the Tag
+-- "letterpad" its terms panel is closed and only the other tabs work.
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Masters','Doctors Fee',23530,'Doctors Consultation Fee;EmployeeDoctors1;33;menu',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Masters','Doctors Letter Pad',23540,'Doctors Letter Pad;EmployeeDoctors1;33;letterpad',0,0)
+GO

@@ -1,5 +1,5 @@
 CREATE TABLE doctors(
-	doctorId smallint IDENTITY(1,1),
+	doctorId smallint,
 	categoryId smallint,
 	opDays VARCHAR(200),
 	Wef smalldatetime,
@@ -11,5 +11,5 @@ CREATE TABLE doctors(
 	validDays TINYINT,
 	validVisits TINYINT,
 	visitFee FLOAT,
-	cfId int)
+	cfId int IDENTITY(1,1))
 GO

@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static Welsaren.Tests.Screens;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// The doctors' consultation terms (EmployeeDoctors1), opened from its menu row: a doctor's fee
+    /// is set with his department, listed, and changed by Edit; opened with no Tag, as the help
+    /// centre opens it, it loads; terms without a department are refused.
+    /// </summary>
+    [Collection("Start")]
+    public class EmployeeDoctors1Tests
+    {
+        StartFixture start;
+
+        public EmployeeDoctors1Tests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        /// <summary>A doctor (employee of designation DOCTOR) and a department; names end with the tag.</summary>
+        static string seed()
+        {
+            string t = (DateTime.Now.Ticks / 10000 % 10000000).ToString();
+            if (scalar("select count(*) from designations where designation='DOCTOR'") == "0")
+                value("insert into designations(designation,acronym) values('DOCTOR','DR')");
+            value("insert into employees(employee,employeeNo,deptId,firmId,designationId) select @p0,@p1,0,1,designationId from designations where designation='DOCTOR'", "DR " + t, "E" + t);
+            value("insert into categories(category) values(@p0)", "ENT " + t);
+            return t;
+        }
+
+        static void search(Form f, string t)
+        {
+            get<TextBox>(f, "txtEmpNo").Text = "E" + t;
+            call(f, "btnSearch_Click", get<Button>(f, "btnSearch"));
+        }
+
+        static string fee(string t)
+        {
+            return scalar("select d.consultationFee from doctors d join employees e on d.doctorId=e.employeeId where e.employeeNo=@p0", "E" + t);
+        }
+
+        [Fact]
+        public void ADoctorsFeeIsSetListedAndChanged()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            List<string> boxes = new List<string>();
+            withScreen(scalar("select formName from menubar where formName like '%;EmployeeDoctors1;%;menu'"), boxes, f =>
+            {
+                search(f, t);
+                Assert.Equal("DR " + t, get<Label>(f, "lblDoctor").Text);
+                get<ComboBox>(f, "cmbCategory").Text = "ENT " + t;
+                get<TextBox>(f, "txtConsultingFee").Text = "300";
+                get<TextBox>(f, "txtOpDays").Text = "MON-FRI";
+                call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
+                Assert.Contains("OK..", boxes);
+                Assert.Equal("300", fee(t));
+                Assert.Equal("2", scalar("select count(*) from doctors2 d join employees e on d.doctorId=e.employeeId where e.employeeNo=@p0", "E" + t));
+
+                DataGridView g1 = get<DataGridView>(f, "g1");
+                int row = Enumerable.Range(0, g1.RowCount - 1).First(r => g1.Rows[r].Cells[2].Value.ToString() == "E" + t);
+                Assert.Equal("300.00", g1.Rows[row].Cells[6].Value.ToString());
+                Assert.Equal("ENT " + t, g1.Rows[row].Cells[15].Value.ToString());
+                g1.CurrentCell = g1.Rows[row].Cells[0];
+                call(f, "g1_CellClick", g1, new DataGridViewCellEventArgs(0, row));
+                get<TextBox>(f, "txtConsultingFee").Text = "350";
+                get<Button>(f, "btnEdit").PerformClick();
+                Assert.Equal("350", fee(t));
+                Assert.Equal("MON-FRI", scalar("select d.opDays from doctors d join employees e on d.doctorId=e.employeeId where e.employeeNo=@p0", "E" + t));
+            });
+        }
+
+        [Fact]
+        public void OpenedWithoutTagItLoadsAndTermsWithoutDepartmentAreRefused()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            List<string> boxes = answering(() =>
+            {
+                using (EmployeeDoctors1 f = new EmployeeDoctors1())
+                {
+                    f.Show();
+                    Assert.True(get<GroupBox>(f, "gpbControlPanel2").Enabled);
+                    Assert.StartsWith("Click Emp#", get<Label>(f, "lblHelp").Text);
+                    search(f, t);
+                    get<TextBox>(f, "txtConsultingFee").Text = "300";
+                    call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
+                }
+            });
+            Assert.Contains("Department Missing!", boxes);
+            Assert.Null(fee(t));
+        }
+    }
+}
