@@ -310,7 +310,7 @@ namespace Welsaren
 					s = int.Parse(cmdR.ExecuteScalar().ToString());
 					if(s > 0)
 					{
-						RoomAllotment2 f = new RoomAllotment2();
+						RoomAllotment f = new RoomAllotment();
 						notAuthorised = false;
 						f.Tag = "allotmentInner";
 						f.ShowDialog();
@@ -544,7 +544,7 @@ namespace Welsaren
 					s = int.Parse(cmdR.ExecuteScalar().ToString());
 					if(s > 0)
 					{
-						RoomAllotment2 f = new RoomAllotment2();
+						RoomAllotment f = new RoomAllotment();
 						notAuthorised = false;
 						f.Tag = "allotmentInner";
 						f.ShowDialog();

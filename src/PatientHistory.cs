@@ -1001,7 +1001,7 @@ namespace Welsaren
 
                     // Tag fields, ';'-separated: courseInHospInner, patient number, name, token
                     // date, doctor.
-                    new RoomAllotment2() { Tag = "courseInHospInner;" + patientNo + ";" + patientName + ";" + tregDate + ";" + tDoctor }.ShowDialog();
+                    new RoomAllotment() { Tag = "courseInHospInner;" + patientNo + ";" + patientName + ";" + tregDate + ";" + tDoctor }.ShowDialog();
                 }
                 else if (g1.CurrentRow.Cells[2].Value.ToString() == "labId")
                 {
