@@ -520,6 +520,14 @@ namespace SqlServerStandIn.Engine
 
         public string TempTableName(string name) => "tmp_" + id + "_" + name.TrimStart('#').ToLowerInvariant();
 
+        public string ColumnType(string table, string column)
+        {
+            using var c = new NpgsqlCommand("SELECT format_type(atttypid, NULL) FROM pg_attribute WHERE attrelid = to_regclass($1) AND attname = $2 AND attnum > 0 AND NOT attisdropped", conn);
+            c.Parameters.AddWithValue(table);
+            c.Parameters.AddWithValue(column);
+            return c.ExecuteScalar() as string;
+        }
+
         object Eval(ScalarExpression e)
         {
             switch (e)

@@ -134,7 +134,11 @@ namespace SqlServerStandIn.Engine
         {
             switch (q)
             {
-                case QuerySpecification s: return Spec(s, c, top, assign, types, aliases);
+                case QuerySpecification s:
+                    if (s.FromClause == null) return Spec(s, c, top, assign, types, aliases);
+                    c.From.Add(s.FromClause);
+                    try { return Spec(s, c, top, assign, types, aliases); }
+                    finally { c.From.RemoveAt(c.From.Count - 1); }
                 case QueryParenthesisExpression p:
                     return "(" + Query(p.QueryExpression, c, false) + ")";
                 case BinaryQueryExpression b:

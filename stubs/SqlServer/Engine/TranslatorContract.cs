@@ -33,6 +33,8 @@ namespace SqlServerStandIn.Engine
         string VariableType(string name);
         /// <summary>The PostgreSQL name of a #temp table of this session (e.g. "#items" → "tmp_7_items").</summary>
         string TempTableName(string name);
+        /// <summary>PostgreSQL's type of a table's column (format_type, e.g. "double precision", "citext"); null if unknown.</summary>
+        string ColumnType(string table, string column);
     }
 
     /// <summary>Stored procedures live in the PostgreSQL table tsql_procedures(name citext primary key,

@@ -20,6 +20,8 @@ namespace SqlServerStandIn.Engine
             public bool ArrayParams;
             /// <summary>Inside a PL/pgSQL body: variables are the body's own v_name.</summary>
             public bool PlVars;
+            /// <summary>The FROM clauses of the queries being translated, the innermost last.</summary>
+            public List<FromClause> From = new List<FromClause>();
             public Ctx(ITranslationScope scope) { Scope = scope; }
         }
 
@@ -223,17 +225,19 @@ namespace SqlServerStandIn.Engine
                 case SearchedCaseExpression sc:
                     {
                         var sb = new StringBuilder("CASE");
-                        foreach (var w in sc.WhenClauses)
-                            sb.Append(" WHEN ").Append(Cond(w.WhenExpression, c)).Append(" THEN ").Append(Expr(w.ThenExpression, c));
-                        if (sc.ElseExpression != null) sb.Append(" ELSE ").Append(Expr(sc.ElseExpression, c));
+                        var then = CaseBranches(sc.WhenClauses.Select(w => w.ThenExpression).Append(sc.ElseExpression), c);
+                        for (int i = 0; i < sc.WhenClauses.Count; i++)
+                            sb.Append(" WHEN ").Append(Cond(sc.WhenClauses[i].WhenExpression, c)).Append(" THEN ").Append(then[i]);
+                        if (sc.ElseExpression != null) sb.Append(" ELSE ").Append(then[sc.WhenClauses.Count]);
                         return sb.Append(" END").ToString();
                     }
                 case SimpleCaseExpression sc:
                     {
                         var sb = new StringBuilder("CASE ").Append(Expr(sc.InputExpression, c));
-                        foreach (var w in sc.WhenClauses)
-                            sb.Append(" WHEN ").Append(Expr(w.WhenExpression, c)).Append(" THEN ").Append(Expr(w.ThenExpression, c));
-                        if (sc.ElseExpression != null) sb.Append(" ELSE ").Append(Expr(sc.ElseExpression, c));
+                        var then = CaseBranches(sc.WhenClauses.Select(w => w.ThenExpression).Append(sc.ElseExpression), c);
+                        for (int i = 0; i < sc.WhenClauses.Count; i++)
+                            sb.Append(" WHEN ").Append(Expr(sc.WhenClauses[i].WhenExpression, c)).Append(" THEN ").Append(then[i]);
+                        if (sc.ElseExpression != null) sb.Append(" ELSE ").Append(then[sc.WhenClauses.Count]);
                         return sb.Append(" END").ToString();
                     }
                 case CoalesceExpression co: return "COALESCE(" + string.Join(", ", co.Expressions.Select(x => Expr(x, c))) + ")";
@@ -246,6 +250,48 @@ namespace SqlServerStandIn.Engine
                     return "'dbo'::citext";
             }
             throw Unsupported(e);
+        }
+
+        /// <summary>The THEN/ELSE branches of a CASE (a null ELSE left null). SQL Server types a CASE by its branch of
+        /// highest precedence, a number over a string (float over varchar), where PostgreSQL refuses branches of string
+        /// and number types: a string column among number columns is converted to the number type of highest precedence.</summary>
+        static List<string> CaseBranches(IEnumerable<ScalarExpression> branches, Ctx c)
+        {
+            var list = branches.ToList();
+            var types = list.Select(b => b == null ? null : BranchType(b, c)).ToList();
+            string[] numbers = { "smallint", "integer", "bigint", "numeric", "real", "double precision" };
+            string num = types.Where(t => Array.IndexOf(numbers, t) >= 0).OrderBy(t => Array.IndexOf(numbers, t)).LastOrDefault();
+            return list.Select((b, i) => b == null ? null : num != null && (types[i] == "citext" || types[i] == "text" || types[i] == "character varying")
+                ? "(" + Expr(b, c) + ")::" + num : Expr(b, c)).ToList();
+        }
+
+        /// <summary>PostgreSQL's type of a branch that is a column of a table in the FROM of its query; null for any other.</summary>
+        static string BranchType(ScalarExpression e, Ctx c)
+        {
+            while (e is ParenthesisExpression p) e = p.Expression;
+            if (!(e is ColumnReferenceExpression col) || col.ColumnType != ColumnType.Regular || col.MultiPartIdentifier == null) return null;
+            var ids = col.MultiPartIdentifier.Identifiers;
+            string name = Id(ids[ids.Count - 1].Value).Trim('"');
+            for (int k = c.From.Count - 1; k >= 0; k--)
+            {
+                var tables = ids.Count > 1 ? new[] { FindTarget(c.From[k].TableReferences, ids[ids.Count - 2].Value) }
+                    : c.From[k].TableReferences.SelectMany(NamedTables).ToArray();
+                foreach (var n in tables.Where(n => n != null))
+                {
+                    string t = c.Scope.ColumnType(TableName(n.SchemaObject, c), name);
+                    if (t != null) return t;
+                }
+                if (ids.Count == 1 && tables.Length > 0) return null;
+            }
+            return null;
+        }
+
+        static IEnumerable<NamedTableReference> NamedTables(TableReference r)
+        {
+            if (r is NamedTableReference n) return new[] { n };
+            if (r is JoinTableReference j) return NamedTables(j.FirstTableReference).Concat(NamedTables(j.SecondTableReference));
+            if (r is JoinParenthesisTableReference p) return NamedTables(p.Join);
+            return new NamedTableReference[0];
         }
 
         static bool IsStringLiteral(ScalarExpression e)

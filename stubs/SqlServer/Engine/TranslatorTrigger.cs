@@ -17,6 +17,7 @@ namespace SqlServerStandIn.Engine
             public ITranslationScope Outer;
             public string VariableType(string name) { return Vars.TryGetValue(name, out string t) ? t : null; }
             public string TempTableName(string name) { return Outer.TempTableName(name); }
+            public string ColumnType(string table, string column) { return Outer.ColumnType(table, column); }
         }
 
         static string PlVar(string name) { return "v_" + name.TrimStart('@').ToLowerInvariant(); }
