@@ -10,77 +10,10 @@ namespace Welsaren
 {
         public partial class BakeTripMaster : System.Windows.Forms.Form
         {
-                 
-                        /// <summary>
-                        /// The form records the raw materials used in one production run, checks
-                        /// them against stock and saves the run inside a SQL transaction. Grid g1
-                        /// columns: 0 serial, 1 itemId, 2 igId, 3 code, 4 item, 5 qty, 6 rate, 7
-                        /// amount, 8 stock shown, 9 ruRatio, 10 stock as "packs/broken", 11 unit.
-                        /// </summary>
-                        private System.Windows.Forms.Button btnAddCon;
-									private System.Windows.Forms.Button btnRemoveCon;
-                        private System.Windows.Forms.Button btnPrint;
-									private System.Windows.Forms.Button btnEditCon;
-									private System.Windows.Forms.ComboBox cmbMfgTrip;
-                        private System.Windows.Forms.Label lblItem;
-                        private System.Windows.Forms.Label lblToStock;
-             
-									private System.Windows.Forms.Label lblCutOff;
-									private System.Windows.Forms.TextBox txtFinQty;
-                        private System.Windows.Forms.TextBox txtQty;
-                        private System.Windows.Forms.DataGridView g1;
-                     private System.Windows.Forms.TextBox txtSl;
-                        private System.Windows.Forms.TextBox txtCode;
-                        private System.Windows.Forms.TextBox txtRate;
-                        private System.Windows.Forms.TextBox txtUnit;
-                        private System.Windows.Forms.TextBox txtAmount;
-                        private System.Windows.Forms.RadioButton optLc;
-                        private System.Windows.Forms.RadioButton optLastRate;
-                    
-									private System.Windows.Forms.RadioButton optDfRate;
-									private System.Windows.Forms.Label lblEmpNo;
-									private System.Windows.Forms.TextBox txtTotal;
-									private System.Windows.Forms.ComboBox cmbRateType;
-									
-									private System.Windows.Forms.TextBox txtFinRate;
-									private System.Windows.Forms.Button btnConSearch;
-									private System.Windows.Forms.CheckBox chkAuto;
-                  private System.Windows.Forms.TextBox txtEntryNo;
-									private System.Windows.Forms.TextBox txtRemarks;
-									private System.Windows.Forms.ComboBox cmbStatus;
-									private System.Windows.Forms.TextBox txtTime;
-									private System.Windows.Forms.DateTimePicker dtpDate;
-									private System.Windows.Forms.DateTimePicker dtpFinishDate;
-									private System.Windows.Forms.TextBox txtFinishTime;
-									private System.Windows.Forms.ComboBox cmbEmpNo;
-                private System.Windows.Forms.TextBox txtStock;
-									private System.Windows.Forms.TextBox txtToStock;
-									private System.Windows.Forms.Label lblCurrStock;
-									
-									/// <summary>
-									/// cmdR does the reads and is never given the transaction, so
-									/// in btnAddCon_Click its reads come before BeginTransaction or
-									/// after Commit. cmdW does the writes and is enlisted in each
-									/// attempt's transaction.
-									/// </summary>
-									private SqlCommand cmdR;
-									private SqlCommand cmdW;
-									
-									
-									/// <summary>
-									/// While this is false, cmbEmpNo_SelectedIndexChanged does no
-									/// lookup. The search turns it off while it sets controls from
-									/// an open reader.
-									/// </summary>
-									private bool formLoaded;
-									private int columnNdx;
-									private ToolStripProgressBar mainPgbar;
-									private bool askB4SavingIm;
-									/// <summary>
-									/// Format for amounts. When it is "{0:0.00}", the search asks
-									/// for 2 decimals, otherwise 3.
-									/// </summary>
-									private string fmtStr;
+                        // Grid g1 columns: 0 serial, 1 itemId, 2 igId, 3 code, 4 item, 5 qty, 6 rate, 7
+                        // amount, 8 stock shown, 9 ruRatio, 10 stock as "packs/broken", 11 unit. The fields
+                        // stand in BakeTripMaster.cs and .2.
+
 
 									/// <summary>
 									/// Handles both Add and Edit/FINISH. The sender decides whether
@@ -212,8 +145,7 @@ namespace Welsaren
 										// transaction opens.
 										cmdR.CommandText = "get_batchId_on_batchNo";
 		                cmdR.Parameters.Clear();
-		                cmdR.Parameters.Add("@pItemId", SqlDbType.Int).Value = sp[1];
-		                cmdR.Parameters.Add("@pIgId", SqlDbType.Int).Value = sp[0];
+		                cmdR.Parameters.Add("@pProdId", SqlDbType.Int).Value = DbModule.getSingleFieldT("itemsMaster", "prodId", "igId=" + sp[0] + " and itemId=" + sp[1]);
 		                cmdR.Parameters.Add("@pLocationId", SqlDbType.Int).Value = DbModule.loginLocationId;
 		                cmdR.Parameters.Add("@pBatchNo", SqlDbType.VarChar, 20).Value = "NA";
 		                batchId = cmdR.ExecuteScalar().ToString();

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using MyInventoryTool;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 

@@ -26,3 +26,8 @@ INSERT INTO registryTable(fentry,entryValue) VALUES('stockTransferReportFrom','H
 INSERT INTO registryTable(fentry,entryValue) VALUES('expiryAlertDays','30')
 INSERT INTO registryTable(fentry,entryValue) VALUES('duplicateAllowedInStockTransfer','0')
 GO
+-- The production trips (BakeTripMaster) as the step writes the row into menubarParent (its
+-- 10593 taken there), and the trip counter that the step writes into locationsParent only.
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Mfg Trips','Trip Master',10598,'Trip Master [New Mfg Trip Etc];BakeTripMaster;164;master',0,0)
+INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('consumptionNo','C100',1,'RAW MATERIAL TO MFG UNIT REF#')
+GO

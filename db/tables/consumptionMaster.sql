@@ -2,7 +2,7 @@ CREATE TABLE consumptionMaster(
 	entryNo VARCHAR(15),
 	employeeId smallint,
 	fdate smalldatetime,
-	srcId int,
+	srcId int IDENTITY(1,1),
 	account tinyint,
 	amount FLOAT,
 	lmyUserId smallint,

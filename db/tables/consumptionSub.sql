@@ -1,15 +1,11 @@
 CREATE TABLE consumptionSub(
-	fdate smalldatetime,
-	locationId int,
 	srcId int,
-	account int,
-	amount float,
-	employeeId int,
-	ftime varchar(100),
-	lmydateId smalldatetime,
-	lmyuserId int,
-	remarks varchar(100),
-	remoteSrcId int,
 	itemId int,
-	igid int)
+	igId int,
+	quantity float,
+	rate float,
+	slNo smallint,
+	locationId smallint,
+	batchId int,
+	duration float)
 GO

@@ -1,4 +1,5 @@
 CREATE TABLE finishedProductsMaster(
+	srcId int IDENTITY(1,1),
 	account tinyint,
 	amount FLOAT,
 	employeeId smallint,
