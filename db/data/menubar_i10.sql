@@ -31,3 +31,9 @@ GO
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Mfg Trips','Trip Master',10598,'Trip Master [New Mfg Trip Etc];BakeTripMaster;164;master',0,0)
 INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('consumptionNo','C100',1,'RAW MATERIAL TO MFG UNIT REF#')
 GO
+-- The material request from a work order (the step's row at 10576 in menubarParent), and the
+-- request and repacking counters that the steps write into locationsParent only.
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Issue-Return','Material Request',10579,'Material Retquest from Team;StockTransfer;170;request:1',0,0)
+INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('materialRequestNo','Q100',1,'Material Request Reference No')
+INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('rePackNo','P100',1,'REPACKING NO')
+GO
