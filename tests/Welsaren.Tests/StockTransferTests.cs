@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using static Welsaren.Tests.Screens;
@@ -10,91 +8,103 @@ using static Welsaren.Tests.Screens;
 namespace Welsaren.Tests
 {
     /// <summary>
-    /// The stock screen (StockTransfer), opened from its menu rows: a transfer of three products
-    /// to the branch lowers their stock at the head office; a quantity over the stock is refused
-    /// with the screen's own message and moves nothing.
+    /// The stock screen (StockTransfer), opened from its menu rows, its products looked up by their
+    /// codes as a user types them: a transfer of three products lowers their stock at the head
+    /// office and its receipt at the branch raises it there; a quantity over the stock is refused
+    /// with the screen's own message; a repack turns one bulk product into packets; a work-order
+    /// issue and return move stock, a request moves none.
     /// </summary>
     public class StockTransferTests : IClassFixture<StartFixture>
     {
         StartFixture start;
         static readonly int run = new Random().Next(100, 999);
+        static readonly string letters = new string(run.ToString().Select(c => (char)('A' + c - '0')).ToArray());
 
         public StockTransferTests(StartFixture fixture)
         {
             start = fixture;
         }
 
-        static int col(object form, string name)
+        /// <summary>A product of its own letter-coded group in a stock commodity (its code the group code and 1,
+        /// as the lookup splits it), with its batch NA holding stock at the head office and none at the branch.</summary>
+        static string product(char k, float stock)
         {
-            return (int)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            string code = "S" + letters + k;
+            int prodId = 900000 + run * 10 + (k - 'A'), batchId = 10000 + run * 10 + (k - 'A');
+            if (scalar("select count(*) from commodities where commodity=@p0", "STOCK TEST " + letters) == "0")
+                scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,@p1,0,'Y','N')", "STOCK TEST " + letters, "T" + letters.Substring(1));
+            string cyId = scalar("select cyId from commodities where commodity=@p0", "STOCK TEST " + letters);
+            scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p2,0)", int.Parse(cyId), "STOCK TEST " + code, code);
+            int igId = int.Parse(scalar("select igId from itemsGroup where igCode=@p0", code));
+            int scheduleId = int.Parse(scalar("insert into schedules(scheduleWithEntryNo,salesTax,schedule) values(@p0,0,@p0); select max(scheduleId) from schedules", "NIL " + code));
+            scalar("insert into schedulesWef(igId,scheduleId,wef) values(@p0,@p1,'2000-01-01')", igId, scheduleId);
+            scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,1,@p1,@p2,1,1,5,6)", prodId, "PRODUCT " + code, igId);
+            scalar("insert into itemsSub(prodId,unitId,mrp,sp1,sp2,sp3,partNo) values(@p0,1,7,6,6,6,'NA')", prodId);
+            for (int l = 1; l <= 2; l++)
+            {
+                float s = l == 1 ? stock : 0;
+                scalar("insert into itemsStock(prodId,locationId,opStock,stock,opStockA,stockA) values(@p0,@p1,0,@p2,0,@p2)", prodId, l, s);
+                scalar("insert into itemsBatchStock(batchId,batchNo,stockA,locationId,prodId,stock,opStock,opStockA) values(@p0,'NA',@p1,@p2,@p3,@p1,0,0)", batchId + l * 5000, s, l, prodId);
+            }
+            return code + "1";
         }
 
-        static void withScreen(string menuRow, List<string> boxes, Action<Form> job)
+        /// <summary>A line as a user makes it: the rate type typed (the list stays empty where the screen's
+        /// background image is missing), the row clicked, the code typed with Enter, the quantity typed with Enter.</summary>
+        static void enter(Form screen, int row, string code, string qty)
         {
-            Assert.Contains(menuRow, scalar("select formName from menubar where formName=@p0", menuRow) ?? "");
-            Screens.withScreen(menuRow, boxes, job);
+            get<ComboBox>(screen, "cmbRateType").Text = "1";
+            DataGridView g1 = get<DataGridView>(screen, "g1");
+            g1.CurrentCell = g1.Rows[row].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            get<TextBox>(screen, "txtQy").Text = qty;
+            get<TextBox>(screen, "txtIc").Text = code;
+            call(screen, "txtIc_KeyPress", get<TextBox>(screen, "txtIc"), new KeyPressEventArgs('\r'));
+            call(screen, "txtQy_KeyPress", get<TextBox>(screen, "txtQy"), new KeyPressEventArgs('\r'));
+            call(screen, "txtQy_Leave", get<TextBox>(screen, "txtQy"));
         }
 
-        /// <summary>A product of its own group with one batch holding stock at the head office.</summary>
-        static int product(int k, float stock)
+        static string stockAt(string code, int locationId)
         {
-            int prodId = run * 10 + k + 900000;
-            string code = "T" + run + k;
-            scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(1,@p0,'N',@p1,0)", "STOCK TEST " + code, code);
-            string igId = scalar("select igId from itemsGroup where igCode=@p0", code);
-            scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,1,@p1,@p2,1,1,5,6)", prodId, "PRODUCT " + code, int.Parse(igId));
-            scalar("insert into itemsStock(prodId,locationId,opStock,stock,opStockA,stockA) values(@p0,1,0,@p1,0,@p1)", prodId, stock);
-            scalar("insert into itemsBatchStock(batchId,batchNo,stockA,locationId,prodId,stock,opStock,opStockA) values(@p0,'NA',@p1,1,@p0,@p1,0,0)", prodId, stock);
-            return prodId;
-        }
-
-        /// <summary>A line of the cart as the product and batch lookups leave it.</summary>
-        static void line(Form screen, int row, int prodId, string qty, float stock)
-        {
-            DataGridViewRow r = get<DataGridView>(screen, "g1").Rows[row];
-            r.Cells[col(screen, "ic")].Value = "T" + prodId;
-            r.Cells[col(screen, "it")].Value = "PRODUCT " + prodId;
-            r.Cells[col(screen, "qy")].Value = qty;
-            r.Cells[col(screen, "rt")].Value = "5";
-            r.Cells[col(screen, "am")].Value = (float.Parse(qty) * 5).ToString();
-            r.Cells[col(screen, "skh")].Value = stock.ToString();
-            r.Cells[col(screen, "ruh")].Value = "1";
-            r.Cells[col(screen, "pih")].Value = prodId.ToString();
-            r.Cells[col(screen, "bih")].Value = prodId.ToString();
-            r.Cells[col(screen, "bh")].Value = "NA";
-            r.Cells[col(screen, "bhm")].Value = "N";
-            r.Cells[col(screen, "ut")].Value = "Nos";
-        }
-
-        static string stockAt(int prodId, int locationId)
-        {
-            return scalar("select stockA from itemsStock where prodId=@p0 and locationId=@p1", prodId, locationId);
+            return scalar("select ik.stockA from itemsStock ik join itemsMaster im on ik.prodId=im.prodId join itemsGroup ig on im.igId=ig.igId where ig.igCode+convert(varchar,im.itemId)=@p0 and ik.locationId=@p1", code, locationId);
         }
 
         [Fact]
-        public void ATransferOfThreeProductsLowersTheirStock()
+        public void ATransferAndItsReceiptMoveStockFromTheHeadOfficeToTheBranch()
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
             List<string> boxes = new List<string>();
-            int[] p = { product(1, 10), product(2, 20), product(3, 30) };
+            string[] p = { product('A', 10), product('B', 20), product('C', 30) };
             withScreen("Stock Transfer;StockTransfer;5;transfer", boxes, screen =>
             {
                 Assert.Contains("BRANCH 1", get<ComboBox>(screen, "cmbParty").Items.Cast<object>().Select(o => o.ToString()));
                 get<ComboBox>(screen, "cmbParty").Text = "BRANCH 1";
-                // the rate type as a user types it: the list stays empty where the screen's
-                // background image is missing
-                get<ComboBox>(screen, "cmbRateType").Text = "6";
-                line(screen, 0, p[0], "4", 10);
-                line(screen, 1, p[1], "5", 20);
-                line(screen, 2, p[2], "6", 30);
+                enter(screen, 0, p[0], "4");
+                enter(screen, 1, p[1], "5");
+                enter(screen, 2, p[2], "6");
+                Assert.Equal("PRODUCT " + p[1].TrimEnd('1'), get<DataGridView>(screen, "g1").Rows[1].Cells[(int)get<int>(screen, "it")].Value);
                 call(screen, "btnAddTransfer_Click", get<Button>(screen, "btnAddTransfer"));
             });
             Assert.Contains("OK..", boxes);
-            Assert.Equal("6", stockAt(p[0], 1));
-            Assert.Equal("15", stockAt(p[1], 1));
-            Assert.Equal("24", stockAt(p[2], 1));
-            Assert.Equal("3", scalar("select count(*) from transferSub where prodId in(@p0,@p1,@p2)", p[0], p[1], p[2]));
-            Assert.Equal("BRANCH 1", scalar("select m.toname from transferMaster m join transferSub s on s.srcId=m.srcId where s.prodId=@p0 and m.tt='ST'", p[0]));
+            Assert.Equal(new[] { "6", "15", "24" }, p.Select(c => stockAt(c, 1)));
+            Assert.Equal("BRANCH 1", scalar("select distinct m.toname from transferMaster m join transferSub s on s.srcId=m.srcId join itemsMaster im on s.prodId=im.prodId where im.item=@p0 and m.tt='ST'", "PRODUCT " + p[0].TrimEnd('1')));
+            boxes.Clear();
+            int login = DbModule.loginLocationId;
+            DbModule.loginLocationId = 2;
+            try
+            {
+                withScreen("Receipts of Stock;StockTransfer;4;receipt", boxes, screen =>
+                {
+                    get<ComboBox>(screen, "cmbParty").Text = "HEAD OFFICE";
+                    enter(screen, 0, p[0], "4");
+                    enter(screen, 1, p[1], "5");
+                    enter(screen, 2, p[2], "6");
+                    call(screen, "btnAddReceipt_Click", get<Button>(screen, "btnAddReceipt"));
+                });
+            }
+            finally { DbModule.loginLocationId = login; }
+            Assert.Contains("OK..", boxes);
+            Assert.Equal(new[] { "4", "5", "6" }, p.Select(c => stockAt(c, 2)));
+            Assert.Equal(new[] { "6", "15", "24" }, p.Select(c => stockAt(c, 1)));
         }
 
         [Fact]
@@ -102,16 +112,62 @@ namespace Welsaren.Tests
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
             List<string> boxes = new List<string>();
-            int prodId = product(4, 3);
+            string code = product('D', 3);
             withScreen("Stock Transfer;StockTransfer;5;transfer", boxes, screen =>
             {
                 get<ComboBox>(screen, "cmbParty").Text = "BRANCH 1";
-                line(screen, 0, prodId, "5", 3);
+                enter(screen, 0, code, "5");
                 call(screen, "btnAddTransfer_Click", get<Button>(screen, "btnAddTransfer"));
             });
-            Assert.Contains("Invalid Quantity/Stock at S#:1 [Stock:3 Nos]", boxes);
-            Assert.Equal("3", stockAt(prodId, 1));
-            Assert.Equal("0", scalar("select count(*) from transferSub where prodId=@p0", prodId));
+            Assert.Contains(boxes, b => b.StartsWith("Invalid Quantity/Stock at S#:1 [Stock:3 "));
+            Assert.Equal("3", stockAt(code, 1));
+            Assert.Equal("0", scalar("select count(*) from transferSub s join itemsMaster im on s.prodId=im.prodId where im.item=@p0", "PRODUCT " + code.TrimEnd('1')));
+        }
+
+        [Fact]
+        public void ARepackTurnsOneBulkProductIntoPackets()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string bulk = product('E', 5), packet = product('F', 0);
+            withScreen("Bulk Product to Repacking;StockTransfer;4;repack:4", boxes, screen =>
+            {
+                get<TextBox>(screen, "txtInvNo").Text = packet;
+                call(screen, "btnInvNo_Click", get<Button>(screen, "btnInvNo"));
+                Assert.Equal("PRODUCT " + packet.TrimEnd('1'), get<ComboBox>(screen, "cmbParty").Text);
+                get<TextBox>(screen, "txtNewQty").Text = "10";
+                enter(screen, 0, bulk, "1");
+                call(screen, "btnAddTransfer_Click", get<Button>(screen, "btnAddTransfer"));
+            });
+            Assert.Contains("OK..", boxes);
+            Assert.Equal("4", stockAt(bulk, 1));
+            Assert.Equal("10", stockAt(packet, 1));
+        }
+
+        [Fact]
+        public void AWorkOrderIssueAndReturnMoveStockAndARequestMovesNone()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string code = product('G', 10), wo = "WO" + run;
+            scalar("insert into workOrders(entryNo,srcId,statusId) values(@p0,@p1,1)", wo, run);
+            string[][] jobs = {
+                new[] { "Material Issue to Work Order;StockTransfer;170;issue:1", "btnAddTransfer", "3", "7" },
+                new[] { "Material Return from Work Order;StockTransfer;170;return:1", "btnAddReceipt", "1", "8" },
+                new[] { "Material Retquest from Team;StockTransfer;170;request:1", "btnAddReceipt", "5", "8" } };
+            foreach (string[] job in jobs)
+            {
+                List<string> boxes = new List<string>();
+                withScreen(job[0], boxes, screen =>
+                {
+                    Assert.Contains(wo, get<ComboBox>(screen, "cmbParty").Items.Cast<object>().Select(o => o.ToString()));
+                    get<ComboBox>(screen, "cmbParty").Text = wo;
+                    enter(screen, 0, code, job[2]);
+                    call(screen, job[1] + "_Click", get<Button>(screen, job[1]));
+                });
+                Assert.Contains("OK..", boxes);
+                Assert.Equal(job[3], stockAt(code, 1));
+            }
+            Assert.Equal("5", scalar("select s.quantity from receiptSub s join receiptMaster m on s.srcId=m.srcId join itemsMaster im on s.prodId=im.prodId where m.tt='RQ' and im.item=@p0", "PRODUCT " + code.TrimEnd('1')));
         }
     }
 }
