@@ -5,7 +5,7 @@ CREATE PROCEDURE get_purReturn_Sub_for_tax_report_on_srcId(@pDc tinyint=2,@pSrcI
 AS
 SELECT ig.itemGroup,sb.taxRate,
 CASE WHEN @pDc=2 THEN convert(varchar,CAST(sum(sb.quantity*sb.rate-isnull(sb.discountRs,0)) AS DECIMAL(12,2))) ELSE convert(varchar,CAST(sum(sb.quantity*sb.rate-isnull(sb.discountRs,0)) AS DECIMAL(12,3))) END 'amount',
-CASE WHEN @pDc=2 THEN convert(varchar,CAST(sum(convert(float,isnull(sb.taxRs,0))) AS DECIMAL(12,2))) ELSE convert(varchar,CAST(sum(convert(float,isnull(sb.taxRs,0))) AS DECIMAL(12,3))) END 'taxes'
+CASE WHEN @pDc=2 THEN convert(varchar,CAST(sum(convert(float,isnull(sb.taxRs,'0'))) AS DECIMAL(12,2))) ELSE convert(varchar,CAST(sum(convert(float,isnull(sb.taxRs,'0'))) AS DECIMAL(12,3))) END 'taxes'
 FROM purReturnSub sb JOIN itemsMaster im ON sb.prodId=im.prodId JOIN itemsGroup ig ON im.igId=ig.igId
 WHERE sb.srcId=@pSrcId
 AND (@pVegChar='NA' OR im.item NOT LIKE @pVegChar)

@@ -84,6 +84,36 @@ namespace Welsaren.Tests
         }
 
         [Fact]
+        public void ThePurchaseRegisterShowsTheSuppliersBillByRate()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string supplier = "SUPPLIER " + run;
+            value("insert into accounts(account,catId) values(@p0,1)", supplier);
+            value("insert into customers(customer,accId,csb,custNo,localStNo,placeId) select account,accId,'S',@p1,'32AB',0 from accounts where account=@p0", supplier, "S" + run);
+            string accId = scalar("select accId from customers where customer=@p0", supplier);
+            string igId = scalar("select min(igId) from itemsGroup");
+            int srcId = run * 10 + 800009, prodId = run * 10 + 800008;
+            value("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,@p0,@p1,@p2,1,1,5,6)", prodId, "BOUGHT " + run + "X", int.Parse(igId));
+            DateTime day = new DateTime(2014, 1 + run % 12, 5);
+            value("insert into purchaseMaster(accId,srcId,entryNo,account,locationId,amount,purchaseDate,interState,ast,taxesAsSum,tcs) values(@p0,@p1,@p2,1,1,224,@p3,'0',0,0,0)",
+                int.Parse(accId), srcId, "P" + run, day);
+            value("insert into purchaseSub(srcId,prodId,quantity,discountRs,rate,taxRs,taxRate,locationId,account) values(@p0,@p1,10,0,20,'24',12,1,1)", srcId, prodId);
+            withScreen("Purchases Tax Register;VatSalesReport;2;purchase", new List<string>(), screen =>
+            {
+                get<DateTimePicker>(screen, "dtpFrom").Value = day;
+                get<DateTimePicker>(screen, "dtpTo").Value = day;
+                call(screen, "btnPurchaseSearch_Click", get<Button>(screen, "btnPurchaseSearch"));
+                DataGridView g1 = get<DataGridView>(screen, "g1");
+                Assert.Equal("12% Purch", g1.Columns[6].HeaderText);
+                Assert.StartsWith(supplier + " [", g1.Rows[0].Cells[3].Value.ToString());
+                Assert.Equal(new[] { "P" + run, "200.00", "24.00", "200.00", "24.00", "224.00" },
+                    new[] { 1, 6, 7, 8, 9, 10 }.Select(c => g1.Rows[0].Cells[c].Value.ToString()));
+                Assert.Equal("GRAND TOTAL", g1.Rows[1].Cells[3].Value.ToString());
+                Assert.Equal("224.00", g1.Rows[1].Cells[10].Value.ToString());
+            });
+        }
+
+        [Fact]
         public void APeriodEndingBeforeItStartsListsNoBill()
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
