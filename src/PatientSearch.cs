@@ -1,6 +1,5 @@
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using PatientRegistration.Automatic;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Drawing.Printing;

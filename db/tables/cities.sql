@@ -1,6 +1,5 @@
 CREATE TABLE cities(
 	cityId int IDENTITY(1,1),
 	city varchar(50),
-	stateId SMALLINT,
-	fstate varchar(100))
+	stateId SMALLINT)
 GO

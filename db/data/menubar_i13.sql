@@ -1,0 +1,14 @@
+-- Issue 13: the menu rows of the clinic screens (formName 'Caption;FormClass;permissionId;mode',
+-- as the rows in src), under REPORTS - PATIENTS (40), since the step that adds
+-- menubar.permissionId takes each row's permission from the largest number below 60 in its
+-- formName. Patient registration opens as the other screens open it ("newregn").
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Patients','Patient Registration',11851,'Patient Registration;PatientRegistration;40;newregn',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Patients','Patient Search',11852,'Patient Search;PatientSearch;40;menu',0,0)
+GO
+-- The patient numbers of location 1 (the next is OP-101), the lab bill numbers, and what the
+-- patient search reads at Load: the state caption, its saved options (OP; category, case, IP
+-- and case-registration columns off).
+INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('uRpatientNo','OP-100',1,'PATIENT NO')
+INSERT INTO registryTable(fentry,entryValue) VALUES('ShowStateOrPcNo','State')
+INSERT INTO registryTable(fentry,entryValue) VALUES('patientSettings','O;0;0;0;0')
+GO

@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static Welsaren.Tests.Screens;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// Patients registered from the Patient Registration row and found again from the Patient
+    /// Search row, by name and by number; a registration without a name is refused.
+    /// </summary>
+    [Collection("Start")]
+    public class PatientSearchTests
+    {
+        StartFixture start;
+
+        public PatientSearchTests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        /// <summary>
+        /// Registers a patient through the registration screen as a user fills it; returns the
+        /// number the screen gave.
+        /// </summary>
+        public static string register(string name, List<string> boxes)
+        {
+            string no = null;
+            withScreen("%;PatientRegistration;%", boxes, f =>
+            {
+                no = get<TextBox>(f, "txtPatientNo").Text;
+                get<TextBox>(f, "txtPatient").Text = name;
+                get<ComboBox>(f, "cmbSex").Text = "F";
+                get<DateTimePicker>(f, "dtpDOB").Value = DateTime.Today.AddYears(-30);
+                get<TextBox>(f, "txtMobileNo").Text = "9847000001";
+                get<TextBox>(f, "txtAddress").Text = "MG ROAD";
+                call(f, "btnSave_Click", get<Button>(f, "btnSave"));
+            });
+            return no;
+        }
+
+        static DataGridView search(Form f, string no, string name)
+        {
+            get<TextBox>(f, "txtPatientNo").Text = no;
+            get<TextBox>(f, "txtPatient").Text = name;
+            Button btnSearch = get<Button>(f, "btnSearch");
+            call(f, "cmdSearch_Click", btnSearch);
+            DateTime until = DateTime.Now.AddSeconds(30);
+            while (!btnSearch.Enabled && DateTime.Now < until) Application.DoEvents();
+            return get<DataGridView>(f, "g1");
+        }
+
+        [Fact]
+        public void ARegisteredPatientIsFoundByNameAndByNumber()
+        {
+            Assert.Equal("Y", start.startResult);
+            string name = "SITA " + DateTime.Now.Ticks;
+            List<string> boxes = new List<string>();
+            string no = register(name, boxes);
+            Assert.StartsWith("OP-", no);
+            Assert.Contains("Patient " + no + " registered", boxes);
+            Assert.Equal(name, scalar("select patient from patients where patientNo=@p0", no));
+            Assert.Equal(no, scalar("select entryValue from locations where fentry='uRpatientNo' and locationId=1"));
+
+            withScreen("%;PatientSearch;%", boxes, f =>
+            {
+                DataGridView g1 = search(f, "", name);
+                Assert.Equal(no, g1.Rows[0].Cells[1].Value.ToString());
+                Assert.Equal(name, g1.Rows[0].Cells[3].Value.ToString());
+                g1 = search(f, no, "");
+                Assert.Equal(name, g1.Rows[0].Cells[3].Value.ToString());
+                Assert.Equal(1, g1.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+            });
+        }
+
+        [Fact]
+        public void ARegistrationWithoutANameIsRefused()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string count = scalar("select count(*) from patients");
+            string no = register("", boxes);
+            Assert.Contains("Enter the patient's name", boxes);
+            Assert.Equal(count, scalar("select count(*) from patients"));
+        }
+    }
+}
