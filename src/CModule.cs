@@ -315,6 +315,15 @@ namespace Welsaren
                 default: return new iTextSharp.text.BaseColor(0, 0, 0);
             }
         }
+        /// <summary>
+        /// The PDF colour of a pdfColorNames id as the lab's settings text holds it.
+        /// </summary>
+        public static iTextSharp.text.BaseColor getForeColor(string colorId)
+        {
+            int id;
+            int.TryParse(colorId, out id);
+            return getForeColor(id);
+        }
         public static string rateB4TaxChart()
         {
             StringBuilder chart = new StringBuilder("Rate before Tax = Tax Included Rate x 100 / (100 + Tax%)\n\n");

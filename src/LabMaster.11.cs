@@ -6,7 +6,6 @@ using System.Drawing.Printing;
 using System.Globalization;
 using System.Management;
 using System.Windows.Forms;
-using WebCam_Capture;
 
 namespace Welsaren
 {
@@ -92,7 +91,7 @@ namespace Welsaren
         {
             try
             {
-                if (chkClearLabRequest.Checked)
+                if (chkClearLabRequest5.Checked)
                 {
                     // "0" means there is nothing to close; the message and refresh still run.
                     if (!(requestId.Equals("0"))) 

@@ -10,7 +10,6 @@ using System.Drawing.Printing;
 
 using System.Data.OleDb;
 
-using WC = WebCam_Capture;
  
 using System.Management;
 

@@ -5,7 +5,6 @@ using System.IO;
 using System.Data;
 using System.Data.SqlClient;
 using System.Configuration;
-using meTableObjectModule;
 using System.Data.OleDb;
 using System.Diagnostics;
 using System.Management;

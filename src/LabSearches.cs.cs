@@ -865,8 +865,8 @@ namespace Welsaren
             this.txtPatientNo = new TextBox();
             this.lblPatientNo = new Label();
             this.label13 = new Label();
-            this.dtpToDate = new DateTimePicker();
-            this.dtpFromDate = new DateTimePicker();
+            this.dtpToDate = new DateTextPicker();
+            this.dtpFromDate = new DateTextPicker();
             this.toolTip1 = new ToolTip(this.components);
             this.tabMain = new TableLayoutPanel();
             this.tabTop = new TableLayoutPanel();

@@ -44,7 +44,7 @@ namespace Welsaren
             this.btnClose = new System.Windows.Forms.Button();
             this.g2 = new System.Windows.Forms.DataGridView();
             this.label7 = new System.Windows.Forms.Label();
-            this.dtpFromDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpFromDate = new DateTextPicker();
             this.btnSort = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.g1)).BeginInit();
             this.grpSearch.SuspendLayout();

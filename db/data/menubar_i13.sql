@@ -4,11 +4,24 @@
 -- formName. Patient registration opens as the other screens open it ("newregn").
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Patients','Patient Registration',11851,'Patient Registration;PatientRegistration;40;newregn',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Patients','Patient Search',11852,'Patient Search;PatientSearch;40;menu',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Lab','Lab Billing',11853,'Lab Billing;LabMaster;40;Internal',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Lab','Lab Billing External',11854,'Lab Billing External;LabMaster;40;External',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Lab','Lab Register',11855,'Lab Register;LabSearches;40;menu;11855',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Lab','Lab Tests',11856,'Lab Tests;LabTestManagement;40;menu',0,0)
 GO
 -- The patient numbers of location 1 (the next is OP-101), the lab bill numbers, and what the
 -- patient search reads at Load: the state caption, its saved options (OP; category, case, IP
 -- and case-registration columns off).
 INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('uRpatientNo','OP-100',1,'PATIENT NO')
+INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('labRefNo','L100',1,'LAB BILL NO')
 INSERT INTO registryTable(fentry,entryValue) VALUES('ShowStateOrPcNo','State')
 INSERT INTO registryTable(fentry,entryValue) VALUES('patientSettings','O;0;0;0;0')
+GO
+-- What the lab screen's Load reads from the registry besides the captions and counters: save
+-- without printing, no sample time on the report, one rate a test within a group, normal values
+-- editable.
+INSERT INTO registryTable(fentry,entryValue) VALUES('printLabReportOnOk','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('printLabSampleTime','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('seperateRateInGroupTest','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('labNormalValueEditable','1')
 GO

@@ -1,5 +1,5 @@
 CREATE TABLE labMaster(
-	labId int,
+	labId int IDENTITY(1,1),
 	entryNo VARCHAR(10),
 	patientId int,
 	doctorId smallint,
@@ -14,7 +14,7 @@ CREATE TABLE labMaster(
 	drId int,
 	feeStatus SMALLINT,
 	groupAmount float,
-	printed varchar(100),
+	printed varchar(100) DEFAULT '0',
 	sampleTime VARCHAR(5),
 	lmydate smalldatetime)
 GO

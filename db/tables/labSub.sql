@@ -3,22 +3,5 @@ CREATE TABLE labSub(
 	amount FLOAT,
 	labTestId SMALLINT,
 	result VARCHAR(200),
-	patientId int,
-	bookingDate smalldatetime,
-	camountRate varchar(50),
-	discount int,
-	doctorId int,
-	entryNo varchar(100),
-	feeStatus float,
-	groupAmount float,
-	lmyUserId int,
-	patientType varchar(100),
-	received varchar(100),
-	remarks varchar(100),
-	resultDate smalldatetime,
-	resultTime varchar(100),
-	sampleDate smalldatetime,
-	sampleTime varchar(100),
-	testGroup2 varchar(100),
-	testName varchar(100))
+	camountRate varchar(50))
 GO

@@ -9,7 +9,7 @@ CREATE TABLE serviceRequest(
 	emergenci char(1),
 	extraId int,
 	proposedDate smalldatetime,
-	requestId int,
-	closed varchar(100),
+	requestId int IDENTITY(1,1),
+	closed varchar(100) DEFAULT 'N',
 	extraId2 smallint)
 GO

@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+using static Welsaren.Tests.Screens;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// Lab billing (LabMaster) opened from its menu row: a registered patient's two tests booked
+    /// and paid, their results entered and the report made as a PDF; a booking with no test
+    /// refused.
+    /// </summary>
+    [Collection("Start")]
+    public class LabMasterTests
+    {
+        StartFixture start;
+
+        public LabMasterTests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        /// <summary>Two lab tests with their OP and IP fees; returns their codes.</summary>
+        public static string[] tests()
+        {
+            string t = (DateTime.Now.Ticks % 100000).ToString();
+            scalar("insert into labTests(testCode,unitId,testName,ipFee,opFee,normalValue,normalValueC,normalValueF,normalValueM,sampleId) values(@p0,0,@p1,120,100,'12-16','11-14','12-15','13-17',0)", "HB" + t, "HAEMOGLOBIN " + t);
+            scalar("insert into labTests(testCode,unitId,testName,ipFee,opFee,normalValue,normalValueC,normalValueF,normalValueM,sampleId) values(@p0,0,@p1,90,80,'70-140','70-140','70-140','70-140',0)", "RBS" + t, "BLOOD SUGAR " + t);
+            return new[] { "HB" + t, "RBS" + t };
+        }
+
+        /// <summary>The patient's number typed and searched, as the screen's search button does.</summary>
+        static void patient(Form f, string no)
+        {
+            get<TextBox>(f, "txtPatientNo").Text = no;
+            call(f, "btnSearchPatientNo_Click", get<Button>(f, "btnSearchPatientNo"));
+        }
+
+        /// <summary>A test code typed into row r and Enter pressed.</summary>
+        static void test(Form f, int r, string code)
+        {
+            DataGridView g1 = get<DataGridView>(f, "g1");
+            g1.CurrentCell = g1.Rows[r].Cells[1];
+            call(f, "g1_CellClick", g1, new DataGridViewCellEventArgs(1, r));
+            TextBox txtTc = get<TextBox>(f, "txtTc");
+            txtTc.Text = code;
+            call(f, "txtTc_KeyUp", txtTc, new KeyEventArgs(Keys.A));
+            call(f, "txtTc_KeyPress", txtTc, new KeyPressEventArgs('\r'));
+        }
+
+        /// <summary>A result typed into row r's result box.</summary>
+        static void result(Form f, int r, string value)
+        {
+            DataGridView g1 = get<DataGridView>(f, "g1");
+            g1.CurrentCell = g1.Rows[r].Cells[5];
+            call(f, "g1_CellClick", g1, new DataGridViewCellEventArgs(5, r));
+            TextBox txtRs = get<TextBox>(f, "txtRs");
+            txtRs.Text = value;
+            call(f, "txtTc_KeyUp", txtRs, new KeyEventArgs(Keys.A));
+        }
+
+        [Fact]
+        public void TwoTestsAreBookedPaidGivenResultsAndReportedAsPdf()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("RAMA " + DateTime.Now.Ticks, boxes);
+            string[] codes = tests();
+            withScreen("%;LabMaster;%;Internal", boxes, f =>
+            {
+                patient(f, no);
+                test(f, 0, codes[0]);
+                test(f, 1, codes[1]);
+                Assert.Equal("180.00", get<TextBox>(f, "txtAmount").Text);
+                get<TextBox>(f, "txtPaid").Text = "180.00";
+                string entryNo = get<TextBox>(f, "txtEntryNo").Text;
+                call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
+                Assert.Equal("2", scalar("select count(*) from labSub s join labMaster m on s.labId=m.labId where m.entryNo=@p0", entryNo));
+                Assert.Equal("180", scalar("select sum(c.amount) from collectionRegister c join demandRegister d on c.drId=d.drId join labMaster m on d.refId=m.labId and d.typeId=3 where m.entryNo=@p0", entryNo));
+
+                get<TextBox>(f, "txtEntryNo").Text = entryNo;
+                call(f, "btnSearchBill_Click", get<Button>(f, "btnSearchBill"));
+                result(f, 0, "13.5");
+                result(f, 1, "110");
+                call(f, "btnAdd_Click", get<Button>(f, "btnEdit"));
+                Assert.Equal("13.5", scalar("select result from labSub s join labMaster m on s.labId=m.labId join labTests t on s.labTestId=t.labTestId where m.entryNo=@p0 and t.testCode=@p1", entryNo, codes[0]));
+
+                get<TextBox>(f, "txtEntryNo").Text = entryNo;
+                call(f, "btnSearchBill_Click", get<Button>(f, "btnSearchBill"));
+                DateTime before = DateTime.Now.AddSeconds(-1);
+                call(f, "btnPrintReportPdf_Click", get<Button>(f, "btnPdfPrintReport"));
+                string pdf = System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "LabResult_" + entryNo + ".pdf";
+                Assert.True(File.GetLastWriteTime(pdf) >= before);
+            });
+            withScreen("%;LabSearches;%", boxes, f =>
+            {
+                get<TextBox>(f, "txtPatientNo").Text = no;
+                call(f, "btnSearch_Click", get<Button>(f, "btnSearch"));
+                DataGridView g1 = get<DataGridView>(f, "g1");
+                Assert.Equal("T O T A L", g1.Rows[1].Cells[2].Value.ToString());
+                Assert.Equal("180.00", g1.Rows[1].Cells[10].Value.ToString());
+            });
+            Assert.Empty(boxes.FindAll(b => b.Contains("rror")));
+        }
+
+        [Fact]
+        public void ABookingWithNoTestIsRefused()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("GITA " + DateTime.Now.Ticks, boxes);
+            withScreen("%;LabMaster;%;Internal", boxes, f =>
+            {
+                patient(f, no);
+                call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
+            });
+            Assert.Contains("No item in the Lab Cart..", boxes);
+            Assert.Equal("0", scalar("select count(*) from labMaster m join patients p on m.patientId=p.patientId where p.patientNo=@p0", no));
+        }
+    }
+}
