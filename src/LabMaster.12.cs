@@ -53,7 +53,7 @@ namespace Welsaren
 			this.txtSl = new TextBox();
 			this.panel3 = new Panel();
 			this.lvwDetails = new ListView();
-			this.g1 = new DataGridView();
+			this.g1 = new WidthGridView();
 			this.cmdPlus = new Button();
 			this.linkLabel1 = new LinkLabel();
 			this.tabTop1 = new TableLayoutPanel();
@@ -91,7 +91,7 @@ namespace Welsaren
 			this.label3 = new Label();
 			this.txtTestGroup = new TextBox();
 			this.chkAuto = new CheckBox();
-			this.g2 = new DataGridView();
+			this.g2 = new WidthGridView();
 			this.tabBottom1 = new TableLayoutPanel();
 			this.btnWinPrintReport = new Button();
 			this.btnHelp = new Button();
@@ -128,7 +128,7 @@ namespace Welsaren
 			this.label12 = new Label();
 			this.button2 = new Button();
 			this.chkAuto8 = new CheckBox();
-			this.g8 = new DataGridView();
+			this.g8 = new WidthGridView();
 			this.btnHelp8 = new Button();
 			this.btnSearchEntryNo8 = new Button();
 			this.btnRemove8 = new Button();
@@ -150,7 +150,7 @@ namespace Welsaren
 			this.txtOsBalance = new TextBox();
 			this.tabPage3 = new TabPage();
 			this.tableLayoutPanel1 = new TableLayoutPanel();
-			this.g4 = new DataGridView();
+			this.g4 = new WidthGridView();
 			this.label15 = new Label();
 			this.label1 = new Label();
 			this.btnSearchToday = new Button();
@@ -159,7 +159,7 @@ namespace Welsaren
 			this.dtpToday = new DateTextPicker();
 			this.tabPage4 = new TabPage();
 			this.tabMain44 = new TableLayoutPanel();
-			this.g44 = new DataGridView();
+			this.g44 = new WidthGridView();
 			this.lblHelp44 = new Label();
 			this.btnSearch44 = new Button();
 			this.button7 = new Button();
@@ -194,7 +194,7 @@ namespace Welsaren
 			this.optMiddle9 = new RadioButton();
 			this.label21 = new Label();
 			this.cmbPlace9 = new ComboBox();
-			this.g9 = new DataGridView();
+			this.g9 = new WidthGridView();
 			this.label25 = new Label();
 			this.tabPage6 = new TabPage();
 			this.tabMain6 = new TableLayoutPanel();

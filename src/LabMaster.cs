@@ -162,7 +162,7 @@ namespace Welsaren
             // Columns 8 and 9 are kept hidden at zero width.
             for (I = 8; I <= 9; I++)
             {
-                g1.Columns[I].Width = g1.Columns[I].MinimumWidth; // the least width, as .NET clamps 0 to it (Mono throws)
+                g1.Columns[I].Width = 0;
                 g1.Columns[I].Visible = false;
             }
 

@@ -837,8 +837,8 @@ namespace Welsaren
             this.components = new System.ComponentModel.Container();
             DataGridViewCellStyle style = new DataGridViewCellStyle();
             DataGridViewCellStyle style2 = new DataGridViewCellStyle();
-            this.g2 = new DataGridView();
-            this.g1 = new DataGridView();
+            this.g2 = new WidthGridView();
+            this.g1 = new WidthGridView();
             this.btnHelp = new Button();
             this.btnPrintPdf = new Button();
             this.btnClose = new Button();

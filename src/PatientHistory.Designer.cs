@@ -18,7 +18,7 @@ namespace Welsaren
         private void InitializeComponent()
         {
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
-            this.g1 = new System.Windows.Forms.DataGridView();
+            this.g1 = new WidthGridView();
             this.grpSearch = new System.Windows.Forms.GroupBox();
             this.txtPatientNo = new System.Windows.Forms.TextBox();
             this.btnSearchPatientNo = new System.Windows.Forms.Button();
@@ -42,7 +42,7 @@ namespace Welsaren
             this.btnClear = new System.Windows.Forms.Button();
             this.btnExport = new System.Windows.Forms.Button();
             this.btnClose = new System.Windows.Forms.Button();
-            this.g2 = new System.Windows.Forms.DataGridView();
+            this.g2 = new WidthGridView();
             this.label7 = new System.Windows.Forms.Label();
             this.dtpFromDate = new DateTextPicker();
             this.btnSort = new System.Windows.Forms.Button();

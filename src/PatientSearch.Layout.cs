@@ -13,7 +13,7 @@ namespace Welsaren
             this.lblPatient = new System.Windows.Forms.Label();
             this.cmbPlace = new System.Windows.Forms.ComboBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.g1 = new System.Windows.Forms.DataGridView();
+            this.g1 = new Welsaren.WidthGridView();
             this.txtPatientNo = new System.Windows.Forms.TextBox();
             this.lblPatientNo = new System.Windows.Forms.Label();
             this.optName = new System.Windows.Forms.RadioButton();
@@ -73,7 +73,7 @@ namespace Welsaren
             this.groupBox13 = new System.Windows.Forms.GroupBox();
             this.radioButton1 = new System.Windows.Forms.RadioButton();
             this.radioButton2 = new System.Windows.Forms.RadioButton();
-            this.g2 = new System.Windows.Forms.DataGridView();
+            this.g2 = new Welsaren.WidthGridView();
             this.txtPatientNoTo = new System.Windows.Forms.TextBox();
             this.label9 = new System.Windows.Forms.Label();
             this.label17 = new System.Windows.Forms.Label();
@@ -123,7 +123,7 @@ namespace Welsaren
             this.label3 = new System.Windows.Forms.Label();
             this.tabPage4 = new System.Windows.Forms.TabPage();
             this.tabMain4 = new System.Windows.Forms.TableLayoutPanel();
-            this.g4 = new System.Windows.Forms.DataGridView();
+            this.g4 = new Welsaren.WidthGridView();
             this.tabRemove4 = new System.Windows.Forms.TableLayoutPanel();
             this.chkOrderByNo4 = new System.Windows.Forms.CheckBox();
             this.btnSearch4 = new System.Windows.Forms.Button();

@@ -68,7 +68,7 @@ namespace Welsaren.Tests
             List<string> boxes = new List<string>();
             string no = PatientSearchTests.register("RAMA " + DateTime.Now.Ticks, boxes);
             string[] codes = tests();
-            withScreen("%;LabMaster;%;Internal", boxes, f =>
+            withScreen("Lab Billing;LabMaster;40;Internal", boxes, f =>
             {
                 patient(f, no);
                 test(f, 0, codes[0]);
@@ -94,7 +94,7 @@ namespace Welsaren.Tests
                 string pdf = System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "LabResult_" + entryNo + ".pdf";
                 Assert.True(File.GetLastWriteTime(pdf) >= before);
             });
-            withScreen("%;LabSearches;%", boxes, f =>
+            withScreen("Lab Register;LabSearches;40;menu;11855", boxes, f =>
             {
                 get<TextBox>(f, "txtPatientNo").Text = no;
                 call(f, "btnSearch_Click", get<Button>(f, "btnSearch"));
@@ -111,7 +111,7 @@ namespace Welsaren.Tests
             Assert.Equal("Y", start.startResult);
             List<string> boxes = new List<string>();
             string no = PatientSearchTests.register("GITA " + DateTime.Now.Ticks, boxes);
-            withScreen("%;LabMaster;%;Internal", boxes, f =>
+            withScreen("Lab Billing;LabMaster;40;Internal", boxes, f =>
             {
                 patient(f, no);
                 call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));

@@ -28,7 +28,7 @@ namespace Welsaren.Tests
         public static string register(string name, List<string> boxes)
         {
             string no = null;
-            withScreen("%;PatientRegistration;%", boxes, f =>
+            withScreen("Patient Registration;PatientRegistration;40;newregn", boxes, f =>
             {
                 no = get<TextBox>(f, "txtPatientNo").Text;
                 get<TextBox>(f, "txtPatient").Text = name;
@@ -64,7 +64,7 @@ namespace Welsaren.Tests
             Assert.Equal(name, scalar("select patient from patients where patientNo=@p0", no));
             Assert.Equal(no, scalar("select entryValue from locations where fentry='uRpatientNo' and locationId=1"));
 
-            withScreen("%;PatientSearch;%", boxes, f =>
+            withScreen("Patient Search;PatientSearch;40;menu", boxes, f =>
             {
                 DataGridView g1 = search(f, "", name);
                 Assert.Equal(no, g1.Rows[0].Cells[1].Value.ToString());
