@@ -17,11 +17,3 @@ INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('labRefNo
 INSERT INTO registryTable(fentry,entryValue) VALUES('ShowStateOrPcNo','State')
 INSERT INTO registryTable(fentry,entryValue) VALUES('patientSettings','O;0;0;0;0')
 GO
--- What the lab screen's Load reads from the registry besides the captions and counters: save
--- without printing, no sample time on the report, one rate a test within a group, normal values
--- editable.
-INSERT INTO registryTable(fentry,entryValue) VALUES('printLabReportOnOk','0')
-INSERT INTO registryTable(fentry,entryValue) VALUES('printLabSampleTime','0')
-INSERT INTO registryTable(fentry,entryValue) VALUES('seperateRateInGroupTest','0')
-INSERT INTO registryTable(fentry,entryValue) VALUES('labNormalValueEditable','1')
-GO
