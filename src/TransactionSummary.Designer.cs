@@ -8,7 +8,8 @@ namespace Welsaren
         /// Creates the declared controls and lays them out plainly, one tab a job: the transaction
         /// summary and cash book (no handlers in the first commit), receipts and payments by account
         /// category, the income summary, today's opening cash balance and the edit-history audit with
-        /// the login lock; wires the handlers that exist (txtTodaysOpCashBalance_* act on txtOpCashBalance).
+        /// the login lock; wires the handlers that exist (txtTodaysOpCashBalance_* act on txtOpCashBalance,
+        /// cmbCategory_SelectedIndexChanged, which sets cmbCategory2's id, on both category lists).
         /// </summary>
         private void InitializeComponent()
         {
@@ -268,6 +269,7 @@ namespace Welsaren
             // cmbCategory2
             this.cmbCategory2.Name = "cmbCategory2";
             this.cmbCategory2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.cmbCategory2.Tag = "0";
             // label6
             this.label6.Name = "label6";
             this.label6.Text = "To";
@@ -728,6 +730,7 @@ namespace Welsaren
             this.btnXLMain3.Click += new System.EventHandler(this.btnXLMain3_Click);
             this.btnXLSub3.Click += new System.EventHandler(this.btnXLSub3_Click);
             this.cmbCategory.SelectedIndexChanged += new System.EventHandler(this.cmbCategory_SelectedIndexChanged);
+            this.cmbCategory2.SelectedIndexChanged += new System.EventHandler(this.cmbCategory_SelectedIndexChanged);
             this.txtOpCashBalance.Enter += new System.EventHandler(this.txtTodaysOpCashBalance_Enter);
             this.txtOpCashBalance.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtTodaysOpCashBalance_KeyPress);
             this.txtOpCashBalance.Leave += new System.EventHandler(this.txtTodaysOpCashBalance_Leave);

@@ -874,7 +874,6 @@ namespace Welsaren
             this.tabBottom.Controls.Add(this.btnSendMail, 0, 2);
             this.tabBottom.Controls.Add(this.lblFile, 1, 2);
             this.tabBottom.Controls.Add(this.btnExit, 2, 2);
-            this.tabBottom.Controls.Add(this.btnPurchaseSearch, 3, 2);
             // tabPage1
             this.tabPage1.Controls.Add(this.tabMain);
             this.tabPage1.UseVisualStyleBackColor = true;
@@ -918,7 +917,6 @@ namespace Welsaren
             this.tabBottom2.Controls.Add(this.btnExcel2, 4, 1);
             this.tabBottom2.Controls.Add(this.btnSendMail2, 5, 1);
             this.tabBottom2.Controls.Add(this.lblFile2, 6, 1);
-            this.tabBottom2.Controls.Add(this.btnPurchaseSearch2, 7, 1);
             // tabPage2
             this.tabPage2.Controls.Add(this.tabMain2);
             this.tabPage2.UseVisualStyleBackColor = true;
@@ -965,7 +963,6 @@ namespace Welsaren
             this.tabBottom3.Controls.Add(this.btnExcel3, 6, 1);
             this.tabBottom3.Controls.Add(this.btnSendMail3, 7, 1);
             this.tabBottom3.Controls.Add(this.lblFile3, 0, 2);
-            this.tabBottom3.Controls.Add(this.btnPurchaseSearch3, 1, 2);
             // tabPage3
             this.tabPage3.Controls.Add(this.tabMain3);
             this.tabPage3.UseVisualStyleBackColor = true;
@@ -1017,7 +1014,6 @@ namespace Welsaren
             this.tabBottom4.Controls.Add(this.btnSendMail4, 3, 2);
             this.tabBottom4.Controls.Add(this.lblFile4, 4, 2);
             this.tabBottom4.Controls.Add(this.button10, 5, 2);
-            this.tabBottom4.Controls.Add(this.btnPurchaseSearch4, 6, 2);
             // tabPage4
             this.tabPage4.Controls.Add(this.tabMain4);
             this.tabPage4.UseVisualStyleBackColor = true;

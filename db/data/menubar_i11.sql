@@ -14,3 +14,7 @@ GO
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Stock Reports','Sales [Multi Item]',10741,'Sales [Multi Item Quantity Wise Report];ItemMultiWiseReport;3;sales',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Stock Reports','Purchases [Multi Item]',10742,'Purchases [Multi Item Quantity Wise Report];ItemMultiWiseReport;2;purchase',0,0)
 GO
+-- The default account category that the transaction summary's Load looks up (none: both category lists start at
+-- -Select One-).
+INSERT INTO registryTable(fentry,entryValue) VALUES('dfA/cCatId','0')
+GO

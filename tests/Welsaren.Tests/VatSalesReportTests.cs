@@ -23,6 +23,12 @@ namespace Welsaren.Tests
             start = fixture;
         }
 
+        /// <summary>The admin may choose the report's period (else Load keeps it to today).</summary>
+        static void datesAllowed()
+        {
+            value("insert into userPermissions(userId,permissionId) select 1,permissionId from permissionss where permission='Change Date in Sales Report' and permissionId not in(select permissionId from userPermissions where userId=1)");
+        }
+
         /// <summary>
         /// Two sales bills of a month of 2011, as the sales save leaves them: bill 1 sells 2 x 100
         /// at 5% (tax 10) and 1 x 50 at 18% (tax 9), bill 2 sells 1 x 100 at 5% (tax 5).
@@ -59,9 +65,11 @@ namespace Welsaren.Tests
             List<string> boxes = new List<string>();
             DateTime day = new DateTime(2011, 2 + run % 9, 3);
             twoBills(day);
+            datesAllowed();
             DateTime began = DateTime.Now.AddSeconds(-2);
             withScreen("Sales Tax Register;VatSalesReport;3;sale", boxes, screen =>
             {
+                Assert.True(get<DateTimePicker>(screen, "dtpFrom").Enabled);
                 get<DateTimePicker>(screen, "dtpFrom").Value = day.AddDays(-2);
                 get<DateTimePicker>(screen, "dtpTo").Value = day.AddDays(20);
                 call(screen, "btnSalesSearch_Click", get<Button>(screen, "btnSalesSearch"));
@@ -98,6 +106,7 @@ namespace Welsaren.Tests
             value("insert into purchaseMaster(accId,srcId,entryNo,account,locationId,amount,purchaseDate,interState,ast,taxesAsSum,tcs) values(@p0,@p1,@p2,1,1,224,@p3,'0',0,0,0)",
                 int.Parse(accId), srcId, "P" + run, day);
             value("insert into purchaseSub(srcId,prodId,quantity,discountRs,rate,taxRs,taxRate,locationId,account) values(@p0,@p1,10,0,20,'24',12,1,1)", srcId, prodId);
+            datesAllowed();
             withScreen("Purchases Tax Register;VatSalesReport;2;purchase", new List<string>(), screen =>
             {
                 get<DateTimePicker>(screen, "dtpFrom").Value = day;
@@ -118,6 +127,7 @@ namespace Welsaren.Tests
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
             List<string> boxes = new List<string>();
+            datesAllowed();
             withScreen("Sales Tax Register;VatSalesReport;3;sale", boxes, screen =>
             {
                 get<DateTimePicker>(screen, "dtpFrom").Value = new DateTime(2011, 12, 31);
