@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
-using WebCam_Capture;
 using System.Drawing;
 using System.Drawing.Imaging;
 using Microsoft.Win32;

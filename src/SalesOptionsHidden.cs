@@ -256,7 +256,7 @@ namespace Welsaren
                     "'taxesFirm','bundleSales','lottery','auctionSale'," +
                     "'showVATreport','barXtraPage','printGatePass',"+
                     "'summaryPrinting','showCCcodeInInventoryPages'," +
-                    "'showCustomerListOnLetter','medicalStore','closeOpenPages','jewelley','setLessFromMRP','showBatchOnly','saleSaveSeperate'"+
+                    "'showCustomerListOnLetter','medicalStore','closeOpenPages','jewellery','setLessFromMRP','showBatchOnly','saleSaveSeperate'"+
                     ",'printItemWise','restaurent','hrFull','showPassportDetails','wcompanyMust4Salary')";
                 cmdT.CommandText = sqlCommand;
                 SqlDataReader dr;
@@ -311,7 +311,7 @@ namespace Welsaren
                     {
                         chkAuctionSale.Checked = dr[1].ToString().Equals("1") ? true : false;
                     }
-                    else if (dr[0].ToString().Equals("jewelley"))
+                    else if (dr[0].ToString().Equals("jewellery"))
                     {
                         chkJewelley.Checked = dr[1].ToString().Equals("1") ? true : false;
                     }

@@ -71,7 +71,7 @@ namespace Welsaren
 					DbModule.UpdateAppSettings("showStockInOp", text);
 					text = (this.chkShowMrpInOp.Checked ? "1" : "0");
 					DbModule.UpdateAppSettings("showMrpInOp", text);
-					text = (this.chkShowPurRateInSp.Checked ? "1" : "0");
+					text = (this.chkShowPurRateInOp.Checked ? "1" : "0");
 					DbModule.UpdateAppSettings("showPurRateInOp", text);
 					text = (this.chkShowLCostInOp.Checked ? "1" : "0");
 					DbModule.UpdateAppSettings("showLCostInOp", text);
