@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Xunit;
+using static Welsaren.Tests.Screens;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// The sales settings (SalesOptions), opened from its menu row: a feature flag, a caption and
+    /// a rate type, and a default row count are each saved by their own button to registryTable
+    /// and shown again by the reopened screen; the rate-type box takes whole numbers only.
+    /// </summary>
+    [Collection("Start")]
+    public class SalesOptionsTests
+    {
+        const string row = "Sales Settings;SalesOptions;23;menu";
+
+        public SalesOptionsTests(StartFixture fixture)
+        {
+        }
+
+        [Fact]
+        public void AFlagIsSavedAndShownWhenReopened()
+        {
+            List<string> boxes = new List<string>();
+            bool was = scalar("select entryValue from registryTable where fentry='estimateInSummary'") == "1";
+            withScreen(row, boxes, screen =>
+            {
+                CheckBox chk = get<CheckBox>(screen, "chkEstimateInSummary");
+                Assert.Equal(was, chk.Checked);
+                chk.Checked = !was;
+                call(screen, "cmdOk_Click", get<Button>(screen, "cmdOk"));
+            });
+            Assert.Contains("OK..", boxes);
+            Assert.Equal(was ? "0" : "1", scalar("select entryValue from registryTable where fentry='estimateInSummary'"));
+            withScreen(row, boxes, screen => Assert.Equal(!was, get<CheckBox>(screen, "chkEstimateInSummary").Checked));
+        }
+
+        [Fact]
+        public void ACaptionAndARateTypeAreSavedAndShownWhenReopened()
+        {
+            List<string> boxes = new List<string>();
+            withScreen(row, boxes, screen =>
+            {
+                get<TextBox>(screen, "txtStockAffectedBillCaption").Text = "GOLD BILL";
+                get<TextBox>(screen, "txtWholeSaleRate").Text = "3";
+                call(screen, "btnOK2_Click", get<Button>(screen, "btnOK2"));
+            });
+            Assert.Equal("GOLD BILL", scalar("select entryValue from registryTable where fentry='stockAffectedBillCaption'"));
+            withScreen(row, boxes, screen =>
+            {
+                Assert.Equal("GOLD BILL", get<CheckBox>(screen, "chkStockAffectedBill").Text);
+                Assert.Equal("3", get<TextBox>(screen, "txtWholeSaleRate").Text);
+            });
+        }
+
+        [Fact]
+        public void ADefaultRowCountIsSavedAndShownWhenReopened()
+        {
+            List<string> boxes = new List<string>();
+            withScreen(row, boxes, screen =>
+            {
+                get<TextBox>(screen, "txtSalesRowCount").Text = "24";
+                call(screen, "btnOk3_Click", get<Button>(screen, "btnOk3"));
+            });
+            Assert.Equal("24", scalar("select entryValue from registryTable where fentry='salesRowCount'"));
+            withScreen(row, boxes, screen => Assert.Equal("24", get<TextBox>(screen, "txtSalesRowCount").Text));
+        }
+
+        [Fact]
+        public void TheRateTypeBoxTakesWholeNumbersAndTheTaxRateBoxDecimals()
+        {
+            withScreen(row, new List<string>(), screen =>
+            {
+                KeyPressEventArgs dot = new KeyPressEventArgs('.');
+                invoke(screen, "txtRetailRate_KeyPress", get<TextBox>(screen, "txtRetailRate"), dot);
+                Assert.True(dot.Handled);
+                dot = new KeyPressEventArgs('.');
+                invoke(screen, "txtAstRate_KeyPress", get<TextBox>(screen, "txtAstRate"), dot);
+                Assert.False(dot.Handled);
+            });
+        }
+    }
+}
