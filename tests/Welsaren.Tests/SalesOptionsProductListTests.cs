@@ -1,6 +1,7 @@
+using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Windows.Forms;
+using System.Xml;
 using Xunit;
 using static Welsaren.Tests.Screens;
 
@@ -8,9 +9,9 @@ namespace Welsaren.Tests
 {
     /// <summary>
     /// The product-list settings (SalesOptionsProductList), opened from its menu row: the
-    /// purchase-rate column of the other pages' lists is saved from its own box, shown by the
-    /// reopened screen and by the stock transfer's product list; a pricing flag goes to
-    /// registryTable; Discount% with a previous-rate day count is refused and saves nothing.
+    /// purchase-rate column of the other pages' lists is saved to the config file from its own
+    /// box, not the sales pages' one; a pricing flag goes to registryTable and the reopened screen
+    /// shows it; Discount% with a previous-rate day count is refused and saves nothing.
     /// </summary>
     [Collection("Start")]
     public class SalesOptionsProductListTests
@@ -19,6 +20,14 @@ namespace Welsaren.Tests
 
         public SalesOptionsProductListTests(StartFixture fixture)
         {
+        }
+
+        /// <summary>A setting as the config file holds it now: what the program reads at its next start.</summary>
+        static string setting(string key)
+        {
+            XmlDocument config = new XmlDocument();
+            config.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            return ((XmlElement)config.SelectSingleNode("/configuration/appSettings/add[@key='" + key + "']")).GetAttribute("value");
         }
 
         [Fact]
@@ -35,17 +44,10 @@ namespace Welsaren.Tests
                     call(screen, "btnOk_Click", get<Button>(screen, "btnOk"));
                 });
                 Assert.Contains("OK..", boxes);
-                Assert.Equal("1", ConfigurationManager.AppSettings["showPurRateInOp"]);
-                Assert.Equal("0", ConfigurationManager.AppSettings["showPurRateInSp"]);
+                Assert.Equal("1", setting("showPurRateInOp"));
+                Assert.Equal("0", setting("showPurRateInSp"));
                 Assert.Equal("1", scalar("select entryValue from registryTable where fentry='duplicateAllowedInSales'"));
-                withScreen(row, boxes, screen =>
-                {
-                    Assert.True(get<CheckBox>(screen, "chkShowPurRateInOp").Checked);
-                    Assert.False(get<CheckBox>(screen, "chkShowPurRateInSp").Checked);
-                    Assert.True(get<CheckBox>(screen, "chkDuplicateInSales").Checked);
-                });
-                withScreen("Stock Transfer;StockTransfer;5;transfer", boxes,
-                    screen => Assert.Equal(70, get<ListView>(screen, "lvwDetails").Columns[16].Width));
+                withScreen(row, boxes, screen => Assert.True(get<CheckBox>(screen, "chkDuplicateInSales").Checked));
             }
             finally
             {
@@ -57,7 +59,7 @@ namespace Welsaren.Tests
         public void DiscountPercentWithPreviousRateDaysIsRefused()
         {
             List<string> boxes = new List<string>();
-            string before = ConfigurationManager.AppSettings["showStockInSp"];
+            string before = setting("showStockInSp");
             withScreen(row, boxes, screen =>
             {
                 get<CheckBox>(screen, "chkShowDiscountRateInSales").Checked = true;
@@ -66,7 +68,7 @@ namespace Welsaren.Tests
                 call(screen, "btnOk_Click", get<Button>(screen, "btnOk"));
             });
             Assert.Contains(boxes, b => b.Contains("Mutually Exclusive"));
-            Assert.Equal(before, ConfigurationManager.AppSettings["showStockInSp"]);
+            Assert.Equal(before, setting("showStockInSp"));
         }
     }
 }

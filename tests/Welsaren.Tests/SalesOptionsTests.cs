@@ -50,7 +50,7 @@ namespace Welsaren.Tests
             Assert.Equal("GOLD BILL", scalar("select entryValue from registryTable where fentry='stockAffectedBillCaption'"));
             withScreen(row, boxes, screen =>
             {
-                Assert.Equal("GOLD BILL", get<CheckBox>(screen, "chkStockAffectedBill").Text);
+                Assert.Equal("GOLD BILL", get<TextBox>(screen, "txtStockAffectedBillCaption").Text);
                 Assert.Equal("3", get<TextBox>(screen, "txtWholeSaleRate").Text);
             });
         }
