@@ -13,8 +13,7 @@ namespace Welsaren.Tests
     /// the later ones; the finance menus come and go; the batch conversion and the bulk removal of
     /// all transactions change nothing when their confirmation is answered No.
     /// </summary>
-    [Collection("Start")]
-    public class SalesOptionsHiddenTests
+    public class SalesOptionsHiddenTests : IClassFixture<StartFixture>
     {
         const string row = "Sales Options[Hidden, for Developers Only];SalesOptionsHidden;9;menu";
         static readonly int run = new Random().Next(100, 999);
@@ -103,17 +102,25 @@ namespace Welsaren.Tests
         [Fact]
         public void TheFinanceMenusComeAndGo()
         {
-            withScreen(row, new List<string>(), screen =>
+            scalar("select * into #finance from menubar where displayOrder between 12800 and 12899");
+            try
             {
-                CheckBox chk = get<CheckBox>(screen, "chkFinAccounting");
-                chk.Checked = true;
-                call(screen, "btnFinAccounting_Click", get<Button>(screen, "btnFinAccounting"));
-                Assert.Equal(scalar("select count(*) from menubarParent where displayOrder between 12800 and 12899"),
-                    scalar("select count(*) from menubar where displayOrder between 12800 and 12899"));
-                chk.Checked = false;
-                call(screen, "btnFinAccounting_Click", get<Button>(screen, "btnFinAccounting"));
-            });
-            Assert.Equal("0", scalar("select count(*) from menubar where displayOrder between 12800 and 12899"));
+                withScreen(row, new List<string>(), screen =>
+                {
+                    CheckBox chk = get<CheckBox>(screen, "chkFinAccounting");
+                    chk.Checked = true;
+                    call(screen, "btnFinAccounting_Click", get<Button>(screen, "btnFinAccounting"));
+                    Assert.Equal(scalar("select count(*) from menubarParent where displayOrder between 12800 and 12899"),
+                        scalar("select count(*) from menubar where displayOrder between 12800 and 12899"));
+                    chk.Checked = false;
+                    call(screen, "btnFinAccounting_Click", get<Button>(screen, "btnFinAccounting"));
+                });
+                Assert.Equal("0", scalar("select count(*) from menubar where displayOrder between 12800 and 12899"));
+            }
+            finally
+            {
+                scalar("delete from menubar where displayOrder between 12800 and 12899; insert into menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) select mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId from #finance; drop table #finance");
+            }
         }
 
         [Fact]

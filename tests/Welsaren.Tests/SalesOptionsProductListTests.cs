@@ -13,8 +13,7 @@ namespace Welsaren.Tests
     /// box, not the sales pages' one; a pricing flag goes to registryTable and the reopened screen
     /// shows it; Discount% with a previous-rate day count is refused and saves nothing.
     /// </summary>
-    [Collection("Start")]
-    public class SalesOptionsProductListTests
+    public class SalesOptionsProductListTests : IClassFixture<StartFixture>
     {
         const string row = "Product List Settings;SalesOptionsProductList;23;menu";
 

@@ -11,8 +11,7 @@ namespace Welsaren.Tests
     /// a rate type, and a default row count are each saved by their own button to registryTable
     /// and shown again by the reopened screen; the rate-type box takes whole numbers only.
     /// </summary>
-    [Collection("Start")]
-    public class SalesOptionsTests
+    public class SalesOptionsTests : IClassFixture<StartFixture>
     {
         const string row = "Sales Settings;SalesOptions;23;menu";
 
