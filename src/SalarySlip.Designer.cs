@@ -484,6 +484,7 @@ namespace Welsaren
             this.txtAm1.Name = "txtAm1";
             this.txtAm2.Name = "txtAm2";
             this.txtBankCharges62.Name = "txtBankCharges62";
+            this.txtBankCharges62.Text = "0.00";
             this.txtEmpNo.Name = "txtEmpNo";
             this.txtEmpNo7.Name = "txtEmpNo7";
             this.txtEntryNo.Name = "txtEntryNo";

@@ -25,3 +25,9 @@ INSERT INTO empStatus(statusId,statuse) VALUES(6,'Resigned')
 INSERT INTO empStatus(statusId,statuse) VALUES(7,'Terminated')
 INSERT INTO empStatus(statusId,statuse) VALUES(8,'Expired')
 GO
+-- The cash account, accId 1, that the journal rows of payments credit and that employees.salaryAcId
+-- names by default (the step that adds it sets it to 1); the payslips list each employee with it.
+SET IDENTITY_INSERT accounts ON
+INSERT INTO accounts(accId,account,formalName,akount,closingBalance,parentAccId) VALUES(1,'CASH','Cash',1,0,0)
+SET IDENTITY_INSERT accounts OFF
+GO

@@ -82,10 +82,19 @@ namespace Welsaren.Tests
             {
                 scalar("insert into employees(employee,employeeNo,designationId,slNo,statusId,lastName,payroll,joiningDate) values(@p0,@p0,1,1,2,'NA','Y',@p1)", no, new DateTime(2020, 6, 1));
             }
-            // The request as the screen's save leaves it: registered, the employee Working before and Resigned after.
-            scalar("insert into employeeQuitRegister(entryNo,employeeId,fdate,reasonId,statusId,remarks,rte,wefDate,wefAm,locationId,lmyUserId,lmyDateId,preStatusId,postStatusId) " +
-                "select @p0,employeeId,@p1,8,1,'NA','R',@p1,'Y',1,1,0,2,6 from employees where employeeNo=@p2", entryNo, DateTime.Today, empNo);
             List<string> boxes = new List<string>();
+            // The request saved on the screen: the employee's number found, a reason, Save (both questions answered Yes).
+            Screens.withScreen("Manage Employee Resignations;EmployeeQuitRegister;71;rsgn", boxes, register =>
+            {
+                get<TextBox>(register, "txtEmpNo").Text = empNo;
+                call(register, "cmdSearchEmpNo_Click", get<Button>(register, "cmdEmpNoSearch"));
+                get<CheckBox>(register, "chkAuto").Checked = false;
+                get<TextBox>(register, "txtEntryNo").Text = entryNo;
+                ComboBox cmbReason = get<ComboBox>(register, "cmbReason");
+                cmbReason.Text = cmbReason.Items.Cast<string>().First(r => r != "-Select One-");
+                call(register, "btnAdd_Click", get<Button>(register, "btnAdd"));
+            });
+            Assert.Equal("2", scalar("select q.preStatusId from employeeQuitRegister q join employees e on q.employeeId=e.employeeId where q.entryNo=@p0 and e.employeeNo=@p1", entryNo, empNo));
             withRegister(boxes, register =>
             {
                 get<TextBox>(register, "txtEntryNo").Text = entryNo;

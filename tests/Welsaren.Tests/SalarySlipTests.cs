@@ -12,7 +12,8 @@ namespace Welsaren.Tests
 {
     /// <summary>
     /// The salary bill of the staff screen (SalarySlip, Tag "staf"), opened from its menu row:
-    /// three clerks' January attendance gives their bill, which is saved and checked; a month
+    /// three clerks' January attendance gives their bill, which is saved, checked, over-checked,
+    /// approved and passed, paid in cash and printed as payroll and payslips (PDF) and .xls; a month
     /// without attendance gives an empty bill, which is refused.
     /// </summary>
     [Collection("Start")]
@@ -119,11 +120,32 @@ namespace Welsaren.Tests
             }
         }
 
+        /// <summary>A later stage: the approver's Emp No (the second clerk), Approved, then the stage's button.</summary>
+        static void stage(Form bill, string n, string handler, string button)
+        {
+            ComboBox cmbEmpNo = get<ComboBox>(bill, "cmbEmpNo" + n);
+            if (!cmbEmpNo.Items.Contains(empNos[1])) cmbEmpNo.Items.Add(empNos[1]);
+            cmbEmpNo.Text = empNos[1];
+            get<RadioButton>(bill, "optApproved" + n).Checked = true;
+            call(bill, handler, get<Button>(bill, button));
+        }
+
+        /// <summary>The bill's row in a list of bills, clicked.</summary>
+        static void pickBill(Form bill, string grid, string handler, string entryNo)
+        {
+            DataGridView g = get<DataGridView>(bill, grid);
+            DataGridViewRow row = g.Rows.Cast<DataGridViewRow>().First(r => !r.IsNewRow && r.Cells.Cast<DataGridViewCell>().Any(c => (c.Value ?? "").ToString().StartsWith(entryNo)));
+            g.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            call(bill, handler, g, new DataGridViewCellEventArgs(g.CurrentCell.ColumnIndex, row.Index));
+        }
+
         [Fact]
-        public void JanuaryAttendanceGivesTheClerksBillWhichIsSavedAndChecked()
+        public void JanuaryAttendanceGivesTheClerksBillWhichPassesItsApprovalsIsPaidAndPrinted()
         {
             Assert.Equal("Y", start.startResult);
             clerksWithJanuaryAttendance();
+            // The bill lists of the later stages show bills of known users: the administrator logs in.
+            Assert.True(new Login().logIn("admin", "a", 1));
             List<string> boxes = new List<string>();
             string entryNo = "SB" + run;
             withBill(0, boxes, bill =>
@@ -156,6 +178,39 @@ namespace Welsaren.Tests
                 call(bill, "btnAddChecking_Click", get<Button>(bill, "btnAddChecking"));
                 Assert.Equal("Checked", scalar("select s.fstatus from salarySlipMaster m join prStatus s on m.statusId=s.statusId where m.entryNo=@p0", entryNo));
                 Assert.Equal("1", scalar("select count(*) from salarySlipCheckingSub c join salarySlipMaster m on c.srcId=m.srcId where m.entryNo=@p0 and c.approved='Y'", entryNo));
+
+                // Over-checking, approval and passing (the bill picked from the list of tab 5).
+                stage(bill, "3", "btnAddOverChecking_Click", "btnAddOverChecking");
+                stage(bill, "4", "btnApproval_Click", "btnAddApproval");
+                Assert.Equal("4", scalar("select statusId from salarySlipMaster where entryNo=@p0", entryNo));
+                call(bill, "btnSearch5_Click", get<Button>(bill, "btnSearch5"));
+                pickBill(bill, "g5", "g5_CellClick", entryNo);
+                stage(bill, "5", "btnOk5_Click", "btnOk5");
+                Assert.Equal("5", scalar("select statusId from salarySlipMaster where entryNo=@p0", entryNo));
+
+                // Paid in cash from tab 6 on today's date (the payment date must be today's and lie
+                // in the financial year, so the firm's year is today's here), then found as paid and
+                // printed as payroll, payslips and .xls.
+                DateTime finYear = CModule.beginFinYear;
+                CModule.beginFinYear = new DateTime(CModule.systemDate.Month > 3 ? CModule.systemDate.Year : CModule.systemDate.Year - 1, 4, 1);
+                try
+                {
+                    call(bill, "btnSearch6_Click", get<Button>(bill, "btnSearch6"));
+                    pickBill(bill, "g6", "g6_CellClick", entryNo);
+                    get<DateTimePicker>(bill, "dtpDate6").Value = CModule.systemDate;
+                    call(bill, "btnOK6_Click", get<Button>(bill, "btnOK6"));
+                }
+                finally { CModule.beginFinYear = finYear; }
+                Assert.Equal("Payment Made", scalar("select s.fstatus from salarySlipMaster m join prStatus s on m.statusId=s.statusId where m.entryNo=@p0", entryNo));
+                get<TextBox>(bill, "txtEntryNo6").Text = entryNo;
+                call(bill, "btnSearch6_Click", get<Button>(bill, "btnEntryNoSearch6"));
+                string media = System.Configuration.ConfigurationManager.AppSettings["printingMedia"];
+                foreach (string file in new[] { "payBill.pdf", "paySlip.pdf", "payBill.xls" }) System.IO.File.Delete(media + file);
+                foreach (string print in new[] { "btnPrint6", "btnPrintPayslip6", "btnExcel6" })
+                    call(bill, print + "_Click", get<Button>(bill, print));
+                Assert.StartsWith("%PDF", System.IO.File.ReadAllText(media + "payBill.pdf"));
+                Assert.StartsWith("%PDF", System.IO.File.ReadAllText(media + "paySlip.pdf"));
+                Assert.True(new System.IO.FileInfo(media + "payBill.xls").Length > 0);
             });
             Assert.DoesNotContain("Empty Paybill Cart!", boxes);
         }
