@@ -112,7 +112,7 @@ namespace Welsaren
                         // insert in this batch. The journal entry debits the hidden account id in
                         // ach2 and credits account 1. Its slNo continues from the day's maximum:
                         // with a maximum of 40, rows get 41, 42, and so on.
-                        lSqlStr = lSqlStr + "INSERT INTO sources values(@pWo" + iRow.ToString() + ",@pTranDate," + DbModule.loginLocationId + ",@pPa" + iRow.ToString() + ",'P','C');set @pSrcId=@pSrcId+1;INSERT INTO journal(debitAccId,creditAccId,srcId,amount,slNo,usarId,locationId,otherAccId,lmyDateId,firmId,subFirmId) values(@pDr" + iRow.ToString() + ",1,@pSrcId,@pAm" + iRow.ToString() + "," + (lMaxSlNo + iRow).ToString() + "," + DbModule.loginUserId + "," + DbModule.loginLocationId + ",1," + lDateId + "," + workerSlNo + ",0);update paymentRequestSub set statusId=8,statusDate=@pTranDate where srcId=@pSr" + iRow.ToString() + " and slNo=@pSl" + iRow.ToString() + ";";
+                        lSqlStr = lSqlStr + "INSERT INTO sources values(@pWo" + iRow.ToString() + ",@pTranDate," + DbModule.loginLocationId + ",@pPa" + iRow.ToString() + ",'P','C',0);set @pSrcId=@pSrcId+1;INSERT INTO journal(debitAccId,creditAccId,srcId,amount,slNo,usarId,locationId,otherAccId,lmyDateId,firmId,subFirmId) values(@pDr" + iRow.ToString() + ",1,@pSrcId,@pAm" + iRow.ToString() + "," + (lMaxSlNo + iRow).ToString() + "," + DbModule.loginUserId + "," + DbModule.loginLocationId + ",1," + lDateId + "," + workerSlNo + ",0);update paymentRequestSub set statusId=8,statusDate=@pTranDate where srcId=@pSr" + iRow.ToString() + " and slNo=@pSl" + iRow.ToString() + ";";
                     }
                     i++;
                 }

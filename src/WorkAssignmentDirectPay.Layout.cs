@@ -38,7 +38,7 @@ namespace Welsaren
             this.chkAuto7 = new System.Windows.Forms.CheckBox();
             this.btnEntryNo2 = new System.Windows.Forms.Button();
             this.label107 = new System.Windows.Forms.Label();
-            this.dtpDate7 = new System.Windows.Forms.DateTimePicker();
+            this.dtpDate7 = new Welsaren.DateTextPicker();
             this.txtEntryNo7 = new System.Windows.Forms.TextBox();
             this.label60 = new System.Windows.Forms.Label();
             this.btnSearch2 = new System.Windows.Forms.Button();
@@ -163,14 +163,14 @@ namespace Welsaren
             this.btnClear0 = new System.Windows.Forms.Button();
             this.lblHelp0 = new System.Windows.Forms.Label();
             this.btnPrint0 = new System.Windows.Forms.Button();
-            this.dtpDate0 = new System.Windows.Forms.DateTimePicker();
+            this.dtpDate0 = new Welsaren.DateTextPicker();
             this.label39 = new System.Windows.Forms.Label();
             this.cmbWorderNo0 = new System.Windows.Forms.ComboBox();
             this.txtEntryNo20 = new System.Windows.Forms.TextBox();
             this.txtEntryNo0 = new System.Windows.Forms.TextBox();
             this.chkAuto0 = new System.Windows.Forms.CheckBox();
             this.label23 = new System.Windows.Forms.Label();
-            this.dtpFromDate0 = new System.Windows.Forms.DateTimePicker();
+            this.dtpFromDate0 = new Welsaren.DateTextPicker();
             this.SuspendLayout();
             this.bnClear7.Text = "Clear";
             this.bnClear7.Name = "bnClear7";

@@ -31,3 +31,7 @@ SET IDENTITY_INSERT accounts ON
 INSERT INTO accounts(accId,account,formalName,akount,closingBalance,parentAccId) VALUES(1,'CASH','Cash',1,0,0)
 SET IDENTITY_INSERT accounts OFF
 GO
+-- The service-paid account that a sub-contractor's dues debit (WorkAssignmentDirectPay): the steps
+-- only update this key (to the accounts they add), so it is here before them.
+INSERT INTO registryTable(fentry,entryValue) VALUES('servicePaidId','0')
+GO
