@@ -1373,6 +1373,13 @@ namespace Welsaren
             this.Controls.Add(this.tabControl1);
             this.ClientSize = new System.Drawing.Size(1200, 720);
             this.Name = "WorkOrder";
+            this.Load += new System.EventHandler(this.WorkOrder_Load);
+            this.g1.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.g1_CellClick);
+            this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
+            this.btnEdit.Click += new System.EventHandler(this.btnEdit_Click);
+            this.btnRemove.Click += new System.EventHandler(this.btnRemove_Click);
+            this.btnClear.Click += new System.EventHandler(this.btnClear_Click);
+            this.btnExit.Click += new System.EventHandler(this.btnExit_Click);
             this.Text = "Work Orders";
             this.ResumeLayout(false);
             this.PerformLayout();

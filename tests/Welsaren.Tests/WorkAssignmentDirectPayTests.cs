@@ -63,6 +63,10 @@ namespace Welsaren.Tests
                 call(screen, "btnSearch3_Click", get<Button>(screen, "btnSearch2"));
                 DataGridView g7 = get<DataGridView>(screen, "g7");
                 Assert.Contains(g7.Rows.Cast<DataGridViewRow>(), r => !r.IsNewRow && r.Cells[3].Value.ToString() == name);
+                // Only his line is paid now: the others listed are set to nothing.
+                foreach (DataGridViewRow r in g7.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow && r.Cells[3].Value.ToString() != name))
+                    r.Cells[5].Value = "0";
+                invoke(screen, "findTotals2");
                 get<CheckBox>(screen, "chkAuto7").Checked = false;
                 get<TextBox>(screen, "txtEntryNo7").Text = "V" + run;
                 call(screen, "btnAdd7_Click", get<Button>(screen, "btnAdd7"));
