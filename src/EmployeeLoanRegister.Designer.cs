@@ -1603,6 +1603,12 @@ namespace Welsaren
             this.Controls.Add(this.tab);
             this.ClientSize = new System.Drawing.Size(1200, 720);
             this.Name = "EmployeeLoanRegister";
+            this.Load += new System.EventHandler(this.EmployeeLoanRegister_Load);
+            this.btnChart.Click += new System.EventHandler(this.btnChart_Click);
+            this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
+            this.btnOK6.Click += new System.EventHandler(this.btnOK6_Click);
+            this.btnOk8.Click += new System.EventHandler(this.btnOk8_Click);
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             this.Text = "Employee Loan Register";
             this.ResumeLayout(false);
             this.PerformLayout();
