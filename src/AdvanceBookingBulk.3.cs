@@ -547,13 +547,13 @@ namespace Welsaren
             string headerFooterMssg =cmbDoctor.Text+" [Date: "+dtpVisitDate.Text+"]";
             string bMssg = "";
             Document document = new Document(PageSize.A4, 50, 50, 50, 35); // left, right, top, bottom
-            Font ntrmDB20 = FontFactory.GetFont(DbModule.pdfFontName, 20, Font.BOLD);
-            Font ntrmR15 = FontFactory.GetFont(DbModule.pdfFontName, 15, Font.NORMAL);
-            Font ntrmDB15 = FontFactory.GetFont(DbModule.pdfFontName, 15, Font.BOLD);
-            Font ntrmR10 = FontFactory.GetFont(DbModule.pdfFontName, 10, Font.NORMAL);
-            Font ntrmDB10 = FontFactory.GetFont(DbModule.pdfFontName, 10, Font.BOLD);
-            Font ntrmDB12 = FontFactory.GetFont(DbModule.pdfFontName, 12, Font.BOLD);
-            Font courier8 = FontFactory.GetFont("Courier", 8, Font.NORMAL);
+            Font ntrmDB20 = FontFactory.GetFont(DbModule.pdfFontName, 20, iTextSharp.text.Font.BOLD);
+            Font ntrmR15 = FontFactory.GetFont(DbModule.pdfFontName, 15, iTextSharp.text.Font.NORMAL);
+            Font ntrmDB15 = FontFactory.GetFont(DbModule.pdfFontName, 15, iTextSharp.text.Font.BOLD);
+            Font ntrmR10 = FontFactory.GetFont(DbModule.pdfFontName, 10, iTextSharp.text.Font.NORMAL);
+            Font ntrmDB10 = FontFactory.GetFont(DbModule.pdfFontName, 10, iTextSharp.text.Font.BOLD);
+            Font ntrmDB12 = FontFactory.GetFont(DbModule.pdfFontName, 12, iTextSharp.text.Font.BOLD);
+            Font courier8 = FontFactory.GetFont("Courier", 8, iTextSharp.text.Font.NORMAL);
 
             try
             {
@@ -566,7 +566,7 @@ namespace Welsaren
                 reportContentSize = int.Parse(DbModule.getSingleFieldT("registryTable", "entryValue", "fentry='reportContentSize'"));
                 // Content font size and weight come from registryTable. A missing or non-numeric
                 // size makes int.Parse throw, and the outer catch shows the message.
-                Font header = FontFactory.GetFont(DbModule.pdfFontName, reportContentSize, (reportContentBold.Equals("1"))?Font.BOLD:Font.NORMAL);
+                Font header = FontFactory.GetFont(DbModule.pdfFontName, reportContentSize, (reportContentBold.Equals("1"))?iTextSharp.text.Font.BOLD:iTextSharp.text.Font.NORMAL);
                 
                 PdfWriter writer;
                 TwoColumnHeaderFooter PageEventHandler;

@@ -9,24 +9,8 @@ using System.Configuration;
 
 namespace Welsaren
 {
-    public class AdvanceBookingBulk:Form
+    public partial class AdvanceBookingBulk:Form
     {
-        /// <summary>
-        /// These constants are positions in the split labSettings value, used as sorDetails[tih]
-        /// through sorDetails[fsh]. fsh is also subtracted from tp as a vertical offset of 15
-        /// before the fee row.
-        /// </summary>
-        const int tih = 10, pih = 11, cdh = 12, drh = 13, crh = 14, fsh = 15;
-
-        #region DesignerCode
-        private ComboBox cmbDoctor;
-        TextBox txtMrNo, txtTokenNo, txtPhoneNo, txtFee, txtPatient, txtAge;
-        DateTimePicker dtpBookingTime, dtpBookingDate;
-        #endregion
-
-        SqlCommand cmdR;
-        string fmtStr;
-
         private void winPrintBill2_PrintPage(object sender, PrintPageEventArgs e)
         {
             string fontNameLab="Verdana",patientCap=null,billNo, caption, companyName=null, secondLine=null, thirdLine=null, particulars, netCap=null, pageSettings, mrNo=null, doctor, printClerk;

@@ -35,6 +35,11 @@ namespace Welsaren
         public static bool gasAgency = false;
         public static bool loginSuccess = true;
         public static bool medimate = false;
+        /// <summary>
+        /// The fee mode of an OP booking, from 1: free casualty, new case, re-consult, in patient,
+        /// direct consult, free follow-up, unpaid.
+        /// </summary>
+        public enum feeMode { FC = 1, NC, RF, IP, CF, FF, UX }
         public static bool showPageNoPdf = true;
         public static bool fixedFutor = false;
 

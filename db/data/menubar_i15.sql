@@ -23,3 +23,7 @@ INSERT INTO registryTable VALUES('dfMedicalDeptId','0')
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Masters','Doctors Fee',23530,'Doctors Consultation Fee;EmployeeDoctors1;33;menu',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Masters','Doctors Letter Pad',23540,'Doctors Letter Pad;EmployeeDoctors1;33;letterpad',0,0)
 GO
+-- OP bulk booking (AdvanceBookingBulk): a doctor's tokens of a duty date, fifty lines to a page.
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Masters','OP Bulk Booking',23550,'OP Bulk Booking;AdvanceBookingBulk;33;menu',0,0)
+INSERT INTO registryTable VALUES('bookingBulkRows','50')
+GO
