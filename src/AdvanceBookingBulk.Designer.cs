@@ -41,21 +41,21 @@ namespace Welsaren
             this.dtpBookingDate = new Welsaren.DateTextPicker();
             this.dtpBookingTime = new Welsaren.DateTextPicker();
             this.lblBookingMsg = new System.Windows.Forms.Label();
-            this.lblConsultingFee = new System.Windows.Forms.Label();
             this.lblConsultFee = new System.Windows.Forms.Label();
+            this.lblConsultingFee = new System.Windows.Forms.Label();
             this.lblValiFor = new System.Windows.Forms.Label();
-            this.lblValidDays = new System.Windows.Forms.Label();
-            this.lblDays = new System.Windows.Forms.Label();
             this.lblValidVisits = new System.Windows.Forms.Label();
             this.lblOPsIn = new System.Windows.Forms.Label();
+            this.lblValidDays = new System.Windows.Forms.Label();
+            this.lblDays = new System.Windows.Forms.Label();
             this.lblOpDays = new System.Windows.Forms.Label();
-            this.lblReConsultingFee = new System.Windows.Forms.Label();
             this.lblReconsultFee = new System.Windows.Forms.Label();
+            this.lblReConsultingFee = new System.Windows.Forms.Label();
             this.lblValidFor1 = new System.Windows.Forms.Label();
-            this.lblReValidDays = new System.Windows.Forms.Label();
-            this.lblReDays = new System.Windows.Forms.Label();
             this.lblReValidVisits = new System.Windows.Forms.Label();
             this.lblReOPsIn = new System.Windows.Forms.Label();
+            this.lblReValidDays = new System.Windows.Forms.Label();
+            this.lblReDays = new System.Windows.Forms.Label();
             this.lblConsulted = new System.Windows.Forms.Label();
             this.g1 = new System.Windows.Forms.DataGridView();
             this.btnAdd = new System.Windows.Forms.Button();
@@ -324,19 +324,19 @@ namespace Welsaren
             this.lblBookingMsg.Size = new System.Drawing.Size(300, 20);
             this.lblBookingMsg.TabIndex = 30;
             this.tabPage1.Controls.Add(this.lblBookingMsg);
-            // lblConsultingFee
-            this.lblConsultingFee.Location = new System.Drawing.Point(8, 93);
-            this.lblConsultingFee.Name = "lblConsultingFee";
-            this.lblConsultingFee.Size = new System.Drawing.Size(100, 20);
-            this.lblConsultingFee.TabIndex = 31;
-            this.lblConsultingFee.Text = "Consulting Fee";
-            this.tabPage1.Controls.Add(this.lblConsultingFee);
             // lblConsultFee
-            this.lblConsultFee.Location = new System.Drawing.Point(114, 93);
+            this.lblConsultFee.Location = new System.Drawing.Point(8, 93);
             this.lblConsultFee.Name = "lblConsultFee";
-            this.lblConsultFee.Size = new System.Drawing.Size(60, 20);
-            this.lblConsultFee.TabIndex = 32;
+            this.lblConsultFee.Size = new System.Drawing.Size(100, 20);
+            this.lblConsultFee.TabIndex = 31;
+            this.lblConsultFee.Text = "Consulting Fee";
             this.tabPage1.Controls.Add(this.lblConsultFee);
+            // lblConsultingFee
+            this.lblConsultingFee.Location = new System.Drawing.Point(114, 93);
+            this.lblConsultingFee.Name = "lblConsultingFee";
+            this.lblConsultingFee.Size = new System.Drawing.Size(60, 20);
+            this.lblConsultingFee.TabIndex = 32;
+            this.tabPage1.Controls.Add(this.lblConsultingFee);
             // lblValiFor
             this.lblValiFor.Location = new System.Drawing.Point(180, 93);
             this.lblValiFor.Name = "lblValiFor";
@@ -344,51 +344,51 @@ namespace Welsaren
             this.lblValiFor.TabIndex = 33;
             this.lblValiFor.Text = "Valid for";
             this.tabPage1.Controls.Add(this.lblValiFor);
-            // lblValidDays
-            this.lblValidDays.Location = new System.Drawing.Point(241, 93);
-            this.lblValidDays.Name = "lblValidDays";
-            this.lblValidDays.Size = new System.Drawing.Size(30, 20);
-            this.lblValidDays.TabIndex = 34;
-            this.tabPage1.Controls.Add(this.lblValidDays);
-            // lblDays
-            this.lblDays.Location = new System.Drawing.Point(277, 93);
-            this.lblDays.Name = "lblDays";
-            this.lblDays.Size = new System.Drawing.Size(35, 20);
-            this.lblDays.TabIndex = 35;
-            this.lblDays.Text = "days";
-            this.tabPage1.Controls.Add(this.lblDays);
             // lblValidVisits
-            this.lblValidVisits.Location = new System.Drawing.Point(318, 93);
+            this.lblValidVisits.Location = new System.Drawing.Point(241, 93);
             this.lblValidVisits.Name = "lblValidVisits";
             this.lblValidVisits.Size = new System.Drawing.Size(30, 20);
-            this.lblValidVisits.TabIndex = 36;
+            this.lblValidVisits.TabIndex = 34;
             this.tabPage1.Controls.Add(this.lblValidVisits);
             // lblOPsIn
-            this.lblOPsIn.Location = new System.Drawing.Point(354, 93);
+            this.lblOPsIn.Location = new System.Drawing.Point(277, 93);
             this.lblOPsIn.Name = "lblOPsIn";
-            this.lblOPsIn.Size = new System.Drawing.Size(35, 20);
-            this.lblOPsIn.TabIndex = 37;
-            this.lblOPsIn.Text = "OPs";
+            this.lblOPsIn.Size = new System.Drawing.Size(45, 20);
+            this.lblOPsIn.TabIndex = 35;
+            this.lblOPsIn.Text = "OPs in";
             this.tabPage1.Controls.Add(this.lblOPsIn);
+            // lblValidDays
+            this.lblValidDays.Location = new System.Drawing.Point(328, 93);
+            this.lblValidDays.Name = "lblValidDays";
+            this.lblValidDays.Size = new System.Drawing.Size(30, 20);
+            this.lblValidDays.TabIndex = 36;
+            this.tabPage1.Controls.Add(this.lblValidDays);
+            // lblDays
+            this.lblDays.Location = new System.Drawing.Point(364, 93);
+            this.lblDays.Name = "lblDays";
+            this.lblDays.Size = new System.Drawing.Size(35, 20);
+            this.lblDays.TabIndex = 37;
+            this.lblDays.Text = "days";
+            this.tabPage1.Controls.Add(this.lblDays);
             // lblOpDays
-            this.lblOpDays.Location = new System.Drawing.Point(395, 93);
+            this.lblOpDays.Location = new System.Drawing.Point(405, 93);
             this.lblOpDays.Name = "lblOpDays";
             this.lblOpDays.Size = new System.Drawing.Size(300, 20);
             this.lblOpDays.TabIndex = 38;
             this.tabPage1.Controls.Add(this.lblOpDays);
-            // lblReConsultingFee
-            this.lblReConsultingFee.Location = new System.Drawing.Point(8, 119);
-            this.lblReConsultingFee.Name = "lblReConsultingFee";
-            this.lblReConsultingFee.Size = new System.Drawing.Size(100, 20);
-            this.lblReConsultingFee.TabIndex = 39;
-            this.lblReConsultingFee.Text = "Reconsulting Fee";
-            this.tabPage1.Controls.Add(this.lblReConsultingFee);
             // lblReconsultFee
-            this.lblReconsultFee.Location = new System.Drawing.Point(114, 119);
+            this.lblReconsultFee.Location = new System.Drawing.Point(8, 119);
             this.lblReconsultFee.Name = "lblReconsultFee";
-            this.lblReconsultFee.Size = new System.Drawing.Size(60, 20);
-            this.lblReconsultFee.TabIndex = 40;
+            this.lblReconsultFee.Size = new System.Drawing.Size(100, 20);
+            this.lblReconsultFee.TabIndex = 39;
+            this.lblReconsultFee.Text = "Reconsulting Fee";
             this.tabPage1.Controls.Add(this.lblReconsultFee);
+            // lblReConsultingFee
+            this.lblReConsultingFee.Location = new System.Drawing.Point(114, 119);
+            this.lblReConsultingFee.Name = "lblReConsultingFee";
+            this.lblReConsultingFee.Size = new System.Drawing.Size(60, 20);
+            this.lblReConsultingFee.TabIndex = 40;
+            this.tabPage1.Controls.Add(this.lblReConsultingFee);
             // lblValidFor1
             this.lblValidFor1.Location = new System.Drawing.Point(180, 119);
             this.lblValidFor1.Name = "lblValidFor1";
@@ -396,34 +396,34 @@ namespace Welsaren
             this.lblValidFor1.TabIndex = 41;
             this.lblValidFor1.Text = "Valid for";
             this.tabPage1.Controls.Add(this.lblValidFor1);
-            // lblReValidDays
-            this.lblReValidDays.Location = new System.Drawing.Point(241, 119);
-            this.lblReValidDays.Name = "lblReValidDays";
-            this.lblReValidDays.Size = new System.Drawing.Size(30, 20);
-            this.lblReValidDays.TabIndex = 42;
-            this.tabPage1.Controls.Add(this.lblReValidDays);
-            // lblReDays
-            this.lblReDays.Location = new System.Drawing.Point(277, 119);
-            this.lblReDays.Name = "lblReDays";
-            this.lblReDays.Size = new System.Drawing.Size(35, 20);
-            this.lblReDays.TabIndex = 43;
-            this.lblReDays.Text = "days";
-            this.tabPage1.Controls.Add(this.lblReDays);
             // lblReValidVisits
-            this.lblReValidVisits.Location = new System.Drawing.Point(318, 119);
+            this.lblReValidVisits.Location = new System.Drawing.Point(241, 119);
             this.lblReValidVisits.Name = "lblReValidVisits";
             this.lblReValidVisits.Size = new System.Drawing.Size(30, 20);
-            this.lblReValidVisits.TabIndex = 44;
+            this.lblReValidVisits.TabIndex = 42;
             this.tabPage1.Controls.Add(this.lblReValidVisits);
             // lblReOPsIn
-            this.lblReOPsIn.Location = new System.Drawing.Point(354, 119);
+            this.lblReOPsIn.Location = new System.Drawing.Point(277, 119);
             this.lblReOPsIn.Name = "lblReOPsIn";
-            this.lblReOPsIn.Size = new System.Drawing.Size(35, 20);
-            this.lblReOPsIn.TabIndex = 45;
-            this.lblReOPsIn.Text = "OPs";
+            this.lblReOPsIn.Size = new System.Drawing.Size(45, 20);
+            this.lblReOPsIn.TabIndex = 43;
+            this.lblReOPsIn.Text = "OPs in";
             this.tabPage1.Controls.Add(this.lblReOPsIn);
+            // lblReValidDays
+            this.lblReValidDays.Location = new System.Drawing.Point(328, 119);
+            this.lblReValidDays.Name = "lblReValidDays";
+            this.lblReValidDays.Size = new System.Drawing.Size(30, 20);
+            this.lblReValidDays.TabIndex = 44;
+            this.tabPage1.Controls.Add(this.lblReValidDays);
+            // lblReDays
+            this.lblReDays.Location = new System.Drawing.Point(364, 119);
+            this.lblReDays.Name = "lblReDays";
+            this.lblReDays.Size = new System.Drawing.Size(35, 20);
+            this.lblReDays.TabIndex = 45;
+            this.lblReDays.Text = "days";
+            this.tabPage1.Controls.Add(this.lblReDays);
             // lblConsulted
-            this.lblConsulted.Location = new System.Drawing.Point(395, 119);
+            this.lblConsulted.Location = new System.Drawing.Point(405, 119);
             this.lblConsulted.Name = "lblConsulted";
             this.lblConsulted.Size = new System.Drawing.Size(200, 20);
             this.lblConsulted.TabIndex = 46;

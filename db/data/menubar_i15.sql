@@ -26,4 +26,6 @@ GO
 -- OP bulk booking (AdvanceBookingBulk): a doctor's tokens of a duty date, fifty lines to a page.
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Masters','OP Bulk Booking',23550,'OP Bulk Booking;AdvanceBookingBulk;33;menu',0,0)
 INSERT INTO registryTable VALUES('bookingBulkRows','50')
+-- The duty session that a bulk booking's token takes (add_tockenRegister_consultregister_bulk).
+INSERT INTO session(session) VALUES('GENERAL')
 GO
