@@ -22,8 +22,8 @@ namespace Welsaren
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel2 = new System.Windows.Forms.Panel();
             this.tabBottom = new System.Windows.Forms.TableLayoutPanel();
-            this.g1 = new System.Windows.Forms.DataGridView();
-            this.g2 = new System.Windows.Forms.DataGridView();
+            this.g1 = new Welsaren.WidthGridView();
+            this.g2 = new Welsaren.WidthGridView();
             this.lvwDetails = new System.Windows.Forms.ListView();
             this.lvwBatchNos = new System.Windows.Forms.ListView();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);

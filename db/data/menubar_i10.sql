@@ -1,12 +1,15 @@
 -- The menu rows of issue 10's stock screens, put straight into menubar: the branch transfer
 -- (Tag "transfer"), the receipt from head office or a branch ("receipt"), and the work-order
 -- material issue ("issue") and return ("return"); the upgrade steps write the repack and request
--- rows into menubarParent, the repack row here put straight into menubar as well.
+-- rows into menubarParent, the repack row here put straight into menubar as well. The step that
+-- adds menubar.permissionId takes each row's permission from the largest number below 60 in its
+-- formName, so the work-order rows name STORE (5) and the trip row 4, which the admin holds,
+-- rather than 170 and 164 (read as 17 and 16, which no user holds, and the tree left them out).
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Store','Stock Transfer',10480,'Stock Transfer;StockTransfer;5;transfer',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Store','Stock Receipt',10481,'Receipts of Stock;StockTransfer;4;receipt',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Store','Re Packing',10484,'Bulk Product to Repacking;StockTransfer;4;repack:4',0,0)
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Issue-Return','Material Issue',10577,'Material Issue to Work Order;StockTransfer;170;issue:1',0,0)
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Issue-Return','Material Return',10578,'Material Return from Work Order;StockTransfer;170;return:1',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Issue-Return','Material Issue',10577,'Material Issue to Work Order;StockTransfer;5;issue:1',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Issue-Return','Material Return',10578,'Material Return from Work Order;StockTransfer;5;return:1',0,0)
 GO
 -- A second location for the transfers to go to, the entry counters of the transfer, receipt,
 -- issue and return pages at both, and the settings that the stock screen reads that no step
@@ -28,12 +31,12 @@ INSERT INTO registryTable(fentry,entryValue) VALUES('duplicateAllowedInStockTran
 GO
 -- The production trips (BakeTripMaster) as the step writes the row into menubarParent (its
 -- 10593 taken there), and the trip counter that the step writes into locationsParent only.
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Mfg Trips','Trip Master',10598,'Trip Master [New Mfg Trip Etc];BakeTripMaster;164;master',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Mfg Trips','Trip Master',10598,'Trip Master [New Mfg Trip Etc];BakeTripMaster;4;master',0,0)
 INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('consumptionNo','C100',1,'RAW MATERIAL TO MFG UNIT REF#')
 GO
 -- The material request from a work order (the step's row at 10576 in menubarParent), and the
 -- request and repacking counters that the steps write into locationsParent only.
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Issue-Return','Material Request',10579,'Material Retquest from Team;StockTransfer;170;request:1',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Issue-Return','Material Request',10579,'Material Retquest from Team;StockTransfer;5;request:1',0,0)
 INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('materialRequestNo','Q100',1,'Material Request Reference No')
 INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('rePackNo','P100',1,'REPACKING NO')
 GO

@@ -14,7 +14,7 @@ namespace Welsaren.Tests
     /// </summary>
     public class BakeTripMasterTests : IClassFixture<StartFixture>
     {
-        const string menuRow = "Trip Master [New Mfg Trip Etc];BakeTripMaster;164;master";
+        const string menuRow = "Trip Master [New Mfg Trip Etc];BakeTripMaster;4;master";
         StartFixture start;
         static readonly int run = new Random().Next(100, 999);
 

@@ -86,7 +86,7 @@ namespace Welsaren.Tests
             });
             Assert.Contains("OK..", boxes);
             Assert.Equal(new[] { "6", "15", "24" }, p.Select(c => stockAt(c, 1)));
-            Assert.Equal("BRANCH 1", scalar("select distinct m.toname from transferMaster m join transferSub s on s.srcId=m.srcId join itemsMaster im on s.prodId=im.prodId where im.item=@p0 and m.tt='ST'", "PRODUCT " + p[0].TrimEnd('1')));
+            Assert.Equal("BRANCH 1;90", scalar("select distinct m.toname+';'+convert(varchar,m.amount) from transferMaster m join transferSub s on s.srcId=m.srcId join itemsMaster im on s.prodId=im.prodId where im.item=@p0 and m.tt='ST'", "PRODUCT " + p[0].TrimEnd('1')));
             boxes.Clear();
             int login = DbModule.loginLocationId;
             DbModule.loginLocationId = 2;
@@ -151,9 +151,9 @@ namespace Welsaren.Tests
             string code = product('G', 10), wo = "WO" + run;
             scalar("insert into workOrders(entryNo,srcId,statusId) values(@p0,@p1,1)", wo, run);
             string[][] jobs = {
-                new[] { "Material Issue to Work Order;StockTransfer;170;issue:1", "btnAddTransfer", "3", "7" },
-                new[] { "Material Return from Work Order;StockTransfer;170;return:1", "btnAddReceipt", "1", "8" },
-                new[] { "Material Retquest from Team;StockTransfer;170;request:1", "btnAddReceipt", "5", "8" } };
+                new[] { "Material Issue to Work Order;StockTransfer;5;issue:1", "btnAddTransfer", "3", "7" },
+                new[] { "Material Return from Work Order;StockTransfer;5;return:1", "btnAddReceipt", "1", "8" },
+                new[] { "Material Retquest from Team;StockTransfer;5;request:1", "btnAddReceipt", "5", "8" } };
             foreach (string[] job in jobs)
             {
                 List<string> boxes = new List<string>();
