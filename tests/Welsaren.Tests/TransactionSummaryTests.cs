@@ -8,8 +8,9 @@ using static Welsaren.Tests.Screens;
 namespace Welsaren.Tests
 {
     /// <summary>
-    /// The transaction summary (TransactionSummary) from its menu row: the edit-history audit lists
-    /// the edits of the chosen days by whom and when, none for a period that ends before it starts.
+    /// The transaction summary (TransactionSummary) from its menu row: the receipts of a category's
+    /// days (the cash sales) under the opening cash; the edit-history audit lists the edits of the
+    /// chosen days by whom and when, none for a period that ends before it starts.
     /// </summary>
     public class TransactionSummaryTests : IClassFixture<StartFixture>
     {
@@ -42,6 +43,30 @@ namespace Welsaren.Tests
                     if (!r.IsNewRow) listed.Add(string.Join(";", r.Cells[2].Value, r.Cells[4].Value, r.Cells[5].Value, r.Cells[7].Value, r.Cells[8].Value, r.Cells[9].Value));
             });
             return listed;
+        }
+
+        [Fact]
+        public void TheReceiptsSummaryShowsTheDaysCashSales()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            DateTime day = new DateTime(2015, 1 + run % 12, 20);
+            value("insert into accountCategories(fcategory,catId) values(@p0,@p1)", "CASH BOOK " + run, 5000 + run);
+            for (int b = 0; b < 2; b++)
+                value("insert into salesMaster(srcId,accId,entryNo,cancel,salesdate,account,locationId,patientId,amount,discount,expenses,fittings,rounded,received,lmyUserId,wSale) values(@p0,1,@p1,0,@p2,1,1,0,@p3,0,0,0,0,@p3,1,'N')",
+                    run * 10 + b + 600000, "CS" + run + b, day, b == 0 ? 269 : 105);
+            List<string> rows = new List<string>();
+            withScreen("Transaction Summary;TransactionSummary;12;menu", new List<string>(), screen =>
+            {
+                get<TabControl>(screen, "tabControl1").SelectedTab = get<TabPage>(screen, "tabPage2");
+                get<ComboBox>(screen, "cmbCategory2").SelectedItem = "CASH BOOK " + run;
+                get<DateTimePicker>(screen, "dtpFrom2").Value = day;
+                get<DateTimePicker>(screen, "dtpTo2").Value = day;
+                call(screen, "btnSearch2_Click", get<Button>(screen, "btnSearch2"));
+                foreach (DataGridViewRow r in get<DataGridView>(screen, "g2").Rows)
+                    rows.Add(string.Join(";", r.Cells[2].Value, r.Cells[3].Value, r.Cells[4].Value));
+            });
+            Assert.Equal("OPENING BALANCE, CASH;0.00;0.00", rows[0]);
+            Assert.Contains("Cash Sale;374.00;0.00", rows);
         }
 
         [Fact]

@@ -23,7 +23,7 @@ namespace SqlServerStandIn.Engine
             "yyyy-MM-dd", "yyyy-MM-dd HH:mm:ss", "yyyy-MM-dd HH:mm:ss.fff", "yyyy-MM-ddTHH:mm:ss", "yyyy-MM-ddTHH:mm:ss.fff",
             "yyyyMMdd", "yyyyMMdd HH:mm:ss", "dd/MM/yyyy", "d/M/yyyy", "dd/MM/yyyy HH:mm:ss", "d/M/yyyy H:mm:ss", "d/M/yyyy h:mm:ss tt",
             "dd-MM-yyyy", "d-M-yyyy", "dd-MM-yyyy HH:mm:ss", "dd.MM.yyyy", "MMM d yyyy h:mmtt", "MMM d yyyy", "d MMM yyyy", "dd-MMM-yyyy",
-            "yyyy/MM/dd", "yyyy-MM-dd HH:mm", "dd/MM/yyyy HH:mm", "d/M/yyyy H:mm" };
+            "yyyy/MM/dd", "yyyy-MM-dd HH:mm", "dd/MM/yyyy HH:mm", "d/M/yyyy H:mm", "yyyy-M-d" };
 
         /// <summary>"varchar(50)", "decimal(18,2)", "int", "nvarchar(max)", "table" ... as written in T-SQL.</summary>
         public static string TypeName(DataTypeReference t)
