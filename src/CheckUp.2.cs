@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
-using welsaRen.classes;
-using mhUtilities;
 using excel5 = ExcelLibrary.SpreadSheet.Workbook;
 using ExcelLibrary.SpreadSheet;
 using System.Net.NetworkInformation;

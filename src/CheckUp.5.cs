@@ -12,7 +12,7 @@ namespace Welsaren
 	    /// Service check-up payment form. This part builds the plain-text bill for a dot-matrix
 	    /// printer.
 	    /// </summary>
-	    public class CheckUp : System.Windows.Forms.Form
+	    public partial class CheckUp : System.Windows.Forms.Form
     {
         private System.Windows.Forms.ComboBox cmbService;
         private System.Windows.Forms.ComboBox cmbDoctor;
@@ -29,11 +29,7 @@ namespace Welsaren
         private System.Windows.Forms.Label lblGender;
         private System.Windows.Forms.Label lblDob;
         private System.Windows.Forms.Label lblPatient;
-        private System.Windows.Forms.Label lblSsName;
         private System.Data.SqlClient.SqlCommand cmdR;    
-        private string printingMedia;
-       private string fmtStr;
-        private int companyType;     
         /// <summary>
         /// Writes printOutDoc.prn line by line under the configured printing-media folder, then
         /// starts the print batch file. Layout comes from app settings, and header and greeting

@@ -1045,7 +1045,7 @@ namespace Welsaren
                     }
                     else if (service_group.Contains("OTHER TESTS"))
                     {
-                        service_group = "Other";
+                        service_group = "Others";
                     }
 
                     new CheckUp() { Tag = service_group + ";" + "courseInHospInner" + ";" + labEntryNo + ";" + serviceId + ";" + tempServiceName }.ShowDialog();

@@ -8,6 +8,9 @@ INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Lab','Lab Billing External',11854,'Lab Billing External;LabMaster;40;External',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Lab','Lab Register',11855,'Lab Register;LabSearches;40;menu;11855',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Lab','Lab Tests',11856,'Lab Tests;LabTestManagement;40;menu',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Services','Radiology',11857,'Radiology;CheckUp;40;InternalRadio',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Services','Minor Procedures',11858,'Minor Procedures;CheckUp;40;InternalMinor',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Services','Other Tests',11859,'Other Tests;CheckUp;40;InternalOthers',0,0)
 GO
 -- The patient numbers of location 1 (the next is OP-101), the lab bill numbers, and what the
 -- patient search reads at Load: the state caption, its saved options (OP; category, case, IP
@@ -16,4 +19,30 @@ INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('uRpatien
 INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('labRefNo','L100',1,'LAB BILL NO')
 INSERT INTO registryTable(fentry,entryValue) VALUES('ShowStateOrPcNo','State')
 INSERT INTO registryTable(fentry,entryValue) VALUES('patientSettings','O;0;0;0;0')
+GO
+-- The registry entries of the check-up report (PDF) that no step inserts: paper moves, margins,
+-- lines between its parts, column widths, captions and signatures (NA for none).
+INSERT INTO registryTable(fentry,entryValue) VALUES('printHeader','1')
+INSERT INTO registryTable(fentry,entryValue) VALUES('pullPaperDown','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('pushPaperUp','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('linesBetHeaderBodyLab','1')
+INSERT INTO registryTable(fentry,entryValue) VALUES('leftMarginLab','2')
+INSERT INTO registryTable(fentry,entryValue) VALUES('linesInRefNo2PatientSvc','1')
+INSERT INTO registryTable(fentry,entryValue) VALUES('linesInPatient2ReferenceSvc','1')
+INSERT INTO registryTable(fentry,entryValue) VALUES('topMarginSvc','50')
+INSERT INTO registryTable(fentry,entryValue) VALUES('linesInReference2GroupNameSvc','1')
+INSERT INTO registryTable(fentry,entryValue) VALUES('reportSignedbySvc','NA')
+INSERT INTO registryTable(fentry,entryValue) VALUES('reportSignedbyNameSvc','NA')
+INSERT INTO registryTable(fentry,entryValue) VALUES('reportSignedbyName2Svc','NA')
+INSERT INTO registryTable(fentry,entryValue) VALUES('showLabReportVerticalLines','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('winContentFontSizeSvc','10')
+INSERT INTO registryTable(fentry,entryValue) VALUES('winCaptionFontSizeSvc','12')
+INSERT INTO registryTable(fentry,entryValue) VALUES('reportEoeMsgSvc','End of Report')
+INSERT INTO registryTable(fentry,entryValue) VALUES('spaceBetweenItemsSvc','1')
+INSERT INTO registryTable(fentry,entryValue) VALUES('col1WidthSvc','40')
+INSERT INTO registryTable(fentry,entryValue) VALUES('col2WidthSvc','250')
+INSERT INTO registryTable(fentry,entryValue) VALUES('col3WidthSvc','150')
+INSERT INTO registryTable(fentry,entryValue) VALUES('col4WidthSvc','150')
+INSERT INTO registryTable(fentry,entryValue) VALUES('showCustomerLogo','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('serviceReportCaption','REPORT')
 GO

@@ -7,6 +7,10 @@ CREATE TABLE serviceRegister(
 	drId int,
 	lmyuserId int,
 	serviceId int,
-	srId int,
-	ssId int)
+	srId int IDENTITY(1,1),
+	ssId int,
+	srDate smalldatetime,
+	srTime varchar(5),
+	advice varchar(200),
+	result varchar(200))
 GO

@@ -1,4 +1,8 @@
 CREATE TABLE serviceSub(
 	srId int,
-	ssId int)
+	ssId int,
+	advise varchar(200),
+	result varchar(200),
+	amount float,
+	cAmountRate varchar(50))
 GO
