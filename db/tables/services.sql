@@ -1,5 +1,5 @@
 CREATE TABLE services(
-	serviceId int IDENTITY(1,1),
+	serviceId int IDENTITY(121,1),
 	serviceName VARCHAR(50),
 	groupId int,
 	amount float,

@@ -9,7 +9,7 @@ namespace Welsaren.Tests
 {
     /// <summary>
     /// Service check-ups (CheckUp) opened from the Radiology row: a registered patient's X-ray
-    /// view given its result, its report made as a PDF, billed and paid; a bill with no
+    /// view given its result, its report made as a PDF, billed and paid, and found in the check-up register; a bill with no
     /// sub-service marked refused.
     /// </summary>
     [Collection("Start")]
@@ -72,6 +72,15 @@ namespace Welsaren.Tests
                 call(f, "btAdd_Click", get<Button>(f, "btnAdd"));
                 Assert.Equal("NO ACTIVE LESION", scalar("select sb.result from serviceSub sb join serviceRegister sr on sb.srId=sr.srId join services s on sr.serviceId=s.serviceId where s.serviceName=@p0 and sr.entryNo=@p1", name, entryNo));
                 Assert.Equal("300", scalar("select sum(c.amount) from collectionRegister c join demandRegister d on c.drId=d.drId join serviceRegister sr on d.refId=sr.srId join services s on sr.serviceId=s.serviceId where s.serviceName=@p0 and sr.entryNo=@p1", name, entryNo));
+            });
+            withScreen("Check-up Register;CheckupSearches;40;menu", boxes, f =>
+            {
+                get<TextBox>(f, "txtPatientNo").Text = no;
+                call(f, "btnSearch_Click", get<Button>(f, "btnSearch"));
+                DataGridView g1 = get<DataGridView>(f, "g1");
+                Assert.Equal("PA VIEW", g1.Rows[0].Cells[5].Value.ToString());
+                Assert.Equal("NO ACTIVE LESION", g1.Rows[0].Cells[6].Value.ToString());
+                Assert.Equal("1 line(s)   Fee: 300.00   Paid: 300.00", get<Label>(f, "lblTotal").Text);
             });
         }
 
