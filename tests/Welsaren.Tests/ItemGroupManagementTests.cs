@@ -110,6 +110,34 @@ namespace Welsaren.Tests
             Assert.Contains("Group Name/Category Name/Code/Tax Group Missing!", boxes);
         }
 
+        /// <summary>
+        /// Opened as the help centre opens it (a form of its own with no Tag, the main window open), a brand is saved and the list
+        /// refreshed, with no error after the save.
+        /// </summary>
+        [Fact]
+        public void ABrandIsSavedOnTheScreenOpenedWithoutTag()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string group = "SYRUPS " + run, name = "MANKIND " + run;
+            scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,@p1,0,'Y','N')", group, "Y" + run.Substring(0, 2));
+            scalar("insert into schedules(scheduleWithEntryNo,salesTax) values(@p0,5)", "GST5 " + group);
+            List<string> boxes = answering(() =>
+            {
+                using (MainForm main = new MainForm())
+                using (Form screen = new ItemGroupManagement())
+                {
+                    main.Show();
+                    Assert.Null(screen.Tag);
+                    screen.Show();
+                    get<ComboBox>(screen, "cmbCommodity").Text = group;
+                    add(screen, name, "MK" + run);
+                    screen.Close();
+                }
+            });
+            Assert.Equal("1", scalar("select count(*) from itemsGroup where itemGroup=@p0", name));
+            Assert.All(boxes, b => Assert.StartsWith("OK..", b));
+        }
+
         /// <summary>A group with a category of this run and one product of it in stock at the login location.</summary>
         static void categoryWithProduct()
         {
