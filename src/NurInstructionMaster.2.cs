@@ -272,9 +272,10 @@ namespace Welsaren
                 btnOk.Enabled = false;
 
                 // After a save the form is cleared and the patient is taken off the pending list,
-                // so the same entry cannot be saved twice from it.
+                // so the same entry cannot be saved twice from it; a walk-in with no list row
+                // picked has none to take off.
                 btnClear_Click(sender, e);
-                g3.Rows.Remove(g3.CurrentRow);
+                if (g3.CurrentRow != null && !g3.CurrentRow.IsNewRow) g3.Rows.Remove(g3.CurrentRow);
                 g1R = 0;
             }
             catch (Exception e1)

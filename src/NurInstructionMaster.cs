@@ -18,6 +18,9 @@ namespace Welsaren
         /// </summary>
         int pLh = 12;
         int it = 1, rm2 = 2;
+        int sl = 0, sl3 = 0, sl4 = 0, sl5 = 0, g1R = 0;
+        bool askB4SavingIm = false;
+        ToolStripProgressBar mainPgbar;
         const int cy4 = 1, it4 = 2, iH4 = 3, cs4 = 4, dy4 = 5, rk4 = 6, sl4H = 7, rmh4 = 8;
         const int cih5 = 1, dt5 = 2, en5 = 3, dr5 = 4, rm5 = 5, cd5 = 6, nr5 = 7;
         const int ee3 = 1, pi3 = 2, pn3 = 3, pt3 = 4, rk3 = 5, pm3 = 6, en3 = 7, cy3 = 8, st3 = 9, nd3 = 10, id3 = 11, pl3 = 12;

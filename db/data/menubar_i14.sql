@@ -24,4 +24,9 @@ INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId)
 INSERT INTO registryTable VALUES('roomDeptPrintContinously','0')
 INSERT INTO registryTable VALUES('roomDeptWinPrintBill','1')
 INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('IPNo','IP0',1,'IP NO')
+-- The nursing room (NurInstructionMaster): its queue, actions, walk-ins and payments under the Tag
+-- "menu", its print settings under "settings"; the prescription numbers its walk-ins take.
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','Nursing Room',11749,'Nursing Room;NurInstructionMaster;47;menu',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','Nursing Room Settings',11750,'Nursing Room Settings;NurInstructionMaster;47;settings',0,0)
+INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('prescriptionNo','PR0',1,'PRESCRIPTION NO')
 GO

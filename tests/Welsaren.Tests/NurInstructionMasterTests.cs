@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static Welsaren.Tests.Screens;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// The nursing room (NurInstructionMaster), opened from its menu row: a walk-in patient's two
+    /// instructions with the action taken on each are saved with a nursing charge of 50; a charge
+    /// with no particulars is refused.
+    /// </summary>
+    [Collection("Start")]
+    public class NurInstructionMasterTests
+    {
+        StartFixture start;
+
+        public NurInstructionMasterTests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        /// <summary>A doctor and a patient; names end with the tag.</summary>
+        static string seed()
+        {
+            string t = (DateTime.Now.Ticks / 10000 % 10000000).ToString();
+            if (scalar("select count(*) from designations where designation='DOCTOR'") == "0")
+                value("insert into designations(designation,acronym) values('DOCTOR','DR')");
+            value("insert into employees(employee,employeeNo,deptId,firmId,designationId) select @p0,@p1,0,1,designationId from designations where designation='DOCTOR'", "DR " + t, "N" + t);
+            value("insert into patients(patientNo,patient,sex,dob,statusId,regDate,patientType) values(@p0,@p1,'F',@p2,1,@p2,'O')", "W" + t, "WALKIN " + t, CModule.systemDate.Date.AddYears(-25));
+            return t;
+        }
+
+        /// <summary>The patient and doctor picked, and each instruction typed with its action, Enter after each.</summary>
+        static void walkIn(Form f, string t, string amount, string particulars)
+        {
+            get<TextBox>(f, "txtPatientNo").Text = "W" + t;
+            call(f, "btnPatientSearch_Click", get<Button>(f, "btnPatientSearch"));
+            ComboBox doctor = get<ComboBox>(f, "cmbDoctor");
+            doctor.SelectedItem = doctor.Items.Cast<object>().First(i => i.ToString() == "DR " + t);
+            foreach (string[] line in new[] { new[] { "DRESSING OF WOUND", "DRESSED" }, new[] { "INJECTION TT", "GIVEN IM" } })
+            {
+                get<TextBox>(f, "txtInstruction").Text = line[0];
+                invoke(f, "txtRemarks2_KeyDown", get<TextBox>(f, "txtInstruction"), new KeyEventArgs(Keys.Enter));
+                get<TextBox>(f, "txtRemarks2").Text = line[1];
+                invoke(f, "txtRemarks2_KeyDown", get<TextBox>(f, "txtRemarks2"), new KeyEventArgs(Keys.Enter));
+            }
+            get<TextBox>(f, "txtAmount").Text = amount;
+            get<TextBox>(f, "txtParticulars").Text = particulars;
+            call(f, "btnOk_Click", get<Button>(f, "btnOk"));
+        }
+
+        static string row()
+        {
+            return scalar("select formName from menubar where formName like '%;NurInstructionMaster;%;menu'");
+        }
+
+        [Fact]
+        public void AWalkInsInstructionsAndActionsAreSavedWithTheCharge()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            List<string> boxes = new List<string>();
+            withScreen(row(), boxes, f => walkIn(f, t, "50", "Nursing Charges"));
+            Assert.Contains("OK..", boxes);
+            Assert.Equal("Y", scalar("select m.nrDirect from nursingInstructionMaster m join patients p on m.patientId=p.patientId where p.patientNo=@p0", "W" + t));
+            Assert.Equal("DRESSING OF WOUND:DRESSED", scalar("select s.instruction + ':' + s.remarks2 from nursingInstructionSub s join nursingInstructionMaster m on s.consultId=m.consultId join patients p on m.patientId=p.patientId where p.patientNo=@p0 and s.slNo=1", "W" + t));
+            Assert.Equal("INJECTION TT:GIVEN IM", scalar("select s.instruction + ':' + s.remarks2 from nursingInstructionSub s join nursingInstructionMaster m on s.consultId=m.consultId join patients p on m.patientId=p.patientId where p.patientNo=@p0 and s.slNo=2", "W" + t));
+            Assert.Equal("50", scalar("select d.Amount from demandRegister d join patients p on d.patientId=p.patientId where p.patientNo=@p0 and d.typeId=11", "W" + t));
+        }
+
+        [Fact]
+        public void AChargeWithNoParticularsIsRefused()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            List<string> boxes = new List<string>();
+            withScreen(row(), boxes, f => walkIn(f, t, "50", ""));
+            Assert.Contains("Amount given, Particulars Missing!", boxes);
+            Assert.Equal("0", scalar("select count(*) from nursingInstructionMaster m join patients p on m.patientId=p.patientId where p.patientNo=@p0", "W" + t));
+        }
+    }
+}
