@@ -12,66 +12,6 @@ namespace Welsaren {
     //
     public partial class DrcPurchases : Form {
 #region 0-Form Init
-        private Label lblHelp;
-        private TabControl tabControl1;
-        private TabPage tabPage2;
-        private TabPage tabPage3;
-        private TextBox txtAmount7;
-        private DataGridView g7;
-        private TextBox txtParticulars7;
-        private TextBox txtEntryNo7;
-        private TableLayoutPanel tabMain3;
-        private DateTimePicker dtpDate8;
-        private TextBox txtEntryNo8;
-        private Label lblEntryNo8;
-        private TextBox txtPayment8;
-        private Button cmdPlus3;
-        private DataGridView g32;
-        private TextBox txtParticulars8;
-        private ComboBox cmbAcName8;
-        private DataGridView g3;
-        private Label lblHelp3;
-        private TabPage tabPage0;
-        private TableLayoutPanel tabMain0;
-        private Button btnX0;
-        private TextBox txtSl0;
-        private TextBox txtAcNo0;
-        private TextBox txtAcName0;
-        private TextBox txtLatex0;
-        private TextBox txtDrcRate0;
-        private TextBox txtQty0;
-        private Label lblApvdAmount0;
-        private TextBox txtAmount0;
-        private DataGridView g0;
-        private TextBox txtRate0;
-        private DataGridView g02;
-        private TextBox txtDayRate0;
-        private TabPage tabPage5;
-        private Label lblAcName;
-        private Label lblAcName2;
-        private Label lblAcName3;
-        private Label lblAcName4;
-        private Label lblAcName5;
-        private Label lblAcName6;
-        private Label lblAcName7;
-        private Label lblAcName8;
-        private Label lblAcName9;
-        private Label lblAcName10;
-        private Label lblHelp0;
-        private DateTimePicker dtpDate0;
-        private DateTimePicker dtpToDate4;
-        private ComboBox cmbAcName4;
-        private DateTimePicker dtpFromDate4;
-        private DataGridView g42;
-        private DataGridView g4;
-        private SqlCommand cmdR;
-        private SqlCommand cmdW;
-        private SqlCommand cmdT;
-        private bool formLoaded = false;
-        private bool charity = false;
-        private ToolStripProgressBar mainPgbar;
-        private int sl0 = 0;
-        private int sl3 = 0;
         /// <summary>
         /// WS_EX_COMPOSITED paints the window and all its children in one double-buffered pass,
         /// which keeps the many grids from flickering while they redraw.

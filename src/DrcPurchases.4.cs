@@ -8,7 +8,6 @@ using System.IO;
 using System.Windows.Forms;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using WebCam_Capture;
 
 namespace Welsaren
 {
@@ -40,7 +39,7 @@ namespace Welsaren
                 if (sender == btnAdd8)
                 {
                     isd2 = String.Compare(txtParticulars8.Text, "") == 0 ? "NA" : txtParticulars8.Text;
-                    sts = sts + "INSERT INTO sources values('Vr#:'+@pEntryNo,'" + dt + "'," + DbModule.loginLocationId + ",@pParticulars,'B','C');set @pSrcId=@pSrcId+1;";
+                    sts = sts + "INSERT INTO sources(entryNo,fdate,locationId,entryNo2,tt,cb) values('Vr#:'+@pEntryNo,'" + dt + "'," + DbModule.loginLocationId + ",@pParticulars,'B','C');set @pSrcId=@pSrcId+1;";
                     sts = sts + "INSERT INTO journal(debitAccId,creditAccId,srcId,amount,slNo,usarId,locationId,otherAccId,lmyDateId,firmId,subFirmId) values(" + am + "," + cmbAcName8.Tag.ToString() + ",@pSrcId," + float.Parse(g32.Columns[am3].HeaderText) + "," + (slNo + 1) + "," + DbModule.loginUserId + "," + DbModule.loginLocationId + ",1," + dtId + "," + firmId + ",0);";
                     sts = sts + "INSERT INTO journal(debitAccId,creditAccId,srcId,amount,slNo,usarId,locationId,otherAccId,lmyDateId,firmId,subFirmId) values(" + cmbAcName8.Tag.ToString() + ",1,@pSrcId,@pPayment," + (slNo + 2) + "," + DbModule.loginUserId + "," + DbModule.loginLocationId + "," + cmbAcName8.Tag.ToString() + "," + dtId + "," + firmId + ",0);"; 
                     for (i = 0; i < g3.Rows.Count - 1; i++)

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Management;
 
-using WebCam_Capture;
 using ExcelLibrary;
 
 namespace Welsaren

@@ -13,7 +13,6 @@ using System.Text.RegularExpressions;
 using System.Net.Mail;
 using System.Linq;
 using System.Configuration;
-using WebCam_Capture;
 using System.Drawing.Printing;
 using System.Management;
 using System.Media;

@@ -8,7 +8,6 @@ using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 
-using WebCam_Capture;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Management;

@@ -12,7 +12,7 @@ namespace Welsaren
             g1 = new System.Windows.Forms.DataGridView();
             lvwDetails = new System.Windows.Forms.ListView();
             btnAdd = new System.Windows.Forms.Button();
-            dtpDate = new System.Windows.Forms.DateTimePicker();
+            dtpDate = new DateTextPicker();
             btnClose = new System.Windows.Forms.Button();
             btnOrderNo = new System.Windows.Forms.Button();
             label22 = new System.Windows.Forms.Label();
@@ -30,7 +30,7 @@ namespace Welsaren
             lblGrandTotal = new System.Windows.Forms.Label();
             btnRemove = new System.Windows.Forms.Button();
             btnClear = new System.Windows.Forms.Button();
-            dtpDeliveryDate = new System.Windows.Forms.DateTimePicker();
+            dtpDeliveryDate = new DateTextPicker();
             btnMasters2 = new System.Windows.Forms.Button();
             chkPayment = new System.Windows.Forms.CheckedListBox();
             btnMasters = new System.Windows.Forms.Button();
@@ -143,7 +143,7 @@ namespace Welsaren
             cmbItemGroup3 = new System.Windows.Forms.ComboBox();
             label9 = new System.Windows.Forms.Label();
             label10 = new System.Windows.Forms.Label();
-            dtpDate3 = new System.Windows.Forms.DateTimePicker();
+            dtpDate3 = new DateTextPicker();
             label11 = new System.Windows.Forms.Label();
             txtItemGroup3 = new System.Windows.Forms.TextBox();
             label12 = new System.Windows.Forms.Label();

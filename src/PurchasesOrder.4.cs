@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Configuration;
-using Q.Barcode;
 using System.Drawing.Printing;
 using System.Drawing.Drawing2D;
 
@@ -1089,10 +1088,11 @@ namespace Welsaren
                     ((MainForm)this.ParentForm).pgBar.Value = 50;
 
                     SmtpClient client = new SmtpClient();
-                    client.Host = "smtp.gmail.com";
-                    // Port 587 with EnableSsl makes SmtpClient upgrade the connection through
-                    // STARTTLS.
-                    client.Port = 587;
+                    // The mail server and port are the e-mail settings that the program's other
+                    // mail (DbModule.sendMail2) reads; with EnableSsl, SmtpClient upgrades the
+                    // connection through STARTTLS.
+                    client.Host = DbModule.getSingleFieldT("companyTableSms", "entryValue", "fentry='emailServer'");
+                    client.Port = int.Parse(DbModule.getSingleFieldT("companyTableSms", "entryValue", "fentry='emailPort'"));
                     client.UseDefaultCredentials = false;
                     client.EnableSsl = true;
                     client.DeliveryMethod = SmtpDeliveryMethod.Network;

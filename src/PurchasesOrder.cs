@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Drawing.Printing;
-using WebCam_Capture;
 using System.Data;
 using System.Configuration;
 using ExcelLibrary.SpreadSheet;

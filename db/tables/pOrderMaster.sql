@@ -11,7 +11,7 @@ CREATE TABLE pOrderMaster(
 	lmydateId int,
 	lmyuserId smallint,
 	requestSrcId int,
-	srcId int,
+	srcId int IDENTITY(1,1),
 	pursrcid int CONSTRAINT DF__pOrderMas__purSr__5AE52C6F DEFAULT 0,
 	deliverydate smalldatetime)
 GO

@@ -186,6 +186,9 @@ namespace SqlServerStandIn.Engine
                                 string a = top ? Alias(alias) : Id(alias);
                                 e += " AS " + a;
                                 aliases[alias.ToLowerInvariant()] = a;
+                                // After UNION, ORDER BY t.column names the output column of the first query's t.column.
+                                if (sse.ColumnName != null && sse.Expression is ColumnReferenceExpression sc && sc.MultiPartIdentifier != null)
+                                    aliases.TryAdd("." + sc.MultiPartIdentifier.Identifiers.Last().Value.ToLowerInvariant(), a);
                             }
                             items.Add(e);
                             types?.Add(ExplicitType(sse.Expression));
@@ -234,6 +237,9 @@ namespace SqlServerStandIn.Engine
                     && (cr.MultiPartIdentifier.Count == 1 || union)
                     && aliases.TryGetValue(cr.MultiPartIdentifier.Identifiers.Last().Value.ToLowerInvariant(), out string a))
                     e = a;
+                else if (union && aliases != null && el.Expression is ColumnReferenceExpression ur && ur.MultiPartIdentifier != null
+                    && aliases.TryGetValue("." + ur.MultiPartIdentifier.Identifiers.Last().Value.ToLowerInvariant(), out string ua))
+                    e = ua;
                 if (e == null) e = Expr(el.Expression, c);
                 // SQL Server sorts NULLs first ascending and last descending.
                 return e + (el.SortOrder == SortOrder.Descending ? " DESC NULLS LAST" : " NULLS FIRST");
