@@ -1,12 +1,13 @@
 -- Issue 13: the menu rows of the clinic screens (formName 'Caption;FormClass;permissionId;mode',
 -- as the rows in src), under REPORTS - PATIENTS (40), since the step that adds
 -- menubar.permissionId takes each row's permission from the largest number below 60 in its
--- formName. Patient registration opens as the other screens open it ("newregn").
+-- formName (so a row carries no larger number: the lab register's close takes the slot 0).
+-- Patient registration opens as the other screens open it ("newregn").
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Patients','Patient Registration',11851,'Patient Registration;PatientRegistration;40;newregn',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Patients','Patient Search',11852,'Patient Search;PatientSearch;40;menu',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Lab','Lab Billing',11853,'Lab Billing;LabMaster;40;Internal',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Lab','Lab Billing External',11854,'Lab Billing External;LabMaster;40;External',0,0)
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Lab','Lab Register',11855,'Lab Register;LabSearches;40;menu;11855',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Lab','Lab Register',11855,'Lab Register;LabSearches;40;menu;0',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Lab','Lab Tests',11856,'Lab Tests;LabTestManagement;40;menu',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Services','Radiology',11857,'Radiology;CheckUp;40;InternalRadio',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Services','Minor Procedures',11858,'Minor Procedures;CheckUp;40;InternalMinor',0,0)

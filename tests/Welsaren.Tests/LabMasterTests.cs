@@ -94,7 +94,7 @@ namespace Welsaren.Tests
                 string pdf = System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "LabResult_" + entryNo + ".pdf";
                 Assert.True(File.GetLastWriteTime(pdf) >= before);
             });
-            withScreen("Lab Register;LabSearches;40;menu;11855", boxes, f =>
+            withScreen("Lab Register;LabSearches;40;menu;0", boxes, f =>
             {
                 get<TextBox>(f, "txtPatientNo").Text = no;
                 call(f, "btnSearch_Click", get<Button>(f, "btnSearch"));
