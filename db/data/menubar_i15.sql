@@ -28,4 +28,16 @@ INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId)
 INSERT INTO registryTable VALUES('bookingBulkRows','50')
 -- The duty session that a bulk booking's token takes (add_tockenRegister_consultregister_bulk).
 INSERT INTO session(session) VALUES('GENERAL')
+-- Service requests (ServiceRequest) and their types, in the order of the request page's groups;
+-- the inbox page stays closed, and a request is saved without asking.
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Masters','Service Request',23560,'Service Request [Lab/X-Ray/ECG Etc];ServiceRequest;33;menu',0,0)
+INSERT INTO serviceRequestType(ftype,typeId) VALUES('LAB',1)
+INSERT INTO serviceRequestType(ftype,typeId) VALUES('RADIOLOGY',2)
+INSERT INTO serviceRequestType(ftype,typeId) VALUES('MINOR PROCEDURES',3)
+INSERT INTO serviceRequestType(ftype,typeId) VALUES('OTHER TESTS',4)
+INSERT INTO serviceRequestType(ftype,typeId) VALUES('SURGERY',5)
+INSERT INTO serviceRequestType(ftype,typeId) VALUES('DOCTOR',6)
+INSERT INTO serviceRequestType(ftype,typeId) VALUES('ADMIT',7)
+INSERT INTO registryTable VALUES('showInboxInConsulting','0')
+INSERT INTO registryTable VALUES('askB4SavingHr','0')
 GO

@@ -1,0 +1,4 @@
+-- The lab tests whose names start with the letters (no test is kept by doctor), as select_labtest_on_category.
+CREATE PROCEDURE select_labtest_on_doctor(@pDoctor varchar(50),@pStartWith varchar(50)) AS
+SELECT labTestId,testCode,testName,'Y' 'single' FROM labTests WHERE testName LIKE @pStartWith + '%' ORDER BY testName
+GO
