@@ -213,6 +213,7 @@ namespace Welsaren
             this.tabPage1.Text = "Payment";
             this.tabPage1.Name = "tabPage1";
             this.tabPage1.UseVisualStyleBackColor = true;
+            this.tabPage1.AutoScroll = true;
             this.lblParty.Name = "lblParty";
             this.lblParty.Location = new System.Drawing.Point(10, 10);
             this.lblParty.Size = new System.Drawing.Size(230, 23);
@@ -334,6 +335,7 @@ namespace Welsaren
             this.tabPage2.Text = "Cheque List";
             this.tabPage2.Name = "tabPage2";
             this.tabPage2.UseVisualStyleBackColor = true;
+            this.tabPage2.AutoScroll = true;
             this.lblParty2.Name = "lblParty2";
             this.lblParty2.Location = new System.Drawing.Point(10, 10);
             this.lblParty2.Size = new System.Drawing.Size(230, 23);
@@ -410,6 +412,7 @@ namespace Welsaren
             this.tabPage3.Text = "Advance Voucher";
             this.tabPage3.Name = "tabPage3";
             this.tabPage3.UseVisualStyleBackColor = true;
+            this.tabPage3.AutoScroll = true;
             this.txtEntryNo3.Name = "txtEntryNo3";
             this.txtEntryNo3.Location = new System.Drawing.Point(110, 10);
             this.txtEntryNo3.Size = new System.Drawing.Size(130, 20);
@@ -482,6 +485,7 @@ namespace Welsaren
             this.tabPage5.Text = "Approved Payments";
             this.tabPage5.Name = "tabPage5";
             this.tabPage5.UseVisualStyleBackColor = true;
+            this.tabPage5.AutoScroll = true;
             this.g5.Name = "g5";
             this.g5.Location = new System.Drawing.Point(10, 20);
             this.g5.Size = new System.Drawing.Size(940, 360);
@@ -499,6 +503,7 @@ namespace Welsaren
             this.tabPage7.Text = "Bills Due";
             this.tabPage7.Name = "tabPage7";
             this.tabPage7.UseVisualStyleBackColor = true;
+            this.tabPage7.AutoScroll = true;
             this.dtpDate7.Name = "dtpDate7";
             this.dtpDate7.Location = new System.Drawing.Point(110, 10);
             this.dtpDate7.Size = new System.Drawing.Size(130, 20);
@@ -544,6 +549,7 @@ namespace Welsaren
             this.tabPage8.Text = "Ledger";
             this.tabPage8.Name = "tabPage8";
             this.tabPage8.UseVisualStyleBackColor = true;
+            this.tabPage8.AutoScroll = true;
             this.lblParty6.Name = "lblParty6";
             this.lblParty6.Location = new System.Drawing.Point(10, 10);
             this.lblParty6.Size = new System.Drawing.Size(230, 23);
@@ -608,6 +614,7 @@ namespace Welsaren
             this.tabPage9.Text = "Settings";
             this.tabPage9.Name = "tabPage9";
             this.tabPage9.UseVisualStyleBackColor = true;
+            this.tabPage9.AutoScroll = true;
             this.chkPrintVoucherReceipt2.Name = "chkPrintVoucherReceipt2";
             this.chkPrintVoucherReceipt2.Location = new System.Drawing.Point(10, 10);
             this.chkPrintVoucherReceipt2.Size = new System.Drawing.Size(230, 23);
