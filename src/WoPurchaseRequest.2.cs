@@ -307,7 +307,7 @@ namespace Welsaren {
             cmdIc.Parameters.Add("@pItemId", SqlDbType.Int, 0);
             cmdIc.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = DbModule.loginLocationId;
             cmdIc.Parameters.Add("@pDc", SqlDbType.TinyInt).Value = ((fmtStr == "{0:0.00}") ? 2 : 3);
-            cmdIc.Parameters.Add("@Inventory1", SqlDbType.Char).Value = "Y";
+            cmdIc.Parameters.Add("@pInventory1", SqlDbType.Char).Value = "Y";
 
             mainPgbar.Value = 185;
             cmdCc.CommandText = "itemDetails_on_igCode_for_lvw";
@@ -370,7 +370,9 @@ namespace Welsaren {
                 lnk[i] = new LinkLabel();
                 lnk[i].Size = new Size(bih, bih); lnk[i].Left = 5; lnk[i].Top = i * txh;
                 lnk[i].Tag = i.ToString();
-                lnk[i].Image = Image.FromFile(Application.StartupPath + @"\Images\search1.JPG");
+                // Where the Images folder is missing the link stays without its picture (a throw here
+                // ended Load, and Mono then disposed the screen).
+                try { lnk[i].Image = Image.FromFile(Application.StartupPath + @"\Images\search1.JPG"); } catch (Exception) { }
                 g1.Controls.Add(lnk[i]);
                 lnk[i].Click += new EventHandler(linkLabel1_Click);
             }

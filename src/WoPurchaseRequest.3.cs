@@ -247,7 +247,7 @@ namespace Welsaren
                     cmdR.CommandText = "workOrders_on_entryNo";
                     cmdR.Parameters.Clear();
                     cmdR.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
-                    cmdR.Parameters.Add("@pCtId", SqlDbType.SmallInt).Value = ctId;
+                    cmdR.Parameters.Add("@pFirmId", SqlDbType.SmallInt).Value = ctId;
 
                     DR = cmdR.ExecuteReader();
                     if (DR.Read())

@@ -157,7 +157,7 @@ namespace Welsaren
                         cmdR.CommandText = "workOrders_on_entryNo";
                         cmdR.Parameters.Clear();
                         cmdR.Parameters.Add("@pEntryNo", System.Data.SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
-                        cmdR.Parameters.Add("@pCtId", System.Data.SqlDbType.SmallInt).Value = ctId;
+                        cmdR.Parameters.Add("@pFirmId", System.Data.SqlDbType.SmallInt).Value = ctId;
                         dr = cmdR.ExecuteReader();
                         // srcId stays 0 when no work order matches the entry number and ctId. 0 is
                         // the not-found signal checked below.
@@ -212,7 +212,7 @@ namespace Welsaren
                         cmdR.CommandText = "workOrders_on_entryNo";
                         cmdR.Parameters.Clear();
                         cmdR.Parameters.Add("@pEntryNo", System.Data.SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
-                        cmdR.Parameters.Add("@pCtId", System.Data.SqlDbType.SmallInt).Value = ctId;
+                        cmdR.Parameters.Add("@pFirmId", System.Data.SqlDbType.SmallInt).Value = ctId;
                         dr = cmdR.ExecuteReader();
                         if (dr.Read())
                         {
@@ -271,7 +271,7 @@ namespace Welsaren
                         cmdR.CommandText = "workOrders_on_entryNo";
                         cmdR.Parameters.Clear();
                         cmdR.Parameters.Add("@pEntryNo", System.Data.SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
-                        cmdR.Parameters.Add("@pCtId", System.Data.SqlDbType.SmallInt).Value = ctId;
+                        cmdR.Parameters.Add("@pFirmId", System.Data.SqlDbType.SmallInt).Value = ctId;
                         dr = cmdR.ExecuteReader();
                         if (dr.Read())
                         {
@@ -324,7 +324,7 @@ namespace Welsaren
                         cmdR.CommandText = "workOrders_on_entryNo";
                         cmdR.Parameters.Clear();
                         cmdR.Parameters.Add("@pEntryNo", System.Data.SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
-                        cmdR.Parameters.Add("@pCtId", System.Data.SqlDbType.SmallInt).Value = ctId;
+                        cmdR.Parameters.Add("@pFirmId", System.Data.SqlDbType.SmallInt).Value = ctId;
                         dr = cmdR.ExecuteReader();
                         if (dr.Read())
                         {
@@ -377,7 +377,7 @@ namespace Welsaren
                         cmdR.CommandText = "workOrders_on_entryNo";
                         cmdR.Parameters.Clear();
                         cmdR.Parameters.Add("@pEntryNo", System.Data.SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
-                        cmdR.Parameters.Add("@pCtId", System.Data.SqlDbType.SmallInt).Value = ctId;
+                        cmdR.Parameters.Add("@pFirmId", System.Data.SqlDbType.SmallInt).Value = ctId;
                         dr = cmdR.ExecuteReader();
                         if (dr.Read())
                         {
@@ -480,7 +480,7 @@ namespace Welsaren
                 cmdW.Parameters.Add("@pApproved", SqlDbType.Char).Value = (optApproved6.Checked ? "Y" : "N");
                 // This handler serves more than one button. @pAdd is "Y" only when btnAddPassed
                 // raised it and "N" for any other sender.
-                cmdW.Parameters.Add("@pAdd", SqlDbType.Char).Value = ((sender == btnAddPassed) ? "Y" : "N");
+                cmdW.Parameters.Add("@pAdd", SqlDbType.Char).Value = ((sender == btnAddStoreClearance) ? "Y" : "N");
                 cmdW.ExecuteNonQuery();
                 mainPgbar.Value = 100;
                 // The notification is added only when btnAddStoreClearance raised the handler.

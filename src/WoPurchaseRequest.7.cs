@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using WebCam_Capture;
 using System.Data.SqlClient;
 using System.IO;
 using System.Diagnostics;

@@ -24,7 +24,7 @@ namespace Welsaren
                     cmdR.CommandText = "workOrders_on_entryNo";
                     cmdR.Parameters.Clear();
                     cmdR.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
-                    cmdR.Parameters.Add("@pCtId", SqlDbType.SmallInt).Value = ctId;
+                    cmdR.Parameters.Add("@pFirmId", SqlDbType.SmallInt).Value = ctId;
                     SqlDataReader dr = cmdR.ExecuteReader();
 
                     if (dr.Read())

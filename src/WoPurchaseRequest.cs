@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using WebCam_Capture;
 using System.Drawing.Printing;
 using System.Data.SqlClient;
 using System.ComponentModel;

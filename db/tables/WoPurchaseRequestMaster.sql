@@ -1,4 +1,21 @@
 CREATE TABLE WoPurchaseRequestMaster(
 	entryNo varchar(100),
-	srcId int)
+	srcId int,
+	locationId smallint,
+	employeeId smallint,
+	fdate smalldatetime,
+	ftime varchar(10),
+	lmyUserId smallint,
+	lmyDateId int,
+	priority char(1),
+	remarks varchar(400),
+	woSrcId int,
+	jobSrcId int,
+	wareHouse varchar(100),
+	deliveryDate smalldatetime,
+	deliveryFull char(1),
+	supplier varchar(100),
+	reason varchar(100),
+	fstatus varchar(25),
+	statusDate smalldatetime)
 GO

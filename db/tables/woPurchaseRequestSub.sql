@@ -1,5 +1,11 @@
 CREATE TABLE woPurchaseRequestSub(
 	quantity varchar(100),
 	itemId int,
-	igid int)
+	igid int,
+	srcId int,
+	locationId smallint,
+	rate float,
+	slNo smallint,
+	batchId int,
+	duration float)
 GO

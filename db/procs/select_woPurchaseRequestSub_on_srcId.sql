@@ -1,0 +1,3 @@
+CREATE PROCEDURE select_woPurchaseRequestSub_on_srcId(@pSrcId int,@pLocationId smallint=1,@pDc tinyint=2) AS
+SELECT cy.code 'Code',ig.igCode+convert(varchar,im.itemId) 'ItemCode',s.quantity 'Quantity',s.rate 'Rate','NA' 'BatchNo','' 'Expiry',im.item 'Item',round(convert(float,s.quantity)*s.rate,@pDc) 'Amount',u.unit 'Unit',isnull(ik.stockA,0) 'Stock',im.igId,s.batchId,im.itemId,'' 'partNo' FROM woPurchaseRequestSub s JOIN itemsMaster im ON s.prodId=im.prodId JOIN itemsGroup ig ON im.igId=ig.igId JOIN commodities cy ON ig.cyId=cy.cyId LEFT JOIN units u ON im.unitId=u.unitId LEFT JOIN itemsStock ik ON im.prodId=ik.prodId AND ik.locationId=s.locationId WHERE s.srcId=@pSrcId ORDER BY s.slNo
+GO

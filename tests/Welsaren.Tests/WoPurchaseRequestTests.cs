@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static Welsaren.Tests.Screens;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// The purchase request in general (WoPurchaseRequest, Tag gen), opened from its menu row: a
+    /// request of two products raised, then checked, over-checked, approved, passed and cleared by
+    /// the store, each stage with its notice. A request with no preparer is refused.
+    /// </summary>
+    [Collection("Start")]
+    public class WoPurchaseRequestTests
+    {
+        StartFixture start;
+        static readonly int run = new Random().Next(100, 999);
+        const string row = "Purchase Request for General Purpose [Not Related to Workorder];WoPurchaseRequest;5;gen";
+
+        public WoPurchaseRequestTests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        /// <summary>A product of a group of its own, put in a grid row as the line boxes leave it.</summary>
+        static void line(Form screen, int r, char k, string qty, string rate)
+        {
+            string code = "W" + run + k;
+            string cyId = scalar("select min(cyId) from commodities");
+            scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p2,0)", int.Parse(cyId), "REQUEST " + code, code);
+            string igId = scalar("select igId from itemsGroup where igCode=@p0", code);
+            scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,1,@p1,@p2,1,1,5,6)", 800000 + run * 10 + (k - 'A'), "PRODUCT " + code, int.Parse(igId));
+            DataGridViewRow g = get<DataGridView>(screen, "g1").Rows[r];
+            g.Cells[0].Value = (r + 1).ToString(); g.Cells[2].Value = code + "1"; g.Cells[3].Value = qty; g.Cells[4].Value = rate;
+            g.Cells[9].Value = "PRODUCT " + code; g.Cells[10].Value = "NOS"; g.Cells[11].Value = (float.Parse(qty) * float.Parse(rate)).ToString();
+            g.Cells[14].Value = igId; g.Cells[16].Value = "1";
+        }
+
+        [Fact]
+        public void ARequestPassesItsFiveStagesEachWithItsNotice()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string emp = "PR" + run, supplier = "SUPPLIER " + run;
+            scalar("insert into employees(employeeNo,employee) values(@p0,@p1)", emp, "BUYER " + run);
+            List<string> boxes = new List<string>();
+            withScreen(row, boxes, screen =>
+            {
+                Assert.Equal("gen", screen.Tag.ToString());
+                get<ComboBox>(screen, "cmbEmpNo").Text = emp;
+                get<ComboBox>(screen, "cmbLocation").Text = "HEAD OFFICE";
+                get<ComboBox>(screen, "cmbSupplier").Text = supplier;
+                line(screen, 0, 'A', "3", "10");
+                line(screen, 1, 'B', "2", "25");
+                get<TextBox>(screen, "txtTotal").Text = "80.00";
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+                Assert.Contains("OK..", boxes);
+                string srcId = scalar("select srcId from WoPurchaseRequestMaster where supplier=@p0", supplier);
+                Assert.Equal("2", scalar("select count(*) from woPurchaseRequestSub where srcId=@p0", int.Parse(srcId)));
+                get<TextBox>(screen, "txtReqRefNo").Text = scalar("select entryNo from WoPurchaseRequestMaster where srcId=@p0", int.Parse(srcId));
+                string[][] stages = {
+                    new[] { "2", "btnAddChecking", "btnAddChecking_Click", "Checking" }, new[] { "3", "btnAddOverChecking", "btnAddOverChecking_Click", "OverChecking" },
+                    new[] { "4", "btnAddApproval", "btnApproval_Click", "Approval" }, new[] { "5", "btnAddPassed", "btnPassed_Click", "Passing" },
+                    new[] { "6", "btnAddStoreClearance", "btnAddStoreClearance_Click", "StoreApproval" } };
+                foreach (string[] s in stages)
+                {
+                    boxes.Clear();
+                    get<ComboBox>(screen, "cmbEmpNo" + s[0]).Text = emp;
+                    get<RadioButton>(screen, "optApproved" + s[0]).Checked = true;
+                    call(screen, s[2], get<Button>(screen, s[1]));
+                    Assert.Equal(new[] { "OK.." }, boxes.ToArray());
+                    Assert.Equal("Y", scalar("select approved from WoPurchaseRequest" + s[3] + "Sub where srcId=@p0", int.Parse(srcId)));
+                }
+                Assert.Equal("GM Approved", scalar("select fstatus from WoPurchaseRequestMaster where srcId=@p0", int.Parse(srcId)));
+                Assert.Equal("6", scalar("select count(*) from messageMaster where srcId=@p0 and formName like '%;WoPurchaseRequest;gen;%'", int.Parse(srcId)));
+            });
+        }
+
+        [Fact]
+        public void ARequestWithNoPreparerIsRefused()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            withScreen(row, boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbEmpNo").Text = "-Select One-";
+                get<ComboBox>(screen, "cmbLocation").Text = "HEAD OFFICE";
+                get<ComboBox>(screen, "cmbSupplier").Text = "NOBODY " + run;
+                line(screen, 0, 'C', "1", "5");
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+                Assert.Contains("Prepared by [Emp No] is Compulsory..", boxes);
+                Assert.Equal("0", scalar("select count(*) from WoPurchaseRequestMaster where supplier=@p0", "NOBODY " + run));
+            });
+        }
+    }
+}
