@@ -322,6 +322,8 @@ namespace Welsaren
 			catch(Exception)
 			{
 			}
+			// The page's kind comes with its Tag, as RoomAllotmentSearch reads it.
+			pageType = this.Tag.ToString() == "Admission" ? 2 : this.Tag.ToString() == "Discharge" ? 3 : this.Tag.ToString() == "Allotment" ? 1 : 0;
 			mainPgbar.Maximum=200; 
 			mainPgbar.Visible=true;
 			mainPgbar.Value=25;

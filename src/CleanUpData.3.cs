@@ -459,7 +459,7 @@ namespace Welsaren {
         }
 		
 		private void btnReadSqlServer_Click(object sender, EventArgs e) {
-            SqlConnection sqlConn2 = new SqlConnection("Server=dbserver.example\\SQLEXPRESS;database=hospital1;uid=sa;pwd=<password>");
+            SqlConnection sqlConn2 = new SqlConnection(System.Configuration.ConfigurationManager.AppSettings["cleanUpSourceConnection"]);
             sqlConn2.Open();
             SqlCommand cmdQ = new SqlCommand(); cmdQ.Connection = DbModule.con;cmdQ.CommandType = CommandType.StoredProcedure;  
             SqlCommand cmdY = new SqlCommand(); cmdY.Connection = DbModule.con;cmdY.CommandType = CommandType.StoredProcedure;  

@@ -164,9 +164,9 @@ namespace Welsaren {
                     "delete from users where userId>110;" +
                     "delete from employeesVsDutySessions;" +
                     "delete from treatmentMasterVsEmployees;delete from YogaMasterVsEmployees;delete from fudMasterVsEmployees;" +
-                    "update users set usar='renvovan',pazword='<ENCRYPTED_PASSWORD_1>' where userid=1;" +
-                    "update users set usar='admin',pazword='<ENCRYPTED_PASSWORD_2>' where userid=2;" +
-                    "update users set usar='staff',pazword='<ENCRYPTED_PASSWORD_3>' where userid=3";
+                    "update users set usar='renvovan',pazword='u9mVtBBvv8U=' where userid=1;" +
+                    "update users set usar='admin',pazword='u9mVtBBvv8U=' where userid=2;" +
+                    "update users set usar='staff',pazword='0NrNasgM1uU=' where userid=3";
                     
                     cmdT.CommandText = strsql;
                     cmdT.ExecuteNonQuery();

@@ -16,3 +16,27 @@ INSERT INTO registryTable(fentry,entryValue) VALUES('border2BottomLabReport','2'
 INSERT INTO registryTable(fentry,entryValue) VALUES('border2LeftMarginLabReport','2')
 INSERT INTO registryTable(fentry,entryValue) VALUES('labSettings','0;20;1;0;0;0;0;0;10;50;150;160;450;550;560;0;0;0')
 GO
+-- The patient bills and payments (BillPreperation) under In Patient, CONSULATATION DETAILS (47)
+-- as its neighbours; its Tag "menu" is the payment page (the admission-balance and discharge
+-- pages are the Tags "Admission" and "Discharge", as RoomAllotmentSearch reads them). Then the
+-- captions, print switches and accounts that its Load, receipts and report read and no upgrade
+-- step adds.
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','Bill Preperation',11751,'Patient Bills and Payments;BillPreperation;47;menu',0,0)
+GO
+INSERT INTO registryTable(fentry,entryValue) VALUES('labelTotalPayable','Total Payable')
+INSERT INTO registryTable(fentry,entryValue) VALUES('labelTotalPaid','Total Paid')
+INSERT INTO registryTable(fentry,entryValue) VALUES('labelCurrentPayment','Current Payment')
+INSERT INTO registryTable(fentry,entryValue) VALUES('labelChargesRemittanceReport','Charges & Remittances')
+INSERT INTO registryTable(fentry,entryValue) VALUES('labelChargesOnlyReport','Charges')
+INSERT INTO registryTable(fentry,entryValue) VALUES('labelRemittanceOnlyReport','Remittances')
+INSERT INTO registryTable(fentry,entryValue) VALUES('paymentCaption','Charges & Remittances')
+INSERT INTO registryTable(fentry,entryValue) VALUES('paymentBillCaption','RECEIPT')
+INSERT INTO registryTable(fentry,entryValue) VALUES('paymentDeptName','CASH COUNTER')
+INSERT INTO registryTable(fentry,entryValue) VALUES('paymentParticulars','Received with thanks')
+INSERT INTO registryTable(fentry,entryValue) VALUES('ShowPinOrPbNo','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('showDiscountInCash','1')
+INSERT INTO registryTable(fentry,entryValue) VALUES('showInsuranceInCash','1')
+INSERT INTO registryTable(fentry,entryValue) VALUES('showSexAgeInCash','1')
+INSERT INTO registryTable(fentry,entryValue) VALUES('billingPrinter','-Select One-')
+INSERT INTO registryTable(fentry,entryValue) VALUES('askB4SavingHr','0')
+GO
