@@ -582,8 +582,8 @@ namespace Welsaren
                     columnHdrPosY = int.Parse(ConfigurationManager.AppSettings["pullPaperDown"]);
                     papG = int.Parse(ConfigurationManager.AppSettings["pushPaperUp"]);
                     leftX = int.Parse(ConfigurationManager.AppSettings["leftMarginPymt"]);
-                    phLn = int.Parse(ConfigurationManager.AppSettings["linesBetweenHeaderBody"]);
-                    pPgTms = int.Parse(ConfigurationManager.AppSettings["printHeader"]);
+                    phLn = int.Parse(ConfigurationManager.AppSettings["linesBetweenHeaderBody"].Split(';')[0]);
+                    pPgTms = int.Parse(ConfigurationManager.AppSettings["printHeader"].Split(';')[0]);
                     ColWi = int.Parse(ConfigurationManager.AppSettings["paperWidthPymtDos"]);
                     AmountWidth = int.Parse(ConfigurationManager.AppSettings["paymentAmountWidthDos"]);
 

@@ -372,9 +372,9 @@ namespace Welsaren
                     paramInfo = ConfigurationManager.AppSettings["leftMarginPymt"];
                     leftMarginPymt = int.Parse(paramInfo);
                     paramInfo = ConfigurationManager.AppSettings["linesBetweenHeaderBody"];
-                    linesBetweenHeaderBody = int.Parse(paramInfo);
+                    linesBetweenHeaderBody = int.Parse(paramInfo.Split(';')[0]);
                     paramInfo = ConfigurationManager.AppSettings["printHeader"];
-                    printHeader = int.Parse(paramInfo);
+                    printHeader = int.Parse(paramInfo.Split(';')[0]);
                     paramInfo = ConfigurationManager.AppSettings["paperWidthPymtDos"];
                     paperWid = int.Parse(paramInfo);
                     paramInfo = ConfigurationManager.AppSettings["paymentAmountWidthDos"];
