@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
-using Welsaren.Reports;
 using System.IO;
 using System.Drawing.Imaging;
 

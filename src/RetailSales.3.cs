@@ -1,4 +1,3 @@
-using DBAccess;
 using ExcelLibrary.SpreadSheet;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
@@ -11,7 +10,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Management;
 using System.Windows.Forms;
-using WebCam_Capture;
 
 namespace Welsaren
 {

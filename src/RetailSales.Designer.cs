@@ -38,8 +38,8 @@ namespace Welsaren
             this.txtCustNo = new System.Windows.Forms.TextBox();
             this.txtLetter = new System.Windows.Forms.TextBox();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.dtpReturnDate = new System.Windows.Forms.DateTimePicker();
-            this.dtpSalesDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpReturnDate = new DateTextPicker();
+            this.dtpSalesDate = new DateTextPicker();
             this.lblLetter = new System.Windows.Forms.Label();
             this.lblDeliveryNo = new System.Windows.Forms.Label();
             this.txtDeliveryNo = new System.Windows.Forms.TextBox();
@@ -199,7 +199,7 @@ namespace Welsaren
             this.label22 = new System.Windows.Forms.Label();
             this.lblEmpNo42 = new System.Windows.Forms.Label();
             this.lblOutDate = new System.Windows.Forms.Label();
-            this.dtpOutDate42 = new System.Windows.Forms.DateTimePicker();
+            this.dtpOutDate42 = new DateTextPicker();
             this.txtDmsNo42 = new System.Windows.Forms.TextBox();
             this.label79 = new System.Windows.Forms.Label();
             this.label48 = new System.Windows.Forms.Label();
@@ -212,7 +212,7 @@ namespace Welsaren
             this.label64 = new System.Windows.Forms.Label();
             this.cmbStatus42 = new System.Windows.Forms.ComboBox();
             this.label66 = new System.Windows.Forms.Label();
-            this.dtpInsExpDate42 = new System.Windows.Forms.DateTimePicker();
+            this.dtpInsExpDate42 = new DateTextPicker();
             this.label75 = new System.Windows.Forms.Label();
             this.cmbInsCo42 = new System.Windows.Forms.ComboBox();
             this.label81 = new System.Windows.Forms.Label();
@@ -223,8 +223,8 @@ namespace Welsaren
             this.label107 = new System.Windows.Forms.Label();
             this.label105 = new System.Windows.Forms.Label();
             this.label109 = new System.Windows.Forms.Label();
-            this.dtpAdvDate4 = new System.Windows.Forms.DateTimePicker();
-            this.dtpAdvDate42 = new System.Windows.Forms.DateTimePicker();
+            this.dtpAdvDate4 = new DateTextPicker();
+            this.dtpAdvDate42 = new DateTextPicker();
             this.label110 = new System.Windows.Forms.Label();
             this.label108 = new System.Windows.Forms.Label();
             this.label111 = new System.Windows.Forms.Label();
@@ -250,7 +250,7 @@ namespace Welsaren
             this.txtRcNo42 = new System.Windows.Forms.TextBox();
             this.tableLayoutPanel7 = new System.Windows.Forms.TableLayoutPanel();
             this.label42 = new System.Windows.Forms.Label();
-            this.dtpDueDate42 = new System.Windows.Forms.DateTimePicker();
+            this.dtpDueDate42 = new DateTextPicker();
             this.label65 = new System.Windows.Forms.Label();
             this.label67 = new System.Windows.Forms.Label();
             this.label69 = new System.Windows.Forms.Label();
@@ -265,7 +265,7 @@ namespace Welsaren
             this.txtJcNo42 = new System.Windows.Forms.TextBox();
             this.label63 = new System.Windows.Forms.Label();
             this.cmbStatus43 = new System.Windows.Forms.ComboBox();
-            this.dtpStatusDate42 = new System.Windows.Forms.DateTimePicker();
+            this.dtpStatusDate42 = new DateTextPicker();
             this.label72 = new System.Windows.Forms.Label();
             this.lblRcNo42 = new System.Windows.Forms.Label();
             this.label77 = new System.Windows.Forms.Label();
@@ -389,7 +389,7 @@ namespace Welsaren
             this.txtTokenProdName = new System.Windows.Forms.TextBox();
             this.txtTokenProdPrice = new System.Windows.Forms.TextBox();
             this.label52 = new System.Windows.Forms.Label();
-            this.dtpDate7 = new System.Windows.Forms.DateTimePicker();
+            this.dtpDate7 = new DateTextPicker();
             this.label53 = new System.Windows.Forms.Label();
             this.chkTokenDateInDigit = new System.Windows.Forms.CheckBox();
             this.btnToken3 = new System.Windows.Forms.Button();
@@ -435,12 +435,12 @@ namespace Welsaren
             this.txtPatient = new System.Windows.Forms.TextBox();
             this.lblDepartment = new System.Windows.Forms.Label();
             this.lblPhone = new System.Windows.Forms.Label();
-            this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
+            this.dateTimePicker1 = new DateTextPicker();
             this.txtCustOrderNo = new System.Windows.Forms.TextBox();
             this.txtPhone = new System.Windows.Forms.TextBox();
             this.lblPatient = new System.Windows.Forms.Label();
             this.chkShowPrn = new System.Windows.Forms.CheckBox();
-            this.dtpTempDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpTempDate = new DateTextPicker();
             this.lblStatus = new System.Windows.Forms.Label();
             this.cmbBtp = new System.Windows.Forms.ComboBox();
             this.btnSaleReport = new System.Windows.Forms.Button();
@@ -558,13 +558,13 @@ namespace Welsaren
             this.lblPatientNo8 = new System.Windows.Forms.Label();
             this.txtPatientNo8 = new System.Windows.Forms.TextBox();
             this.btnSearchPtNo8 = new System.Windows.Forms.Button();
-            this.dtpDate8 = new System.Windows.Forms.DateTimePicker();
+            this.dtpDate8 = new DateTextPicker();
             this.label23 = new System.Windows.Forms.Label();
             this.lblPayable8 = new System.Windows.Forms.Label();
             this.lblPatient8 = new System.Windows.Forms.Label();
             this.label27 = new System.Windows.Forms.Label();
             this.txtOsBalance = new System.Windows.Forms.TextBox();
-            this.dtpRegDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpRegDate = new DateTextPicker();
             this.tbpPatient = new System.Windows.Forms.TabPage();
             this.printPreviewDialog = new System.Windows.Forms.PrintPreviewDialog();
             this.winPrint = new System.Drawing.Printing.PrintDocument();

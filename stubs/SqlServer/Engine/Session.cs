@@ -958,8 +958,9 @@ namespace SqlServerStandIn.Engine
                 else
                 {
                     i = -1;
+                    // Names compare as SQL Server compares sysname: without case and trailing spaces.
                     for (int k = 0; k < parms.Count; k++)
-                        if (string.Equals(parms[k].VariableName.Value, a.Name, StringComparison.OrdinalIgnoreCase)) i = k;
+                        if (string.Equals(parms[k].VariableName.Value, a.Name.TrimEnd(' '), StringComparison.OrdinalIgnoreCase)) i = k;
                     if (i < 0) throw new SqlError(8145, a.Name + " is not a parameter for procedure " + proc.Name + ".");
                 }
                 if (a.IsDefault) continue;

@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static Welsaren.Tests.Screens;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// The billing screen (RetailSales), opened from its menu rows: a cash bill of three products
+    /// saved with its stock and journal; an estimate and the bill made from it; a wholesale bill;
+    /// and the bill without items that the screen refuses.
+    /// </summary>
+    [Collection("Start")]
+    public class RetailSalesTests
+    {
+        const string retail = "Billing [Retail Sales - GST Billing];RetailSales;3;normalSales";
+        StartFixture start;
+        static readonly int run = new Random().Next(100, 999);
+        static readonly string letters = new string(run.ToString().Select(c => (char)('A' + c - '0')).ToArray());
+
+        public RetailSalesTests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        /// <summary>A product of its own letter-coded group (code = group code and 1, as the lookup splits it),
+        /// sold at rate 10 retail and 9 wholesale (MRP 12) with the given tax, its batch B1 holding the stock at the head office.</summary>
+        static string product(char k, float stock, float tax)
+        {
+            string code = "R" + letters + k;
+            int prodId = 800000 + run * 10 + (k - 'A'), batchId = 20000 + run * 10 + (k - 'A');
+            if (scalar("select count(*) from commodities where commodity=@p0", "SALES TEST " + letters) == "0")
+                scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,@p1,0,'Y','N')", "SALES TEST " + letters, "S" + letters.Substring(1));
+            string cyId = scalar("select cyId from commodities where commodity=@p0", "SALES TEST " + letters);
+            scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p2,0)", int.Parse(cyId), "SALES TEST " + code, code);
+            int igId = int.Parse(scalar("select igId from itemsGroup where igCode=@p0", code));
+            int scheduleId = int.Parse(scalar("insert into schedules(scheduleWithEntryNo,salesTax,schedule) values(@p0,@p1,@p0); select max(scheduleId) from schedules", "GST " + code, tax));
+            scalar("insert into schedulesWef(igId,scheduleId,wef) values(@p0,@p1,'2000-01-01')", igId, scheduleId);
+            scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1,sp2,mwp) values(@p0,1,@p1,@p2,1,1,8,9,9,9)", prodId, "ITEM " + code, igId);
+            scalar("insert into itemsSub(prodId,unitId,mrp,sp1,sp2,sp3,partNo) values(@p0,1,12,10,10,10,'NA')", prodId);
+            scalar("insert into itemsStock(prodId,locationId,opStock,stock,opStockA,stockA) values(@p0,1,0,@p1,0,@p1)", prodId, stock);
+            scalar("insert into itemsBatchStock(batchId,batchNo,stockA,locationId,prodId,stock,opStock,opStockA,expiryDate,mrp,sp1) values(@p0,'B1',@p1,1,@p2,@p1,0,0,'2099-12-31',12,10)", batchId, stock, prodId);
+            return code + "1";
+        }
+
+        /// <summary>A line as a user makes it: the code typed with Enter, the quantity typed with Enter.</summary>
+        static void enter(Form screen, string code, string qty)
+        {
+            get<TextBox>(screen, "txtIc").Text = code;
+            call(screen, "txtIc_KeyPress", get<TextBox>(screen, "txtIc"), new KeyPressEventArgs('\r'));
+            get<TextBox>(screen, "txtQy").Text = qty;
+            call(screen, "txtQy_KeyPress", get<TextBox>(screen, "txtQy"), new KeyPressEventArgs('\r'));
+        }
+
+        static string stockOf(string code)
+        {
+            return scalar("select ik.stockA from itemsStock ik join itemsMaster im on ik.prodId=im.prodId join itemsGroup ig on im.igId=ig.igId where ig.igCode+convert(varchar,im.itemId)=@p0 and ik.locationId=1", code);
+        }
+
+        [Fact]
+        public void ACashBillOfThreeItemsPostsStockAndJournal()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string[] p = { product('A', 10, 0), product('B', 20, 5), product('C', 30, 12) };
+            string billNo = "";
+            withScreen(retail, boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
+                enter(screen, p[0], "2");
+                enter(screen, p[1], "3");
+                enter(screen, p[2], "4");
+                Assert.Equal("ITEM " + p[1].TrimEnd('1'), get<DataGridView>(screen, "g1").Rows[1].Cells[get<int>(screen, "it")].Value);
+                // 2 x 10 + 3 x 10 x 1.05 + 4 x 10 x 1.12 = 20 + 31.50 + 44.80
+                Assert.Equal("96.30", get<Label>(screen, "lblGrandTotal").Text);
+                get<TextBox>(screen, "txtCurrency").Text = "96.30";
+                billNo = get<TextBox>(screen, "txtEntryNo").Text;
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            Assert.True(boxes.Any(b => b.Contains("Saved")), string.Join(" | ", boxes));
+            string srcId = scalar("select srcId from salesMaster where entryNo=@p0", billNo);
+            Assert.NotNull(srcId);
+            Assert.Equal("3", scalar("select count(*) from salesSub where srcId=@p0", srcId));
+            Assert.Equal(new[] { "8", "17", "26" }, p.Select(stockOf));
+            Assert.Equal("96.3", scalar("select sum(amount) from journal where srcId=@p0 and creditAccId=2", srcId));
+        }
+
+        /// <summary>An estimate is kept as an estimate (account 0); the bill made from it (its number typed in
+        /// the estimate box, to a named customer) is a bill (account 1), moves the stock and marks the
+        /// estimate billed.</summary>
+        [Fact]
+        public void AnEstimateTurnedIntoABillMarksTheEstimate()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string code = product('D', 10, 0), estimateNo = "", billNo = "";
+            withScreen("Retails Sales Estimate;RetailSales;3;normalSalesEstimate", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
+                enter(screen, code, "2");
+                estimateNo = get<TextBox>(screen, "txtEntryNo").Text;
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            Assert.True(boxes.Any(b => b.Contains("Saved")), string.Join(" | ", boxes));
+            string estimate = scalar("select srcId from salesMaster where entryNo=@p0", estimateNo);
+            Assert.Equal("0", scalar("select account from salesMaster where srcId=@p0", estimate));
+            string stock = stockOf(code);
+            boxes.Clear();
+            // A bill from an estimate is made out to a named customer, not CASH.
+            string customer = "CUSTOMER " + letters;
+            int accId = int.Parse(scalar("insert into accounts(account,formalName,akount,closingBalance,parentAccId) values(@p0,@p0,1,0,0); select max(accId) from accounts", customer));
+            scalar("insert into customers(customer,accId,custNo,adress,mobile) values(@p0,@p1,@p2,'Main Road','9000000000')", customer, accId, "C" + run);
+            withScreen("Estimate to Retail Bill;RetailSales;3;normalSalesE2RB", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbSaleTo").Text = customer;
+                get<TextBox>(screen, "txtOrderNo").Text = estimateNo;
+                enter(screen, code, "2");
+                get<TextBox>(screen, "txtCurrency").Text = "20.00";
+                billNo = get<TextBox>(screen, "txtEntryNo").Text;
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            Assert.True(boxes.Any(b => b.Contains("Saved")), string.Join(" | ", boxes));
+            Assert.NotEqual(estimateNo, billNo);
+            Assert.Equal((float.Parse(stock) - 2).ToString(), stockOf(code));
+            Assert.Equal("1", scalar("select account from salesMaster where entryNo=@p0", billNo));
+            Assert.Equal("Y", scalar("select e2bOk from salesMaster where srcId=@p0", estimate));
+        }
+
+        /// <summary>A wholesale bill is priced at the wholesale rate and kept as wholesale.</summary>
+        [Fact]
+        public void AWholesaleBillTakesTheWholesaleRate()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string code = product('E', 10, 0), billNo = "";
+            withScreen("Billing [Whole Sales - GST Billing];RetailSales;3;normalSalesWs", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
+                enter(screen, code, "3");
+                Assert.Equal("27.00", get<Label>(screen, "lblGrandTotal").Text);
+                get<TextBox>(screen, "txtCurrency").Text = "27.00";
+                billNo = get<TextBox>(screen, "txtEntryNo").Text;
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            Assert.True(boxes.Any(b => b.Contains("Saved")), string.Join(" | ", boxes));
+            Assert.Equal("Y", scalar("select wSale from salesMaster where entryNo=@p0", billNo));
+            Assert.Equal("7", stockOf(code));
+        }
+
+        [Fact]
+        public void ABillWithoutItemsIsRefused()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string bills = scalar("select count(*) from salesMaster");
+            withScreen(retail, boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            Assert.Contains("Items should be Listed serially [1,2,3..], No Blank Rows allowed/Items Discarded after Blank Rows", boxes);
+            Assert.Equal(bills, scalar("select count(*) from salesMaster"));
+        }
+    }
+}
