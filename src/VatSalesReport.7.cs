@@ -14,7 +14,7 @@ namespace Welsaren
         private void btnSalesSearch4_Click(object sender, EventArgs e)
         {
             mainPgbar.Visible = true;
-            mainPgbar.Maximum = 200;
+            mainPgbar.Maximum = 1000;
             mainPgbar.Value = 25;
 
             g4.Columns[qy4].HeaderText = chkQtyKgBag4.Checked ? "Qty in Kg" : "Qty";

@@ -11,7 +11,9 @@ namespace Welsaren.Tests
     /// <summary>
     /// The tax registers (VatSalesReport) from their menu rows: the sales register lists the bills
     /// of the chosen month by tax rate with totals that match the bills and writes its PDF and
-    /// Excel files; a period whose end comes before its start lists no bill.
+    /// Excel files; the HSN register sums the lines by HSN code with no progress-bar errors; the
+    /// purchase register lists a supplier's bill; a period whose end comes before its start lists
+    /// no bill.
     /// </summary>
     public class VatSalesReportTests : IClassFixture<StartFixture>
     {
@@ -33,9 +35,9 @@ namespace Welsaren.Tests
         /// Two sales bills of a month of 2011, as the sales save leaves them: bill 1 sells 2 x 100
         /// at 5% (tax 10) and 1 x 50 at 18% (tax 9), bill 2 sells 1 x 100 at 5% (tax 5).
         /// </summary>
-        static void twoBills(DateTime day)
+        static void twoBills(DateTime day, string tag = "V")
         {
-            string code = "V" + run;
+            string code = tag + run;
             scalar("insert into commodities(commodity,code,inventory) values(@p0,@p1,'Y')", "TAX TEST " + code, code.Substring(0, 3));
             string cyId = scalar("select cyId from commodities where commodity=@p0", "TAX TEST " + code);
             int[] prod = new int[2];
@@ -43,14 +45,14 @@ namespace Welsaren.Tests
             {
                 scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p2,0)", int.Parse(cyId), "GROUP " + code + (k == 0 ? "A" : "B"), code + k);
                 string igId = scalar("select igId from itemsGroup where igCode=@p0", code + k);
-                prod[k] = run * 10 + k + 800000;
+                prod[k] = run * 10 + k + (tag == "V" ? 800000 : 400000);
                 scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,1,@p1,@p2,1,1,5,6)", prod[k], "TAXED " + code + (k == 0 ? "A" : "B"), int.Parse(igId));
             }
             for (int b = 0; b < 2; b++)
             {
-                int srcId = run * 10 + b + 800000;
+                int srcId = run * 10 + b + (tag == "V" ? 800000 : 400000);
                 scalar("insert into salesMaster(srcId,accId,entryNo,cancel,salesdate,account,locationId,patientId,amount,wSale,dpNo) values(@p0,1,@p1,0,@p2,1,1,0,@p3,'N',@p0)",
-                    srcId, "TX" + run + b, day.AddDays(b * 10), b == 0 ? 269 : 105);
+                    srcId, tag + "X" + run + b, day.AddDays(b * 10), b == 0 ? 269 : 105);
                 scalar("insert into salesSub(srcId,prodId,quantity,rate,discountRs,taxRs,taxRate,utt,account,locationId) values(@p0,@p1,@p2,100,0,@p3,5,'R',1,1)",
                     srcId, prod[0], b == 0 ? 2 : 1, b == 0 ? 10 : 5);
                 if (b == 0)
@@ -77,9 +79,9 @@ namespace Welsaren.Tests
                 Assert.Equal("5% Sale", g1.Columns[6].HeaderText);
                 Assert.Equal("18% Sale", g1.Columns[8].HeaderText);
                 Assert.Equal("Total-Sale", g1.Columns[10].HeaderText);
-                Assert.Equal(new[] { "TX" + run + "0", "200.00", "10.00", "50.00", "9.00", "250.00", "19.00", "269.00" },
+                Assert.Equal(new[] { "VX" + run + "0", "200.00", "10.00", "50.00", "9.00", "250.00", "19.00", "269.00" },
                     new[] { 1, 6, 7, 8, 9, 10, 11, 12 }.Select(c => g1.Rows[0].Cells[c].Value.ToString()));
-                Assert.Equal("TX" + run + "1", g1.Rows[1].Cells[1].Value.ToString());
+                Assert.Equal("VX" + run + "1", g1.Rows[1].Cells[1].Value.ToString());
                 DataGridViewRow total = g1.Rows[g1.RowCount - 2];
                 Assert.Equal("GRAND TOTAL", total.Cells[3].Value.ToString());
                 Assert.Equal(new[] { "300.00", "15.00", "50.00", "9.00", "350.00", "24.00", "374.00" },
@@ -89,6 +91,37 @@ namespace Welsaren.Tests
             });
             Assert.True(File.GetLastWriteTime("/tmp/Sales Tax Report.xls") > began, string.Join("|", boxes));
             Assert.True(File.GetLastWriteTime("/tmp/Sales Tax Report.pdf") > began, string.Join("|", boxes));
+        }
+
+        [Fact]
+        public void TheHsnRegisterSumsTheMonthsSalesByHsnCode()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            DateTime day = new DateTime(2012, 2 + run % 9, 3);
+            twoBills(day, "H");
+            datesAllowed();
+            for (int k = 0; k < 2; k++)
+            {
+                int prodId = run * 10 + k + 400000;
+                value("insert into itemsSub(prodId,unitId,mrp,sp1,sp4) values(@p0,1,0,0,0)", prodId);
+                value("update itemsMaster set hsnCode=@p1 where prodId=@p0", prodId, k == 0 ? "3004" : "3005");
+            }
+            List<string> boxes = new List<string>();
+            List<string> rows = new List<string>();
+            withScreen("Sales Tax Register;VatSalesReport;3;sale", boxes, screen =>
+            {
+                get<TabControl>(screen, "tabControl1").SelectedTab = get<TabPage>(screen, "tabPage4");
+                get<DateTimePicker>(screen, "dtpFrom4").Value = day.AddDays(-2);
+                get<DateTimePicker>(screen, "dtpTo4").Value = day.AddDays(20);
+                Button search = get<Button>(screen, "btnSalesSearch4");
+                call(screen, "btnSalesSearch4_Click", search);
+                for (int i = 0; i < 300 && !search.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
+                foreach (DataGridViewRow r in get<DataGridView>(screen, "g4").Rows)
+                    rows.Add(string.Join(";", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value)));
+            });
+            Assert.DoesNotContain(boxes, b => b.Contains("is not a valid value"));
+            Assert.Equal(new[] { "3004", "3004", "3005" }, rows.Take(3).Select(r => r.Split(';')[1]));
+            Assert.Contains(";;GRAND TOTAL;4.00;;;374.00;350.00;0.00;12.00;12.00;24.00", rows);
         }
 
         [Fact]
