@@ -318,7 +318,7 @@ namespace Welsaren
                 tabControl1.TabPages.Remove ( tabPage4 ) ;
                 // Any Tag value other than "0" disables the from-date, and the to-date always
                 // follows it.
-                dtpFromDate.Enabled = dtpFromDate.Tag.ToString ().Equals ( "0" ) ? true : false ;
+                dtpFromDate.Enabled = dtpFromDate.Tag.ToString ().Equals ( "1" ) ? true : false ;
                 dtpToDate.Enabled = dtpFromDate.Enabled ? true : false ;
                 string pt = getPageType () ;
                 string str = DbModule.getSingleFieldT ( "userPermissions" , "count(*)" , "userId=" + DbModule.loginUserId + " and permissionId=700" ) ;

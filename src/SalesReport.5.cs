@@ -43,13 +43,13 @@ namespace Welsaren
             System.IO.FileStream fs4;
             StreamWriter sw4;
             Document doc1 = new Document(PageSize.A4, 50, 50, 50, 35);
-            Font fontH1 = FontFactory.GetFont(DbModule.pdfFontName, 20, Font.BOLD);
+            Font fontH1 = FontFactory.GetFont(DbModule.pdfFontName, 20, iTextSharp.text.Font.BOLD);
             Font fontC = FontFactory.GetFont(DbModule.pdfFontName, 0);
-            Font fontH3NoBold = FontFactory.GetFont(DbModule.pdfFontName, 15, Font.BOLD);
-            Font fontSubHeading = FontFactory.GetFont(DbModule.pdfFontName, 10, Font.NORMAL);
-            Font fontH3 = FontFactory.GetFont(DbModule.pdfFontName, 10, Font.BOLD);
-            Font fontHBold = FontFactory.GetFont(DbModule.pdfFontName, 12, Font.BOLD);
-            Font fontHColHeading = FontFactory.GetFont(DbModule.pdfFontName, 9, Font.BOLD);
+            Font fontH3NoBold = FontFactory.GetFont(DbModule.pdfFontName, 15, iTextSharp.text.Font.BOLD);
+            Font fontSubHeading = FontFactory.GetFont(DbModule.pdfFontName, 10, iTextSharp.text.Font.NORMAL);
+            Font fontH3 = FontFactory.GetFont(DbModule.pdfFontName, 10, iTextSharp.text.Font.BOLD);
+            Font fontHBold = FontFactory.GetFont(DbModule.pdfFontName, 12, iTextSharp.text.Font.BOLD);
+            Font fontHColHeading = FontFactory.GetFont(DbModule.pdfFontName, 9, iTextSharp.text.Font.BOLD);
 
             try
             {
@@ -77,7 +77,7 @@ namespace Welsaren
                 strPrintFolder = ConfigurationManager.AppSettings["printingMedia"];
                 // The size and weight of the body text come from reportContentSize and
                 // reportContentBold, where "1" means bold.
-                Font fontsRCL = FontFactory.GetFont(DbModule.pdfFontName, eSize, eBold.Equals("1") ? Font.BOLD : Font.NORMAL);
+                Font fontsRCL = FontFactory.GetFont(DbModule.pdfFontName, eSize, eBold.Equals("1") ? iTextSharp.text.Font.BOLD : iTextSharp.text.Font.NORMAL);
                 PdfWriter wri1;
                 TwoColumnHeaderFooter tchF;
                 try

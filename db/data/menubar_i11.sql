@@ -18,3 +18,13 @@ GO
 -- -Select One-).
 INSERT INTO registryTable(fentry,entryValue) VALUES('dfA/cCatId','0')
 GO
+-- The sales registers (SalesReport), one row a Tag its Load handles: all bills, normal sales, estimates, deliveries and
+-- their returns, quotations and orders.
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Sales','Sales Register',10743,'Sales Report;SalesReport;3;menu',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Sales','Sales Report',10744,'Sales Report;SalesReport;3;menuNormalSales',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Sales','Estimate Report',10745,'Estimate Report;SalesReport;3;menuSalesEstimate',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Sales','Delivery Report',10746,'Delivery Report;SalesReport;3;menuSalesDelivery',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Sales','Delivery Return Report',10747,'Delivery Return Report;SalesReport;3;menuReturnsDelivery',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Sales','Quotations/Sales Order',10748,'Quotations/Sales Order;SalesReport;3;menuSalesQtn',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Sales','Sales Orders',10749,'Sales Orders;SalesReport;3;menuSalesOdr',0,0)
+GO

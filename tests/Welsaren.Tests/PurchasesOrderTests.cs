@@ -10,13 +10,11 @@ namespace Welsaren.Tests
     /// <summary>
     /// Purchase orders and goods received (PurchasesOrder), opened from their menu rows: an order
     /// of three products saved, reopened, received against as a GRN and both printed; a supplier
-    /// that is not on the list is refused. Skipped while the screen stays out of the build: it
-    /// comes in with SalesReport (issue 11), which it opens and which opens it.
+    /// that is not on the list is refused.
     /// </summary>
     [Collection("Start")]
     public class PurchasesOrderTests
     {
-        const string outOfBuild = "PurchasesOrder comes into the build with SalesReport (issue 11)";
         StartFixture start;
         static readonly string run = (DateTime.Now.Ticks / 10000 % 1000000).ToString();
 
@@ -64,7 +62,7 @@ namespace Welsaren.Tests
             return name;
         }
 
-        [Fact(Skip = outOfBuild)]
+        [Fact]
         public void AnOrderOfThreeIsSavedReopenedReceivedAndPrinted()
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
@@ -119,7 +117,7 @@ namespace Welsaren.Tests
             Assert.Equal("9", scalar("select sum(quantity) from pOrderSub where srcId=@p0", int.Parse(grnId)));
         }
 
-        [Fact(Skip = outOfBuild)]
+        [Fact]
         public void ASupplierNotOnTheListIsRefused()
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
