@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data.SqlClient;
-using Accounting;
 using System.Configuration;
 
 namespace Welsaren

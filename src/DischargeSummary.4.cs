@@ -6,7 +6,6 @@ using System.IO;
 using System.Management;
 using Microsoft.Win32;
 using System.Windows.Forms;
-using WebCam_Capture;
 
 namespace Welsaren
 {

@@ -9,7 +9,6 @@ using System.Drawing.Printing;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Net.Mail;
-using WebCam_Capture;
 
 namespace Welsaren
 {

@@ -1,3 +1,4 @@
 CREATE TABLE patientAllergySub(
-	patientId int)
+	patientId int,
+	allergy varchar(200))
 GO
