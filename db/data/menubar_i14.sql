@@ -33,6 +33,6 @@ GO
 -- The discharge summary (DischargeSummary) under the Tag "discharge": a stay's summary written,
 -- kept in the discharge register and printed; saving it with the status Discharged discharges the
 -- patient. Its save prompt setting, which its Load reads first.
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','Discharge Summary',11751,'Discharge Summary;DischargeSummary;47;discharge',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','Discharge Summary',11759,'Discharge Summary;DischargeSummary;47;discharge',0,0)
 INSERT INTO registryTable VALUES('askB4SavingHp','0')
 GO
