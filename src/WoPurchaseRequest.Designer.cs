@@ -283,22 +283,22 @@ namespace Welsaren
             this.SuspendLayout();
             // g1
             this.g1.Name = "g1";
-            this.g1.Location = new System.Drawing.Point(8, 20);
-            this.g1.Size = new System.Drawing.Size(1120, 330);
+            this.g1.Location = new System.Drawing.Point(8, 18);
+            this.g1.Size = new System.Drawing.Size(1124, 305);
             this.g1.TabIndex = 1;
             this.g1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.g1.ContextMenuStrip = this.contextMenuStrip1;
             // lvwDetails
             this.lvwDetails.Name = "lvwDetails";
-            this.lvwDetails.Location = new System.Drawing.Point(8, 664);
+            this.lvwDetails.Location = new System.Drawing.Point(140, 276);
             this.lvwDetails.Size = new System.Drawing.Size(700, 200);
             this.lvwDetails.TabIndex = 2;
             this.lvwDetails.View = System.Windows.Forms.View.Details;
             this.lvwDetails.FullRowSelect = true;
             // groupBox1
             this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Location = new System.Drawing.Point(8, 173);
-            this.groupBox1.Size = new System.Drawing.Size(1140, 119);
+            this.groupBox1.Location = new System.Drawing.Point(8, 184);
+            this.groupBox1.Size = new System.Drawing.Size(1140, 92);
             this.groupBox1.Text = "";
             this.groupBox1.Controls.Add(this.optItemCode);
             this.groupBox1.Controls.Add(this.optCatelogCode);
@@ -326,132 +326,134 @@ namespace Welsaren
             this.groupBox1.Controls.Add(this.cmdPlus2);
             // lblSl
             this.lblSl.Name = "lblSl";
-            this.lblSl.Location = new System.Drawing.Point(316, 20);
-            this.lblSl.Size = new System.Drawing.Size(110, 23);
+            this.lblSl.Location = new System.Drawing.Point(36, 16);
+            this.lblSl.Size = new System.Drawing.Size(35, 23);
             this.lblSl.Text = "S#";
             // txtSl
             this.txtSl.Name = "txtSl";
-            this.txtSl.Location = new System.Drawing.Point(432, 20);
-            this.txtSl.Size = new System.Drawing.Size(110, 23);
+            this.txtSl.Location = new System.Drawing.Point(36, 36);
+            this.txtSl.Size = new System.Drawing.Size(35, 23);
             this.txtSl.TabIndex = 3;
             // lblIc
             this.lblIc.Name = "lblIc";
-            this.lblIc.Location = new System.Drawing.Point(780, 20);
-            this.lblIc.Size = new System.Drawing.Size(110, 23);
+            this.lblIc.Location = new System.Drawing.Point(121, 16);
+            this.lblIc.Size = new System.Drawing.Size(100, 23);
             this.lblIc.Text = "Code";
             // txtIc
             this.txtIc.Name = "txtIc";
-            this.txtIc.Location = new System.Drawing.Point(896, 20);
-            this.txtIc.Size = new System.Drawing.Size(110, 23);
+            this.txtIc.Location = new System.Drawing.Point(121, 36);
+            this.txtIc.Size = new System.Drawing.Size(100, 23);
             this.txtIc.TabIndex = 4;
             // lblCy
             this.lblCy.Name = "lblCy";
-            this.lblCy.Location = new System.Drawing.Point(548, 20);
-            this.lblCy.Size = new System.Drawing.Size(110, 23);
+            this.lblCy.Location = new System.Drawing.Point(71, 16);
+            this.lblCy.Size = new System.Drawing.Size(50, 23);
             this.lblCy.Text = "Cy";
             // txtCy
             this.txtCy.Name = "txtCy";
-            this.txtCy.Location = new System.Drawing.Point(664, 20);
-            this.txtCy.Size = new System.Drawing.Size(110, 23);
+            this.txtCy.Location = new System.Drawing.Point(71, 36);
+            this.txtCy.Size = new System.Drawing.Size(50, 23);
             this.txtCy.TabIndex = 5;
             // lblAm
             this.lblAm.Name = "lblAm";
-            this.lblAm.Location = new System.Drawing.Point(240, 82);
-            this.lblAm.Size = new System.Drawing.Size(110, 23);
+            this.lblAm.Location = new System.Drawing.Point(871, 16);
+            this.lblAm.Size = new System.Drawing.Size(90, 23);
             this.lblAm.Text = "Amount";
             // txtAm
             this.txtAm.Name = "txtAm";
-            this.txtAm.Location = new System.Drawing.Point(356, 82);
-            this.txtAm.Size = new System.Drawing.Size(110, 23);
+            this.txtAm.Location = new System.Drawing.Point(871, 36);
+            this.txtAm.Size = new System.Drawing.Size(90, 23);
             this.txtAm.TabIndex = 6;
             // lblDu
             this.lblDu.Name = "lblDu";
-            this.lblDu.Location = new System.Drawing.Point(356, 53);
-            this.lblDu.Size = new System.Drawing.Size(110, 23);
+            this.lblDu.Location = new System.Drawing.Point(351, 16);
+            this.lblDu.Size = new System.Drawing.Size(60, 23);
             this.lblDu.Text = "Duration";
+            this.lblDu.Visible = false;
             // lblRt
             this.lblRt.Name = "lblRt";
-            this.lblRt.Location = new System.Drawing.Point(124, 53);
-            this.lblRt.Size = new System.Drawing.Size(110, 23);
+            this.lblRt.Location = new System.Drawing.Point(281, 16);
+            this.lblRt.Size = new System.Drawing.Size(70, 23);
             this.lblRt.Text = "Rate";
             // txtDu
             this.txtDu.Name = "txtDu";
-            this.txtDu.Location = new System.Drawing.Point(472, 53);
-            this.txtDu.Size = new System.Drawing.Size(110, 23);
+            this.txtDu.Location = new System.Drawing.Point(351, 36);
+            this.txtDu.Size = new System.Drawing.Size(60, 23);
             this.txtDu.TabIndex = 7;
+            this.txtDu.Visible = false;
             // txtRt
             this.txtRt.Name = "txtRt";
-            this.txtRt.Location = new System.Drawing.Point(240, 53);
-            this.txtRt.Size = new System.Drawing.Size(110, 23);
+            this.txtRt.Location = new System.Drawing.Point(281, 36);
+            this.txtRt.Size = new System.Drawing.Size(70, 23);
             this.txtRt.TabIndex = 8;
             // lblQy
             this.lblQy.Name = "lblQy";
-            this.lblQy.Location = new System.Drawing.Point(1012, 20);
-            this.lblQy.Size = new System.Drawing.Size(110, 23);
+            this.lblQy.Location = new System.Drawing.Point(221, 16);
+            this.lblQy.Size = new System.Drawing.Size(60, 23);
             this.lblQy.Text = "Qty";
             // txtQy
             this.txtQy.Name = "txtQy";
-            this.txtQy.Location = new System.Drawing.Point(8, 53);
-            this.txtQy.Size = new System.Drawing.Size(110, 23);
+            this.txtQy.Location = new System.Drawing.Point(221, 36);
+            this.txtQy.Size = new System.Drawing.Size(60, 23);
             this.txtQy.TabIndex = 9;
             // txtIt
             this.txtIt.Name = "txtIt";
-            this.txtIt.Location = new System.Drawing.Point(936, 53);
-            this.txtIt.Size = new System.Drawing.Size(110, 23);
+            this.txtIt.Location = new System.Drawing.Point(501, 36);
+            this.txtIt.Size = new System.Drawing.Size(300, 23);
             this.txtIt.TabIndex = 10;
             // lblIt
             this.lblIt.Name = "lblIt";
-            this.lblIt.Location = new System.Drawing.Point(820, 53);
-            this.lblIt.Size = new System.Drawing.Size(110, 23);
+            this.lblIt.Location = new System.Drawing.Point(501, 16);
+            this.lblIt.Size = new System.Drawing.Size(300, 23);
             this.lblIt.Text = "Item";
             // g1Box
             this.g1Box.Name = "g1Box";
-            this.g1Box.Location = new System.Drawing.Point(8, 298);
-            this.g1Box.Size = new System.Drawing.Size(1140, 360);
+            this.g1Box.Location = new System.Drawing.Point(8, 280);
+            this.g1Box.Size = new System.Drawing.Size(1140, 330);
             this.g1Box.Text = "";
             this.g1Box.Controls.Add(this.g1);
             // cmdPlus
             this.cmdPlus.Name = "cmdPlus";
-            this.cmdPlus.Location = new System.Drawing.Point(220, 20);
-            this.cmdPlus.Size = new System.Drawing.Size(90, 27);
+            this.cmdPlus.Location = new System.Drawing.Point(8, 35);
+            this.cmdPlus.Size = new System.Drawing.Size(28, 25);
             this.cmdPlus.TabIndex = 11;
             this.cmdPlus.Text = "+";
             // lblUt
             this.lblUt.Name = "lblUt";
-            this.lblUt.Location = new System.Drawing.Point(8, 82);
-            this.lblUt.Size = new System.Drawing.Size(110, 23);
+            this.lblUt.Location = new System.Drawing.Point(801, 16);
+            this.lblUt.Size = new System.Drawing.Size(70, 23);
             this.lblUt.Text = "Unit";
             // txtUt
             this.txtUt.Name = "txtUt";
-            this.txtUt.Location = new System.Drawing.Point(124, 82);
-            this.txtUt.Size = new System.Drawing.Size(110, 23);
+            this.txtUt.Location = new System.Drawing.Point(801, 36);
+            this.txtUt.Size = new System.Drawing.Size(70, 23);
             this.txtUt.TabIndex = 12;
             // btnSearch
             this.btnSearch.Name = "btnSearch";
-            this.btnSearch.Location = new System.Drawing.Point(762, 20);
-            this.btnSearch.Size = new System.Drawing.Size(90, 27);
+            this.btnSearch.Location = new System.Drawing.Point(132, 53);
+            this.btnSearch.Size = new System.Drawing.Size(60, 25);
             this.btnSearch.TabIndex = 13;
             this.btnSearch.Text = "Search";
             // lblEntryNo
             this.lblEntryNo.Name = "lblEntryNo";
-            this.lblEntryNo.Location = new System.Drawing.Point(530, 20);
-            this.lblEntryNo.Size = new System.Drawing.Size(110, 23);
+            this.lblEntryNo.Location = new System.Drawing.Point(8, 34);
+            this.lblEntryNo.Size = new System.Drawing.Size(120, 23);
             this.lblEntryNo.Text = "Work Order#";
             // txtEntryNo
             this.txtEntryNo.Name = "txtEntryNo";
-            this.txtEntryNo.Location = new System.Drawing.Point(646, 20);
-            this.txtEntryNo.Size = new System.Drawing.Size(110, 23);
+            this.txtEntryNo.Location = new System.Drawing.Point(8, 54);
+            this.txtEntryNo.Size = new System.Drawing.Size(120, 23);
             this.txtEntryNo.TabIndex = 14;
             // chkShowPrn
             this.chkShowPrn.Name = "chkShowPrn";
-            this.chkShowPrn.Location = new System.Drawing.Point(8, 144);
-            this.chkShowPrn.Size = new System.Drawing.Size(110, 23);
+            this.chkShowPrn.Location = new System.Drawing.Point(940, 104);
+            this.chkShowPrn.Size = new System.Drawing.Size(100, 23);
             this.chkShowPrn.TabIndex = 15;
             this.chkShowPrn.Text = "Show Print";
             // chkExpired
             this.chkExpired.Name = "chkExpired";
-            this.chkExpired.Location = new System.Drawing.Point(124, 144);
-            this.chkExpired.Size = new System.Drawing.Size(110, 23);
+            this.chkExpired.Location = new System.Drawing.Point(1045, 104);
+            this.chkExpired.Size = new System.Drawing.Size(100, 23);
             this.chkExpired.TabIndex = 16;
             this.chkExpired.Text = "Expired";
             // tab
@@ -468,6 +470,8 @@ namespace Welsaren
             // tabPage1
             this.tabPage1.Name = "tabPage1";
             this.tabPage1.Text = "Purchase Request";
+            this.tabPage1.Controls.Add(this.lvwDetails);
+            this.tabPage1.Controls.Add(this.lvwWorkOrder);
             this.tabPage1.Controls.Add(this.txtHeading);
             this.tabPage1.Controls.Add(this.lblHeading);
             this.tabPage1.Controls.Add(this.lblEntryNo);
@@ -503,32 +507,32 @@ namespace Welsaren
             this.tabPage1.Controls.Add(this.chkExpired);
             this.tabPage1.Controls.Add(this.groupBox1);
             this.tabPage1.Controls.Add(this.g1Box);
-            this.tabPage1.Controls.Add(this.lvwDetails);
-            this.tabPage1.Controls.Add(this.lvwWorkOrder);
             this.tabPage1.Controls.Add(this.gpbControlPanel1);
             this.tabPage1.Controls.Add(this.lblLogOn);
             this.tabPage1.Controls.Add(this.lblHelp);
             this.tabPage1.Controls.Add(this.lblHover);
             // tabPage2
             this.tabPage2.Name = "tabPage2";
-            this.tabPage2.Text = "Checking";
+            this.tabPage2.Text = "Checking and Approval";
             this.tabPage2.Controls.Add(this.groupBox5);
             this.tabPage2.Controls.Add(this.gpbChecking);
+            this.tabPage2.Controls.Add(this.gpbOverChecking);
+            this.tabPage2.Controls.Add(this.gpbApproval);
             // tabPage3
             this.tabPage3.Name = "tabPage3";
             this.tabPage3.Text = "Over-Checking";
             this.tabPage3.Controls.Add(this.groupBox11);
-            this.tabPage3.Controls.Add(this.gpbOverChecking);
+            this.tabPage3.Controls.Add(this.groupBox8);
             // groupBox5
             this.groupBox5.Name = "groupBox5";
             this.groupBox5.Location = new System.Drawing.Point(8, 20);
-            this.groupBox5.Size = new System.Drawing.Size(1130, 90);
+            this.groupBox5.Size = new System.Drawing.Size(1130, 70);
             this.groupBox5.Text = "";
             this.groupBox5.Controls.Add(this.lblDetails2);
             // lblDetails2
             this.lblDetails2.Name = "lblDetails2";
             this.lblDetails2.Location = new System.Drawing.Point(8, 20);
-            this.lblDetails2.Size = new System.Drawing.Size(1100, 60);
+            this.lblDetails2.Size = new System.Drawing.Size(1100, 40);
             this.lblDetails2.Text = "";
             // groupBox6
             this.groupBox6.Name = "groupBox6";
@@ -639,7 +643,7 @@ namespace Welsaren
             this.label3.Text = "";
             // gpbChecking
             this.gpbChecking.Name = "gpbChecking";
-            this.gpbChecking.Location = new System.Drawing.Point(8, 116);
+            this.gpbChecking.Location = new System.Drawing.Point(8, 96);
             this.gpbChecking.Size = new System.Drawing.Size(1130, 175);
             this.gpbChecking.Text = "Checking";
             this.gpbChecking.Controls.Add(this.groupBox6);
@@ -651,7 +655,7 @@ namespace Welsaren
             this.gpbChecking.Controls.Add(this.button6);
             // gpbOverChecking
             this.gpbOverChecking.Name = "gpbOverChecking";
-            this.gpbOverChecking.Location = new System.Drawing.Point(8, 272);
+            this.gpbOverChecking.Location = new System.Drawing.Point(8, 277);
             this.gpbOverChecking.Size = new System.Drawing.Size(1130, 175);
             this.gpbOverChecking.Text = "Over-Checking";
             this.gpbOverChecking.Controls.Add(this.groupBox12);
@@ -766,24 +770,24 @@ namespace Welsaren
             // groupBox11
             this.groupBox11.Name = "groupBox11";
             this.groupBox11.Location = new System.Drawing.Point(8, 20);
-            this.groupBox11.Size = new System.Drawing.Size(1130, 246);
+            this.groupBox11.Size = new System.Drawing.Size(1130, 226);
             this.groupBox11.Text = "";
             this.groupBox11.Controls.Add(this.lblDetails3);
             this.groupBox11.Controls.Add(this.dataGridView2);
             // lblDetails3
             this.lblDetails3.Name = "lblDetails3";
             this.lblDetails3.Location = new System.Drawing.Point(8, 20);
-            this.lblDetails3.Size = new System.Drawing.Size(1100, 60);
+            this.lblDetails3.Size = new System.Drawing.Size(1100, 40);
             this.lblDetails3.Text = "";
             // dataGridView2
             this.dataGridView2.Name = "dataGridView2";
-            this.dataGridView2.Location = new System.Drawing.Point(8, 86);
+            this.dataGridView2.Location = new System.Drawing.Point(8, 66);
             this.dataGridView2.Size = new System.Drawing.Size(1100, 150);
             this.dataGridView2.TabIndex = 37;
             this.dataGridView2.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             // groupBox8
             this.groupBox8.Name = "groupBox8";
-            this.groupBox8.Location = new System.Drawing.Point(8, 79);
+            this.groupBox8.Location = new System.Drawing.Point(8, 252);
             this.groupBox8.Size = new System.Drawing.Size(1130, 145);
             this.groupBox8.Text = "";
             this.groupBox8.Controls.Add(this.groupBox10);
@@ -831,7 +835,7 @@ namespace Welsaren
             this.button12.Text = "";
             // groupBox9
             this.groupBox9.Name = "groupBox9";
-            this.groupBox9.Location = new System.Drawing.Point(8, 20);
+            this.groupBox9.Location = new System.Drawing.Point(8, 96);
             this.groupBox9.Size = new System.Drawing.Size(1130, 53);
             this.groupBox9.Text = "";
             this.groupBox9.Controls.Add(this.label6);
@@ -916,17 +920,18 @@ namespace Welsaren
             this.tabPage4.Name = "tabPage4";
             this.tabPage4.Text = "Approval";
             this.tabPage4.Controls.Add(this.groupBox14);
-            this.tabPage4.Controls.Add(this.gpbApproval);
+            this.tabPage4.Controls.Add(this.groupBox9);
+            this.tabPage4.Controls.Add(this.groupBox19);
             // groupBox14
             this.groupBox14.Name = "groupBox14";
             this.groupBox14.Location = new System.Drawing.Point(8, 20);
-            this.groupBox14.Size = new System.Drawing.Size(1130, 90);
+            this.groupBox14.Size = new System.Drawing.Size(1130, 70);
             this.groupBox14.Text = "";
             this.groupBox14.Controls.Add(this.lblDetails4);
             // lblDetails4
             this.lblDetails4.Name = "lblDetails4";
             this.lblDetails4.Location = new System.Drawing.Point(8, 20);
-            this.lblDetails4.Size = new System.Drawing.Size(1100, 60);
+            this.lblDetails4.Size = new System.Drawing.Size(1100, 40);
             this.lblDetails4.Text = "";
             // tabPage5
             this.tabPage5.Name = "tabPage5";
@@ -936,17 +941,17 @@ namespace Welsaren
             // groupBox15
             this.groupBox15.Name = "groupBox15";
             this.groupBox15.Location = new System.Drawing.Point(8, 20);
-            this.groupBox15.Size = new System.Drawing.Size(1130, 90);
+            this.groupBox15.Size = new System.Drawing.Size(1130, 70);
             this.groupBox15.Text = "";
             this.groupBox15.Controls.Add(this.lblDetails5);
             // lblDetails5
             this.lblDetails5.Name = "lblDetails5";
             this.lblDetails5.Location = new System.Drawing.Point(8, 20);
-            this.lblDetails5.Size = new System.Drawing.Size(1100, 60);
+            this.lblDetails5.Size = new System.Drawing.Size(1100, 40);
             this.lblDetails5.Text = "";
             // gpbApproval
             this.gpbApproval.Name = "gpbApproval";
-            this.gpbApproval.Location = new System.Drawing.Point(8, 116);
+            this.gpbApproval.Location = new System.Drawing.Point(8, 458);
             this.gpbApproval.Size = new System.Drawing.Size(1130, 175);
             this.gpbApproval.Text = "Finance Approval";
             this.gpbApproval.Controls.Add(this.groupBox16);
@@ -1060,7 +1065,7 @@ namespace Welsaren
             this.label36.Text = "Emp No";
             // gpbPassing
             this.gpbPassing.Name = "gpbPassing";
-            this.gpbPassing.Location = new System.Drawing.Point(8, 116);
+            this.gpbPassing.Location = new System.Drawing.Point(8, 96);
             this.gpbPassing.Size = new System.Drawing.Size(1130, 175);
             this.gpbPassing.Text = "Passing";
             this.gpbPassing.Controls.Add(this.groupBox17);
@@ -1174,14 +1179,14 @@ namespace Welsaren
             this.label42.Text = "Emp No";
             // cmdPlus2
             this.cmdPlus2.Name = "cmdPlus2";
-            this.cmdPlus2.Location = new System.Drawing.Point(472, 82);
-            this.cmdPlus2.Size = new System.Drawing.Size(90, 27);
+            this.cmdPlus2.Location = new System.Drawing.Point(961, 35);
+            this.cmdPlus2.Size = new System.Drawing.Size(28, 25);
             this.cmdPlus2.TabIndex = 68;
             this.cmdPlus2.Text = "+";
             // gpbControlPanel1
             this.gpbControlPanel1.Name = "gpbControlPanel1";
-            this.gpbControlPanel1.Location = new System.Drawing.Point(8, 1076);
-            this.gpbControlPanel1.Size = new System.Drawing.Size(1140, 207);
+            this.gpbControlPanel1.Location = new System.Drawing.Point(8, 614);
+            this.gpbControlPanel1.Size = new System.Drawing.Size(1140, 142);
             this.gpbControlPanel1.Text = "";
             this.gpbControlPanel1.Controls.Add(this.groupBox20);
             this.gpbControlPanel1.Controls.Add(this.label48);
@@ -1209,168 +1214,168 @@ namespace Welsaren
             this.gpbControlPanel1.Controls.Add(this.chkPrintDate5);
             // groupBox20
             this.groupBox20.Name = "groupBox20";
-            this.groupBox20.Location = new System.Drawing.Point(8, 20);
-            this.groupBox20.Size = new System.Drawing.Size(300, 82);
+            this.groupBox20.Location = new System.Drawing.Point(8, 14);
+            this.groupBox20.Size = new System.Drawing.Size(300, 60);
             this.groupBox20.Text = "Priority";
             this.groupBox20.Controls.Add(this.optNormal);
             this.groupBox20.Controls.Add(this.optUrgent);
             this.groupBox20.Controls.Add(this.optCritical);
             // optCritical
             this.optCritical.Name = "optCritical";
-            this.optCritical.Location = new System.Drawing.Point(8, 49);
-            this.optCritical.Size = new System.Drawing.Size(100, 23);
+            this.optCritical.Location = new System.Drawing.Point(192, 18);
+            this.optCritical.Size = new System.Drawing.Size(90, 23);
             this.optCritical.TabIndex = 69;
             this.optCritical.Text = "Critical";
             // optUrgent
             this.optUrgent.Name = "optUrgent";
-            this.optUrgent.Location = new System.Drawing.Point(114, 20);
-            this.optUrgent.Size = new System.Drawing.Size(100, 23);
+            this.optUrgent.Location = new System.Drawing.Point(100, 18);
+            this.optUrgent.Size = new System.Drawing.Size(90, 23);
             this.optUrgent.TabIndex = 70;
             this.optUrgent.Text = "Urgent";
             // optNormal
             this.optNormal.Name = "optNormal";
-            this.optNormal.Location = new System.Drawing.Point(8, 20);
-            this.optNormal.Size = new System.Drawing.Size(100, 23);
+            this.optNormal.Location = new System.Drawing.Point(8, 18);
+            this.optNormal.Size = new System.Drawing.Size(90, 23);
             this.optNormal.TabIndex = 71;
             this.optNormal.Text = "Normal";
             this.optNormal.Checked = true;
             // btnClear
             this.btnClear.Name = "btnClear";
-            this.btnClear.Location = new System.Drawing.Point(104, 141);
-            this.btnClear.Size = new System.Drawing.Size(90, 27);
+            this.btnClear.Location = new System.Drawing.Point(260, 80);
+            this.btnClear.Size = new System.Drawing.Size(80, 27);
             this.btnClear.TabIndex = 72;
             this.btnClear.Text = "Clear";
             // txtRemarks
             this.txtRemarks.Name = "txtRemarks";
-            this.txtRemarks.Location = new System.Drawing.Point(8, 108);
+            this.txtRemarks.Location = new System.Drawing.Point(400, 46);
             this.txtRemarks.Size = new System.Drawing.Size(400, 23);
             this.txtRemarks.TabIndex = 73;
             // label2
             this.label2.Name = "label2";
-            this.label2.Location = new System.Drawing.Point(782, 20);
-            this.label2.Size = new System.Drawing.Size(110, 23);
+            this.label2.Location = new System.Drawing.Point(316, 48);
+            this.label2.Size = new System.Drawing.Size(80, 23);
             this.label2.Text = "Remarks";
             // txtTime
             this.txtTime.Name = "txtTime";
-            this.txtTime.Location = new System.Drawing.Point(250, 115);
-            this.txtTime.Size = new System.Drawing.Size(110, 23);
+            this.txtTime.Location = new System.Drawing.Point(400, 104);
+            this.txtTime.Size = new System.Drawing.Size(50, 23);
             this.txtTime.TabIndex = 74;
             // lblTime
             this.lblTime.Name = "lblTime";
-            this.lblTime.Location = new System.Drawing.Point(134, 115);
-            this.lblTime.Size = new System.Drawing.Size(110, 23);
+            this.lblTime.Location = new System.Drawing.Point(400, 84);
+            this.lblTime.Size = new System.Drawing.Size(55, 23);
             this.lblTime.Text = "Time";
             // btnEdit
             this.btnEdit.Name = "btnEdit";
-            this.btnEdit.Location = new System.Drawing.Point(954, 108);
-            this.btnEdit.Size = new System.Drawing.Size(90, 27);
+            this.btnEdit.Location = new System.Drawing.Point(92, 80);
+            this.btnEdit.Size = new System.Drawing.Size(80, 27);
             this.btnEdit.TabIndex = 75;
             this.btnEdit.Text = "Edit";
             // lblEmployee
             this.lblEmployee.Name = "lblEmployee";
-            this.lblEmployee.Location = new System.Drawing.Point(576, 20);
-            this.lblEmployee.Size = new System.Drawing.Size(200, 23);
+            this.lblEmployee.Location = new System.Drawing.Point(546, 18);
+            this.lblEmployee.Size = new System.Drawing.Size(250, 23);
             this.lblEmployee.Text = "";
             // dtpDate
             this.dtpDate.Name = "dtpDate";
-            this.dtpDate.Location = new System.Drawing.Point(8, 115);
-            this.dtpDate.Size = new System.Drawing.Size(120, 23);
+            this.dtpDate.Location = new System.Drawing.Point(195, 104);
+            this.dtpDate.Size = new System.Drawing.Size(200, 23);
             this.dtpDate.TabIndex = 76;
             // lblDate
             this.lblDate.Name = "lblDate";
-            this.lblDate.Location = new System.Drawing.Point(938, 86);
-            this.lblDate.Size = new System.Drawing.Size(110, 23);
+            this.lblDate.Location = new System.Drawing.Point(195, 84);
+            this.lblDate.Size = new System.Drawing.Size(200, 23);
             this.lblDate.Text = "Date";
             // label48
             this.label48.Name = "label48";
-            this.label48.Location = new System.Drawing.Point(314, 20);
-            this.label48.Size = new System.Drawing.Size(110, 23);
+            this.label48.Location = new System.Drawing.Point(316, 18);
+            this.label48.Size = new System.Drawing.Size(80, 23);
             this.label48.Text = "Prepared by";
             // btnPDF
             this.btnPDF.Name = "btnPDF";
-            this.btnPDF.Location = new System.Drawing.Point(200, 141);
-            this.btnPDF.Size = new System.Drawing.Size(90, 27);
+            this.btnPDF.Location = new System.Drawing.Point(344, 80);
+            this.btnPDF.Size = new System.Drawing.Size(80, 27);
             this.btnPDF.TabIndex = 77;
             this.btnPDF.Text = "PDF";
             // cmbEmpNo
             this.cmbEmpNo.Name = "cmbEmpNo";
-            this.cmbEmpNo.Location = new System.Drawing.Point(430, 20);
+            this.cmbEmpNo.Location = new System.Drawing.Point(400, 16);
             this.cmbEmpNo.Size = new System.Drawing.Size(140, 23);
             this.cmbEmpNo.TabIndex = 78;
             // label23
             this.label23.Name = "label23";
-            this.label23.Location = new System.Drawing.Point(414, 108);
-            this.label23.Size = new System.Drawing.Size(110, 23);
+            this.label23.Location = new System.Drawing.Point(806, 48);
+            this.label23.Size = new System.Drawing.Size(40, 23);
             this.label23.Text = "Total";
             // txtTotal
             this.txtTotal.Name = "txtTotal";
-            this.txtTotal.Location = new System.Drawing.Point(530, 108);
-            this.txtTotal.Size = new System.Drawing.Size(110, 23);
+            this.txtTotal.Location = new System.Drawing.Point(850, 46);
+            this.txtTotal.Size = new System.Drawing.Size(100, 23);
             this.txtTotal.TabIndex = 79;
             this.txtTotal.ReadOnly = true;
             // btnRemove
             this.btnRemove.Name = "btnRemove";
-            this.btnRemove.Location = new System.Drawing.Point(8, 141);
-            this.btnRemove.Size = new System.Drawing.Size(90, 27);
+            this.btnRemove.Location = new System.Drawing.Point(176, 80);
+            this.btnRemove.Size = new System.Drawing.Size(80, 27);
             this.btnRemove.TabIndex = 80;
             this.btnRemove.Text = "Remove";
             // btnPatientDetails
             this.btnPatientDetails.Name = "btnPatientDetails";
-            this.btnPatientDetails.Location = new System.Drawing.Point(762, 108);
-            this.btnPatientDetails.Size = new System.Drawing.Size(90, 27);
+            this.btnPatientDetails.Location = new System.Drawing.Point(512, 80);
+            this.btnPatientDetails.Size = new System.Drawing.Size(80, 27);
             this.btnPatientDetails.TabIndex = 81;
             this.btnPatientDetails.Text = "Details";
             // lblFee
             this.lblFee.Name = "lblFee";
-            this.lblFee.Location = new System.Drawing.Point(646, 108);
-            this.lblFee.Size = new System.Drawing.Size(110, 23);
+            this.lblFee.Location = new System.Drawing.Point(956, 48);
+            this.lblFee.Size = new System.Drawing.Size(60, 23);
             this.lblFee.Text = "";
             // btnClose
             this.btnClose.Name = "btnClose";
-            this.btnClose.Location = new System.Drawing.Point(488, 141);
-            this.btnClose.Size = new System.Drawing.Size(90, 27);
+            this.btnClose.Location = new System.Drawing.Point(680, 80);
+            this.btnClose.Size = new System.Drawing.Size(80, 27);
             this.btnClose.TabIndex = 82;
             this.btnClose.Text = "Close";
             // btnAdd
             this.btnAdd.Name = "btnAdd";
-            this.btnAdd.Location = new System.Drawing.Point(858, 108);
-            this.btnAdd.Size = new System.Drawing.Size(90, 27);
+            this.btnAdd.Location = new System.Drawing.Point(8, 80);
+            this.btnAdd.Size = new System.Drawing.Size(80, 27);
             this.btnAdd.TabIndex = 83;
             this.btnAdd.Text = "Add";
             // lblRequestNo
             this.lblRequestNo.Name = "lblRequestNo";
-            this.lblRequestNo.Location = new System.Drawing.Point(858, 20);
-            this.lblRequestNo.Size = new System.Drawing.Size(110, 23);
+            this.lblRequestNo.Location = new System.Drawing.Point(200, 34);
+            this.lblRequestNo.Size = new System.Drawing.Size(160, 23);
             this.lblRequestNo.Text = "Request#";
             // lblJobDetails
             this.lblJobDetails.Name = "lblJobDetails";
-            this.lblJobDetails.Location = new System.Drawing.Point(8, 86);
-            this.lblJobDetails.Size = new System.Drawing.Size(400, 23);
+            this.lblJobDetails.Location = new System.Drawing.Point(796, 34);
+            this.lblJobDetails.Size = new System.Drawing.Size(360, 40);
             this.lblJobDetails.Text = "";
             // cmbJobNo
             this.cmbJobNo.Name = "cmbJobNo";
-            this.cmbJobNo.Location = new System.Drawing.Point(664, 53);
-            this.cmbJobNo.Size = new System.Drawing.Size(140, 23);
+            this.cmbJobNo.Location = new System.Drawing.Point(366, 54);
+            this.cmbJobNo.Size = new System.Drawing.Size(120, 23);
             this.cmbJobNo.TabIndex = 84;
             // lblJobNo
             this.lblJobNo.Name = "lblJobNo";
-            this.lblJobNo.Location = new System.Drawing.Point(548, 53);
-            this.lblJobNo.Size = new System.Drawing.Size(110, 23);
+            this.lblJobNo.Location = new System.Drawing.Point(366, 34);
+            this.lblJobNo.Size = new System.Drawing.Size(120, 23);
             this.lblJobNo.Text = "Job#";
             // cmbRequestNo
             this.cmbRequestNo.Name = "cmbRequestNo";
-            this.cmbRequestNo.Location = new System.Drawing.Point(974, 20);
-            this.cmbRequestNo.Size = new System.Drawing.Size(140, 23);
+            this.cmbRequestNo.Location = new System.Drawing.Point(200, 54);
+            this.cmbRequestNo.Size = new System.Drawing.Size(160, 23);
             this.cmbRequestNo.TabIndex = 85;
             // lblLocation
             this.lblLocation.Name = "lblLocation";
-            this.lblLocation.Location = new System.Drawing.Point(810, 53);
-            this.lblLocation.Size = new System.Drawing.Size(110, 23);
+            this.lblLocation.Location = new System.Drawing.Point(610, 34);
+            this.lblLocation.Size = new System.Drawing.Size(180, 23);
             this.lblLocation.Text = "Warehouse/Br";
             // cmbLocation
             this.cmbLocation.Name = "cmbLocation";
-            this.cmbLocation.Location = new System.Drawing.Point(926, 53);
-            this.cmbLocation.Size = new System.Drawing.Size(140, 23);
+            this.cmbLocation.Location = new System.Drawing.Point(610, 54);
+            this.cmbLocation.Size = new System.Drawing.Size(180, 23);
             this.cmbLocation.TabIndex = 86;
             // contextMenuStrip1
             this.contextMenuStrip1.Name = "contextMenuStrip1";
@@ -1380,15 +1385,15 @@ namespace Welsaren
             this.toolStripMenuItem1.Text = "Remove Row";
             // lvwWorkOrder
             this.lvwWorkOrder.Name = "lvwWorkOrder";
-            this.lvwWorkOrder.Location = new System.Drawing.Point(8, 870);
-            this.lvwWorkOrder.Size = new System.Drawing.Size(700, 200);
+            this.lvwWorkOrder.Location = new System.Drawing.Point(8, 78);
+            this.lvwWorkOrder.Size = new System.Drawing.Size(750, 200);
             this.lvwWorkOrder.TabIndex = 87;
             this.lvwWorkOrder.View = System.Windows.Forms.View.Details;
             this.lvwWorkOrder.FullRowSelect = true;
             // btnHelp
             this.btnHelp.Name = "btnHelp";
-            this.btnHelp.Location = new System.Drawing.Point(392, 141);
-            this.btnHelp.Size = new System.Drawing.Size(90, 27);
+            this.btnHelp.Location = new System.Drawing.Point(596, 80);
+            this.btnHelp.Size = new System.Drawing.Size(80, 27);
             this.btnHelp.TabIndex = 88;
             this.btnHelp.Text = "Help";
             // groupBox23
@@ -1474,7 +1479,7 @@ namespace Welsaren
             this.tabPage6.Controls.Add(this.gpbStoreClearance);
             // gpbStoreClearance
             this.gpbStoreClearance.Name = "gpbStoreClearance";
-            this.gpbStoreClearance.Location = new System.Drawing.Point(8, 116);
+            this.gpbStoreClearance.Location = new System.Drawing.Point(8, 96);
             this.gpbStoreClearance.Size = new System.Drawing.Size(1130, 175);
             this.gpbStoreClearance.Text = "Store Clearance";
             this.gpbStoreClearance.Controls.Add(this.groupBox18);
@@ -1608,13 +1613,13 @@ namespace Welsaren
             // groupBox13
             this.groupBox13.Name = "groupBox13";
             this.groupBox13.Location = new System.Drawing.Point(8, 20);
-            this.groupBox13.Size = new System.Drawing.Size(1130, 90);
+            this.groupBox13.Size = new System.Drawing.Size(1130, 70);
             this.groupBox13.Text = "";
             this.groupBox13.Controls.Add(this.lblDetails6);
             // lblDetails6
             this.lblDetails6.Name = "lblDetails6";
             this.lblDetails6.Location = new System.Drawing.Point(8, 20);
-            this.lblDetails6.Size = new System.Drawing.Size(1100, 60);
+            this.lblDetails6.Size = new System.Drawing.Size(1100, 40);
             this.lblDetails6.Text = "";
             // button1
             this.button1.Name = "button1";
@@ -1654,7 +1659,7 @@ namespace Welsaren
             this.button18.Text = "";
             // groupBox19
             this.groupBox19.Name = "groupBox19";
-            this.groupBox19.Location = new System.Drawing.Point(8, 230);
+            this.groupBox19.Location = new System.Drawing.Point(8, 155);
             this.groupBox19.Size = new System.Drawing.Size(1130, 86);
             this.groupBox19.Text = "";
             this.groupBox19.Controls.Add(this.radioButton3);
@@ -1739,175 +1744,178 @@ namespace Welsaren
             this.label33.Text = "";
             // label39
             this.label39.Name = "label39";
-            this.label39.Location = new System.Drawing.Point(8, 174);
-            this.label39.Size = new System.Drawing.Size(110, 23);
+            this.label39.Location = new System.Drawing.Point(210, 114);
+            this.label39.Size = new System.Drawing.Size(150, 23);
             this.label39.Text = "PDF lines (instructions)";
             // label43
             this.label43.Name = "label43";
-            this.label43.Location = new System.Drawing.Point(584, 141);
-            this.label43.Size = new System.Drawing.Size(110, 23);
+            this.label43.Location = new System.Drawing.Point(8, 114);
+            this.label43.Size = new System.Drawing.Size(130, 23);
             this.label43.Text = "PDF lines (delivery)";
             // chkAuto
             this.chkAuto.Name = "chkAuto";
-            this.chkAuto.Location = new System.Drawing.Point(336, 53);
-            this.chkAuto.Size = new System.Drawing.Size(110, 23);
+            this.chkAuto.Location = new System.Drawing.Point(166, 54);
+            this.chkAuto.Size = new System.Drawing.Size(60, 23);
             this.chkAuto.TabIndex = 121;
             this.chkAuto.Text = "Auto";
             this.chkAuto.Checked = true;
+            this.chkAuto.Visible = false;
             // cmdRefNoSearch
             this.cmdRefNoSearch.Name = "cmdRefNoSearch";
-            this.cmdRefNoSearch.Location = new System.Drawing.Point(240, 53);
-            this.cmdRefNoSearch.Size = new System.Drawing.Size(90, 27);
+            this.cmdRefNoSearch.Location = new System.Drawing.Point(132, 53);
+            this.cmdRefNoSearch.Size = new System.Drawing.Size(30, 25);
             this.cmdRefNoSearch.TabIndex = 122;
             this.cmdRefNoSearch.Text = "...";
+            this.cmdRefNoSearch.Visible = false;
             // txtReqRefNo
             this.txtReqRefNo.Name = "txtReqRefNo";
-            this.txtReqRefNo.Location = new System.Drawing.Point(124, 53);
-            this.txtReqRefNo.Size = new System.Drawing.Size(110, 23);
+            this.txtReqRefNo.Location = new System.Drawing.Point(8, 54);
+            this.txtReqRefNo.Size = new System.Drawing.Size(120, 23);
             this.txtReqRefNo.TabIndex = 123;
+            this.txtReqRefNo.Visible = false;
             // lblRefNo
             this.lblRefNo.Name = "lblRefNo";
-            this.lblRefNo.Location = new System.Drawing.Point(8, 53);
-            this.lblRefNo.Size = new System.Drawing.Size(110, 23);
+            this.lblRefNo.Location = new System.Drawing.Point(8, 34);
+            this.lblRefNo.Size = new System.Drawing.Size(120, 23);
             this.lblRefNo.Text = "Request Ref#";
+            this.lblRefNo.Visible = false;
             // dtpDeliveryDate
             this.dtpDeliveryDate.Name = "dtpDeliveryDate";
-            this.dtpDeliveryDate.Location = new System.Drawing.Point(744, 115);
+            this.dtpDeliveryDate.Location = new System.Drawing.Point(505, 154);
             this.dtpDeliveryDate.Size = new System.Drawing.Size(120, 23);
             this.dtpDeliveryDate.TabIndex = 124;
             // label1
             this.label1.Name = "label1";
-            this.label1.Location = new System.Drawing.Point(628, 115);
-            this.label1.Size = new System.Drawing.Size(110, 23);
+            this.label1.Location = new System.Drawing.Point(505, 134);
+            this.label1.Size = new System.Drawing.Size(120, 23);
             this.label1.Text = "Delivery Date";
             // chkFull
             this.chkFull.Name = "chkFull";
-            this.chkFull.Location = new System.Drawing.Point(870, 115);
+            this.chkFull.Location = new System.Drawing.Point(632, 154);
             this.chkFull.Size = new System.Drawing.Size(110, 23);
             this.chkFull.TabIndex = 125;
             this.chkFull.Text = "Full Delivery";
             // lblSupplierType
             this.lblSupplierType.Name = "lblSupplierType";
-            this.lblSupplierType.Location = new System.Drawing.Point(414, 86);
+            this.lblSupplierType.Location = new System.Drawing.Point(8, 134);
             this.lblSupplierType.Size = new System.Drawing.Size(110, 23);
             this.lblSupplierType.Text = "Supplier Type";
             // cmbCustomerType
             this.cmbCustomerType.Name = "cmbCustomerType";
-            this.cmbCustomerType.Location = new System.Drawing.Point(530, 86);
-            this.cmbCustomerType.Size = new System.Drawing.Size(140, 23);
+            this.cmbCustomerType.Location = new System.Drawing.Point(8, 154);
+            this.cmbCustomerType.Size = new System.Drawing.Size(180, 23);
             this.cmbCustomerType.TabIndex = 126;
             // cmbSupplier
             this.cmbSupplier.Name = "cmbSupplier";
-            this.cmbSupplier.Location = new System.Drawing.Point(792, 86);
-            this.cmbSupplier.Size = new System.Drawing.Size(140, 23);
+            this.cmbSupplier.Location = new System.Drawing.Point(195, 154);
+            this.cmbSupplier.Size = new System.Drawing.Size(300, 23);
             this.cmbSupplier.TabIndex = 127;
             // lblSupplier
             this.lblSupplier.Name = "lblSupplier";
-            this.lblSupplier.Location = new System.Drawing.Point(676, 86);
-            this.lblSupplier.Size = new System.Drawing.Size(110, 23);
+            this.lblSupplier.Location = new System.Drawing.Point(195, 134);
+            this.lblSupplier.Size = new System.Drawing.Size(200, 23);
             this.lblSupplier.Text = "Supplier";
             // label7
             this.label7.Name = "label7";
-            this.label7.Location = new System.Drawing.Point(366, 115);
-            this.label7.Size = new System.Drawing.Size(110, 23);
+            this.label7.Location = new System.Drawing.Point(485, 84);
+            this.label7.Size = new System.Drawing.Size(200, 23);
             this.label7.Text = "Reason";
             // cmbReason
             this.cmbReason.Name = "cmbReason";
-            this.cmbReason.Location = new System.Drawing.Point(482, 115);
-            this.cmbReason.Size = new System.Drawing.Size(140, 23);
+            this.cmbReason.Location = new System.Drawing.Point(460, 104);
+            this.cmbReason.Size = new System.Drawing.Size(400, 23);
             this.cmbReason.TabIndex = 128;
             // txtLines1
             this.txtLines1.Name = "txtLines1";
-            this.txtLines1.Location = new System.Drawing.Point(700, 141);
-            this.txtLines1.Size = new System.Drawing.Size(400, 23);
+            this.txtLines1.Location = new System.Drawing.Point(140, 112);
+            this.txtLines1.Size = new System.Drawing.Size(60, 23);
             this.txtLines1.TabIndex = 129;
             // chkAsap
             this.chkAsap.Name = "chkAsap";
-            this.chkAsap.Location = new System.Drawing.Point(986, 115);
-            this.chkAsap.Size = new System.Drawing.Size(110, 23);
+            this.chkAsap.Location = new System.Drawing.Point(870, 104);
+            this.chkAsap.Size = new System.Drawing.Size(60, 23);
             this.chkAsap.TabIndex = 130;
             this.chkAsap.Text = "ASAP";
             // chkPrintDate2
             this.chkPrintDate2.Name = "chkPrintDate2";
-            this.chkPrintDate2.Location = new System.Drawing.Point(530, 174);
-            this.chkPrintDate2.Size = new System.Drawing.Size(110, 23);
+            this.chkPrintDate2.Location = new System.Drawing.Point(440, 112);
+            this.chkPrintDate2.Size = new System.Drawing.Size(100, 23);
             this.chkPrintDate2.TabIndex = 131;
             this.chkPrintDate2.Text = "Print Date";
             // chkPrintDate5
             this.chkPrintDate5.Name = "chkPrintDate5";
-            this.chkPrintDate5.Location = new System.Drawing.Point(646, 174);
-            this.chkPrintDate5.Size = new System.Drawing.Size(110, 23);
+            this.chkPrintDate5.Location = new System.Drawing.Point(544, 112);
+            this.chkPrintDate5.Size = new System.Drawing.Size(100, 23);
             this.chkPrintDate5.TabIndex = 132;
             this.chkPrintDate5.Text = "Print Date";
             // btnMasters
             this.btnMasters.Name = "btnMasters";
-            this.btnMasters.Location = new System.Drawing.Point(296, 141);
-            this.btnMasters.Size = new System.Drawing.Size(90, 27);
+            this.btnMasters.Location = new System.Drawing.Point(428, 80);
+            this.btnMasters.Size = new System.Drawing.Size(80, 27);
             this.btnMasters.TabIndex = 133;
             this.btnMasters.Text = "Reasons";
             // lblHeading
             this.lblHeading.Name = "lblHeading";
-            this.lblHeading.Location = new System.Drawing.Point(414, 20);
-            this.lblHeading.Size = new System.Drawing.Size(110, 23);
+            this.lblHeading.Location = new System.Drawing.Point(414, 9);
+            this.lblHeading.Size = new System.Drawing.Size(80, 23);
             this.lblHeading.Text = "Heading";
             // txtHeading
             this.txtHeading.Name = "txtHeading";
-            this.txtHeading.Location = new System.Drawing.Point(8, 20);
+            this.txtHeading.Location = new System.Drawing.Point(8, 6);
             this.txtHeading.Size = new System.Drawing.Size(400, 23);
             this.txtHeading.TabIndex = 134;
             // txtLines2
             this.txtLines2.Name = "txtLines2";
-            this.txtLines2.Location = new System.Drawing.Point(124, 174);
-            this.txtLines2.Size = new System.Drawing.Size(400, 23);
+            this.txtLines2.Location = new System.Drawing.Point(364, 112);
+            this.txtLines2.Size = new System.Drawing.Size(60, 23);
             this.txtLines2.TabIndex = 135;
             // tabPage7
             this.tabPage7.Name = "tabPage7";
-            this.tabPage7.Text = "Others";
-            this.tabPage7.Controls.Add(this.groupBox9);
-            this.tabPage7.Controls.Add(this.groupBox8);
-            this.tabPage7.Controls.Add(this.groupBox19);
+            this.tabPage7.Text = "";
             // btnNewAssignment
             this.btnNewAssignment.Name = "btnNewAssignment";
-            this.btnNewAssignment.Location = new System.Drawing.Point(452, 53);
-            this.btnNewAssignment.Size = new System.Drawing.Size(90, 27);
+            this.btnNewAssignment.Location = new System.Drawing.Point(492, 53);
+            this.btnNewAssignment.Size = new System.Drawing.Size(110, 25);
             this.btnNewAssignment.TabIndex = 136;
             this.btnNewAssignment.Text = "New Request";
             // optItemCode
             this.optItemCode.Name = "optItemCode";
-            this.optItemCode.Location = new System.Drawing.Point(8, 20);
+            this.optItemCode.Location = new System.Drawing.Point(8, 64);
             this.optItemCode.Size = new System.Drawing.Size(100, 23);
             this.optItemCode.TabIndex = 137;
             this.optItemCode.Text = "Item Code";
             // optCatelogCode
             this.optCatelogCode.Name = "optCatelogCode";
-            this.optCatelogCode.Location = new System.Drawing.Point(114, 20);
-            this.optCatelogCode.Size = new System.Drawing.Size(100, 23);
+            this.optCatelogCode.Location = new System.Drawing.Point(112, 64);
+            this.optCatelogCode.Size = new System.Drawing.Size(110, 23);
             this.optCatelogCode.TabIndex = 138;
             this.optCatelogCode.Text = "Catalog Code";
             // txtCc
             this.txtCc.Name = "txtCc";
-            this.txtCc.Location = new System.Drawing.Point(704, 53);
-            this.txtCc.Size = new System.Drawing.Size(110, 23);
+            this.txtCc.Location = new System.Drawing.Point(411, 36);
+            this.txtCc.Size = new System.Drawing.Size(90, 23);
             this.txtCc.TabIndex = 139;
+            this.txtCc.Visible = false;
             // lblCc
             this.lblCc.Name = "lblCc";
-            this.lblCc.Location = new System.Drawing.Point(588, 53);
-            this.lblCc.Size = new System.Drawing.Size(110, 23);
+            this.lblCc.Location = new System.Drawing.Point(411, 16);
+            this.lblCc.Size = new System.Drawing.Size(90, 23);
             this.lblCc.Text = "Catalog";
+            this.lblCc.Visible = false;
             // lblLogOn
             this.lblLogOn.Name = "lblLogOn";
-            this.lblLogOn.Location = new System.Drawing.Point(8, 1289);
-            this.lblLogOn.Size = new System.Drawing.Size(110, 23);
+            this.lblLogOn.Location = new System.Drawing.Point(8, 760);
+            this.lblLogOn.Size = new System.Drawing.Size(300, 23);
             this.lblLogOn.Text = "";
             // lblHelp
             this.lblHelp.Name = "lblHelp";
-            this.lblHelp.Location = new System.Drawing.Point(124, 1289);
-            this.lblHelp.Size = new System.Drawing.Size(110, 23);
+            this.lblHelp.Location = new System.Drawing.Point(320, 760);
+            this.lblHelp.Size = new System.Drawing.Size(400, 23);
             this.lblHelp.Text = "";
             // lblHover
             this.lblHover.Name = "lblHover";
-            this.lblHover.Location = new System.Drawing.Point(240, 1289);
-            this.lblHover.Size = new System.Drawing.Size(110, 23);
+            this.lblHover.Location = new System.Drawing.Point(730, 760);
+            this.lblHover.Size = new System.Drawing.Size(400, 23);
             this.lblHover.Text = "";
             // handlers
             this.lvwDetails.MouseClick += new System.Windows.Forms.MouseEventHandler(this.lvwDetails_MouseClick);
