@@ -10,7 +10,7 @@ namespace Welsaren.Tests
     /// <summary>
     /// The purchase request in general (WoPurchaseRequest, Tag gen), opened from its menu row: a
     /// request of two products raised, then checked, over-checked, approved, passed and cleared by
-    /// the store, each stage with its notice. A request with no preparer is refused.
+    /// the store, each stage with its notice, and found again by its reference. A request with no preparer is refused.
     /// </summary>
     [Collection("Start")]
     public class WoPurchaseRequestTests
@@ -74,6 +74,12 @@ namespace Welsaren.Tests
                 }
                 Assert.Equal("GM Approved", scalar("select fstatus from WoPurchaseRequestMaster where srcId=@p0", int.Parse(srcId)));
                 Assert.Equal("6", scalar("select count(*) from messageMaster where srcId=@p0 and formName like '%;WoPurchaseRequest;gen;%'", int.Parse(srcId)));
+                // found again by its reference: its lines, its stages and its status
+                call(screen, "cmbReqestNo_SelectedIndexChanged", get<Button>(screen, "cmdRefNoSearch"));
+                Assert.Equal("W" + run + "B1", get<DataGridView>(screen, "g1").Rows[1].Cells[2].Value.ToString());
+                Assert.Equal(emp, get<ComboBox>(screen, "cmbEmpNo4").Text);
+                Assert.True(get<RadioButton>(screen, "optApproved5").Checked);
+                Assert.StartsWith("Request Status:GM Approved", get<TabPage>(screen, "tabPage7").Text);
             });
         }
 
