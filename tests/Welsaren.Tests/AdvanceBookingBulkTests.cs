@@ -9,7 +9,8 @@ namespace Welsaren.Tests
 {
     /// <summary>
     /// OP bulk booking (AdvanceBookingBulk), opened from its menu row: three patients booked with a
-    /// doctor whose consultation fee is 200 get tokens 1 to 3 and a fee of 200 each; a booking with
+    /// doctor whose consultation fee is 200 get tokens 1 to 3 and a fee of 200 each, and the slip and
+    /// the list print; a booking with
     /// no patient is refused.
     /// </summary>
     [Collection("Start")]
@@ -75,6 +76,24 @@ namespace Welsaren.Tests
                 Assert.Equal("PATIENT 3 " + t + ", CF", g1.Rows[2].Cells[3].Value.ToString());
                 call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
                 Assert.Contains("OK, 3 Patient[s] Added to OP/Reference List..[Total: 3]", boxes);
+
+                // the slip goes to the billing printer (the PDF printer of .ci/run) and the list to OPlist.pdf
+                string printed = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) + "/PDF";
+                int before = System.IO.Directory.Exists(printed) ? System.IO.Directory.GetFiles(printed).Length : 0;
+                value("update registryTable set entryValue='PDF' where fentry='billingPrinter'");
+                try
+                {
+                    get<CheckBox>(f, "chkPrintPreview").Checked = true;
+                    call(f, "btnWinPrintBill2_Click", get<Button>(f, "btnWinPrintBill2"));
+                }
+                finally { value("update registryTable set entryValue='-Select One-' where fentry='billingPrinter'"); }
+                DateTime until = DateTime.Now.AddSeconds(20);
+                while ((!System.IO.Directory.Exists(printed) || System.IO.Directory.GetFiles(printed).Length == before) && DateTime.Now < until) System.Threading.Thread.Sleep(200);
+                Assert.Equal(before + 1, System.IO.Directory.GetFiles(printed).Length);
+                string list = System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "OPlist.pdf";
+                System.IO.File.Delete(list);
+                call(f, "btnPrintPdf_Click", get<Button>(f, "btnPrintPdf"));
+                Assert.True(System.IO.File.Exists(list));
             });
             Assert.Equal("1,2,3", scalar("select convert(varchar,min(tr.tockenNo)) + ',' + convert(varchar,avg(tr.tockenNo)) + ',' + convert(varchar,max(tr.tockenNo)) from tockenRegister tr join employees e on tr.doctorId=e.employeeId where e.employee=@p0", "DR " + t));
             Assert.Equal("600", scalar("select sum(dr.Amount) from demandRegister dr join patients p on dr.patientId=p.patientId where p.patientNo like 'K_' + @p0 and dr.typeId=2", t));
