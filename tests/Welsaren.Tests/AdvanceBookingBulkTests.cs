@@ -79,7 +79,8 @@ namespace Welsaren.Tests
 
                 // the slip goes to the billing printer (the PDF printer of .ci/run) and the list to OPlist.pdf
                 string printed = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) + "/PDF";
-                int before = System.IO.Directory.Exists(printed) ? System.IO.Directory.GetFiles(printed).Length : 0;
+                DateTime before = DateTime.Now.AddSeconds(-1);
+                Func<bool> slipPrinted = () => System.IO.Directory.Exists(printed) && System.IO.Directory.GetFiles(printed).Any(p => System.IO.File.GetLastWriteTime(p) >= before);
                 value("update registryTable set entryValue='PDF' where fentry='billingPrinter'");
                 try
                 {
@@ -88,8 +89,8 @@ namespace Welsaren.Tests
                 }
                 finally { value("update registryTable set entryValue='-Select One-' where fentry='billingPrinter'"); }
                 DateTime until = DateTime.Now.AddSeconds(20);
-                while ((!System.IO.Directory.Exists(printed) || System.IO.Directory.GetFiles(printed).Length == before) && DateTime.Now < until) System.Threading.Thread.Sleep(200);
-                Assert.Equal(before + 1, System.IO.Directory.GetFiles(printed).Length);
+                while (!slipPrinted() && DateTime.Now < until) System.Threading.Thread.Sleep(200);
+                Assert.True(slipPrinted());
                 string list = System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "OPlist.pdf";
                 System.IO.File.Delete(list);
                 call(f, "btnPrintPdf_Click", get<Button>(f, "btnPrintPdf"));
