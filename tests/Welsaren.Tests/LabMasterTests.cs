@@ -9,7 +9,8 @@ namespace Welsaren.Tests
 {
     /// <summary>
     /// Lab billing (LabMaster) opened from its menu row: a registered patient's two tests booked
-    /// and paid, their results entered and the report made as a PDF; a booking with no test
+    /// and paid, their results entered and the report made as a PDF; a doctor's test request
+    /// taken up from today's request list and closed by the booking; a booking with no test
     /// refused.
     /// </summary>
     [Collection("Start")]
@@ -118,6 +119,35 @@ namespace Welsaren.Tests
             });
             Assert.Contains("No item in the Lab Cart..", boxes);
             Assert.Equal("0", scalar("select count(*) from labMaster m join patients p on m.patientId=p.patientId where p.patientNo=@p0", no));
+        }
+
+        [Fact]
+        public void ADoctorsRequestIsTakenUpFromTheRequestListAndClosed()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("RENU " + DateTime.Now.Ticks, boxes);
+            string[] codes = tests();
+            string doctor = "DR JOHN " + codes[0];
+            if (scalar("select count(*) from designations where designation='DOCTOR'") == "0")
+                scalar("insert into designations(designation,acronym) values('DOCTOR','DR')");
+            scalar("insert into employees(employee,employeeNo,designationId) select @p0,@p1,designationId from designations where designation='DOCTOR'", doctor, codes[0]);
+            scalar("insert into serviceRequest(patientId,doctorId,fdate,remarks,request1,request2,typeId,emergenci,extraId,proposedDate) select p.patientId,e.employeeId,@p2,'FASTING','HAEMOGLOBIN ' + @p3,'NA',1,'N',0,@p2 from patients p,employees e where p.patientNo=@p0 and e.employee=@p1",
+                no, doctor, CModule.systemDate.Date, codes[0].Substring(2));
+            withScreen("Lab Billing;LabMaster;40;Internal", boxes, f =>
+            {
+                DataGridView g2 = get<DataGridView>(f, "g2");
+                int row = -1;
+                for (int i = 0; i < g2.RowCount - 1; i++)
+                    if (g2.Rows[i].Cells[3].Value.ToString() == no) row = i;
+                Assert.Equal("#Single Test#", g2.Rows[row].Cells[5].Value.ToString());
+                g2.CurrentCell = g2.Rows[row].Cells[1];
+                call(f, "g2_CellClick", g2, new DataGridViewCellEventArgs(1, row));
+                Assert.Equal(codes[0], get<DataGridView>(f, "g1").Rows[0].Cells[1].Value.ToString());
+                call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
+            });
+            Assert.Equal("1", scalar("select count(*) from labSub s join labMaster m on s.labId=m.labId join patients p on m.patientId=p.patientId where p.patientNo=@p0", no));
+            Assert.Equal("Y", scalar("select closed from serviceRequest sr join patients p on sr.patientId=p.patientId where p.patientNo=@p0", no));
         }
     }
 }
