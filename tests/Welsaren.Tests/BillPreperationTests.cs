@@ -87,8 +87,11 @@ namespace Welsaren.Tests
                 Assert.Contains("Bill No:" + entryNo, receipt);
                 Assert.Contains("Balance:" + DbModule.gCurrency + " 0.00/-", receipt);
 
+                get<CheckBox>(f, "chkPrintCharges").Checked = true;
+                get<CheckBox>(f, "chkPrintRemittances").Checked = true;
                 call(f, "btnPritReportPdf_Click", get<Button>(f, "btnPritPdfReport"));
                 Assert.True(File.GetLastWriteTime(media + "PaymentReport.pdf") >= before);
+                Assert.EndsWith("%%EOF", File.ReadAllText(media + "PaymentReport.pdf").TrimEnd());
             }));
         }
 
