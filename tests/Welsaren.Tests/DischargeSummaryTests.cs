@@ -102,6 +102,33 @@ namespace Welsaren.Tests
         }
 
         [Fact]
+        public void APatientPickedFromTheDoctorsListOpensHisRadiologyAndConsultationRegisters()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            value("insert into ipPatientVsEmployees(patientId,employeeId) select p.patientId,e.employeeId from patients p,employees e where p.patientNo=@p0 and e.employee=@p1", "PD" + t, "DR " + t);
+            List<string> boxes = new List<string>();
+            withScreen(row(), boxes, f =>
+            {
+                ComboBox doctor = get<ComboBox>(f, "cmbEmployee");
+                doctor.SelectedItem = doctor.Items.Cast<object>().First(i => i.ToString() == "DR " + t);
+                DataGridView g1 = get<DataGridView>(f, "g1");
+                Assert.Equal(2, g1.RowCount);
+                g1.CurrentCell = g1.Rows[0].Cells[6];
+                call(f, "g1_CellClick", g1, new DataGridViewCellEventArgs(6, 0));
+                Assert.Equal("PD" + t, get<TextBox>(f, "txtPatientNo").Text);
+                call(f, "lnk_Click", get<LinkLabel>(f, "lnkRadiology"));
+                call(f, "lnk_Click", get<LinkLabel>(f, "lnkOtherDept"));
+                Form checkups = Application.OpenForms.Cast<Form>().Last(o => o.GetType().Name == "CheckupSearches");
+                Form consultations = Application.OpenForms.Cast<Form>().Last(o => o.GetType().Name == "ConsultationSearch");
+                Assert.Equal("PD" + t + ";DEV " + t + ";-Select One-;Radiology", checkups.Tag);
+                Assert.Equal("innerP;PD" + t + ";DEV " + t, consultations.Tag);
+                checkups.Close();
+                consultations.Close();
+            });
+        }
+
+        [Fact]
         public void AnEditedSummaryReplacesTheSavedOne()
         {
             Assert.Equal("Y", start.startResult);
