@@ -1207,7 +1207,7 @@ namespace Welsaren
                     if (!EditBillNo.Equals(""))
                     {
                         txtEntryNo.Text = EditBillNo;
-                        btnEntryNo_Click(sender, e);
+                        btnEntryNo_Click(btnEntryNo, e);
                     }
                     else if (salesTag.ToLower().Contains("sales") && !salesTag.ToLower().Contains("returns"))
                     {

@@ -17,8 +17,6 @@ using System.Data.SqlClient;
 
 
 using System.Drawing.Imaging;
-using WebCam_Capture;
-using bcs;
 
 namespace Welsaren
 {

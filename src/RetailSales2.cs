@@ -5,7 +5,6 @@ using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using WebCam_Capture;
 
 
 namespace Welsaren

@@ -1,10 +1,8 @@
 using System.Net.Mail;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using ShellLib;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using iTextSharp.xmp;
 
 namespace Welsaren
 {

@@ -2,9 +2,13 @@
 -- step seeds) and the gold bills and estimates (which step 13 puts in menubarParent only). The step
 -- that adds menubar.permissionId takes each row's permission from the largest number below 60 in
 -- its formName, so the settings rows name MISCELLANEOUS (23) and the gold rows SALES (3), where the
--- first-commit rows' 165 and 700 would read as 16 and 7, which no user holds.
+-- first-commit rows' 165 and 700 would read as 16 and 7, which no user holds. The gold estimates
+-- become bills from the row whose Tag holds E2RB, as the retail bills' estimates do.
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Settings','Sales Settings',30561,'Sales Settings;SalesOptions;23;menu',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Settings','Product List Settings',30562,'Product List Settings;SalesOptionsProductList;23;menu',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Store','Gold Sales',10417,'Billing[GST - Retial Gold Sales];RetailSales2;3;normalSales',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Estimates','Gold Esitmates',11116,'Retail Gold Estimates;RetailSales2;3;normalSalesEstimate',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Estimates','Gold E To Bill',11117,'Gold Estimate to Bill;RetailSales2;3;normalSalesE2RB',0,0)
 GO
 -- The settings that the three settings screens read and save (an UPDATE sets only a row that
 -- exists) and that no step inserts: flags off, bills stock, journal and tax on, rate types 1 and 2.
@@ -96,4 +100,42 @@ IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='showUnitInPurchase') INS
 IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='duplicateAllowedInSales') INSERT INTO registryTable VALUES('duplicateAllowedInSales','0')
 IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='duplicateAllowedInPurchases') INSERT INTO registryTable VALUES('duplicateAllowedInPurchases','0')
 IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='changeCategoryLessPurchase') INSERT INTO registryTable VALUES('changeCategoryLessPurchase','0')
+GO
+-- The account that the gold and retail bills credit their sales to: the main income account (3).
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='salesAccId') INSERT INTO registryTable VALUES('salesAccId','3')
+GO
+-- The head office's bill, estimate and care-of counters, which the gold and retail bills number
+-- from and move on (no step writes them into locations).
+IF NOT EXISTS(SELECT 1 FROM locations WHERE fentry='billNo' AND locationId=1) INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('billNo','0',1,'BILL NO')
+IF NOT EXISTS(SELECT 1 FROM locations WHERE fentry='EstimateNo' AND locationId=1) INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('EstimateNo','E0',1,'ESTIMATE NO')
+IF NOT EXISTS(SELECT 1 FROM locations WHERE fentry='careOfCode' AND locationId=1) INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('careOfCode','CO0',1,'CARE OF CODE')
+GO
+-- The print settings of the bills (PDF and DOS) that no step inserts: the firm's heading printed, the
+-- bill captions, no declarations or extra lines.
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='declarationLine1') INSERT INTO registryTable VALUES('declarationLine1','NA')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='declarationLine1M') INSERT INTO registryTable VALUES('declarationLine1M','NA')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='declarationLine1W') INSERT INTO registryTable VALUES('declarationLine1W','NA')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='declarationLine2') INSERT INTO registryTable VALUES('declarationLine2','NA')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='declarationLine2M') INSERT INTO registryTable VALUES('declarationLine2M','NA')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='declarationLine2W') INSERT INTO registryTable VALUES('declarationLine2W','NA')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='drugLicNo') INSERT INTO registryTable VALUES('drugLicNo','NA')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='estimateName') INSERT INTO registryTable VALUES('estimateName','ESTIMATE')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='greetings') INSERT INTO registryTable VALUES('greetings','Thank You, Visit Again')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='invNoFontPdf') INSERT INTO registryTable VALUES('invNoFontPdf','10')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='itemNameInBlock') INSERT INTO registryTable VALUES('itemNameInBlock','0')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='printHeader') INSERT INTO registryTable VALUES('printHeader','1')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='rSales4Title') INSERT INTO registryTable VALUES('rSales4Title','TAX INVOICE')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='retailBillCaption') INSERT INTO registryTable VALUES('retailBillCaption','TAX INVOICE')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='showBatchExpiry') INSERT INTO registryTable VALUES('showBatchExpiry','0')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='showCstNo') INSERT INTO registryTable VALUES('showCstNo','0')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='showCustTin') INSERT INTO registryTable VALUES('showCustTin','1')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='showCustomerBalance') INSERT INTO registryTable VALUES('showCustomerBalance','0')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='showMedicalDeclaration') INSERT INTO registryTable VALUES('showMedicalDeclaration','0')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='showSexAgeInSales') INSERT INTO registryTable VALUES('showSexAgeInSales','0')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='showsGSTcGSTAsSum') INSERT INTO registryTable VALUES('showsGSTcGSTAsSum','0')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='spacing3InchHsnLine') INSERT INTO registryTable VALUES('spacing3InchHsnLine','0')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='toBePrepared1') INSERT INTO registryTable VALUES('toBePrepared1','NA')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='toBePrepared2') INSERT INTO registryTable VALUES('toBePrepared2','NA')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='wSaleBillCaption') INSERT INTO registryTable VALUES('wSaleBillCaption','TAX INVOICE')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='xtraPageCaptionFull') INSERT INTO registryTable VALUES('xtraPageCaptionFull','0')
 GO

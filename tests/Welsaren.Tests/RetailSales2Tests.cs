@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static Welsaren.Tests.Screens;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// The gold bill (RetailSales2), opened from its menu rows: two bills of two gold items each,
+    /// typed by code with their weights, are saved with their gold lines and reopened by number
+    /// with them, and printed as PDF and DOS text; an estimate becomes a bill; a line without its
+    /// weights is refused; the "kind:billNo" Tag opens a saved bill.
+    /// </summary>
+    public class RetailSales2Tests : IClassFixture<StartFixture>
+    {
+        const string bills = "Billing[GST - Retial Gold Sales];RetailSales2;3;normalSales";
+        const string estimates = "Retail Gold Estimates;RetailSales2;3;normalSalesEstimate";
+        const string e2b = "Gold Estimate to Bill;RetailSales2;3;normalSalesE2RB";
+        static readonly int run = new Random().Next(100, 999);
+        static readonly string letters = new string(run.ToString().Select(c => (char)('A' + c - '0')).ToArray());
+        StartFixture start;
+
+        public RetailSales2Tests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        /// <summary>A gold product of its own group (code the group code and 1) with stock at the head office.</summary>
+        static string product(char k)
+        {
+            string code = "G" + letters + k;
+            int prodId = 950000 + run * 10 + (k - 'A');
+            if (scalar("select count(*) from commodities where commodity=@p0", "GOLD " + letters) == "0")
+                scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,'G',0,'Y','N')", "GOLD " + letters);
+            string cyId = scalar("select cyId from commodities where commodity=@p0", "GOLD " + letters);
+            scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p2,0)", int.Parse(cyId), "GOLD " + code, code);
+            int igId = int.Parse(scalar("select igId from itemsGroup where igCode=@p0", code));
+            int scheduleId = int.Parse(scalar("insert into schedules(scheduleWithEntryNo,salesTax,schedule) values(@p0,3,@p0); select max(scheduleId) from schedules", "GST3 " + code));
+            scalar("insert into schedulesWef(igId,scheduleId,wef) values(@p0,@p1,'2000-01-01')", igId, scheduleId);
+            scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,1,@p1,@p2,1,1,0,0)", prodId, "RING " + code, igId);
+            scalar("insert into itemsSub(prodId,unitId,mrp,sp1,sp2,sp3,partNo) values(@p0,1,0,0,0,0,'NA')", prodId);
+            scalar("insert into itemsStock(prodId,locationId,opStock,stock,opStockA,stockA,grweight,ntweight) values(@p0,1,0,5,0,5,100,90)", prodId);
+            scalar("insert into itemsBatchStock(batchId,batchNo,stockA,locationId,prodId,stock,opStock,opStockA) values(@p0,'NA',5,1,@p0,5,0,0)", prodId);
+            return code + "1";
+        }
+
+        /// <summary>A line as a user types it: the code with Enter, the weights, the VA%, then Enter on the discount.</summary>
+        static void line(Form screen, string code, string grams, string mg, string netGrams, string va)
+        {
+            get<TextBox>(screen, "txtIc").Text = code;
+            call(screen, "txtIc_KeyPress", get<TextBox>(screen, "txtIc"), new KeyPressEventArgs('\r'));
+            get<TextBox>(screen, "txtGwt").Text = grams;
+            get<TextBox>(screen, "txtGwt2").Text = mg;
+            call(screen, "txtQy_Leave", get<TextBox>(screen, "txtGwt2"));
+            get<TextBox>(screen, "txtNwt").Text = netGrams;
+            call(screen, "txtQy_Leave", get<TextBox>(screen, "txtNwt"));
+            get<TextBox>(screen, "txtVa").Text = va;
+            call(screen, "txtQy_Leave", get<TextBox>(screen, "txtVa"));
+            call(screen, "txtQy_KeyPress", get<TextBox>(screen, "txtDc"), new KeyPressEventArgs('\r'));
+        }
+
+        /// <summary>A bill of the two products saved from the screen; its entry number.</summary>
+        static string bill(string row, List<string> boxes, string a, string b, Action<Form> before = null, string buyer = "CASH")
+        {
+            withScreen(row, boxes, screen =>
+            {
+                get<TextBox>(screen, "txtGmRateG").Text = "5000";
+                if (before != null) before(screen);
+                line(screen, a, "10", "500", "10", "10");
+                line(screen, b, "4", "0", "3", "0");
+                get<ComboBox>(screen, "cmbSaleTo").Text = buyer;
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            return scalar("select entryNo from salesMaster where srcId=(select max(sb.srcId) from salesSub sb join itemsMaster im on sb.prodId=im.prodId where im.item=@p0)", "RING " + a.Substring(0, a.Length - 1));
+        }
+
+        /// <summary>The financial year set in the sales settings, as a user sets it there.</summary>
+        static void financialYear(string year)
+        {
+            withScreen("Sales Settings;SalesOptions;23;menu", new List<string>(), screen =>
+            {
+                get<ComboBox>(screen, "cmbFinYear").Text = year;
+                call(screen, "btnOk3_Click", get<Button>(screen, "btnOk3"));
+            });
+        }
+
+        [Fact]
+        public void TwoGoldBillsAreSavedReopenedAndPrinted()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            int y = DateTime.Today.Month >= 4 ? DateTime.Today.Year : DateTime.Today.Year - 1;
+            string year = scalar("select entryValue from registryTable where fentry='finYear'");
+            financialYear(y + "-" + (y + 1));
+            try { billsSavedReopenedAndPrinted(); }
+            finally { financialYear(year); }
+        }
+
+        /// <summary>Bills of today, reopened in today's financial year (a bill of another year stays locked).</summary>
+        void billsSavedReopenedAndPrinted()
+        {
+            string a = product('A'), b = product('B');
+            List<string> boxes = new List<string>();
+            string first = bill(bills, boxes, a, b), second = bill(bills, boxes, b, a);
+            Assert.True(boxes.Count(x => x.StartsWith("OK, Saved")) == 2, string.Join(" | ", boxes));
+            Assert.NotEqual(first, second);
+            string srcId = scalar("select max(srcId) from salesMaster where entryNo=@p0 and account=1", first);
+            // net 10 g at 5000 with 10% VA and net 3 g at 5000, 3% tax: (50000 + 5000 + 15000) * 1.03
+            Assert.Equal("72100", scalar("select amount from salesMaster where srcId=@p0", int.Parse(srcId)));
+            Assert.Equal("2", scalar("select count(*) from saleGoldSub where srcId=@p0", int.Parse(srcId)));
+            Assert.Equal("10.5", scalar("select grweight from saleGoldSub where srcId=@p0 and slNo=1", int.Parse(srcId)));
+            withScreen(bills, boxes, screen =>
+            {
+                get<TextBox>(screen, "txtEntryNo").Text = first;
+                call(screen, "btnEntryNo_Click", get<Button>(screen, "btnEntryNo"));
+                DataGridView g1 = get<DataGridView>(screen, "g1");
+                Assert.True(a == g1.Rows[0].Cells[get<int>(screen, "ic")].Value.ToString(), string.Join(" | ", boxes));
+                Assert.Equal("500", g1.Rows[0].Cells[get<int>(screen, "gw2")].Value.ToString());
+                Assert.Equal(b, g1.Rows[1].Cells[get<int>(screen, "ic")].Value.ToString());
+                string media = System.Configuration.ConfigurationManager.AppSettings["printingMedia"];
+                File.Delete(media + "RetailBill.pdf");
+                call(screen, "btnPrintPdf_Click", get<Button>(screen, "btnPdfPrint"));
+                Assert.True(File.Exists(media + "RetailBill.pdf") && new FileInfo(media + "RetailBill.pdf").Length > 1000, string.Join(" | ", boxes));
+                call(screen, "btnPrintDos_Click", get<Button>(screen, "btnDosPrint"));
+                Assert.Contains(("Ring " + a.Substring(0, a.Length - 1)).ToLower(), File.ReadAllText(media + "printOutDoc.prn").ToLower());
+            });
+            withScreen("Billing[GST - Retial Gold Sales];RetailSales2;3;normalSales:" + second, boxes,
+                screen => Assert.Equal(b, get<DataGridView>(screen, "g1").Rows[0].Cells[get<int>(screen, "ic")].Value.ToString()));
+        }
+
+        [Fact]
+        public void AnEstimateBecomesABill()
+        {
+            string a = product('C'), b = product('D');
+            List<string> boxes = new List<string>();
+            string estimate = bill(estimates, boxes, a, b);
+            string srcId = scalar("select max(srcId) from salesMaster where entryNo=@p0 and account=0", estimate);
+            Assert.Equal("N", scalar("select e2bOk from salesMaster where srcId=@p0", int.Parse(srcId)));
+            string buyer = "GOLD BUYER " + letters;
+            scalar("insert into accounts(account,catId) values(@p0,1)", buyer);
+            scalar("insert into customers(customer,accId,csb,custNo,phone,adress,placeId,mobile,remarks) select account,accId,'C',@p1,'NA','NA',0,'NA','NA' from accounts where account=@p0", buyer, "G" + letters);
+            bill(e2b, boxes, a, b, screen => get<TextBox>(screen, "txtOrderNo").Text = estimate, buyer);
+            Assert.True("Y" == scalar("select e2bOk from salesMaster where srcId=@p0", int.Parse(srcId)), string.Join(" | ", boxes));
+        }
+
+        [Fact]
+        public void ALineWithoutItsWeightIsRefused()
+        {
+            string a = product('E');
+            List<string> boxes = new List<string>();
+            withScreen(bills, boxes, screen =>
+            {
+                line(screen, a, "", "", "", "0");
+                Assert.True(Convert.ToString(get<DataGridView>(screen, "g1").Rows[0].Cells[get<int>(screen, "ic")].Value) == "", string.Join(" | ", boxes));
+            });
+            Assert.Contains("Gross and Net Weight are Compulsory..", boxes);
+        }
+    }
+}
