@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -9,8 +10,9 @@ namespace Welsaren.Tests
 {
     /// <summary>
     /// The billing screen (RetailSales), opened from its menu rows: a cash bill of three products
-    /// saved with its stock and journal; an estimate and the bill made from it; a wholesale bill;
-    /// and the bill without items that the screen refuses.
+    /// saved with its stock and journal, opened again by its number and printed as PDF and DOS
+    /// text; an estimate and the bill made from it; a wholesale bill; and the bill without items
+    /// that the screen refuses.
     /// </summary>
     [Collection("Start")]
     public class RetailSalesTests
@@ -60,7 +62,7 @@ namespace Welsaren.Tests
         }
 
         [Fact]
-        public void ACashBillOfThreeItemsPostsStockAndJournal()
+        public void ACashBillOfThreeItemsPostsStockAndJournalOpensAgainAndPrints()
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
             List<string> boxes = new List<string>();
@@ -85,6 +87,33 @@ namespace Welsaren.Tests
             Assert.Equal("3", scalar("select count(*) from salesSub where srcId=@p0", srcId));
             Assert.Equal(new[] { "8", "17", "26" }, p.Select(stockOf));
             Assert.Equal("96.3", scalar("select sum(amount) from journal where srcId=@p0 and creditAccId=2", srcId));
+            boxes.Clear();
+            File.Delete("/tmp/RetailBill.pdf");
+            File.Delete("/tmp/printOutDoc.prn");
+            // A bill opens only within the financial year, which the settings screen sets as this one.
+            DateTime year = CModule.beginFinYear;
+            int pdf = 0;
+            string dos = "";
+            CModule.beginFinYear = new DateTime(DateTime.Today.Month < 4 ? DateTime.Today.Year - 1 : DateTime.Today.Year, 4, 1);
+            try
+            {
+                withScreen(retail, boxes, screen =>
+                {
+                    get<TextBox>(screen, "txtEntryNo").Text = billNo;
+                    call(screen, "btnEntryNo_Click", get<Button>(screen, "btnEntryNo"));
+                    Assert.Equal("ITEM " + p[2].TrimEnd('1'), get<DataGridView>(screen, "g1").Rows[2].Cells[get<int>(screen, "it")].Value);
+                    Assert.Equal("96.30", get<Label>(screen, "lblGrandTotal").Text);
+                    DateTime printed = DateTime.Now.AddSeconds(-1);
+                    call(screen, "btnPrintPdf_Click", get<Button>(screen, "btnPdfPrint"));
+                    pdf = File.Exists("/tmp/RetailBill.pdf") && File.GetLastWriteTime("/tmp/RetailBill.pdf") >= printed ? File.ReadAllBytes("/tmp/RetailBill.pdf").Length : 0;
+                    call(screen, "btnPrintDos_Click", get<Button>(screen, "btnDosPrint"));
+                    // The print folder is shared: the text is read as soon as it is written.
+                    dos = File.Exists("/tmp/printOutDoc.prn") ? File.ReadAllText("/tmp/printOutDoc.prn").ToUpper() : "";
+                });
+            }
+            finally { CModule.beginFinYear = year; }
+            Assert.True(pdf > 0, string.Join(" | ", boxes));
+            Assert.Contains(billNo, dos);
         }
 
         /// <summary>An estimate is kept as an estimate (account 0); the bill made from it (its number typed in
