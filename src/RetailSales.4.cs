@@ -193,7 +193,7 @@ namespace Welsaren
                     showTaxSeperately2 = ConfigurationManager.AppSettings["showTaxAsSimpleSum"];
                     showPackLt = ConfigurationManager.AppSettings["showUnitWithQty"];
                     taxNonTaxSum = ConfigurationManager.AppSettings["showTaxAndNonTaxSum"];
-                    betweenHeaderBody = Int32.Parse(ConfigurationManager.AppSettings["linesBetweenHeaderBody"]);
+                    betweenHeaderBody = Int32.Parse(ConfigurationManager.AppSettings["linesBetweenHeaderBody"].Split(';')[0]);
                     leftMargin = Int32.Parse(ConfigurationManager.AppSettings["leftMargin"]);
                     paperSize = ConfigurationManager.AppSettings["paperSize"];
                     lineWidth = Int32.Parse(ConfigurationManager.AppSettings["paperWidth"]);

@@ -307,7 +307,7 @@ namespace Welsaren
                 int.Parse(ConfigurationManager.AppSettings["colspan4Expenses"]);
                 taxAndNonTaxSum = ConfigurationManager.AppSettings["showTaxAndNonTaxSum"];
                 showDrugLicNo = ConfigurationManager.AppSettings["showDrugLicNo"];
-                linesBetweenHeaderBody = int.Parse(ConfigurationManager.AppSettings["linesBetweenHeaderBody"]);
+                linesBetweenHeaderBody = int.Parse(ConfigurationManager.AppSettings["linesBetweenHeaderBody"].Split(';')[0]);
                 showCustomerLogo = ConfigurationManager.AppSettings["showCustomerLogo"];
                 this.mainPgbar.Value = 75;
             }

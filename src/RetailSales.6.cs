@@ -301,7 +301,7 @@ namespace Welsaren
 				int.Parse(ConfigurationManager.AppSettings["colspan4Expenses"]);
 				showTaxAndNonTaxSum = ConfigurationManager.AppSettings["showTaxAndNonTaxSum"];
 				showDrugLicNo = ConfigurationManager.AppSettings["showDrugLicNo"];
-				int.Parse(ConfigurationManager.AppSettings["linesBetweenHeaderBody"]);
+				int.Parse(ConfigurationManager.AppSettings["linesBetweenHeaderBody"].Split(';')[0]);
 				showCustomerLogo = ConfigurationManager.AppSettings["showCustomerLogo"];
 				this.mainPgbar.Value = 75;
 			}

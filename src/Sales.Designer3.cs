@@ -168,7 +168,7 @@ namespace Welsaren
                 showPaidBalance = System.Configuration.ConfigurationManager.AppSettings["showPaidBalanceSale"];
                 showQuantityTotal = System.Configuration.ConfigurationManager.AppSettings["showQuantityTotal"];
                 showDrugLicNo = System.Configuration.ConfigurationManager.AppSettings["showDrugLicNo"];
-                linesBetweenHeaderBody = int.Parse(System.Configuration.ConfigurationManager.AppSettings["linesBetweenHeaderBody"]);
+                linesBetweenHeaderBody = int.Parse(System.Configuration.ConfigurationManager.AppSettings["linesBetweenHeaderBody"].Split(';')[0]);
                 rateWidth = int.Parse(System.Configuration.ConfigurationManager.AppSettings["rateWidthw"]);
                 totalWidth = int.Parse(System.Configuration.ConfigurationManager.AppSettings["totalWidthw"]);
                 qtyWidth = int.Parse(System.Configuration.ConfigurationManager.AppSettings["qtyWidthw"]);

@@ -114,6 +114,7 @@ namespace Welsaren.Tests
             finally { CModule.beginFinYear = year; }
             Assert.True(pdf > 0, string.Join(" | ", boxes));
             Assert.Contains(billNo, dos);
+            Assert.Contains("ITEM " + p[0].TrimEnd('1'), dos);
         }
 
         /// <summary>An estimate is kept as an estimate (account 0); the bill made from it (its number typed in
