@@ -5,6 +5,8 @@ using System.Data.SqlClient;
 using System.Globalization;
 using System.IO;
 using System.Drawing;
+using Font = System.Drawing.Font;
+using Image = System.Drawing.Image;
 using System.Data;
 using System.Runtime.InteropServices;
 using iTextSharp.text;
@@ -966,6 +968,7 @@ namespace Welsaren
                 && !this.Tag.ToString().Contains("ptnrPurchase")
                 )
             {
+                returnz = true;
                 lblReturnEntryNo.Visible = true;
                 txtRetEntryNo.Visible = true;
                 btnRetSearch.Visible = true;

@@ -154,7 +154,7 @@ namespace Welsaren
             this.lblCs = new System.Windows.Forms.Label();
             this.txtCs = new System.Windows.Forms.TextBox();
             this.tabTop = new System.Windows.Forms.TableLayoutPanel();
-            this.dtpDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpDate = new DateTextPicker();
             this.lblInvoiceHelp = new System.Windows.Forms.Label();
             this.lblSupplier = new System.Windows.Forms.Label();
             this.cmbCustomer = new System.Windows.Forms.ComboBox();
@@ -193,7 +193,7 @@ namespace Welsaren
             this.txtEntryNo92 = new System.Windows.Forms.TextBox();
             this.g92 = new System.Windows.Forms.DataGridView();
             this.tableLayoutPanel22 = new System.Windows.Forms.TableLayoutPanel();
-            this.dtpDate9 = new System.Windows.Forms.DateTimePicker();
+            this.dtpDate9 = new DateTextPicker();
             this.label109 = new System.Windows.Forms.Label();
             this.label110 = new System.Windows.Forms.Label();
             this.btnX9 = new System.Windows.Forms.Button();
@@ -237,7 +237,7 @@ namespace Welsaren
             this.btnDosPrintR = new System.Windows.Forms.Button();
             this.chkAuto2 = new System.Windows.Forms.CheckBox();
             this.btnRetSearch = new System.Windows.Forms.Button();
-            this.dtpReturnDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpReturnDate = new DateTextPicker();
             this.txtRetEntryNo = new System.Windows.Forms.TextBox();
             this.btnRetEdit = new System.Windows.Forms.Button();
             this.btnReturnAdd = new System.Windows.Forms.Button();
@@ -259,7 +259,7 @@ namespace Welsaren
             this.txtEntryNo2 = new System.Windows.Forms.TextBox();
             this.txtGraceDays = new System.Windows.Forms.TextBox();
             this.txtAmount = new System.Windows.Forms.TextBox();
-            this.dtpDate3 = new System.Windows.Forms.DateTimePicker();
+            this.dtpDate3 = new DateTextPicker();
             this.txtCheque = new System.Windows.Forms.TextBox();
             this.cmbBranch = new System.Windows.Forms.ComboBox();
             this.lblParentEntryNo = new System.Windows.Forms.Label();
@@ -309,7 +309,7 @@ namespace Welsaren
             this.txtSl6 = new System.Windows.Forms.TextBox();
             this.txtQy6L = new System.Windows.Forms.TextBox();
             this.tableLayoutPanel10 = new System.Windows.Forms.TableLayoutPanel();
-            this.dtpDate6 = new System.Windows.Forms.DateTimePicker();
+            this.dtpDate6 = new DateTextPicker();
             this.label126 = new System.Windows.Forms.Label();
             this.cmbCustomer6 = new System.Windows.Forms.ComboBox();
             this.label127 = new System.Windows.Forms.Label();
@@ -329,9 +329,9 @@ namespace Welsaren
             this.label37 = new System.Windows.Forms.Label();
             this.txtEntryNo24 = new System.Windows.Forms.TextBox();
             this.label13 = new System.Windows.Forms.Label();
-            this.dtpFromDate2 = new System.Windows.Forms.DateTimePicker();
+            this.dtpFromDate2 = new DateTextPicker();
             this.label16 = new System.Windows.Forms.Label();
-            this.dtpToDate2 = new System.Windows.Forms.DateTimePicker();
+            this.dtpToDate2 = new DateTextPicker();
             this.btnPurchaseSearch = new System.Windows.Forms.Button();
             this.btnOk4 = new System.Windows.Forms.Button();
             this.label12 = new System.Windows.Forms.Label();
