@@ -48,3 +48,13 @@ INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId)
 INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('purchaseReqNo','PR0',1,'PURCHASE REQUEST NO')
 INSERT INTO masters(discription,tableName,keyField,mainField,fieldSize,foreignTable,editMin,deleteMin,caption1) VALUES('PURCHASE REQUEST REASONS','wopurchaserequestreasons','reasonId','reason',100,'',0,1,'Reason')
 GO
+-- The settings the request's Load reads that no step inserts (a missing one ended its reading of
+-- settings, and with it the reasons, employees and locations lists): no product list by catalog
+-- code, no telecom department, no municipal fee on estimates, and one spacer unit before the
+-- PDF's delivery details and instructions.
+INSERT INTO registryTable(fentry,entryValue) VALUES('searchProductListOnCc','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('telecomDeptId','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('baladiyaFee2Estimate','0')
+INSERT INTO registryTable(fentry,entryValue) VALUES('pRequstPdflinesFApval2Insructions','1')
+INSERT INTO registryTable(fentry,entryValue) VALUES('pRequestPdflinesprodList2delivery','1')
+GO
