@@ -234,8 +234,8 @@ namespace Welsaren
             this.gpbMain.Controls.Add(this.txtIpNo);
             this.gpbMain.Controls.Add(this.btnSearchIpNo);
             this.gpbMain.Controls.Add(this.lblPatientDetails);
-            this.gpbMain.Controls.Add(this.txtAllergy);
             this.gpbMain.Controls.Add(this.lblAllergy);
+            this.gpbMain.Controls.Add(this.txtAllergy);
             // lblPatientNo
             this.lblPatientNo.Location = new System.Drawing.Point(6, 20);
             this.lblPatientNo.Name = "lblPatientNo";
@@ -268,38 +268,38 @@ namespace Welsaren
             this.lblPatientDetails.Location = new System.Drawing.Point(632, 20);
             this.lblPatientDetails.Name = "lblPatientDetails";
             this.lblPatientDetails.Size = new System.Drawing.Size(100, 20);
-            // txtAllergy
-            this.txtAllergy.Location = new System.Drawing.Point(6, 51);
-            this.txtAllergy.Name = "txtAllergy";
-            this.txtAllergy.Size = new System.Drawing.Size(120, 20);
             // lblAllergy
-            this.lblAllergy.Location = new System.Drawing.Point(132, 51);
+            this.lblAllergy.Location = new System.Drawing.Point(6, 51);
             this.lblAllergy.Name = "lblAllergy";
             this.lblAllergy.Size = new System.Drawing.Size(100, 20);
             this.lblAllergy.Text = "Allergy";
+            // txtAllergy
+            this.txtAllergy.Location = new System.Drawing.Point(112, 51);
+            this.txtAllergy.Name = "txtAllergy";
+            this.txtAllergy.Size = new System.Drawing.Size(120, 20);
             // groupBox2
-            this.groupBox2.Location = new System.Drawing.Point(6, 93);
+            this.groupBox2.Location = new System.Drawing.Point(848, 6);
             this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(140, 150);
+            this.groupBox2.Size = new System.Drawing.Size(140, 120);
             this.groupBox2.Text = "Photo";
             this.groupBox2.Controls.Add(this.picPhoto);
             // picPhoto
             this.picPhoto.Location = new System.Drawing.Point(6, 20);
             this.picPhoto.Name = "picPhoto";
-            this.picPhoto.Size = new System.Drawing.Size(120, 120);
+            this.picPhoto.Size = new System.Drawing.Size(90, 90);
             // gpbLink
-            this.gpbLink.Location = new System.Drawing.Point(6, 249);
+            this.gpbLink.Location = new System.Drawing.Point(6, 132);
             this.gpbLink.Name = "gpbLink";
             this.gpbLink.Size = new System.Drawing.Size(988, 50);
             this.gpbLink.Text = "Reports";
             this.gpbLink.Controls.Add(this.lblHelp);
             // lblHelp
-            this.lblHelp.Location = new System.Drawing.Point(6, 20);
+            this.lblHelp.Location = new System.Drawing.Point(600, 30);
             this.lblHelp.Name = "lblHelp";
-            this.lblHelp.Size = new System.Drawing.Size(100, 20);
+            this.lblHelp.Size = new System.Drawing.Size(380, 20);
             this.lblHelp.Text = "";
             // tabControl1
-            this.tabControl1.Location = new System.Drawing.Point(6, 305);
+            this.tabControl1.Location = new System.Drawing.Point(6, 188);
             this.tabControl1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.tabControl1.Name = "tabControl1";
             this.tabControl1.Size = new System.Drawing.Size(988, 560);
@@ -378,7 +378,7 @@ namespace Welsaren
             // txtHistory
             this.txtHistory.Location = new System.Drawing.Point(112, 20);
             this.txtHistory.Name = "txtHistory";
-            this.txtHistory.Size = new System.Drawing.Size(467, 48);
+            this.txtHistory.Size = new System.Drawing.Size(361, 48);
             this.txtHistory.Multiline = true;
             this.txtHistory.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // tabPage4
@@ -392,7 +392,7 @@ namespace Welsaren
             // groupBox11
             this.groupBox11.Location = new System.Drawing.Point(6, 6);
             this.groupBox11.Name = "groupBox11";
-            this.groupBox11.Size = new System.Drawing.Size(970, 869);
+            this.groupBox11.Size = new System.Drawing.Size(970, 815);
             this.groupBox11.Controls.Add(this.label8);
             this.groupBox11.Controls.Add(this.dtpDateFrom);
             this.groupBox11.Controls.Add(this.dtpDateTo);
@@ -445,58 +445,58 @@ namespace Welsaren
             // txtComplaint2
             this.txtComplaint2.Location = new System.Drawing.Point(112, 203);
             this.txtComplaint2.Name = "txtComplaint2";
-            this.txtComplaint2.Size = new System.Drawing.Size(467, 48);
+            this.txtComplaint2.Size = new System.Drawing.Size(361, 48);
             this.txtComplaint2.Multiline = true;
             this.txtComplaint2.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // lblFindings
-            this.lblFindings.Location = new System.Drawing.Point(585, 203);
+            this.lblFindings.Location = new System.Drawing.Point(479, 203);
             this.lblFindings.Name = "lblFindings";
             this.lblFindings.Size = new System.Drawing.Size(100, 20);
             this.lblFindings.Text = "Findings";
             // txtFinding2
-            this.txtFinding2.Location = new System.Drawing.Point(6, 257);
+            this.txtFinding2.Location = new System.Drawing.Point(585, 203);
             this.txtFinding2.Name = "txtFinding2";
-            this.txtFinding2.Size = new System.Drawing.Size(467, 48);
+            this.txtFinding2.Size = new System.Drawing.Size(361, 48);
             this.txtFinding2.Multiline = true;
             this.txtFinding2.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // lblDiagnosis
-            this.lblDiagnosis.Location = new System.Drawing.Point(479, 257);
+            this.lblDiagnosis.Location = new System.Drawing.Point(6, 257);
             this.lblDiagnosis.Name = "lblDiagnosis";
             this.lblDiagnosis.Size = new System.Drawing.Size(100, 20);
             this.lblDiagnosis.Text = "Diagnosis";
             // txtDiagnos2
-            this.txtDiagnos2.Location = new System.Drawing.Point(6, 311);
+            this.txtDiagnos2.Location = new System.Drawing.Point(112, 257);
             this.txtDiagnos2.Name = "txtDiagnos2";
-            this.txtDiagnos2.Size = new System.Drawing.Size(467, 48);
+            this.txtDiagnos2.Size = new System.Drawing.Size(361, 48);
             this.txtDiagnos2.Multiline = true;
             this.txtDiagnos2.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // lblTreatment
-            this.lblTreatment.Location = new System.Drawing.Point(479, 311);
+            this.lblTreatment.Location = new System.Drawing.Point(479, 257);
             this.lblTreatment.Name = "lblTreatment";
             this.lblTreatment.Size = new System.Drawing.Size(100, 20);
             this.lblTreatment.Text = "Treatment";
             // g4
-            this.g4.Location = new System.Drawing.Point(6, 365);
+            this.g4.Location = new System.Drawing.Point(6, 311);
             this.g4.Name = "g4";
             this.g4.Size = new System.Drawing.Size(946, 150);
             this.g4.AllowUserToAddRows = true;
             // label24
-            this.label24.Location = new System.Drawing.Point(6, 521);
+            this.label24.Location = new System.Drawing.Point(6, 467);
             this.label24.Name = "label24";
             this.label24.Size = new System.Drawing.Size(100, 20);
             this.label24.Text = "Vitals / Drug Chart";
             // g61
-            this.g61.Location = new System.Drawing.Point(6, 547);
+            this.g61.Location = new System.Drawing.Point(6, 493);
             this.g61.Name = "g61";
             this.g61.Size = new System.Drawing.Size(946, 150);
             this.g61.AllowUserToAddRows = true;
             // g62
-            this.g62.Location = new System.Drawing.Point(6, 703);
+            this.g62.Location = new System.Drawing.Point(6, 649);
             this.g62.Name = "g62";
             this.g62.Size = new System.Drawing.Size(946, 150);
             this.g62.AllowUserToAddRows = true;
             // groupBox13
-            this.groupBox13.Location = new System.Drawing.Point(6, 881);
+            this.groupBox13.Location = new System.Drawing.Point(6, 827);
             this.groupBox13.Name = "groupBox13";
             this.groupBox13.Size = new System.Drawing.Size(970, 212);
             this.groupBox13.Controls.Add(this.lblMeasurment);
@@ -606,7 +606,7 @@ namespace Welsaren
             // groupBox4
             this.groupBox4.Location = new System.Drawing.Point(6, 6);
             this.groupBox4.Name = "groupBox4";
-            this.groupBox4.Size = new System.Drawing.Size(970, 241);
+            this.groupBox4.Size = new System.Drawing.Size(970, 213);
             this.groupBox4.Text = "Discharge";
             this.groupBox4.Controls.Add(this.Doctor);
             this.groupBox4.Controls.Add(this.cmbDoctor3);
@@ -705,29 +705,29 @@ namespace Welsaren
             // txtFinalDiagnosis
             this.txtFinalDiagnosis.Location = new System.Drawing.Point(112, 129);
             this.txtFinalDiagnosis.Name = "txtFinalDiagnosis";
-            this.txtFinalDiagnosis.Size = new System.Drawing.Size(467, 48);
+            this.txtFinalDiagnosis.Size = new System.Drawing.Size(361, 48);
             this.txtFinalDiagnosis.Multiline = true;
             this.txtFinalDiagnosis.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // label3
-            this.label3.Location = new System.Drawing.Point(585, 129);
+            this.label3.Location = new System.Drawing.Point(479, 129);
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(100, 20);
             this.label3.Text = "Remarks";
             // txtRemarks1
-            this.txtRemarks1.Location = new System.Drawing.Point(6, 183);
+            this.txtRemarks1.Location = new System.Drawing.Point(585, 129);
             this.txtRemarks1.Name = "txtRemarks1";
-            this.txtRemarks1.Size = new System.Drawing.Size(467, 48);
+            this.txtRemarks1.Size = new System.Drawing.Size(361, 48);
             this.txtRemarks1.Multiline = true;
             this.txtRemarks1.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // lblBookingMsg
-            this.lblBookingMsg.Location = new System.Drawing.Point(479, 183);
+            this.lblBookingMsg.Location = new System.Drawing.Point(6, 183);
             this.lblBookingMsg.Name = "lblBookingMsg";
             this.lblBookingMsg.Size = new System.Drawing.Size(100, 20);
             // groupBox3
-            this.groupBox3.Location = new System.Drawing.Point(6, 253);
+            this.groupBox3.Location = new System.Drawing.Point(6, 225);
             this.groupBox3.Name = "groupBox3";
-            this.groupBox3.Size = new System.Drawing.Size(970, 294);
-            this.groupBox3.Text = "Investigations & Treatment";
+            this.groupBox3.Size = new System.Drawing.Size(970, 186);
+            this.groupBox3.Text = "Investigations and Treatment";
             this.groupBox3.Controls.Add(this.label7);
             this.groupBox3.Controls.Add(this.txtLabInv);
             this.groupBox3.Controls.Add(this.txtRadiologyInv);
@@ -746,56 +746,56 @@ namespace Welsaren
             // txtLabInv
             this.txtLabInv.Location = new System.Drawing.Point(112, 20);
             this.txtLabInv.Name = "txtLabInv";
-            this.txtLabInv.Size = new System.Drawing.Size(467, 48);
+            this.txtLabInv.Size = new System.Drawing.Size(361, 48);
             this.txtLabInv.Multiline = true;
             this.txtLabInv.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // txtRadiologyInv
-            this.txtRadiologyInv.Location = new System.Drawing.Point(6, 74);
+            this.txtRadiologyInv.Location = new System.Drawing.Point(479, 20);
             this.txtRadiologyInv.Name = "txtRadiologyInv";
-            this.txtRadiologyInv.Size = new System.Drawing.Size(467, 48);
+            this.txtRadiologyInv.Size = new System.Drawing.Size(361, 48);
             this.txtRadiologyInv.Multiline = true;
             this.txtRadiologyInv.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // txtTreatment
-            this.txtTreatment.Location = new System.Drawing.Point(479, 74);
+            this.txtTreatment.Location = new System.Drawing.Point(6, 74);
             this.txtTreatment.Name = "txtTreatment";
-            this.txtTreatment.Size = new System.Drawing.Size(467, 48);
+            this.txtTreatment.Size = new System.Drawing.Size(361, 48);
             this.txtTreatment.Multiline = true;
             this.txtTreatment.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // lblDisSymptoms
-            this.lblDisSymptoms.Location = new System.Drawing.Point(6, 128);
+            this.lblDisSymptoms.Location = new System.Drawing.Point(373, 74);
             this.lblDisSymptoms.Name = "lblDisSymptoms";
             this.lblDisSymptoms.Size = new System.Drawing.Size(100, 20);
             this.lblDisSymptoms.Text = "Clinical Findings";
             // txtDisSymptoms
-            this.txtDisSymptoms.Location = new System.Drawing.Point(112, 128);
+            this.txtDisSymptoms.Location = new System.Drawing.Point(479, 74);
             this.txtDisSymptoms.Name = "txtDisSymptoms";
-            this.txtDisSymptoms.Size = new System.Drawing.Size(467, 48);
+            this.txtDisSymptoms.Size = new System.Drawing.Size(361, 48);
             this.txtDisSymptoms.Multiline = true;
             this.txtDisSymptoms.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // lblDisDiagnosis
-            this.lblDisDiagnosis.Location = new System.Drawing.Point(585, 128);
+            this.lblDisDiagnosis.Location = new System.Drawing.Point(846, 74);
             this.lblDisDiagnosis.Name = "lblDisDiagnosis";
             this.lblDisDiagnosis.Size = new System.Drawing.Size(100, 20);
             this.lblDisDiagnosis.Text = "Diagnosis";
             // txtDisDiagnosis
-            this.txtDisDiagnosis.Location = new System.Drawing.Point(6, 182);
+            this.txtDisDiagnosis.Location = new System.Drawing.Point(6, 128);
             this.txtDisDiagnosis.Name = "txtDisDiagnosis";
-            this.txtDisDiagnosis.Size = new System.Drawing.Size(467, 48);
+            this.txtDisDiagnosis.Size = new System.Drawing.Size(361, 48);
             this.txtDisDiagnosis.Multiline = true;
             this.txtDisDiagnosis.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // lblDisProcedures
-            this.lblDisProcedures.Location = new System.Drawing.Point(479, 182);
+            this.lblDisProcedures.Location = new System.Drawing.Point(373, 128);
             this.lblDisProcedures.Name = "lblDisProcedures";
             this.lblDisProcedures.Size = new System.Drawing.Size(100, 20);
             this.lblDisProcedures.Text = "Procedures";
             // txtDisProcedures
-            this.txtDisProcedures.Location = new System.Drawing.Point(6, 236);
+            this.txtDisProcedures.Location = new System.Drawing.Point(479, 128);
             this.txtDisProcedures.Name = "txtDisProcedures";
-            this.txtDisProcedures.Size = new System.Drawing.Size(467, 48);
+            this.txtDisProcedures.Size = new System.Drawing.Size(361, 48);
             this.txtDisProcedures.Multiline = true;
             this.txtDisProcedures.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // groupBox6
-            this.groupBox6.Location = new System.Drawing.Point(6, 553);
+            this.groupBox6.Location = new System.Drawing.Point(6, 417);
             this.groupBox6.Name = "groupBox6";
             this.groupBox6.Size = new System.Drawing.Size(970, 55);
             this.groupBox6.Controls.Add(this.btnAdd);
@@ -857,7 +857,7 @@ namespace Welsaren
             // groupBox5
             this.groupBox5.Location = new System.Drawing.Point(6, 6);
             this.groupBox5.Name = "groupBox5";
-            this.groupBox5.Size = new System.Drawing.Size(970, 294);
+            this.groupBox5.Size = new System.Drawing.Size(970, 186);
             this.groupBox5.Text = "At Discharge";
             this.groupBox5.Controls.Add(this.lblDisConsultations);
             this.groupBox5.Controls.Add(this.txtDisConsultations);
@@ -877,55 +877,55 @@ namespace Welsaren
             // txtDisConsultations
             this.txtDisConsultations.Location = new System.Drawing.Point(112, 20);
             this.txtDisConsultations.Name = "txtDisConsultations";
-            this.txtDisConsultations.Size = new System.Drawing.Size(467, 48);
+            this.txtDisConsultations.Size = new System.Drawing.Size(361, 48);
             this.txtDisConsultations.Multiline = true;
             this.txtDisConsultations.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // lblRemarks
-            this.lblRemarks.Location = new System.Drawing.Point(585, 20);
+            this.lblRemarks.Location = new System.Drawing.Point(479, 20);
             this.lblRemarks.Name = "lblRemarks";
             this.lblRemarks.Size = new System.Drawing.Size(100, 20);
             this.lblRemarks.Text = "Others";
             // txtOthers
-            this.txtOthers.Location = new System.Drawing.Point(6, 74);
+            this.txtOthers.Location = new System.Drawing.Point(585, 20);
             this.txtOthers.Name = "txtOthers";
-            this.txtOthers.Size = new System.Drawing.Size(467, 48);
+            this.txtOthers.Size = new System.Drawing.Size(361, 48);
             this.txtOthers.Multiline = true;
             this.txtOthers.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // lblDisConditions
-            this.lblDisConditions.Location = new System.Drawing.Point(479, 74);
+            this.lblDisConditions.Location = new System.Drawing.Point(6, 74);
             this.lblDisConditions.Name = "lblDisConditions";
             this.lblDisConditions.Size = new System.Drawing.Size(100, 20);
             this.lblDisConditions.Text = "Condition at Discharge";
             // txtDisConditions
-            this.txtDisConditions.Location = new System.Drawing.Point(6, 128);
+            this.txtDisConditions.Location = new System.Drawing.Point(112, 74);
             this.txtDisConditions.Name = "txtDisConditions";
-            this.txtDisConditions.Size = new System.Drawing.Size(467, 48);
+            this.txtDisConditions.Size = new System.Drawing.Size(361, 48);
             this.txtDisConditions.Multiline = true;
             this.txtDisConditions.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // lblDisMedications
-            this.lblDisMedications.Location = new System.Drawing.Point(479, 128);
+            this.lblDisMedications.Location = new System.Drawing.Point(479, 74);
             this.lblDisMedications.Name = "lblDisMedications";
             this.lblDisMedications.Size = new System.Drawing.Size(100, 20);
             this.lblDisMedications.Text = "Discharge Medications";
             // txtDisMedications
-            this.txtDisMedications.Location = new System.Drawing.Point(6, 182);
+            this.txtDisMedications.Location = new System.Drawing.Point(585, 74);
             this.txtDisMedications.Name = "txtDisMedications";
-            this.txtDisMedications.Size = new System.Drawing.Size(467, 48);
+            this.txtDisMedications.Size = new System.Drawing.Size(361, 48);
             this.txtDisMedications.Multiline = true;
             this.txtDisMedications.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // label12
-            this.label12.Location = new System.Drawing.Point(479, 182);
+            this.label12.Location = new System.Drawing.Point(6, 128);
             this.label12.Name = "label12";
             this.label12.Size = new System.Drawing.Size(100, 20);
             this.label12.Text = "Advice on Discharge";
             // txtAdvice
-            this.txtAdvice.Location = new System.Drawing.Point(6, 236);
+            this.txtAdvice.Location = new System.Drawing.Point(112, 128);
             this.txtAdvice.Name = "txtAdvice";
-            this.txtAdvice.Size = new System.Drawing.Size(467, 48);
+            this.txtAdvice.Size = new System.Drawing.Size(361, 48);
             this.txtAdvice.Multiline = true;
             this.txtAdvice.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // groupBox10
-            this.groupBox10.Location = new System.Drawing.Point(6, 306);
+            this.groupBox10.Location = new System.Drawing.Point(6, 198);
             this.groupBox10.Name = "groupBox10";
             this.groupBox10.Size = new System.Drawing.Size(970, 348);
             this.groupBox10.Text = "Summary Text";
@@ -943,67 +943,67 @@ namespace Welsaren
             // txtLabInv1
             this.txtLabInv1.Location = new System.Drawing.Point(6, 20);
             this.txtLabInv1.Name = "txtLabInv1";
-            this.txtLabInv1.Size = new System.Drawing.Size(467, 48);
+            this.txtLabInv1.Size = new System.Drawing.Size(361, 48);
             this.txtLabInv1.Multiline = true;
             this.txtLabInv1.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // txtRadiologyInv1
-            this.txtRadiologyInv1.Location = new System.Drawing.Point(479, 20);
+            this.txtRadiologyInv1.Location = new System.Drawing.Point(373, 20);
             this.txtRadiologyInv1.Name = "txtRadiologyInv1";
-            this.txtRadiologyInv1.Size = new System.Drawing.Size(467, 48);
+            this.txtRadiologyInv1.Size = new System.Drawing.Size(361, 48);
             this.txtRadiologyInv1.Multiline = true;
             this.txtRadiologyInv1.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // txtTreatment1
             this.txtTreatment1.Location = new System.Drawing.Point(6, 74);
             this.txtTreatment1.Name = "txtTreatment1";
-            this.txtTreatment1.Size = new System.Drawing.Size(467, 48);
+            this.txtTreatment1.Size = new System.Drawing.Size(361, 48);
             this.txtTreatment1.Multiline = true;
             this.txtTreatment1.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // txtOthers1
-            this.txtOthers1.Location = new System.Drawing.Point(479, 74);
+            this.txtOthers1.Location = new System.Drawing.Point(373, 74);
             this.txtOthers1.Name = "txtOthers1";
-            this.txtOthers1.Size = new System.Drawing.Size(467, 48);
+            this.txtOthers1.Size = new System.Drawing.Size(361, 48);
             this.txtOthers1.Multiline = true;
             this.txtOthers1.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // txtAdvice1
             this.txtAdvice1.Location = new System.Drawing.Point(6, 128);
             this.txtAdvice1.Name = "txtAdvice1";
-            this.txtAdvice1.Size = new System.Drawing.Size(467, 48);
+            this.txtAdvice1.Size = new System.Drawing.Size(361, 48);
             this.txtAdvice1.Multiline = true;
             this.txtAdvice1.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // txtDisSymptoms1
-            this.txtDisSymptoms1.Location = new System.Drawing.Point(479, 128);
+            this.txtDisSymptoms1.Location = new System.Drawing.Point(373, 128);
             this.txtDisSymptoms1.Name = "txtDisSymptoms1";
-            this.txtDisSymptoms1.Size = new System.Drawing.Size(467, 48);
+            this.txtDisSymptoms1.Size = new System.Drawing.Size(361, 48);
             this.txtDisSymptoms1.Multiline = true;
             this.txtDisSymptoms1.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // txtDisDiagnosis1
             this.txtDisDiagnosis1.Location = new System.Drawing.Point(6, 182);
             this.txtDisDiagnosis1.Name = "txtDisDiagnosis1";
-            this.txtDisDiagnosis1.Size = new System.Drawing.Size(467, 48);
+            this.txtDisDiagnosis1.Size = new System.Drawing.Size(361, 48);
             this.txtDisDiagnosis1.Multiline = true;
             this.txtDisDiagnosis1.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // txtDisProcedures1
-            this.txtDisProcedures1.Location = new System.Drawing.Point(479, 182);
+            this.txtDisProcedures1.Location = new System.Drawing.Point(373, 182);
             this.txtDisProcedures1.Name = "txtDisProcedures1";
-            this.txtDisProcedures1.Size = new System.Drawing.Size(467, 48);
+            this.txtDisProcedures1.Size = new System.Drawing.Size(361, 48);
             this.txtDisProcedures1.Multiline = true;
             this.txtDisProcedures1.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // txtDisConsultations1
             this.txtDisConsultations1.Location = new System.Drawing.Point(6, 236);
             this.txtDisConsultations1.Name = "txtDisConsultations1";
-            this.txtDisConsultations1.Size = new System.Drawing.Size(467, 48);
+            this.txtDisConsultations1.Size = new System.Drawing.Size(361, 48);
             this.txtDisConsultations1.Multiline = true;
             this.txtDisConsultations1.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // txtDisConditions1
-            this.txtDisConditions1.Location = new System.Drawing.Point(479, 236);
+            this.txtDisConditions1.Location = new System.Drawing.Point(373, 236);
             this.txtDisConditions1.Name = "txtDisConditions1";
-            this.txtDisConditions1.Size = new System.Drawing.Size(467, 48);
+            this.txtDisConditions1.Size = new System.Drawing.Size(361, 48);
             this.txtDisConditions1.Multiline = true;
             this.txtDisConditions1.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // txtDisMedications1
             this.txtDisMedications1.Location = new System.Drawing.Point(6, 290);
             this.txtDisMedications1.Name = "txtDisMedications1";
-            this.txtDisMedications1.Size = new System.Drawing.Size(467, 48);
+            this.txtDisMedications1.Size = new System.Drawing.Size(361, 48);
             this.txtDisMedications1.Multiline = true;
             this.txtDisMedications1.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             // tabPage2
@@ -1420,9 +1420,9 @@ namespace Welsaren
             // pictureBox1
             this.pictureBox1.Location = new System.Drawing.Point(6, 67);
             this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new System.Drawing.Size(120, 120);
+            this.pictureBox1.Size = new System.Drawing.Size(800, 400);
             // label26
-            this.label26.Location = new System.Drawing.Point(132, 67);
+            this.label26.Location = new System.Drawing.Point(812, 67);
             this.label26.Name = "label26";
             this.label26.Size = new System.Drawing.Size(100, 20);
             this.label26.Text = "";
@@ -1539,7 +1539,7 @@ namespace Welsaren
             this.g7.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.g7_EditingControlShowing);
             this.g7.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.g7_KeyPress);
             // DischargeSummary
-            this.ClientSize = new System.Drawing.Size(1000, 873);
+            this.ClientSize = new System.Drawing.Size(1000, 756);
             this.Controls.Add(this.gpbMain);
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.gpbLink);
