@@ -287,7 +287,7 @@ namespace Welsaren
 					s = int.Parse(cmdR.ExecuteScalar().ToString());
 					if(s > 0)
 					{
-						ItemsManagement f = new ItemsManagement();
+						ItemsManagementLocation f = new ItemsManagementLocation();
 						notAuthorised = false; 
 						f.Tag = "inventory";
 						f.ShowDialog();

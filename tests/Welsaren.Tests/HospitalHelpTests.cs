@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static Welsaren.Tests.Screens;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// The forms the help centre's links open that no other file defines, each opened from its menu
+    /// row: the About box shows the program's version; the duty register saves the ticked employees
+    /// as on duty for a date and lists them ticked again, and refuses a save with none ticked; the
+    /// bill and receipt numbers save a series' next number typed in the grid and refuse an empty one;
+    /// a new room is added with its beds in a new block and listed, and added again refused; so is
+    /// a service name.
+    /// </summary>
+    [Collection("Start")]
+    public class HospitalHelpTests
+    {
+        StartFixture start;
+        static readonly string run = new Random().Next(100, 999).ToString();
+
+        public HospitalHelpTests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        [Fact]
+        public void AboutBoxShowsTheVersion()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            withScreen("About [Copyright & Distributor Co];AboutBox1;1;about", new List<string>(), screen =>
+                Assert.Equal("Version " + Application.ProductVersion, get<Label>(screen, "labelVersion").Text));
+        }
+
+        [Fact]
+        public void DutyIsSavedForTheTickedEmployeesAndRefusedWithNone()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string name = "DUTY NURSE " + run;
+            scalar("insert into employees(employee,employeeNo,designationId,slNo,statusId,lastName) values(@p0,@p1,1,1,2,'NA')", name, "D" + run);
+            string id = scalar("select max(employeeId) from employees where employee=@p0", name);
+            DateTime day = new DateTime(2031, 1, 1).AddDays(int.Parse(run));
+            List<string> boxes = new List<string>();
+            withScreen("Employee Duty Register;DutyRegisterBulk;24;menu", boxes, screen =>
+            {
+                get<DateTextPicker>(screen, "dtpDate").Value = day;
+                DataGridView g1 = get<DataGridView>(screen, "g1");
+                call(screen, "btnSave_Click", get<Button>(screen, "btnSave"));
+                Assert.Contains("No Employee Selected..", boxes);
+
+                g1.Rows.Cast<DataGridViewRow>().First(r => r.Cells[2].Value.ToString() == name).Cells[4].Value = true;
+                call(screen, "btnSave_Click", get<Button>(screen, "btnSave"));
+                Assert.Equal("OK..", boxes.Last());
+                Assert.Equal("1", scalar("select count(*) from dutyRegister where employeeId=@p0 and dutyDate=@p1", int.Parse(id), day));
+                Assert.True((bool)g1.Rows.Cast<DataGridViewRow>().First(r => r.Cells[2].Value.ToString() == name).Cells[4].Value);
+            });
+        }
+
+        [Fact]
+        public void NextNumberIsSavedAndAnEmptyOneRefused()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string fentry = "hhNo" + run;
+            scalar("insert into locations(fentry,entryValue,locationId,particulars) values(@p0,'500',9,@p1)", fentry, "TEST NO " + run);
+            List<string> boxes = new List<string>();
+            withScreen("Bill/Receipt No;MasterEntryNos;37;menu", boxes, screen =>
+            {
+                DataGridViewRow row = get<DataGridView>(screen, "g1").Rows.Cast<DataGridViewRow>().First(r => r.Cells[1].Value.ToString() == fentry);
+                row.Cells[4].Value = "";
+                call(screen, "btnSave_Click", get<Button>(screen, "btnSave"));
+                Assert.Contains("Check Compulsory Entries", boxes);
+                Assert.Equal("500", scalar("select entryValue from locations where fentry=@p0", fentry));
+
+                row.Cells[4].Value = "700";
+                call(screen, "btnSave_Click", get<Button>(screen, "btnSave"));
+                Assert.Equal("OK..", boxes.Last());
+                Assert.Equal("700", scalar("select entryValue from locations where fentry=@p0", fentry));
+            });
+        }
+
+        [Fact]
+        public void RoomIsAddedWithItsBedsAndARepeatRefused()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string block = "BLOCK H" + run, category = "WARD H" + run;
+            value("insert into roomCategories(categoryId,category,rent,treatment) values(@p0,@p1,400,'N')", 900 + int.Parse(run) % 90, category);
+            List<string> boxes = new List<string>();
+            withScreen("Room Management;RoomManagement;47;menu", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbBlock").Text = block;
+                get<ComboBox>(screen, "cmbCategory").SelectedItem = category;
+                get<TextBox>(screen, "txtRoomNo").Text = "201";
+                get<NumericUpDown>(screen, "nudBeds").Value = 2;
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+                Assert.Equal("OK..", boxes.Last());
+                Assert.Equal("2", scalar("select count(*) from beds d join rooms r on d.roomId=r.roomId join blocks b on r.blockId=b.blockId where b.block=@p0 and r.roomNo='201' and d.vacant='Y'", block));
+                Assert.Contains(get<DataGridView>(screen, "g1").Rows.Cast<DataGridViewRow>(), r => r.Cells[1].Value.ToString() == block && r.Cells[3].Value.ToString() == category);
+
+                get<TextBox>(screen, "txtRoomNo").Text = "201";
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+                Assert.Equal("Duplicate Room No", boxes.Last());
+                Assert.Equal("1", scalar("select count(*) from rooms r join blocks b on r.blockId=b.blockId where b.block=@p0", block));
+            });
+        }
+
+        [Fact]
+        public void ServiceNameIsAddedAndARepeatRefused()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string name = "ENDOSCOPY " + run;
+            List<string> boxes = new List<string>();
+            withScreen("Service Names;ServiceNames;33;menu", boxes, screen =>
+            {
+                get<TextBox>(screen, "txtServiceName").Text = name;
+                get<TextBox>(screen, "txtEntryValue").Text = "EN";
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+                Assert.Equal("OK..", boxes.Last());
+                Assert.Equal("EN;" + name, scalar("select entryValue+';'+billHeader from services where serviceName=@p0", name));
+                Assert.Contains(get<DataGridView>(screen, "g1").Rows.Cast<DataGridViewRow>(), r => r.Cells[2].Value.ToString() == name);
+
+                get<TextBox>(screen, "txtServiceName").Text = name;
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+                Assert.Equal("Duplicate Service Name", boxes.Last());
+            });
+        }
+    }
+}
