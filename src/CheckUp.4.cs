@@ -88,7 +88,7 @@ namespace Welsaren
 				// missing or non-numeric key throws, and the empty catch at the end leaves the
 				// page blank from that point on.
 				string[] arrCustomerLogoPosition=ConfigurationManager.AppSettings["customerLogoPosition"].Split(';');
-				pageHeaderRows=int.Parse(ConfigurationManager.AppSettings["printHeader"]);
+				pageHeaderRows=int.Parse(ConfigurationManager.AppSettings["printHeader"].Split(';')[0]);
 				linesBetweenHeaderBody=int.Parse(ConfigurationManager.AppSettings["linesBetweenHeaderBodySvc"]);
 				leftMargin=int.Parse(ConfigurationManager.AppSettings["leftMarginSvcWin"]);
 				linesInPatient2Ref=ConfigurationManager.AppSettings["linesInPatient2ReferenceSvc"];

@@ -89,8 +89,8 @@ namespace Welsaren
                     pullPaperDownVal = int.Parse(ConfigurationManager.AppSettings["pullPaperDown"]);
                     pushPaperUpVal = int.Parse(ConfigurationManager.AppSettings["pushPaperUp"]);
                     leftMarginVal = int.Parse(ConfigurationManager.AppSettings["leftMarginPymt"]);
-                    linesBetweenHeaderBodyVal = int.Parse(ConfigurationManager.AppSettings["linesBetweenHeaderBody"]);
-                    printHeaderVal = int.Parse(ConfigurationManager.AppSettings["printHeader"]);
+                    linesBetweenHeaderBodyVal = int.Parse(ConfigurationManager.AppSettings["linesBetweenHeaderBody"].Split(';')[0]);
+                    printHeaderVal = int.Parse(ConfigurationManager.AppSettings["printHeader"].Split(';')[0]);
                     paperWidthVal = int.Parse(ConfigurationManager.AppSettings["paperWidthPymt"]);
                     paymentAmountWidth = int.Parse(ConfigurationManager.AppSettings["paymentAmountWidthDos"]);
                     deptName = ConfigurationManager.AppSettings["deptNameSvc"];

@@ -65,8 +65,8 @@ private void btnPrintBillDos_Click(object sender, EventArgs e)
                 pullPaperDown = int.Parse(ConfigurationManager.AppSettings["pullPaperDown"]);
                 int.Parse(ConfigurationManager.AppSettings["pushPaperUp"]);
                 leftMargin = int.Parse(ConfigurationManager.AppSettings["leftMargin"]);
-                linesBetweenHeaderBody = int.Parse(ConfigurationManager.AppSettings["linesBetweenHeaderBody"]);
-                printHeader = int.Parse(ConfigurationManager.AppSettings["printHeader"]);
+                linesBetweenHeaderBody = int.Parse(ConfigurationManager.AppSettings["linesBetweenHeaderBody"].Split(';')[0]);
+                printHeader = int.Parse(ConfigurationManager.AppSettings["printHeader"].Split(';')[0]);
 
                 paperWidth = int.Parse(ConfigurationManager.AppSettings["paperWidth"]);
                 amountWidth = int.Parse(ConfigurationManager.AppSettings["amountWidth"]);
