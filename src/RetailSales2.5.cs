@@ -131,7 +131,7 @@ namespace Welsaren {
 					taxAsSimpleSum = System.Configuration.ConfigurationManager.AppSettings["showTaxAsSimpleSum"];
 					unitWithQty = System.Configuration.ConfigurationManager.AppSettings["showUnitWithQty"];
 					taxNonTaxSum = System.Configuration.ConfigurationManager.AppSettings["showTaxAndNonTaxSum"];
-					linesBetHdrBody = int.Parse(System.Configuration.ConfigurationManager.AppSettings["linesBetweenHeaderBody"]);
+					linesBetHdrBody = int.Parse(System.Configuration.ConfigurationManager.AppSettings["linesBetweenHeaderBody"].Split(';')[0]);
 					printLeft = int.Parse(System.Configuration.ConfigurationManager.AppSettings["leftMargin"]);
 					paperSize = System.Configuration.ConfigurationManager.AppSettings["paperSize"];
 					paperWidth = int.Parse(System.Configuration.ConfigurationManager.AppSettings["paperWidth"]);

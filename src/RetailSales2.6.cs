@@ -263,7 +263,7 @@ namespace Welsaren
                 showPaidBalance = ConfigurationManager.AppSettings["showPaidBalanceSale"];
                 showQuantityTotal = ConfigurationManager.AppSettings["showQuantityTotal"];
                 showDrugLicNo = ConfigurationManager.AppSettings["showDrugLicNo"];
-                headerGapLines = int.Parse(ConfigurationManager.AppSettings["linesBetweenHeaderBody"]);
+                headerGapLines = int.Parse(ConfigurationManager.AppSettings["linesBetweenHeaderBody"].Split(';')[0]);
                 rateWidth = int.Parse(ConfigurationManager.AppSettings["rateWidthw"]);
                 totalWidth = int.Parse(ConfigurationManager.AppSettings["totalWidthw"]);
                 qtyWidth = int.Parse(ConfigurationManager.AppSettings["qtyWidthw"]);

@@ -312,7 +312,7 @@ namespace Welsaren
 
                 showDrugLicNo = ConfigurationManager.AppSettings["showDrugLicNo"];
 
-                linesBetweenHeaderBody = int.Parse(ConfigurationManager.AppSettings["linesBetweenHeaderBody"]);
+                linesBetweenHeaderBody = int.Parse(ConfigurationManager.AppSettings["linesBetweenHeaderBody"].Split(';')[0]);
 
                 isShowCustomerLogo = ConfigurationManager.AppSettings["showCustomerLogo"];
 
