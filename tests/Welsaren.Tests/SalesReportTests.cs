@@ -58,5 +58,130 @@ namespace Welsaren.Tests
             Assert.Contains("340.00", totals);
             Assert.DoesNotContain(register(day.AddDays(1), day, new List<string>()), r => r.StartsWith("SR" + run));
         }
+
+        /// <summary>
+        /// A cash bill of one product (tax 0, 2 at 10) saved through the billing screen's own code is
+        /// listed in the register with its amount, and with "open bill" ticked a click on its number
+        /// opens it in the billing screen as a tax bill, which reads it (and warns when its date lies
+        /// outside the financial year).
+        /// </summary>
+        [Fact]
+        public void ABillSavedInBillingIsListedAndOpensFromTheRegister()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string code = "SQ" + new string(run.ToString().Select(c => (char)('A' + c - '0')).ToArray());
+            int prodId = 950000 + run, batchId = 40000 + run;
+            string cyId = scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,@p1,0,'Y','N'); select max(cyId) from commodities", "REGISTER " + code, "Q" + code.Substring(3));
+            scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p2,0)", int.Parse(cyId), "REGISTER " + code, code);
+            int igId = int.Parse(scalar("select igId from itemsGroup where igCode=@p0", code));
+            int scheduleId = int.Parse(scalar("insert into schedules(scheduleWithEntryNo,salesTax,schedule) values(@p0,0,@p0); select max(scheduleId) from schedules", "GST " + code));
+            scalar("insert into schedulesWef(igId,scheduleId,wef) values(@p0,@p1,'2000-01-01')", igId, scheduleId);
+            scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1,sp2,mwp) values(@p0,1,@p1,@p2,1,1,8,9,9,9)", prodId, "ITEM " + code, igId);
+            scalar("insert into itemsSub(prodId,unitId,mrp,sp1,sp2,sp3,partNo) values(@p0,1,12,10,10,10,'NA')", prodId);
+            scalar("insert into itemsStock(prodId,locationId,opStock,stock,opStockA,stockA) values(@p0,1,0,5,0,5)", prodId);
+            scalar("insert into itemsBatchStock(batchId,batchNo,stockA,locationId,prodId,stock,opStock,opStockA,expiryDate,mrp,sp1) values(@p0,'B1',5,1,@p1,5,0,0,'2099-12-31',12,10)", batchId, prodId);
+            List<string> boxes = new List<string>();
+            string billNo = "";
+            withScreen("Billing [Retail Sales - GST Billing];RetailSales;3;normalSales", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
+                get<TextBox>(screen, "txtIc").Text = code + "1";
+                call(screen, "txtIc_KeyPress", get<TextBox>(screen, "txtIc"), new KeyPressEventArgs('\r'));
+                get<TextBox>(screen, "txtQy").Text = "2";
+                call(screen, "txtQy_KeyPress", get<TextBox>(screen, "txtQy"), new KeyPressEventArgs('\r'));
+                get<TextBox>(screen, "txtCurrency").Text = "20.00";
+                billNo = get<TextBox>(screen, "txtEntryNo").Text;
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            DateTime day = (DateTime)value("select salesDate from salesMaster where entryNo=@p0", billNo);
+            List<string> opened = new List<string>();
+            withScreen("Sales Report;SalesReport;3;menuNormalSales", opened, screen =>
+            {
+                get<DateTimePicker>(screen, "dtpFromDate").Value = day;
+                get<DateTimePicker>(screen, "dtpToDate").Value = day;
+                call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
+                DataGridView g1 = get<DataGridView>(screen, "g1");
+                DataGridViewRow bill = g1.Rows.Cast<DataGridViewRow>().Single(r => billNo.Equals(r.Cells[2].Value));
+                Assert.Equal("20.00", bill.Cells[10].Value);
+                opened.Clear();
+                get<CheckBox>(screen, "chkRefNo2BillPage").Checked = true;
+                g1.CurrentCell = bill.Cells[2];
+                call(screen, "g1_CellClick", g1, new DataGridViewCellEventArgs(2, bill.Index));
+            });
+            // the bill read, its date is checked against the login's financial year (2016-2017 here)
+            string year = CModule.isDateValid(day);
+            Assert.Equal(year == "Y" ? new[] { "TAX Billing [Retail Sales]" } : new[] { "TAX Billing [Retail Sales]", year }, opened);
+        }
+
+        /// <summary>
+        /// The date-wise tab's bulk removal, for a user holding the bulk-removal permission: a
+        /// reversed period lists nothing and leaves removal off; the day's two bills, once listed and
+        /// both confirmations answered, are gone with their lines and journal.
+        /// </summary>
+        [Fact]
+        public void BulkRemovalDeletesTheListedBillsAfterBothConfirmations()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            value("insert into userPermissions(userId,permissionId) select 1,permissionId from permissionss where permission='SALES/PURCHASE BULK REMOVAL' and permissionId not in(select permissionId from userPermissions where userId=1)");
+            DateTime day = new DateTime(2009, 1 + run % 12, 1 + run % 28);
+            int srcId = run * 10 + 510000;
+            for (int b = 0; b < 2; b++)
+            {
+                value("insert into salesSub(srcId,prodId,quantity,rate,discountRs,taxRs,taxRate,utt,account,locationId) values(@p0,1,1,50,0,0,0,'R',1,1)", srcId + b);
+                value("insert into salesMaster(srcId,accId,entryNo,cancel,salesdate,account,locationId,patientId,amount,wSale,dpNo,sa,ja) values(@p0,1,@p1,0,@p2,1,1,0,50,'N',@p0,1,1)", srcId + b, "BR" + run + b, day);
+                value("insert into journal(srcId,debitAccId,creditAccId,amount) values(@p0,1,2,50)", srcId + b);
+            }
+            List<string> boxes = new List<string>();
+            withScreen("Sales Report;SalesReport;3;menuNormalSales", boxes, screen =>
+            {
+                DataGridView g3 = get<DataGridView>(screen, "g3");
+                get<DateTimePicker>(screen, "dtpFromDate2").Value = day.AddDays(1);
+                get<DateTimePicker>(screen, "dtpToDate2").Value = day;
+                call(screen, "btnSearchDate_Click", get<Button>(screen, "btnSearchDate"));
+                Assert.Equal(1, g3.RowCount);
+                Assert.False(get<Button>(screen, "btnRemoveAll").Enabled);
+                get<DateTimePicker>(screen, "dtpFromDate2").Value = day;
+                call(screen, "btnSearchDate_Click", get<Button>(screen, "btnSearchDate"));
+                Assert.Equal(3, g3.RowCount);
+                Assert.True(get<Button>(screen, "btnRemoveAll").Enabled);
+                boxes.Clear();
+                call(screen, "btnRemove_Click", get<Button>(screen, "btnRemoveAll"));
+            });
+            Assert.Equal(new[] { "Delete Selected Sales Details?", "When Bill Removed" }, boxes.Take(2).Select(b => b.Substring(0, Math.Min(b.Length, b.StartsWith("When") ? 17 : 30))));
+            Assert.Contains("OK, Deleted [2 Entries..]", boxes);
+            Assert.Equal("0", scalar("select count(*) from salesMaster where srcId in(@p0,@p1)", srcId, srcId + 1));
+            Assert.Equal("0", scalar("select count(*) from salesSub where srcId in(@p0,@p1)", srcId, srcId + 1));
+            Assert.Equal("0", scalar("select count(*) from journal where srcId in(@p0,@p1)", srcId, srcId + 1));
+        }
+
+        /// <summary>
+        /// The cash book repair: a cash bill of 80 (received 80) left with no source and no journal is
+        /// listed date-wise and, both confirmations answered, gets its source ("Bill#:" and its
+        /// number) and its sale and receipt postings back.
+        /// </summary>
+        [Fact]
+        public void RecoveryRebuildsTheSourceAndJournalOfABillThatLacksThem()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            value("insert into userPermissions(userId,permissionId) select 1,permissionId from permissionss where permission='SALES/PURCHASE BULK REMOVAL' and permissionId not in(select permissionId from userPermissions where userId=1)");
+            DateTime day = new DateTime(2008, 1 + run % 12, 1 + run % 28);
+            int srcId = run * 10 + 520000;
+            for (int b = 0; b < 2; b++)
+                value("insert into salesMaster(srcId,accId,entryNo,cancel,salesdate,account,locationId,patientId,amount,discount,expenses,fittings,received,lmyUserId,lmyDateId,wSale,dpNo,sa,ja) values(@p0,1,@p1,0,@p2,1,1,0,80,0,0,0,80,1,1,'N',@p0,1,1)", srcId + b, "RC" + run + b, day);
+            List<string> boxes = new List<string>();
+            withScreen("Sales Report;SalesReport;3;menuNormalSales", boxes, screen =>
+            {
+                get<DateTimePicker>(screen, "dtpFromDate2").Value = day;
+                get<DateTimePicker>(screen, "dtpToDate2").Value = day;
+                call(screen, "btnSearchDate_Click", get<Button>(screen, "btnSearchDate"));
+                Assert.True(get<Button>(screen, "btnRecovery").Enabled);
+                call(screen, "btnRecovery_Click", get<Button>(screen, "btnRecovery"));
+            });
+            Assert.Contains(boxes, b => b.StartsWith("OK, 4 Recovered"));
+            Assert.Equal("Bill#:RC" + run + "0", scalar("select entryNo from sources where srcId=@p0", srcId));
+            string salesAccId = scalar("select entryValue from registryTable where fentry='salesAccId'");
+            Assert.Equal(new[] { "1;" + salesAccId + ";80", "1;1;80" },
+                new[] { 1, 5 }.Select(n => scalar("select convert(varchar,debitAccId)+';'+convert(varchar,creditAccId)+';'+convert(varchar,convert(int,amount)) from journal where srcId=@p0 and slNo=@p1", srcId, n)));
+        }
     }
 }

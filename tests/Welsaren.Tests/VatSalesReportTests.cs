@@ -170,5 +170,51 @@ namespace Welsaren.Tests
                 Assert.All(g1.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow), r => Assert.Equal("", (r.Cells[1].Value ?? "").ToString()));
             });
         }
+
+        /// <summary>
+        /// A sales return of a month of 2015 (2 x 100 at 5%, tax 10; no return screen is in the build, so
+        /// it is put in as its save would leave it) is listed in the sales return register with its
+        /// totals, the caption naming the return and the PDF and Excel files written; a reversed
+        /// period lists no return.
+        /// </summary>
+        [Fact]
+        public void TheSalesReturnRegisterShowsTheMonthsReturns()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string code = "Z" + (run % 100).ToString("00");
+            scalar("insert into commodities(commodity,code,inventory) values(@p0,@p1,'Y')", "RETURN TEST " + run, code);
+            string cyId = scalar("select cyId from commodities where code=@p0", code);
+            scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p1,0)", int.Parse(cyId), "RETURNED " + run);
+            string igId = scalar("select igId from itemsGroup where igCode=@p0", "RETURNED " + run);
+            int prodId = run * 10 + 600000, srcId = run * 10 + 600000;
+            scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,1,@p1,@p2,1,1,5,6)", prodId, "RETURNED " + run, int.Parse(igId));
+            DateTime day = new DateTime(2015, 1 + run % 12, 9);
+            scalar("insert into salesReturnMaster(srcId,accId,entryNo,cancel,returnDate,account,locationId,patientId,amount,wSale) values(@p0,1,@p1,0,@p2,1,1,0,210,'N')", srcId, "RX" + run, day);
+            scalar("insert into salesReturnSub(srcId,prodId,quantity,rate,discountRs,taxRs,taxRate,utt,account,locationId) values(@p0,@p1,2,100,0,10,5,'R',1,1)", srcId, prodId);
+            datesAllowed();
+            DateTime began = DateTime.Now.AddSeconds(-2);
+            List<string> boxes = new List<string>();
+            withScreen("Sales Return Register[Bill Wise];VatSalesReport;3;salereturn", boxes, screen =>
+            {
+                DataGridView g1 = get<DataGridView>(screen, "g1");
+                get<DateTimePicker>(screen, "dtpFrom").Value = day.AddDays(2);
+                get<DateTimePicker>(screen, "dtpTo").Value = day.AddDays(-2);
+                call(screen, "btnSalesSearch_Click", get<Button>(screen, "btnSalesSearch"));
+                Assert.DoesNotContain(g1.Rows.Cast<DataGridViewRow>(), r => ("RX" + run).Equals(r.Cells[1].Value));
+                get<DateTimePicker>(screen, "dtpFrom").Value = day.AddDays(-2);
+                get<DateTimePicker>(screen, "dtpTo").Value = day.AddDays(2);
+                call(screen, "btnSalesSearch_Click", get<Button>(screen, "btnSalesSearch"));
+                Assert.Equal("5% Sale", g1.Columns[6].HeaderText);
+                Assert.Equal(new[] { "RX" + run, "200.00", "10.00" }, new[] { 1, 6, 7 }.Select(c => g1.Rows[0].Cells[c].Value.ToString()));
+                DataGridViewRow total = g1.Rows[g1.RowCount - 2];
+                Assert.Equal("GRAND TOTAL", total.Cells[3].Value.ToString());
+                Assert.Contains("210.00", total.Cells.Cast<DataGridViewCell>().Select(c => (c.Value ?? "").ToString()));
+                Assert.Contains("SALES RETURN REPORT", get<TextBox>(screen, "txtCaption").Text);
+                call(screen, "btnPrint_Click", get<Button>(screen, "btnPdf"));
+                call(screen, "btnExporttoExcel_Click", get<Button>(screen, "btnExcel"));
+            });
+            Assert.True(File.GetLastWriteTime("/tmp/Sales Tax Report.xls") > began, string.Join("|", boxes));
+            Assert.True(File.GetLastWriteTime("/tmp/Sales Tax Report.pdf") > began, string.Join("|", boxes));
+        }
     }
 }
