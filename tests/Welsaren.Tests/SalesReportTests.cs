@@ -39,6 +39,23 @@ namespace Welsaren.Tests
             return rows;
         }
 
+        /// <summary>A product of its own group (code = the group code and 1), 5 in stock, sold at 10 retail and 9 wholesale, tax 0.</summary>
+        static string product(string prefix, int k)
+        {
+            string code = prefix + new string(run.ToString().Select(c => (char)('A' + c - '0')).ToArray());
+            int prodId = 950000 + run * 2 + k, batchId = 40000 + run * 2 + k;
+            string cyId = scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,@p1,0,'Y','N'); select max(cyId) from commodities", "REGISTER " + code, (k == 0 ? "Q" : "J") + code.Substring(3));
+            scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p2,0)", int.Parse(cyId), "REGISTER " + code, code);
+            int igId = int.Parse(scalar("select igId from itemsGroup where igCode=@p0", code));
+            int scheduleId = int.Parse(scalar("insert into schedules(scheduleWithEntryNo,salesTax,schedule) values(@p0,0,@p0); select max(scheduleId) from schedules", "GST " + code));
+            scalar("insert into schedulesWef(igId,scheduleId,wef) values(@p0,@p1,'2000-01-01')", igId, scheduleId);
+            scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1,sp2,mwp) values(@p0,1,@p1,@p2,1,1,8,9,9,9)", prodId, "ITEM " + code, igId);
+            scalar("insert into itemsSub(prodId,unitId,mrp,sp1,sp2,sp3,partNo) values(@p0,1,12,10,10,10,'NA')", prodId);
+            scalar("insert into itemsStock(prodId,locationId,opStock,stock,opStockA,stockA) values(@p0,1,0,5,0,5)", prodId);
+            scalar("insert into itemsBatchStock(batchId,batchNo,stockA,locationId,prodId,stock,opStock,opStockA,expiryDate,mrp,sp1) values(@p0,'B1',5,1,@p1,5,0,0,'2099-12-31',12,10)", batchId, prodId);
+            return code + "1";
+        }
+
         [Fact]
         public void TheRegisterListsThePeriodsBillsWithTheirTotal()
         {
@@ -69,23 +86,13 @@ namespace Welsaren.Tests
         public void ABillSavedInBillingIsListedAndOpensFromTheRegister()
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
-            string code = "SQ" + new string(run.ToString().Select(c => (char)('A' + c - '0')).ToArray());
-            int prodId = 950000 + run, batchId = 40000 + run;
-            string cyId = scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,@p1,0,'Y','N'); select max(cyId) from commodities", "REGISTER " + code, "Q" + code.Substring(3));
-            scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p2,0)", int.Parse(cyId), "REGISTER " + code, code);
-            int igId = int.Parse(scalar("select igId from itemsGroup where igCode=@p0", code));
-            int scheduleId = int.Parse(scalar("insert into schedules(scheduleWithEntryNo,salesTax,schedule) values(@p0,0,@p0); select max(scheduleId) from schedules", "GST " + code));
-            scalar("insert into schedulesWef(igId,scheduleId,wef) values(@p0,@p1,'2000-01-01')", igId, scheduleId);
-            scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1,sp2,mwp) values(@p0,1,@p1,@p2,1,1,8,9,9,9)", prodId, "ITEM " + code, igId);
-            scalar("insert into itemsSub(prodId,unitId,mrp,sp1,sp2,sp3,partNo) values(@p0,1,12,10,10,10,'NA')", prodId);
-            scalar("insert into itemsStock(prodId,locationId,opStock,stock,opStockA,stockA) values(@p0,1,0,5,0,5)", prodId);
-            scalar("insert into itemsBatchStock(batchId,batchNo,stockA,locationId,prodId,stock,opStock,opStockA,expiryDate,mrp,sp1) values(@p0,'B1',5,1,@p1,5,0,0,'2099-12-31',12,10)", batchId, prodId);
+            string code = product("SQ", 0);
             List<string> boxes = new List<string>();
             string billNo = "";
             withScreen("Billing [Retail Sales - GST Billing];RetailSales;3;normalSales", boxes, screen =>
             {
                 get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
-                get<TextBox>(screen, "txtIc").Text = code + "1";
+                get<TextBox>(screen, "txtIc").Text = code;
                 call(screen, "txtIc_KeyPress", get<TextBox>(screen, "txtIc"), new KeyPressEventArgs('\r'));
                 get<TextBox>(screen, "txtQy").Text = "2";
                 call(screen, "txtQy_KeyPress", get<TextBox>(screen, "txtQy"), new KeyPressEventArgs('\r'));
