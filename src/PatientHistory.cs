@@ -181,8 +181,7 @@ namespace Welsaren
                         return;
                     }
                     // These two parameters are shared by every history procedure below, which only
-                    // swap CommandText. Each of them must therefore accept exactly @pPatientId and
-                    // @pFromDate.
+                    // swap CommandText. The service and lab procedures also take @pDc.
                     cmdR.Parameters.Clear();
                     cmdR.Parameters.Add("@pPatientId", SqlDbType.Int).Value = patientId;
                     cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.ToLongDateString();
@@ -211,6 +210,7 @@ namespace Welsaren
                     fillGrid(rdr);
                     rdr.Close();
 
+                    cmdR.Parameters.Add("@pDc", SqlDbType.TinyInt).Value = fmtStr == "{0:0.00}" ? 2 : 3;
                     cmdR.CommandText = "select_PatientServiceRegisterHistory_patientId";
                     rdr = cmdR.ExecuteReader();
                     fillGrid(rdr);
@@ -375,6 +375,7 @@ namespace Welsaren
                         cmdR.CommandText = "get_ServiceDetails_PatientId_ServiceId";
                         cmdR.Parameters.Clear();
                         cmdR.Parameters.Add("@pSrId", SqlDbType.SmallInt).Value = int.Parse(g1.CurrentRow.Cells[1].Value.ToString());
+                        cmdR.Parameters.Add("@pDc", SqlDbType.TinyInt).Value = fmtStr == "{0:0.00}" ? 2 : 3;
                     }
 
                     if (g1.CurrentRow.Cells[2].Value.ToString() == "smId")

@@ -14,6 +14,7 @@ INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Services','Other Tests',11859,'Other Tests;CheckUp;40;InternalOthers',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Services','Check-up Register',11860,'Check-up Register;CheckupSearches;40;menu',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Patients','Consultation Register',11861,'Consultation Register;ConsultationSearch;47;menu',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Patients','Patient History Details',11862,'Patient History Details;PatientHistory;40;menu',0,0)
 GO
 -- The patient numbers of location 1 (the next is OP-101), the lab bill numbers, and what the
 -- patient search reads at Load: the state caption, its saved options (OP; category, case, IP

@@ -1,0 +1,5 @@
+CREATE PROCEDURE select_service_details_on_srId(@pSrId SMALLINT)
+                                        AS SELECT s.serviceGroup,sr.entryNo,sr.serviceId,s.serviceName
+                                        FROM serviceRegister sr LEFT JOIN services s ON sr.serviceId=s.serviceId
+                                        WHERE sr.srId=@pSrId
+GO

@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static Welsaren.Tests.Screens;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// A patient's course (PatientHistory) opened from its menu row: the rows of the patient's lab
+    /// bill and check-up, their details, and each row opening its source screen; an unknown number
+    /// refused.
+    /// </summary>
+    [Collection("Start")]
+    public class PatientHistoryTests
+    {
+        const string row = "Patient History Details;PatientHistory;40;menu";
+        StartFixture start;
+
+        public PatientHistoryTests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        /// <summary>The modal screen that the row's icon opens, with the entry number it loaded.</summary>
+        static string opened(Form f, DataGridView g1, int r)
+        {
+            string found = null;
+            g1.CurrentCell = g1.Rows[r].Cells[3];
+            Timer look = new Timer { Interval = 20 };
+            look.Tick += (s, e) =>
+            {
+                Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.Modal && o.Controls.Find("txtEntryNo", true).Length > 0);
+                if (d != null && found == null) found = d.GetType().Name + " " + d.Controls.Find("txtEntryNo", true)[0].Text;
+            };
+            look.Start();
+            try { call(f, "linkLabel1_Click", g1); }
+            finally { look.Stop(); look.Dispose(); }
+            return found;
+        }
+
+        [Fact]
+        public void ALabBillAndACheckUpShowInTheCourseAndOpenTheirScreens()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("MEERA " + DateTime.Now.Ticks, boxes);
+            string id = scalar("select patientId from patients where patientNo=@p0", no);
+            string code = LabMasterTests.tests()[0];
+            string bill = "H" + (DateTime.Now.Ticks % 100000);
+            scalar("insert into labMaster(entryNo,patientId,doctorId,remarks,patientType,sampleDate,resultDate,bookingDate,feeStatus) values(@p0,@p1,0,'FASTING','O',getdate(),getdate(),getdate(),0)", bill, id);
+            string labId = scalar("select labId from labMaster where entryNo=@p0", bill);
+            scalar("insert into labSub(labId,amount,labTestId,result,slNo) select @p0,100,labTestId,'13.2',1 from labTests where testCode=@p1", labId, code);
+            scalar("insert into demandRegister(refId,patientId,typeId,demandDate,Amount,Discount,cAmount,particulars) values(@p0,@p1,3,getdate(),100,0,0,'LAB')", labId, id);
+            scalar("update labMaster set drId=(select max(drId) from demandRegister where refId=@p0 and typeId=3) where labId=@p0", labId);
+            string service = "ECG " + (DateTime.Now.Ticks % 100000);
+            scalar("insert into services(serviceName,groupId,amount,bhId,entryValue,serviceGroup,typeId) values(@p0,0,0,0,'E100','OTHER TESTS',0)", service);
+            scalar("insert into demandRegister(refId,patientId,typeId,demandDate,Amount,Discount,cAmount,particulars) values(0,@p0,4,getdate(),250,0,0,'ECG')", id);
+            scalar("insert into serviceRegister(doctorId,patientId,entryNo,patientType,serviceId,srDate,advice,drId) select 0,@p0,'E101','O',serviceId,getdate(),'REST',(select max(drId) from demandRegister where patientId=@p0) from services where serviceName=@p1", id, service);
+            withScreen(row, boxes, f =>
+            {
+                get<TextBox>(f, "txtPatientNo").Text = no;
+                call(f, "btnSearchPatientNo_Click", get<Button>(f, "btnSearchPatientNo"));
+                DataGridView g1 = get<DataGridView>(f, "g1");
+                List<DataGridViewRow> rows = g1.Rows.Cast<DataGridViewRow>().Where(r => r.Cells[2].Value != null).ToList();
+                DataGridViewRow lab = rows.Single(r => r.Cells[2].Value.ToString() == "labId");
+                DataGridViewRow srv = rows.Single(r => r.Cells[2].Value.ToString() == "srId");
+                Assert.Contains("Bill No: " + bill, lab.Cells[4].Value.ToString());
+                Assert.Contains("Amount: 100.00", lab.Cells[4].Value.ToString());
+                Assert.StartsWith(service + ", Adviced by: SELF Bill No:E101", srv.Cells[4].Value.ToString());
+
+                g1.CurrentCell = lab.Cells[3];
+                call(f, "g1_CellClick", g1, new DataGridViewCellEventArgs(3, lab.Index));
+                DataGridView g2 = get<DataGridView>(f, "g2");
+                Assert.Equal("13.2", g2.Rows[0].Cells["Result"].Value.ToString());
+
+                Assert.Equal("LabMaster " + bill, opened(f, g1, lab.Index));
+                Assert.StartsWith("CheckUp", opened(f, g1, srv.Index));
+            });
+        }
+
+        [Fact]
+        public void AnUnknownNumberLeavesTheCourseEmpty()
+        {
+            Assert.Equal("Y", start.startResult);
+            withScreen(row, new List<string>(), f =>
+            {
+                get<TextBox>(f, "txtPatientNo").Text = "NO-SUCH-1";
+                call(f, "btnSearchPatientNo_Click", get<Button>(f, "btnSearchPatientNo"));
+                Assert.Equal("Invalid Patient No..", ((MainForm)f.MdiParent).statusStrip.Items[4].Text);
+                Assert.Equal(1, get<DataGridView>(f, "g1").RowCount);
+            });
+        }
+    }
+}
