@@ -1,5 +1,6 @@
 CREATE TABLE roomVisits(
 	doctorId int,
 	ipId int,
-	rvId int)
+	rvId int,
+	visitDate smalldatetime)
 GO

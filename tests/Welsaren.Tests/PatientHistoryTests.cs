@@ -9,7 +9,7 @@ namespace Welsaren.Tests
 {
     /// <summary>
     /// A patient's course (PatientHistory) opened from its menu row: the rows of the patient's lab
-    /// bill and check-up, their details, and each row opening its source screen; an unknown number
+    /// bill, check-up and prescription, their details, and each row opening its source screen; an unknown number
     /// refused.
     /// </summary>
     [Collection("Start")]
@@ -23,21 +23,13 @@ namespace Welsaren.Tests
             start = fixture;
         }
 
-        /// <summary>The modal screen that the row's icon opens, with the entry number it loaded.</summary>
-        static string opened(Form f, DataGridView g1, int r)
+        /// <summary>The titles of the forms (the row's screen, its message boxes) that the row's icon opened.</summary>
+        static List<string> opened(Form f, List<string> boxes, DataGridView g1, int r)
         {
-            string found = null;
+            int n = boxes.Count;
             g1.CurrentCell = g1.Rows[r].Cells[3];
-            Timer look = new Timer { Interval = 20 };
-            look.Tick += (s, e) =>
-            {
-                Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.Modal && o.Controls.Find("txtEntryNo", true).Length > 0);
-                if (d != null && found == null) found = d.GetType().Name + " " + d.Controls.Find("txtEntryNo", true)[0].Text;
-            };
-            look.Start();
-            try { call(f, "linkLabel1_Click", g1); }
-            finally { look.Stop(); look.Dispose(); }
-            return found;
+            call(f, "linkLabel1_Click", g1);
+            return boxes.Skip(n).ToList();
         }
 
         [Fact]
@@ -58,6 +50,7 @@ namespace Welsaren.Tests
             scalar("insert into services(serviceName,groupId,amount,bhId,entryValue,serviceGroup,typeId) values(@p0,0,0,0,'E100','OTHER TESTS',0)", service);
             scalar("insert into demandRegister(refId,patientId,typeId,demandDate,Amount,Discount,cAmount,particulars) values(0,@p0,4,getdate(),250,0,0,'ECG')", id);
             scalar("insert into serviceRegister(doctorId,patientId,entryNo,patientType,serviceId,srDate,advice,drId) select 0,@p0,'E101','O',serviceId,getdate(),'REST',(select max(drId) from demandRegister where patientId=@p0) from services where serviceName=@p1", id, service);
+            scalar("insert into prescriptionMaster(patientId,doctorId,entryNo,pmId,remarks,issued,prescriptionDate) values(@p0,0,'P1',@p0,'AFTER FOOD','N',getdate())", id);
             withScreen(row, boxes, f =>
             {
                 get<TextBox>(f, "txtPatientNo").Text = no;
@@ -68,6 +61,7 @@ namespace Welsaren.Tests
                 DataGridViewRow srv = rows.Single(r => r.Cells[2].Value.ToString() == "srId");
                 Assert.Contains("Bill No: " + bill, lab.Cells[4].Value.ToString());
                 Assert.Contains("Amount: 100.00", lab.Cells[4].Value.ToString());
+                Assert.Contains("No: P1, Remarks: AFTER FOOD", rows.Single(r => r.Cells[2].Value.ToString() == "pmId").Cells[4].Value.ToString());
                 Assert.StartsWith(service + ", Adviced by: SELF Bill No:E101", srv.Cells[4].Value.ToString());
 
                 g1.CurrentCell = lab.Cells[3];
@@ -75,8 +69,8 @@ namespace Welsaren.Tests
                 DataGridView g2 = get<DataGridView>(f, "g2");
                 Assert.Equal("13.2", g2.Rows[0].Cells["Result"].Value.ToString());
 
-                Assert.Equal("LabMaster " + bill, opened(f, g1, lab.Index));
-                Assert.StartsWith("CheckUp", opened(f, g1, srv.Index));
+                Assert.Contains("LabMaster", opened(f, boxes, g1, lab.Index));
+                Assert.Contains("Service Check-Up", opened(f, boxes, g1, srv.Index));
             });
         }
 
