@@ -12,5 +12,6 @@ CREATE TABLE collectionRegister(
 	lmyDateId int,
 	paymentModeId SMALLINT,
 	remarks VARCHAR(200),
-	typeId smallint)
+	typeId smallint,
+	transactionNo varchar(50))
 GO
