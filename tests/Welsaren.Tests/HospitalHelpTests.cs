@@ -13,7 +13,8 @@ namespace Welsaren.Tests
     /// as on duty for a date and lists them ticked again, and refuses a save with none ticked; the
     /// bill and receipt numbers save a series' next number typed in the grid and refuse an empty one;
     /// a new room is added with its beds in a new block and listed, and added again refused; so is
-    /// a service name.
+    /// a service name. A patient found by number is given a policy card, listed; an unknown number
+    /// is refused.
     /// </summary>
     [Collection("Start")]
     public class HospitalHelpTests
@@ -123,6 +124,33 @@ namespace Welsaren.Tests
                 get<TextBox>(screen, "txtServiceName").Text = name;
                 call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
                 Assert.Equal("Duplicate Service Name", boxes.Last());
+            });
+        }
+
+        [Fact]
+        public void PatientIsGivenAPolicyCardAndAnUnknownOneRefused()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            value("insert into sponserCompanies(companyName) values(@p0)", "CARE HEALTH " + run);
+            value("insert into cards(fCard) values(@p0)", "GOLD " + run);
+            object pmId = value("insert into policyMaster(companyId,cardId,calcId,fromDate,toDate,serviceOnly) select (select companyId from sponserCompanies where companyName=@p0)," +
+                "(select cardId from cards where fCard=@p1),1,@p2,@p3,'N'; select max(pmId) from policyMaster", "CARE HEALTH " + run, "GOLD " + run, new DateTime(2026, 1, 1), new DateTime(2027, 12, 31));
+            value("insert into patients(patientNo,patient,sex,statusId) values(@p0,@p1,'M',14)", "HC" + run, "RAVI " + run);
+            List<string> boxes = new List<string>();
+            withScreen("Patient Coverage;InsPatientCoverage;33;menu", boxes, screen =>
+            {
+                get<TextBox>(screen, "txtPatientNo").Text = "HX" + run;
+                call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
+                Assert.Equal("Patient Not Found..", boxes.Last());
+
+                get<TextBox>(screen, "txtPatientNo").Text = "HC" + run;
+                call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
+                get<ComboBox>(screen, "cmbPolicy").SelectedValue = Convert.ToInt32(pmId);
+                get<TextBox>(screen, "txtCardNo").Text = "G-" + run;
+                call(screen, "btnOk_Click", get<Button>(screen, "btnOk"));
+                Assert.Equal("OK..", boxes.Last());
+                Assert.Equal(pmId.ToString(), scalar("select v.pmId from coverages v join patients p on v.patientId=p.patientId where p.patientNo=@p0 and v.cardNo=@p1", "HC" + run, "G-" + run));
+                Assert.Contains(get<DataGridView>(screen, "g1").Rows.Cast<DataGridViewRow>(), r => r.Cells[2].Value.ToString() == "GOLD " + run);
             });
         }
     }
