@@ -14,7 +14,7 @@ namespace Welsaren.Tests
     /// bill and receipt numbers save a series' next number typed in the grid and refuse an empty one;
     /// a new room is added with its beds in a new block and listed, and added again refused; so is
     /// a service name. A patient found by number is given a policy card, listed; an unknown number
-    /// is refused.
+    /// is refused. A new employee is saved with his designation, and his number used again refused.
     /// </summary>
     [Collection("Start")]
     public class HospitalHelpTests
@@ -133,7 +133,7 @@ namespace Welsaren.Tests
             Assert.True(start.startResult.Equals("Y"), start.startResult);
             value("insert into sponserCompanies(companyName) values(@p0)", "CARE HEALTH " + run);
             value("insert into cards(fCard) values(@p0)", "GOLD " + run);
-            object pmId = value("insert into policyMaster(companyId,cardId,calcId,fromDate,toDate,serviceOnly) select (select companyId from sponserCompanies where companyName=@p0)," +
+            object pmId = value("insert into policyMaster(companyId,cardId,calcId,fromDate,toDate,serviceOnly) select (select insId from sponserCompanies where companyName=@p0)," +
                 "(select cardId from cards where fCard=@p1),1,@p2,@p3,'N'; select max(pmId) from policyMaster", "CARE HEALTH " + run, "GOLD " + run, new DateTime(2026, 1, 1), new DateTime(2027, 12, 31));
             value("insert into patients(patientNo,patient,sex,statusId) values(@p0,@p1,'M',14)", "HC" + run, "RAVI " + run);
             List<string> boxes = new List<string>();
@@ -151,6 +151,28 @@ namespace Welsaren.Tests
                 Assert.Equal("OK..", boxes.Last());
                 Assert.Equal(pmId.ToString(), scalar("select v.pmId from coverages v join patients p on v.patientId=p.patientId where p.patientNo=@p0 and v.cardNo=@p1", "HC" + run, "G-" + run));
                 Assert.Contains(get<DataGridView>(screen, "g1").Rows.Cast<DataGridViewRow>(), r => r.Cells[2].Value.ToString() == "GOLD " + run);
+            });
+        }
+
+        [Fact]
+        public void EmployeeIsSavedAndHisNumberUsedAgainRefused()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            value("insert into designations(designation,acronym) values(@p0,'NH')", "NURSE H" + run);
+            List<string> boxes = new List<string>();
+            withScreen("Employee Master;EmployeeMaster;24;normal", boxes, screen =>
+            {
+                get<TextBox>(screen, "txtEmployeeNo").Text = "E" + run;
+                get<TextBox>(screen, "txtEmployee").Text = "LATHA " + run;
+                get<ComboBox>(screen, "cmbDesignation").SelectedItem = "NURSE H" + run;
+                call(screen, "btnOk_Click", get<Button>(screen, "btnOk"));
+                Assert.Equal("OK..", boxes.Last());
+                Assert.Equal("NURSE H" + run, scalar("select d.designation from employees e join designations d on e.designationId=d.designationId where e.employeeNo=@p0 and e.employee=@p1", "E" + run, "LATHA " + run));
+
+                get<TextBox>(screen, "txtEmployeeNo").Text = "E" + run;
+                get<TextBox>(screen, "txtEmployee").Text = "MEERA " + run;
+                call(screen, "btnOk_Click", get<Button>(screen, "btnOk"));
+                Assert.Equal("Duplicate Employee No", boxes.Last());
             });
         }
     }
