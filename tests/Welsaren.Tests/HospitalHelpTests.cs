@@ -145,7 +145,8 @@ namespace Welsaren.Tests
 
                 get<TextBox>(screen, "txtPatientNo").Text = "HC" + run;
                 call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
-                get<ComboBox>(screen, "cmbPolicy").SelectedValue = Convert.ToInt32(pmId);
+                ComboBox cmbPolicy = get<ComboBox>(screen, "cmbPolicy");
+                cmbPolicy.SelectedIndex = cmbPolicy.FindStringExact("CARE HEALTH " + run + " - GOLD " + run);
                 get<TextBox>(screen, "txtCardNo").Text = "G-" + run;
                 call(screen, "btnOk_Click", get<Button>(screen, "btnOk"));
                 Assert.Equal("OK..", boxes.Last());
