@@ -45,7 +45,7 @@ GO
 -- the bill and receipt numbers (MasterEntryNos) under USERS (37), the permission its help link checks;
 -- new rooms (RoomManagement) under In Patient, CONSULATATION DETAILS (47) as its neighbours; the
 -- service names (ServiceNames) and the patients' insurance coverage (InsPatientCoverage) under 33 as
--- the service request's and insurance rows; new employees (EmployeeMaster, Tag "normal" as its help
+-- the service request's and insurance rows, and so the utilization report (InsPatientSearch); new employees (EmployeeMaster, Tag "normal" as its help
 -- link sets it) under EMPLOYEES (24).
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('BACK UP','About',11702,'About [Copyright & Distributor Co];AboutBox1;1;about',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Payroll','Employee Duty Register',11703,'Employee Duty Register;DutyRegisterBulk;24;menu',0,0)
@@ -53,5 +53,6 @@ INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','New Room',11705,'Room Management;RoomManagement;47;menu',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Service','Service Names',11706,'Service Names;ServiceNames;33;menu',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Insurance','Patient Coverage',11707,'Patient Coverage;InsPatientCoverage;33;menu',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Insurance','Utilization Reports',11709,'Utilization Reports;InsPatientSearch;33;menu',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Payroll','Employee Master',11708,'Employee Master;EmployeeMaster;24;normal',0,0)
 GO

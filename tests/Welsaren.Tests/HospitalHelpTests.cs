@@ -14,7 +14,8 @@ namespace Welsaren.Tests
     /// bill and receipt numbers save a series' next number typed in the grid and refuse an empty one;
     /// a new room is added with its beds in a new block and listed, and added again refused; so is
     /// a service name. A patient found by number is given a policy card, listed; an unknown number
-    /// is refused. A new employee is saved with his designation, and his number used again refused.
+    /// is refused; a charge billed on the card (add_edit_delete_demandRegister) is in his utilization
+    /// report. A new employee is saved with his designation, and his number used again refused.
     /// </summary>
     [Collection("Start")]
     public class HospitalHelpTests
@@ -152,6 +153,14 @@ namespace Welsaren.Tests
                 Assert.Equal("OK..", boxes.Last());
                 Assert.Equal(pmId.ToString(), scalar("select v.pmId from coverages v join patients p on v.patientId=p.patientId where p.patientNo=@p0 and v.cardNo=@p1", "HC" + run, "G-" + run));
                 Assert.Contains(get<DataGridView>(screen, "g1").Rows.Cast<DataGridViewRow>(), r => r.Cells[2].Value.ToString() == "GOLD " + run);
+            });
+            value("declare @id int; select @id=patientId from patients where patientNo=@p0; exec add_edit_delete_demandRegister @pPatientId=@id,@pDemandDate=@p1,@pAmount=800," +
+                "@pParticulars='MRI SCAN',@pCamount=600,@pCardNo=@p2,@pTypeId=10", "HC" + run, DateTime.Today, "G-" + run);
+            withScreen("Utilization Reports;InsPatientSearch;33;menu", boxes, screen =>
+            {
+                get<TextBox>(screen, "txtPatientNo").Text = "HC" + run;
+                call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
+                Assert.Equal("Total: 800.00  Covered: 600.00", get<Label>(screen, "lblTotal").Text);
             });
         }
 
