@@ -585,6 +585,7 @@ namespace Welsaren
             this.btnReturnAdd.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnReturnAdd.TabIndex = 891;
             this.tabTop.Controls.Add(this.btnReturnAdd, 1, 8);
+            this.btnReturnAdd.Click += new System.EventHandler(this.btnReturnAdd_Click);
             // btnReturnRemove
             this.btnReturnRemove.Name = "btnReturnRemove";
             this.btnReturnRemove.Size = new System.Drawing.Size(90, 22);

@@ -32,3 +32,7 @@ SET IDENTITY_INSERT paymentModes ON
 INSERT INTO paymentModes(paymentModeId,paymentMode) VALUES(1,'CASH')
 INSERT INTO paymentModes(paymentModeId,paymentMode) VALUES(2,'CHEQUE')
 SET IDENTITY_INSERT paymentModes OFF
+-- The returns pages: the credit-note series that Sales_Load numbers a return from, and the
+-- account a return debits (salesReturnAccId; here the sales account, which the return reverses).
+INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('creditNoteNo','700000',1,'CREDIT NOTE NO')
+INSERT INTO registryTable VALUES('salesReturnAccId','2')

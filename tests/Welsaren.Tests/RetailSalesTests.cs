@@ -11,7 +11,7 @@ namespace Welsaren.Tests
     /// <summary>
     /// The billing screen (RetailSales), opened from its menu rows: a cash bill of three products
     /// saved with its stock and journal, opened again by its number and printed as PDF and DOS
-    /// text; an estimate and the bill made from it; a wholesale bill; and the bill without items
+    /// text; an estimate and the bill made from it; a wholesale bill; a return; and the bill without items
     /// that the screen refuses.
     /// </summary>
     [Collection("Start")]
@@ -177,6 +177,26 @@ namespace Welsaren.Tests
             Assert.True(boxes.Any(b => b.Contains("Saved")), string.Join(" | ", boxes));
             Assert.Equal("Y", scalar("select wSale from salesMaster where entryNo=@p0", billNo));
             Assert.Equal("7", stockOf(code));
+        }
+
+        /// <summary>A return (credit note) from its menu row puts the stock back and debits the sales returns account.</summary>
+        [Fact]
+        public void AReturnRaisesStockAndPostsTheJournal()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string code = product('F', 10, 0), returnNo = "";
+            withScreen("Sales Returns;RetailSales;3;normalReturnsSales", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
+                enter(screen, code, "2");
+                returnNo = get<TextBox>(screen, "txtRetEntryNo").Text;
+                call(screen, "btnReturnAdd_Click", get<Button>(screen, "btnReturnAdd"));
+            });
+            Assert.True(boxes.Any(b => b.Contains("Saved")), string.Join(" | ", boxes));
+            string srcId = scalar("select srcId from salesReturnMaster where entryNo=@p0", returnNo);
+            Assert.Equal("12", stockOf(code));
+            Assert.Equal("20", scalar("select sum(amount) from journal where srcId=@p0 and debitAccId=2 and creditAccId=1", srcId));
         }
 
         [Fact]
