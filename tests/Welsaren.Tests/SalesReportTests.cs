@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -189,6 +190,67 @@ namespace Welsaren.Tests
             string salesAccId = scalar("select entryValue from registryTable where fentry='salesAccId'");
             Assert.Equal(new[] { "1;" + salesAccId + ";80", "1;1;80" },
                 new[] { 1, 5 }.Select(n => scalar("select convert(varchar,debitAccId)+';'+convert(varchar,creditAccId)+';'+convert(varchar,convert(int,amount)) from journal where srcId=@p0 and slNo=@p1", srcId, n)));
+        }
+    
+        /// <summary>
+        /// The estimate register (estimates, quotations, orders and delivery notes run the same
+        /// search with their own account): the period's two estimates with their net amounts and
+        /// total, not the bill of that day, and its PDF and Excel written to the printing folder.
+        /// </summary>
+        [Fact]
+        public void TheEstimateRegisterListsThePeriodsEstimatesAndWritesItsFiles()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            value("insert into userPermissions(userId,permissionId) select 1,permissionId from permissionss where permission='Change Date in Sales Report' and permissionId not in(select permissionId from userPermissions where userId=1)");
+            DateTime day = new DateTime(2007, 1 + run % 12, 5);
+            int srcId = run * 10 + 530000;
+            for (int b = 0; b < 3; b++)
+                value("insert into salesMaster(srcId,accId,entryNo,cancel,salesdate,account,locationId,patientId,amount,discount,expenses,fittings,rounded,received,lmyUserId,wSale,orderNo) values(@p0,1,@p1,0,@p2,@p3,1,0,@p4,0,5,0,0,0,1,'N','NA')",
+                    srcId + b, "ES" + run + b, day, b < 2 ? 0 : 1, 100 * (b + 1));
+            List<string> boxes = new List<string>(), rows = new List<string>(), totals = new List<string>();
+            DateTime began = DateTime.Now.AddSeconds(-2);
+            withScreen("Estimate Report;SalesReport;3;menuSalesEstimate", boxes, screen =>
+            {
+                get<DateTimePicker>(screen, "dtpFromDate").Value = day;
+                get<DateTimePicker>(screen, "dtpToDate").Value = day;
+                call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
+                Assert.Equal("Estimate Report", get<TabPage>(screen, "tabPage1").Text);
+                foreach (DataGridViewRow r in get<DataGridView>(screen, "g1").Rows)
+                    if (!r.IsNewRow) rows.Add(string.Join(";", r.Cells[2].Value, r.Cells[10].Value));
+                totals.AddRange(get<DataGridView>(screen, "g12").Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+                call(screen, "btnPdfMain_Click", get<Button>(screen, "btnPdfMain"));
+                call(screen, "btnExporttoExcel_Click", get<Button>(screen, "btnExcelMain"));
+            });
+            Assert.Equal(new[] { "ES" + run + "0;105.00", "ES" + run + "1;205.00" }, rows.Where(r => r.StartsWith("ES" + run)));
+            Assert.Contains("310.00", totals);
+            Assert.True(File.GetLastWriteTime("/tmp/SalesReport.pdf") > began, string.Join("|", boxes));
+            Assert.True(File.GetLastWriteTime("/tmp/Sales_Report.xls") > began, string.Join("|", boxes));
+        }
+
+        /// <summary>
+        /// The delivery return register runs the returns search: the period's return with its net
+        /// amount (amount less discount plus expenses) and the totals row.
+        /// </summary>
+        [Fact]
+        public void TheReturnRegisterListsThePeriodsReturnsWithTheirTotal()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            value("insert into userPermissions(userId,permissionId) select 1,permissionId from permissionss where permission='Change Date in Sales Report' and permissionId not in(select permissionId from userPermissions where userId=1)");
+            DateTime day = new DateTime(2006, 1 + run % 12, 9);
+            for (int b = 0; b < 2; b++)
+                value("insert into salesReturnMaster(srcId,accId,entryNo,cancel,returnDate,account,locationId,patientId,amount,discount,expenses,rounded,lmyUserId,wSale) values(@p0,1,@p1,0,@p2,1,1,0,@p3,@p4,2,0,1,'N')",
+                    run * 10 + b + 540000, "RT" + run + b, day.AddDays(b * 3), 60 + b, b == 0 ? 10 : 0);
+            List<string> rows = new List<string>();
+            withScreen("Delivery Return Report;SalesReport;3;menuReturnsDelivery", new List<string>(), screen =>
+            {
+                Assert.True(get<Button>(screen, "btnSearchReturn").Visible);
+                get<DateTimePicker>(screen, "dtpFromDate").Value = day;
+                get<DateTimePicker>(screen, "dtpToDate").Value = day.AddDays(1);
+                call(screen, "btnSearchReturn_Click", get<Button>(screen, "btnSearchReturn"));
+                foreach (DataGridViewRow r in get<DataGridView>(screen, "g1").Rows)
+                    if (!r.IsNewRow) rows.Add(string.Join(";", r.Cells[2].Value, r.Cells[4].Value, r.Cells[10].Value));
+            });
+            Assert.Equal(new[] { "RT" + run + "0;Cash;52.00" }, rows.Where(r => r.StartsWith("RT" + run)));
         }
     }
 }

@@ -45,12 +45,12 @@ namespace Welsaren.Tests
             {
                 scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p2,0)", int.Parse(cyId), "GROUP " + code + (k == 0 ? "A" : "B"), code + k);
                 string igId = scalar("select igId from itemsGroup where igCode=@p0", code + k);
-                prod[k] = run * 10 + k + (tag == "V" ? 800000 : 400000);
+                prod[k] = run * 10 + k + (tag == "V" ? 800000 : tag == "H" ? 400000 : 100000);
                 scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,1,@p1,@p2,1,1,5,6)", prod[k], "TAXED " + code + (k == 0 ? "A" : "B"), int.Parse(igId));
             }
             for (int b = 0; b < 2; b++)
             {
-                int srcId = run * 10 + b + (tag == "V" ? 800000 : 400000);
+                int srcId = run * 10 + b + (tag == "V" ? 800000 : tag == "H" ? 400000 : 100000);
                 scalar("insert into salesMaster(srcId,accId,entryNo,cancel,salesdate,account,locationId,patientId,amount,wSale,dpNo) values(@p0,1,@p1,0,@p2,1,1,0,@p3,'N',@p0)",
                     srcId, tag + "X" + run + b, day.AddDays(b * 10), b == 0 ? 269 : 105);
                 scalar("insert into salesSub(srcId,prodId,quantity,rate,discountRs,taxRs,taxRate,utt,account,locationId) values(@p0,@p1,@p2,100,0,@p3,5,'R',1,1)",
@@ -215,6 +215,166 @@ namespace Welsaren.Tests
             });
             Assert.True(File.GetLastWriteTime("/tmp/Sales Tax Report.xls") > began, string.Join("|", boxes));
             Assert.True(File.GetLastWriteTime("/tmp/Sales Tax Report.pdf") > began, string.Join("|", boxes));
+        }
+
+        /// <summary>
+        /// The purchase return register runs the purchase search on the returns: a supplier's return
+        /// of a day of 2013 (10 x 20 at 12%, tax 24; put in as the return's save leaves it) is listed
+        /// with its rate columns and grand total, and the PDF and Excel files are written.
+        /// </summary>
+        [Fact]
+        public void ThePurchaseReturnRegisterShowsTheSuppliersReturnAndWritesItsFiles()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string supplier = "RETURNS TO " + run;
+            value("insert into accounts(account,catId) values(@p0,1)", supplier);
+            value("insert into customers(customer,accId,csb,custNo,localStNo,placeId) select account,accId,'S',@p1,'32AC',0 from accounts where account=@p0", supplier, "R" + run);
+            string accId = scalar("select accId from customers where customer=@p0", supplier);
+            string igId = scalar("select min(igId) from itemsGroup");
+            int srcId = run * 10 + 700009, prodId = run * 10 + 700008;
+            value("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,@p0,@p1,@p2,1,1,5,6)", prodId, "RETURNED " + run + "Y", int.Parse(igId));
+            DateTime day = new DateTime(2013, 1 + run % 12, 7);
+            value("insert into purReturnMaster(accId,srcId,entryNo,account,locationId,amount,returnDate,interState,ast,taxesAsSum,tcs) values(@p0,@p1,@p2,1,1,224,@p3,'0','0',0,0)",
+                int.Parse(accId), srcId, "PR" + run, day);
+            value("insert into purReturnSub(srcId,prodId,quantity,discountRs,rate,taxRs,taxRate,locationId,account) values(@p0,@p1,10,0,20,24,12,1,1)", srcId, prodId);
+            datesAllowed();
+            DateTime began = DateTime.Now.AddSeconds(-2);
+            List<string> boxes = new List<string>();
+            withScreen("Purchases Returns Register;VatSalesReport;2;purreturn", boxes, screen =>
+            {
+                get<DateTimePicker>(screen, "dtpFrom").Value = day;
+                get<DateTimePicker>(screen, "dtpTo").Value = day;
+                call(screen, "btnPurchaseSearch_Click", get<Button>(screen, "btnPurchaseSearch"));
+                DataGridView g1 = get<DataGridView>(screen, "g1");
+                Assert.Equal("12% Purch", g1.Columns[6].HeaderText);
+                Assert.StartsWith(supplier + " [", g1.Rows[0].Cells[3].Value.ToString());
+                Assert.Equal(new[] { "PR" + run, "200.00", "24.00", "224.00" }, new[] { 1, 6, 7, 10 }.Select(c => g1.Rows[0].Cells[c].Value.ToString()));
+                Assert.Equal("GRAND TOTAL", g1.Rows[1].Cells[3].Value.ToString());
+                Assert.Equal("224.00", g1.Rows[1].Cells[10].Value.ToString());
+                call(screen, "btnPrint_Click", get<Button>(screen, "btnPdf"));
+                call(screen, "btnExporttoExcel_Click", get<Button>(screen, "btnExcel"));
+            });
+            Assert.True(File.GetLastWriteTime("/tmp/Purchases Tax Report.xls") > began, string.Join("|", boxes));
+            Assert.True(File.GetLastWriteTime("/tmp/Purchases Tax Report.pdf") > began, string.Join("|", boxes));
+        }
+
+        /// <summary>
+        /// The cess tab lists each bill's lines taxed above the rate given, by rate: a bill of 1 x 100
+        /// at 12% (tax 12, cess 1.50) of a day of 2010 shows its invoice value, taxable value, half
+        /// the tax and its cess, with the same grand total, and the PDF and Excel files are written.
+        /// </summary>
+        [Fact]
+        public void TheCessTabListsTheBillsTaxedAboveTheRateWithTheirCess()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string code = "C" + run;
+            scalar("insert into commodities(commodity,code,inventory) values(@p0,@p1,'Y')", "CESS TEST " + code, "Y" + (run % 100).ToString("00"));
+            string cyId = scalar("select cyId from commodities where commodity=@p0", "CESS TEST " + code);
+            scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p1,0)", int.Parse(cyId), "CESSED " + code);
+            string igId = scalar("select igId from itemsGroup where igCode=@p0", "CESSED " + code);
+            int srcId = run * 10 + 300000;
+            scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,1,@p1,@p2,1,1,5,6)", srcId, "CESSED " + code, int.Parse(igId));
+            DateTime day = new DateTime(2010, 1 + run % 12, 11);
+            scalar("insert into salesMaster(srcId,accId,entryNo,cancel,salesdate,account,locationId,patientId,amount,rounded,wSale,dpNo) values(@p0,1,@p1,0,@p2,1,1,0,112,0,'N',@p0)", srcId, "CS" + run, day);
+            scalar("insert into salesSub(srcId,prodId,quantity,rate,discountRs,taxRs,taxRate,cessRs,utt,account,locationId) values(@p0,@p0,1,100,0,12,12,1.5,'R',1,1)", srcId);
+            datesAllowed();
+            DateTime began = DateTime.Now.AddSeconds(-2);
+            List<string> boxes = new List<string>(), rows = new List<string>();
+            withScreen("Sales Tax Register;VatSalesReport;3;sale", boxes, screen =>
+            {
+                get<TabControl>(screen, "tabControl1").SelectedTab = get<TabPage>(screen, "tabPage5");
+                get<DateTimePicker>(screen, "dtpFrom5").Value = day;
+                get<DateTimePicker>(screen, "dtpTo5").Value = day;
+                get<TextBox>(screen, "txtGstRate5").Text = "5";
+                call(screen, "btnSalesSearch5_Click", get<Button>(screen, "btnSalesSearch5"));
+                foreach (DataGridViewRow r in get<DataGridView>(screen, "g5").Rows)
+                    rows.Add(string.Join(";", new[] { 1, 3, 5, 8, 9, 10 }.Select(c => r.Cells[c].Value)));
+                call(screen, "btnPdf5_Click", get<Button>(screen, "btnPdf5"));
+                call(screen, "btnExcel5_Click", get<Button>(screen, "btnExcel5"));
+            });
+            Assert.Equal(new[] { "CS" + run + ";Cash;112.00;100.00;6.00;1.50", ";GRAND TOTAL;112.00;100.00;6.00;1.50" }, rows.Take(2));
+            Assert.True(File.GetLastWriteTime("/tmp/Sales Cess Report.pdf") > began, string.Join("|", boxes));
+            Assert.True(File.GetLastWriteTime("/tmp/Sales Cess Report.xls") > began, string.Join("|", boxes));
+        }
+
+        /// <summary>The report opened with a display setting of the registry set for it, then put back.</summary>
+        static void withSetting(string key, string setting, Action job)
+        {
+            string was = scalar("select entryValue from registryTable where fentry=@p0", key);
+            if (was == null || was == "") value("insert into registryTable(fentry,entryValue) values(@p0,@p1)", key, setting);
+            else value("update registryTable set entryValue=@p1 where fentry=@p0", key, setting);
+            try { job(); }
+            finally
+            {
+                if (was == null || was == "") value("delete from registryTable where fentry=@p0", key);
+                else value("update registryTable set entryValue=@p1 where fentry=@p0", key, was);
+            }
+        }
+
+        /// <summary>
+        /// With the work invoice page on (beside the other tabs), the work invoice tab lists the
+        /// invoice of a customer's work order raised on a day of 2004 (work 300, tax 54) with its
+        /// total, and writes its PDF and Excel files.
+        /// </summary>
+        [Fact]
+        public void TheWorkInvoiceTabListsThePeriodsInvoicesAndWritesItsFiles()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string party = "WORK CLIENT " + run;
+            value("insert into accounts(account,catId) values(@p0,1)", party);
+            value("insert into customers(customer,accId,csb,custNo,localStNo,placeId) select account,accId,'C',@p1,'NA',0 from accounts where account=@p0", party, "W" + run);
+            string accId = scalar("select accId from customers where customer=@p0", party);
+            int srcId = run * 10 + 200000;
+            DateTime day = new DateTime(2004, 1 + run % 12, 13);
+            value("insert into workOrders(srcId,entryNo,partyId,fdate,statusId) values(@p0,@p1,@p2,@p3,0)", srcId, "WO" + run, int.Parse(accId), day);
+            value("insert into woInvoiceMaster(srcId,entryNo,fdate,amount,taxRate,taxRs,statusId,woSrcId) values(@p0,@p1,@p2,300,18,54,0,@p0)", srcId, "WI" + run, day);
+            datesAllowed();
+            DateTime began = DateTime.Now.AddSeconds(-2);
+            List<string> boxes = new List<string>(), rows = new List<string>();
+            withSetting("svcTaxReportPage", "2", () => withScreen("Sales Tax Register;VatSalesReport;3;sale", boxes, screen =>
+            {
+                get<TabControl>(screen, "tabControl1").SelectedTab = get<TabPage>(screen, "tabPage7");
+                get<DateTimePicker>(screen, "dtpFrom6").Value = day;
+                get<DateTimePicker>(screen, "dtpTo6").Value = day;
+                call(screen, "btnSearch6_Click", get<Button>(screen, "btnSearch6"));
+                foreach (DataGridViewRow r in get<DataGridView>(screen, "g6").Rows)
+                    if (!r.IsNewRow) rows.Add(string.Join(";", r.Cells.Cast<DataGridViewCell>().Skip(1).Select(c => c.Value)));
+                call(screen, "btnPdf6_Click", get<Button>(screen, "btnPdf6"));
+                call(screen, "btnExcel6_Click", get<Button>(screen, "btnExcel6"));
+            }));
+            Assert.Equal(new[] { "WI" + run + ";" + day.ToString("dd/MM/yyyy") + ";" + party + ";300.00;54.00;354.00", ";;T O T A L [" + DbModule.gCurrency + "];300.00;54.00;354.00" }, rows);
+            Assert.True(File.GetLastWriteTime("/tmp/WorkInvoice Report.pdf") > began, string.Join("|", boxes));
+            Assert.True(File.GetLastWriteTime("/tmp/WorkInvoice Report.xls") > began, string.Join("|", boxes));
+        }
+
+        /// <summary>
+        /// With the summary setting on, only the rate summary tab is left: the sales of a month of
+        /// 2003 (two bills, 300 at 5% with tax 15 and 50 at 18% with tax 9) summed by rate, the tax
+        /// halved into its two shares, with the grand total; its Excel file is written.
+        /// </summary>
+        [Fact]
+        public void TheRateSummarySumsTheMonthsSalesByRate()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            DateTime day = new DateTime(2003, 2 + run % 9, 3);
+            twoBills(day, "S");
+            datesAllowed();
+            DateTime began = DateTime.Now.AddSeconds(-2);
+            List<string> boxes = new List<string>(), rows = new List<string>();
+            withSetting("summaryTaxReport", "1", () => withScreen("Sales Tax Register;VatSalesReport;3;sale", boxes, screen =>
+            {
+                Assert.Equal(new[] { "Rate Summary" }, get<TabControl>(screen, "tabControl1").TabPages.Cast<TabPage>().Select(t => t.Text).Where(t => t != "Comparative Study"));
+                get<DateTimePicker>(screen, "dtpFrom7").Value = day.AddDays(-2);
+                get<DateTimePicker>(screen, "dtpTo7").Value = day.AddDays(20);
+                call(screen, "btnSaleSearch7_Click", get<Button>(screen, "btnSaleSearch7"));
+                foreach (DataGridViewRow r in get<DataGridView>(screen, "g7").Rows)
+                    rows.Add(string.Join(";", new[] { 1, 2, 3, 4, 5, 6, 7 }.Select(c => r.Cells[c].Value)));
+                call(screen, "btnExcel7_Click", get<Button>(screen, "btnExcel7"));
+            }));
+            Assert.Contains("Tax % of Sale;5.00;300.00;7.50;7.50;15.00;315.00", rows);
+            Assert.Contains("Tax % of Sale;18;50.00;4.50;4.50;9.00;59.00", rows);
+            Assert.Contains("GRAND TOTAL;;350.00;12.00;12.00;24.00;374.00", rows);
+            Assert.True(File.GetLastWriteTime("/tmp/Sales Tax Report.xls") > began, string.Join("|", boxes));
         }
     }
 }
