@@ -205,8 +205,11 @@ namespace Welsaren.Tests
             DateTime day = new DateTime(2007, 1 + run % 12, 5);
             int srcId = run * 10 + 530000;
             for (int b = 0; b < 3; b++)
+            {
+                value("insert into salesSub(srcId,prodId,quantity,rate,discountRs,taxRs,taxRate,utt,account,locationId) values(@p0,1,1,@p1,0,0,0,'R',@p2,1)", srcId + b, 100 * (b + 1), b < 2 ? 0 : 1);
                 value("insert into salesMaster(srcId,accId,entryNo,cancel,salesdate,account,locationId,patientId,amount,discount,expenses,fittings,rounded,received,lmyUserId,wSale,orderNo) values(@p0,1,@p1,0,@p2,@p3,1,0,@p4,0,5,0,0,0,1,'N','NA')",
                     srcId + b, "ES" + run + b, day, b < 2 ? 0 : 1, 100 * (b + 1));
+            }
             List<string> boxes = new List<string>(), rows = new List<string>(), totals = new List<string>();
             DateTime began = DateTime.Now.AddSeconds(-2);
             withScreen("Estimate Report;SalesReport;3;menuSalesEstimate", boxes, screen =>

@@ -273,7 +273,7 @@ namespace Welsaren.Tests
             scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p1,0)", int.Parse(cyId), "CESSED " + code);
             string igId = scalar("select igId from itemsGroup where igCode=@p0", "CESSED " + code);
             int srcId = run * 10 + 300000;
-            scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,1,@p1,@p2,1,1,5,6)", srcId, "CESSED " + code, int.Parse(igId));
+            scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,1,@p1,@p2,1,1,5,6)", srcId, "CESSED " + code + "X", int.Parse(igId));
             DateTime day = new DateTime(2010, 1 + run % 12, 11);
             scalar("insert into salesMaster(srcId,accId,entryNo,cancel,salesdate,account,locationId,patientId,amount,rounded,wSale,dpNo) values(@p0,1,@p1,0,@p2,1,1,0,112,0,'N',@p0)", srcId, "CS" + run, day);
             scalar("insert into salesSub(srcId,prodId,quantity,rate,discountRs,taxRs,taxRate,cessRs,utt,account,locationId) values(@p0,@p0,1,100,0,12,12,1.5,'R',1,1)", srcId);
