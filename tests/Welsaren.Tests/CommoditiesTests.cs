@@ -47,10 +47,10 @@ namespace Welsaren.Tests
             string tab = "TB" + run.Substring(0, 1), syr = "SY" + run.Substring(0, 1);
             withScreen(boxes, screen =>
             {
-                add(screen, tab, "TABLETS " + run);
-                add(screen, syr, "SYRUPS " + run);
-                string tabId = scalar("select cyId from commodities where commodity=@p0", "TABLETS " + run);
-                string syrId = scalar("select cyId from commodities where commodity=@p0", "SYRUPS " + run);
+                add(screen, tab, "LOTIONS " + run);
+                add(screen, syr, "POWDERS " + run);
+                string tabId = scalar("select cyId from commodities where commodity=@p0", "LOTIONS " + run);
+                string syrId = scalar("select cyId from commodities where commodity=@p0", "POWDERS " + run);
                 Assert.NotNull(tabId);
                 Assert.NotNull(syrId);
 
@@ -67,7 +67,7 @@ namespace Welsaren.Tests
                 call(screen, "btnRemove_Click", get<Button>(screen, "btnRemove"));
                 Assert.Equal("0", scalar("select count(*) from commodities where cyId=@p0", syrId));
             });
-            Assert.Contains("SYRUPS " + run + " Removed..", boxes);
+            Assert.Contains("POWDERS " + run + " Removed..", boxes);
         }
 
         [Fact]
@@ -77,10 +77,10 @@ namespace Welsaren.Tests
             List<string> boxes = new List<string>();
             withScreen(boxes, screen =>
             {
-                add(screen, "CP" + run.Substring(0, 1), "CAPSULES " + run);
-                add(screen, "CQ" + run.Substring(0, 1), "CAPSULES " + run);
+                add(screen, "CP" + run.Substring(0, 1), "SACHETS " + run);
+                add(screen, "CQ" + run.Substring(0, 1), "SACHETS " + run);
             });
-            Assert.Equal("1", scalar("select count(*) from commodities where commodity=@p0", "CAPSULES " + run));
+            Assert.Equal("1", scalar("select count(*) from commodities where commodity=@p0", "SACHETS " + run));
             Assert.Contains("Category Name/Code Already Exists..", boxes);
         }
     }

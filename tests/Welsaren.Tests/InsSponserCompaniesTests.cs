@@ -47,7 +47,7 @@ namespace Welsaren.Tests
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
             List<string> boxes = new List<string>();
-            string first = "STAR HEALTH " + run, second = "UNITED INSURANCE " + run, renamed = "STAR HEALTH AND ALLIED " + run;
+            string first = "RELIANCE GENERAL " + run, second = "ROYAL SUNDARAM " + run, renamed = "RELIANCE GENERAL AND ALLIED " + run;
             withScreen(boxes, screen =>
             {
                 add(screen, first);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
@@ -82,6 +83,21 @@ namespace Welsaren.Tests
         }
 
         /// <summary>
+        /// Waits (handling the window's messages) until the screen's BackgroundWorkers are idle and
+        /// have reported back, so that none of its work runs on the shared connection, or shows a
+        /// box, in the next test.
+        /// </summary>
+        public static void finishWork(Form screen)
+        {
+            List<BackgroundWorker> workers = screen.GetType().GetFields(members)
+                .Where(f => typeof(BackgroundWorker).IsAssignableFrom(f.FieldType))
+                .Select(f => (BackgroundWorker)f.GetValue(screen)).Where(w => w != null).ToList();
+            DateTime until = DateTime.Now.AddSeconds(120);
+            while (workers.Any(w => w.IsBusy) && DateTime.Now < until) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            for (int i = 0; i < 5; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+        }
+
+        /// <summary>
         /// Opens the menu row ("Caption;Class;permission;mode") in a shown main window as the menu
         /// does, runs the job with the screen, its message boxes answered Yes and their texts added
         /// to boxes, and closes it.
@@ -96,6 +112,7 @@ namespace Welsaren.Tests
                     Form screen = main.openForm(menuRow);
                     Assert.NotNull(screen);
                     job(screen);
+                    finishWork(screen);
                     screen.Close();
                 }
             }, DialogResult.Yes);

@@ -45,12 +45,12 @@ namespace Welsaren.Tests
             {
                 scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p2,0)", int.Parse(cyId), "GROUP " + code + (k == 0 ? "A" : "B"), code + k);
                 string igId = scalar("select igId from itemsGroup where igCode=@p0", code + k);
-                prod[k] = run * 10 + k + (tag == "V" ? 800000 : tag == "H" ? 400000 : 100000);
+                prod[k] = run * 10 + k + (tag == "V" ? 1100000 : tag == "H" ? 400000 : 100000);
                 scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,1,@p1,@p2,1,1,5,6)", prod[k], "TAXED " + code + (k == 0 ? "A" : "B"), int.Parse(igId));
             }
             for (int b = 0; b < 2; b++)
             {
-                int srcId = run * 10 + b + (tag == "V" ? 800000 : tag == "H" ? 400000 : 100000);
+                int srcId = run * 10 + b + (tag == "V" ? 1100000 : tag == "H" ? 400000 : 100000);
                 scalar("insert into salesMaster(srcId,accId,entryNo,cancel,salesdate,account,locationId,patientId,amount,wSale,dpNo) values(@p0,1,@p1,0,@p2,1,1,0,@p3,'N',@p0)",
                     srcId, tag + "X" + run + b, day.AddDays(b * 10), b == 0 ? 269 : 105);
                 scalar("insert into salesSub(srcId,prodId,quantity,rate,discountRs,taxRs,taxRate,utt,account,locationId) values(@p0,@p1,@p2,100,0,@p3,5,'R',1,1)",
@@ -115,7 +115,8 @@ namespace Welsaren.Tests
                 get<DateTimePicker>(screen, "dtpTo4").Value = day.AddDays(20);
                 Button search = get<Button>(screen, "btnSalesSearch4");
                 call(screen, "btnSalesSearch4_Click", search);
-                for (int i = 0; i < 300 && !search.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
+                // the completion enables the button before it fills the grid: wait for the worker to have reported back
+                finishWork(screen);
                 foreach (DataGridViewRow r in get<DataGridView>(screen, "g4").Rows)
                     rows.Add(string.Join(";", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value)));
             });
@@ -128,12 +129,12 @@ namespace Welsaren.Tests
         public void ThePurchaseRegisterShowsTheSuppliersBillByRate()
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
-            string supplier = "SUPPLIER " + run;
+            string supplier = "TAX SUPPLIER " + run;
             value("insert into accounts(account,catId) values(@p0,1)", supplier);
             value("insert into customers(customer,accId,csb,custNo,localStNo,placeId) select account,accId,'S',@p1,'32AB',0 from accounts where account=@p0", supplier, "S" + run);
             string accId = scalar("select accId from customers where customer=@p0", supplier);
             string igId = scalar("select min(igId) from itemsGroup");
-            int srcId = run * 10 + 800009, prodId = run * 10 + 800008;
+            int srcId = run * 10 + 1100009, prodId = run * 10 + 1100008;
             value("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,@p0,@p1,@p2,1,1,5,6)", prodId, "BOUGHT " + run + "X", int.Parse(igId));
             DateTime day = new DateTime(2014, 1 + run % 12, 5);
             value("insert into purchaseMaster(accId,srcId,entryNo,account,locationId,amount,purchaseDate,interState,ast,taxesAsSum,tcs) values(@p0,@p1,@p2,1,1,224,@p3,'0',0,0,0)",
@@ -187,7 +188,8 @@ namespace Welsaren.Tests
             scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p1,0)", int.Parse(cyId), "RETURNED " + run);
             string igId = scalar("select igId from itemsGroup where igCode=@p0", "RETURNED " + run);
             int prodId = run * 10 + 600000, srcId = run * 10 + 600000;
-            scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,1,@p1,@p2,1,1,5,6)", prodId, "RETURNED " + run, int.Parse(igId));
+            // an item named with a trailing 1 is a starred item (registry starItemsNo2TaxReport = 1) that the registers leave out
+            scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,1,@p1,@p2,1,1,5,6)", prodId, "RETURNED " + run + "X", int.Parse(igId));
             DateTime day = new DateTime(2015, 1 + run % 12, 9);
             scalar("insert into salesReturnMaster(srcId,accId,entryNo,cancel,returnDate,account,locationId,patientId,amount,wSale) values(@p0,1,@p1,0,@p2,1,1,0,210,'N')", srcId, "RX" + run, day);
             scalar("insert into salesReturnSub(srcId,prodId,quantity,rate,discountRs,taxRs,taxRate,utt,account,locationId) values(@p0,@p1,2,100,0,10,5,'R',1,1)", srcId, prodId);
