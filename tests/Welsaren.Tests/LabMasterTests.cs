@@ -23,13 +23,16 @@ namespace Welsaren.Tests
             start = fixture;
         }
 
-        /// <summary>Two lab tests with their OP and IP fees; returns their codes.</summary>
+        /// <summary>
+        /// Two lab tests with their OP and IP fees; returns their codes, of five characters, since
+        /// the code box finds a test by the first five characters of what is typed.
+        /// </summary>
         public static string[] tests()
         {
-            string t = (DateTime.Now.Ticks % 100000).ToString();
-            scalar("insert into labTests(testCode,unitId,testName,ipFee,opFee,normalValue,normalValueC,normalValueF,normalValueM,sampleId) values(@p0,0,@p1,120,100,'12-16','11-14','12-15','13-17',0)", "HB" + t, "HAEMOGLOBIN " + t);
-            scalar("insert into labTests(testCode,unitId,testName,ipFee,opFee,normalValue,normalValueC,normalValueF,normalValueM,sampleId) values(@p0,0,@p1,90,80,'70-140','70-140','70-140','70-140',0)", "RBS" + t, "BLOOD SUGAR " + t);
-            return new[] { "HB" + t, "RBS" + t };
+            string t = (DateTime.Now.Ticks / 10000 % 10000).ToString("0000");
+            scalar("insert into labTests(testCode,unitId,testName,ipFee,opFee,normalValue,normalValueC,normalValueF,normalValueM,sampleId) values(@p0,0,@p1,120,100,'12-16','11-14','12-15','13-17',0)", "H" + t, "HAEMOGLOBIN " + t);
+            scalar("insert into labTests(testCode,unitId,testName,ipFee,opFee,normalValue,normalValueC,normalValueF,normalValueM,sampleId) values(@p0,0,@p1,90,80,'70-140','70-140','70-140','70-140',0)", "R" + t, "BLOOD SUGAR " + t);
+            return new[] { "H" + t, "R" + t };
         }
 
         /// <summary>The patient's number typed and searched, as the screen's search button does.</summary>
