@@ -136,7 +136,7 @@ namespace Welsaren.Tests
                 scalar("insert into designations(designation,acronym) values('DOCTOR','DR')");
             scalar("insert into employees(employee,employeeNo,designationId) select @p0,@p1,designationId from designations where designation='DOCTOR'", doctor, codes[0]);
             scalar("insert into serviceRequest(patientId,doctorId,fdate,remarks,request1,request2,typeId,emergenci,extraId,proposedDate) select p.patientId,e.employeeId,@p2,'FASTING','HAEMOGLOBIN ' + @p3,'NA',1,'N',0,@p2 from patients p,employees e where p.patientNo=@p0 and e.employee=@p1",
-                no, doctor, CModule.systemDate.Date, codes[0].Substring(2));
+                no, doctor, CModule.systemDate.Date, codes[0].Substring(1));
             withScreen("Lab Billing;LabMaster;40;Internal", boxes, f =>
             {
                 DataGridView g2 = get<DataGridView>(f, "g2");

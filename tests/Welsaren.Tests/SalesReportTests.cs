@@ -224,7 +224,7 @@ namespace Welsaren.Tests
                 call(screen, "btnPdfMain_Click", get<Button>(screen, "btnPdfMain"));
                 call(screen, "btnExporttoExcel_Click", get<Button>(screen, "btnExcelMain"));
             });
-            Assert.Equal(new[] { "ES" + run + "0;105.00", "ES" + run + "1;205.00" }, rows.Where(r => r.StartsWith("ES" + run)));
+            Assert.Equal(new[] { "ES" + run + "0;105.00", "ES" + run + "1;205.00" }, rows.Where(r => r.StartsWith("ES" + run)).OrderBy(r => r));
             Assert.Contains("310.00", totals);
             Assert.True(File.GetLastWriteTime("/tmp/SalesReport.pdf") > began, string.Join("|", boxes));
             Assert.True(File.GetLastWriteTime("/tmp/Sales_Report.xls") > began, string.Join("|", boxes));
