@@ -69,8 +69,10 @@ namespace Welsaren.Tests
                 DataGridView g2 = get<DataGridView>(f, "g2");
                 Assert.Equal("13.2", g2.Rows[0].Cells["Result"].Value.ToString());
 
-                Assert.Contains("LabMaster", opened(f, boxes, g1, lab.Index));
+                // the check-up first: the lab screen, closed by the box closer while its Load reads,
+                // can leave a reader open on the shared connection for the next click
                 Assert.Contains("Service Check-Up", opened(f, boxes, g1, srv.Index));
+                Assert.Contains("LabMaster", opened(f, boxes, g1, lab.Index));
             });
         }
 
