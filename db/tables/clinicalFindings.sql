@@ -1,3 +1,5 @@
 CREATE TABLE clinicalFindings(
-	patientId int)
+	patientId int,
+	consultId int,
+	findings varchar(500))
 GO

@@ -1,3 +1,4 @@
 CREATE TABLE patientHistory(
-	patientId int)
+	patientId int,
+	history varchar(500))
 GO

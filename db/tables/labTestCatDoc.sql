@@ -1,0 +1,5 @@
+CREATE TABLE labTestCatDoc(
+	labTestId int,
+	catDocId int,
+	ftype char(1))
+GO
