@@ -17,7 +17,7 @@ using System.Windows.Forms;
 
 namespace Welsaren
 {
-    public partial class Consultation2 : Form
+    public partial class Consultation : Form
     {   
         /// <summary>
         /// Each stage below sits in its own try with an empty catch, so an exception skips only the

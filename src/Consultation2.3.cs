@@ -1,17 +1,15 @@
 using System;
 using System.Windows.Forms ;
 using System.Drawing ;
-using Welsaren.DG;
 using System.Data ;
 using System.Data.SqlClient ;
 using System.IO;
 using System.Globalization;
-using DbLibrary;
 
 
 namespace Welsaren 
 {
-    public partial class Consultation2 : Form
+    public partial class Consultation : Form
     {
         #region Other Methods
 

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.Drawing;
 namespace Welsaren
 {
-    public partial class Consultation2 : Form
+    public partial class Consultation : Form
     {
         /// <summary>
         /// Refills the sub-service list for the service combo that raised the event, or for all

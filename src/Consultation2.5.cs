@@ -12,7 +12,7 @@ using System.Collections.Generic;
 
 namespace Welsaren
 {
-    public partial class Consultation2 : Form
+    public partial class Consultation : Form
     {
         //LOAD Image
         void loadImageList(string patientId)

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace Welsaren
 {
-    public partial class Consultation2 : Form
+    public partial class Consultation : Form
     {
         private void g71_CellClick(object sender, DataGridViewCellEventArgs e)
         {

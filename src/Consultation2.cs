@@ -12,15 +12,13 @@ using System.Management;
 using Microsoft.Win32;
 
 using iTextSharp.text;
-using iTextSharp.text.pdf.parser;
 
-using WebCam_Capture;
 using ExcelLibrary.SpreadSheet;
 
 #endregion Using Directives
 
 namespace Welsaren {
-	public partial class Consultation2 : System.Windows.Forms.Form {
+	public partial class Consultation : System.Windows.Forms.Form {
 		/// <summary>
 		/// Each collection exists from construction, so assigning one as an
 		/// AutoCompleteCustomSource never hands a control null. Items added later show up in that
@@ -548,7 +546,7 @@ namespace Welsaren {
 		private DataGridView g72;
 		private LinkLabel linkLabel2;
 
-		public Consultation2(){
+		public Consultation(){
 
 			InitializeComponent();
 			// DoubleBuffered buffers only the form's own surface, not its child controls. That is
