@@ -1,5 +1,5 @@
 -- The doctor's entries of a consultation (complaint, diagnosis, remarks, weight, temperature),
--- which mark it consulted.
+-- which mark it consulted at the time of the save when it has no time yet.
 CREATE PROCEDURE update_consultRegister_on_consultId(@pConsultId int,@pComplaint varchar(100),@pDiagnos varchar(100),@pRemarks varchar(100),@pWeight float,@pTempr float) AS
-UPDATE consultRegister SET Complaint=@pComplaint,Diagnos=@pDiagnos,Remarks=@pRemarks,Weight=@pWeight,tempr=@pTempr,consulted='Y' WHERE consultId=@pConsultId
+UPDATE consultRegister SET Complaint=@pComplaint,Diagnos=@pDiagnos,Remarks=@pRemarks,Weight=@pWeight,tempr=@pTempr,consulted='Y',dutyTime=ISNULL(dutyTime,CONVERT(varchar(8),GETDATE(),108)) WHERE consultId=@pConsultId
 GO
