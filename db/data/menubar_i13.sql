@@ -50,3 +50,10 @@ INSERT INTO registryTable(fentry,entryValue) VALUES('col4WidthSvc','150')
 INSERT INTO registryTable(fentry,entryValue) VALUES('showCustomerLogo','0')
 INSERT INTO registryTable(fentry,entryValue) VALUES('serviceReportCaption','REPORT')
 GO
+-- The doctor's consultation screen (Consultation): the consulting room and its bulk entry, the two
+-- Tags its Load tells from the others (they keep the doctor's H flag); its service request page
+-- shows only when showServiceRequestInConsulting is not 0.
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Patients','Consulting Room',11863,'Consulting Room;Consultation;40;doctorConsult',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Patients','Consulting Room - Bulk Entry',11864,'Consulting Room - Bulk Entry;Consultation;40;bulkConsult',0,0)
+INSERT INTO registryTable(fentry,entryValue) VALUES('showServiceRequestInConsulting','1')
+GO

@@ -1,7 +1,8 @@
 -- A patient by number (pIsPatientNo Y) or phone for an OP booking with a doctor on a date:
 -- the name (', IP' for an in-patient), age, type, weight and temperature, the last duty date
--- before it whose fee was paid (2010-01-01 for none) and the visits since then.
-CREATE PROCEDURE get_patient_details_on_patientNo_or_phoneNo_for_booking_bulk(@pEntryNo varchar(25),@pIsPatientNo char(1),@pCategoryId smallint,@pDutyDate smalldatetime,@pDoctorId smallint) AS
+-- before it whose fee was paid (2010-01-01 for none) and the visits since then. The
+-- consultation and service request screens name the patient by number and give no category.
+CREATE PROCEDURE get_patient_details_on_patientNo_or_phoneNo_for_booking_bulk(@pEntryNo varchar(25),@pIsPatientNo char(1)='Y',@pCategoryId smallint=0,@pDutyDate smalldatetime,@pDoctorId smallint) AS
 DECLARE @pPatientId int,@pLast smalldatetime
 IF @pIsPatientNo='Y' SET @pPatientId=(SELECT MAX(patientId) FROM patients WHERE patientNo=@pEntryNo)
 ELSE SET @pPatientId=(SELECT MAX(patientId) FROM patients WHERE mobileNo=@pEntryNo OR phoneNo=@pEntryNo)

@@ -1,3 +1,4 @@
+-- dutyTime is the consultation's time as text ('09:30:00'), as its readers take its first five characters.
 CREATE TABLE consultRegister(
 	consultId int IDENTITY(1,1),
 	doctorId smallint,
@@ -9,7 +10,7 @@ CREATE TABLE consultRegister(
 	Weight float,
 	consulted varchar(100),
 	tockenId INT,
-	dutyTime float,
+	dutyTime varchar(8),
 	lmyDateId int,
 	lmyUserId smallINT,
 	patientType CHAR(1),

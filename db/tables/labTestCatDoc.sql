@@ -1,5 +1,6 @@
 CREATE TABLE labTestCatDoc(
 	labTestId int,
 	catDocId int,
-	ftype char(1))
+	ftype char(1),
+	slNo smallint)
 GO

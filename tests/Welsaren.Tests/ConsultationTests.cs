@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static Welsaren.Tests.Screens;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// The doctor's consultation screen (Consultation). From its menu row (the consulting room) a
+    /// registered patient's previous consultations are listed, one of them reviewed and the list
+    /// narrowed to a doctor. Opened for a patient as a doctor's patient list opens it (Tag
+    /// "inner:patientNo:doctorId:name:department:consultId:visitDate:...:mode", which no screen of
+    /// the program builds yet), a referral to a doctor charges his fee on a first visit and none on
+    /// a revisit within his terms, and a document is attached and listed, refused with no type.
+    /// </summary>
+    [Collection("Start")]
+    public class ConsultationTests
+    {
+        StartFixture start;
+
+        public ConsultationTests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        const string room = "Consulting Room;Consultation;40;doctorConsult";
+
+        /// <summary>A doctor (fee 200, a revisit free within 14 days and 3 visits); his id.</summary>
+        static string doctor(string name)
+        {
+            if (scalar("select count(*) from designations where designation='DOCTOR'") == "0")
+                value("insert into designations(designation,acronym) values('DOCTOR','DR')");
+            value("insert into employees(employee,employeeNo,deptId,firmId,designationId) select @p0,@p0,0,1,designationId from designations where designation='DOCTOR'", name);
+            string id = scalar("select max(employeeId) from employees where employee=@p0", name);
+            value("insert into doctors(doctorId,categoryId,opDays,Wef,consultationFee,reconsultationFee,validDays,validVisits,reValidDays,reValidVisits,visitFee) values(@p0,0,'MON-SAT',@p1,200,100,14,3,0,0,0)", id, CModule.systemDate.AddYears(-1));
+            return id;
+        }
+
+        static string patientId(string no)
+        {
+            return scalar("select patientId from patients where patientNo=@p0", no);
+        }
+
+        /// <summary>The screen opened for the patient with the doctor, as his patient list opens it.</summary>
+        static void withPatient(string no, string doctorId, List<string> boxes, Action<Form> job)
+        {
+            answering(boxes, () =>
+            {
+                using (MainForm main = new MainForm())
+                {
+                    main.Show();
+                    Form f = new Consultation { MdiParent = main, Tag = "inner:" + no + ":" + doctorId + ":MIRA:GENERAL MEDICINE:0:" + CModule.systemDate.ToLongDateString() + ":0:treat" };
+                    f.Show();
+                    job(f);
+                    finishWork(f);
+                    f.Close();
+                }
+            });
+        }
+
+        [Fact]
+        public void PreviousConsultationsAreListedReviewedAndNarrowedToADoctor()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = DateTime.Now.Ticks.ToString();
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("ANIL " + t, boxes);
+            string dr1 = doctor("DR ASHA " + t), dr2 = doctor("DR BINU " + t);
+            string consult = "insert into consultRegister(doctorId,patientId,dutyDate,dutyTime,Complaint,Diagnos,Remarks,Weight,consulted,tockenId,patientType) values(@p0,@p1,@p2,'10:30:00',@p3,@p4,'NA',61,'Y',0,'O')";
+            value(consult, dr1, patientId(no), CModule.systemDate.Date.AddDays(-20), "COUGH", "BRONCHITIS");
+            value(consult, dr2, patientId(no), CModule.systemDate.Date.AddDays(-10), "HEADACHE", "MIGRAINE");
+            value("insert into clinicalFindings(patientId,consultId,findings) select patientId,max(consultId),'BP NORMAL' from consultRegister where patientId=@p0 group by patientId", patientId(no));
+            withScreen(room, boxes, f =>
+            {
+                get<TextBox>(f, "txtPatientNo4").Text = no;
+                call(f, "btnSearch_Click", get<Button>(f, "btnSearchPatientNo4"));
+                Assert.StartsWith("ANIL " + t, get<Label>(f, "lblDetails4").Text);
+                DataGridView g31 = get<DataGridView>(f, "g31");
+                Assert.Equal(3, g31.RowCount);
+                Assert.Equal("HEADACHE", g31.Rows[0].Cells[8].Value);
+
+                ComboBox doctors = get<ComboBox>(f, "cmbDoctor5");
+                doctors.SelectedIndex = 0;
+                g31.CurrentCell = g31.Rows[0].Cells[0];
+                call(f, "g31_CellClick", g31, new DataGridViewCellEventArgs(0, 0));
+                Assert.Equal("HEADACHE", get<TextBox>(f, "txtComplaint2").Text);
+                Assert.Equal("MIGRAINE", get<TextBox>(f, "txtDiagnos2").Text);
+                Assert.Equal("BP NORMAL", get<TextBox>(f, "txtFindings2").Text);
+
+                doctors.SelectedItem = doctors.Items.Cast<DataItem>().First(d => d.idField.ToString() == dr1);
+                call(f, "btnSearch5_Click", get<Button>(f, "btnSearch5"));
+                Assert.Equal(2, g31.RowCount);
+                Assert.Equal("COUGH", g31.Rows[0].Cells[8].Value);
+            });
+            Assert.DoesNotContain(boxes, b => b.Contains("Error") || b.Contains("Exception"));
+        }
+
+        /// <summary>
+        /// A referral to a doctor: a first visit shows and charges his fee (a demand of 200 on the
+        /// token), a revisit 5 days after a paid one is free (no demand).
+        /// </summary>
+        [Fact]
+        public void AReferralChargesTheFeeOnAFirstVisitAndNoneOnAFreeRevisit()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = DateTime.Now.Ticks.ToString();
+            List<string> boxes = new List<string>();
+            string first = PatientSearchTests.register("BEENA " + t, boxes), again = PatientSearchTests.register("CHITRA " + t, boxes);
+            string dr = doctor("DR DEV " + t), referred = doctor("DR EAPEN " + t);
+            DateTime paid = CModule.systemDate.Date.AddDays(-5);
+            value("insert into tockenRegister(tockenNo,dutyDate,sessionId,doctorId,patientId,patientType,feeStatus,bookingDate,consulted) values(1,@p0,1,@p1,@p2,'O',2,@p0,'Y')", paid, referred, patientId(again));
+            value("insert into demandRegister(refId,patientId,typeId,demandDate,Amount,Discount) select max(tockenId),@p0,2,@p1,200,0 from tockenRegister where patientId=@p0", patientId(again), paid);
+            value("insert into collectionRegister(crId,drId,patientId,collectionDate,amount,typeId) select 0,max(drId),@p0,@p1,200,2 from demandRegister where patientId=@p0", patientId(again), paid);
+
+            Dictionary<string, string> fee = new Dictionary<string, string>();
+            foreach (string no in new[] { first, again })
+            {
+                withPatient(no, dr, boxes, f =>
+                {
+                    ComboBox doctors = get<ComboBox>(f, "cmbDoctor45");
+                    doctors.SelectedItem = doctors.Items.Cast<DataItem>().First(d => d.idField.ToString() == referred);
+                    fee[no] = get<TextBox>(f, "lblFeeMsg45").Text;
+                    get<TextBox>(f, "txtRequest45").Text = "PLEASE SEE";
+                    call(f, "btnAddRequest4_Click", get<Button>(f, "btnRequest4"));
+                });
+            }
+            Assert.StartsWith("CF: 200.00", fee[first]);
+            Assert.StartsWith("FC: 0.00", fee[again]);
+            Assert.Equal(2, boxes.Count(b => b == "1 Request[s] Generated/Modified.."));
+            string token = "select {0} from tockenRegister tr {1} where tr.patientId=@p0 and tr.doctorId=@p1 and tr.dutyDate>@p2";
+            Assert.Equal("2", scalar(string.Format(token, "tr.feeStatus", ""), patientId(first), referred, paid));
+            Assert.Equal("200", scalar(string.Format(token, "dr.Amount", "join demandRegister dr on dr.refId=tr.tockenId"), patientId(first), referred, paid));
+            Assert.Equal("3", scalar(string.Format(token, "tr.feeStatus", ""), patientId(again), referred, paid));
+            Assert.Equal("0", scalar(string.Format(token, "count(*)", "join demandRegister dr on dr.refId=tr.tockenId"), patientId(again), referred, paid));
+        }
+
+        /// <summary>
+        /// A scanned case sheet is attached (a consultation opened for it) and listed with its
+        /// type; with no document type it is refused.
+        /// </summary>
+        [Fact]
+        public void ADocumentIsAttachedAndListedAndRefusedWithNoType()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = DateTime.Now.Ticks.ToString();
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("DIVYA " + t, boxes);
+            string dr = doctor("DR FAIZ " + t);
+            if (scalar("select count(*) from consultImageType where imgType='CASE SHEET'") == "0")
+                value("insert into consultImageType(imgType) values('CASE SHEET')");
+            string file = "/tmp/scan" + t.Substring(t.Length - 8) + ".jpg";
+            File.WriteAllBytes(file, new byte[2000]);
+            withPatient(no, dr, boxes, f =>
+            {
+                ComboBox type = get<ComboBox>(f, "cmbImageType6");
+                get<TextBox>(f, "txtDocumentFile6").Text = file;
+                type.Text = "-Select One-";
+                call(f, "btnAddImage6_Click", get<Button>(f, "btnAddImage6"));
+                Assert.Contains("Specify Document Type [Ex. Case Sheet, Lab Result]", boxes);
+
+                type.Text = "CASE SHEET";
+                call(f, "btnAddImage6_Click", get<Button>(f, "btnAddImage6"));
+                Assert.Contains("OK, Document Attached..", boxes);
+                DataGridView g6 = get<DataGridView>(f, "g6");
+                Assert.Equal("CASE SHEET", g6.Rows[0].Cells[2].Value.ToString());
+                Assert.Equal(file, g6.Rows[0].Cells[3].Value.ToString());
+            });
+            Assert.Equal("1", scalar("select count(*) from consultImage ci join consultRegister cr on ci.consultId=cr.consultId where cr.patientId=@p0", patientId(no)));
+        }
+    }
+}
