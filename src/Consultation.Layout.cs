@@ -954,7 +954,7 @@ namespace Welsaren
             this.tabPage5.Padding = new System.Windows.Forms.Padding(3);
             this.tabPage5.Text = "Previous Consultations";
             this.tabPage5.UseVisualStyleBackColor = true;
-            grid(this.tabMain5, "tabMain5", new float[] { 45F, 55F }, new float[] { 56F, 20F, 44F, 20F, 44F, 20F, 44F, 20F, 80F, 0F });
+            grid(this.tabMain5, "tabMain5", new float[] { 45F, 55F }, new float[] { 56F, 20F, 44F, 20F, 44F, 20F, 44F, 20F, 90F, 0F });
             this.tabMain5.Controls.Add(this.tableLayoutPanel10, 0, 0);
             put(this.tabMain5, this.g31, "g31", null, 0, 1);
             put(this.tabMain5, this.label38, "label38", "Complaint", 1, 1);
@@ -1008,7 +1008,7 @@ namespace Welsaren
             this.txtFindings2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtFinding2_KeyPress);
             this.txtHistory2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtHistory2_KeyPress);
             // the vitals of the clicked consultation: temperature to SpO2, the signs and the systems
-            grid(this.tabVitals2, "tabVitals2", new float[] { 11F, 11F, 11F, 11F, 11F, 11F, 11F, 11F, 12F }, new float[] { 20F, 20F, 20F, 20F });
+            grid(this.tabVitals2, "tabVitals2", new float[] { 11F, 11F, 11F, 11F, 11F, 11F, 11F, 11F, 12F }, new float[] { 22F, 22F, 22F, 22F });
             Label[] vitalLabel = { this.label57, this.label58, this.label59, this.label60, this.label61, this.label62, this.label63, this.label64,
                 this.label65, this.label66, this.label67, this.label68, this.label69, this.label70, this.label71, this.label72, this.label73 };
             TextBox[] vitalBox = { this.txtTempr2, this.txtPulse2, this.txtResp2, this.txtBpL2, this.txtSpo22, this.txtSpo2w2, this.txtPaler2,
