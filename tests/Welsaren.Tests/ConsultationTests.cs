@@ -14,7 +14,9 @@ namespace Welsaren.Tests
     /// narrowed to a doctor. Opened for a patient as a doctor's patient list opens it (Tag
     /// "inner:patientNo:doctorId:name:department:consultId:visitDate:...:mode", which no screen of
     /// the program builds yet), a referral to a doctor charges his fee on a first visit and none on
-    /// a revisit within his terms, and a document is attached and listed, refused with no type.
+    /// a revisit within his terms, and a document is attached and listed, refused with no type. A
+    /// consultation saved with a prescription and a test request shows in the patient's course and the
+    /// lab's pending list; its save is refused with no patient or a complaint under 4 letters.
     /// </summary>
     [Collection("Start")]
     public class ConsultationTests
