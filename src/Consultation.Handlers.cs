@@ -443,11 +443,19 @@ namespace Welsaren
             {
                 mainPgbar.Maximum = 200; mainPgbar.Visible = true;
                 timer4.Enabled = true;
-                bgWorker4.RunWorkerAsync((cmbCategory4.Text.Equals("-Select One-") ? cmbCategory4.Tag.ToString() : cmbCategory4.Text) + ";" + (chkMedicinePlus.Checked ? "Y" : "N"));
+                bgWorker4.RunWorkerAsync(category() + ";" + (chkMedicinePlus.Checked ? "Y" : "N"));
             }
             catch (Exception)
             {
             }
+        }
+
+        /// <summary>The department chosen on the main page, else the service request page's (or its default).</summary>
+        string category()
+        {
+            if (!cmbCategory.Text.Equals("") && !cmbCategory.Text.Equals("-Select One-"))
+                return cmbCategory.Text;
+            return cmbCategory4.Text.Equals("-Select One-") ? cmbCategory4.Tag.ToString() : cmbCategory4.Text;
         }
 
         private void bgWorker4_DoWork(object sender, DoWorkEventArgs e)
@@ -581,6 +589,9 @@ namespace Welsaren
                 TextBox t = (TextBox)sender;
                 if (t.Text.StartsWith("-Type"))
                     t.Text = "";
+                // The lists are read once, when a box is first used.
+                if (complaintList.Count == 0)
+                    cmbCategory_SelectedIndexChanged(sender, e);
                 t.ReadOnly = false;
                 t.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
                 t.AutoCompleteSource = AutoCompleteSource.CustomSource;
@@ -636,7 +647,8 @@ namespace Welsaren
             {
                 TextBox t = (TextBox)sender;
                 t.BackColor = System.Drawing.Color.LightYellow;
-                lblHelp.Text = "Type here, OR Type A/B/C in the box above && Press ENTER to Bring Down";
+                lblHelp.Text = "Type here, OR Type A/B/C in the box above & Press ENTER to Bring Down";
+                lblHelp.Visible = true;
             }
             catch (Exception)
             {
@@ -766,17 +778,13 @@ namespace Welsaren
                 e.Handled = true;
         }
 
-        /// <summary>A temperature of 45 or less is taken as degrees Celsius and shown in Fahrenheit, as the box asks.</summary>
+        /// <summary>The temperature must read as a number (degrees Fahrenheit, as the box asks).</summary>
         private void txtTempr_Leave(object sender, EventArgs e)
         {
             try
             {
                 if (!txtTempr.Text.Trim().Equals(""))
-                {
-                    float t = float.Parse(txtTempr.Text);
-                    if (t > 0 && t <= 45)
-                        txtTempr.Text = String.Format("{0:0.0}", t * 9 / 5 + 32);
-                }
+                    float.Parse(txtTempr.Text);
             }
             catch (Exception)
             {
@@ -834,7 +842,7 @@ namespace Welsaren
                 return;
             try
             {
-                string category = cmbCategory4.Text.Equals("-Select One-") ? cmbCategory4.Tag.ToString() : cmbCategory4.Text;
+                string category = this.category();
                 if (chkMedicinePlus.Checked && sender == txtNursingInstruction)
                 {
                     cmdR.CommandText = "select_nursingInstruction_on_category_specific_plus_medicine";
