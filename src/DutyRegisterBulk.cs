@@ -90,10 +90,8 @@ namespace Welsaren
                 this.cmdW.Parameters.Clear();
                 this.cmdW.Parameters.Add("@pDate", SqlDbType.SmallDateTime).Value = this.dtpDate.Value.Date;
                 this.cmdW.ExecuteNonQuery();
-                this.cmdW.CommandText = "select isnull(max(registerid),0)+1 from dutyRegister";
-                int registerId = Convert.ToInt32(this.cmdW.ExecuteScalar());
-                this.cmdW.CommandText = "insert into dutyRegister(employeeId,dutyDate,dutyId,dutyYfs,lmyDateId,lmyUserId,sessionId,registerid) " +
-                    "values(@pEmployeeId,@pDate,1,1,getdate(),@pUserId,@pSessionId,@pRegisterId)";
+                this.cmdW.CommandText = "insert into dutyRegister(employeeId,dutyDate,dutyId,dutyYfs,lmyDateId,lmyUserId,sessionId) " +
+                    "values(@pEmployeeId,@pDate,1,1,getdate(),@pUserId,@pSessionId)";
                 foreach (DataGridViewRow row in this.g1.Rows)
                 {
                     if (!Convert.ToBoolean(row.Cells[4].Value)) continue;
@@ -102,7 +100,6 @@ namespace Welsaren
                     this.cmdW.Parameters.Add("@pDate", SqlDbType.SmallDateTime).Value = this.dtpDate.Value.Date;
                     this.cmdW.Parameters.Add("@pUserId", SqlDbType.Int).Value = DbModule.loginUserId;
                     this.cmdW.Parameters.Add("@pSessionId", SqlDbType.Int).Value = int.Parse(row.Cells[3].Value.ToString());
-                    this.cmdW.Parameters.Add("@pRegisterId", SqlDbType.Int).Value = registerId;
                     this.cmdW.ExecuteNonQuery();
                 }
                 tran.Commit();

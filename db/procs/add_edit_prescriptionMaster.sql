@@ -6,7 +6,9 @@ SET @pPmId=(SELECT TOP 1 pmId FROM prescriptionMaster WHERE patientId=@pPatientI
 IF @pPmId IS NULL
 BEGIN
 SET @pPmId=ISNULL((SELECT MAX(pmId) FROM prescriptionMaster),0)+1
+SET IDENTITY_INSERT prescriptionMaster ON
 INSERT INTO prescriptionMaster(patientId,doctorId,entryNo,pmId,Remarks,issued,prescriptionDate) VALUES(@pPatientId,@pDoctorId,CONVERT(varchar,@pPmId),@pPmId,@pRemarks,'N',@pDate)
+SET IDENTITY_INSERT prescriptionMaster OFF
 END
 ELSE
 BEGIN

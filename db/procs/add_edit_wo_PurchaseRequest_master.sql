@@ -3,8 +3,8 @@ IF @pSrcId=0
 BEGIN
  IF EXISTS(SELECT * FROM WoPurchaseRequestMaster WHERE entryNo=@pEntryNo)
   RAISERROR('Violation of PK_WoPurchaseRequestMaster: duplicate entryNo',16,1)
- SET @pSrcId=(SELECT ISNULL(MAX(srcId),0)+1 FROM WoPurchaseRequestMaster)
- INSERT INTO WoPurchaseRequestMaster(srcId,entryNo,locationId,employeeId,fdate,ftime,lmyUserId,lmyDateId,priority,remarks,woSrcId,jobSrcId,wareHouse,deliveryDate,deliveryFull,supplier,reason,fstatus,statusDate) VALUES(@pSrcId,@pEntryNo,@pLocationId,@pEmployeeId,@pFdate,@pFtime,@pLmyUserId,@pLmyDateId,@pPriority,@pRemarks,@pWoSrcId,@pJobSrcId,@pWareHouse,@pDeliverydate,@pDeliveryfull,@pSupplier,@pReason,'Requested',@pFdate)
+ INSERT INTO WoPurchaseRequestMaster(entryNo,locationId,employeeId,fdate,ftime,lmyUserId,lmyDateId,priority,remarks,woSrcId,jobSrcId,wareHouse,deliveryDate,deliveryFull,supplier,reason,fstatus,statusDate) VALUES(@pEntryNo,@pLocationId,@pEmployeeId,@pFdate,@pFtime,@pLmyUserId,@pLmyDateId,@pPriority,@pRemarks,@pWoSrcId,@pJobSrcId,@pWareHouse,@pDeliverydate,@pDeliveryfull,@pSupplier,@pReason,'Requested',@pFdate)
+ SET @pSrcId=SCOPE_IDENTITY()
 END
 ELSE
 BEGIN

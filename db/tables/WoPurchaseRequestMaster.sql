@@ -1,6 +1,6 @@
 CREATE TABLE WoPurchaseRequestMaster(
 	entryNo varchar(100),
-	srcId int,
+	srcId int IDENTITY(1,1),
 	locationId smallint,
 	employeeId smallint,
 	fdate smalldatetime,

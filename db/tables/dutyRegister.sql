@@ -6,5 +6,5 @@ CREATE TABLE dutyRegister(
 	lmyDateId smalldatetime,
 	lmyUserId int,
 	sessionId int,
-	registerid int)
+	registerid int IDENTITY(1,1))
 GO

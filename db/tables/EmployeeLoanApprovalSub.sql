@@ -1,0 +1,2 @@
+CREATE TABLE EmployeeLoanApprovalSub(srcId int)
+GO

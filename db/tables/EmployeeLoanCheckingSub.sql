@@ -1,0 +1,2 @@
+CREATE TABLE EmployeeLoanCheckingSub(srcId int)
+GO

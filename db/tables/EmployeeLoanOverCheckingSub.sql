@@ -1,0 +1,2 @@
+CREATE TABLE EmployeeLoanOverCheckingSub(srcId int)
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE EmployeeLoanPassingSub(srcId int)
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE EmployeeLrApprovalSub(srcId int)
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE EmployeeLrCheckingSub(srcId int)
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE EmployeeLrOverCheckingSub(srcId int)
+GO

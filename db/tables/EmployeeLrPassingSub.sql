@@ -1,0 +1,2 @@
+CREATE TABLE EmployeeLrPassingSub(srcId int)
+GO

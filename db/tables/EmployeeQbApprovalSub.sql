@@ -1,0 +1,2 @@
+CREATE TABLE EmployeeQbApprovalSub(srcId int)
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE EmployeeQbCheckingSub(srcId int)
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE EmployeeQbOverCheckingSub(srcId int)
+GO

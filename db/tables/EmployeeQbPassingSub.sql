@@ -1,0 +1,2 @@
+CREATE TABLE EmployeeQbPassingSub(srcId int)
+GO

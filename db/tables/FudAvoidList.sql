@@ -1,0 +1,2 @@
+CREATE TABLE FudAvoidList(fudId int IDENTITY(1,1))
+GO

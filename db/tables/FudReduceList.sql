@@ -1,0 +1,2 @@
+CREATE TABLE FudReduceList(fudId int IDENTITY(1,1))
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE SalaryInsuranceMaster(srcId int IDENTITY(1,1))
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE WoMaterialRequestCheckingSub(srcId int)
+GO

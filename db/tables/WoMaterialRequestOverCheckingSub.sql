@@ -1,0 +1,2 @@
+CREATE TABLE WoMaterialRequestOverCheckingSub(srcId int)
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE WoMaterialRequestPassingSub(srcId int)
+GO

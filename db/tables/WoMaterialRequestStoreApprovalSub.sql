@@ -1,0 +1,2 @@
+CREATE TABLE WoMaterialRequestStoreApprovalSub(srcId int)
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE YogaList(yogaId int IDENTITY(1,1))
+GO

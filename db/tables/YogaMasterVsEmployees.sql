@@ -1,0 +1,2 @@
+CREATE TABLE YogaMasterVsEmployees(ymId int)
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE admissionInstructionCatDoc(instructionId smallint)
+GO

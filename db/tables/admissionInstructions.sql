@@ -1,0 +1,2 @@
+CREATE TABLE admissionInstructions(instructionId int IDENTITY(1,1))
+GO

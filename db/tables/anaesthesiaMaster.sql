@@ -1,0 +1,2 @@
+CREATE TABLE anaesthesiaMaster(amId int IDENTITY(1,1))
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE anaesthesiaNotes(noteId int)
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE anaesthesiaNotesCatDoc(noteId int)
+GO

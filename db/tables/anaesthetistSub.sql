@@ -1,0 +1,2 @@
+CREATE TABLE anaesthetistSub(amId int)
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE closingStock(prodId int)
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE deathRegister(regId int IDENTITY(1,1),patientId int)
+GO

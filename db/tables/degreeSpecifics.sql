@@ -1,0 +1,2 @@
+CREATE TABLE degreeSpecifics(degreeId smallint IDENTITY(1,1))
+GO

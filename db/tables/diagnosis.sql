@@ -1,0 +1,2 @@
+CREATE TABLE diagnosis(diagnosId int IDENTITY(1,1),diagnos varchar(200))
+GO

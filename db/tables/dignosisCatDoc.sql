@@ -1,0 +1,2 @@
+CREATE TABLE dignosisCatDoc(diagnosId int,catDocId smallint,ftype char(1))
+GO

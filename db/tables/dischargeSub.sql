@@ -1,0 +1,2 @@
+CREATE TABLE dischargeSub(dischargeId int)
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE dischargeSub2(dischargeId int)
+GO

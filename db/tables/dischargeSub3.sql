@@ -1,0 +1,2 @@
+CREATE TABLE dischargeSub3(dischargeId int)
+GO

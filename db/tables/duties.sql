@@ -1,0 +1,2 @@
+CREATE TABLE duties(dutyId smallint IDENTITY(1,1),duty varchar(50))
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE empQuitBenefitHeads(headId smallint IDENTITY(1,1))
+GO

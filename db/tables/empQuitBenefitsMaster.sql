@@ -1,0 +1,2 @@
+CREATE TABLE empQuitBenefitsMaster(srcId int IDENTITY(1,1))
+GO

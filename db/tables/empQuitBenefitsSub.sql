@@ -1,0 +1,2 @@
+CREATE TABLE empQuitBenefitsSub(srcId int)
+GO

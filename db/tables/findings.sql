@@ -1,0 +1,2 @@
+CREATE TABLE findings(findingId int IDENTITY(1,1),finding varchar(200))
+GO

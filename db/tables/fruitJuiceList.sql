@@ -1,0 +1,2 @@
+CREATE TABLE fruitJuiceList(juiceId int IDENTITY(1,1))
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE fudMaster(fmId int IDENTITY(1,1))
+GO

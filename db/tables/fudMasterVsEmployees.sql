@@ -1,0 +1,2 @@
+CREATE TABLE fudMasterVsEmployees(fmId int)
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE fudOrMealsList(fudId int IDENTITY(1,1))
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE fudSessions(sessionId int IDENTITY(1,1))
+GO

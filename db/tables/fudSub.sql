@@ -1,0 +1,2 @@
+CREATE TABLE fudSub(fsId int IDENTITY(1,1))
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE fudSub2Sheff(fmId int)
+GO

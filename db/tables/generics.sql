@@ -1,0 +1,2 @@
+CREATE TABLE generics(genericId int IDENTITY(1,1),generic varchar(100))
+GO

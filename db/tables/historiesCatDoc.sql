@@ -1,0 +1,2 @@
+CREATE TABLE historiesCatDoc(historyId int,catDocId smallint,ftype char(1))
+GO

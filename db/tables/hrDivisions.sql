@@ -1,0 +1,2 @@
+CREATE TABLE hrDivisions(divisionId smallint IDENTITY(1,1))
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE ipPatientVsDesignations(ipId int)
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE medicineRoute(routeId smallint IDENTITY(1,1))
+GO

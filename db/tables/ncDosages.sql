@@ -1,0 +1,2 @@
+CREATE TABLE ncDosages(dosageId smallint IDENTITY(1,1))
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE ncMedicines(medicineId int IDENTITY(1,1))
+GO

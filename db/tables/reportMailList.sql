@@ -1,0 +1,2 @@
+CREATE TABLE reportMailList(mailId smallint IDENTITY(1,1))
+GO

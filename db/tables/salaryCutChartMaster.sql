@@ -1,0 +1,2 @@
+CREATE TABLE salaryCutChartMaster(srcId int IDENTITY(1,1))
+GO

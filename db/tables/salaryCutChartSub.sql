@@ -1,0 +1,2 @@
+CREATE TABLE salaryCutChartSub(srcId int)
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE salaryInsuranceSub(srcId int)
+GO

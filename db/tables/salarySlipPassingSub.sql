@@ -1,0 +1,2 @@
+CREATE TABLE salarySlipPassingSub(srcId int)
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE subServiceInCatDoc(ssId int)
+GO

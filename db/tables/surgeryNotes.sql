@@ -1,0 +1,2 @@
+CREATE TABLE surgeryNotes(noteId int IDENTITY(1,1))
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE surgeryNotesCatDoc(noteId int)
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE treatmentMaster(tmId int IDENTITY(1,1))
+GO

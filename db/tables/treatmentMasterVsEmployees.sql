@@ -1,0 +1,2 @@
+CREATE TABLE treatmentMasterVsEmployees(tmId int)
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE treatmentRooms(roomId smallint IDENTITY(1,1))
+GO

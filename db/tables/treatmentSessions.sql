@@ -1,0 +1,2 @@
+CREATE TABLE treatmentSessions(sessionId int IDENTITY(1,1))
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE treatmentSub(tmId int)
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE treatmentSub2(tmId int)
+GO

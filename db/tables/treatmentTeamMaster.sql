@@ -1,0 +1,2 @@
+CREATE TABLE treatmentTeamMaster(ttmId int IDENTITY(1,1))
+GO

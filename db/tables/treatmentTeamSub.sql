@@ -1,0 +1,2 @@
+CREATE TABLE treatmentTeamSub(ttmId int)
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE yogaMaster(ymId int IDENTITY(1,1))
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE yogaSessions(sessionId int IDENTITY(1,1))
+GO

@@ -1,0 +1,2 @@
+CREATE TABLE yogaSub(ymId int)
+GO

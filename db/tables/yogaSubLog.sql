@@ -1,0 +1,2 @@
+CREATE TABLE yogaSubLog(ymId int)
+GO

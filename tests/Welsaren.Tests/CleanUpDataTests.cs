@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static Welsaren.Tests.Screens;
+
+namespace Welsaren.Tests
+{
+    /// <summary>
+    /// The test classes that wipe the data join this collection, which the orderer runs after all
+    /// the others; it starts the program again for itself.
+    /// </summary>
+    [CollectionDefinition("Last")]
+    public class LastCollection : ICollectionFixture<StartFixture> { }
+
+    /// <summary>
+    /// The clean-up wizard, opened from its menu row, with the transaction boxes ticked (stock and
+    /// sales data, HR data, cylinder lines): its four OK buttons run stages 1 to 11A to their
+    /// commits, the transactions are gone, the masters stay, and admin still logs in with 'a'.
+    /// </summary>
+    [Collection("Last")]
+    public class CleanUpDataTests
+    {
+        StartFixture start;
+
+        public CleanUpDataTests(StartFixture fixture)
+        {
+            start = fixture;
+        }
+
+        [Fact]
+        public void WipeEmptiesTheTransactionsAndKeepsTheMastersAndTheLogin()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            value("insert into commodities(commodity,code,profit,ccmust,inventory) values('KEPT WIPE','KW',0,'N','Y')");
+            value("insert into employees(employeeNo,employee) values('W1','KEPT CLERK')");
+            value("insert into dutyRegister(employeeId,dutyDate) select max(employeeId),'2030-01-01' from employees");
+            value("insert into journal(debitAccId,creditAccId,srcId,amount) values(1,2,1,100)");
+            value("insert into saleCylinderSub(srcId,slNo,cylId) values(1,1,1)");
+            List<string> boxes = new List<string>();
+            withScreen("Clean Up Data Developers Only;CleanUpData;9;menu", boxes, screen =>
+            {
+                foreach (string box in new[] { "chkInventoryData", "chkHrData", "chkCylinderData" })
+                    get<CheckBox>(screen, box).Checked = true;
+                foreach (string ok in new[] { "btnOk", "btnOk2", "btnOk3", "btnOk4" })
+                    call(screen, ok + "_Click", get<Button>(screen, ok));
+            });
+            Assert.Equal(13, boxes.Count);
+            Assert.All(boxes.Take(12), b => Assert.Contains("OK", b));
+            // Stage 12 renames user 2 to admin; here admin is user 1, so the unique user name refuses
+            // it and the stage rolls back, leaving admin's password as it was.
+            Assert.StartsWith("Violation of UNIQUE KEY constraint", boxes[12]);
+            foreach (string table in new[] { "journal", "dutyRegister", "saleCylinderSub", "salesMaster", "transferMaster" })
+                Assert.Equal("0", scalar("select count(*) from " + table));
+            Assert.Equal("1", scalar("select count(*) from commodities where commodity='KEPT WIPE'"));
+            Assert.Equal("1", scalar("select count(*) from employees where employee='KEPT CLERK'"));
+            Assert.True(new Login().logIn("admin", "a", 1));
+        }
+    }
+}
