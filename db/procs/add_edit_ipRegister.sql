@@ -7,7 +7,9 @@ SET @pCategoryId=ISNULL((SELECT categoryId FROM categories WHERE category=@pCate
 IF @pIpId=0
 BEGIN
 SET @pIpId=(SELECT ISNULL(MAX(ipId),0)+1 FROM ipRegister)
+SET IDENTITY_INSERT ipRegister ON
 INSERT INTO ipRegister(ipId,patientId,ipNo,admittedDate,admittedTime,Remarks,balance,categoryId,inDoctorId,statusId) VALUES(@pIpId,@pPatientId,@pIpNo,@pAdmittedDate,@pAdmittedTime,@pRemarks,0,@pCategoryId,@pInDoctorId,@pStatusId)
+SET IDENTITY_INSERT ipRegister OFF
 END
 ELSE
 UPDATE ipRegister SET admittedDate=@pAdmittedDate,admittedTime=@pAdmittedTime,Remarks=@pRemarks,categoryId=@pCategoryId,inDoctorId=@pInDoctorId,statusId=@pStatusId WHERE ipId=@pIpId

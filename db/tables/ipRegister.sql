@@ -1,5 +1,5 @@
 CREATE TABLE ipRegister(
-	ipId int,
+	ipId int IDENTITY(1,1),
 	patientId int,
 	ipNo varchar(100),
 	admittedDate smalldatetime,

@@ -1,4 +1,4 @@
 CREATE TABLE medicineCourses(
 	course varchar(100),
-	courseId int)
+	courseId int IDENTITY(1,1))
 GO

@@ -1,6 +1,6 @@
 CREATE TABLE roomVisits(
 	doctorId int,
 	ipId int,
-	rvId int,
+	rvId int IDENTITY(1,1),
 	visitDate smalldatetime)
 GO

@@ -16,8 +16,8 @@ namespace Welsaren.Tests
 
     /// <summary>
     /// The clean-up wizard, opened from its menu row, with the transaction boxes ticked (stock and
-    /// sales data, HR data, cylinder lines): its four OK buttons run stages 1 to 11A to their
-    /// commits, the transactions are gone, the masters stay, and admin still logs in with 'a'.
+    /// sales data, HR data, hospital data, cylinder lines): its four OK buttons run stages 1 to 11A
+    /// to their commits, the transactions are gone, the masters stay, and admin still logs in with 'a'.
     /// </summary>
     [Collection("Last")]
     public class CleanUpDataTests
@@ -38,10 +38,11 @@ namespace Welsaren.Tests
             value("insert into dutyRegister(employeeId,dutyDate) select max(employeeId),'2030-01-01' from employees");
             value("insert into journal(debitAccId,creditAccId,srcId,amount) values(1,2,1,100)");
             value("insert into saleCylinderSub(srcId,slNo,cylId) values(1,1,1)");
+            value("insert into ipRegister(patientId,ipNo,admittedDate) values(1,'WIPE1','2030-01-01')");
             List<string> boxes = new List<string>();
             withScreen("Clean Up Data Developers Only;CleanUpData;9;menu", boxes, screen =>
             {
-                foreach (string box in new[] { "chkInventoryData", "chkHrData", "chkCylinderData" })
+                foreach (string box in new[] { "chkInventoryData", "chkHrData", "chkRemoveHospitalData", "chkCylinderData" })
                     get<CheckBox>(screen, box).Checked = true;
                 foreach (string ok in new[] { "btnOk", "btnOk2", "btnOk3", "btnOk4" })
                     call(screen, ok + "_Click", get<Button>(screen, ok));
@@ -51,7 +52,7 @@ namespace Welsaren.Tests
             // Stage 12 renames user 2 to admin; here admin is user 1, so the unique user name refuses
             // it and the stage rolls back, leaving admin's password as it was.
             Assert.StartsWith("Violation of UNIQUE KEY constraint", boxes[12]);
-            foreach (string table in new[] { "journal", "dutyRegister", "saleCylinderSub", "salesMaster", "transferMaster" })
+            foreach (string table in new[] { "journal", "dutyRegister", "saleCylinderSub", "salesMaster", "transferMaster", "ipRegister", "labMaster" })
                 Assert.Equal("0", scalar("select count(*) from " + table));
             Assert.Equal("1", scalar("select count(*) from commodities where commodity='KEPT WIPE'"));
             Assert.Equal("1", scalar("select count(*) from employees where employee='KEPT CLERK'"));
