@@ -373,8 +373,7 @@ namespace Welsaren
 
                         tmpStr = "create TRIGGER delete_demandRegister_entry_on_salesMaster_delete " +
                             "On salesMaster AFTER delete AS " +
-                            "DECLARE @pDrId INT SET @pDrId=(SELECT drId FROM deleted) " +
-                            "DELETE FROM demandRegister WHERE drId=@pDrId";
+                            "DELETE FROM demandRegister WHERE drId IN (SELECT drId FROM deleted)";
                         cmdT.CommandText = tmpStr; cmdT.ExecuteNonQuery();
 
 

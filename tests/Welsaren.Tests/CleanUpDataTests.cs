@@ -36,6 +36,7 @@ namespace Welsaren.Tests
             value("insert into commodities(commodity,code,profit,ccmust,inventory) values('KEPT WIPE','KW',0,'N','Y')");
             value("insert into employees(employeeNo,employee) values('W1','KEPT CLERK')");
             value("insert into dutyRegister(employeeId,dutyDate) select max(employeeId),'2030-01-01' from employees");
+            value("insert into salesMaster(srcId,entryNo) values(990001,'WIPE1');insert into salesMaster(srcId,entryNo) values(990002,'WIPE2')");
             value("insert into journal(debitAccId,creditAccId,srcId,amount) values(1,2,1,100)");
             value("insert into saleCylinderSub(srcId,slNo,cylId) values(1,1,1)");
             value("insert into ipRegister(patientId,ipNo,admittedDate) values(1,'WIPE1','2030-01-01')");
