@@ -432,18 +432,24 @@ namespace Welsaren
         }
 
         /// <summary>
-        /// The department's (or, with My Entries, the doctor's) complaints and instructions are
-        /// loaded in the background for the "Type A/B/C" boxes, with the medicine courses.
+        /// The department's (or, with My Entries, the doctor's) complaints, histories, findings,
+        /// diagnoses and instructions are loaded in the background for the "Type A/B/C" boxes,
+        /// with the medicine courses.
         /// </summary>
         private void cmbCategory_SelectedIndexChanged(object sender, EventArgs e)
         {
+            string doctorId = "0";
             if (searchActive || bgWorker4.IsBusy)
                 return;
             try
             {
+                if (this.Tag.ToString().Contains("inner"))
+                    doctorId = this.Tag.ToString().Split(':')[2];
+                else if (!cmbDoctor5.Text.Equals("-Select One-") && cmbDoctor5.SelectedItem != null)
+                    doctorId = ((DataItem)cmbDoctor5.SelectedItem).idField.ToString();
                 mainPgbar.Maximum = 200; mainPgbar.Visible = true;
                 timer4.Enabled = true;
-                bgWorker4.RunWorkerAsync(category() + ";" + (chkMedicinePlus.Checked ? "Y" : "N"));
+                bgWorker4.RunWorkerAsync(category() + ";" + (chkMedicinePlus.Checked ? "Y" : "N") + ";" + (chkMyEntries.Checked ? "D" : "C") + ";" + doctorId);
             }
             catch (Exception)
             {
@@ -460,28 +466,38 @@ namespace Welsaren
 
         private void bgWorker4_DoWork(object sender, DoWorkEventArgs e)
         {
-            // Read into plain lists here; the boxes' lists are changed on the window's thread when
-            // the work is done.
-            List<string>[] lists = new List<string>[] { new List<string>(), new List<string>(), new List<string>() };
+            // Read into plain lists here (complaints, histories, findings, diagnoses, instructions,
+            // courses); the boxes' lists are changed on the window's thread when the work is done.
+            List<string>[] lists = new List<string>[] { new List<string>(), new List<string>(), new List<string>(), new List<string>(), new List<string>(), new List<string>() };
             string[] arr = e.Argument.ToString().Split(';');
             SqlDataReader dr = null;
             SqlCommand cmd = new SqlCommand();
             cmd.Connection = DbModule.con;
             try
             {
-                cmd.CommandText = "select complaint from complaints order by complaint";
+                // ftype C: the department's entries (catDocId its categoryId); D: the doctor's own.
+                cmd.CommandText = "declare @pCatDocId int;set @pCatDocId=case when @pFtype='D' then @pDoctorId else (select categoryId from categories where category=@pCategory) end;"
+                    + "select 0 'ls',complaint 'term' from complaints c join complaintCatDoc cd on c.complaintId=cd.complaintId where cd.catDocId=@pCatDocId and cd.ftype=@pFtype "
+                    + "union select 1,history from histories h join historiesCatDoc cd on h.historyId=cd.historyId where cd.catDocId=@pCatDocId and cd.ftype=@pFtype "
+                    + "union select 2,finding from findings f join findingsCatDoc cd on f.findingId=cd.findingId where cd.catDocId=@pCatDocId and cd.ftype=@pFtype "
+                    + "union select 3,diagnos from diagnosis d join dignosisCatDoc cd on d.diagnosId=cd.diagnosId where cd.catDocId=@pCatDocId and cd.ftype=@pFtype "
+                    + "order by 1,2";
+                cmd.Parameters.Add("@pFtype", SqlDbType.Char).Value = arr[2];
+                cmd.Parameters.Add("@pDoctorId", SqlDbType.Int).Value = arr[3];
+                cmd.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = arr[0];
                 dr = cmd.ExecuteReader();
-                while (dr.Read()) { lists[0].Add(dr[0].ToString()); }
+                while (dr.Read()) { lists[int.Parse(dr[0].ToString())].Add(dr[1].ToString()); }
                 dr.Close();
                 bgWorker4.ReportProgress(100);
 
                 cmd.CommandType = CommandType.StoredProcedure;
+                cmd.Parameters.Clear();
                 cmd.CommandText = arr[1].Equals("Y") ? "select_nursingInstruction_on_category_specific_plus_medicine" : "select_nursingInstruction_on_category_specific";
                 cmd.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = arr[0];
                 if (arr[1].Equals("N"))
                     cmd.Parameters.Add("@pStartWith", SqlDbType.VarChar).Value = "";
                 dr = cmd.ExecuteReader();
-                while (dr.Read()) { lists[1].Add(dr["instruction"].ToString()); }
+                while (dr.Read()) { lists[4].Add(dr["instruction"].ToString()); }
                 dr.Close();
                 bgWorker4.ReportProgress(150);
 
@@ -489,7 +505,7 @@ namespace Welsaren
                 cmd.Parameters.Clear();
                 cmd.CommandText = "select course from medicineCourses order by courseId";
                 dr = cmd.ExecuteReader();
-                while (dr.Read()) { lists[2].Add(dr[0].ToString()); }
+                while (dr.Read()) { lists[5].Add(dr[0].ToString()); }
                 dr.Close();
             }
             catch (Exception)
@@ -512,17 +528,19 @@ namespace Welsaren
             try
             {
                 List<string>[] lists = (List<string>[])e.Result;
-                complaintList.Clear();
-                complaintList.AddRange(lists[0].ToArray());
-                nursingList.Clear();
-                nursingList.AddRange(lists[1].ToArray());
+                AutoCompleteStringCollection[] boxes = { complaintList, historyList, findingList, diagnosList, nursingList };
+                for (int i = 0; i < boxes.Length; i++)
+                {
+                    boxes[i].Clear();
+                    boxes[i].AddRange(lists[i].ToArray());
+                }
                 admnInsList.Clear();
-                admnInsList.AddRange(lists[1].ToArray());
-                if (lists[2].Count > 0)
+                admnInsList.AddRange(lists[4].ToArray());
+                if (lists[5].Count > 0)
                 {
                     cmbCourse3.Items.Clear();
                     cmbCourse3.Items.Add("NA");
-                    cmbCourse3.Items.AddRange(lists[2].ToArray());
+                    cmbCourse3.Items.AddRange(lists[5].ToArray());
                     cmbCourse3.Text = "NA";
                 }
             }
@@ -674,34 +692,34 @@ namespace Welsaren
         }
 
         /// <summary>
-        /// New Terms: the term typed in the link's "Type" box joins its list; a new complaint is
-        /// kept in the complaint list for the next consultations.
+        /// New Terms: the list of the link (complaints, histories, findings, diagnoses or
+        /// medicines) opens on its new-entry page for the department, as the help centre opens it;
+        /// the lists are read again when it closes. A new nursing instruction typed in its box joins
+        /// the instructions' list.
         /// </summary>
         private void lnkComplaint_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            TextBox t = sender == lnkComplaint ? txtComplaint0 : sender == lnkFinding ? txtFindings0
-                : sender == lnkDiagnos ? txtDiagnos0 : sender == lnkHistory ? txtHistory01 : txtNursingInstruction;
-            AutoCompleteStringCollection list = sender == lnkComplaint ? complaintList : sender == lnkFinding ? findingList
-                : sender == lnkDiagnos ? diagnosList : sender == lnkHistory ? historyList : sender == lnkNursing ? nursingList : medicineEtc;
-            string term = t.Text.Trim().ToUpper();
-            if (term.Equals("") || term.StartsWith("-TYPE"))
-            {
-                MessageBox.Show("Type the New Term in its Box [" + ((LinkLabel)sender).Text + "], then Click here..", "[New Terms]", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                return;
-            }
+            string list = sender == lnkComplaint ? "COMPLAINT LIST" : sender == lnkFinding ? "CLINICAL FINDINGS LIST"
+                : sender == lnkDiagnos ? "DIAGNOSIS LIST" : sender == lnkHistory ? "PATIENT HISTORY LIST" : sender == lnkMedicine ? "MEDICINE LIST" : "";
             try
             {
-                if (sender == lnkComplaint)
+                if (list.Equals(""))
                 {
-                    cmdT.CommandText = "if not exists(select complaintId from complaints where complaint=@pComplaint) insert into complaints(complaint) values(@pComplaint)";
-                    cmdT.Parameters.Clear();
-                    cmdT.Parameters.Add("@pComplaint", SqlDbType.VarChar).Value = term;
-                    cmdT.ExecuteNonQuery();
-                    cmdT.Parameters.Clear();
+                    string term = txtNursingInstruction.Text.Trim();
+                    if (term.Equals("") || term.Equals("-TYPE HERE-"))
+                    {
+                        MessageBox.Show("Type the New Instruction in its Box, then Click here..", "[New Terms]", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        return;
+                    }
+                    if (!nursingList.Contains(term))
+                        nursingList.Add(term);
+                    return;
                 }
-                if (!list.Contains(term))
-                    list.Add(term);
-                MessageBox.Show(term + " Added to " + ((LinkLabel)sender).Text + "..", "[New Terms]", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                ComplaintsCatDoc f = new ComplaintsCatDoc();
+                f.Tag = "0;" + list + ";A;" + category() + ";-Select One-";
+                f.ShowDialog();
+                complaintList.Clear();
+                cmbCategory_SelectedIndexChanged(sender, e);
             }
             catch (Exception ex)
             {

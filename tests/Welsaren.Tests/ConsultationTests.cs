@@ -259,6 +259,31 @@ namespace Welsaren.Tests
             Assert.Equal("0", scalar("select count(*) from consultRegister c join patients p on c.patientId=p.patientId where p.patientNo=@p0", no));
         }
 
+        [Fact]
+        public void TheDepartmentsComplaintsAreOfferedAndATypedTermIsBroughtDown()
+        {
+            Assert.Equal("Y", start.startResult);
+            string complaint = "BURNING MICTURITION " + (DateTime.Now.Ticks % 1000000);
+            withScreen(room, new List<string>(), f =>
+            {
+                string dept = (string)invoke(f, "category");
+                if (scalar("select count(*) from categories where category=@p0", dept) == "0")
+                    value("insert into categories(category) values(@p0)", dept);
+                value("insert into complaints(complaint) values(@p0)", complaint);
+                value("insert into complaintCatDoc(complaintId,catDocId,ftype) select complaintId,(select categoryId from categories where category=@p1),'C' from complaints where complaint=@p0", complaint, dept);
+                TextBox t0 = get<TextBox>(f, "txtComplaint0");
+                call(f, "txtComplaint0_Enter", t0);
+                finishWork(f);
+                Assert.Contains(complaint, t0.AutoCompleteCustomSource.Cast<string>());
+                foreach (string s in new[] { complaint, "Fever" })
+                {
+                    t0.Text = s;
+                    call(f, "txtComplaint0_KeyDown", t0, new KeyEventArgs(Keys.Enter));
+                }
+                Assert.Equal(complaint + ", Fever", get<TextBox>(f, "txtComplaint").Text);
+            });
+        }
+
         #endregion
     }
 }
