@@ -1232,7 +1232,7 @@ namespace Welsaren
                         cmdT.ExecuteNonQuery();
 
                         query = "create proc " + dbo + "ADD_mfgTripParentSub(@pTripId smallint,@pItemId int,@pIgId int,@pQty float,@pSlNo smallint)AS "
-                                + "INSERT INTO mfgTripParentSub(tripId,itemId,igId,qty,slNo) VALUES(@pTripId,@pItemId,@pIgId,@pQty,@pSlNo)";
+                                + "INSERT INTO mfgTripParentSub(tripId,prodId,qty,slNo) SELECT @pTripId,prodId,@pQty,@pSlNo FROM itemsMaster WHERE itemId=@pItemId AND igId=@pIgId";
                         checkAndRemoveProc("ADD_mfgTripParentSub", dbo);
                         cmdT.CommandText = query;
                         cmdT.ExecuteNonQuery();
@@ -1241,7 +1241,7 @@ namespace Welsaren
                         // numbered them.
                         query = "create proc " + dbo + "get_mfgTripParentSub_qty(@pMfgTrip varchar(60))as "
                                 + "declare @pTripId smallint; SET @pTripId=(SELECT tripId from mfgTripNames where mfgTrip=@pMfgTrip) "
-                                + "select igId,itemId,qty,slNo from mfgTripParentSub where tripId=@pTripId order by slNo";
+                                + "select im.igId,im.itemId,qty,slNo from mfgTripParentSub sb join itemsMaster im on sb.prodId=im.prodId where tripId=@pTripId order by slNo";
                         checkAndRemoveProc("get_mfgTripParentSub_qty", dbo);
                         cmdT.CommandText = query;
                         cmdT.ExecuteNonQuery();
@@ -1259,23 +1259,23 @@ namespace Welsaren
                                         + "\tqty,im.pr 'rate',qty*im.pr 'amt', u.Unit,slNo,CASE WHEN im.ruRatio=1 then convert(varchar,ik.stockA) ELSE convert(varchar,ik.stockA/im.ruRatio) + ':' +"
                                         + "                  convert(varchar,ik.stockA-(im.ruRatio*(ik.stockA/im.ruRatio))) END 'stockA',im.ruRatio "
                                         + "  from mfgTripParentSub sb join itemsMaster im"
-                                        + "\ton sb.igId=im.igId and sb.itemId=im.itemId join itemsstock ik"//24mar16 add
-                                        + "\ton sb.igId=ik.igId and sb.itemId=ik.itemId and ik.locationId=@pLocationId"//24mar16 add
-                                        + "\tJOIN itemsGroup ig on sb.igId=ig.igId join units u on im.unitId=u.unitId "
+                                        + "\ton sb.prodId=im.prodId join itemsstock ik"//24mar16 add
+                                        + "\ton sb.prodId=ik.prodId and ik.locationId=@pLocationId"//24mar16 add
+                                        + "\tJOIN itemsGroup ig on im.igId=ig.igId join units u on im.unitId=u.unitId "
                                         + "\twhere sb.tripId=@pTripId order by slNo"
                                         + " ELSE IF @pPurRate='LR' select im.itemId,im.igId,ig.igCode+convert(varchar,im.itemId) 'Code', item, qty,im.prA 'rate',qty*im.prA 'amt', u.Unit,slNo,CASE WHEN im.ruRatio=1 then convert(varchar,ik.stockA) ELSE convert(varchar,ik.stockA/im.ruRatio) + ':' +"
                                         + "                 convert(varchar,ik.stockA-(im.ruRatio*(ik.stockA/im.ruRatio))) END 'stockA',im.ruRatio  "
                                         + "\tfrom mfgTripParentSub sb join itemsMaster im"
-                                        + "\ton sb.igId=im.igId and sb.itemId=im.itemId join itemsstock ik"//24mar16 add
-                                        + "\ton sb.igId=ik.igId and sb.itemId=ik.itemId and ik.locationId=@pLocationId"//24mar16 add
-                                        + "\tJOIN itemsGroup ig on sb.igId=ig.igId join units u on im.unitId=u.unitId "
+                                        + "\ton sb.prodId=im.prodId join itemsstock ik"//24mar16 add
+                                        + "\ton sb.prodId=ik.prodId and ik.locationId=@pLocationId"//24mar16 add
+                                        + "\tJOIN itemsGroup ig on im.igId=ig.igId join units u on im.unitId=u.unitId "
                                         + "\twhere sb.tripId=@pTripId order by slNo"
                                         + " ELSE IF @pPurRate='LC' select im.itemId,im.igId,ig.igCode+convert(varchar,im.itemId) 'Code', item, qty,im.prLc 'rate',qty*im.prLc 'amt', u.Unit,slNo,CASE WHEN im.ruRatio=1 then convert(varchar,ik.stockA) ELSE convert(varchar,ik.stockA/im.ruRatio) + ':' +"
                                         + "               convert(varchar,ik.stockA-(im.ruRatio*(ik.stockA/im.ruRatio))) END 'stockA',im.ruRatio  "
                                         + "\tfrom mfgTripParentSub sb join itemsMaster im"
-                                        + "\ton sb.igId=im.igId and sb.itemId=im.itemId join itemsstock ik"//24mar16 add
-                                        + "\ton sb.igId=ik.igId and sb.itemId=ik.itemId and ik.locationId=@pLocationId"//24mar16 add
-                                        + "\tJOIN itemsGroup ig on sb.igId=ig.igId join units u on im.unitId=u.unitId where sb.tripId=@pTripId order by slNo";
+                                        + "\ton sb.prodId=im.prodId join itemsstock ik"//24mar16 add
+                                        + "\ton sb.prodId=ik.prodId and ik.locationId=@pLocationId"//24mar16 add
+                                        + "\tJOIN itemsGroup ig on im.igId=ig.igId join units u on im.unitId=u.unitId where sb.tripId=@pTripId order by slNo";
                         checkAndRemoveProc("get_mfgTripParentSub_details", dbo);
                         cmdT.CommandText = query;
                         cmdT.ExecuteNonQuery();

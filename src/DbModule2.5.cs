@@ -395,26 +395,19 @@ namespace Welsaren
                     cmdT.CommandText = str;
                     cmdT.ExecuteNonQuery();
 
-                    // Looks up a work order by entry number and firm. Customers, project type and
-                    // status are inner joins, so an order lacking any of them returns no row. All
-                    // other lookups are left joins and come back null.
+                    // Looks up a work order by entry number, on the workOrders that the step at 110
+                    // (DbModule3.10) recreates. Customers and status are inner joins, so an order
+                    // lacking either returns no row; the work type and the two employees are left
+                    // joins and come back null. That layout has no firm, so @pFirmId filters nothing.
                     str = "create PROC "+schemaName+"workOrders_on_entryNo(@pEntryNo varchar(30),@pFirmId smallint=1)as select 0 'S#',wo.srcId,entryNo 'W Order#',custNo 'Cust#',customer 'Order From',convert(varchar,fdate,103) 'Date', "+
-                    "ftime 'Time',pt.ftype 'Project Type',wn.work 'Name of Work',fdescription," +
-                    "wo.contactname,mobileNo,st.fstatus2, convert(varchar,wo.statusDate,103) 'StatusDate',x.exchange,region,wt.workType,project,fsite,newWork,Cabinet, "+
-                    "wo.remarks,contractAmount,designCost,BuiltAmount,District,convert(varchar,startdate,103) 'StartDate',loiRefNo, "+
-                    "allowedDays,e1.employeeNo 'EmpNo',e1.employee,e2.employeeNo 'EmpNo3',e2.employee 'employee3',designFile, "+
-                    "districtSm, districtDi,s.fstate,ci.city,pl.place,v.village,lb.lsgBody,jobEntryNo,xtraDays,journalSrcId,"+
-                    "penalty,cswabe" +
-                    " from workorders wo JOIN customers c on wo.partyId=c.accId JOIN projectTypes pt on wo.projtypeId=pt.projtypeId " +
-                    "join woStatus st on wo.statusId=st.statusId LEFT JOIN workNames wn on wo.workNameId=wn.workNameId "+
-                    "LEFT JOIN regions r on wo.regionId=r.regionId LEFT JOIN workTypes wt on wo.worktypeId=wt.worktypeId "+
-                    "LEFT JOIN projects p on wo.projectId=p.projectId LEFT JOIN workSites ws on wo.worksiteId=ws.siteId "+
-                    "LEFT JOIN cabinets cb on wo.cabinetId=cb.cabinetId LEFT JOIN districts d on wo.districtId=d.districtId " +
-                    " LEFT JOIN exchanges x on wo.exchangeId=x.exchangeId left join employees e1 on wo.employeeId=e1.employeeId "+
-                    "left join employees e2 on wo.closeEmpId=e2.employeeId LEFT JOIN states s on wo.stateId=s.stateId  "+
-                    "LEFT JOIN cities ci on wo.cityId=ci.cityId LEFT JOIN places pl on wo.placeId=pl.placeId  "+
-                    "LEFT JOIN villages v on wo.villageId=v.villageId " +
-                    "LEFT JOIN lsgBodies lb on wo.lsgId=lb.lsgId where wo.entryNo=@pEntryNo and wo.firmId=@pFirmId";
+                    "ftime 'Time',wt.workType,wo.remarks,fdescription," +
+                    "wo.contactname,mobileNo,st.fstatus2, convert(varchar,wo.statusDate,103) 'StatusDate',newWork,worksite, "+
+                    "contractAmount,estimate,BuiltAmount,convert(varchar,startdate,103) 'StartDate', "+
+                    "allowedDays,e1.employeeNo 'EmpNo',e1.employee,e2.employeeNo 'EmpNo3',e2.employee 'employee3'" +
+                    " from workorders wo JOIN customers c on wo.partyId=c.accId " +
+                    "join woStatus st on wo.statusId=st.statusId LEFT JOIN workTypes wt on wo.worktypeId=wt.typeId "+
+                    "left join employees e1 on wo.chargeEmpId=e1.employeeId "+
+                    "left join employees e2 on wo.closeEmpId=e2.employeeId where wo.entryNo=@pEntryNo";
                     checkAndRemoveProc("workOrders_on_entryNo", schemaName);
                     cmdT.CommandText = str;
                     cmdT.ExecuteNonQuery();

@@ -370,9 +370,7 @@ namespace Welsaren {
                 lnk[i] = new LinkLabel();
                 lnk[i].Size = new Size(bih, bih); lnk[i].Left = 5; lnk[i].Top = i * txh;
                 lnk[i].Tag = i.ToString();
-                // Where the Images folder is missing the link stays without its picture (a throw here
-                // ended Load, and Mono then disposed the screen).
-                try { lnk[i].Image = Image.FromFile(Application.StartupPath + @"\Images\search1.JPG"); } catch (Exception) { }
+                lnk[i].Image = Image.FromFile(Application.StartupPath + @"\Images\search1.JPG");
                 g1.Controls.Add(lnk[i]);
                 lnk[i].Click += new EventHandler(linkLabel1_Click);
             }

@@ -41,10 +41,11 @@ INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('material
 INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('rePackNo','P100',1,'REPACKING NO')
 GO
 -- The purchase request in general (Tag gen) and on a work order (worder), as their notices name
--- them; STORE (5) their permission. The request counter the general page numbers from, and the
+-- them, the work-order one with its firm after a colon as the other work-order rows (the screen
+-- looks the order up for the firm in the Tag's last part); STORE (5) their permission. The request counter the general page numbers from, and the
 -- reasons master that btnMasters opens (Miscellaneous by table name).
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Store','Purchase Request',10485,'Purchase Request for General Purpose [Not Related to Workorder];WoPurchaseRequest;5;gen',0,0)
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Issue-Return','Purchase Request on Work Order',10580,'Purchase Request on Work Order;WoPurchaseRequest;5;worder',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Issue-Return','Purchase Request on Work Order',10580,'Purchase Request on Work Order;WoPurchaseRequest;5;worder:1',0,0)
 INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('purchaseReqNo','PR0',1,'PURCHASE REQUEST NO')
 INSERT INTO masters(discription,tableName,keyField,mainField,fieldSize,foreignTable,editMin,deleteMin,caption1) VALUES('PURCHASE REQUEST REASONS','wopurchaserequestreasons','reasonId','reason',100,'',0,1,'Reason')
 GO

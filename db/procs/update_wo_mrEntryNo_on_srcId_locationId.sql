@@ -1,3 +1,6 @@
+-- The work order's own count of its requests (mrEntryNo) went with the layout that the step at 110
+-- (DbModule3.10) replaced; the next request number is counted from the requests themselves
+-- (get_next_wo_mrEntryNo_on_srcId_locationId), so a new request leaves the order as it is.
 CREATE PROCEDURE update_wo_mrEntryNo_on_srcId_locationId(@pSrcId int,@pLocationId smallint) AS
-UPDATE workOrders SET mrEntryNo=(SELECT COUNT(*) FROM WoPurchaseRequestMaster WHERE woSrcId=@pSrcId) WHERE srcId=@pSrcId
+RETURN
 GO

@@ -8,8 +8,9 @@ using static Welsaren.Tests.Screens;
 namespace Welsaren.Tests
 {
     /// <summary>
-    /// The production trips (BakeTripMaster), opened from their menu row: a trip run to its end
-    /// takes its raw material out of the head office's stock and puts the finished product in; a
+    /// The production trips (BakeTripMaster), opened from their menu row: a trip defined with its
+    /// raw material is found again with it; a trip run to its end takes its raw material (the
+    /// trip's lines) out of the head office's stock and puts the finished product in; a
     /// raw-material quantity over the stock is refused with the screen's own message.
     /// </summary>
     public class BakeTripMasterTests : IClassFixture<StartFixture>
@@ -41,27 +42,56 @@ namespace Welsaren.Tests
             return new[] { code + "1", prodId.ToString(), igId };
         }
 
-        /// <summary>A trip of its own that makes 3 of the finished product, cut off at 50%.</summary>
-        static string trip(string[] finished)
+        /// <summary>A trip of its own that makes 3 of the finished product from 1 of the raw material, cut off at 50%.</summary>
+        static string trip(string[] finished, string[] raw)
         {
             string name = "TRIP TEST " + finished[0];
             scalar("insert into mfgTripNames(mfgTrip) values(@p0)", name);
             string tripId = scalar("select tripId from mfgTripNames where mfgTrip=@p0", name);
             scalar("insert into mfgTripParentMaster(tripId,lmyUserId,lmyDateId,cutoff,itemId,igId,qty) values(@p0,1,0,50,1,@p1,3)", int.Parse(tripId), int.Parse(finished[2]));
+            scalar("insert into mfgTripParentSub(tripId,prodId,qty,slNo) values(@p0,@p1,1,1)", int.Parse(tripId), int.Parse(raw[1]));
             return name;
         }
 
-        /// <summary>Picks the trip, the raw material line as the trip's lines leave it, the quantity and the status.</summary>
+        /// <summary>Picks the trip, whose raw material line it lists, the quantity used and the status.</summary>
         static void runOf(Form screen, string name, string[] raw, string qty, string status)
         {
             get<ComboBox>(screen, "cmbMfgTrip").Text = name;
             DataGridViewRow r = get<DataGridView>(screen, "g1").Rows[0];
-            string[] cells = { "1", "1", raw[2], raw[0], "PRODUCT " + raw[0], qty, "5", "0", "10", "1", "10", "Nos" };
-            for (int i = 0; i < cells.Length; i++) r.Cells[i].Value = cells[i];
+            Assert.Equal(raw[0], r.Cells[3].Value.ToString());
+            Assert.Equal("10", r.Cells[8].Value.ToString());
+            r.Cells[5].Value = qty;
             get<ComboBox>(screen, "cmbEmpNo").Text = "T" + run;
             get<TextBox>(screen, "txtFinRate").Text = "12";
             get<ComboBox>(screen, "cmbStatus").Text = status;
             call(screen, "btnAddCon_Click", get<Button>(screen, "btnAddCon"));
+        }
+
+        [Fact]
+        public void ATripDefinedWithItsRawMaterialIsFoundAgainWithIt()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string[] raw = product('E', 10), finished = product('F', 0);
+            string name = "TRIP TEST " + finished[0];
+            scalar("insert into mfgTripNames(mfgTrip) values(@p0)", name);
+            withScreen(menuRow, boxes, screen =>
+            {
+                ComboBox trips = get<ComboBox>(screen, "cmbMfgTrip2");
+                DataGridView g2 = get<DataGridView>(screen, "g2");
+                trips.Text = name;
+                get<ComboBox>(screen, "cmbCode2").Text = finished[0];
+                get<TextBox>(screen, "txtQty22").Text = "3";
+                g2.Rows[0].Cells[1].Value = "1"; g2.Rows[0].Cells[2].Value = raw[2]; g2.Rows[0].Cells[5].Value = "4";
+                call(screen, "btnOk2_Click", get<Button>(screen, "btnOk2"));
+                Assert.Contains("OK, 1 Entrie[s]", boxes);
+                Assert.Equal("4", scalar("select qty from mfgTripParentSub s join mfgTripNames n on s.tripId=n.tripId where n.mfgTrip=@p0 and s.prodId=@p1", name, int.Parse(raw[1])));
+                trips.Text = "-Select One-";
+                g2.Rows[0].Cells[5].Value = "";
+                trips.Text = name;
+                Assert.Equal("4", g2.Rows[0].Cells[5].Value.ToString());
+                Assert.Equal("3.00", get<TextBox>(screen, "txtQty22").Text);
+            });
         }
 
         [Fact]
@@ -70,7 +100,7 @@ namespace Welsaren.Tests
             Assert.True(start.startResult.Equals("Y"), start.startResult);
             List<string> boxes = new List<string>();
             string[] raw = product('A', 10), finished = product('B', 0);
-            string name = trip(finished);
+            string name = trip(finished, raw);
             scalar("insert into employees(employeeNo,employee) values(@p0,@p1)", "T" + run, "BAKER " + run);
             withScreen(menuRow, boxes, screen =>
             {
@@ -92,9 +122,9 @@ namespace Welsaren.Tests
             Assert.True(start.startResult.Equals("Y"), start.startResult);
             List<string> boxes = new List<string>();
             string[] raw = product('C', 10), finished = product('D', 0);
-            string name = trip(finished);
+            string name = trip(finished, raw);
             withScreen(menuRow, boxes, screen => runOf(screen, name, raw, "12", "Started"));
-            Assert.Contains("Invalid Quantity/Stock at S#:1 [Stock:10 Nos]", boxes);
+            Assert.Contains(boxes, b => b.StartsWith("Invalid Quantity/Stock at S#:1 [Stock:10 "));
             Assert.Equal("10", scalar("select stockA from itemsStock where prodId=@p0 and locationId=1", int.Parse(raw[1])));
             Assert.Equal("0", scalar("select count(*) from consumptionSub where prodId=@p0", int.Parse(raw[1])));
         }

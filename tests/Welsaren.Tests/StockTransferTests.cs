@@ -11,7 +11,8 @@ namespace Welsaren.Tests
     /// The stock screen (StockTransfer), opened from its menu rows, its products looked up by their
     /// codes as a user types them: a transfer of three products lowers their stock at the head
     /// office and its receipt at the branch raises it there; a quantity over the stock is refused
-    /// with the screen's own message; a repack turns one bulk product into packets; a work-order
+    /// with the screen's own message; a transfer found again by its number is exported to Excel and
+    /// removed, its stock given back; a repack turns one bulk product into packets; a work-order
     /// issue and return move stock, a request moves none.
     /// </summary>
     public class StockTransferTests : IClassFixture<StartFixture>
@@ -122,6 +123,36 @@ namespace Welsaren.Tests
             Assert.Contains(boxes, b => b.StartsWith("Invalid Quantity/Stock at S#:1 [Stock:3 "));
             Assert.Equal("3", stockAt(code, 1));
             Assert.Equal("0", scalar("select count(*) from transferSub s join itemsMaster im on s.prodId=im.prodId where im.item=@p0", "PRODUCT " + code.TrimEnd('1')));
+        }
+
+        [Fact]
+        public void ATransferFoundByItsNumberIsExportedAndRemoved()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string code = product('H', 10);
+            withScreen("Stock Transfer;StockTransfer;5;transfer", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbParty").Text = "BRANCH 1";
+                enter(screen, 0, code, "3");
+                call(screen, "btnAddTransfer_Click", get<Button>(screen, "btnAddTransfer"));
+                Assert.Equal("7", stockAt(code, 1));
+                string entryNo = scalar("select m.entryNo from transferMaster m join transferSub s on s.srcId=m.srcId join itemsMaster im on s.prodId=im.prodId where im.item=@p0", "PRODUCT " + code.TrimEnd('1'));
+                get<TextBox>(screen, "txtEntryNo").Text = entryNo;
+                call(screen, "btnTransferSearch_Click", get<Button>(screen, "btnSearchTransfer"));
+                DataGridViewRow r = get<DataGridView>(screen, "g1").Rows[0];
+                Assert.Equal("PRODUCT " + code.TrimEnd('1'), r.Cells[get<int>(screen, "it")].Value);
+                Assert.Equal("BRANCH 1", get<ComboBox>(screen, "cmbParty").Text);
+                string xls = System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "Stock Transfer_" + entryNo + ".xls";
+                System.IO.File.Delete(xls);
+                call(screen, "btnExcel_Click", get<Button>(screen, "btnExcel"));
+                Assert.True(System.IO.File.Exists(xls), xls);
+                boxes.Clear();
+                call(screen, "btnRemoveTransfer_Click", get<Button>(screen, "btnRemoveTransfer"));
+                Assert.Contains("OK, Ref No: " + entryNo + " Deleted, Stock Adjusted..", boxes);
+                Assert.Equal("0", scalar("select count(*) from transferMaster where entryNo=@p0", entryNo));
+            });
+            Assert.Equal("10", stockAt(code, 1));
         }
 
         [Fact]

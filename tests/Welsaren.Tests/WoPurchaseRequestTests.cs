@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 using static Welsaren.Tests.Screens;
@@ -10,18 +12,50 @@ namespace Welsaren.Tests
     /// <summary>
     /// The purchase request in general (WoPurchaseRequest, Tag gen), opened from its menu row: a
     /// request of two products raised, then checked, over-checked, approved, passed and cleared by
-    /// the store, each stage with its notice, and found again by its reference. A request with no preparer is refused.
+    /// the store, each stage with its notice, found again by its reference and printed. A request
+    /// with no preparer is refused. On a work order (Tag worder) a request's checking is undone.
     /// </summary>
     [Collection("Start")]
-    public class WoPurchaseRequestTests
+    public class WoPurchaseRequestTests : IDisposable
     {
         StartFixture start;
         static readonly int run = new Random().Next(100, 999);
         const string row = "Purchase Request for General Purpose [Not Related to Workorder];WoPurchaseRequest;5;gen";
+        static readonly string[] pictures = { "search1.JPG", "LOGO100x60.jpg" };
 
+        [DllImport("libc")]
+        static extern int symlink(string target, string linkPath);
+        [DllImport("libc")]
+        static extern int unlink(string path);
+
+        /// <summary>
+        /// The installation's pictures (src/Images, built beside the program) where the screen reads
+        /// them, StartupPath + "\\Images\\X", beside the runner for these tests only: Mono checks that
+        /// a file exists with the backslashes turned into slashes (Images/X), while its drawing
+        /// library opens the path as written, so each stands under both names.
+        /// </summary>
         public WoPurchaseRequestTests(StartFixture fixture)
         {
             start = fixture;
+            string built = Path.Combine(Path.GetDirectoryName(typeof(DbModule).Assembly.Location), "Images");
+            Directory.CreateDirectory(Application.StartupPath + "/Images");
+            foreach (string p in pictures)
+                foreach (string name in names(p))
+                {
+                    unlink(name);
+                    symlink(Path.Combine(built, p), name);
+                }
+        }
+
+        static string[] names(string picture)
+        {
+            return new[] { Application.StartupPath + "/Images/" + picture, Application.StartupPath + "\\Images\\" + picture };
+        }
+
+        public void Dispose()
+        {
+            foreach (string p in pictures)
+                foreach (string name in names(p)) unlink(name);
         }
 
         /// <summary>A product of a group of its own, put in a grid row as the line boxes leave it.</summary>
@@ -80,6 +114,48 @@ namespace Welsaren.Tests
                 Assert.Equal(emp, get<ComboBox>(screen, "cmbEmpNo4").Text);
                 Assert.True(get<RadioButton>(screen, "optApproved5").Checked);
                 Assert.StartsWith("Request Status:GM Approved", get<TabPage>(screen, "tabPage7").Text);
+                // printed: the PDF in the printing media folder, with the logo in it
+                string pdf = System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "PurchaseRequest.pdf";
+                File.Delete(pdf);
+                call(screen, "btnPdf_Click", get<Button>(screen, "btnPDF"));
+                string text = File.ReadAllText(pdf, System.Text.Encoding.GetEncoding("iso-8859-1"));
+                Assert.StartsWith("%PDF", text);
+                Assert.Contains("/Subtype/Image", text);
+            });
+        }
+
+        [Fact]
+        public void AWorkOrderRequestsCheckingIsUndone()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string emp = "PW" + run, customer = "CLIENT " + run, order = "WO" + run + "R";
+            scalar("insert into employees(employeeNo,employee) values(@p0,@p1)", emp, "CHECKER " + run);
+            scalar("insert into accounts(account,mainHeadId,catId) values(@p0,1,1)", customer);
+            scalar("insert into customers(accId,customer,custNo,csb) select accId,@p0,@p1,'C' from accounts where account=@p0", customer, "R" + run);
+            scalar("insert into workOrders(srcId,entryNo,partyId,fdate,statusId,locationId) select @p0,@p1,accId,getdate(),1,1 from customers where customer=@p2", 1300000 + run, order, customer);
+            List<string> boxes = new List<string>();
+            withScreen("Purchase Request on Work Order;WoPurchaseRequest;5;worder:1", boxes, screen =>
+            {
+                get<TextBox>(screen, "txtEntryNo").Text = order;
+                call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
+                Assert.Equal(order + "/1", get<ComboBox>(screen, "cmbRequestNo").Text);
+                get<ComboBox>(screen, "cmbEmpNo").Text = emp;
+                get<ComboBox>(screen, "cmbLocation").Text = "HEAD OFFICE";
+                get<ComboBox>(screen, "cmbSupplier").Text = "SUPPLIER " + run;
+                line(screen, 0, 'D', "4", "10");
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+                Assert.Contains("OK..", boxes);
+                string srcId = scalar("select srcId from WoPurchaseRequestMaster where entryNo=@p0", order + "/1");
+                get<TextBox>(screen, "txtEntryNo").Text = order;
+                call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
+                get<ComboBox>(screen, "cmbEmpNo2").Text = emp;
+                get<RadioButton>(screen, "optApproved2").Checked = true;
+                call(screen, "btnAddChecking_Click", get<Button>(screen, "btnAddChecking"));
+                Assert.Equal("Y", scalar("select approved from WoPurchaseRequestCheckingSub where srcId=@p0", int.Parse(srcId)));
+                boxes.Clear();
+                call(screen, "btnRemoveChecking_Click", get<Button>(screen, "btnRemoveChecking"));
+                Assert.Equal("Work Purchase Request Checking for No" + order + " Deleted Permenantly..", boxes.Last());
+                Assert.Equal("0", scalar("select count(*) from WoPurchaseRequestCheckingSub where srcId=@p0", int.Parse(srcId)));
             });
         }
 
