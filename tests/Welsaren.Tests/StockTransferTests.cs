@@ -12,7 +12,7 @@ namespace Welsaren.Tests
     /// codes as a user types them: a transfer of three products lowers their stock at the head
     /// office and its receipt at the branch raises it there; a quantity over the stock is refused
     /// with the screen's own message; a transfer found again by its number is exported to Excel and
-    /// removed, its stock given back; a repack turns one bulk product into packets; a work-order
+    /// removed, its stock given back; a purchase invoice's lines copied into a transfer; a repack turns one bulk product into packets; a work-order
     /// issue and return move stock, a request moves none.
     /// </summary>
     public class StockTransferTests : IClassFixture<StartFixture>
@@ -152,6 +152,48 @@ namespace Welsaren.Tests
                 Assert.Contains("OK, Ref No: " + entryNo + " Deleted, Stock Adjusted..", boxes);
                 Assert.Equal("0", scalar("select count(*) from transferMaster where entryNo=@p0", entryNo));
             });
+            Assert.Equal("10", stockAt(code, 1));
+        }
+
+        [Fact]
+        public void APurchaseInvoiceIsCopiedIntoATransfer()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string code = product('J', 10), supplier = "SUPPLIER " + letters + "T", invoice = "PT" + letters;
+            scalar("insert into accounts(account,catId) values(@p0,1)", supplier);
+            scalar("insert into customers(customer,accId,csb,custNo,phone,adress,placeId,mobile,remarks,currencyId) select account,accId,'S',@p1,'NA','NA',0,'NA','NA',0 from accounts where account=@p0", supplier, "T" + letters);
+            scalar("insert into accounts(account,catId) values(@p0,1)", "PURCHASES " + letters + "T");
+            scalar("update registryTable set entryValue=(select convert(varchar,accId) from accounts where account=@p0) where fentry='purchaseAccId'", "PURCHASES " + letters + "T");
+            List<string> boxes = new List<string>();
+            try
+            {
+                withScreen("Purchases;Purchases;2;purchase", boxes, screen =>
+                {
+                    get<ComboBox>(screen, "cmbCustomer").Text = supplier;
+                    get<TextBox>(screen, "txtEntryNo").Text = invoice;
+                    call(screen, "g1_CellClick", get<DataGridView>(screen, "g1"), new DataGridViewCellEventArgs(0, 0));
+                    get<TextBox>(screen, "txtIc").Text = code;
+                    call(screen, "txtIc_KeyUp", get<TextBox>(screen, "txtIc"), new KeyEventArgs(Keys.Enter));
+                    get<TextBox>(screen, "txtQy").Text = "6";
+                    get<TextBox>(screen, "txtRt").Text = "5";
+                    call(screen, "txtCs_KeyUp", get<TextBox>(screen, "txtRt"), new KeyEventArgs(Keys.Enter));
+                    call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+                });
+            }
+            finally { scalar("update registryTable set entryValue='0' where fentry='purchaseAccId'"); }
+            Assert.Equal("16", stockAt(code, 1));
+            boxes.Clear();
+            withScreen("Stock Transfer;StockTransfer;5;transfer", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbParty").Text = "BRANCH 1";
+                get<ComboBox>(screen, "cmbRateType").Text = "1";
+                get<TextBox>(screen, "txtInvNo").Text = invoice;
+                call(screen, "btnInvNo_Click", get<Button>(screen, "btnInvNo"));
+                Assert.StartsWith("Inv# " + invoice + " dtd ", get<TextBox>(screen, "txtRemarks").Text);
+                Assert.Equal("PRODUCT " + code.TrimEnd('1'), get<DataGridView>(screen, "g1").Rows[0].Cells[get<int>(screen, "it")].Value);
+                call(screen, "btnAddTransfer_Click", get<Button>(screen, "btnAddTransfer"));
+            });
+            Assert.Contains("OK..", boxes);
             Assert.Equal("10", stockAt(code, 1));
         }
 

@@ -124,6 +124,18 @@ namespace Welsaren.Tests
             });
         }
 
+        /// <summary>
+        /// The work order and its first request number typed into their boxes (a number picked from
+        /// the list clears the box again as the screen reloads the request).
+        /// </summary>
+        static void request(Form screen, string order)
+        {
+            get<TextBox>(screen, "txtEntryNo").Text = order;
+            ComboBox numbers = get<ComboBox>(screen, "cmbRequestNo");
+            numbers.Items.Clear();
+            numbers.Text = order + "/1";
+        }
+
         [Fact]
         public void AWorkOrderRequestsCheckingIsUndone()
         {
@@ -138,16 +150,16 @@ namespace Welsaren.Tests
             {
                 get<TextBox>(screen, "txtEntryNo").Text = order;
                 call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
-                Assert.Equal(order + "/1", get<ComboBox>(screen, "cmbRequestNo").Text);
+                Assert.Equal(order + "/1", get<ComboBox>(screen, "cmbRequestNo").Items[0]);
+                request(screen, order);
                 get<ComboBox>(screen, "cmbEmpNo").Text = emp;
                 get<ComboBox>(screen, "cmbLocation").Text = "HEAD OFFICE";
-                get<ComboBox>(screen, "cmbSupplier").Text = "SUPPLIER " + run;
+                get<ComboBox>(screen, "cmbSupplier").Text = "CONTRACTOR " + run;
                 line(screen, 0, 'D', "4", "10");
                 call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
                 Assert.Contains("OK..", boxes);
-                string srcId = scalar("select srcId from WoPurchaseRequestMaster where entryNo=@p0", order + "/1");
-                get<TextBox>(screen, "txtEntryNo").Text = order;
-                call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
+                string srcId = scalar("select srcId from WoPurchaseRequestMaster where entryNo=@p0 and woSrcId=@p1", order + "/1", 1300000 + run);
+                request(screen, order);
                 get<ComboBox>(screen, "cmbEmpNo2").Text = emp;
                 get<RadioButton>(screen, "optApproved2").Checked = true;
                 call(screen, "btnAddChecking_Click", get<Button>(screen, "btnAddChecking"));
