@@ -22,19 +22,19 @@ namespace Welsaren.Tests
             start = fixture;
         }
 
-        /// <summary>The product sold in two bills (2 and 3 at 100, tax 5%), as the sales save leaves them.</summary>
-        static string twoSales(DateTime day)
+        /// <summary>The product sold in two bills (2 and 3 at 100, tax 5%, numbered k X run 0 and 1), as the sales save leaves them.</summary>
+        static string twoSales(DateTime day, char k = 'M')
         {
-            string code = "M" + run;
+            string code = k + run.ToString();
             scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(1,@p0,'N',@p1,0)", "MULTI " + code, code);
             string igId = scalar("select igId from itemsGroup where igCode=@p0", code);
-            int prodId = run * 10 + 700000;
+            int prodId = run * 10 + 700000 + (k - 'M') * 5;
             scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,7,@p1,@p2,1,1,5,6)", prodId, "SOLD " + code + "X", int.Parse(igId));
             for (int b = 0; b < 2; b++)
             {
-                int srcId = run * 10 + b + 700000;
+                int srcId = run * 10 + b + 700000 + (k - 'M') * 5;
                 scalar("insert into salesMaster(srcId,accId,entryNo,cancel,salesdate,account,locationId,patientId,amount,wSale,dpNo) values(@p0,1,@p1,0,@p2,1,1,0,@p3,'N',@p0)",
-                    srcId, "MX" + run + b, day.AddDays(b), (b + 2) * 105);
+                    srcId, k + "X" + run + b, day.AddDays(b), (b + 2) * 105);
                 scalar("insert into salesSub(srcId,prodId,quantity,rate,discountRs,taxRs,taxRate,utt,account,locationId) values(@p0,@p1,@p2,100,0,@p3,5,'R',1,1)",
                     srcId, prodId, b + 2, (b + 2) * 5);
             }
@@ -70,6 +70,31 @@ namespace Welsaren.Tests
             Assert.StartsWith("T O T A L;", rows.Last());
             Assert.EndsWith(";525.00", rows.Last());
             Assert.DoesNotContain(search(day.AddDays(3), day, boxes), r => r.StartsWith(item));
+        }
+
+        /// <summary>
+        /// The invoice-range tab sums the products of the bills numbered from the first to the last
+        /// given (one prefix) with their total; two numbers of different prefixes are refused.
+        /// </summary>
+        [Fact]
+        public void TheInvoiceRangeReportSumsTheProductsOfTheNumberedBills()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string item = twoSales(new DateTime(2013, 1 + run % 12, 20), 'N');
+            List<string> boxes = new List<string>(), rows = new List<string>();
+            withScreen("Sales [Multi Item Quantity Wise Report];ItemMultiWiseReport;3;sales", boxes, screen =>
+            {
+                get<TabControl>(screen, "tabControl1").SelectedTab = get<TabPage>(screen, "tabPage4");
+                get<ComboBox>(screen, "cmbInvFrom4").Text = "NX" + run + "0";
+                get<ComboBox>(screen, "cmbInvTo4").Text = "MX" + run + "1";
+                call(screen, "btnSearch4_Click", get<Button>(screen, "btnSearch4"));
+                get<ComboBox>(screen, "cmbInvTo4").Text = "NX" + run + "1";
+                call(screen, "btnSearch4_Click", get<Button>(screen, "btnSearch4"));
+                foreach (DataGridViewRow r in get<DataGridView>(screen, "g4").Rows)
+                    if (!r.IsNewRow) rows.Add(string.Join(";", r.Cells[2].Value, r.Cells[3].Value, r.Cells[5].Value));
+            });
+            Assert.Equal("Select Same Invoice No Sequence under both Inv No Boxes [Ex., A101 to A125]..", boxes.First());
+            Assert.Equal(new[] { item + ";5;525.00", "T O T A L;5;525.00" }, rows);
         }
     }
 }
