@@ -17,7 +17,7 @@ CREATE TABLE salesSub(
 	discountRate float,
 	locationId SMALLINT,
 	viaSrcId int,
-	exciseDutyRs float,
+	exciseDutyRs float DEFAULT 0,
 	gift FLOAT,
 	amount float,
 	isuqty float,
