@@ -4,7 +4,7 @@ CREATE TABLE purchaseSub(
 	discountRs float,
 	rate float,
 	slNo SMALLINT,
-	taxRs varchar(15),
+	taxRs FLOAT,
 	taxRate FLOAT,
 	batchId INT,
 	exciseDutyRs float CONSTRAINT DF__purchaseS__excis__2D687A82 DEFAULT 0,
