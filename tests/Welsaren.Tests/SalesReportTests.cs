@@ -122,6 +122,55 @@ namespace Welsaren.Tests
         }
 
         /// <summary>
+        /// The e-invoice file: a wholesale bill of 3 (at rate 2, 9, tax 0) saved through the billing screen to
+        /// a customer with a GST number is listed by the wholesale register, and its JSON is written
+        /// with the bill, the buyer and the bill's line with its value (the line's excise duty, which
+        /// the save leaves out, is 0, not NULL).
+        /// </summary>
+        [Fact]
+        public void TheEInvoiceFileHoldsTheWholesaleBillWithItsLine()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string code = product("SJ", 1), customer = "E-INVOICED " + run, billNo = "";
+            int accId = Convert.ToInt32(value("insert into accounts(account,formalName,akount,closingBalance,parentAccId) values(@p0,@p0,1,0,0); select max(accId) from accounts", customer));
+            value("insert into customers(customer,accId,csb,custNo,adress,localStNo,mobile,stateCode,website,stateId,interstate) values(@p0,@p1,'C',@p2,'Main Road','32ABCDE1234F1Z5','9000000000','32','682001',0,0)", customer, accId, "EI" + run);
+            List<string> boxes = new List<string>();
+            withScreen("Billing [Whole Sales - GST Billing];RetailSales;3;normalSalesWs", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbSaleTo").Text = customer;
+                get<ComboBox>(screen, "cmbRate").Text = "2";
+                get<TextBox>(screen, "txtIc").Text = code;
+                call(screen, "txtIc_KeyPress", get<TextBox>(screen, "txtIc"), new KeyPressEventArgs('\r'));
+                get<TextBox>(screen, "txtQy").Text = "3";
+                call(screen, "txtQy_KeyPress", get<TextBox>(screen, "txtQy"), new KeyPressEventArgs('\r'));
+                get<TextBox>(screen, "txtCurrency").Text = "27.00";
+                billNo = get<TextBox>(screen, "txtEntryNo").Text;
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            Assert.True(boxes.Any(b => b.Contains("Saved")), string.Join(" | ", boxes));
+            DateTime day = (DateTime)value("select salesDate from salesMaster where entryNo=@p0", billNo);
+            File.Delete("/tmp/E-INVOICEfile/E-INVOICE_V2_JSON.json");
+            withScreen("Sales Report;SalesReport;3;menuNormalSales", boxes, screen =>
+            {
+                get<DateTimePicker>(screen, "dtpFromDate").Value = day;
+                get<DateTimePicker>(screen, "dtpToDate").Value = day;
+                get<CheckBox>(screen, "chkRetail").Checked = false;
+                get<CheckBox>(screen, "chkWholeSale").Checked = true;
+                get<ComboBox>(screen, "cmbSaleTo").Text = customer;
+                call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
+                Assert.True(get<Button>(screen, "btnJson").Enabled);
+                call(screen, "btnJson_Click", get<Button>(screen, "btnJson"));
+            });
+            string json = File.Exists("/tmp/E-INVOICEfile/E-INVOICE_V2_JSON.json") ? File.ReadAllText("/tmp/E-INVOICEfile/E-INVOICE_V2_JSON.json") : string.Join("|", boxes);
+            Assert.Contains("\"No\":\"" + billNo + "\"", json);
+            Assert.Contains("\"Gstin\":\"32ABCDE1234F1Z5\"", json);
+            Assert.Contains("\"PrdDesc\":\"ITEM " + code.TrimEnd('1') + "\"", json);
+            Assert.Contains("\"Qty\":3", json);
+            Assert.Contains("\"TotInvVal\":27.00", json);
+            Assert.Contains("\"TotItemVal\":27.00", json);
+        }
+
+        /// <summary>
         /// The date-wise tab's bulk removal, for a user holding the bulk-removal permission: a
         /// reversed period lists nothing and leaves removal off; the day's two bills, once listed and
         /// both confirmations answered, are gone with their lines and journal.
@@ -160,6 +209,37 @@ namespace Welsaren.Tests
             Assert.Equal("0", scalar("select count(*) from salesMaster where srcId in(@p0,@p1)", srcId, srcId + 1));
             Assert.Equal("0", scalar("select count(*) from salesSub where srcId in(@p0,@p1)", srcId, srcId + 1));
             Assert.Equal("0", scalar("select count(*) from journal where srcId in(@p0,@p1)", srcId, srcId + 1));
+        }
+
+        /// <summary>
+        /// The date-wise tab's renumbering: of the day's two bills, the one given a new number in its
+        /// row is saved under it (its order number the number's digits, its source "Bill#:" and the
+        /// number); the other is left as it was.
+        /// </summary>
+        [Fact]
+        public void RenumberingGivesTheEditedBillItsNewNumber()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            DateTime day = new DateTime(2005, 1 + run % 12, 1 + run % 28);
+            int[] srcId = new int[2];
+            for (int b = 0; b < 2; b++)
+            {
+                srcId[b] = Convert.ToInt32(value("insert into sources(entryNo,fdate,locationId,entryNo2) values(@p0,@p1,1,'NA'); select scope_identity()", "Bill#:RN" + run + b, day));
+                value("insert into salesMaster(srcId,accId,entryNo,cancel,salesdate,account,locationId,patientId,amount,wSale,dpNo,sa,ja) values(@p0,1,@p1,0,@p2,1,1,0,50,'N',@p3,1,1)", srcId[b], "RN" + run + b, day, run * 10 + b);
+            }
+            List<string> boxes = new List<string>();
+            withScreen("Sales Report;SalesReport;3;menuNormalSales", boxes, screen =>
+            {
+                get<DateTimePicker>(screen, "dtpFromDate2").Value = day;
+                get<DateTimePicker>(screen, "dtpToDate2").Value = day;
+                call(screen, "btnSearchDate_Click", get<Button>(screen, "btnSearchDate"));
+                get<DataGridView>(screen, "g3").Rows.Cast<DataGridViewRow>().Single(r => ("RN" + run + "1").Equals(r.Cells[3].Value)).Cells[4].Value = "RN" + run + "7";
+                call(screen, "btnChangeBillNo_Click", get<Button>(screen, "btnChangeBillNo"));
+            });
+            Assert.Contains("OK, [1 Entrie[s]..]", boxes);
+            Assert.Equal(new[] { "RN" + run + "0;" + (run * 10), "RN" + run + "7;" + (run * 10 + 7) },
+                srcId.Select(id => scalar("select entryNo+';'+convert(varchar,dpNo) from salesMaster where srcId=@p0", id)));
+            Assert.Equal("Bill#:RN" + run + "7", scalar("select entryNo from sources where srcId=@p0", srcId[1]));
         }
 
         /// <summary>

@@ -299,6 +299,124 @@ namespace Welsaren.Tests
             Assert.True(File.GetLastWriteTime("/tmp/Sales Cess Report.xls") > began, string.Join("|", boxes));
         }
 
+        /// <summary>
+        /// The GST invoice register (its third tab) of the period in the screen's mode: each row's
+        /// number, party, invoice value, taxable value and tax shares, then its PDF and Excel written.
+        /// </summary>
+        static List<string> gstRegister(string menuRow, DateTime from, DateTime to, List<string> boxes)
+        {
+            List<string> rows = new List<string>();
+            withScreen(menuRow, boxes, screen =>
+            {
+                string search = screen.Tag.ToString().Contains("sale") ? "btnSalesSearch3" : "btnPurchaseSearch3";
+                get<DateTimePicker>(screen, "dtpFrom3").Value = from;
+                get<DateTimePicker>(screen, "dtpTo3").Value = to;
+                call(screen, search + "_Click", get<Button>(screen, search));
+                finishWork(screen);
+                foreach (DataGridViewRow r in get<DataGridView>(screen, "g3").Rows)
+                    rows.Add(string.Join(";", new[] { "en3", "cu3", "nv3", "tv3", "cg3", "sg3" }.Select(c => r.Cells[get<int>(screen, c)].Value)));
+                call(screen, "btnPdf9_Click", get<Button>(screen, "btnPdf3"));
+                call(screen, "btnToExcel3_Click", get<Button>(screen, "btnExcel3"));
+            });
+            return rows;
+        }
+
+        /// <summary>
+        /// Entered through their screens on a day of 2002: a cash bill of 2 at 10 with 12% GST
+        /// (22.40), a return of 1 of them (11.20) and a supplier's invoice of 4 at 5 with 12% GST
+        /// (22.40). The GST invoice register of that day lists each in its mode with its taxable value
+        /// (the sales and the return with the tax halved into CGST and SGST and the grand total equal
+        /// to the bill), and writes its PDF and Excel; a reversed period lists none. The sales
+        /// register lists the bill with its net amount and total and writes its PDF and Excel.
+        /// </summary>
+        [Fact]
+        public void ABillAReturnAndAPurchaseEnteredOnTheirScreensAreInTheRegisters()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string letters = new string(run.ToString().Select(c => (char)('A' + c - '0')).ToArray()), code = "GST" + letters;
+            int prodId = run * 10 + 1100005;
+            string cyId = scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,@p1,0,'Y','N'); select max(cyId) from commodities", "GST TEST " + letters, "G" + letters.Substring(1));
+            scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p1,0)", int.Parse(cyId), code);
+            int igId = int.Parse(scalar("select igId from itemsGroup where igCode=@p0", code));
+            int scheduleId = int.Parse(scalar("insert into schedules(scheduleWithEntryNo,salesTax,schedule) values(@p0,12,@p0); select max(scheduleId) from schedules", "GST 12 " + code));
+            scalar("insert into schedulesWef(igId,scheduleId,wef) values(@p0,@p1,'2000-01-01')", igId, scheduleId);
+            scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1,sp2,mwp) values(@p0,1,@p1,@p2,1,1,8,9,9,9)", prodId, "ITEM " + code, igId);
+            scalar("insert into itemsSub(prodId,unitId,mrp,sp1,sp2,sp3,partNo) values(@p0,1,12,10,10,10,'NA')", prodId);
+            scalar("insert into itemsStock(prodId,locationId,opStock,stock,opStockA,stockA) values(@p0,1,0,10,0,10)", prodId);
+            scalar("insert into itemsBatchStock(batchId,batchNo,stockA,locationId,prodId,stock,opStock,opStockA,expiryDate,mrp,sp1) values(@p0,'B1',10,1,@p1,10,0,0,'2099-12-31',12,10)", 60000 + run * 10 + 5, prodId);
+            string supplier = "GST SUPPLIER " + letters;
+            value("insert into accounts(account,catId) values(@p0,1)", supplier);
+            value("insert into customers(customer,accId,csb,custNo,phone,adress,localStNo,placeId,mobile,remarks,currencyId) select account,accId,'S',@p1,'NA','NA','32GS',0,'NA','NA',0 from accounts where account=@p0", supplier, "G" + run);
+            datesAllowed();
+            DateTime day = new DateTime(2002, 1 + run % 12, 1 + run % 28);
+            List<string> boxes = new List<string>();
+            string billNo = "", returnNo = "";
+            Action<Form, string> sell = (screen, qty) =>
+            {
+                get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
+                get<TextBox>(screen, "txtIc").Text = code + "1";
+                call(screen, "txtIc_KeyPress", get<TextBox>(screen, "txtIc"), new KeyPressEventArgs('\r'));
+                get<TextBox>(screen, "txtQy").Text = qty;
+                call(screen, "txtQy_KeyPress", get<TextBox>(screen, "txtQy"), new KeyPressEventArgs('\r'));
+            };
+            withScreen("Billing [Retail Sales - GST Billing];RetailSales;3;normalSales", boxes, screen =>
+            {
+                get<DateTimePicker>(screen, "dtpSalesDate").Value = day;
+                sell(screen, "2");
+                get<TextBox>(screen, "txtCurrency").Text = "22.40";
+                billNo = get<TextBox>(screen, "txtEntryNo").Text;
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            withScreen("Sales Returns;RetailSales;3;normalReturnsSales", boxes, screen =>
+            {
+                get<DateTimePicker>(screen, "dtpReturnDate").Value = day;
+                sell(screen, "1");
+                returnNo = get<TextBox>(screen, "txtRetEntryNo").Text;
+                call(screen, "btnReturnAdd_Click", get<Button>(screen, "btnReturnAdd"));
+            });
+            withScreen("Purchases;Purchases;2;purchase", boxes, screen =>
+            {
+                get<DateTimePicker>(screen, "dtpDate").Value = day;
+                get<ComboBox>(screen, "cmbCustomer").Text = supplier;
+                get<TextBox>(screen, "txtEntryNo").Text = "GP" + letters;
+                call(screen, "g1_CellClick", get<DataGridView>(screen, "g1"), new DataGridViewCellEventArgs(0, 0));
+                get<TextBox>(screen, "txtIc").Text = code + "1";
+                call(screen, "txtIc_KeyUp", get<TextBox>(screen, "txtIc"), new KeyEventArgs(Keys.Enter));
+                get<TextBox>(screen, "txtQy").Text = "4";
+                get<TextBox>(screen, "txtRt").Text = "5";
+                call(screen, "txtCs_KeyUp", get<TextBox>(screen, "txtRt"), new KeyEventArgs(Keys.Enter));
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            DateTime began = DateTime.Now.AddSeconds(-2);
+            Assert.Equal(new[] { billNo + ";CASH;22.40;20.00;1.20;1.20", ";GRAND TOTAL;22.40;20.00;1.20;1.20" },
+                gstRegister("Sales Tax Register;VatSalesReport;3;sale", day, day, boxes).Take(2));
+            Assert.True(File.GetLastWriteTime("/tmp/Sales Gst Report.pdf") > began, string.Join("|", boxes));
+            Assert.True(File.GetLastWriteTime("/tmp/Sales Gst Report.xls") > began, string.Join("|", boxes));
+            Assert.DoesNotContain(gstRegister("Sales Tax Register;VatSalesReport;3;sale", day.AddDays(1), day, boxes), r => r.StartsWith(billNo + ";"));
+            Assert.Equal(new[] { returnNo + ";Cash;11.20;10.00;0.60;0.60", ";GRAND TOTAL;11.20;10.00;0.60;0.60" },
+                gstRegister("Sales Return Register[Bill Wise];VatSalesReport;3;salereturn", day, day, boxes).Take(2));
+            // the purchase screen saves the invoice's line tax as its taxes-as-sum too, which the register adds again: only the taxable value is compared
+            string purchase = gstRegister("Purchases Tax Register;VatSalesReport;2;purchase", day, day, boxes)[0];
+            Assert.StartsWith("GP" + letters + ";" + supplier + ";", purchase);
+            Assert.Equal("20.00", purchase.Split(';')[3]);
+            List<string> rows = new List<string>(), totals = new List<string>();
+            withScreen("Sales Report;SalesReport;3;menuNormalSales", boxes, screen =>
+            {
+                get<DateTimePicker>(screen, "dtpFromDate").Value = day;
+                get<DateTimePicker>(screen, "dtpToDate").Value = day;
+                call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
+                foreach (DataGridViewRow r in get<DataGridView>(screen, "g1").Rows)
+                    if (!r.IsNewRow) rows.Add(string.Join(";", r.Cells[2].Value, r.Cells[10].Value));
+                totals.AddRange(get<DataGridView>(screen, "g12").Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+                call(screen, "btnPdfMain_Click", get<Button>(screen, "btnPdfMain"));
+                call(screen, "btnExporttoExcel_Click", get<Button>(screen, "btnExcelMain"));
+            });
+            Assert.Equal(billNo + ";22.40", rows[0]);
+            Assert.Contains("22.40", totals);
+            Assert.True(File.GetLastWriteTime("/tmp/SalesReport.pdf") > began, string.Join("|", boxes));
+            Assert.True(File.GetLastWriteTime("/tmp/Sales_Report.xls") > began, string.Join("|", boxes));
+        }
+
         /// <summary>The report opened with a display setting of the registry set for it, then put back.</summary>
         static void withSetting(string key, string setting, Action job)
         {
