@@ -11,7 +11,8 @@ namespace Welsaren.Tests
     /// The stock screen (StockTransfer), opened from its menu rows, its products looked up by their
     /// codes as a user types them: a transfer of three products lowers their stock at the head
     /// office and its receipt at the branch raises it there; a quantity over the stock is refused
-    /// with the screen's own message; a repack turns one bulk product into packets; a work-order
+    /// with the screen's own message; a transfer found again by its number is exported to Excel and
+    /// removed, its stock given back; a purchase invoice's lines copied into a transfer; a repack turns one bulk product into packets; a work-order
     /// issue and return move stock, a request moves none.
     /// </summary>
     public class StockTransferTests : IClassFixture<StartFixture>
@@ -122,6 +123,78 @@ namespace Welsaren.Tests
             Assert.Contains(boxes, b => b.StartsWith("Invalid Quantity/Stock at S#:1 [Stock:3 "));
             Assert.Equal("3", stockAt(code, 1));
             Assert.Equal("0", scalar("select count(*) from transferSub s join itemsMaster im on s.prodId=im.prodId where im.item=@p0", "PRODUCT " + code.TrimEnd('1')));
+        }
+
+        [Fact]
+        public void ATransferFoundByItsNumberIsExportedAndRemoved()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string code = product('H', 10);
+            withScreen("Stock Transfer;StockTransfer;5;transfer", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbParty").Text = "BRANCH 1";
+                enter(screen, 0, code, "3");
+                call(screen, "btnAddTransfer_Click", get<Button>(screen, "btnAddTransfer"));
+                Assert.Equal("7", stockAt(code, 1));
+                string entryNo = scalar("select m.entryNo from transferMaster m join transferSub s on s.srcId=m.srcId join itemsMaster im on s.prodId=im.prodId where im.item=@p0", "PRODUCT " + code.TrimEnd('1'));
+                get<TextBox>(screen, "txtEntryNo").Text = entryNo;
+                call(screen, "btnTransferSearch_Click", get<Button>(screen, "btnSearchTransfer"));
+                DataGridViewRow r = get<DataGridView>(screen, "g1").Rows[0];
+                Assert.Equal("PRODUCT " + code.TrimEnd('1'), r.Cells[get<int>(screen, "it")].Value);
+                Assert.Equal("BRANCH 1", get<ComboBox>(screen, "cmbParty").Text);
+                string xls = System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "Stock Transfer_" + entryNo + ".xls";
+                System.IO.File.Delete(xls);
+                call(screen, "btnExcel_Click", get<Button>(screen, "btnExcel"));
+                Assert.True(System.IO.File.Exists(xls), xls);
+                boxes.Clear();
+                call(screen, "btnRemoveTransfer_Click", get<Button>(screen, "btnRemoveTransfer"));
+                Assert.Contains("OK, Ref No: " + entryNo + " Deleted, Stock Adjusted..", boxes);
+                Assert.Equal("0", scalar("select count(*) from transferMaster where entryNo=@p0", entryNo));
+            });
+            Assert.Equal("10", stockAt(code, 1));
+        }
+
+        [Fact]
+        public void APurchaseInvoiceIsCopiedIntoATransfer()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string code = product('J', 10), supplier = "SUPPLIER " + letters + "T", invoice = "PT" + letters;
+            scalar("insert into accounts(account,catId) values(@p0,1)", supplier);
+            scalar("insert into customers(customer,accId,csb,custNo,phone,adress,placeId,mobile,remarks,currencyId) select account,accId,'S',@p1,'NA','NA',0,'NA','NA',0 from accounts where account=@p0", supplier, "T" + letters);
+            scalar("insert into accounts(account,catId) values(@p0,1)", "PURCHASES " + letters + "T");
+            scalar("update registryTable set entryValue=(select convert(varchar,accId) from accounts where account=@p0) where fentry='purchaseAccId'", "PURCHASES " + letters + "T");
+            List<string> boxes = new List<string>();
+            try
+            {
+                withScreen("Purchases;Purchases;2;purchase", boxes, screen =>
+                {
+                    get<ComboBox>(screen, "cmbCustomer").Text = supplier;
+                    get<TextBox>(screen, "txtEntryNo").Text = invoice;
+                    call(screen, "g1_CellClick", get<DataGridView>(screen, "g1"), new DataGridViewCellEventArgs(0, 0));
+                    get<TextBox>(screen, "txtIc").Text = code;
+                    call(screen, "txtIc_KeyUp", get<TextBox>(screen, "txtIc"), new KeyEventArgs(Keys.Enter));
+                    get<TextBox>(screen, "txtQy").Text = "6";
+                    get<TextBox>(screen, "txtRt").Text = "5";
+                    call(screen, "txtCs_KeyUp", get<TextBox>(screen, "txtRt"), new KeyEventArgs(Keys.Enter));
+                    call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+                });
+            }
+            finally { scalar("update registryTable set entryValue='0' where fentry='purchaseAccId'"); }
+            Assert.Equal("16", stockAt(code, 1));
+            boxes.Clear();
+            withScreen("Stock Transfer;StockTransfer;5;transfer", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbParty").Text = "BRANCH 1";
+                get<ComboBox>(screen, "cmbRateType").Text = "1";
+                get<TextBox>(screen, "txtInvNo").Text = invoice;
+                call(screen, "btnInvNo_Click", get<Button>(screen, "btnInvNo"));
+                Assert.StartsWith("Inv# " + invoice + " dtd ", get<TextBox>(screen, "txtRemarks").Text);
+                Assert.Equal("PRODUCT " + code.TrimEnd('1'), get<DataGridView>(screen, "g1").Rows[0].Cells[get<int>(screen, "it")].Value);
+                call(screen, "btnAddTransfer_Click", get<Button>(screen, "btnAddTransfer"));
+            });
+            Assert.Contains("OK..", boxes);
+            Assert.Equal("10", stockAt(code, 1));
         }
 
         [Fact]
