@@ -492,13 +492,23 @@ namespace Welsaren
 
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.Clear();
-                cmd.CommandText = arr[1].Equals("Y") ? "select_nursingInstruction_on_category_specific_plus_medicine" : "select_nursingInstruction_on_category_specific";
+                cmd.CommandText = "select_nursingInstruction_on_category_specific";
                 cmd.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = arr[0];
-                if (arr[1].Equals("N"))
-                    cmd.Parameters.Add("@pStartWith", SqlDbType.VarChar).Value = "";
+                cmd.Parameters.Add("@pStartWith", SqlDbType.VarChar).Value = "";
                 dr = cmd.ExecuteReader();
                 while (dr.Read()) { lists[4].Add(dr["instruction"].ToString()); }
                 dr.Close();
+                // With Medicine ticked the department's medicines join the instructions.
+                if (arr[1].Equals("Y"))
+                {
+                    cmd.Parameters.Clear();
+                    cmd.CommandText = "select_treatment_itemsGroup_items_on_category_specific";
+                    cmd.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = arr[0];
+                    cmd.Parameters.Add("@pLetter", SqlDbType.VarChar).Value = "";
+                    dr = cmd.ExecuteReader();
+                    while (dr.Read()) { lists[4].Add(dr["item"].ToString()); }
+                    dr.Close();
+                }
                 bgWorker4.ReportProgress(150);
 
                 cmd.CommandType = CommandType.Text;
@@ -665,7 +675,7 @@ namespace Welsaren
             {
                 TextBox t = (TextBox)sender;
                 t.BackColor = System.Drawing.Color.LightYellow;
-                lblHelp.Text = "Type here, OR Type A/B/C in the box above & Press ENTER to Bring Down";
+                lblHelp.Text = "Type here, OR Type A/B/C in the box above and Press ENTER to Bring Down";
                 lblHelp.Visible = true;
             }
             catch (Exception)
@@ -861,25 +871,29 @@ namespace Welsaren
             try
             {
                 string category = this.category();
-                if (chkMedicinePlus.Checked && sender == txtNursingInstruction)
-                {
-                    cmdR.CommandText = "select_nursingInstruction_on_category_specific_plus_medicine";
-                    cmdR.Parameters.Clear();
-                    cmdR.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = category;
-                }
-                else
-                {
-                    cmdR.CommandText = "select_nursingInstruction_on_category_specific";
-                    cmdR.Parameters.Clear();
-                    cmdR.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = category;
-                    cmdR.Parameters.Add("@pStartWith", SqlDbType.VarChar).Value = t.Text;
-                }
+                cmdR.CommandText = "select_nursingInstruction_on_category_specific";
+                cmdR.Parameters.Clear();
+                cmdR.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = category;
+                cmdR.Parameters.Add("@pStartWith", SqlDbType.VarChar).Value = t.Text;
                 dr = cmdR.ExecuteReader();
                 while (dr.Read())
                 {
                     list.Add(dr["instruction"].ToString());
                 }
                 dr.Close();
+                if (chkMedicinePlus.Checked && sender == txtNursingInstruction)
+                {
+                    cmdR.CommandText = "select_treatment_itemsGroup_items_on_category_specific";
+                    cmdR.Parameters.Clear();
+                    cmdR.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = category;
+                    cmdR.Parameters.Add("@pLetter", SqlDbType.VarChar).Value = t.Text;
+                    dr = cmdR.ExecuteReader();
+                    while (dr.Read())
+                    {
+                        list.Add(dr["item"].ToString());
+                    }
+                    dr.Close();
+                }
             }
             catch (Exception)
             {
