@@ -510,7 +510,13 @@ namespace Welsaren
                     dr.Close();
                 }
                 bgWorker4.ReportProgress(150);
-
+            }
+            catch (Exception)
+            {
+                if (dr != null && !dr.IsClosed) dr.Close();
+            }
+            try
+            {
                 cmd.CommandType = CommandType.Text;
                 cmd.Parameters.Clear();
                 cmd.CommandText = "select course from medicineCourses order by courseId";
