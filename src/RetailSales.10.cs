@@ -186,7 +186,7 @@ namespace Welsaren
                 btnCancel.Enabled = false;
                 btnRemove.Enabled = false;
                 lblStamped.Text = "";
-                txtEntryNo.ReadOnly = chkAuto.Checked;
+                txtEntryNo.ReadOnly = false;
                 if (chkAuto.Checked)
                 {
                     cmdT.CommandText = "select entryValue+';'+convert(varchar,slNoStartAt) from locations where fentry=@pKey and locationId=@pLocationId";
@@ -465,6 +465,9 @@ namespace Welsaren
 
         private void RetailSales_Shown(object sender, EventArgs e)
         {
+            // The bill takes the whole of the main window (its bottom strip and side list need the room).
+            // (set once the window is up: before that it leaves the window at its own size)
+            if (this.MdiParent != null) BeginInvoke(new MethodInvoker(delegate { this.WindowState = FormWindowState.Maximized; }));
             txtIc.Focus();
         }
 

@@ -14,6 +14,8 @@ namespace Welsaren
             this.dtpSalesDate.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dtpSalesDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtpSalesDate.CustomFormat = "dd/MM/yyyy";
+            this.tabTop.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabTop.Margin = new System.Windows.Forms.Padding(0);
             this.tabTop.RowCount = 9;
             this.tabTop.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
             this.tabTop.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
@@ -24,6 +26,88 @@ namespace Welsaren
             this.tabTop.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
             this.tabTop.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
             this.tabTop.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+
+            // the top strip's boxes fill their cells; the labels' texts until Load sets them
+            this.txtOrderNo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtOrderNo.Margin = new System.Windows.Forms.Padding(1);
+            this.lblStamped.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblStamped.Margin = new System.Windows.Forms.Padding(1);
+            this.lblStamped.Text = "Cust Order No";
+            this.txtVehicleNo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtVehicleNo.Margin = new System.Windows.Forms.Padding(1);
+            this.cmbUnit.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.cmbUnit.Margin = new System.Windows.Forms.Padding(1);
+            this.lblDate.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblDate.Margin = new System.Windows.Forms.Padding(1);
+            this.lblDate.Text = "Date";
+            this.lblUnitType.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblUnitType.Margin = new System.Windows.Forms.Padding(1);
+            this.lblUnitType.Text = "Unit";
+            this.lblOrderNo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblOrderNo.Margin = new System.Windows.Forms.Padding(1);
+            this.lblOrderNo.Text = "Order No";
+            this.lblRateType.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblRateType.Margin = new System.Windows.Forms.Padding(1);
+            this.lblRateType.Text = "Rate";
+            this.lblCustNo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblCustNo.Margin = new System.Windows.Forms.Padding(1);
+            this.lblCustNo.Text = "Cust No";
+            this.txtCustNo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtCustNo.Margin = new System.Windows.Forms.Padding(1);
+            this.txtLetter.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtLetter.Margin = new System.Windows.Forms.Padding(1);
+            this.lblLetter.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblLetter.Margin = new System.Windows.Forms.Padding(1);
+            this.lblLetter.Text = "Letter";
+            this.lblDeliveryNo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblDeliveryNo.Margin = new System.Windows.Forms.Padding(1);
+            this.lblDeliveryNo.Text = "Delivery No";
+            this.txtDeliveryNo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtDeliveryNo.Margin = new System.Windows.Forms.Padding(1);
+            this.cmbSaleTo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.cmbSaleTo.Margin = new System.Windows.Forms.Padding(1);
+            this.lblSaleTo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblSaleTo.Margin = new System.Windows.Forms.Padding(1);
+            this.lblSaleTo.Text = "Sale To";
+            this.lblMobile.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblMobile.Margin = new System.Windows.Forms.Padding(1);
+            this.lblMobile.Text = "Mobile";
+            this.txtMobile.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtMobile.Margin = new System.Windows.Forms.Padding(1);
+            this.lblTin.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblTin.Margin = new System.Windows.Forms.Padding(1);
+            this.lblTin.Text = "GST No";
+            this.txtTin.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtTin.Margin = new System.Windows.Forms.Padding(1);
+            this.lblVehicleNo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblVehicleNo.Margin = new System.Windows.Forms.Padding(1);
+            this.lblVehicleNo.Text = "Vehicle No";
+            this.lblDoctor.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblDoctor.Margin = new System.Windows.Forms.Padding(1);
+            this.lblDoctor.Text = "Care Of";
+            this.cmbCareOf.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.cmbCareOf.Margin = new System.Windows.Forms.Padding(1);
+            this.lblEmployee.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblEmployee.Margin = new System.Windows.Forms.Padding(1);
+            this.lblEmployee.Text = "Sales By";
+            this.cmbEmployee.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.cmbEmployee.Margin = new System.Windows.Forms.Padding(1);
+            this.btnOrderNo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.btnOrderNo.Margin = new System.Windows.Forms.Padding(1);
+            this.btnOrderNo.Text = "...";
+            this.txtDrc.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtDrc.Margin = new System.Windows.Forms.Padding(1);
+            this.cmbRate.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.cmbRate.Margin = new System.Windows.Forms.Padding(1);
+            this.button11.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button11.Margin = new System.Windows.Forms.Padding(1);
+            this.button11.Text = "?";
+            this.lblAdress.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblAdress.Margin = new System.Windows.Forms.Padding(1);
+            this.lblAdress.Text = "Address";
+            this.txtAddress.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtAddress.Margin = new System.Windows.Forms.Padding(1);
+            this.panel3.Size = new System.Drawing.Size(120, 30);
 
             // the settings these hold until Load reads them
             this.btnAdd.Tag = "0";
@@ -102,11 +186,11 @@ namespace Welsaren
             this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 8.3333F));
             this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 8.3333F));
             this.tabBottom.RowCount = 5;
-            this.tabBottom.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 26F));
-            this.tabBottom.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 26F));
-            this.tabBottom.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 26F));
-            this.tabBottom.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 26F));
-            this.tabBottom.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 26F));
+            this.tabBottom.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 20F));
+            this.tabBottom.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 20F));
+            this.tabBottom.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 20F));
+            this.tabBottom.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 20F));
+            this.tabBottom.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 20F));
             this.tabBottom.Controls.Add(this.chkAuto, 2, 1);
             this.tabBottom.Controls.Add(this.txtDmgTotal, 3, 2);
             this.tabBottom.Controls.Add(this.lblBankCharges, 4, 2);
@@ -150,20 +234,21 @@ namespace Welsaren
             this.lblEntryNo.Text = "Entry No";
             this.lblEntryNo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lblEntryNo.TabIndex = 826;
-            this.tabBottom.Controls.Add(this.lblEntryNo, 7, 0);
+            this.tabBottom.Controls.Add(this.lblEntryNo, 9, 4);
             // txtEntryNo
             this.txtEntryNo.Name = "txtEntryNo";
             this.txtEntryNo.Size = new System.Drawing.Size(100, 22);
             this.txtEntryNo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.txtEntryNo.TabIndex = 827;
-            this.tabBottom.Controls.Add(this.txtEntryNo, 8, 0);
+            this.tabBottom.Controls.Add(this.txtEntryNo, 10, 4);
             // btnEntryNo
             this.btnEntryNo.Name = "btnEntryNo";
             this.btnEntryNo.Size = new System.Drawing.Size(90, 22);
+            this.btnEntryNo.Margin = new System.Windows.Forms.Padding(0);
             this.btnEntryNo.Text = "Entry No";
             this.btnEntryNo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnEntryNo.TabIndex = 828;
-            this.tabBottom.Controls.Add(this.btnEntryNo, 10, 0);
+            this.tabBottom.Controls.Add(this.btnEntryNo, 11, 4);
             // txtBalance
             this.txtBalance.Name = "txtBalance";
             this.txtBalance.Size = new System.Drawing.Size(100, 22);
@@ -174,6 +259,7 @@ namespace Welsaren
             // btnAdd
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.Size = new System.Drawing.Size(90, 22);
+            this.btnAdd.Margin = new System.Windows.Forms.Padding(0);
             this.btnAdd.Text = "Add";
             this.btnAdd.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnAdd.TabIndex = 830;
@@ -181,17 +267,19 @@ namespace Welsaren
             // btnRemove
             this.btnRemove.Name = "btnRemove";
             this.btnRemove.Size = new System.Drawing.Size(90, 22);
+            this.btnRemove.Margin = new System.Windows.Forms.Padding(0);
             this.btnRemove.Text = "Remove";
             this.btnRemove.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnRemove.TabIndex = 831;
-            this.tabBottom.Controls.Add(this.btnRemove, 3, 1);
+            this.tabBottom.Controls.Add(this.btnRemove, 7, 4);
             // btnCancel
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(90, 22);
+            this.btnCancel.Margin = new System.Windows.Forms.Padding(0);
             this.btnCancel.Text = "Cancel";
             this.btnCancel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnCancel.TabIndex = 832;
-            this.tabBottom.Controls.Add(this.btnCancel, 7, 1);
+            this.tabBottom.Controls.Add(this.btnCancel, 8, 4);
             // chkPrint
             this.chkPrint.Name = "chkPrint";
             this.chkPrint.Size = new System.Drawing.Size(120, 22);
@@ -202,20 +290,25 @@ namespace Welsaren
             // btnPdfPrint
             this.btnPdfPrint.Name = "btnPdfPrint";
             this.btnPdfPrint.Size = new System.Drawing.Size(90, 22);
+            this.btnPdfPrint.Margin = new System.Windows.Forms.Padding(0);
             this.btnPdfPrint.Text = "Pdf Print";
             this.btnPdfPrint.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnPdfPrint.TabIndex = 834;
             this.tabBottom.Controls.Add(this.btnPdfPrint, 10, 1);
             // btnDosPrint
             this.btnDosPrint.Name = "btnDosPrint";
+            this.btnDosPrint.Visible = false;
             this.btnDosPrint.Size = new System.Drawing.Size(90, 22);
+            this.btnDosPrint.Margin = new System.Windows.Forms.Padding(0);
             this.btnDosPrint.Text = "Dos Print";
             this.btnDosPrint.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnDosPrint.TabIndex = 835;
             this.tabBottom.Controls.Add(this.btnDosPrint, 2, 2);
             // btnWinPrint
             this.btnWinPrint.Name = "btnWinPrint";
+            this.btnWinPrint.Visible = false;
             this.btnWinPrint.Size = new System.Drawing.Size(90, 22);
+            this.btnWinPrint.Margin = new System.Windows.Forms.Padding(0);
             this.btnWinPrint.Text = "Win Print";
             this.btnWinPrint.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnWinPrint.TabIndex = 836;
@@ -223,13 +316,16 @@ namespace Welsaren
             // btnSendMail
             this.btnSendMail.Name = "btnSendMail";
             this.btnSendMail.Size = new System.Drawing.Size(90, 22);
+            this.btnSendMail.Margin = new System.Windows.Forms.Padding(0);
             this.btnSendMail.Text = "Send Mail";
             this.btnSendMail.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnSendMail.TabIndex = 837;
             this.tabBottom.Controls.Add(this.btnSendMail, 6, 2);
             // btnSaleReport
             this.btnSaleReport.Name = "btnSaleReport";
+            this.btnSaleReport.Visible = false;
             this.btnSaleReport.Size = new System.Drawing.Size(90, 22);
+            this.btnSaleReport.Margin = new System.Windows.Forms.Padding(0);
             this.btnSaleReport.Text = "Sale Report";
             this.btnSaleReport.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnSaleReport.TabIndex = 838;
@@ -237,13 +333,16 @@ namespace Welsaren
             // btnQuickSale0
             this.btnQuickSale0.Name = "btnQuickSale0";
             this.btnQuickSale0.Size = new System.Drawing.Size(90, 22);
+            this.btnQuickSale0.Margin = new System.Windows.Forms.Padding(0);
             this.btnQuickSale0.Text = "Quick Sale";
             this.btnQuickSale0.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnQuickSale0.TabIndex = 839;
             this.tabBottom.Controls.Add(this.btnQuickSale0, 9, 2);
             // btnPrintLabel
             this.btnPrintLabel.Name = "btnPrintLabel";
+            this.btnPrintLabel.Visible = false;
             this.btnPrintLabel.Size = new System.Drawing.Size(90, 22);
+            this.btnPrintLabel.Margin = new System.Windows.Forms.Padding(0);
             this.btnPrintLabel.Text = "Print Label";
             this.btnPrintLabel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnPrintLabel.TabIndex = 840;
@@ -251,6 +350,7 @@ namespace Welsaren
             // btnProduct
             this.btnProduct.Name = "btnProduct";
             this.btnProduct.Size = new System.Drawing.Size(90, 22);
+            this.btnProduct.Margin = new System.Windows.Forms.Padding(0);
             this.btnProduct.Text = "Product";
             this.btnProduct.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnProduct.TabIndex = 841;
@@ -281,24 +381,30 @@ namespace Welsaren
             this.cmbBtp.Size = new System.Drawing.Size(120, 22);
             this.cmbBtp.Dock = System.Windows.Forms.DockStyle.Fill;
             this.cmbBtp.TabIndex = 845;
-            this.tabBottom.Controls.Add(this.cmbBtp, 4, 3);
+            this.tabBottom.Controls.Add(this.cmbBtp, 10, 0);
             // btnPdfPrintS
             this.btnPdfPrintS.Name = "btnPdfPrintS";
+            this.btnPdfPrintS.Visible = false;
             this.btnPdfPrintS.Size = new System.Drawing.Size(90, 22);
+            this.btnPdfPrintS.Margin = new System.Windows.Forms.Padding(0);
             this.btnPdfPrintS.Text = "Pdf Print S";
             this.btnPdfPrintS.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnPdfPrintS.TabIndex = 846;
             this.tabBottom.Controls.Add(this.btnPdfPrintS, 9, 3);
             // btnPdfPrintR
             this.btnPdfPrintR.Name = "btnPdfPrintR";
+            this.btnPdfPrintR.Visible = false;
             this.btnPdfPrintR.Size = new System.Drawing.Size(90, 22);
+            this.btnPdfPrintR.Margin = new System.Windows.Forms.Padding(0);
             this.btnPdfPrintR.Text = "Pdf Print R";
             this.btnPdfPrintR.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnPdfPrintR.TabIndex = 847;
             this.tabBottom.Controls.Add(this.btnPdfPrintR, 10, 3);
             // btnDosPrintR
             this.btnDosPrintR.Name = "btnDosPrintR";
+            this.btnDosPrintR.Visible = false;
             this.btnDosPrintR.Size = new System.Drawing.Size(90, 22);
+            this.btnDosPrintR.Margin = new System.Windows.Forms.Padding(0);
             this.btnDosPrintR.Text = "Dos Print R";
             this.btnDosPrintR.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnDosPrintR.TabIndex = 848;
@@ -326,6 +432,7 @@ namespace Welsaren
             this.tabBottom.Controls.Add(this.lblCashBook03, 2, 4);
             // lblKotOnly
             this.lblKotOnly.Name = "lblKotOnly";
+            this.lblKotOnly.Visible = false;
             this.lblKotOnly.Size = new System.Drawing.Size(100, 22);
             this.lblKotOnly.Text = "Kot Only";
             this.lblKotOnly.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -334,6 +441,7 @@ namespace Welsaren
             // btnToken3
             this.btnToken3.Name = "btnToken3";
             this.btnToken3.Size = new System.Drawing.Size(90, 22);
+            this.btnToken3.Margin = new System.Windows.Forms.Padding(0);
             this.btnToken3.Text = "Token";
             this.btnToken3.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnToken3.TabIndex = 853;
@@ -568,6 +676,7 @@ namespace Welsaren
             // btnReturnRefNo
             this.btnReturnRefNo.Name = "btnReturnRefNo";
             this.btnReturnRefNo.Size = new System.Drawing.Size(90, 22);
+            this.btnReturnRefNo.Margin = new System.Windows.Forms.Padding(0);
             this.btnReturnRefNo.Text = "Return Ref No";
             this.btnReturnRefNo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnReturnRefNo.TabIndex = 889;
@@ -581,14 +690,25 @@ namespace Welsaren
             // btnReturnAdd
             this.btnReturnAdd.Name = "btnReturnAdd";
             this.btnReturnAdd.Size = new System.Drawing.Size(90, 22);
+            this.btnReturnAdd.Margin = new System.Windows.Forms.Padding(0);
             this.btnReturnAdd.Text = "Return Add";
             this.btnReturnAdd.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnReturnAdd.TabIndex = 891;
             this.tabTop.Controls.Add(this.btnReturnAdd, 1, 8);
             this.btnReturnAdd.Click += new System.EventHandler(this.btnReturnAdd_Click);
+            // the bill's own buttons, as RetailSales2's designer wires them
+            this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
+            this.btnEntryNo.Click += new System.EventHandler(this.btnEntryNo_Click);
+            this.btnDosPrint.Click += new System.EventHandler(this.btnPrintDos_Click);
+            this.btnWinPrint.Click += new System.EventHandler(this.btnPrintWin_Click);
+            this.btnPdfPrint.Click += new System.EventHandler(this.btnPrintPdf_Click);
+            this.btnPdfPrintS.Click += new System.EventHandler(this.btnPrintPdfSpecial_Click);
+            this.btnGpFull.Click += new System.EventHandler(this.btnGatePass_Click);
+            this.btnGpLuse.Click += new System.EventHandler(this.btnGatePass_Click);
             // btnReturnRemove
             this.btnReturnRemove.Name = "btnReturnRemove";
             this.btnReturnRemove.Size = new System.Drawing.Size(90, 22);
+            this.btnReturnRemove.Margin = new System.Windows.Forms.Padding(0);
             this.btnReturnRemove.Text = "Return Remove";
             this.btnReturnRemove.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnReturnRemove.TabIndex = 892;
@@ -1377,6 +1497,7 @@ namespace Welsaren
             // btnGpFull
             this.btnGpFull.Name = "btnGpFull";
             this.btnGpFull.Size = new System.Drawing.Size(90, 22);
+            this.btnGpFull.Margin = new System.Windows.Forms.Padding(0);
             this.btnGpFull.Text = "Gp Full";
             this.btnGpFull.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnGpFull.TabIndex = 1214;

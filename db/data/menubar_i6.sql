@@ -36,3 +36,9 @@ SET IDENTITY_INSERT paymentModes OFF
 -- account a return debits (salesReturnAccId; here the sales account, which the return reverses).
 INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('creditNoteNo','700000',1,'CREDIT NOTE NO')
 INSERT INTO registryTable VALUES('salesReturnAccId','2')
+-- The sector pages of the same screen that Sales_Load lays out by Tag: the pharmacy's bills to
+-- in-patients (their prescriptions in the side list, the cash counter) and to outside patients,
+-- and the hotel's bills to guests.
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Pharmacy','Sales [I]',10478,'Pharmacy - Sales [I];RetailSales;3;hosIntSales',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Pharmacy','Sales [E]',10479,'Pharmacy - Sales [E];RetailSales;3;hosExtSales',0,0)
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Sales','Hotel Billing',10482,'Hotel Billing;RetailSales;3;hotelSales',0,0)

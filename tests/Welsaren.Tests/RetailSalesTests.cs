@@ -11,13 +11,15 @@ namespace Welsaren.Tests
     /// <summary>
     /// The billing screen (RetailSales), opened from its menu rows: a cash bill of three products
     /// saved with its stock and journal, opened again by its number and printed as PDF and DOS
-    /// text; an estimate and the bill made from it; a wholesale bill; a return; and the bill without items
-    /// that the screen refuses.
+    /// text; the same for a wholesale bill on its own page; a bill opened from the sales register; an
+    /// estimate and the bill made from it; a return; the bill without items that the screen refuses;
+    /// and the sector pages that their settings lay out.
     /// </summary>
     [Collection("Start")]
     public class RetailSalesTests
     {
         const string retail = "Billing [Retail Sales - GST Billing];RetailSales;3;normalSales";
+        const string wholesale = "Billing [Whole Sales - GST Billing];RetailSales;3;normalSalesWs";
         StartFixture start;
         static readonly int run = new Random().Next(100, 999);
         static readonly string letters = new string(run.ToString().Select(c => (char)('A' + c - '0')).ToArray());
@@ -56,6 +58,38 @@ namespace Welsaren.Tests
             call(screen, "txtQy_KeyPress", get<TextBox>(screen, "txtQy"), new KeyPressEventArgs('\r'));
         }
 
+        /// <summary>
+        /// Opens the saved bill again by its number on the page of the menu row (a bill opens only
+        /// within the financial year, which the settings screen sets as this one), lets check look
+        /// at it, prints it as PDF and DOS text, and gives the PDF's size and the DOS text, read at
+        /// once from the shared print folder.
+        /// </summary>
+        static Tuple<int, string> reopenAndPrint(string row, string billNo, List<string> boxes, Action<Form> check)
+        {
+            File.Delete("/tmp/RetailBill.pdf");
+            File.Delete("/tmp/printOutDoc.prn");
+            DateTime year = CModule.beginFinYear;
+            int pdf = 0;
+            string dos = "";
+            CModule.beginFinYear = new DateTime(DateTime.Today.Month < 4 ? DateTime.Today.Year - 1 : DateTime.Today.Year, 4, 1);
+            try
+            {
+                withScreen(row, boxes, screen =>
+                {
+                    get<TextBox>(screen, "txtEntryNo").Text = billNo;
+                    call(screen, "btnEntryNo_Click", get<Button>(screen, "btnEntryNo"));
+                    check(screen);
+                    DateTime printed = DateTime.Now.AddSeconds(-1);
+                    call(screen, "btnPrintPdf_Click", get<Button>(screen, "btnPdfPrint"));
+                    pdf = File.Exists("/tmp/RetailBill.pdf") && File.GetLastWriteTime("/tmp/RetailBill.pdf") >= printed ? File.ReadAllBytes("/tmp/RetailBill.pdf").Length : 0;
+                    call(screen, "btnPrintDos_Click", get<Button>(screen, "btnDosPrint"));
+                    dos = File.Exists("/tmp/printOutDoc.prn") ? File.ReadAllText("/tmp/printOutDoc.prn").ToUpper() : "";
+                });
+            }
+            finally { CModule.beginFinYear = year; }
+            return Tuple.Create(pdf, dos);
+        }
+
         static string stockOf(string code)
         {
             return scalar("select ik.stockA from itemsStock ik join itemsMaster im on ik.prodId=im.prodId join itemsGroup ig on im.igId=ig.igId where ig.igCode+convert(varchar,im.itemId)=@p0 and ik.locationId=1", code);
@@ -88,33 +122,14 @@ namespace Welsaren.Tests
             Assert.Equal(new[] { "8", "17", "26" }, p.Select(stockOf));
             Assert.Equal("96.3", scalar("select sum(amount) from journal where srcId=@p0 and creditAccId=2", srcId));
             boxes.Clear();
-            File.Delete("/tmp/RetailBill.pdf");
-            File.Delete("/tmp/printOutDoc.prn");
-            // A bill opens only within the financial year, which the settings screen sets as this one.
-            DateTime year = CModule.beginFinYear;
-            int pdf = 0;
-            string dos = "";
-            CModule.beginFinYear = new DateTime(DateTime.Today.Month < 4 ? DateTime.Today.Year - 1 : DateTime.Today.Year, 4, 1);
-            try
+            Tuple<int, string> printed = reopenAndPrint(retail, billNo, boxes, screen =>
             {
-                withScreen(retail, boxes, screen =>
-                {
-                    get<TextBox>(screen, "txtEntryNo").Text = billNo;
-                    call(screen, "btnEntryNo_Click", get<Button>(screen, "btnEntryNo"));
-                    Assert.Equal("ITEM " + p[2].TrimEnd('1'), get<DataGridView>(screen, "g1").Rows[2].Cells[get<int>(screen, "it")].Value);
-                    Assert.Equal("96.30", get<Label>(screen, "lblGrandTotal").Text);
-                    DateTime printed = DateTime.Now.AddSeconds(-1);
-                    call(screen, "btnPrintPdf_Click", get<Button>(screen, "btnPdfPrint"));
-                    pdf = File.Exists("/tmp/RetailBill.pdf") && File.GetLastWriteTime("/tmp/RetailBill.pdf") >= printed ? File.ReadAllBytes("/tmp/RetailBill.pdf").Length : 0;
-                    call(screen, "btnPrintDos_Click", get<Button>(screen, "btnDosPrint"));
-                    // The print folder is shared: the text is read as soon as it is written.
-                    dos = File.Exists("/tmp/printOutDoc.prn") ? File.ReadAllText("/tmp/printOutDoc.prn").ToUpper() : "";
-                });
-            }
-            finally { CModule.beginFinYear = year; }
-            Assert.True(pdf > 0, string.Join(" | ", boxes));
-            Assert.Contains(billNo, dos);
-            Assert.Contains("ITEM " + p[0].TrimEnd('1'), dos);
+                Assert.Equal("ITEM " + p[2].TrimEnd('1'), get<DataGridView>(screen, "g1").Rows[2].Cells[get<int>(screen, "it")].Value);
+                Assert.Equal("96.30", get<Label>(screen, "lblGrandTotal").Text);
+            });
+            Assert.True(printed.Item1 > 0, string.Join(" | ", boxes));
+            Assert.Contains(billNo, printed.Item2);
+            Assert.Contains("ITEM " + p[0].TrimEnd('1'), printed.Item2);
         }
 
         /// <summary>An estimate is kept as an estimate (account 0); the bill made from it (its number typed in
@@ -158,25 +173,90 @@ namespace Welsaren.Tests
             Assert.Equal("Y", scalar("select e2bOk from salesMaster where srcId=@p0", estimate));
         }
 
-        /// <summary>A wholesale bill is priced at the wholesale rate and kept as wholesale.</summary>
+        /// <summary>A wholesale bill of three products is priced at the wholesale rate, kept as wholesale,
+        /// and opens again by its number on the wholesale page, from where it prints as PDF and DOS text.</summary>
         [Fact]
-        public void AWholesaleBillTakesTheWholesaleRate()
+        public void AWholesaleBillTakesTheWholesaleRateOpensAgainAndPrints()
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
             List<string> boxes = new List<string>();
-            string code = product('E', 10, 0), billNo = "";
-            withScreen("Billing [Whole Sales - GST Billing];RetailSales;3;normalSalesWs", boxes, screen =>
+            string[] p = { product('E', 10, 0), product('G', 10, 0), product('H', 10, 0) };
+            string billNo = "";
+            withScreen(wholesale, boxes, screen =>
             {
                 get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
-                enter(screen, code, "3");
-                Assert.Equal("27.00", get<Label>(screen, "lblGrandTotal").Text);
-                get<TextBox>(screen, "txtCurrency").Text = "27.00";
+                enter(screen, p[0], "3");
+                enter(screen, p[1], "2");
+                enter(screen, p[2], "1");
+                Assert.Equal("54.00", get<Label>(screen, "lblGrandTotal").Text);
+                get<TextBox>(screen, "txtCurrency").Text = "54.00";
                 billNo = get<TextBox>(screen, "txtEntryNo").Text;
                 call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
             });
             Assert.True(boxes.Any(b => b.Contains("Saved")), string.Join(" | ", boxes));
             Assert.Equal("Y", scalar("select wSale from salesMaster where entryNo=@p0", billNo));
-            Assert.Equal("7", stockOf(code));
+            Assert.Equal(new[] { "7", "8", "9" }, p.Select(stockOf));
+            boxes.Clear();
+            Tuple<int, string> printed = reopenAndPrint(wholesale, billNo, boxes, screen =>
+            {
+                Assert.Equal("ITEM " + p[1].TrimEnd('1'), get<DataGridView>(screen, "g1").Rows[1].Cells[get<int>(screen, "it")].Value);
+                Assert.Equal("54.00", get<Label>(screen, "lblGrandTotal").Text);
+            });
+            Assert.True(printed.Item1 > 0, string.Join(" | ", boxes));
+            Assert.Contains(billNo, printed.Item2);
+            Assert.Contains("ITEM " + p[2].TrimEnd('1'), printed.Item2);
+        }
+
+        /// <summary>With "open bill" ticked in the sales register, a click on a bill's number opens it in
+        /// the billing screen in report mode, which reads the bill: its lines and total.</summary>
+        [Fact]
+        public void ABillClickedInTheSalesRegisterOpensWithItsLines()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string code = product('I', 10, 0), billNo = "";
+            withScreen(retail, boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
+                enter(screen, code, "2");
+                get<TextBox>(screen, "txtCurrency").Text = "20.00";
+                billNo = get<TextBox>(screen, "txtEntryNo").Text;
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            DateTime day = (DateTime)value("select salesDate from salesMaster where entryNo=@p0", billNo);
+            RetailSales opened = null;
+            // the register keeps its ticks in the registry as it lists: they are put back after
+            string ticks = scalar("select entryValue from registryTable where fentry='refNo2BillPage'");
+            DateTime year = CModule.beginFinYear;
+            CModule.beginFinYear = new DateTime(day.Month < 4 ? day.Year - 1 : day.Year, 4, 1);
+            try
+            {
+                withScreen("Sales Report;SalesReport;3;menuNormalSales", boxes, screen =>
+                {
+                    get<DateTimePicker>(screen, "dtpFromDate").Value = day;
+                    get<DateTimePicker>(screen, "dtpToDate").Value = day;
+                    call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
+                    DataGridView g1 = get<DataGridView>(screen, "g1");
+                    DataGridViewRow bill = g1.Rows.Cast<DataGridViewRow>().Single(r => billNo.Equals(r.Cells[2].Value));
+                    get<CheckBox>(screen, "chkRefNo2BillPage").Checked = true;
+                    g1.CurrentCell = bill.Cells[2];
+                    // the bill opens as a dialog, which the box closer closes; it is kept to be read after
+                    Timer keeper = new Timer { Interval = 10 };
+                    keeper.Tick += (s, e) => opened = opened ?? Application.OpenForms.OfType<RetailSales>().FirstOrDefault();
+                    keeper.Start();
+                    call(screen, "g1_CellClick", g1, new DataGridViewCellEventArgs(2, bill.Index));
+                    keeper.Stop();
+                });
+            }
+            finally
+            {
+                CModule.beginFinYear = year;
+                scalar("update registryTable set entryValue=@p0 where fentry='refNo2BillPage'", ticks);
+            }
+            Assert.NotNull(opened);
+            Assert.Equal(billNo, get<TextBox>(opened, "txtEntryNo").Text);
+            Assert.Equal("ITEM " + code.TrimEnd('1'), get<DataGridView>(opened, "g1").Rows[0].Cells[get<int>(opened, "it")].Value);
+            Assert.Equal("20.00", get<Label>(opened, "lblGrandTotal").Text);
         }
 
         /// <summary>A return (credit note) from its menu row puts the stock back and debits the sales returns account.</summary>
@@ -212,6 +292,37 @@ namespace Welsaren.Tests
             });
             Assert.Contains("Items should be Listed serially [1,2,3..], No Blank Rows allowed/Items Discarded after Blank Rows", boxes);
             Assert.Equal(bills, scalar("select count(*) from salesMaster"));
+        }
+
+        /// <summary>
+        /// The sector pages that Load lays out open without a message and finish their Load: the
+        /// pharmacy's bills to in-patients (the day's prescriptions in the side list) and to outside
+        /// patients, the hotel's bills to guests, and the bill page with the optical shop's eye
+        /// findings, the restaurant's tokens, the vehicle job cards and the gas agency's cylinders on.
+        /// </summary>
+        [Fact]
+        public void TheSectorPagesOpenWithTheirSettingsOn()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string[] keys = { "opticalShop", "restaurent", "svcVehicleMgmnt" };
+            string[] was = keys.Select(k => scalar("select entryValue from registryTable where fentry=@p0", k)).ToArray();
+            bool gas = DbModule.gasAgency;
+            List<string> boxes = new List<string>();
+            try
+            {
+                foreach (string k in keys) scalar("update registryTable set entryValue='1' where fentry=@p0", k);
+                DbModule.gasAgency = true;
+                foreach (string row in new[] { "Pharmacy - Sales [I];RetailSales;3;hosIntSales", "Pharmacy - Sales [E];RetailSales;3;hosExtSales", "Hotel Billing;RetailSales;3;hotelSales", retail })
+                {
+                    withScreen(row, boxes, screen => Assert.True(get<bool>(screen, "formLoaded"), row));
+                }
+            }
+            finally
+            {
+                DbModule.gasAgency = gas;
+                for (int i = 0; i < keys.Length; i++) scalar("update registryTable set entryValue=@p1 where fentry=@p0", keys[i], was[i] ?? "0");
+            }
+            Assert.Empty(boxes);
         }
     }
 }
