@@ -675,6 +675,7 @@ namespace Welsaren
             this.tabTop.Controls.Add(this.txtOrderCaption, 9, 7);
             // btnReturnRefNo
             this.btnReturnRefNo.Name = "btnReturnRefNo";
+            this.btnReturnRefNo.Visible = false;
             this.btnReturnRefNo.Size = new System.Drawing.Size(90, 22);
             this.btnReturnRefNo.Margin = new System.Windows.Forms.Padding(0);
             this.btnReturnRefNo.Text = "Return Ref No";
@@ -683,12 +684,14 @@ namespace Welsaren
             this.tabTop.Controls.Add(this.btnReturnRefNo, 10, 7);
             // txtRetEntryNo
             this.txtRetEntryNo.Name = "txtRetEntryNo";
+            this.txtRetEntryNo.Visible = false;
             this.txtRetEntryNo.Size = new System.Drawing.Size(100, 22);
             this.txtRetEntryNo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.txtRetEntryNo.TabIndex = 890;
             this.tabTop.Controls.Add(this.txtRetEntryNo, 0, 8);
             // btnReturnAdd
             this.btnReturnAdd.Name = "btnReturnAdd";
+            this.btnReturnAdd.Visible = false;
             this.btnReturnAdd.Size = new System.Drawing.Size(90, 22);
             this.btnReturnAdd.Margin = new System.Windows.Forms.Padding(0);
             this.btnReturnAdd.Text = "Return Add";
@@ -707,6 +710,7 @@ namespace Welsaren
             this.btnGpLuse.Click += new System.EventHandler(this.btnGatePass_Click);
             // btnReturnRemove
             this.btnReturnRemove.Name = "btnReturnRemove";
+            this.btnReturnRemove.Visible = false;
             this.btnReturnRemove.Size = new System.Drawing.Size(90, 22);
             this.btnReturnRemove.Margin = new System.Windows.Forms.Padding(0);
             this.btnReturnRemove.Text = "Return Remove";
@@ -924,6 +928,7 @@ namespace Welsaren
             this.tabMain7.Controls.Add(this.chkPrintBillSupKOT, 3, 4);
             // chkReturnAuto
             this.chkReturnAuto.Name = "chkReturnAuto";
+            this.chkReturnAuto.Visible = false;
             this.chkReturnAuto.Size = new System.Drawing.Size(120, 22);
             this.chkReturnAuto.Text = "Return Auto";
             this.chkReturnAuto.Dock = System.Windows.Forms.DockStyle.Fill;
