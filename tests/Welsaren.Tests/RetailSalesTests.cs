@@ -61,13 +61,11 @@ namespace Welsaren.Tests
         /// <summary>
         /// Opens the saved bill again by its number on the page of the menu row (a bill opens only
         /// within the financial year, which the settings screen sets as this one), lets check look
-        /// at it, prints it as PDF and DOS text, and gives the PDF's size and the DOS text, read at
-        /// once from the shared print folder.
+        /// at it, prints it as PDF and DOS text, and gives the PDF's size and the DOS text, read
+        /// from the print folder, which other runs share, as soon as each is written.
         /// </summary>
         static Tuple<int, string> reopenAndPrint(string row, string billNo, List<string> boxes, Action<Form> check)
         {
-            File.Delete("/tmp/RetailBill.pdf");
-            File.Delete("/tmp/printOutDoc.prn");
             DateTime year = CModule.beginFinYear;
             int pdf = 0;
             string dos = "";
@@ -80,10 +78,19 @@ namespace Welsaren.Tests
                     call(screen, "btnEntryNo_Click", get<Button>(screen, "btnEntryNo"));
                     check(screen);
                     DateTime printed = DateTime.Now.AddSeconds(-1);
+                    // Each print ends in a box (the viewer or the batch file cannot be started here):
+                    // its file is read while that box is up, before another run's print replaces it.
+                    Timer reader = new Timer { Interval = 10 };
+                    reader.Tick += (s, e) =>
+                    {
+                        if (!Application.OpenForms.Cast<Form>().Any(f => f.Modal)) return;
+                        if (pdf == 0 && File.Exists("/tmp/RetailBill.pdf") && File.GetLastWriteTime("/tmp/RetailBill.pdf") >= printed) pdf = File.ReadAllBytes("/tmp/RetailBill.pdf").Length;
+                        else if (pdf > 0 && dos == "" && File.Exists("/tmp/printOutDoc.prn")) dos = File.ReadAllText("/tmp/printOutDoc.prn").ToUpper();
+                    };
+                    reader.Start();
                     call(screen, "btnPrintPdf_Click", get<Button>(screen, "btnPdfPrint"));
-                    pdf = File.Exists("/tmp/RetailBill.pdf") && File.GetLastWriteTime("/tmp/RetailBill.pdf") >= printed ? File.ReadAllBytes("/tmp/RetailBill.pdf").Length : 0;
                     call(screen, "btnPrintDos_Click", get<Button>(screen, "btnDosPrint"));
-                    dos = File.Exists("/tmp/printOutDoc.prn") ? File.ReadAllText("/tmp/printOutDoc.prn").ToUpper() : "";
+                    reader.Stop();
                 });
             }
             finally { CModule.beginFinYear = year; }
