@@ -465,8 +465,8 @@ namespace Welsaren
 
         private void RetailSales_Shown(object sender, EventArgs e)
         {
-            // The bill takes the whole of the main window (its bottom strip and side list need the room).
-            // (set once the window is up: before that it leaves the window at its own size)
+            // In the main window the bill takes all its room (its bottom strip and side list need it),
+            // once the window is up: set before that, the window keeps its own size.
             if (this.MdiParent != null) BeginInvoke(new MethodInvoker(delegate { this.WindowState = FormWindowState.Maximized; }));
             txtIc.Focus();
         }

@@ -78,19 +78,19 @@ namespace Welsaren.Tests
                     call(screen, "btnEntryNo_Click", get<Button>(screen, "btnEntryNo"));
                     check(screen);
                     DateTime printed = DateTime.Now.AddSeconds(-1);
-                    // Each print ends in a box (the viewer or the batch file cannot be started here):
-                    // its file is read while that box is up, before another run's print replaces it.
+                    // The PDF print ends in a box (no viewer can be started here): the file, written
+                    // by then, is read while that box is up, before another run's print replaces it.
                     Timer reader = new Timer { Interval = 10 };
                     reader.Tick += (s, e) =>
                     {
-                        if (!Application.OpenForms.Cast<Form>().Any(f => f.Modal)) return;
-                        if (pdf == 0 && File.Exists("/tmp/RetailBill.pdf") && File.GetLastWriteTime("/tmp/RetailBill.pdf") >= printed) pdf = File.ReadAllBytes("/tmp/RetailBill.pdf").Length;
-                        else if (pdf > 0 && dos == "" && File.Exists("/tmp/printOutDoc.prn")) dos = File.ReadAllText("/tmp/printOutDoc.prn").ToUpper();
+                        if (pdf == 0 && Application.OpenForms.Cast<Form>().Any(f => f.Modal) && File.Exists("/tmp/RetailBill.pdf") && File.GetLastWriteTime("/tmp/RetailBill.pdf") >= printed) pdf = File.ReadAllBytes("/tmp/RetailBill.pdf").Length;
                     };
                     reader.Start();
                     call(screen, "btnPrintPdf_Click", get<Button>(screen, "btnPdfPrint"));
-                    call(screen, "btnPrintDos_Click", get<Button>(screen, "btnDosPrint"));
                     reader.Stop();
+                    // The DOS text is closed only after its box (no batch file here): it is read at once.
+                    call(screen, "btnPrintDos_Click", get<Button>(screen, "btnDosPrint"));
+                    dos = File.Exists("/tmp/printOutDoc.prn") ? File.ReadAllText("/tmp/printOutDoc.prn").ToUpper() : "";
                 });
             }
             finally { CModule.beginFinYear = year; }
