@@ -437,7 +437,7 @@ namespace Welsaren
 				}
 				else if(sender == lnkPayment2)
 				{
-					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "BILL PREPARATION";
+					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "BILL PREPERATION";
 					s = int.Parse(cmdR.ExecuteScalar().ToString());
 					if(s > 0)
 					{

@@ -8,14 +8,17 @@ using static Welsaren.Tests.Screens;
 namespace Welsaren.Tests
 {
     /// <summary>
-    /// The forms the help centre's links open that no other file defines, each opened from its menu
-    /// row: the About box shows the program's version; the duty register saves the ticked employees
-    /// as on duty for a date and lists them ticked again, and refuses a save with none ticked; the
-    /// bill and receipt numbers save a series' next number typed in the grid and refuse an empty one;
-    /// a new room is added with its beds in a new block and listed, and added again refused; so is
-    /// a service name. A patient found by number is given a policy card, listed; an unknown number
-    /// is refused; a charge billed on the card (add_edit_delete_demandRegister) is in his utilization
-    /// report. A new employee is saved with his designation, and his number used again refused.
+    /// The help centre, opened from its menu row: a link opens its screen for admin and is refused for
+    /// a user without the permission it checks; its Error Recovery, connected by the settings, rewrites
+    /// the products' deletions row. Then the forms its links open that no other file
+    /// defines, each opened from its menu row: the About box shows the program's version; the duty
+    /// register saves the ticked employees as on duty for a date and lists them ticked again, and
+    /// refuses a save with none ticked; the bill and receipt numbers save a series' next number typed
+    /// in the grid and refuse an empty one; a new room is added with its beds in a new block and
+    /// listed, and added again refused; so is a service name. A patient found by number is given a
+    /// policy card, listed; an unknown number is refused; a charge billed on the card
+    /// (add_edit_delete_demandRegister) is in his utilization report. A new employee is saved with his
+    /// designation, and his number used again refused.
     /// </summary>
     [Collection("Start")]
     public class HospitalHelpTests
@@ -26,6 +29,44 @@ namespace Welsaren.Tests
         public HospitalHelpTests(StartFixture fixture)
         {
             start = fixture;
+        }
+
+        [Fact]
+        public void LinkOpensItsScreenForAdminAndIsRefusedWithoutThePermission()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            int user = DbModule.loginUserId;
+            List<string> boxes = new List<string>();
+            try
+            {
+                withScreen("Help Centre;HospitalHelp;1;menu", boxes, screen =>
+                {
+                    DbModule.loginUserId = 1;
+                    call(screen, "lnk_Click", get<LinkLabel>(screen, "lnkNewEmployee"));
+                    Assert.Equal("Employee Master", boxes.Last());
+                    DbModule.loginUserId = 32000;
+                    call(screen, "lnk_Click", get<LinkLabel>(screen, "lnkNewEmployee"));
+                    Assert.Equal("YOU ARE NOT AUTHORISED TO THIS PAGE", boxes.Last());
+                });
+            }
+            finally
+            {
+                DbModule.loginUserId = user;
+            }
+        }
+
+        [Fact]
+        public void ErrorRecoveryConnectsByTheSettingsAndRewritesTheProductDeletionsRow()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            withScreen("Help Centre;HospitalHelp;1;menu", boxes, screen =>
+            {
+                call(screen, "tabPage13_DoubleClick", get<TabPage>(screen, "tabPage13"));
+                call(screen, "btnRecovery_Click", get<Button>(screen, "btnRecovery"));
+            });
+            Assert.Equal("OK..[Close & Open Application]", boxes.Last());
+            Assert.StartsWith("prodId;prodId;", scalar("select ids from deletions where tableName='itemsMaster'"));
         }
 
         [Fact]
