@@ -157,7 +157,6 @@ namespace Welsaren
         private TextBox txtPa;
         private TextBox txtPaler;
         private TextBox txtParticulars;
-        private TextBox txtPatientNo;
         private TextBox txtPatientNo1;
         private TextBox txtPs;
         private TextBox txtPulse;

@@ -423,7 +423,6 @@ namespace Welsaren
             this.txtPa = new TextBox();
             this.txtPaler = new TextBox();
             this.txtParticulars = new TextBox();
-            this.txtPatientNo = new TextBox();
             this.txtPatientNo1 = new TextBox();
             this.txtPs = new TextBox();
             this.txtPulse = new TextBox();
@@ -789,7 +788,6 @@ namespace Welsaren
             // the patient, date and department of the request
             grid(this.tableLayoutPanel20, "tableLayoutPanel20", new float[] { 10F, 12F, 8F, 5F, 8F, 12F, 10F, 15F, 20F }, new float[] { 26F, 26F });
             put(this.tableLayoutPanel20, this.label102, "label102", "Patient#", 0, 0);
-            put(this.tableLayoutPanel20, this.txtPatientNo4, "txtPatientNo4", null, 1, 0);
             put(this.tableLayoutPanel20, this.btnSearchPatientNo4, "btnSearchPatientNo4", "&Search", 2, 0);
             put(this.tableLayoutPanel20, this.button1, "button1", "?", 3, 0);
             put(this.tableLayoutPanel20, this.label80, "label80", "Date", 4, 0);

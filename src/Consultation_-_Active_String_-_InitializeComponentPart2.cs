@@ -831,7 +831,7 @@ namespace Welsaren
             this.tabAllergey.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 16F));
             this.tabAllergey.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 17F));
             this.tabAllergey.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 10F));
-            this.tabAllergey.Controls.Add(this.txtPatientNo, 0, 1);
+            this.tabAllergey.Controls.Add(this.txtPatientNo4, 0, 1);
             this.tabAllergey.Controls.Add(this.cmbCategory, 2, 1);
             this.tabAllergey.Controls.Add(this.btnPatientNo, 1, 1);
             this.tabAllergey.Controls.Add(this.btnPrevTreatment, 5, 0);
@@ -853,16 +853,16 @@ namespace Welsaren
             this.tabAllergey.TabIndex = 0;
 
             // 
-            // txtPatientNo
+            // txtPatientNo4
             // 
-            this.txtPatientNo.Anchor =((AnchorStyles)(((AnchorStyles.Left | AnchorStyles.Right)))); 
-            this.txtPatientNo.BackColor = Color.FromArgb(255, 255, 192);
-            this.txtPatientNo.Location = new Point(2, 30);
-            this.txtPatientNo.Margin = new Padding(1);
-            this.txtPatientNo.Name = "txtPatientNo";
-            this.txtPatientNo.Size = new Size(94, 26);
-            this.txtPatientNo.TabIndex = 161;
-            this.txtPatientNo.TextAlign = HorizontalAlignment.Center;
+            this.txtPatientNo4.Anchor =((AnchorStyles)(((AnchorStyles.Left | AnchorStyles.Right)))); 
+            this.txtPatientNo4.BackColor = Color.FromArgb(255, 255, 192);
+            this.txtPatientNo4.Location = new Point(2, 30);
+            this.txtPatientNo4.Margin = new Padding(1);
+            this.txtPatientNo4.Name = "txtPatientNo4";
+            this.txtPatientNo4.Size = new Size(94, 26);
+            this.txtPatientNo4.TabIndex = 161;
+            this.txtPatientNo4.TextAlign = HorizontalAlignment.Center;
             // 
             // btnPatientNo
             // 
