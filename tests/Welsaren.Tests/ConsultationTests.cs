@@ -16,7 +16,8 @@ namespace Welsaren.Tests
     /// the program builds yet), a referral to a doctor charges his fee on a first visit and none on
     /// a revisit within his terms, and a document is attached and listed, refused with no type. A
     /// consultation saved with a prescription and a test request shows in the patient's course and the
-    /// lab's pending list; its save is refused with no patient or a complaint under 4 letters.
+    /// lab's pending list, with its admission instructions; its save is refused with no patient or a
+    /// complaint under 4 letters, and the admission instructions before it.
     /// </summary>
     [Collection("Start")]
     public class ConsultationTests
@@ -207,6 +208,10 @@ namespace Welsaren.Tests
                     call(f, "txtNursingInstruction_KeyDown", instruction, new KeyEventArgs(Keys.Enter));
                 }
                 call(f, "btnAdd_Click", get<Button>(f, "btnAdd1"));
+                TextBox admission = get<TextBox>(f, "txtAdmnInstruction");
+                admission.Text = "NIL BY MOUTH";
+                call(f, "txtAdmnInstruction_KeyPress", admission, new KeyPressEventArgs((char)13));
+                call(f, "btnAddAdmnInstruction_Click", get<Button>(f, "btnAddAdmnInstruction"));
                 get<TextBox>(f, "txtDiagnos").Text = "PHARYNGITIS";
                 call(f, "btnAdd_Click", get<Button>(f, "btnEdit1"));
                 get<TextBox>(f, "txtRequest4").Text = "HAEMOGLOBIN";
@@ -217,6 +222,8 @@ namespace Welsaren.Tests
             string id = scalar("select patientId from patients where patientNo=@p0", no);
             Assert.Equal("1|PHARYNGITIS|Y", scalar("select convert(varchar,count(*))+'|'+max(Diagnos)+'|'+max(consulted) from consultRegister where patientId=@p0", id));
             Assert.Equal("2", scalar("select count(*) from nursingInstructionSub s join consultRegister c on s.consultId=c.consultId where c.patientId=@p0", id));
+            Assert.Contains("OK, 1 Instruction[s] Saved..", boxes);
+            Assert.Equal("NIL BY MOUTH", scalar("select instruction from admissionInstructionSub s join consultRegister c on s.consultId=c.consultId where c.patientId=@p0", id));
 
             withScreen("Patient History Details;PatientHistory;40;menu", boxes, f =>
             {
@@ -250,12 +257,14 @@ namespace Welsaren.Tests
             {
                 get<TextBox>(f, "txtComplaint").Text = "Headache";
                 call(f, "btnAdd_Click", get<Button>(f, "btnAdd1"));
+                call(f, "btnAddAdmnInstruction_Click", get<Button>(f, "btnAddAdmnInstruction"));
                 openFor(f, no, dr);
                 get<TextBox>(f, "txtComplaint").Text = "Flu";
                 call(f, "btnAdd_Click", get<Button>(f, "btnAdd1"));
             });
             Assert.Contains("Patient Details Missing.. [Type Patient No, Click Search]", boxes);
             Assert.Contains("Complaint Missing! [Min 4 Chars]", boxes);
+            Assert.Contains("Save the Main Page First [Click OK..]", boxes);
             Assert.Equal("0", scalar("select count(*) from consultRegister c join patients p on c.patientId=p.patientId where p.patientNo=@p0", no));
         }
 
