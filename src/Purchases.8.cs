@@ -335,7 +335,7 @@ namespace Welsaren
                 cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = DbModule.loginLocationId;
                 cmdW.Parameters.Add("@plmyuserId", SqlDbType.SmallInt).Value = DbModule.loginUserId;
                 cmdW.Parameters.Add("@plmyDateId", SqlDbType.Int).Value = dt;
-                cmdW.Parameters.Add("@pTaxesAsSum", SqlDbType.Float).Value = number(txtTaxRs.Text);
+                cmdW.Parameters.Add("@pTaxesAsSum", SqlDbType.Float).Value = txtTaxRs.ReadOnly ? 0 : number(txtTaxRs.Text);
                 cmdW.Parameters.Add("@pReceivedByEmpNo", SqlDbType.VarChar).Value = cmbEmpNo.Text.Equals("") ? "-Select One-" : cmbEmpNo.Text;
                 cmdW.Parameters.Add("@pPurchaseAcId", SqlDbType.SmallInt).Value = g1.Tag.ToString();
                 cmdW.Parameters.Add("@pFreightPaidAcId", SqlDbType.SmallInt).Value = txtExp2Party.Tag.ToString();
@@ -437,7 +437,7 @@ namespace Welsaren
                 cmdW.Parameters.Add("@plmyDateId", SqlDbType.Int).Value = dt;
                 cmdW.Parameters.Add("@pReturnedByEmpNo", SqlDbType.VarChar).Value = cmbEmpNo.Text.Equals("") ? "-Select One-" : cmbEmpNo.Text;
                 cmdW.Parameters.Add("@pAccount", SqlDbType.SmallInt).Value = 1;
-                cmdW.Parameters.Add("@pTaxesAsSum", SqlDbType.Float).Value = number(txtTaxRs.Text);
+                cmdW.Parameters.Add("@pTaxesAsSum", SqlDbType.Float).Value = txtTaxRs.ReadOnly ? 0 : number(txtTaxRs.Text);
                 cmdW.Parameters.Add("@pAdd", SqlDbType.Char).Value = "Y";
                 cmdW.ExecuteNonQuery();
                 cmdW.CommandText = "add_purReturnSub_edit_itemsBatchStock_edit_itemstock";

@@ -395,10 +395,8 @@ namespace Welsaren.Tests
             Assert.DoesNotContain(gstRegister("Sales Tax Register;VatSalesReport;3;sale", day.AddDays(1), day, boxes), r => r.StartsWith(billNo + ";"));
             Assert.Equal(new[] { returnNo + ";Cash;11.20;10.00;0.60;0.60", ";GRAND TOTAL;11.20;10.00;0.60;0.60" },
                 gstRegister("Sales Return Register[Bill Wise];VatSalesReport;3;salereturn", day, day, boxes).Take(2));
-            // the purchase screen saves the invoice's line tax as its taxes-as-sum too, which the register adds again: only the taxable value is compared
-            string purchase = gstRegister("Purchases Tax Register;VatSalesReport;2;purchase", day, day, boxes)[0];
-            Assert.StartsWith("GP" + letters + ";" + supplier + ";", purchase);
-            Assert.Equal("20.00", purchase.Split(';')[3]);
+            Assert.Equal("GP" + letters + ";" + supplier + ";22.40;20.00;1.20;1.20",
+                string.Join(";", gstRegister("Purchases Tax Register;VatSalesReport;2;purchase", day, day, boxes)[0].Split(';').Take(6)));
             List<string> rows = new List<string>(), totals = new List<string>();
             withScreen("Sales Report;SalesReport;3;menuNormalSales", boxes, screen =>
             {
