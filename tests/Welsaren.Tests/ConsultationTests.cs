@@ -17,7 +17,8 @@ namespace Welsaren.Tests
     /// a revisit within his terms, and a document is attached and listed, refused with no type. A
     /// consultation saved with a prescription and a test request shows in the patient's course and the
     /// lab's pending list, with its admission instructions; its save is refused with no patient or a
-    /// complaint under 4 letters, and the admission instructions before it.
+    /// complaint under 4 letters, and the admission instructions before it. A charge typed with it
+    /// is edited and removed from its list.
     /// </summary>
     [Collection("Start")]
     public class ConsultationTests
@@ -291,6 +292,35 @@ namespace Welsaren.Tests
                 }
                 Assert.Equal(complaint + ", Fever", get<TextBox>(f, "txtComplaint").Text);
             });
+        }
+
+        [Fact]
+        public void AChargeTypedWithTheConsultationIsEditedAndRemovedFromItsList()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("KAVYA " + DateTime.Now.Ticks, boxes);
+            string dr = "DR NOBLE " + (DateTime.Now.Ticks % 1000000);
+            doctor(dr);
+            const string charge = "select convert(varchar,count(*))+'|'+convert(varchar,isnull(max(amount),0)) from demandRegister d join patients p on d.patientId=p.patientId where p.patientNo=@p0 and d.typeId=10";
+            withScreen(room, boxes, f =>
+            {
+                openFor(f, no, dr);
+                DataGridView g9 = get<DataGridView>(f, "g9");
+                Func<int> dressing = () => g9.Rows.Cast<DataGridViewRow>().First(r => (r.Cells[2].Value ?? "").ToString() == "DRESSING").Index;
+                get<TextBox>(f, "txtComplaint").Text = "Wound Dressing";
+                get<TextBox>(f, "txtParticulars").Text = "DRESSING";
+                get<TextBox>(f, "txtAmount1").Text = "150";
+                call(f, "btnAdd_Click", get<Button>(f, "btnAdd1"));
+                call(f, "g9_CellClick", g9, new DataGridViewCellEventArgs(0, dressing()));
+                get<TextBox>(f, "txtAmount1").Text = "200";
+                call(f, "btnAdd_Click", get<Button>(f, "btnEdit1"));
+                Assert.Equal("1|200", scalar(charge, no));
+                call(f, "g9_CellClick", g9, new DataGridViewCellEventArgs(0, dressing()));
+                call(f, "btnRemove_Click_1", get<Button>(f, "btnRemove1"));
+            });
+            Assert.Contains("OK, Removed..", boxes);
+            Assert.Equal("0|0", scalar(charge, no));
         }
 
         #endregion
