@@ -331,5 +331,23 @@ namespace Welsaren.Tests
             }
             Assert.Empty(boxes);
         }
+
+        [Fact]
+        public void TheMenuTreeShowsAgainWhenTheHotelPageThatHidItCloses()
+        {
+            answering(() =>
+            {
+                using (MainForm main = new MainForm())
+                {
+                    main.Show();
+                    Form hotel = main.openForm("Hotel Billing;RetailSales;3;hotelSales");
+                    Application.DoEvents();
+                    Assert.False(main.tvw.Visible);
+                    hotel.Close();
+                    Application.DoEvents();
+                    Assert.True(main.tvw.Visible);
+                }
+            });
+        }
     }
 }
