@@ -16,10 +16,10 @@ INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Patients','Consultation Register',11861,'Consultation Register;ConsultationSearch;47;menu',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Patients','Patient History Details',11862,'Patient History Details;PatientHistory;40;menu',0,0)
 GO
--- The patient numbers of location 1 (the next is OP-101), the lab bill numbers, and what the
+-- The patient numbers of location 1 (the next is OP101: the patient number boxes take letters, digits and '/'), the lab bill numbers, and what the
 -- patient search reads at Load: the state caption, its saved options (OP; category, case, IP
 -- and case-registration columns off).
-INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('uRpatientNo','OP-100',1,'PATIENT NO')
+INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('uRpatientNo','OP100',1,'PATIENT NO')
 INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('labRefNo','L100',1,'LAB BILL NO')
 INSERT INTO registryTable(fentry,entryValue) VALUES('ShowStateOrPcNo','State')
 INSERT INTO registryTable(fentry,entryValue) VALUES('patientSettings','O;0;0;0;0')

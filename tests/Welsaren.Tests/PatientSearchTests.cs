@@ -59,7 +59,7 @@ namespace Welsaren.Tests
             string name = "SITA " + DateTime.Now.Ticks;
             List<string> boxes = new List<string>();
             string no = register(name, boxes);
-            Assert.StartsWith("OP-", no);
+            Assert.StartsWith("OP1", no);
             Assert.Contains("Patient " + no + " registered", boxes);
             Assert.Equal(name, scalar("select patient from patients where patientNo=@p0", no));
             Assert.Equal(no, scalar("select entryValue from locations where fentry='uRpatientNo' and locationId=1"));
