@@ -478,7 +478,7 @@ namespace Welsaren
         }
 
         /// <summary>
-        /// Esc closes the open list; F5 saves; F2 clears for a new bill.
+        /// Esc closes the open list; F5 saves where the page shows its Save (not on a returns page); F2 clears for a new bill.
         /// </summary>
         private void RetailSales_KeyDown(object sender, KeyEventArgs e)
         {
@@ -487,7 +487,7 @@ namespace Welsaren
                 lvwDetails.Visible = false;
                 lvwBatchNos.Visible = false;
             }
-            else if (e.KeyCode == Keys.F5 && btnAdd.Enabled)
+            else if (e.KeyCode == Keys.F5 && btnAdd.Enabled && btnAdd.Visible)
             {
                 btnAdd_Click(btnAdd, e);
             }

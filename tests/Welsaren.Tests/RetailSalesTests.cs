@@ -286,6 +286,23 @@ namespace Welsaren.Tests
             Assert.Equal("20", scalar("select sum(amount) from journal where srcId=@p0 and debitAccId=2 and creditAccId=1", srcId));
         }
 
+        /// <summary>F5 on a returns page, whose Save is hidden, saves no bill from its lines.</summary>
+        [Fact]
+        public void F5OnAReturnsPageSavesNoBill()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string code = product('J', 10, 0), bills = scalar("select count(*) from salesMaster");
+            withScreen("Sales Returns;RetailSales;3;normalReturnsSales", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
+                enter(screen, code, "1");
+                call(screen, "RetailSales_KeyDown", screen, new KeyEventArgs(Keys.F5));
+            });
+            Assert.Equal(bills, scalar("select count(*) from salesMaster"));
+            Assert.Equal("10", stockOf(code));
+        }
+
         [Fact]
         public void ABillWithoutItemsIsRefused()
         {
