@@ -45,7 +45,7 @@ namespace Welsaren.Tests
         {
             string code = prefix + new string(run.ToString().Select(c => (char)('A' + c - '0')).ToArray());
             int prodId = 950000 + run * 2 + k, batchId = 40000 + run * 2 + k;
-            string cyId = scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,@p1,0,'Y','N'); select max(cyId) from commodities", "REGISTER " + code, (k == 0 ? "Q" : "J") + code.Substring(3));
+            string cyId = scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,@p1,0,'Y','N'); select max(cyId) from commodities", "REGISTER " + code, (k == 0 ? "U" : "J") + code.Substring(3));
             scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p2,0)", int.Parse(cyId), "REGISTER " + code, code);
             int igId = int.Parse(scalar("select igId from itemsGroup where igCode=@p0", code));
             int scheduleId = int.Parse(scalar("insert into schedules(scheduleWithEntryNo,salesTax,schedule) values(@p0,0,@p0); select max(scheduleId) from schedules", "GST " + code));
@@ -87,7 +87,7 @@ namespace Welsaren.Tests
         public void ABillSavedInBillingIsListedAndOpensFromTheRegister()
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
-            string code = product("SQ", 0);
+            string code = product("WQ", 0);
             List<string> boxes = new List<string>();
             string billNo = "";
             withScreen("Billing [Retail Sales - GST Billing];RetailSales;3;normalSales", boxes, screen =>
@@ -131,7 +131,7 @@ namespace Welsaren.Tests
         public void TheEInvoiceFileHoldsTheWholesaleBillWithItsLine()
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
-            string code = product("SJ", 1), customer = "E-INVOICED " + run, billNo = "";
+            string code = product("WJ", 1), customer = "E-INVOICED " + run, billNo = "";
             int accId = Convert.ToInt32(value("insert into accounts(account,formalName,akount,closingBalance,parentAccId) values(@p0,@p0,1,0,0); select max(accId) from accounts", customer));
             value("insert into customers(customer,accId,csb,custNo,adress,localStNo,mobile,stateCode,website,stateId,interstate) values(@p0,@p1,'C',@p2,'Main Road','32ABCDE1234F1Z5','9000000000','32','682001',0,0)", customer, accId, "EI" + run);
             List<string> boxes = new List<string>();
