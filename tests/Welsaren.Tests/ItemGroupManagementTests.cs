@@ -138,6 +138,52 @@ namespace Welsaren.Tests
             Assert.All(boxes, b => Assert.StartsWith("OK..", b));
         }
 
+        /// <summary>
+        /// In a firm without taxes (taxesFirm 0) the schedule is hidden and a new category takes the default one
+        /// (dfTaxGroupId), tax free; a product of it is then found by the product lookup and the category listed.
+        /// </summary>
+        [Fact]
+        public void ACategoryOfAFirmWithoutTaxesTakesTheDefaultScheduleAndItsProductIsFound()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            Assert.Equal("0", scalar("select entryValue from registryTable where fentry='taxesFirm'"));
+            string group = "POWDERS " + run, name = "STAPLES " + run, code = "SX" + run;
+            scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,@p1,0,'Y','N')", group, "W" + run.Substring(0, 2));
+            List<string> boxes = new List<string>();
+            Screens.withScreen(menuRow, boxes, screen =>
+            {
+                Assert.False(get<ComboBox>(screen, "cmbSalesTax").Visible);
+                get<ComboBox>(screen, "cmbCommodity").Text = group;
+                get<TextBox>(screen, "txtItemGroup").Text = name;
+                get<TextBox>(screen, "txtIgCode").Text = code;
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+                Assert.Contains(get<DataGridView>(screen, "g1").Rows.Cast<DataGridViewRow>(), r => !r.IsNewRow && (r.Cells[3].Value ?? "").ToString() == name);
+            });
+            Assert.All(boxes, b => Assert.StartsWith("OK..", b));
+            string igId = scalar("select igId from itemsGroup where itemGroup=@p0", name);
+            Assert.Equal("0", scalar("select s.salesTax from schedulesWef w join schedules s on w.scheduleId=s.scheduleId where w.igId=@p0", igId));
+            scalar("insert into itemsMaster(itemId,item,igId,unitId,ruRatio,pr,mwp,sp1,sp2,sp3,discount,medical,makerId,hsnCode) values(1,@p0,@p1,1,1,8,12,10,10,10,0,0,0,'NA')", "RICE " + run, igId);
+            string prodId = scalar("select prodId from itemsMaster where item=@p0", "RICE " + run);
+            scalar("insert into itemsSub(prodId,unitId,mrp,sp1,sp2,sp3,discount,partNo) values(@p0,1,12,10,10,10,0,'NA')", prodId);
+            scalar("insert into itemsStock(prodId,locationId,opStockA,opStock,stockA,stock,reorder,shelflocationId) values(@p0,@p1,0,0,5,5,0,0)", prodId, DbModule.loginLocationId);
+            using (SqlCommand cmd = new SqlCommand("itemDetails_on_igCode_itemId", DbModule.con))
+            {
+                cmd.CommandType = System.Data.CommandType.StoredProcedure;
+                cmd.Parameters.AddWithValue("@pIgCode", code);
+                cmd.Parameters.AddWithValue("@pItemId", 1);
+                cmd.Parameters.AddWithValue("@pLocationId", DbModule.loginLocationId);
+                cmd.Parameters.AddWithValue("@pDc", 2);
+                cmd.Parameters.AddWithValue("@pInventory1", "Y");
+                cmd.Parameters.AddWithValue("@pDate", DateTime.Today);
+                using (SqlDataReader dr = cmd.ExecuteReader())
+                {
+                    Assert.True(dr.Read());
+                    Assert.Equal("RICE " + run, dr["item"].ToString());
+                    Assert.Equal("0.00", dr["salesTax"].ToString());
+                }
+            }
+        }
+
         /// <summary>A group with a category of this run and one product of it in stock at the login location.</summary>
         static void categoryWithProduct()
         {
