@@ -931,6 +931,8 @@ namespace Welsaren
                     g33.Columns[rs3].HeaderText = "Remarks";
                     g33.Columns[igh3].Visible = false;
                     g33.Columns[ith3].Visible = false;
+                    g33.Columns[sl3].Width = 40;
+                    g33.Columns[mn3].Width = 220;
                 }
                 string prodId = "0", igId = "0";
                 cmdT.CommandText = "select prodId,igId from itemsMaster where item=@pItem";

@@ -451,6 +451,44 @@ namespace Welsaren
             InitializeComponentPart4();
             InitializeComponentPart5();
             InitializeComponentPart6();
+            InitializeComponentPart7();
+        }
+
+        /// <summary>
+        /// What the given parts leave too small to read or click at 1280x1024: the form fits the
+        /// main window's MDI area beside the menu; the vitals over the boxes take the two columns
+        /// that each pair has (the boxes read "130/85"); the side column's panels, which Part6
+        /// gives rows and columns of a few pixels (the patient box 20 high in 60, X and OP and
+        /// Both a twentieth wide, the buttons 20 high), get cells their captions fit in.
+        /// </summary>
+        private void InitializeComponentPart7()
+        {
+            this.ClientSize = new System.Drawing.Size(960, 680);
+            Control[] vitalPairs = { this.label48, this.txtTempr, this.label45, this.txtPulse, this.label49, this.txtResp,
+                this.label47, this.txtBpL, this.label12, this.txtSpo2 };
+            foreach (Control c in vitalPairs)
+            {
+                this.tabVitals.SetColumnSpan(c, 2);
+            }
+            this.tableLayoutPanel39.RowStyles[0] = new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F);
+            this.tableLayoutPanel42.ColumnStyles.Clear();
+            this.tableLayoutPanel42.RowStyles.Clear();
+            grid(this.tableLayoutPanel42, "tableLayoutPanel42", new float[] { 40F, 30F, 30F }, new float[] { 26F, 0F });
+            this.tableLayoutPanel42.SetCellPosition(this.lblPatientNo1, new TableLayoutPanelCellPosition(0, 0));
+            this.tableLayoutPanel42.SetCellPosition(this.txtPatientNo1, new TableLayoutPanelCellPosition(1, 0));
+            this.tableLayoutPanel42.SetCellPosition(this.btnSearchPatientNo1, new TableLayoutPanelCellPosition(2, 0));
+            this.tableLayoutPanel42.SetCellPosition(this.lblPatientName, new TableLayoutPanelCellPosition(0, 1));
+            this.tableLayoutPanel42.SetColumnSpan(this.lblPatientName, 3);
+            this.lblPatientNo1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold);
+            this.tableLayoutPanel48.ColumnStyles[9] = new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 30F);
+            this.tableLayoutPanel22.ColumnStyles.Clear();
+            this.tableLayoutPanel22.RowStyles.Clear();
+            grid(this.tableLayoutPanel22, "tableLayoutPanel22", new float[] { 25F, 25F, 25F, 25F }, new float[] { 0F });
+            this.tableLayoutPanel21.RowStyles.Clear();
+            for (int i = 0; i < 4; i++)
+            {
+                this.tableLayoutPanel21.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 25F));
+            }
         }
 
         /// <summary>
@@ -527,12 +565,12 @@ namespace Welsaren
             this.tabSide.Name = "tabSide";
             this.tabSide.RowCount = 7;
             this.tabSide.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tabSide.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 60F));
+            this.tabSide.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 64F));
             this.tabSide.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tabSide.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 68F));
             this.tabSide.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
+            this.tabSide.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 68F));
             this.tabSide.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
-            this.tabSide.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
-            this.tabSide.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 60F));
             this.tabSide.TabIndex = 5;
             this.picPhoto.Dock = System.Windows.Forms.DockStyle.Fill;
             this.picPhoto.Name = "picPhoto";
@@ -572,9 +610,9 @@ namespace Welsaren
             this.tabMainMiddle.ColumnCount = 6;
             for (int c = 0; c < 5; c++)
             {
-                this.tabMainMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 11F));
+                this.tabMainMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 9F));
             }
-            this.tabMainMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 45F));
+            this.tabMainMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 55F));
             this.tabMainMiddle.Controls.Add(this.lblComplaint, 0, 0);
             this.tabMainMiddle.Controls.Add(this.txtComplaint0, 0, 1);
             this.tabMainMiddle.Controls.Add(this.txtComplaint, 0, 2);
@@ -1142,19 +1180,19 @@ namespace Welsaren
             // the controls that nothing uses, laid out with no job: the desks' links on the side
             // panels, the rest under the treatment page's history
             // 
-            grid(this.tableLayoutPanel21, "tableLayoutPanel21", new float[] { 20F, 20F, 20F, 20F, 20F }, new float[] { 15F, 15F });
+            grid(this.tableLayoutPanel21, "tableLayoutPanel21", new float[] { 50F, 50F }, new float[] { 0F, 0F, 0F, 0F });
             LinkLabel[] desks = { this.lnkLab, this.lnkRadiology, this.lnkOtherTest, this.lnkProc, this.lnkPharma, this.lnkOtherDept, this.lnkSvcReq, this.lnkDropBox };
             string[] deskNames = { "lnkLab", "lnkRadiology", "lnkOtherTest", "lnkProc", "lnkPharma", "lnkOtherDept", "lnkSvcReq", "lnkDropBox" };
             string[] deskCaptions = { "Lab", "Radiology", "Other Test", "Procedure", "Pharmacy", "Other Dept", "Service Req", "Drop Box" };
             for (int i = 0; i < desks.Length; i++)
             {
-                put(this.tableLayoutPanel21, desks[i], deskNames[i], deskCaptions[i], i % 5, i / 5);
+                put(this.tableLayoutPanel21, desks[i], deskNames[i], deskCaptions[i], i % 2, i / 2);
             }
-            grid(this.tableLayoutPanel47, "tableLayoutPanel47", new float[] { 25F, 25F, 25F, 25F }, new float[] { 15F, 15F });
+            grid(this.tableLayoutPanel47, "tableLayoutPanel47", new float[] { 50F, 50F }, new float[] { 0F, 0F, 0F, 0F });
             LinkLabel[] desks2 = { this.lnkLab2, this.lnkRadiology2, this.lnkOtherTest2, this.lnkProc2, this.lnkPharma2, this.lnkOtherDept2, this.lnkSvcReq2 };
             for (int i = 0; i < desks2.Length; i++)
             {
-                put(this.tableLayoutPanel47, desks2[i], deskNames[i] + "2", deskCaptions[i], i % 4, i / 4);
+                put(this.tableLayoutPanel47, desks2[i], deskNames[i] + "2", deskCaptions[i], i % 2, i / 2);
             }
             grid(this.tableLayoutPanel19, "tableLayoutPanel19", new float[] { 10F, 10F, 10F, 10F, 10F, 10F, 10F, 10F, 10F, 10F }, new float[] { 24F, 24F });
             this.tableLayoutPanel19.Dock = System.Windows.Forms.DockStyle.Top;
