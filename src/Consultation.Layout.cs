@@ -459,7 +459,8 @@ namespace Welsaren
         /// main window's MDI area beside the menu; the vitals over the boxes take the two columns
         /// that each pair has (the boxes read "130/85"); the side column's panels, which Part6
         /// gives rows and columns of a few pixels (the patient box 20 high in 60, X and OP and
-        /// Both a twentieth wide, the buttons 20 high), get cells their captions fit in.
+        /// Both a twentieth wide, the buttons 20 high), get cells their captions fit in; the new
+        /// terms' links start at the left of their cells (centred, Mono clips their left part).
         /// </summary>
         private void InitializeComponentPart7()
         {
@@ -488,6 +489,13 @@ namespace Welsaren
             for (int i = 0; i < 4; i++)
             {
                 this.tableLayoutPanel21.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 25F));
+            }
+            foreach (Control c in this.tableLayoutPanel3.Controls)
+            {
+                if (c is LinkLabel)
+                {
+                    ((LinkLabel)c).TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+                }
             }
         }
 
