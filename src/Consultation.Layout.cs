@@ -460,7 +460,8 @@ namespace Welsaren
         /// that each pair has (the boxes read "130/85"); the side column's panels, which Part6
         /// gives rows and columns of a few pixels (the patient box 20 high in 60, X and OP and
         /// Both a twentieth wide, the buttons 20 high), get cells their captions fit in; the new
-        /// terms' links start at the left of their cells (centred, Mono clips their left part).
+        /// terms' links and Help? start at the left of their cells (centred, Mono clips their left
+        /// part).
         /// </summary>
         private void InitializeComponentPart7()
         {
@@ -497,6 +498,7 @@ namespace Welsaren
                     ((LinkLabel)c).TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
                 }
             }
+            this.lnkHelp.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         }
 
         /// <summary>
