@@ -721,7 +721,7 @@ namespace Welsaren
             this.cmbParty.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cmbParty_KeyPress);
             this.txtNewQty.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNewQty_KeyPress);
             // StockTransfer
-            this.ClientSize = new System.Drawing.Size(725, 590);
+            this.ClientSize = new System.Drawing.Size(900, 590);
             this.Controls.Add(this.tabControl1);
             this.KeyPreview = true;
             this.Name = "StockTransfer";

@@ -308,15 +308,16 @@ namespace Welsaren {
             cmdIc.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = DbModule.loginLocationId;
             cmdIc.Parameters.Add("@pDc", SqlDbType.TinyInt).Value = ((fmtStr == "{0:0.00}") ? 2 : 3);
             cmdIc.Parameters.Add("@pInventory1", SqlDbType.Char).Value = "Y";
+            cmdIc.Parameters.Add("@pDate", SqlDbType.SmallDateTime);
 
             mainPgbar.Value = 185;
             cmdCc.CommandText = "itemDetails_on_igCode_for_lvw";
             cmdCc.Parameters.Clear();
-            cmdCc.Parameters.Add("@pCyCode", SqlDbType.VarChar, 5);
             cmdCc.Parameters.Add("@pIgCode", SqlDbType.VarChar);
             cmdCc.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = DbModule.loginLocationId;
             cmdCc.Parameters.Add("@pDc", SqlDbType.TinyInt).Value = ((fmtStr == "{0:0.00}") ? 2 : 3);
             cmdCc.Parameters.Add("@pInventory1", SqlDbType.Char).Value = "Y";
+            cmdCc.Parameters.Add("@pDate", SqlDbType.SmallDateTime);
 
             cmdTx.CommandText = "get_taxRate_on_igId_tranDate"; cmdTx.Parameters.Clear();
             cmdTx.Parameters.Add("@pIgId", SqlDbType.Int);
@@ -329,6 +330,7 @@ namespace Welsaren {
             cmdCgc.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = DbModule.loginLocationId;
             cmdCgc.Parameters.Add("@pDc", SqlDbType.TinyInt).Value = ((fmtStr == "{0:0.00}") ? 2 : 3);
             cmdCgc.Parameters.Add("@pInventory1", SqlDbType.Char).Value = "Y";
+            cmdCgc.Parameters.Add("@pDate", SqlDbType.SmallDateTime);
 
             txtEntryNo.CharacterCasing = CharacterCasing.Upper;
 
@@ -470,19 +472,21 @@ namespace Welsaren {
                     if (!itemId.Equals("0")) {
                         cmdIc.Parameters[0].Value = cc;
                         cmdIc.Parameters[1].Value = itemId;
+                        cmdIc.Parameters[5].Value = dtpDate.Value.ToLongDateString();
                         r = cmdIc.ExecuteReader();
                     }
                     else {
-                        // When there is no item-id part, the search uses txtCy together with the
-                        // letter prefix. A code whose digit part is exactly "0" also takes this
-                        // path.
-                        cmdCc.Parameters[0].Value = txtCy.Text;
-                        cmdCc.Parameters[1].Value = cc;
+                        // When there is no item-id part, the search lists the group codes that
+                        // start with the letter prefix. A code whose digit part is exactly "0"
+                        // also takes this path.
+                        cmdCc.Parameters[0].Value = cc;
+                        cmdCc.Parameters[4].Value = dtpDate.Value.ToLongDateString();
                         r = cmdCc.ExecuteReader();
                     }
                 }
                 else {
                     cmdCgc.Parameters[0].Value = cellData;
+                    cmdCgc.Parameters[4].Value = dtpDate.Value.ToLongDateString();
                     r = cmdCgc.ExecuteReader();
                 }
                 // i starts at -1 so that after each increment it equals the index of the item just
@@ -494,7 +498,7 @@ namespace Welsaren {
                     i++;
                     lvwDetails.Items.Add(r["itemCode"].ToString());
                     lvwDetails.Items[i].SubItems.Add(r["cyCode"].ToString());
-                    lvwDetails.Items[i].SubItems.Add(r["ItemId"].ToString());
+                    lvwDetails.Items[i].SubItems.Add(System.Text.RegularExpressions.Regex.Match(r["itemCode"].ToString(), @"\d+$").Value);
                     lvwDetails.Items[i].SubItems.Add(r["IgId"].ToString());
                     lvwDetails.Items[i].SubItems.Add(r["Item"].ToString());
                     lvwDetails.Items[i].SubItems.Add(r["ruRatio"].ToString());

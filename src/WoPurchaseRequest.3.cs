@@ -58,6 +58,7 @@ namespace Welsaren
                     {
                         cmdIc.Parameters[0].Value = alfabet;
                         cmdIc.Parameters[1].Value = numeric;
+                        cmdIc.Parameters[5].Value = dtpDate.Value.ToLongDateString();
 
                         DR = cmdIc.ExecuteReader();
                         if (DR.Read())
@@ -79,7 +80,7 @@ namespace Welsaren
                                 g1.CurrentRow.Cells[sk].Value = DR["stock"].ToString();
                             }
                             g1.CurrentRow.Cells[igh].Value = DR["igId"].ToString();
-                            g1.CurrentRow.Cells[16].Value = DR["itemId"].ToString();
+                            g1.CurrentRow.Cells[16].Value = System.Text.RegularExpressions.Regex.Match(DR["itemCode"].ToString(), @"\d+$").Value;
                             g1.CurrentRow.Cells[ruh].Value = DR["ruRatio"].ToString();
                             g1.CurrentRow.Cells[mch].Value = DR["medical"].ToString();
 

@@ -484,11 +484,11 @@ namespace Welsaren
             this.tabPage1.Controls.Add(this.cmdRefNoSearch);
             this.tabPage1.Controls.Add(this.chkAuto);
             this.tabPage1.Controls.Add(this.btnNewAssignment);
+            this.tabPage1.Controls.Add(this.cmbLocation);
+            this.tabPage1.Controls.Add(this.lblJobDetails);
             this.tabPage1.Controls.Add(this.lblJobNo);
             this.tabPage1.Controls.Add(this.cmbJobNo);
             this.tabPage1.Controls.Add(this.lblLocation);
-            this.tabPage1.Controls.Add(this.cmbLocation);
-            this.tabPage1.Controls.Add(this.lblJobDetails);
             this.tabPage1.Controls.Add(this.lblSupplierType);
             this.tabPage1.Controls.Add(this.cmbCustomerType);
             this.tabPage1.Controls.Add(this.lblSupplier);
@@ -1350,7 +1350,7 @@ namespace Welsaren
             // lblJobDetails
             this.lblJobDetails.Name = "lblJobDetails";
             this.lblJobDetails.Location = new System.Drawing.Point(796, 34);
-            this.lblJobDetails.Size = new System.Drawing.Size(360, 40);
+            this.lblJobDetails.Size = new System.Drawing.Size(360, 46);
             this.lblJobDetails.Text = "";
             // cmbJobNo
             this.cmbJobNo.Name = "cmbJobNo";
@@ -1884,6 +1884,7 @@ namespace Welsaren
             this.optItemCode.Size = new System.Drawing.Size(100, 23);
             this.optItemCode.TabIndex = 137;
             this.optItemCode.Text = "Item Code";
+            this.optItemCode.Checked = true;
             // optCatelogCode
             this.optCatelogCode.Name = "optCatelogCode";
             this.optCatelogCode.Location = new System.Drawing.Point(112, 64);

@@ -58,18 +58,35 @@ namespace Welsaren.Tests
                 foreach (string name in names(p)) unlink(name);
         }
 
-        /// <summary>A product of a group of its own, put in a grid row as the line boxes leave it.</summary>
+        /// <summary>
+        /// A product of a group of its own (with the schedule, sub and stock rows the lookup joins), its
+        /// code typed into the line's code box with Enter and picked from the list that shows, as a user
+        /// enters it; quantity, rate and amount then put in the row as the line boxes leave them.
+        /// </summary>
         static void line(Form screen, int r, char k, string qty, string rate)
         {
             string code = "W" + run + k;
-            string cyId = scalar("select min(cyId) from commodities");
+            int prodId = 800000 + run * 10 + (k - 'A');
+            if (scalar("select count(*) from commodities where commodity=@p0", "REQUEST " + run) == "0")
+                scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,@p1,0,'Y','N')", "REQUEST " + run, "Q" + run);
+            string cyId = scalar("select cyId from commodities where commodity=@p0", "REQUEST " + run);
             scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p2,0)", int.Parse(cyId), "REQUEST " + code, code);
             string igId = scalar("select igId from itemsGroup where igCode=@p0", code);
-            scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,1,@p1,@p2,1,1,5,6)", 800000 + run * 10 + (k - 'A'), "PRODUCT " + code, int.Parse(igId));
-            DataGridViewRow g = get<DataGridView>(screen, "g1").Rows[r];
-            g.Cells[0].Value = (r + 1).ToString(); g.Cells[2].Value = code + "1"; g.Cells[3].Value = qty; g.Cells[4].Value = rate;
-            g.Cells[9].Value = "PRODUCT " + code; g.Cells[10].Value = "NOS"; g.Cells[11].Value = (float.Parse(qty) * float.Parse(rate)).ToString();
-            g.Cells[14].Value = igId; g.Cells[16].Value = "1";
+            scalar("insert into schedulesWef(igId,scheduleId,wef) select @p0,min(scheduleId),'2000-01-01' from schedules", int.Parse(igId));
+            scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,1,@p1,@p2,1,1,5,6)", prodId, "PRODUCT " + code, int.Parse(igId));
+            scalar("insert into itemsSub(prodId,unitId,mrp,sp1,sp2,sp3,partNo) values(@p0,1,7,6,6,6,'NA')", prodId);
+            scalar("insert into itemsStock(prodId,locationId,opStock,stock,opStockA,stockA) values(@p0,1,0,0,0,0)", prodId);
+            DataGridView g1 = get<DataGridView>(screen, "g1");
+            g1.CurrentCell = g1.Rows[r].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            get<TextBox>(screen, "txtIc").Text = code + "1";
+            call(screen, "txtIc_KeyPress", get<TextBox>(screen, "txtIc"), new KeyPressEventArgs('\r'));
+            ListView list = get<ListView>(screen, "lvwDetails");
+            list.Items[0].Selected = true;
+            call(screen, "lvwDetails_KeyPress", list, new KeyPressEventArgs('\r'));
+            DataGridViewRow g = g1.Rows[r];
+            Assert.Equal(new[] { code + "1", "PRODUCT " + code, igId, "1" }, new[] { 2, 9, 14, 16 }.Select(c => g.Cells[c].Value.ToString()));
+            g.Cells[0].Value = (r + 1).ToString(); g.Cells[3].Value = qty; g.Cells[4].Value = rate;
+            g.Cells[10].Value = "NOS"; g.Cells[11].Value = (float.Parse(qty) * float.Parse(rate)).ToString();
         }
 
         [Fact]
