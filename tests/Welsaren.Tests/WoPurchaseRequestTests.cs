@@ -20,6 +20,7 @@ namespace Welsaren.Tests
     {
         StartFixture start;
         static readonly int run = new Random().Next(100, 999);
+        static readonly string letters = new string(run.ToString().Select(c => (char)('A' + c - '0')).ToArray());
         const string row = "Purchase Request for General Purpose [Not Related to Workorder];WoPurchaseRequest;5;gen";
         static readonly string[] pictures = { "search1.JPG", "LOGO100x60.jpg" };
 
@@ -59,13 +60,14 @@ namespace Welsaren.Tests
         }
 
         /// <summary>
-        /// A product of a group of its own (with the schedule, sub and stock rows the lookup joins), its
+        /// A product of a group of its own (a code of letters, as the lookup splits a code at its first
+        /// digit; with the schedule, sub and stock rows the lookup joins), its
         /// code typed into the line's code box with Enter and picked from the list that shows, as a user
         /// enters it; quantity, rate and amount then put in the row as the line boxes leave them.
         /// </summary>
         static void line(Form screen, int r, char k, string qty, string rate)
         {
-            string code = "W" + run + k;
+            string code = "Y" + letters + k;
             int prodId = 800000 + run * 10 + (k - 'A');
             if (scalar("select count(*) from commodities where commodity=@p0", "REQUEST " + run) == "0")
                 scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,@p1,0,'Y','N')", "REQUEST " + run, "Q" + run);
@@ -127,7 +129,7 @@ namespace Welsaren.Tests
                 Assert.Equal("6", scalar("select count(*) from messageMaster where srcId=@p0 and formName like '%;WoPurchaseRequest;gen;%'", int.Parse(srcId)));
                 // found again by its reference: its lines, its stages and its status
                 call(screen, "cmbReqestNo_SelectedIndexChanged", get<Button>(screen, "cmdRefNoSearch"));
-                Assert.Equal("W" + run + "B1", get<DataGridView>(screen, "g1").Rows[1].Cells[2].Value.ToString());
+                Assert.Equal("Y" + letters + "B1", get<DataGridView>(screen, "g1").Rows[1].Cells[2].Value.ToString());
                 Assert.Equal(emp, get<ComboBox>(screen, "cmbEmpNo4").Text);
                 Assert.True(get<RadioButton>(screen, "optApproved5").Checked);
                 Assert.StartsWith("Request Status:GM Approved", get<TabPage>(screen, "tabPage7").Text);
