@@ -263,72 +263,106 @@ namespace Welsaren
             // tabMiddle
             // 
             this.tabMiddle.ColumnCount = 28;
-            this.tabMiddle.Controls.Add(this.lblCy, 0, 0);
-            this.tabMiddle.Controls.Add(this.txtCy, 0, 1);
-            this.tabMiddle.Controls.Add(this.lblCc, 1, 0);
-            this.tabMiddle.Controls.Add(this.txtCc, 1, 1);
-            this.tabMiddle.Controls.Add(this.lblDm, 2, 0);
-            this.tabMiddle.Controls.Add(this.txtDm, 2, 1);
-            this.tabMiddle.Controls.Add(this.lblAm, 3, 0);
-            this.tabMiddle.Controls.Add(this.txtAm, 3, 1);
-            this.tabMiddle.Controls.Add(this.lblUt, 4, 0);
-            this.tabMiddle.Controls.Add(this.txtUt, 4, 1);
-            this.tabMiddle.Controls.Add(this.lblEy, 5, 0);
-            this.tabMiddle.Controls.Add(this.txtEy, 5, 1);
-            this.tabMiddle.Controls.Add(this.lblPk, 6, 0);
-            this.tabMiddle.Controls.Add(this.txtPk, 6, 1);
-            this.tabMiddle.Controls.Add(this.lblQy, 7, 0);
-            this.tabMiddle.Controls.Add(this.txtQy, 7, 1);
-            this.tabMiddle.Controls.Add(this.lblSl, 8, 0);
-            this.tabMiddle.Controls.Add(this.txtSl, 8, 1);
-            this.tabMiddle.Controls.Add(this.lblIc, 9, 0);
-            this.tabMiddle.Controls.Add(this.txtIc, 9, 1);
-            this.tabMiddle.Controls.Add(this.lblMfg, 10, 0);
-            this.tabMiddle.Controls.Add(this.txtMfg, 10, 1);
-            this.tabMiddle.Controls.Add(this.lblRt, 11, 0);
-            this.tabMiddle.Controls.Add(this.txtRt, 11, 1);
-            this.tabMiddle.Controls.Add(this.lblBh, 12, 0);
-            this.tabMiddle.Controls.Add(this.txtBh, 12, 1);
-            this.tabMiddle.Controls.Add(this.lblIt, 13, 0);
-            this.tabMiddle.Controls.Add(this.txtIt, 13, 1);
-            this.tabMiddle.Controls.Add(this.lblMrp, 14, 0);
-            this.tabMiddle.Controls.Add(this.txtMrp, 14, 1);
-            this.tabMiddle.Controls.Add(this.lblMwp, 15, 0);
-            this.tabMiddle.Controls.Add(this.txtMwp, 15, 1);
-            this.tabMiddle.Controls.Add(this.lblFr, 16, 0);
-            this.tabMiddle.Controls.Add(this.txtFr, 16, 1);
-            this.tabMiddle.Controls.Add(this.lblDc, 17, 0);
-            this.tabMiddle.Controls.Add(this.txtDc, 17, 1);
-            this.tabMiddle.Controls.Add(this.lblDrP, 18, 0);
-            this.tabMiddle.Controls.Add(this.txtDrP, 18, 1);
-            this.tabMiddle.Controls.Add(this.lblDr, 19, 0);
-            this.tabMiddle.Controls.Add(this.txtDr, 19, 1);
+            // the line's boxes in the order a line is typed, those a line needs wide, the rest narrow
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 3F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 15F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 4F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 5F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 6F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 6F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 5F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 4F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 4F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 5F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 1.5F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 1.5F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 1.5F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 1.5F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 1.5F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 1.5F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 1.5F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 1.5F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 1.5F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 1.5F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 1.5F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 1.5F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 1.5F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 1.5F));
+            this.tabMiddle.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 1.5F));
+            this.tabMiddle.Controls.Add(this.lblCy, 13, 0);
+            this.tabMiddle.Controls.Add(this.txtCy, 13, 1);
+            this.tabMiddle.Controls.Add(this.lblCc, 14, 0);
+            this.tabMiddle.Controls.Add(this.txtCc, 14, 1);
+            this.tabMiddle.Controls.Add(this.lblDm, 26, 0);
+            this.tabMiddle.Controls.Add(this.txtDm, 26, 1);
+            this.tabMiddle.Controls.Add(this.lblAm, 12, 0);
+            this.tabMiddle.Controls.Add(this.txtAm, 12, 1);
+            this.tabMiddle.Controls.Add(this.lblUt, 3, 0);
+            this.tabMiddle.Controls.Add(this.txtUt, 3, 1);
+            this.tabMiddle.Controls.Add(this.lblEy, 6, 0);
+            this.tabMiddle.Controls.Add(this.txtEy, 6, 1);
+            this.tabMiddle.Controls.Add(this.lblPk, 15, 0);
+            this.tabMiddle.Controls.Add(this.txtPk, 15, 1);
+            this.tabMiddle.Controls.Add(this.lblQy, 4, 0);
+            this.tabMiddle.Controls.Add(this.txtQy, 4, 1);
+            this.tabMiddle.Controls.Add(this.lblSl, 0, 0);
+            this.tabMiddle.Controls.Add(this.txtSl, 0, 1);
+            this.tabMiddle.Controls.Add(this.lblIc, 1, 0);
+            this.tabMiddle.Controls.Add(this.txtIc, 1, 1);
+            this.tabMiddle.Controls.Add(this.lblMfg, 16, 0);
+            this.tabMiddle.Controls.Add(this.txtMfg, 16, 1);
+            this.tabMiddle.Controls.Add(this.lblRt, 7, 0);
+            this.tabMiddle.Controls.Add(this.txtRt, 7, 1);
+            this.tabMiddle.Controls.Add(this.lblBh, 5, 0);
+            this.tabMiddle.Controls.Add(this.txtBh, 5, 1);
+            this.tabMiddle.Controls.Add(this.lblIt, 2, 0);
+            this.tabMiddle.Controls.Add(this.txtIt, 2, 1);
+            this.tabMiddle.Controls.Add(this.lblMrp, 8, 0);
+            this.tabMiddle.Controls.Add(this.txtMrp, 8, 1);
+            this.tabMiddle.Controls.Add(this.lblMwp, 17, 0);
+            this.tabMiddle.Controls.Add(this.txtMwp, 17, 1);
+            this.tabMiddle.Controls.Add(this.lblFr, 10, 0);
+            this.tabMiddle.Controls.Add(this.txtFr, 10, 1);
+            this.tabMiddle.Controls.Add(this.lblDc, 18, 0);
+            this.tabMiddle.Controls.Add(this.txtDc, 18, 1);
+            this.tabMiddle.Controls.Add(this.lblDrP, 19, 0);
+            this.tabMiddle.Controls.Add(this.txtDrP, 19, 1);
+            this.tabMiddle.Controls.Add(this.lblDr, 11, 0);
+            this.tabMiddle.Controls.Add(this.txtDr, 11, 1);
             this.tabMiddle.Controls.Add(this.lblCyl, 20, 0);
             this.tabMiddle.Controls.Add(this.txtCyl, 20, 1);
             this.tabMiddle.Controls.Add(this.lblDrW, 21, 0);
             this.tabMiddle.Controls.Add(this.txtDrW, 21, 1);
-            this.tabMiddle.Controls.Add(this.lblTx, 22, 0);
-            this.tabMiddle.Controls.Add(this.txtTx, 22, 1);
-            this.tabMiddle.Controls.Add(this.lblDmr, 23, 0);
-            this.tabMiddle.Controls.Add(this.txtDmr, 23, 1);
-            this.tabMiddle.Controls.Add(this.lblDmw, 24, 0);
-            this.tabMiddle.Controls.Add(this.txtDmw, 24, 1);
-            this.tabMiddle.Controls.Add(this.lblRr2, 25, 0);
-            this.tabMiddle.Controls.Add(this.txtRr2, 25, 1);
-            this.tabMiddle.Controls.Add(this.lblWr2, 26, 0);
-            this.tabMiddle.Controls.Add(this.txtWr2, 26, 1);
+            this.tabMiddle.Controls.Add(this.lblTx, 9, 0);
+            this.tabMiddle.Controls.Add(this.txtTx, 9, 1);
+            this.tabMiddle.Controls.Add(this.lblDmr, 22, 0);
+            this.tabMiddle.Controls.Add(this.txtDmr, 22, 1);
+            this.tabMiddle.Controls.Add(this.lblDmw, 23, 0);
+            this.tabMiddle.Controls.Add(this.txtDmw, 23, 1);
+            this.tabMiddle.Controls.Add(this.lblRr2, 24, 0);
+            this.tabMiddle.Controls.Add(this.txtRr2, 24, 1);
+            this.tabMiddle.Controls.Add(this.lblWr2, 25, 0);
+            this.tabMiddle.Controls.Add(this.txtWr2, 25, 1);
             this.tabMiddle.Controls.Add(this.lblCs, 27, 0);
             this.tabMiddle.Controls.Add(this.txtCs, 27, 1);
             this.tabMiddle.Controls.Add(this.panel4, 0, 2);
             this.tabMiddle.SetColumnSpan(this.panel4, 28);
             this.tabMiddle.Controls.Add(this.panel8, 0, 3);
-            this.tabMiddle.SetColumnSpan(this.panel8, 20);
-            this.tabMiddle.Controls.Add(this.cmdPlus, 22, 3);
-            this.tabMiddle.Controls.Add(this.optCode, 23, 3);
-            this.tabMiddle.Controls.Add(this.optNameM, 24, 3);
-            this.tabMiddle.Controls.Add(this.optNameS, 25, 3);
-            this.tabMiddle.Controls.Add(this.optPartNo, 26, 3);
-            this.tabMiddle.Controls.Add(this.txtBn, 27, 3);
+            this.tabMiddle.SetColumnSpan(this.panel8, 8);
+            this.tabMiddle.Controls.Add(this.cmdPlus, 8, 3);
+            this.tabMiddle.Controls.Add(this.optCode, 9, 3);
+            this.tabMiddle.SetColumnSpan(this.optCode, 2);
+            this.tabMiddle.Controls.Add(this.optNameM, 11, 3);
+            this.tabMiddle.SetColumnSpan(this.optNameM, 2);
+            this.tabMiddle.Controls.Add(this.optNameS, 13, 3);
+            this.tabMiddle.SetColumnSpan(this.optNameS, 5);
+            this.tabMiddle.Controls.Add(this.optPartNo, 18, 3);
+            this.tabMiddle.SetColumnSpan(this.optPartNo, 5);
+            this.tabMiddle.Controls.Add(this.txtBn, 23, 3);
+            this.tabMiddle.SetColumnSpan(this.txtBn, 5);
             this.tabMiddle.RowCount = 4;
             this.tabMiddle.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
             this.tabMiddle.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 26F));
@@ -2479,6 +2513,65 @@ namespace Welsaren
             this.Name = "Purchases";
             this.Text = "Purchases";
             this.Load += new System.EventHandler(this.Sales_Load);
+            this.Shown += new System.EventHandler(this.Purchases_Shown);
+            // 
+            // the screen laid out to be used at 1280x1024: the bottom strip fills its row, its four
+            // rows share its height and its buttons take their cells' full height (Mono draws no
+            // text on a button lower than its font needs); the top strip's columns share its width
+            // 
+            this.tabBottom.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabBottom.Margin = new System.Windows.Forms.Padding(0);
+            this.tabBottom.RowCount = 4;
+            this.tabBottom.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 25F));
+            this.tabBottom.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 25F));
+            this.tabBottom.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 25F));
+            this.tabBottom.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 25F));
+            // its columns of one width (the narrow ones cut Remove, Close and the return's Add to two letters)
+            this.tabBottom.ColumnStyles.Clear();
+            for (int i = 0; i < this.tabBottom.ColumnCount; i++)
+            {
+                this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
+            }
+            this.btnAdd.Margin = new System.Windows.Forms.Padding(0);
+            this.btnEdit.Margin = new System.Windows.Forms.Padding(0);
+            this.btnRemove.Margin = new System.Windows.Forms.Padding(0);
+            this.btnClear.Margin = new System.Windows.Forms.Padding(0);
+            this.btnClose.Margin = new System.Windows.Forms.Padding(0);
+            this.btnHelp.Margin = new System.Windows.Forms.Padding(0);
+            this.btnExcel.Margin = new System.Windows.Forms.Padding(0);
+            this.btnSupplier.Margin = new System.Windows.Forms.Padding(0);
+            this.btnNewItem.Margin = new System.Windows.Forms.Padding(0);
+            this.btnReturnAdd.Margin = new System.Windows.Forms.Padding(0);
+            this.btnRetEdit.Margin = new System.Windows.Forms.Padding(0);
+            this.btnRetRemove.Margin = new System.Windows.Forms.Padding(0);
+            this.btnPdfPrintR.Margin = new System.Windows.Forms.Padding(0);
+            this.btnDosPrintR.Margin = new System.Windows.Forms.Padding(0);
+            this.tabTop.Margin = new System.Windows.Forms.Padding(0);
+            for (int i = 0; i < this.tabTop.ColumnCount; i++)
+            {
+                this.tabTop.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 12.5F));
+            }
+            // the lines are typed in the boxes above the grid (a row clicked comes into them), as
+            // in the purchase order's grid, not in the grid's cells
+            this.g1.ReadOnly = true;
+            this.g1.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
+            // a line's boxes in the order it is typed: Enter in the code box goes to the quantity,
+            // Enter in the others to the next, Enter in the rate closes the line (numbered above
+            // every other control of the strip, as a label of the same number is taken first and
+            // passed over with the box)
+            this.txtSl.TabIndex = 1001;
+            this.txtIc.TabIndex = 1002;
+            this.txtQy.TabIndex = 1003;
+            this.txtBh.TabIndex = 1004;
+            this.txtEy.TabIndex = 1005;
+            this.txtRt.TabIndex = 1006;
+            this.txtTx.TabIndex = 1007;
+            this.txtFr.TabIndex = 1008;
+            this.txtDr.TabIndex = 1009;
+            this.txtMrp.TabIndex = 1010;
+            this.txtIt.TabIndex = 1011;
+            this.txtUt.TabIndex = 1012;
+            this.txtAm.TabIndex = 1013;
             this.contextMenuStrip1.ResumeLayout(false);
             this.tabControl.ResumeLayout(false);
             this.tabPage1.ResumeLayout(false);

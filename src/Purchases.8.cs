@@ -83,7 +83,8 @@ namespace Welsaren
         }
 
         /// <summary>
-        /// A row clicked: it becomes the row the entry boxes edit, and its values go into them.
+        /// A row clicked: it becomes the row the entry boxes edit, and its values go into them;
+        /// the code box takes the keys.
         /// </summary>
         private void g1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -106,6 +107,7 @@ namespace Welsaren
             txtFr.Text = cell(r, fr);
             txtDr.Text = cell(r, dr);
             txtAm.Text = cell(r, am);
+            txtIc.Focus();
         }
 
         private static string cell(DataGridViewRow r, int c)

@@ -49,7 +49,9 @@ namespace Welsaren
         }
 
         /// <summary>
-        /// Amount boxes take digits, one point and Backspace; Enter moves to the next box.
+        /// Amount boxes take digits, one point and Backspace. Enter is taken here but moves on
+        /// in the box's KeyUp (moving here too took the focus two boxes on, and the rate's KeyUp,
+        /// which closes the line, came to the box after it).
         /// </summary>
         private void amountKey(object sender, KeyPressEventArgs e)
         {
@@ -57,7 +59,6 @@ namespace Welsaren
             if (e.KeyChar == (char)13)
             {
                 e.Handled = true;
-                SelectNextControl(t, true, true, true, true);
             }
             else if (!(char.IsDigit(e.KeyChar) || e.KeyChar == (char)8 || (e.KeyChar == '.' && !t.Text.Contains("."))))
             {
@@ -65,13 +66,12 @@ namespace Welsaren
             }
         }
 
-        /// <summary>Whole numbers only (days, offsets, sizes); Enter moves on.</summary>
+        /// <summary>Whole numbers only (days, offsets, sizes); Enter is taken, as in amountKey.</summary>
         private void wholeKey(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == (char)13)
             {
                 e.Handled = true;
-                SelectNextControl((Control)sender, true, true, true, true);
             }
             else if (!(char.IsDigit(e.KeyChar) || e.KeyChar == (char)8 || e.KeyChar == '-'))
             {
@@ -137,11 +137,11 @@ namespace Welsaren
             t.Text = t.Text.Trim().ToUpper();
         }
 
-        /// <summary>Line boxes (MRP, MWP, discounts): the line and totals found again as they are typed.</summary>
-        private void txtMwp_KeyUp(object sender, KeyEventArgs e) { putLine(); }
-        private void txtRr2_KeyUp(object sender, KeyEventArgs e) { putLine(); }
-        private void txtDrW_KeyUp(object sender, KeyEventArgs e) { putLine(); }
-        private void txtDc_KeyUp(object sender, KeyEventArgs e) { putLine(); }
+        /// <summary>Line boxes (MRP, MWP, discounts): the line and totals found again as they are typed, Enter moves on.</summary>
+        private void txtMwp_KeyUp(object sender, KeyEventArgs e) { txtCs_KeyUp(sender, e); }
+        private void txtRr2_KeyUp(object sender, KeyEventArgs e) { txtCs_KeyUp(sender, e); }
+        private void txtDrW_KeyUp(object sender, KeyEventArgs e) { txtCs_KeyUp(sender, e); }
+        private void txtDc_KeyUp(object sender, KeyEventArgs e) { txtCs_KeyUp(sender, e); }
 
         /// <summary>
         /// The gold page's weights: net weight = gross - stone, amount = net x gram rate + value
@@ -509,6 +509,16 @@ namespace Welsaren
         private void btnClose_Click(object sender, EventArgs e)
         {
             this.Close();
+        }
+
+        /// <summary>
+        /// The invoice takes the whole of the main window (its line boxes and bottom strip need
+        /// the room); set once the window is up, as before that it keeps its own size.
+        /// </summary>
+        private void Purchases_Shown(object sender, EventArgs e)
+        {
+            if (this.MdiParent != null) BeginInvoke(new MethodInvoker(delegate { this.WindowState = FormWindowState.Maximized; }));
+            txtIc.Focus();
         }
 
         /// <summary>A new supplier: the suppliers' page opened from the main window.</summary>
