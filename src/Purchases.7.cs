@@ -2621,6 +2621,9 @@ namespace Welsaren
             this.tabOrphan.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.g04)).EndInit();
             this.tableLayoutPanel3.ResumeLayout(false);
+            // the form's own layout, suspended in InitializeComponent (left suspended, the tab
+            // control kept its designed 968x618 in a maximised window)
+            this.ResumeLayout(false);
         }
 
     }

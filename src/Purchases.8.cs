@@ -487,6 +487,9 @@ namespace Welsaren
             cmdW.Transaction = null;
             saved = true;
             btnPdfPrintR.Tag = srcId;
+            // the return saved can be printed (the designer starts the print buttons disabled)
+            btnPdfPrintR.Enabled = true;
+            btnDosPrintR.Enabled = true;
             MessageBox.Show("OK..", "Saved", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 

@@ -399,6 +399,8 @@ namespace Welsaren
             if (found)
             {
                 btnPdfPrintR.Tag = r[0].ToString();
+                btnPdfPrintR.Enabled = true;
+                btnDosPrintR.Enabled = true;
                 cmbCustomer.Text = r[1].ToString();
                 dtpReturnDate.Value = Convert.ToDateTime(r[2]);
             }

@@ -53,6 +53,13 @@ namespace Welsaren.Tests
             call(screen, "txtCs_KeyUp", get<TextBox>(screen, "txtRt"), new KeyEventArgs(Keys.Enter));
         }
 
+        /// <summary>Enter as a user presses it: the box's KeyPress, then KeyUp on the box that has the keys by then.</summary>
+        static void pressEnter(Form screen)
+        {
+            invoke(screen.ActiveControl, "OnKeyPress", new KeyPressEventArgs((char)13));
+            invoke(screen.ActiveControl, "OnKeyUp", new KeyEventArgs(Keys.Enter));
+        }
+
         static string stock(string code)
         {
             return scalar("select ik.stockA from itemsStock ik join itemsMaster im on ik.prodId=im.prodId join itemsGroup ig on im.igId=ig.igId where ig.igCode+convert(varchar,im.itemId)=@p0 and ik.locationId=1", code);
@@ -101,6 +108,7 @@ namespace Welsaren.Tests
                     get<ComboBox>(screen, "cmbCustomer").Text = name;
                     enter(screen, 0, p[1], "2", "5");
                     call(screen, "btnReturnAdd_Click", get<Button>(screen, "btnReturnAdd"));
+                    Assert.True(get<Button>(screen, "btnPdfPrintR").Enabled);
                     call(screen, "btnPdfPrintR_Click", get<Button>(screen, "btnPdfPrintR"));
                 });
                 Assert.Equal(new List<string> { "OK..", "/tmp/DebitNote.pdf" }, boxes);
@@ -121,6 +129,30 @@ namespace Welsaren.Tests
                 Assert.Equal("To PURCHASE RETURNS " + letters, g1.Rows[2].Cells[1].Value);
                 Assert.Equal("10.00", g1.Rows[2].Cells[3].Value);
             });
+        }
+
+        /// <summary>Enter in a line's boxes goes one box on (code, quantity, batch), and Enter in the rate
+        /// closes the line and takes the next row's code.</summary>
+        [Fact]
+        public void EnterGoesOneBoxOnAndTheRateClosesTheLine()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string code = product('E');
+            List<string> boxes = new List<string>();
+            withScreen("Purchases;Purchases;2;purchase", boxes, screen =>
+            {
+                call(screen, "g1_CellClick", get<DataGridView>(screen, "g1"), new DataGridViewCellEventArgs(0, 0));
+                get<TextBox>(screen, "txtIc").Text = code;
+                pressEnter(screen);
+                Assert.Equal("txtQy", screen.ActiveControl.Name);
+                pressEnter(screen);
+                Assert.Equal("txtBh", screen.ActiveControl.Name);
+                get<TextBox>(screen, "txtRt").Focus();
+                pressEnter(screen);
+                Assert.Equal("txtIc", screen.ActiveControl.Name);
+                Assert.Equal("2", get<TextBox>(screen, "txtSl").Text);
+            });
+            Assert.Empty(boxes);
         }
 
         [Fact]
