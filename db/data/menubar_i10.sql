@@ -59,3 +59,16 @@ INSERT INTO registryTable(fentry,entryValue) VALUES('baladiyaFee2Estimate','0')
 INSERT INTO registryTable(fentry,entryValue) VALUES('pRequstPdflinesFApval2Insructions','1')
 INSERT INTO registryTable(fentry,entryValue) VALUES('pRequestPdflinesprodList2delivery','1')
 GO
+-- The stages of a purchase request (WoPurchaseRequest lists each stage's employees by these permission
+-- names and enables a stage for a user who holds it), numbered on from the help centre's 501-514.
+INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(515,'PURCHASE REQUEST - ORIGINATOR','Raising a Purchase Request')
+INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(516,'PURCHASE REQUEST - CHECKING','Checking of Purchase Requests')
+INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(517,'PURCHASE REQUEST - OVER-CHECKING','Over-Checking of Purchase Requests')
+INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(518,'PURCHASE REQUEST - APPROVAL','Finance Approval of Purchase Requests')
+INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(519,'PURCHASE REQUEST - FINAL APPROVAL','Passing of Purchase Requests')
+INSERT INTO permissionss(permissionId,permission,remarks) VALUES(515,'PURCHASE REQUEST - ORIGINATOR','Raising a Purchase Request')
+INSERT INTO permissionss(permissionId,permission,remarks) VALUES(516,'PURCHASE REQUEST - CHECKING','Checking of Purchase Requests')
+INSERT INTO permissionss(permissionId,permission,remarks) VALUES(517,'PURCHASE REQUEST - OVER-CHECKING','Over-Checking of Purchase Requests')
+INSERT INTO permissionss(permissionId,permission,remarks) VALUES(518,'PURCHASE REQUEST - APPROVAL','Finance Approval of Purchase Requests')
+INSERT INTO permissionss(permissionId,permission,remarks) VALUES(519,'PURCHASE REQUEST - FINAL APPROVAL','Passing of Purchase Requests')
+GO
