@@ -11,7 +11,8 @@ namespace Welsaren.Tests
 {
     /// <summary>
     /// The batch screen (ItemsManagementLocationBatch) opens from its three menu rows (opening
-    /// stock, batches, rate change) without an error; its rack numbers list (Master2FieldFrn with
+    /// stock, batches, rate change) without an error; the batches page shows Change Batch No and sizes
+    /// its batch grid from the batch line; its rack numbers list (Master2FieldFrn with
     /// Tag itemsshelflocations, as btnRackNo opens it) adds two racks of the login location, renames
     /// one and removes the other, and refuses an empty and a repeated rack with its own messages.
     /// </summary>
@@ -44,6 +45,28 @@ namespace Welsaren.Tests
                     Assert.True(screen.Visible);
                     screen.Close();
                 }
+            });
+            Assert.Empty(boxes);
+        }
+
+        /// <summary>
+        /// The batches page swaps OK for Change Batch No on the form, and the load (a retail dealer's, as
+        /// a step sets) sizes the batch grid's MRP and rate columns from the batch line's boxes above them.
+        /// </summary>
+        [Fact]
+        public void TheBatchesPageShowsChangeAndSizesTheGridFromTheLine()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            withScreen("Change/Remove Batch Details;ItemsManagementLocationBatch;6;manage", boxes, screen =>
+            {
+                Button change = get<Button>(screen, "btnChangeBatchNo");
+                Assert.Same(screen, change.FindForm());
+                Assert.True(change.Visible);
+                Assert.Null(get<Button>(screen, "btnOK").Parent);
+                DataGridView g2 = get<DataGridView>(screen, "g2");
+                Assert.Equal(get<TextBox>(screen, "txtMrp").Width, g2.Columns[get<int>(screen, "mrp")].Width);
+                Assert.Equal(get<TextBox>(screen, "txtSp1").Width, g2.Columns[get<int>(screen, "sp")].Width);
             });
             Assert.Empty(boxes);
         }
