@@ -19,7 +19,9 @@ INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menu
 INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Inventory','Barcode Printing',11166,'Barcode Printing;BarcodeManagement;6;menu',0,0,0,6)
 INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Sales','Customers',11161,'Add/Edit Customers;Customers;3;cust',0,0,0,3)
 INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Purchases','Suppliers',11162,'Add/Edit Suppliers;Customers;2;sup',0,0,0,2)
-INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Masters','Masters 1',30423,'Miscellaneous Masters;Miscellaneous;23;menu;30423',0,0,0,23)
+-- Masters 1 ends ';;': the start drops one trailing ';' (Tag menu;, the picker of every list), and
+-- its formName holds no number but 23, from which the start sets the row's permission.
+INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Masters','Masters 1',30423,'Miscellaneous Masters;Miscellaneous;23;menu;;',0,0,0,23)
 INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Masters','Masters 2L',30422,'Masters [2 Fields];Master2FieldLocal;23;menu',0,0,0,23)
 INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Masters','Masters 3 Fields',30421,'Miscellaneous;Master3FieldLocal;23;menu',0,0,0,23)
 INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Masters','Users',30424,'User Management;UserManagement;37;fresh',0,0,0,37)

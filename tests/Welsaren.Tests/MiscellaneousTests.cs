@@ -10,7 +10,7 @@ using static Welsaren.Tests.Screens;
 namespace Welsaren.Tests
 {
     /// <summary>
-    /// The one-field list editor (Miscellaneous), opened from its menu row on the COURIER
+    /// The one-field list editor (Miscellaneous), opened from the main window's menu (Masters 1) on the COURIER
     /// COMPANIES list of masters: two couriers are added, one is edited and the other removed; a
     /// repeated courier is refused with the screen's own message and an empty one adds nothing.
     /// </summary>
@@ -35,7 +35,13 @@ namespace Welsaren.Tests
 
         static void withScreen(List<string> boxes, Action<Form> job)
         {
-            Screens.withScreen(scalar("select formName from menubar where displayOrder=30423"), boxes, screen =>
+            string menuRow;
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                menuRow = main.tvw.Nodes["Masters"].Nodes.Cast<TreeNode>().First(n => n.Text == "Masters 1").Tag.ToString();
+            }
+            Screens.withScreen(menuRow, boxes, screen =>
             {
                 Assert.True(get<ComboBox>(screen, "cmbDescription").Enabled);
                 get<ComboBox>(screen, "cmbDescription").Text = "COURIER COMPANIES";
