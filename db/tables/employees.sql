@@ -9,7 +9,6 @@ CREATE TABLE employees(
 	joiningDate smalldatetime,
 	lastName VARCHAR(50),
 	statusDate smalldatetime,
-	userId int,
 	gender VARCHAR(1),
 	locationId smallint,
 	permission varchar(100),

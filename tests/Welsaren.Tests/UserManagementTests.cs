@@ -11,7 +11,8 @@ namespace Welsaren.Tests
 {
     /// <summary>
     /// The user accounts screen (UserManagement, Tag "fresh"), opened from its menu row: a login
-    /// made there for an employee logs in; a password typed twice differently makes none.
+    /// made there for an employee logs in, and once reset on the Reset Password tab logs in with the
+    /// new password; a password typed twice differently makes none.
     /// </summary>
     public class UserManagementTests : IClassFixture<StartFixture>
     {
@@ -47,6 +48,33 @@ namespace Welsaren.Tests
             Assert.Equal(scalar("select employeeId from employees where employee=@p0", employee), scalar("select accId from users where usar=@p0", "u" + run));
             Assert.True(new Login().logIn("u" + run, "p" + run + "#", 1));
             Assert.False(new Login().logIn("u" + run, "p" + run, 1));
+            Assert.True(new Login().logIn("admin", "a", 1));
+        }
+
+        [Fact]
+        public void APasswordResetThroughItsTabLogsInAndAnUnknownUserIsNotFound()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            Assert.True(new Login().logIn("admin", "a", 1));
+            string employee = "USER RESET " + run;
+            scalar("insert into employees(employee,employeeNo,lastName,statusId) values(@p0,@p1,'NA',1)", employee, "R" + run);
+            List<string> boxes = new List<string>();
+            withScreen(boxes, screen =>
+            {
+                newUser(screen, employee, "r" + run, "old" + run, "old" + run);
+                get<TextBox>(screen, "txtUsername3").Text = "nobody" + run;
+                call(screen, "btnSearchUser3_Click", get<Button>(screen, "btnSearchUser3"));
+                Assert.Equal("Not a Valid User Name..", get<Label>(screen, "lblUserDetails3").Text);
+                Assert.False(get<Button>(screen, "btnResetPwd3").Enabled);
+                get<TextBox>(screen, "txtUsername3").Text = "r" + run;
+                call(screen, "btnSearchUser3_Click", get<Button>(screen, "btnSearchUser3"));
+                Assert.Equal("EmpNo:R" + run + ", Name:" + employee, get<Label>(screen, "lblUserDetails3").Text);
+                Assert.True(get<Button>(screen, "btnResetPwd3").Enabled);
+                call(screen, "btnResetPwd3_Click", get<Button>(screen, "btnResetPwd3"));
+            });
+            Assert.Contains("OK, [r" + run + "'s Password is Reset to r" + run + "]", boxes);
+            Assert.True(new Login().logIn("r" + run, "r" + run, 1));
+            Assert.False(new Login().logIn("r" + run, "old" + run, 1));
             Assert.True(new Login().logIn("admin", "a", 1));
         }
 
