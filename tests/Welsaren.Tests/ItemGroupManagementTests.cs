@@ -13,7 +13,7 @@ namespace Welsaren.Tests
 {
     /// <summary>
     /// The category and brand names (ItemGroupManagement), opened from its brand names menu row:
-    /// a tax schedule is added on its schedules tab, two brands are added under a group with that
+    /// a tax schedule is added on its schedules tab with its HSN code, a repeated one refused; two brands are added under a group with that
     /// schedule chosen for each, one is edited and the other removed; a repeated name and a missing code are
     /// refused with the screen's own messages. A category's chemical names are kept, searched by
     /// content and by chemical and removed, an empty one refused; HSN code and rack are set for a
@@ -108,6 +108,33 @@ namespace Welsaren.Tests
             Assert.Equal("0", scalar("select count(*) from itemsGroup where itemGroup=@p0", "ARISTO " + run));
             Assert.Contains("Category/Brand Name already exists " + name, boxes);
             Assert.Contains("Group Name/Category Name/Code/Tax Group Missing!", boxes);
+        }
+
+        [Fact]
+        public void AScheduleKeepsItsHsnCodeAndARepeatedOneIsRefused()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string group = "LOTIONS " + run, schedule = "GST13.5 " + run;
+            withScreen(boxes, group, screen =>
+            {
+                DataGridView g2 = get<DataGridView>(screen, "g2");
+                get<TextBox>(screen, "txtSchedule2").Text = schedule;
+                get<TextBox>(screen, "txtSalesTax2").Text = "13.5";
+                get<TextBox>(screen, "txtHsnCode2").Text = "S13.5";
+                call(screen, "btnAdd2_Click", get<Button>(screen, "btnAdd2"));
+                get<TextBox>(screen, "txtSchedule2").Text = schedule;
+                get<TextBox>(screen, "txtSalesTax2").Text = "12";
+                call(screen, "btnAdd2_Click", get<Button>(screen, "btnAdd2"));
+
+                DataGridViewRow row = g2.Rows.Cast<DataGridViewRow>().First(r => !r.IsNewRow && r.Cells[2].Value.ToString() == schedule);
+                g2.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                call(screen, "g2_CellClick", g2, new DataGridViewCellEventArgs(g2.CurrentCell.ColumnIndex, row.Index));
+                Assert.Equal("S13.5", get<TextBox>(screen, "txtHsnCode2").Text);
+            });
+            Assert.Equal("1", scalar("select count(*) from schedules where scheduleWithEntryNo=@p0", schedule));
+            Assert.Equal("13.5", scalar("select salesTax from schedules where scheduleWithEntryNo=@p0", schedule));
+            Assert.Contains("Duplicate Entry " + schedule, boxes);
         }
 
         /// <summary>

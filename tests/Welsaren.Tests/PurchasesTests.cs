@@ -34,7 +34,7 @@ namespace Welsaren.Tests
             string cyId = scalar("select cyId from commodities where commodity=@p0", "PURCHASE TEST " + letters);
             scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p2,0)", int.Parse(cyId), "PURCHASE TEST " + code, code);
             int igId = int.Parse(scalar("select igId from itemsGroup where igCode=@p0", code));
-            int scheduleId = int.Parse(scalar("insert into schedules(scheduleWithEntryNo,salesTax,schedule) values(@p0,0,@p0); select max(scheduleId) from schedules", "NIL " + code));
+            int scheduleId = int.Parse(scalar("insert into schedules(scheduleWithEntryNo,salesTax,hsnCode) values(@p0,0,@p0); select max(scheduleId) from schedules", "NIL " + code));
             scalar("insert into schedulesWef(igId,scheduleId,wef) values(@p0,@p1,'2000-01-01')", igId, scheduleId);
             scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,1,@p1,@p2,1,1,5,6)", prodId, "PRODUCT " + code, igId);
             scalar("insert into itemsSub(prodId,unitId,mrp,sp1,sp2,sp3,partNo) values(@p0,1,7,6,6,6,'NA')", prodId);

@@ -40,7 +40,7 @@ namespace Welsaren.Tests
             string cyId = scalar("select cyId from commodities where commodity=@p0", "SALES TEST " + letters);
             scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p2,0)", int.Parse(cyId), "SALES TEST " + code, code);
             int igId = int.Parse(scalar("select igId from itemsGroup where igCode=@p0", code));
-            int scheduleId = int.Parse(scalar("insert into schedules(scheduleWithEntryNo,salesTax,schedule) values(@p0,@p1,@p0); select max(scheduleId) from schedules", "GST " + code, tax));
+            int scheduleId = int.Parse(scalar("insert into schedules(scheduleWithEntryNo,salesTax,hsnCode) values(@p0,@p1,@p0); select max(scheduleId) from schedules", "GST " + code, tax));
             scalar("insert into schedulesWef(igId,scheduleId,wef) values(@p0,@p1,'2000-01-01')", igId, scheduleId);
             scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1,sp2,mwp) values(@p0,1,@p1,@p2,1,1,8,9,9,9)", prodId, "ITEM " + code, igId);
             scalar("insert into itemsSub(prodId,unitId,mrp,sp1,sp2,sp3,partNo) values(@p0,1,12,10,10,10,'NA')", prodId);
