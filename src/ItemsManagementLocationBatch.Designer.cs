@@ -203,6 +203,10 @@ namespace Welsaren
             this.txtCoCommision.Location = new System.Drawing.Point(376, 60);
             this.txtCoCommision.Size = new System.Drawing.Size(180, 22);
             this.tabPage1.Controls.Add(this.txtCoCommision);
+            // The notice that a category takes no batch numbers (or that no location is logged on), beside them.
+            this.lblLogOn.Location = new System.Drawing.Point(566, 63);
+            this.lblLogOn.Size = new System.Drawing.Size(400, 20);
+            this.tabPage1.Controls.Add(this.lblLogOn);
             this.lblHelp1.Location = new System.Drawing.Point(6, 89);
             this.lblHelp1.Size = new System.Drawing.Size(830, 18);
             this.tabPage1.Controls.Add(this.lblHelp1);
@@ -351,9 +355,6 @@ namespace Welsaren
             this.chkOpStock.Location = new System.Drawing.Point(566, 60);
             this.chkOpStock.Size = new System.Drawing.Size(270, 22);
             this.tabPage2.Controls.Add(this.chkOpStock);
-            this.lblLogOn.Location = new System.Drawing.Point(846, 63);
-            this.lblLogOn.Size = new System.Drawing.Size(270, 20);
-            this.tabPage2.Controls.Add(this.lblLogOn);
             this.linkLabel1.Location = new System.Drawing.Point(6, 90);
             this.linkLabel1.Size = new System.Drawing.Size(270, 20);
             this.tabPage2.Controls.Add(this.linkLabel1);

@@ -52,6 +52,9 @@ INSERT INTO registryTable(fentry,entryValue) VALUES('wholeSalesDealer','0')
 INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('custNo','C100',1,'CUSTOMER REF NO')
 INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('suppNo','S100',1,'SUPPLIER NO')
 INSERT INTO masters2Frn(discription,tableName,keyField,mainField1,fieldSize1,foreignTable,editMin,deleteMin,notes,caption1,foreignKeyField,foreignKeyMainField,foreignKeyTable,caption2) VALUES('RACK NUMBERS','itemsshelflocations','shelflocationId','shelfLocation',100,'itemsMaster',0,1,'Rack/Shelf Number of Products within a Location','Rack No','locationId','location','locationMaster','Location')
+-- The makers list that Opening Stock [Batch]'s Masters opens (Master2FieldLocal, Tag makers): a maker's
+-- code, which the batch line's Mfg box takes, and name, in the order of makers' columns.
+INSERT INTO masters2Local(discription,tableName,keyField,mainField,fieldSize,foreignTable,editMin,deleteMin,caption1,subfield,subfieldType,subfieldMinSize,subfieldMaxSize,caption2) VALUES('MAKERS','makers','makerId','code',100,'itemsBatchStock',0,1,'Maker Code','maker','T',1,100,'Maker Name')
 GO
 -- The entries that keep a batch from being removed on the batch screen (check4Deletion reads
 -- this row; without it every removal was refused).

@@ -14,7 +14,8 @@ namespace Welsaren.Tests
     /// stock, batches, rate change) without an error; the batches page shows Change Batch No and sizes
     /// its batch grid from the batch line; its rack numbers list (Master2FieldFrn with
     /// Tag itemsshelflocations, as btnRackNo opens it) adds two racks of the login location, renames
-    /// one and removes the other, and refuses an empty and a repeated rack with its own messages.
+    /// one and removes the other, and refuses an empty and a repeated rack with its own messages; a
+    /// category without batch numbers says so on the page in front; a maker is added through Masters.
     /// </summary>
     public class ItemsManagementLocationBatchTests : IClassFixture<StartFixture>
     {
@@ -69,6 +70,74 @@ namespace Welsaren.Tests
                 Assert.Equal(get<TextBox>(screen, "txtSp1").Width, g2.Columns[get<int>(screen, "sp")].Width);
             });
             Assert.Empty(boxes);
+        }
+
+        /// <summary>
+        /// Opening stock of a category that takes no batch numbers (Bh Must off): OK stays off and the
+        /// notice saying so is shown on the page in front.
+        /// </summary>
+        [Fact]
+        public void ACategoryWithoutBatchNumbersSaysSoWhereItIsSeen()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string group = "NOBATCH " + run, brand = "NOBATCH BRAND " + run, code = "NB" + run;
+            scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,@p1,0,'Y','N')", group, "N" + run);
+            scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) select cyId,@p1,'N',@p2,0 from commodities where commodity=@p0", group, brand, code);
+            int prodId = 800000 + int.Parse(run);
+            scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) select @p0,1,@p1,igId,1,1,5,6 from itemsGroup where igCode=@p2", prodId, "NOBATCH ITEM " + run, code);
+            scalar("insert into itemsSub(prodId,unitId,mrp,sp1,sp2,sp3,partNo) values(@p0,1,7,6,6,6,'NA')", prodId);
+            scalar("insert into itemsStock(prodId,locationId,opStock,stock,opStockA,stockA) values(@p0,1,0,0,0,0)", prodId);
+            List<string> boxes = new List<string>();
+            withScreen("Opening Stock [Batch/Location];ItemsManagementLocationBatch;6;opStock", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbCommodity").Text = group;
+                get<ComboBox>(screen, "cmbItemGroup").Text = brand;
+                Label notice = get<Label>(screen, "lblLogOn");
+                Assert.Equal("Batch No not Required. So, use Opening Stock Page", notice.Text);
+                Assert.True(notice.Visible);
+                Assert.False(get<TableLayoutPanel>(screen, "tabBottom2").Enabled);
+            });
+        }
+
+        /// <summary>
+        /// Masters opens the makers list (Master2FieldLocal, Tag makers) as a dialog; a maker added there
+        /// is then offered by the batch line's maker box.
+        /// </summary>
+        [Fact]
+        public void AMakerAddedThroughMastersIsOfferedInTheBatchLine()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            bool added = false;
+            // The dialog gets its maker typed and added once; each message box after is answered.
+            Timer user = new Timer { Interval = 50 };
+            user.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    if (f is Master2FieldLocal && !added)
+                    {
+                        added = true;
+                        boxes.Add(get<ComboBox>(f, "cmbDescription").Text);
+                        get<TextBox>(f, "txtMainField").Text = "MK" + run;
+                        get<TextBox>(f, "txtSubField").Text = "MAKER " + run;
+                        f.BeginInvoke((Action)(() => { call(f, "btnAdd_Click", get<Button>(f, "btnAdd")); f.Close(); }));
+                    }
+                    else if (!(f is Master2FieldLocal)) { f.DialogResult = DialogResult.OK; f.Close(); }
+                }
+            };
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                Form screen = main.openForm("Opening Stock [Batch/Location];ItemsManagementLocationBatch;6;opStock");
+                user.Start();
+                try { call(screen, "btnMasters_Click", get<Button>(screen, "btnMasters")); }
+                finally { user.Stop(); user.Dispose(); }
+                Assert.Contains("MK" + run, get<AutoCompleteStringCollection>(screen, "makerList").Cast<string>());
+                screen.Close();
+            }
+            Assert.Equal("MAKERS", boxes[0]);
+            Assert.Equal("MAKER " + run, scalar("select maker from makers where code=@p0", "MK" + run));
         }
 
         static void addRack(Form racks, string rack)
