@@ -297,6 +297,8 @@ namespace Welsaren
                     DataItem dtwco = (DataItem)cmbWcompany.SelectedItem;
                     if (!cmbDesignation.Text.Contains("-Select One-")) { ch = cmbDesignation.Text.Contains("[") ? cmbDesignation.Text.Substring(1, 1) : "D"; s = cmbDesignation.Text;}
                     else if (!cmbSupervisor.Text.Contains("-Select One-")){ ch = "E"; s = cmbSupervisor.Text;}
+                    // Only the by-designation branch gives W/Company after the totals (9); the others give it at 7.
+                    wc = ch.Equals("D") ? 9 : 7;
                     cmdR.CommandText = "get_employees_list_for_attendance"; 
                     cmdR.Parameters.Clear();
                     cmdR.Parameters.Add("@pType",SqlDbType.Char).Value = ch;

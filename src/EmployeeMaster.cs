@@ -10,8 +10,9 @@ namespace Welsaren
     /// <summary>
     /// New employees (the help centre's "New Employee" link): number, name, designation,
     /// department, gender, birth and joining dates saved through add_Edit_Employees, the details it
-    /// takes that this screen has not given as NA; the employees listed. An empty number or name, no
-    /// designation and an employee number already used are refused.
+    /// takes that this screen has not given as NA, and the status On Probation; the employees listed.
+    /// An empty number or name, no designation or department and an employee number already used are
+    /// refused.
     /// </summary>
     public class EmployeeMaster : Form
     {
@@ -55,13 +56,12 @@ namespace Welsaren
                 {
                     while (reader.Read()) this.cmbDesignation.Items.Add(reader[0].ToString());
                 }
-                this.cmbDepartment.Items.Add("NA");
                 this.cmdR.CommandText = "select department from departments order by department";
                 using (SqlDataReader reader = this.cmdR.ExecuteReader())
                 {
                     while (reader.Read()) this.cmbDepartment.Items.Add(reader[0].ToString());
                 }
-                this.cmbDepartment.SelectedIndex = 0;
+                if (this.cmbDepartment.Items.Count > 0) this.cmbDepartment.SelectedIndex = 0;
             }
             catch (Exception exception)
             {
@@ -92,7 +92,7 @@ namespace Welsaren
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            if (this.txtEmployeeNo.Text.Trim().Equals("") || this.txtEmployee.Text.Trim().Equals("") || (this.cmbDesignation.SelectedIndex < 0))
+            if (this.txtEmployeeNo.Text.Trim().Equals("") || this.txtEmployee.Text.Trim().Equals("") || (this.cmbDesignation.SelectedIndex < 0) || (this.cmbDepartment.SelectedIndex < 0))
             {
                 MessageBox.Show("Check Compulsory Entries", "*Compulsory Entries", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
@@ -127,6 +127,12 @@ namespace Welsaren
                 {
                     this.cmdW.Parameters.Add(na, SqlDbType.VarChar).Value = "NA";
                 }
+                this.cmdW.ExecuteNonQuery();
+                // The attendance and salary lists join on the status: he starts On Probation (1), as the status row the procedure writes for him.
+                this.cmdW.CommandType = CommandType.Text;
+                this.cmdW.CommandText = "update employees set statusId=1,statusDate=joiningDate where employeeNo=@pEmployeeNo";
+                this.cmdW.Parameters.Clear();
+                this.cmdW.Parameters.Add("@pEmployeeNo", SqlDbType.VarChar, 10).Value = this.txtEmployeeNo.Text.Trim();
                 this.cmdW.ExecuteNonQuery();
                 MessageBox.Show("OK..");
                 this.txtEmployeeNo.Text = "";

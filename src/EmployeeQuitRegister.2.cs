@@ -437,6 +437,7 @@ namespace Welsaren
                 // starts.
                 employeeQuitRegisterId = DbModule.getSingleFieldT("employeeQuitRegister", "srcId", "entryNo='" + txtEntryNo.Text.Replace("'", "''") + "'");
                 if (employeeQuitRegisterId.Equals("0")) { MessageBox.Show("Type Valid Request Ref#"); return; }
+                temp = DbModule2.getSingleFieldP("select_employeeId_on_employeeNo", "@pEmployeeNo", cmbEmpNo2.Text);
             }
             catch (Exception) { }
 
@@ -573,6 +574,7 @@ namespace Welsaren
             {
                 employeeQuitRegisterId = DbModule.getSingleFieldT("employeeQuitRegister", "srcId", "entryNo='" + txtEntryNo.Text.Replace("'", "''") + "'");
                 if (employeeQuitRegisterId.Equals("0")) { MessageBox.Show("Type Valid Request Ref#"); return; }
+                temp = DbModule2.getSingleFieldP("select_employeeId_on_employeeNo", "@pEmployeeNo", cmbEmpNo3.Text);
             }
             catch (Exception) { }
 

@@ -265,6 +265,7 @@ namespace Welsaren
             this.button9.Text = "";
             this.button9.Name = "button9";
             this.chkAuto.Text = "Auto";
+            this.chkAuto.Checked = true;
             this.chkAuto.AutoSize = true;
             this.chkAuto.Name = "chkAuto";
             this.cmbEmpNo2.Name = "cmbEmpNo2";
@@ -728,7 +729,7 @@ namespace Welsaren
             this.txtLeaveInCredit.Location = new System.Drawing.Point(778, 402);
             this.txtLeaveInCredit.Size = new System.Drawing.Size(120, 22);
             this.label11.Location = new System.Drawing.Point(904, 402);
-            this.chkAuto.Location = new System.Drawing.Point(1020, 402);
+            this.chkAuto.Location = new System.Drawing.Point(248, 329);
             this.groupBox26.Location = new System.Drawing.Point(6, 496);
             this.groupBox26.Size = new System.Drawing.Size(200, 40);
             this.label23.Location = new System.Drawing.Point(212, 496);

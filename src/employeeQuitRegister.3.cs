@@ -67,6 +67,7 @@ namespace Welsaren
                     MessageBox.Show("Type Valid Request Ref#");
                     return;
                 }
+                empId = DbModule2.getSingleFieldP("select_employeeId_on_employeeNo", "@pEmployeeNo", cmbEmpNo4.Text);
             }
             catch (Exception) { }
 
@@ -234,6 +235,7 @@ namespace Welsaren
                     MessageBox.Show("Type Valid Request Ref#");
                     return;
                 }
+                empId = DbModule2.getSingleFieldP("select_employeeId_on_employeeNo", "@pEmployeeNo", cmbEmpNo5.Text);
             }
             catch (Exception) { }
 

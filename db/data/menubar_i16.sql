@@ -35,3 +35,12 @@ GO
 -- only update this key (to the accounts they add), so it is here before them.
 INSERT INTO registryTable(fentry,entryValue) VALUES('servicePaidId','0')
 GO
+-- The payroll and quit register stage permissions that SalarySlip and EmployeeQuitRegister check by name
+-- (no row held them, so a labourer's bill lost its Final Approval tab and no stage listed an employee).
+INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(530,'PAYROLL PREPARATION','Preparation of Salary Bills')
+INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(531,'PAYROLL FINAL APPROVAL','Checking, Approval and Final Approval of Salary Bills')
+INSERT INTO permissionssParent(permissionId,permission,remarks) VALUES(532,'RSGN/TERMN FINAL APPROVAL','Checking and Approval of Resignations and Terminations')
+INSERT INTO permissionss(permissionId,permission,remarks) VALUES(530,'PAYROLL PREPARATION','Preparation of Salary Bills')
+INSERT INTO permissionss(permissionId,permission,remarks) VALUES(531,'PAYROLL FINAL APPROVAL','Checking, Approval and Final Approval of Salary Bills')
+INSERT INTO permissionss(permissionId,permission,remarks) VALUES(532,'RSGN/TERMN FINAL APPROVAL','Checking and Approval of Resignations and Terminations')
+GO

@@ -112,6 +112,46 @@ namespace Welsaren.Tests
             Assert.Equal("PPA", marks);
         }
 
+        /// <summary>
+        /// A labourer and a staff member made in Employee Master (department and status as the screen
+        /// saves them) are listed under [Labourer] and [Staff] and marked present there.
+        /// </summary>
+        [Fact]
+        public void EmployeesMadeInEmployeeMasterAreMarkedPresentByLabourerAndByStaff()
+        {
+            Assert.Equal("Y", start.startResult);
+            string[] types = { "L", "S" }, combo = { "[Labourer]", "[Staff]" };
+            List<string> boxes = new List<string>();
+            for (int i = 0; i < 2; i++)
+            {
+                string designation = "Mason " + types[i] + run, empNo = "M" + types[i] + run;
+                scalar("insert into designations(designation,acronym,ftype) values(@p0,'MA',@p1)", designation, types[i]);
+                Screens.withScreen("Employee Master;EmployeeMaster;24;normal", boxes, master =>
+                {
+                    get<TextBox>(master, "txtEmployeeNo").Text = empNo;
+                    get<TextBox>(master, "txtEmployee").Text = "Mason " + types[i];
+                    get<ComboBox>(master, "cmbDesignation").Text = designation;
+                    call(master, "btnOk_Click", get<Button>(master, "btnOk"));
+                });
+                Assert.Equal("On Probation", scalar("select s.statuse from employees e join empStatus s on e.statusId=s.statusId where e.employeeNo=@p0", empNo));
+                Assert.Equal("MEDICAL", scalar("select d.department from employees e join departments d on e.deptId=d.deptId where e.employeeNo=@p0", empNo));
+                DateTime day = new DateTime(year, 3, 4 + i);
+                withRegister(boxes, register =>
+                {
+                    get<DateTimePicker>(register, "dtpDate").Value = day;
+                    ComboBox cmbDesignation = get<ComboBox>(register, "cmbDesignation");
+                    cmbDesignation.SelectedIndex = cmbDesignation.Items.IndexOf(combo[i]);
+                    DataGridView g1 = get<DataGridView>(register, "g1");
+                    DataGridViewRow row = g1.Rows.Cast<DataGridViewRow>().Single(r => !r.IsNewRow && r.Cells[2].Value.ToString() == empNo);
+                    row.Cells[5].Value = "P";
+                    call(register, "btnOk_Click", get<Button>(register, "btnOk"));
+                });
+                Assert.Equal("P", scalar("select sb.present from attendanceSub sb join attendanceMaster am on sb.amId=am.amId join employees e on sb.employeeId=e.employeeId " +
+                    "where e.employeeNo=@p0 and am.fdate=@p1 and am.ftype=@p2", empNo, day, types[i]));
+            }
+            Assert.DoesNotContain("[Duplicate Entry]", boxes);
+        }
+
         [Fact]
         public void ADayWithNothingMarkedIsRefused()
         {

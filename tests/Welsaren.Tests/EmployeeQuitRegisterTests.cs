@@ -108,10 +108,57 @@ namespace Welsaren.Tests
             foreach (string stage in new[] { "EmployeeQuitCheckingSub", "EmployeeQuitOverCheckingSub", "EmployeeQuitApprovalSub", "EmployeeQuitPassingSub" })
             {
                 Assert.Equal("Y", scalar("select s.approved from " + stage + " s join employeeQuitRegister q on s.srcId=q.srcId where q.entryNo=@p0", entryNo));
+                // Each stage names the employee who passed it.
+                Assert.Equal(approver, scalar("select e.employeeNo from " + stage + " s join employeeQuitRegister q on s.srcId=q.srcId join employees e on s.employeeId=e.employeeId where q.entryNo=@p0", entryNo));
             }
             Assert.Equal("Availed", scalar("select l.fstatus from employeeQuitRegister q join leaveStatus l on q.statusId=l.statusId where q.entryNo=@p0", entryNo));
             Assert.Equal("Resigned", scalar("select s.statuse from employees e join empStatus s on e.statusId=s.statusId where e.employeeNo=@p0", empNo));
             Assert.Equal("N", scalar("select payroll from employees where employeeNo=@p0", empNo));
+        }
+
+        /// <summary>
+        /// A resignation and then a termination saved with the Auto tick as the screens open (ticked,
+        /// within the window): each takes its own next number, and the checking of the termination's
+        /// number lands on the termination.
+        /// </summary>
+        [Fact]
+        public void EachRequestTakesTheNextNumberAndItsStagesFindIt()
+        {
+            Assert.Equal("Y", start.startResult);
+            string[] empNos = { "QA" + run, "QB" + run };
+            string approver = "QC" + run;
+            foreach (string no in empNos.Concat(new[] { approver }))
+            {
+                scalar("insert into employees(employee,employeeNo,designationId,slNo,statusId,lastName,payroll,joiningDate) values(@p0,@p0,1,1,2,'NA','Y',@p1)", no, new DateTime(2020, 6, 1));
+            }
+            List<string> boxes = new List<string>();
+            string[] menu = { "Manage Employee Resignations;EmployeeQuitRegister;71;rsgn", "Manage Employee Termination/Resignsation;EmployeeQuitRegister;71;trmn" };
+            for (int i = 0; i < 2; i++)
+            {
+                Screens.withScreen(menu[i], boxes, register =>
+                {
+                    CheckBox chkAuto = get<CheckBox>(register, "chkAuto");
+                    Assert.True(chkAuto.Checked);
+                    Assert.True(chkAuto.Right < 1000);
+                    get<TextBox>(register, "txtEmpNo").Text = empNos[i];
+                    call(register, "cmdSearchEmpNo_Click", get<Button>(register, "cmdEmpNoSearch"));
+                    if (i == 1) get<RadioButton>(register, "optTermination").Checked = true;
+                    ComboBox cmbReason = get<ComboBox>(register, "cmbReason");
+                    cmbReason.Text = cmbReason.Items.Cast<string>().First(r => r != "-Select One-");
+                    call(register, "btnAdd_Click", get<Button>(register, "btnAdd"));
+                });
+            }
+            string sql = "select q.entryNo from employeeQuitRegister q join employees e on q.employeeId=e.employeeId where e.employeeNo=@p0";
+            string resignation = scalar(sql, empNos[0]), termination = scalar(sql, empNos[1]);
+            Assert.StartsWith("ER", resignation);
+            Assert.NotEqual(resignation, termination);
+            Assert.Equal("1", scalar("select count(*) from employeeQuitRegister where entryNo=@p0", termination));
+            withRegister(boxes, register =>
+            {
+                get<TextBox>(register, "txtEntryNo").Text = termination;
+                approve(register, 2, approver, "btnAddChecking_Click", "btnAddChecking");
+            });
+            Assert.Equal(empNos[1], scalar("select e.employeeNo from EmployeeQuitCheckingSub c join employeeQuitRegister q on c.srcId=q.srcId join employees e on q.employeeId=e.employeeId where q.entryNo=@p0", termination));
         }
 
         [Fact]
