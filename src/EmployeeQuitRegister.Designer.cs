@@ -1056,6 +1056,14 @@ namespace Welsaren
             this.tab.Controls.Add(this.tabPage7);
             this.tab.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Controls.Add(this.tab);
+            // Print (btnWinPrint): the request's print preview and print, under the Emp No button.
+            this.btnWinPrint = new System.Windows.Forms.Button();
+            this.btnWinPrint.Name = "btnWinPrint";
+            this.btnWinPrint.Text = "Print";
+            this.btnWinPrint.Location = new System.Drawing.Point(470, 440);
+            this.btnWinPrint.Size = new System.Drawing.Size(90, 27);
+            this.btnWinPrint.Click += new System.EventHandler(this.btnWinPrint_Click);
+            this.tabPage1.Controls.Add(this.btnWinPrint);
             this.btnRemove.Click += new System.EventHandler(this.btnRemove_Click);
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             this.btnAddChecking.Click += new System.EventHandler(this.btnAddChecking_Click);
@@ -1108,5 +1116,7 @@ namespace Welsaren
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+
+        private System.Windows.Forms.Button btnWinPrint;
     }
 }

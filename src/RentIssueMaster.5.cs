@@ -87,13 +87,18 @@ namespace Welsaren
 
                             if (dr.Read())
                             {
-                                // fromCustNo is true only while the name is assigned, so handlers
-                                // raised by that assignment can tell it came from the number
-                                // lookup.
-                                fromCustNo = true; cmbSaleTo.Text = dr["customer"].ToString(); fromCustNo = false;
                                 txtPhone.Text = dr["mobile"].ToString();
                             }
                             dr.Close();
+                            // The name (result) is selected in the list once the reader is closed, as
+                            // a pick from it, whose SelectedIndexChanged looks up the customer's
+                            // account (Mono's Text selected no item); a name not in the list is
+                            // looked up as typed. fromCustNo is true only while the name is
+                            // assigned, so handlers raised by that assignment can tell it came from
+                            // the number lookup.
+                            int i = cmbSaleTo.FindStringExact(result);
+                            fromCustNo = true; if (i >= 0) cmbSaleTo.SelectedIndex = i; else cmbSaleTo.Text = result; fromCustNo = false;
+                            if (i < 0) cmbSaleTo_SelectedIndexChanged(cmbSaleTo, e);
                         }
                     }
                     catch (Exception) { }

@@ -2054,6 +2054,23 @@ namespace Welsaren
             this.tableLayoutPanel12.Controls.Add(this.tableLayoutPanel17, 1, 11);
             this.tableLayoutPanel12.Controls.Add(this.tableLayoutPanel13, 2, 11);
             this.tableLayoutPanel12.Controls.Add(this.tableLayoutPanel15, 3, 11);
+            // The buttons whose handlers the screen holds: printer settings and account help, then
+            // the expense payments' approval, its help and a payment voucher to fill in by hand.
+            this.btnPrinterSettings = new System.Windows.Forms.Button { Name = "btnPrinterSettings", AutoSize = true, Text = "Printer Settings" };
+            this.btnAcHelp = new System.Windows.Forms.Button { Name = "btnAcHelp", AutoSize = true, Text = "A/c Help?" };
+            this.btnPymtApproval = new System.Windows.Forms.Button { Name = "btnPymtApproval", AutoSize = true, Text = "Payment Approval" };
+            this.button30 = new System.Windows.Forms.Button { Name = "button30", AutoSize = true, Text = "Help?" };
+            this.btnPrintPymtVoucher = new System.Windows.Forms.Button { Name = "btnPrintPymtVoucher", AutoSize = true, Text = "Print Payment Voucher" };
+            this.tableLayoutPanel12.Controls.Add(this.btnPrinterSettings, 6, 10);
+            this.tableLayoutPanel12.Controls.Add(this.btnAcHelp, 7, 10);
+            this.tableLayoutPanel12.Controls.Add(this.btnPymtApproval, 4, 11);
+            this.tableLayoutPanel12.Controls.Add(this.button30, 5, 11);
+            this.tableLayoutPanel12.Controls.Add(this.btnPrintPymtVoucher, 6, 11);
+            this.btnPrinterSettings.Click += new System.EventHandler(this.btnPrinterSettings_Click);
+            this.btnAcHelp.Click += new System.EventHandler(this.btnAcHelp_Click);
+            this.btnPymtApproval.Click += new System.EventHandler(this.btnPymtApproval_Click);
+            this.button30.Click += new System.EventHandler(this.button30_Click);
+            this.btnPrintPymtVoucher.Click += new System.EventHandler(this.btnPrintPymtVoucher_Click);
             this.tableLayoutPanel16.ColumnCount = 0;
             this.tableLayoutPanel16.RowCount = 1;
             this.tableLayoutPanel16.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
@@ -2167,5 +2184,11 @@ namespace Welsaren
         }
 
         #endregion
+
+        private System.Windows.Forms.Button btnPrinterSettings;
+        private System.Windows.Forms.Button btnAcHelp;
+        private System.Windows.Forms.Button btnPymtApproval;
+        private System.Windows.Forms.Button button30;
+        private System.Windows.Forms.Button btnPrintPymtVoucher;
     }
 }

@@ -343,6 +343,12 @@ namespace Welsaren
             this.tableLayoutPanel9.Controls.Add(this.dtpTo5, 4, 1);
             this.tableLayoutPanel9.Controls.Add(this.btnSearch5, 5, 0);
             this.tableLayoutPanel9.Controls.Add(this.button2, 6, 0);
+            this.btnClear = new System.Windows.Forms.Button();
+            this.btnClear.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.btnClear.Name = "btnClear";
+            this.btnClear.Text = "Close";
+            this.btnClear.Click += new System.EventHandler(this.btnClear_Click);
+            this.tableLayoutPanel9.Controls.Add(this.btnClear, 5, 1);
             this.tableLayoutPanel9.Controls.Add(this.label26, 2, 0);
             this.tableLayoutPanel9.Controls.Add(this.txtCode5, 2, 1);
             this.tableLayoutPanel9.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -470,7 +476,8 @@ namespace Welsaren
             this.btnSearch5.Location = new System.Drawing.Point(637, 2);
             this.btnSearch5.Margin = new System.Windows.Forms.Padding(1);
             this.btnSearch5.Name = "btnSearch5";
-            this.tableLayoutPanel9.SetRowSpan(this.btnSearch5, 2);
+            // Search takes the upper cell and Close (btnClear, whose handler closes the screen) the lower.
+            this.tableLayoutPanel9.SetRowSpan(this.btnSearch5, 1);
             this.btnSearch5.Size = new System.Drawing.Size(88, 60);
             this.btnSearch5.TabIndex = 69;
             this.btnSearch5.Text = "Search";
@@ -616,5 +623,6 @@ namespace Welsaren
         private System.Windows.Forms.ComboBox cmbSaleTo4;
         private System.Windows.Forms.TextBox txtLetter4;
         private System.Windows.Forms.Button btnExcel4;
+        private System.Windows.Forms.Button btnClear;
     }
 }

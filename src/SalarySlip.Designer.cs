@@ -834,6 +834,22 @@ namespace Welsaren
             this.tab.Controls.Add(this.tabPage7);
             this.tab.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Controls.Add(this.tab);
+            // The controls whose handlers the screen holds: Add Passed on the final approval page and
+            // the Employee List tick on the bill page.
+            this.btnAddPassed = new System.Windows.Forms.Button();
+            this.btnAddPassed.Name = "btnAddPassed";
+            this.btnAddPassed.Text = "Add Passed";
+            this.btnAddPassed.Location = new System.Drawing.Point(480, 37);
+            this.btnAddPassed.Size = new System.Drawing.Size(90, 27);
+            this.btnAddPassed.Click += new System.EventHandler(this.btnAddPassed_Click);
+            this.tabPage5.Controls.Add(this.btnAddPassed);
+            this.chkEmployeeList = new System.Windows.Forms.CheckBox();
+            this.chkEmployeeList.Name = "chkEmployeeList";
+            this.chkEmployeeList.Text = "Employee List";
+            this.chkEmployeeList.AutoSize = true;
+            this.chkEmployeeList.Location = new System.Drawing.Point(636, 80);
+            this.chkEmployeeList.Click += new System.EventHandler(this.chkEmployeeList_Click);
+            this.tabPage1.Controls.Add(this.chkEmployeeList);
             this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
             this.btnEntryNoSearch.Click += new System.EventHandler(this.btnEntryNoSearch_Click);
             this.btnSearch.Click += new System.EventHandler(this.btnEmpNoSearch_Click);
@@ -912,5 +928,8 @@ namespace Welsaren
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+
+        private System.Windows.Forms.Button btnAddPassed;
+        private System.Windows.Forms.CheckBox chkEmployeeList;
     }
 }

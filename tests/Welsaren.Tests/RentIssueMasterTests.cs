@@ -191,6 +191,68 @@ namespace Welsaren.Tests
             }
         }
 
+        /// <summary>
+        /// The customer given by his number (Cust No, then leaving it) is the issue's account, as
+        /// when picked from the list, and the issue is saved on it.
+        /// </summary>
+        [Fact]
+        public void ACustomerGivenByNumberIsTheAccountOfTheIssue()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            object accId = value("select accId from customers where customer=@p0", "BUILDERS " + t);
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                Form f = openFromMenu(main);
+                get<TextBox>(f, "txtCustNo").Text = "C" + t;
+                invoke(f, "txtPartyNo_Leave", get<TextBox>(f, "txtCustNo"), EventArgs.Empty);
+                Assert.Equal("BUILDERS " + t, get<ComboBox>(f, "cmbSaleTo").Text);
+                Assert.Equal(accId.ToString(), get<Label>(f, "lblSaleTo").Tag.ToString());
+                typeIssueRow(f, "L" + t, "1", "E" + t);
+                List<string> boxes = answeringYes(() => invoke(f, "btnAdd_Click", get<Button>(f, "btnAdd"), EventArgs.Empty));
+                Assert.Contains(boxes, b => b.Contains("1 Entries Issued"));
+                Assert.Equal(1, Convert.ToInt32(value("select count(*) from rentIssueMaster where accId=@p0", accId)));
+                f.Close();
+                main.Close();
+            }
+        }
+
+        /// <summary>
+        /// The buttons of the settings page whose handlers the screen holds: each is there and does
+        /// its job (the helps, the payment approval screen, the blank payment voucher as PDF, the
+        /// printer settings).
+        /// </summary>
+        [Fact]
+        public void TheSettingsPageButtonsDoTheirJobs()
+        {
+            Assert.Equal("Y", start.startResult);
+            string voucher = System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "PersonalLedger.pdf";
+            System.IO.File.Delete(voucher);
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                Form f = openFromMenu(main);
+                TabPage settings = get<TabPage>(f, "tabPage5");
+                get<TabControl>(f, "tabControl1").SelectedTab = settings;
+                Application.DoEvents();
+                string[] names = { "btnAcHelp", "button30", "btnPymtApproval", "btnPrintPymtVoucher", "btnPrinterSettings" };
+                foreach (string name in names) Assert.True(settings.Contains(get<Button>(f, name)), name);
+                List<string> boxes = answeringYes(() =>
+                {
+                    foreach (string name in names) get<Button>(f, name).PerformClick();
+                });
+                Assert.Contains(boxes, b => b.StartsWith("[Help?]|Step 1. Click New A/c"));
+                Assert.Contains(boxes, b => b.StartsWith("[Help]|[Help] .  1.  See Payment Approval"));
+                Assert.Contains(boxes, b => b.StartsWith(new PaymentRequestMaster().Text));
+                Assert.StartsWith("%PDF", System.IO.File.ReadAllText(voucher));
+                Form printer = Application.OpenForms.OfType<PrinterSetting>().Single();
+                printer.Close();
+                f.Close();
+                main.Close();
+            }
+        }
+
         [Fact]
         public void ReturnOfAnIssueNeverMadeIsRefused()
         {

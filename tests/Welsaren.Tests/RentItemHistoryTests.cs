@@ -89,6 +89,12 @@ namespace Welsaren.Tests
                     .Select(r => g4.Rows[r].Cells[1].Value + " " + g4.Rows[r].Cells[3].Value + " " + g4.Rows[r].Cells[7].Value).ToArray();
                 Assert.Contains("M" + t + " I" + t + " [P] 0.00", rows);
                 Assert.Contains("D" + t + " I" + t + " [R] 300.00", rows);
+
+                // Close (btnClear), under Search on the item history's page, closes the screen.
+                Button btnClear = get<Button>(f, "btnClear");
+                Assert.True(get<TabPage>(f, "tabPage5").Contains(btnClear));
+                btnClear.PerformClick();
+                Assert.True(f.IsDisposed);
                 f.Close();
                 main.Close();
             }
