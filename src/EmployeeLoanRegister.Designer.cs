@@ -1610,8 +1610,64 @@ namespace Welsaren
             this.btnOk8.Click += new System.EventHandler(this.btnOk8_Click);
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             this.Text = "Employee Loan Register";
+            // The tabs by their jobs, and the boxes the loan's jobs read, each under its caption in
+            // a block in the page's corner (the chart under the loan).
+            string[] tabs = { "Loan", "Checking", "Over Checking", "Approval", "Final Approval", "Payment", "Register", "Recovery" };
+            for (int i = 0; i < tabs.Length; i++) this.tab.TabPages[i].Text = tabs[i];
+            this.chkFlat.Text = "Flat Interest";
+            this.btnAdd.Text = "Save Loan";
+            this.btnOK6.Text = "Pay";
+            this.btnOk8.Text = "Recover";
+            System.Windows.Forms.Control loan = captioned(this.tabPage1, new string[] { "Loan Ref#", "Date", "Emp No", "Loan Type", "Loan Amount", "Interest % a Year", "", "Instalments", "Deductions From", "Prepared By [Emp No]", "Remarks", "", "", "" },
+                new System.Windows.Forms.Control[] { this.txtEntryNo, this.dtpDate, this.txtEmpNo, this.cmbLoanType, this.txtAmount, this.txtInterest, this.chkFlat, this.txtPeriod, this.dtpEow, this.cmbEmpNo, this.txtRemarks, this.btnChart, this.btnAdd, this.btnClose });
+            this.tabPage1.Controls.Add(this.g2);
+            this.g2.Location = new System.Drawing.Point(0, loan.Bottom);
+            this.g2.Size = new System.Drawing.Size(1000, 300);
+            cover(this.tabPage1, this.g2);
+            captioned(this.tabPage6, new string[] { "Loan Ref#", "Payment Date", "" }, new System.Windows.Forms.Control[] { this.txtEntryNo6, this.dtpDate6, this.btnOK6 });
+            captioned(this.tabPage8, new string[] { "Loan Ref#", "Receipt Ref#", "Date", "Instalments", "" }, new System.Windows.Forms.Control[] { this.txtLoanNo8, this.txtEntryNo8, this.dtpDate8, this.txtInstalment8, this.btnOk8 });
             this.ResumeLayout(false);
             this.PerformLayout();
+        }
+
+        /// <summary>
+        /// The boxes in rows of seven, each under its caption, in a block at the page's top left in
+        /// place of what the page holds there.
+        /// </summary>
+        private System.Windows.Forms.Control captioned(System.Windows.Forms.TabPage page, string[] captions, System.Windows.Forms.Control[] boxes)
+        {
+            System.Windows.Forms.TableLayoutPanel block = new System.Windows.Forms.TableLayoutPanel();
+            block.ColumnCount = 7;
+            block.BackColor = System.Drawing.SystemColors.Control;
+            block.Location = new System.Drawing.Point(0, 0);
+            block.Size = new System.Drawing.Size(1000, 26 * 2 * ((boxes.Length + 6) / 7) + 8);
+            for (int i = 0; i < 7; i++) block.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F / 7));
+            for (int i = 0; i < boxes.Length; i++)
+            {
+                System.Windows.Forms.Label caption = new System.Windows.Forms.Label();
+                caption.Text = captions[i];
+                caption.AutoSize = true;
+                caption.Anchor = System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Bottom;
+                block.Controls.Add(caption, i % 7, i / 7 * 2);
+                boxes[i].Parent.Controls.Remove(boxes[i]);
+                boxes[i].Dock = System.Windows.Forms.DockStyle.Fill;
+                block.Controls.Add(boxes[i], i % 7, i / 7 * 2 + 1);
+            }
+            page.Controls.Add(block);
+            cover(page, block);
+            return block;
+        }
+
+        /// <summary>
+        /// The page's placed controls under the one given are hidden (none of them has a handler),
+        /// as Mono draws them over it whatever the order.
+        /// </summary>
+        private void cover(System.Windows.Forms.TabPage page, System.Windows.Forms.Control over)
+        {
+            foreach (System.Windows.Forms.Control c in page.Controls)
+            {
+                if (c != over && c.Dock == System.Windows.Forms.DockStyle.None && c.Bounds.IntersectsWith(over.Bounds)) c.Visible = false;
+            }
         }
     }
 }
