@@ -43,16 +43,22 @@ namespace Welsaren.Tests
         /// </summary>
         static void clerksWithJanuaryAttendance()
         {
+            withJanuaryAttendance(designation, "S", empNos, "");
+        }
+
+        /// <summary>The same for any designation, its type (S staff, L labourer) and employees, heads named with the suffix.</summary>
+        static void withJanuaryAttendance(string designation, string ftype, string[] empNos, string suffix)
+        {
             if (scalar("select count(*) from designations where designation=@p0", designation) != "0") return;
-            exec("insert into designations(designation,acronym,ftype) values(@p0,'CL','S')", designation);
+            exec("insert into designations(designation,acronym,ftype) values(@p0,'CL',@p1)", designation, ftype);
             string dId = scalar("select designationId from designations where designation=@p0", designation);
-            exec("insert into salaryHeads(salaryHead,payment,slNo,frequencyId) values(@p0,'Y',1,1)", "BASIC " + run);
-            exec("insert into salaryHeads(salaryHead,payment,slNo,frequencyId) values(@p0,'N',2,1)", "PF " + run);
-            string basic = scalar("select shId from salaryHeads where salaryHead=@p0", "BASIC " + run);
-            string pf = scalar("select shId from salaryHeads where salaryHead=@p0", "PF " + run);
+            exec("insert into salaryHeads(salaryHead,payment,slNo,frequencyId) values(@p0,'Y',1,1)", "BASIC " + run + suffix);
+            exec("insert into salaryHeads(salaryHead,payment,slNo,frequencyId) values(@p0,'N',2,1)", "PF " + run + suffix);
+            string basic = scalar("select shId from salaryHeads where salaryHead=@p0", "BASIC " + run + suffix);
+            string pf = scalar("select shId from salaryHeads where salaryHead=@p0", "PF " + run + suffix);
             for (int i = 0; i < 3; i++)
             {
-                exec("insert into employees(employee,employeeNo,designationId,slNo,statusId,lastName,payroll) values(@p0,@p1,@p2,@p3,2,'NA','Y')",
+                exec("insert into employees(employee,employeeNo,designationId,slNo,statusId,lastName,payroll,deptId) values(@p0,@p1,@p2,@p3,2,'NA','Y',1)",
                     "Clerk" + "ABC"[i], empNos[i], dId, i + 1);
                 string eId = scalar("select employeeId from employees where employeeNo=@p0", empNos[i]);
                 exec("insert into salaryMaster(wef,employeeId,cyUserId,lmyUserId,lmydateId) values(@p0,@p1,1,1,0)", new DateTime(year - 1, 12, 1), eId);
@@ -81,6 +87,11 @@ namespace Welsaren.Tests
         /// </summary>
         static void withBill(int month, List<string> boxes, Action<Form> job)
         {
+            withBill(month, boxes, job, "Prepare Salary to Staff;SalarySlip;705;staf", designation);
+        }
+
+        static void withBill(int month, List<string> boxes, Action<Form> job, string menuRow, string designation)
+        {
             Timer closer = new Timer { Interval = 200 };
             closer.Tick += (s, e) =>
             {
@@ -95,7 +106,7 @@ namespace Welsaren.Tests
                 using (MainForm main = new MainForm())
                 {
                     main.Show();
-                    Form bill = main.openForm("Prepare Salary to Staff;SalarySlip;705;staf");
+                    Form bill = main.openForm(menuRow);
                     Assert.NotNull(bill);
                     try
                     {
@@ -121,11 +132,12 @@ namespace Welsaren.Tests
         }
 
         /// <summary>A later stage: the approver's Emp No (the second clerk), Approved, then the stage's button.</summary>
-        static void stage(Form bill, string n, string handler, string button)
+        static void stage(Form bill, string n, string handler, string button, string approver = null)
         {
+            approver = approver ?? empNos[1];
             ComboBox cmbEmpNo = get<ComboBox>(bill, "cmbEmpNo" + n);
-            if (!cmbEmpNo.Items.Contains(empNos[1])) cmbEmpNo.Items.Add(empNos[1]);
-            cmbEmpNo.Text = empNos[1];
+            if (!cmbEmpNo.Items.Contains(approver)) cmbEmpNo.Items.Add(approver);
+            cmbEmpNo.Text = approver;
             get<RadioButton>(bill, "optApproved" + n).Checked = true;
             call(bill, handler, get<Button>(bill, button));
         }
@@ -202,6 +214,8 @@ namespace Welsaren.Tests
                 }
                 finally { CModule.beginFinYear = finYear; }
                 Assert.Equal("Payment Made", scalar("select s.fstatus from salarySlipMaster m join prStatus s on m.statusId=s.statusId where m.entryNo=@p0", entryNo));
+                // The payment's journal line: the net bill paid (the employees are listed through their department).
+                Assert.Equal("23738.71", scalar("select convert(varchar,cast(sum(j.amount) as decimal(12,2))) from journal j join sources s on j.srcId=s.srcId where s.entryNo=@p0", "Vr#:" + entryNo));
                 get<TextBox>(bill, "txtEntryNo6").Text = entryNo;
                 call(bill, "btnSearch6_Click", get<Button>(bill, "btnEntryNoSearch6"));
                 string media = System.Configuration.ConfigurationManager.AppSettings["printingMedia"];
@@ -213,6 +227,59 @@ namespace Welsaren.Tests
                 Assert.True(new System.IO.FileInfo(media + "payBill.xls").Length > 0);
             });
             Assert.DoesNotContain("Empty Paybill Cart!", boxes);
+        }
+
+        /// <summary>
+        /// A labourers' bill prepared by a user whose employee holds PAYROLL FINAL APPROVAL: the
+        /// screen keeps its Final Approval page and names him there, and the bill goes through
+        /// checking, over-checking, approval and final approval to payment, which posts its line.
+        /// </summary>
+        [Fact]
+        public void ALabourersBillGoesThroughItsFinalApprovalToPayment()
+        {
+            Assert.Equal("Y", start.startResult);
+            string labour = "Mason " + run, payer = "PY" + run, entryNo = "SL" + run;
+            string[] labourers = { "LA" + run, "LB" + run, "LC" + run };
+            withJanuaryAttendance(labour, "L", labourers, "L");
+            exec("insert into employees(employee,employeeNo,designationId,slNo,statusId,lastName,payroll,deptId) values('Paymaster',@p0,1,9,2,'NA','N',1)", payer);
+            exec("insert into users(usar,pazword,accId) select @p0,pazword,(select employeeId from employees where employeeNo=@p1) from users where usar='staff'", "pay" + run, payer);
+            exec("insert into userPermissions(userId,permissionId) select userId,permissionId from users, permissionss where usar=@p0 and permission in('PAYROLL PREPARATION','PAYROLL FINAL APPROVAL')", "pay" + run);
+            Assert.True(new Login().logIn("pay" + run, "s", 1));
+            List<string> boxes = new List<string>();
+            try
+            {
+                withBill(0, boxes, bill =>
+                {
+                    Assert.Contains(get<TabPage>(bill, "tabPage5"), get<TabControl>(bill, "tab").TabPages.Cast<TabPage>());
+                    Assert.Equal(payer, get<ComboBox>(bill, "cmbEmpNo5").Text);
+                    Assert.Equal(4, get<DataGridView>(bill, "g1").RowCount);
+                    get<CheckBox>(bill, "chkAuto").Checked = false;
+                    get<TextBox>(bill, "txtEntryNo").Text = entryNo;
+                    get<ComboBox>(bill, "cmbEmpNo").Text = payer;
+                    call(bill, "btnAdd_Click", get<Button>(bill, "btnAdd"));
+                    stage(bill, "2", "btnAddChecking_Click", "btnAddChecking", payer);
+                    stage(bill, "3", "btnAddOverChecking_Click", "btnAddOverChecking", payer);
+                    stage(bill, "4", "btnApproval_Click", "btnAddApproval", payer);
+                    call(bill, "btnSearch5_Click", get<Button>(bill, "btnSearch5"));
+                    pickBill(bill, "g5", "g5_CellClick", entryNo);
+                    stage(bill, "5", "btnOk5_Click", "btnOk5", payer);
+                    Assert.Equal("5", scalar("select statusId from salarySlipMaster where entryNo=@p0", entryNo));
+                    DateTime finYear = CModule.beginFinYear;
+                    CModule.beginFinYear = new DateTime(CModule.systemDate.Month > 3 ? CModule.systemDate.Year : CModule.systemDate.Year - 1, 4, 1);
+                    try
+                    {
+                        call(bill, "btnSearch6_Click", get<Button>(bill, "btnSearch6"));
+                        pickBill(bill, "g6", "g6_CellClick", entryNo);
+                        get<DateTimePicker>(bill, "dtpDate6").Value = CModule.systemDate;
+                        call(bill, "btnOK6_Click", get<Button>(bill, "btnOK6"));
+                    }
+                    finally { CModule.beginFinYear = finYear; }
+                }, "Prepare Salary to Labourer;SalarySlip;705;lab", labour);
+            }
+            finally { Assert.True(new Login().logIn("admin", "a", 1)); }
+            Assert.Equal("Payment Made", scalar("select s.fstatus from salarySlipMaster m join prStatus s on m.statusId=s.statusId where m.entryNo=@p0", entryNo));
+            // A labourer's rate is a day's: 15000 for each of 56.5 days, less 3 x 1200.
+            Assert.Equal("843900.00", scalar("select convert(varchar,cast(sum(j.amount) as decimal(12,2))) from journal j join sources s on j.srcId=s.srcId where s.entryNo=@p0", "Vr#:" + entryNo));
         }
 
         [Fact]
