@@ -29,6 +29,7 @@ namespace Welsaren
             // "0" marks "not found" for the check below. It is reset so that a failed lookup
             // cannot keep the previous patient's id.
             txtPatientNo4.Tag = "0";  // patientId
+            clickedId = 0;  // a new search starts a new consultation
             string[] pentry = null;
             string doctorId = "0", consultId = "0";
             string patientNames = "";

@@ -246,6 +246,28 @@ namespace Welsaren.Tests
             });
         }
 
+        /// <summary>Two patients searched and saved one after the other in one open screen: each keeps his own consultation.</summary>
+        [Fact]
+        public void ASecondPatientSearchedInTheOpenScreenGetsAConsultationOfHisOwn()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string first = PatientSearchTests.register("TESSY " + DateTime.Now.Ticks, boxes), second = PatientSearchTests.register("UMESH " + DateTime.Now.Ticks, boxes);
+            string dr = "DR VINOD " + (DateTime.Now.Ticks % 1000000);
+            doctor(dr);
+            withScreen(room, boxes, f =>
+            {
+                foreach (string no in new[] { first, second })
+                {
+                    openFor(f, no, dr);
+                    get<TextBox>(f, "txtComplaint").Text = "Pain Of " + no;
+                    call(f, "btnAdd_Click", get<Button>(f, "btnAdd1"));
+                }
+            });
+            foreach (string no in new[] { first, second })
+                Assert.Equal("1|Pain Of " + no, scalar("select convert(varchar,count(*))+'|'+max(c.Complaint) from consultRegister c join patients p on c.patientId=p.patientId where p.patientNo=@p0", no));
+        }
+
         [Fact]
         public void ASaveWithoutAPatientOrWithAShortComplaintIsRefused()
         {
