@@ -282,6 +282,7 @@ namespace Welsaren
                 dr.Close();
                 // "-Select One-" is added after the service names, so it is the last item.
                 cmbService.Items.Add("-Select One-");
+                txtDiscount.Text = String.Format(fmtStr, 0);  // selecting the placeholder works out the totals
                 cmbService.Text = "-Select one-";
 
                 cmdR.CommandText = "select_employees_on_designation";

@@ -584,11 +584,15 @@ namespace Welsaren
 				fillGrid();
 				try
 				{
-					cmdR.CommandText="get_serviceRegister_serviceName_EntryNo";
-					cmdR.Parameters.Clear();
-					cmdR.Parameters.Add("@pServiceName",SqlDbType.VarChar).Value=cmbService.Text;
-					cmdR.Parameters.Add("@pEntryNo",SqlDbType.VarChar,10).Value=txtEntryNo.Text.Trim();
-					dr=cmdR.ExecuteReader();
+					// get_serviceRegister_serviceName_EntryNo, as the upgrade step alters it, wants a
+					// @pDc this call never gave, returns neither printed nor the service id and
+					// names entryNo of two of its tables, so the bill is read here.
+					SqlCommand cmdB=new SqlCommand("SELECT sr.srId,sr.srDate,sr.remarks,sr.advice,sr.result,e.employee,p.patientNo,0 'printed',sr.serviceId "+
+						"FROM serviceRegister sr JOIN services s ON sr.serviceId=s.serviceId LEFT JOIN employees e ON sr.doctorId=e.employeeId "+
+						"LEFT JOIN patients p ON sr.patientId=p.patientId WHERE s.serviceName=@pServiceName AND sr.entryNo=@pEntryNo",DbModule.con);
+					cmdB.Parameters.Add("@pServiceName",SqlDbType.VarChar).Value=cmbService.Text;
+					cmdB.Parameters.Add("@pEntryNo",SqlDbType.VarChar,10).Value=txtEntryNo.Text.Trim();
+					dr=cmdB.ExecuteReader();
 					if(dr.Read())
 					{
 						srId=int.Parse(dr["srId"].ToString());
@@ -665,7 +669,7 @@ namespace Welsaren
 				}
 				finally
 				{
-					dr.Close();
+					if(dr!=null) dr.Close();
 				}//end try catch
 			}//end if
 		}//end fun
@@ -739,6 +743,7 @@ namespace Welsaren
 					// every key release. Columns 2 to 6 are the flag, name, advice, result and
 					// charge.
 					g1.CurrentRow.Cells[2].Value=txtYn.Text;
+					findTotals(true);
 				}//end if
 				else if(sender==txtSs)
 				{

@@ -660,7 +660,7 @@ namespace Welsaren
             // txtServiceAdvice
             //
             this.txtServiceAdvice.Name = "txtServiceAdvice";
-            this.txtServiceAdvice.Location = new System.Drawing.Point(162, 520);
+            this.txtServiceAdvice.Location = new System.Drawing.Point(630, 548);
             this.txtServiceAdvice.Size = new System.Drawing.Size(150, 24);
             //
             // txtSl

@@ -53,6 +53,7 @@ namespace Welsaren
                 if (!patientId.Equals("0"))
                 {
 
+                    txtOsBalance.Tag = "0"; txtOsBalance.Text = string.Format(fmtStr, 0);  // none unless the patient has one
                     cmdR.CommandText = "demandRegister_Amount_isPaid";
                     cmdR.Parameters.Clear();
                     cmdR.Parameters.Add("@pRefId", SqlDbType.Int).Value = patientId;

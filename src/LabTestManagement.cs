@@ -8,7 +8,10 @@ namespace Welsaren
     /// <summary>
     /// The lab's tests: code, name, unit, OP and IP fee and normal value, listed in a grid; a row
     /// clicked is edited, a new code is added, and a test no booking uses is removed. Opened from
-    /// the lab screen (Tag "inner;0" for a new code) or from its menu row.
+    /// the lab screen (Tag "inner;0" for a new code) or from its menu row. Beside them the test
+    /// groups, which Lab Billing bills as one item at the group's OP or IP fee: a group saved
+    /// (add_edit_testGroupMaster; a name another group has is refused), and the test clicked in
+    /// the tests' list added to the group clicked in the groups' list (add_testGroupSub, once).
     /// </summary>
     public class LabTestManagement : Form
     {
@@ -30,7 +33,18 @@ namespace Welsaren
         private Button btnRemove;
         private Button btnClear;
         private Button btnClose;
+        private Label lblTestGroup;
+        private TextBox txtTestGroup;
+        private Label lblGroupOpFee;
+        private TextBox txtGroupOpFee;
+        private Label lblGroupIpFee;
+        private TextBox txtGroupIpFee;
+        private Button btnSaveGroup;
+        private Button btnAddToGroup;
+        private DataGridView g2;
+        private DataGridView g3;
         private int labTestId;
+        private int tgId;
 
         public LabTestManagement()
         {
@@ -57,6 +71,16 @@ namespace Welsaren
             this.btnRemove = new Button();
             this.btnClear = new Button();
             this.btnClose = new Button();
+            this.lblTestGroup = new Label();
+            this.txtTestGroup = new TextBox();
+            this.lblGroupOpFee = new Label();
+            this.txtGroupOpFee = new TextBox();
+            this.lblGroupIpFee = new Label();
+            this.txtGroupIpFee = new TextBox();
+            this.btnSaveGroup = new Button();
+            this.btnAddToGroup = new Button();
+            this.g2 = new DataGridView();
+            this.g3 = new DataGridView();
             this.SuspendLayout();
             Control[] rows = { lblTestCode, txtTestCode, lblTestName, txtTestName, lblUnit, cmbUnit, lblOpFee, txtOpFee, lblIpFee, txtIpFee, lblNormalValue, txtNormalValue };
             string[] captions = { "Test Code", "Test Name", "Unit", "OP Fee", "IP Fee", "Normal Value" };
@@ -101,13 +125,64 @@ namespace Welsaren
             this.g1.ReadOnly = true;
             this.g1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.g1.CellClick += new DataGridViewCellEventHandler(this.g1_CellClick);
+            this.lblTestGroup.Text = "Test Group";
+            this.lblTestGroup.Location = new System.Drawing.Point(690, 15);
+            this.lblTestGroup.Size = new System.Drawing.Size(95, 22);
+            this.txtTestGroup.Name = "txtTestGroup";
+            this.txtTestGroup.MaxLength = 50;
+            this.txtTestGroup.Location = new System.Drawing.Point(790, 12);
+            this.txtTestGroup.Size = new System.Drawing.Size(200, 22);
+            this.lblGroupOpFee.Text = "Group OP Fee";
+            this.lblGroupOpFee.Location = new System.Drawing.Point(690, 45);
+            this.lblGroupOpFee.Size = new System.Drawing.Size(95, 22);
+            this.txtGroupOpFee.Name = "txtGroupOpFee";
+            this.txtGroupOpFee.Location = new System.Drawing.Point(790, 42);
+            this.txtGroupOpFee.Size = new System.Drawing.Size(70, 22);
+            this.lblGroupIpFee.Text = "IP Fee";
+            this.lblGroupIpFee.Location = new System.Drawing.Point(870, 45);
+            this.lblGroupIpFee.Size = new System.Drawing.Size(50, 22);
+            this.txtGroupIpFee.Name = "txtGroupIpFee";
+            this.txtGroupIpFee.Location = new System.Drawing.Point(920, 42);
+            this.txtGroupIpFee.Size = new System.Drawing.Size(70, 22);
+            this.btnSaveGroup.Name = "btnSaveGroup";
+            this.btnSaveGroup.Text = "Save &Group";
+            this.btnSaveGroup.Location = new System.Drawing.Point(1000, 12);
+            this.btnSaveGroup.Size = new System.Drawing.Size(90, 23);
+            this.btnSaveGroup.Click += new EventHandler(this.btnSaveGroup_Click);
+            this.btnAddToGroup.Name = "btnAddToGroup";
+            this.btnAddToGroup.Text = "&Test to Group";
+            this.btnAddToGroup.Location = new System.Drawing.Point(1000, 42);
+            this.btnAddToGroup.Size = new System.Drawing.Size(90, 23);
+            this.btnAddToGroup.Click += new EventHandler(this.btnAddToGroup_Click);
+            this.g2.Name = "g2";
+            this.g2.Location = new System.Drawing.Point(690, 72);
+            this.g2.Size = new System.Drawing.Size(400, 120);
+            this.g2.AllowUserToAddRows = false;
+            this.g2.ReadOnly = true;
+            this.g2.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            this.g2.CellClick += new DataGridViewCellEventHandler(this.g2_CellClick);
+            this.g3.Name = "g3";
+            this.g3.Location = new System.Drawing.Point(690, 200);
+            this.g3.Size = new System.Drawing.Size(400, 260);
+            this.g3.AllowUserToAddRows = false;
+            this.g3.ReadOnly = true;
             this.Controls.AddRange(rows);
             this.Controls.Add(this.btnAdd);
             this.Controls.Add(this.btnRemove);
             this.Controls.Add(this.btnClear);
             this.Controls.Add(this.btnClose);
             this.Controls.Add(this.g1);
-            this.ClientSize = new System.Drawing.Size(684, 472);
+            this.Controls.Add(this.lblTestGroup);
+            this.Controls.Add(this.txtTestGroup);
+            this.Controls.Add(this.lblGroupOpFee);
+            this.Controls.Add(this.txtGroupOpFee);
+            this.Controls.Add(this.lblGroupIpFee);
+            this.Controls.Add(this.txtGroupIpFee);
+            this.Controls.Add(this.btnSaveGroup);
+            this.Controls.Add(this.btnAddToGroup);
+            this.Controls.Add(this.g2);
+            this.Controls.Add(this.g3);
+            this.ClientSize = new System.Drawing.Size(1100, 472);
             this.Name = "LabTestManagement";
             this.Text = "Lab Tests";
             this.Load += new EventHandler(this.LabTestManagement_Load);
@@ -125,10 +200,130 @@ namespace Welsaren
                 }
                 fillGrid();
                 clearControls();
+                fillGroups();
+                clearGroup();
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Lab Tests");
+            }
+        }
+
+        /// <summary>The test groups with their fees in g2.</summary>
+        private void fillGroups()
+        {
+            DataTable t = new DataTable();
+            using (SqlDataAdapter da = new SqlDataAdapter("select_testGroup_all", DbModule.con))
+            {
+                da.SelectCommand.CommandType = CommandType.StoredProcedure;
+                da.Fill(t);
+            }
+            g2.DataSource = t;
+            g2.Columns[0].Visible = false;
+            g2.Columns[1].Visible = false;
+        }
+
+        /// <summary>The tests of the chosen group, in their order, in g3.</summary>
+        private void fillGroupTests()
+        {
+            DataTable t = new DataTable();
+            using (SqlDataAdapter da = new SqlDataAdapter("SELECT l.testCode 'Code',l.testName 'Test' FROM labTestGroupSub s JOIN labTests l ON s.labTestId=l.labTestId WHERE s.tgId=@pTgId ORDER BY s.displayOrder", DbModule.con))
+            {
+                da.SelectCommand.Parameters.AddWithValue("@pTgId", tgId);
+                da.Fill(t);
+            }
+            g3.DataSource = t;
+        }
+
+        private void clearGroup()
+        {
+            tgId = 0;
+            txtTestGroup.Text = "";
+            txtGroupOpFee.Text = "0";
+            txtGroupIpFee.Text = "0";
+            fillGroupTests();
+        }
+
+        private void g2_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0) return;
+            DataGridViewRow r = g2.Rows[e.RowIndex];
+            tgId = int.Parse(r.Cells[1].Value.ToString());
+            txtTestGroup.Text = r.Cells[2].Value.ToString();
+            txtGroupOpFee.Text = r.Cells[3].Value.ToString();
+            txtGroupIpFee.Text = r.Cells[4].Value.ToString();
+            fillGroupTests();
+        }
+
+        private void btnSaveGroup_Click(object sender, EventArgs e)
+        {
+            float opFee, ipFee;
+            if (txtTestGroup.Text.Trim().Equals(""))
+            {
+                MessageBox.Show("Enter the group's name", "Lab Tests", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            if (!float.TryParse(txtGroupOpFee.Text, out opFee) || !float.TryParse(txtGroupIpFee.Text, out ipFee) || opFee < 0 || ipFee < 0)
+            {
+                MessageBox.Show("Enter the fees as amounts", "Lab Tests", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            try
+            {
+                SqlCommand cmd = new SqlCommand("SELECT COUNT(*) FROM labTestGroupMaster WHERE testGroup=@pTestGroup AND tgId<>@pTgId", DbModule.con);
+                cmd.Parameters.AddWithValue("@pTestGroup", txtTestGroup.Text.Trim());
+                cmd.Parameters.AddWithValue("@pTgId", tgId);
+                if (int.Parse(cmd.ExecuteScalar().ToString()) > 0)
+                {
+                    MessageBox.Show("The group " + txtTestGroup.Text.Trim() + " is there already", "Lab Tests", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
+                cmd.CommandText = "add_edit_testGroupMaster";
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.Parameters.Clear();
+                cmd.Parameters.Add("@pTgId", SqlDbType.SmallInt).Value = tgId;
+                cmd.Parameters.Add("@pTestGroup", SqlDbType.VarChar, 50).Value = txtTestGroup.Text.Trim();
+                cmd.Parameters.Add("@pIpFee", SqlDbType.Float).Value = ipFee;
+                cmd.Parameters.Add("@pOpFee", SqlDbType.Float).Value = opFee;
+                tgId = int.Parse(cmd.ExecuteScalar().ToString());
+                fillGroups();
+                fillGroupTests();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Lab Tests", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+        private void btnAddToGroup_Click(object sender, EventArgs e)
+        {
+            if (tgId == 0 || labTestId == 0)
+            {
+                MessageBox.Show("Click the group and the test in their lists", "Lab Tests", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            try
+            {
+                SqlCommand cmd = new SqlCommand("SELECT COUNT(*) FROM labTestGroupSub WHERE tgId=@pTgId AND labTestId=@pLabTestId", DbModule.con);
+                cmd.Parameters.AddWithValue("@pTgId", tgId);
+                cmd.Parameters.AddWithValue("@pLabTestId", labTestId);
+                if (int.Parse(cmd.ExecuteScalar().ToString()) > 0)
+                {
+                    MessageBox.Show("The test " + txtTestCode.Text + " is in the group already", "Lab Tests", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
+                cmd.CommandText = "add_testGroupSub";
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.Parameters.Clear();
+                cmd.Parameters.Add("@pTgId", SqlDbType.Int).Value = tgId;
+                cmd.Parameters.Add("@pLabTestId", SqlDbType.Int).Value = labTestId;
+                cmd.Parameters.Add("@pDisplayOrder", SqlDbType.SmallInt).Value = g3.Rows.Count + 1;
+                cmd.ExecuteNonQuery();
+                fillGroupTests();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Lab Tests", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -250,6 +445,7 @@ namespace Welsaren
         private void btnClear_Click(object sender, EventArgs e)
         {
             clearControls();
+            clearGroup();
         }
 
         private void btnClose_Click(object sender, EventArgs e)

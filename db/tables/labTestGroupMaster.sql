@@ -1,5 +1,5 @@
 CREATE TABLE labTestGroupMaster(
-	tgId int,
+	tgId int IDENTITY(1,1),
 	testGroup VARCHAR(50),
 	ipFee FLOAT,
 	opFee FLOAT)

@@ -1,5 +1,5 @@
 CREATE TABLE subService(
-	ssId int,
+	ssId int IDENTITY(1,1),
 	serviceId int,
 	ssName varchar(100),
 	ipFee float,

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using static Welsaren.Tests.Screens;
@@ -10,7 +11,9 @@ namespace Welsaren.Tests
     /// <summary>
     /// Service check-ups (CheckUp) opened from the Radiology row: a registered patient's X-ray
     /// view given its result, its report made as a PDF, billed and paid, and found in the check-up register; a bill with no
-    /// sub-service marked refused.
+    /// sub-service marked refused. A radiology service made with its two views on Service Names
+    /// (a repeated or fee-less view refused) is listed, billed for both, reopened by its bill
+    /// number and reported; a minor procedure of two lines is charged their sum.
     /// </summary>
     [Collection("Start")]
     public class CheckUpTests
@@ -28,8 +31,8 @@ namespace Welsaren.Tests
             string name = "XRAY " + (DateTime.Now.Ticks % 100000);
             scalar("insert into services(serviceName,groupId,amount,bhId,entryValue,serviceGroup,typeId) values(@p0,0,0,0,'X100','RADIOLOGY',0)", name);
             string id = scalar("select serviceId from services where serviceName=@p0", name);
-            scalar("insert into subService(ssId,serviceId,ssName,ipFee,opFee) select isnull(max(ssId),0)+1,@p0,'PA VIEW',350,300 from subService", id);
-            scalar("insert into subService(ssId,serviceId,ssName,ipFee,opFee) select isnull(max(ssId),0)+1,@p0,'LATERAL VIEW',300,250 from subService", id);
+            scalar("insert into subService(serviceId,ssName,ipFee,opFee) values(@p0,'PA VIEW',350,300)", id);
+            scalar("insert into subService(serviceId,ssName,ipFee,opFee) values(@p0,'LATERAL VIEW',300,250)", id);
             return name;
         }
 
@@ -82,6 +85,98 @@ namespace Welsaren.Tests
                 Assert.Equal("NO ACTIVE LESION", g1.Rows[0].Cells[6].Value.ToString());
                 Assert.Equal("1 line(s)   Fee: 300.00   Paid: 300.00", get<Label>(f, "lblTotal").Text);
             });
+        }
+
+        /// <summary>Row r clicked and Y typed into its [Y/N] box, as a user marks a line.</summary>
+        static void mark(Form f, int r)
+        {
+            DataGridView g1 = get<DataGridView>(f, "g1");
+            g1.CurrentCell = g1.Rows[r].Cells[2];
+            call(f, "g1_CellClick", g1, new DataGridViewCellEventArgs(2, r));
+            TextBox yn = get<TextBox>(f, "txtYn");
+            yn.Text = "Y";
+            call(f, "txtYn_KeyUp", yn, new KeyEventArgs(Keys.Y));
+        }
+
+        [Fact]
+        public void AServiceMadeOnServiceNamesIsBilledForTwoViewsReopenedByItsBillNoAndReported()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("NEENA " + DateTime.Now.Ticks, boxes);
+            string name = "CT SCAN " + (DateTime.Now.Ticks % 100000);
+            withScreen("Service Names;ServiceNames;33;menu", boxes, f =>
+            {
+                get<TextBox>(f, "txtServiceName").Text = name;
+                get<TextBox>(f, "txtEntryValue").Text = "CT100";
+                get<ComboBox>(f, "cmbServiceGroup").Text = "RADIOLOGY";
+                call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
+                DataGridView g1 = get<DataGridView>(f, "g1");
+                int row = g1.Rows.Cast<DataGridViewRow>().First(r => r.Cells[2].Value.ToString() == name).Index;
+                call(f, "g1_CellClick", g1, new DataGridViewCellEventArgs(2, row));
+                foreach (string[] view in new[] { new[] { "BRAIN", "1000", "1200" }, new[] { "CHEST", "800", "900" }, new[] { "BRAIN", "1000", "1200" }, new[] { "NECK", "", "500" } })
+                {
+                    get<TextBox>(f, "txtSsName").Text = view[0];
+                    get<TextBox>(f, "txtOpFee").Text = view[1];
+                    get<TextBox>(f, "txtIpFee").Text = view[2];
+                    call(f, "btnAddSs_Click", get<Button>(f, "btnAddSs"));
+                }
+                Assert.Equal(new[] { "BRAIN", "CHEST" }, get<DataGridView>(f, "g2").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value.ToString()).ToArray());
+            });
+            Assert.Contains("Duplicate Sub Service", boxes);
+            Assert.Contains("Check Compulsory Entries", boxes);
+            string entryNo = null;
+            withScreen("Radiology;CheckUp;40;InternalRadio", boxes, f =>
+            {
+                Assert.Contains(name, get<ComboBox>(f, "cmbService").Items.Cast<object>().Select(i => i.ToString()));
+                TextBox yn = get<TextBox>(f, "txtYn");
+                Assert.DoesNotContain(yn.Parent.Controls.Cast<Control>(), c => c != yn && c.Visible && c.Bounds.IntersectsWith(yn.Bounds));
+                open(f, no, name);
+                mark(f, 0);
+                mark(f, 1);
+                Assert.Equal("1800.00", get<TextBox>(f, "txtFee").Text);
+                get<TextBox>(f, "txtPaid").Text = "1800.00";
+                entryNo = get<TextBox>(f, "txtEntryNo").Text;
+                Assert.Equal("CT101", entryNo);
+                call(f, "btAdd_Click", get<Button>(f, "btnAdd"));
+
+                ComboBox cmbService = get<ComboBox>(f, "cmbService");
+                cmbService.Text = name;
+                call(f, "cmbService_SelectedIndexChanged", cmbService);
+                get<TextBox>(f, "txtEntryNo").Text = entryNo;
+                call(f, "btnSearchBillNo_Click", get<Button>(f, "btnSearchBillNo"));
+                Assert.Equal(no, get<TextBox>(f, "txtPatientNo").Text);
+                DataGridView g1 = get<DataGridView>(f, "g1");
+                Assert.Equal("Y|Y", g1.Rows[0].Cells[2].Value + "|" + g1.Rows[1].Cells[2].Value);
+                Assert.Equal("1800.00|1800.00", get<TextBox>(f, "txtFee").Text + "|" + get<TextBox>(f, "txtPaid").Text);
+                DateTime before = DateTime.Now.AddSeconds(-1);
+                call(f, "btnPrintReportPdf_Click", get<Button>(f, "btnPdfPrintReport"));
+                Assert.True(File.GetLastWriteTime(System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "PatientHistoryReport.pdf") >= before);
+            });
+            Assert.Equal("1800", scalar("select sum(c.amount) from collectionRegister c join demandRegister d on c.drId=d.drId join serviceRegister sr on d.refId=sr.srId join services s on sr.serviceId=s.serviceId where s.serviceName=@p0 and sr.entryNo=@p1", name, entryNo));
+            Assert.DoesNotContain(boxes, b => b.Contains("Input string") || b.Contains("rror"));
+        }
+
+        /// <summary>Each line's Y typed counts at once: two lines of 100 and 150 are charged 250.</summary>
+        [Fact]
+        public void AMinorProcedureOfTwoLinesIsChargedTheirSum()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("OMANA " + DateTime.Now.Ticks, boxes);
+            string name = "DRESSING " + (DateTime.Now.Ticks % 100000);
+            scalar("insert into services(serviceName,groupId,amount,bhId,entryValue,serviceGroup,typeId) values(@p0,0,0,0,'MP100','MINOR PROCEDURES',0)", name);
+            scalar("insert into subService(serviceId,ssName,ipFee,opFee) select serviceId,'SMALL WOUND',100,100 from services where serviceName=@p0", name);
+            scalar("insert into subService(serviceId,ssName,ipFee,opFee) select serviceId,'SUTURE REMOVAL',150,150 from services where serviceName=@p0", name);
+            withScreen("Minor Procedures;CheckUp;40;InternalMinor", boxes, f =>
+            {
+                open(f, no, name);
+                mark(f, 0);
+                mark(f, 1);
+                Assert.Equal("250.00", get<TextBox>(f, "txtFee").Text);
+                call(f, "btAdd_Click", get<Button>(f, "btnAdd"));
+            });
+            Assert.Equal("250", scalar("select d.amount from demandRegister d join serviceRegister sr on d.refId=sr.srId join services s on sr.serviceId=s.serviceId where s.serviceName=@p0", name));
         }
 
         [Fact]

@@ -74,7 +74,11 @@ namespace Welsaren.Tests
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
             withScreen("About [Copyright & Distributor Co];AboutBox1;1;about", new List<string>(), screen =>
-                Assert.Equal("Version " + Application.ProductVersion, get<Label>(screen, "labelVersion").Text));
+            {
+                Label version = get<Label>(screen, "labelVersion");
+                Assert.Equal("Version " + DbModule.versionNo, version.Text);
+                Assert.True(TextRenderer.MeasureText(version.Text, version.Font).Width <= version.Width);
+            });
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using static Welsaren.Tests.Screens;
@@ -11,7 +12,9 @@ namespace Welsaren.Tests
     /// Lab billing (LabMaster) opened from its menu row: a registered patient's two tests booked
     /// and paid, their results entered and the report made as a PDF; a doctor's test request
     /// taken up from today's request list and closed by the booking; a booking with no test
-    /// refused.
+    /// refused. An external patient's bill saved and its report printed; a bill removed; a payment
+    /// taken at the cash counter under a typed receipt number; a test group of two tests made on
+    /// Lab Tests and billed.
     /// </summary>
     [Collection("Start")]
     public class LabMasterTests
@@ -107,6 +110,124 @@ namespace Welsaren.Tests
                 Assert.Equal("180.00", g1.Rows[1].Cells[10].Value.ToString());
             });
             Assert.Empty(boxes.FindAll(b => b.Contains("rror")));
+        }
+
+        [Fact]
+        public void AnExternalPatientsBillIsSavedAndItsReportPrinted()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string[] codes = tests();
+            string name = "WALKIN " + codes[0];
+            withScreen("Lab Billing External;LabMaster;40;External", boxes, f =>
+            {
+                Assert.False(get<TextBox>(f, "txtPatient").ReadOnly);
+                Assert.StartsWith("OP", get<TextBox>(f, "txtPatientNo").Text);
+                get<TextBox>(f, "txtPatient").Text = name;
+                get<TextBox>(f, "txtSex").Text = "F";
+                test(f, 0, codes[0]);
+                get<TextBox>(f, "txtPaid").Text = "100.00";
+                string entryNo = get<TextBox>(f, "txtEntryNo").Text;
+                call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
+                Assert.Equal(name + "|E|100", scalar("select p.patient+'|'+m.patientType+'|'+convert(varchar,m.amount) from labMaster m join patients p on m.patientId=p.patientId where m.entryNo=@p0", entryNo));
+
+                get<TextBox>(f, "txtEntryNo").Text = entryNo;
+                call(f, "btnSearchBill_Click", get<Button>(f, "btnSearchBill"));
+                DateTime before = DateTime.Now.AddSeconds(-1);
+                call(f, "btnPrintReportPdf_Click", get<Button>(f, "btnPdfPrintReport"));
+                Assert.True(File.GetLastWriteTime(System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "LabResult_" + entryNo + ".pdf") >= before);
+            });
+            Assert.Empty(boxes.FindAll(b => b.Contains("rror") || b.Contains("Missing")));
+        }
+
+        /// <summary>A paid bill removed: its lines, its fee and the payment go with it.</summary>
+        [Fact]
+        public void ABillIsRemovedWithItsFeeAndPayment()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("SUMA " + DateTime.Now.Ticks, boxes);
+            string[] codes = tests();
+            withScreen("Lab Billing;LabMaster;40;Internal", boxes, f =>
+            {
+                patient(f, no);
+                test(f, 0, codes[0]);
+                get<TextBox>(f, "txtPaid").Text = "100.00";
+                string entryNo = get<TextBox>(f, "txtEntryNo").Text;
+                call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
+                string labId = scalar("select labId from labMaster where entryNo=@p0", entryNo);
+                get<TextBox>(f, "txtEntryNo").Text = entryNo;
+                call(f, "btnSearchBill_Click", get<Button>(f, "btnSearchBill"));
+                call(f, "btnRemove_Click", get<Button>(f, "btnRemove"));
+                Assert.Equal("0|0|0", scalar("select convert(varchar,(select count(*) from labMaster where labId=@p0))+'|'+convert(varchar,(select count(*) from labSub where labId=@p0))+'|'+convert(varchar,(select count(*) from demandRegister d join collectionRegister c on c.drId=d.drId where d.typeId=3 and d.refId=@p0))", labId));
+            });
+            Assert.Contains("OK...", boxes);
+        }
+
+        /// <summary>A payment taken at the cash counter under a receipt number the user types.</summary>
+        [Fact]
+        public void APaymentIsTakenAtTheCashCounterUnderATypedReceiptNo()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("TINA " + DateTime.Now.Ticks, boxes);
+            string receipt = "TR" + (DateTime.Now.Ticks % 1000000);
+            withScreen("Lab Billing;LabMaster;40;Internal", boxes, f =>
+            {
+                get<TextBox>(f, "txtPatientNo8").Text = no;
+                call(f, "btnSearchPtNo8_Click", get<Button>(f, "btnSearchPtNo8"));
+                get<CheckBox>(f, "chkAuto8").Checked = false;
+                get<TextBox>(f, "txtEntryNo8").Text = receipt;
+                get<TextBox>(f, "txtPayment8").Text = "75.00";
+                call(f, "btnAdd8_Click", get<Button>(f, "btnAdd8"));
+            });
+            Assert.Contains("OK..", boxes);
+            Assert.DoesNotContain(boxes, b => b.Contains("Object reference"));
+            Assert.Equal("75", scalar("select c.amount from collectionRegister c join patients p on c.patientId=p.patientId where p.patientNo=@p0 and c.particulars=@p1", no, "Paid#:" + receipt));
+        }
+
+        /// <summary>
+        /// A group of two tests made on Lab Tests (a repeated test refused) is listed by Lab
+        /// Billing and billed as one item at its OP fee.
+        /// </summary>
+        [Fact]
+        public void ATestGroupOfTwoTestsIsMadeAndBilled()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("VEENA " + DateTime.Now.Ticks, boxes);
+            string[] codes = tests();
+            string group = "LIPID PROFILE " + codes[0];
+            withScreen("Lab Tests;LabTestManagement;40;menu", boxes, f =>
+            {
+                get<TextBox>(f, "txtTestGroup").Text = group;
+                get<TextBox>(f, "txtGroupOpFee").Text = "350";
+                get<TextBox>(f, "txtGroupIpFee").Text = "400";
+                call(f, "btnSaveGroup_Click", get<Button>(f, "btnSaveGroup"));
+                DataGridView g1 = get<DataGridView>(f, "g1");
+                foreach (string code in new[] { codes[0], codes[1], codes[0] })
+                {
+                    int r = g1.Rows.Cast<DataGridViewRow>().First(x => x.Cells[1].Value.ToString() == code).Index;
+                    call(f, "g1_CellClick", g1, new DataGridViewCellEventArgs(1, r));
+                    call(f, "btnAddToGroup_Click", get<Button>(f, "btnAddToGroup"));
+                }
+                Assert.Equal(2, get<DataGridView>(f, "g3").Rows.Count);
+            });
+            Assert.Contains("The test " + codes[0] + " is in the group already", boxes);
+            withScreen("Lab Billing;LabMaster;40;Internal", boxes, f =>
+            {
+                patient(f, no);
+                ComboBox cmbTestGroup = get<ComboBox>(f, "cmbTestGroup");
+                Assert.Contains(group, cmbTestGroup.Items.Cast<object>().Select(i => i.ToString()));
+                cmbTestGroup.Text = group;
+                call(f, "cmbTestGroup_SelectedIndexChanged", cmbTestGroup);
+                DataGridView g1 = get<DataGridView>(f, "g1");
+                Assert.Equal(codes[0] + "|" + codes[1], g1.Rows[0].Cells[1].Value + "|" + g1.Rows[1].Cells[1].Value);
+                Assert.Equal("350.00", get<TextBox>(f, "txtAmount").Text);
+                string entryNo = get<TextBox>(f, "txtEntryNo").Text;
+                call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
+                Assert.Equal(group + "|2|350", scalar("select g.testGroup+'|'+convert(varchar,(select count(*) from labSub s where s.labId=m.labId))+'|'+convert(varchar,d.amount) from labMaster m join labTestGroupMaster g on m.tgId=g.tgId join demandRegister d on d.refId=m.labId and d.typeId=3 where m.entryNo=@p0", entryNo));
+            });
         }
 
         [Fact]
