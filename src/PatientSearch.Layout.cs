@@ -867,7 +867,7 @@ namespace Welsaren
             //
             this.tabMain4.Name = "tabMain4";
             this.tabMain4.Location = new System.Drawing.Point(318, 6);
-            this.tabMain4.Size = new System.Drawing.Size(150, 24);
+            this.tabMain4.Size = new System.Drawing.Size(648, 24);  // to the grid's right edge: the grid's columns are shares of its width
             //
             // g4
             //

@@ -9,7 +9,8 @@ namespace Welsaren.Tests
 {
     /// <summary>
     /// Patients registered from the Patient Registration row and found again from the Patient
-    /// Search row, by name and by number; a registration without a name is refused.
+    /// Search row, by name and by number; a registration without a name is refused; a patient
+    /// never seen is listed, in readable columns, among the inactive ones of page 4.
     /// </summary>
     [Collection("Start")]
     public class PatientSearchTests
@@ -50,6 +51,23 @@ namespace Welsaren.Tests
             DateTime until = DateTime.Now.AddSeconds(30);
             while (!btnSearch.Enabled && DateTime.Now < until) Application.DoEvents();
             return get<DataGridView>(f, "g1");
+        }
+
+        [Fact]
+        public void ANeverSeenPatientIsListedInReadableColumnsOnPage4()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string no = register("IDLE " + DateTime.Now.Ticks, boxes);
+            withScreen("Patient Search;PatientSearch;40;menu", boxes, f =>
+            {
+                get<TextBox>(f, "txtMonths4").Text = "1";
+                call(f, "btnSearch4_Click", get<Button>(f, "btnSearch4"));
+                finishWork(f);
+                DataGridView g4 = get<DataGridView>(f, "g4");
+                Assert.Contains(g4.Rows.Cast<DataGridViewRow>(), r => (r.Cells["Patient#"].Value ?? "").ToString() == no);
+                Assert.All(g4.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible), c => Assert.True(c.Width >= 30, c.HeaderText + ": " + c.Width));
+            });
         }
 
         [Fact]
