@@ -153,7 +153,7 @@ namespace Welsaren.Tests
                 call(f, "btnPrintReportPdf_Click", get<Button>(f, "btnPdfPrintReport"));
                 Assert.True(File.GetLastWriteTime(System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "PatientHistoryReport.pdf") >= before);
             });
-            Assert.Equal("1800", scalar("select sum(c.amount) from collectionRegister c join demandRegister d on c.drId=d.drId join serviceRegister sr on d.refId=sr.srId join services s on sr.serviceId=s.serviceId where s.serviceName=@p0 and sr.entryNo=@p1", name, entryNo));
+            Assert.Equal("1800", scalar("select sum(c.amount) from collectionRegister c join demandRegister d on c.drId=d.drId join serviceRegister sr on d.refId=sr.srId join services s on sr.serviceId=s.serviceId and d.typeId=s.serviceId where s.serviceName=@p0 and sr.entryNo=@p1", name, entryNo));
             Assert.DoesNotContain(boxes, b => b.Contains("Input string") || b.Contains("rror"));
         }
 
@@ -176,7 +176,7 @@ namespace Welsaren.Tests
                 Assert.Equal("250.00", get<TextBox>(f, "txtFee").Text);
                 call(f, "btAdd_Click", get<Button>(f, "btnAdd"));
             });
-            Assert.Equal("250", scalar("select d.amount from demandRegister d join serviceRegister sr on d.refId=sr.srId join services s on sr.serviceId=s.serviceId where s.serviceName=@p0", name));
+            Assert.Equal("250", scalar("select d.amount from demandRegister d join serviceRegister sr on d.refId=sr.srId join services s on sr.serviceId=s.serviceId and d.typeId=s.serviceId where s.serviceName=@p0", name));
         }
 
         [Fact]
