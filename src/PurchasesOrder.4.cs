@@ -403,7 +403,8 @@ namespace Welsaren
                     {
                         cmdR.CommandText = "select_pOrderMasterDetails_on_entryNo";
                         cmdR.Parameters.Clear();
-                        cmdR.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = txtOrderNo.Text.Trim();
+                        cmdR.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = (Tag.ToString().Contains("grn") ? txtGrnNo.Text.Trim() : txtOrderNo.Text.Trim());
+                        cmdR.Parameters.Add("@pGrn", SqlDbType.Char).Value = (Tag.ToString().Contains("grn") ? "Y" : "N");
                         dr = cmdR.ExecuteReader();
                         if (dr.Read())
                         {

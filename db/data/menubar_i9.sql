@@ -20,11 +20,17 @@ GO
 INSERT INTO masters(discription,tableName,keyField,mainField,fieldSize,foreignTable,editMin,deleteMin,caption1) VALUES('PURCHASE ORDER DELIVERY TERMS','porderDeliverTerm','deliverTermId','deliverterm',200,'pOrderMaster',0,1,'Delivery Term')
 INSERT INTO masters(discription,tableName,keyField,mainField,fieldSize,foreignTable,editMin,deleteMin,caption1) VALUES('PURCHASE ORDER PAYMENT TERMS','porderPaymentTerm','paymentTermId','paymentterm',200,'pOrderMaster',0,1,'Payment Term')
 GO
--- The latex screen's settings that no step inserts: payments need no approval first, and no
--- purchases account is chosen yet (the screen refuses a settlement until one is), nor a purchase
--- returns account, which the purchase return credits; its voucher counter at the head office.
+-- The latex screen's settings that no step inserts: payments need no approval first; the
+-- purchases account that a purchase and a latex settlement debit (purchaseAccId; the latex screen
+-- refuses a settlement without one) and the purchase returns account that a return credits
+-- (purReturnAccId), ids 4 and 5 beside SALES A/C, below the ids the steps give theirs (3, and 11
+-- on); its voucher counter at the head office.
 IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='paymentOnApprovalOnly') INSERT INTO registryTable(fentry,entryValue) VALUES('paymentOnApprovalOnly','0')
-IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='purchaseAccId') INSERT INTO registryTable(fentry,entryValue) VALUES('purchaseAccId','0')
-IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='purReturnAccId') INSERT INTO registryTable(fentry,entryValue) VALUES('purReturnAccId','0')
+SET IDENTITY_INSERT accounts ON
+INSERT INTO accounts(accId,account,formalName,akount,closingBalance,parentAccId) VALUES(4,'PURCHASE A/C','Purchases',1,0,0)
+INSERT INTO accounts(accId,account,formalName,akount,closingBalance,parentAccId) VALUES(5,'PURCHASE RETURN A/C','Purchase Returns',1,0,0)
+SET IDENTITY_INSERT accounts OFF
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='purchaseAccId') INSERT INTO registryTable(fentry,entryValue) VALUES('purchaseAccId','4')
+IF NOT EXISTS(SELECT 1 FROM registryTable WHERE fentry='purReturnAccId') INSERT INTO registryTable(fentry,entryValue) VALUES('purReturnAccId','5')
 IF NOT EXISTS(SELECT 1 FROM locations WHERE fentry='voucherNo' AND locationId=1) INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('voucherNo','VR0',1,'VOUCHER NO')
 GO

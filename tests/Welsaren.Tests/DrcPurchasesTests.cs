@@ -36,37 +36,31 @@ namespace Welsaren.Tests
             // for granted that the books hold an entry already
             if (scalar("select count(*) from sources") == "0")
                 scalar("insert into sources(entryNo,fdate,locationId,entryNo2,tt,cb) values('OP',@p0,1,'NA','T','N')", CModule.beginFinYear);
-            scalar("insert into accounts(account,catId) values(@p0,1)", "LATEX PURCHASES " + run);
-            scalar("update registryTable set entryValue=(select convert(varchar,accId) from accounts where account=@p0) where fentry='purchaseAccId'", "LATEX PURCHASES " + run);
             List<string> boxes = new List<string>();
-            try
+            withScreen("DRC Purchases [Latex];DrcPurchases;2;menu", boxes, screen =>
             {
-                withScreen("DRC Purchases [Latex];DrcPurchases;2;menu", boxes, screen =>
+                // the grower typed on the first line, then the latex, its DRC % and the rate
+                get<DataGridView>(screen, "g0").CurrentCell = get<DataGridView>(screen, "g0").Rows[0].Cells[get<int>(screen, "ac0")];
+                get<TextBox>(screen, "txtAcName0").Text = name;
+                call(screen, "txtAcName0_Leave", get<TextBox>(screen, "txtAcName0"));
+                foreach (var box in new[] { new[] { "txtLatex0", "100" }, new[] { "txtDrcRate0", "40" }, new[] { "txtRate0", "150" } })
                 {
-                    // the grower typed on the first line, then the latex, its DRC % and the rate
-                    get<DataGridView>(screen, "g0").CurrentCell = get<DataGridView>(screen, "g0").Rows[0].Cells[get<int>(screen, "ac0")];
-                    get<TextBox>(screen, "txtAcName0").Text = name;
-                    call(screen, "txtAcName0_Leave", get<TextBox>(screen, "txtAcName0"));
-                    foreach (var box in new[] { new[] { "txtLatex0", "100" }, new[] { "txtDrcRate0", "40" }, new[] { "txtRate0", "150" } })
-                    {
-                        get<TextBox>(screen, box[0]).Text = box[1];
-                        call(screen, "txtReceipt0_Leave", get<TextBox>(screen, box[0]));
-                    }
-                    Assert.Equal("6,000.00", get<DataGridView>(screen, "g02").Columns[get<int>(screen, "am0")].HeaderText);
-                    call(screen, "btnAdd0_Click", get<Button>(screen, "btnAdd0"));
-                    Assert.Equal("1", scalar("select count(*) from drcPurchaseMaster where accId=@p0 and closed='N'", int.Parse(accId)));
+                    get<TextBox>(screen, box[0]).Text = box[1];
+                    call(screen, "txtReceipt0_Leave", get<TextBox>(screen, box[0]));
+                }
+                Assert.Equal("6,000.00", get<DataGridView>(screen, "g02").Columns[get<int>(screen, "am0")].HeaderText);
+                call(screen, "btnAdd0_Click", get<Button>(screen, "btnAdd0"));
+                Assert.Equal("1", scalar("select count(*) from drcPurchaseMaster where accId=@p0 and closed='N'", int.Parse(accId)));
 
-                    get<ComboBox>(screen, "cmbAcName8").Text = name;
-                    call(screen, "cmbAcName8_SelectedIndexChanged", get<ComboBox>(screen, "cmbAcName8"));
-                    get<TextBox>(screen, "txtPayment8").Text = "6000.00";
-                    call(screen, "txtAmount1_Leave", get<TextBox>(screen, "txtPayment8"));
-                    call(screen, "btnAdd8_Click", get<Button>(screen, "btnAdd8"));
-                    File.Delete("/tmp/DrcPurchase.pdf");
-                    call(screen, "btnPrintPymtVoucher8_Click", get<Button>(screen, "btnPrintPymtVoucher8"));
-                    Assert.True(File.Exists("/tmp/DrcPurchase.pdf"));
-                });
-            }
-            finally { scalar("update registryTable set entryValue='0' where fentry='purchaseAccId'"); }
+                get<ComboBox>(screen, "cmbAcName8").Text = name;
+                call(screen, "cmbAcName8_SelectedIndexChanged", get<ComboBox>(screen, "cmbAcName8"));
+                get<TextBox>(screen, "txtPayment8").Text = "6000.00";
+                call(screen, "txtAmount1_Leave", get<TextBox>(screen, "txtPayment8"));
+                call(screen, "btnAdd8_Click", get<Button>(screen, "btnAdd8"));
+                File.Delete("/tmp/DrcPurchase.pdf");
+                call(screen, "btnPrintPymtVoucher8_Click", get<Button>(screen, "btnPrintPymtVoucher8"));
+                Assert.True(File.Exists("/tmp/DrcPurchase.pdf"));
+            });
             // the voucher is written, then opening it fails here (no program for the document
             // answers "Access denied")
             Assert.Equal(new List<string> { "Continue with Saving?", "OK..[1 Entries]", "Continue with Saving?", "OK..", "Access denied" }, boxes);
@@ -77,7 +71,7 @@ namespace Welsaren.Tests
                 get<ComboBox>(screen, "cmbAccount").Text = name;
                 call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
                 DataGridView g1 = get<DataGridView>(screen, "g1");
-                Assert.Equal("By LATEX PURCHASES " + run, g1.Rows[1].Cells[1].Value);
+                Assert.Equal("By PURCHASE A/C", g1.Rows[1].Cells[1].Value);
                 Assert.Equal("6000.00", g1.Rows[1].Cells[4].Value);
                 Assert.Equal("6000.00", g1.Rows[2].Cells[3].Value);
                 Assert.Equal("Balance Receivable 0.00", get<Label>(screen, "lblBalance").Text);

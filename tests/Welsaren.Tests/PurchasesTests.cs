@@ -82,6 +82,7 @@ namespace Welsaren.Tests
             Assert.True(start.startResult.Equals("Y"), start.startResult);
             string name = supplier('A');
             string[] p = { product('A'), product('B'), product('C') };
+            string[] shipped = { scalar("select entryValue from registryTable where fentry='purchaseAccId'"), scalar("select entryValue from registryTable where fentry='purReturnAccId'") };
             scalar("insert into accounts(account,catId) values(@p0,1)", "PURCHASES " + letters);
             scalar("insert into accounts(account,catId) values(@p0,1)", "PURCHASE RETURNS " + letters);
             scalar("update registryTable set entryValue=(select convert(varchar,accId) from accounts where account=@p0) where fentry='purchaseAccId'", "PURCHASES " + letters);
@@ -116,7 +117,7 @@ namespace Welsaren.Tests
             }
             finally
             {
-                scalar("update registryTable set entryValue='0' where fentry in('purchaseAccId','purReturnAccId')");
+                scalar("update registryTable set entryValue=case when fentry='purchaseAccId' then @p0 else @p1 end where fentry in('purchaseAccId','purReturnAccId')", shipped[0], shipped[1]);
             }
             // the supplier's ledger: the purchase credited, the return debited
             withScreen("MAIN LEDGER;LedgerReport;12;menu", boxes, screen =>

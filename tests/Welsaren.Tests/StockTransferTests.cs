@@ -162,25 +162,19 @@ namespace Welsaren.Tests
             string code = product('J', 10), supplier = "SUPPLIER " + letters + "T", invoice = "PT" + letters;
             scalar("insert into accounts(account,catId) values(@p0,1)", supplier);
             scalar("insert into customers(customer,accId,csb,custNo,phone,adress,placeId,mobile,remarks,currencyId) select account,accId,'S',@p1,'NA','NA',0,'NA','NA',0 from accounts where account=@p0", supplier, "T" + letters);
-            scalar("insert into accounts(account,catId) values(@p0,1)", "PURCHASES " + letters + "T");
-            scalar("update registryTable set entryValue=(select convert(varchar,accId) from accounts where account=@p0) where fentry='purchaseAccId'", "PURCHASES " + letters + "T");
             List<string> boxes = new List<string>();
-            try
+            withScreen("Purchases;Purchases;2;purchase", boxes, screen =>
             {
-                withScreen("Purchases;Purchases;2;purchase", boxes, screen =>
-                {
-                    get<ComboBox>(screen, "cmbCustomer").Text = supplier;
-                    get<TextBox>(screen, "txtEntryNo").Text = invoice;
-                    call(screen, "g1_CellClick", get<DataGridView>(screen, "g1"), new DataGridViewCellEventArgs(0, 0));
-                    get<TextBox>(screen, "txtIc").Text = code;
-                    call(screen, "txtIc_KeyUp", get<TextBox>(screen, "txtIc"), new KeyEventArgs(Keys.Enter));
-                    get<TextBox>(screen, "txtQy").Text = "6";
-                    get<TextBox>(screen, "txtRt").Text = "5";
-                    call(screen, "txtCs_KeyUp", get<TextBox>(screen, "txtRt"), new KeyEventArgs(Keys.Enter));
-                    call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
-                });
-            }
-            finally { scalar("update registryTable set entryValue='0' where fentry='purchaseAccId'"); }
+                get<ComboBox>(screen, "cmbCustomer").Text = supplier;
+                get<TextBox>(screen, "txtEntryNo").Text = invoice;
+                call(screen, "g1_CellClick", get<DataGridView>(screen, "g1"), new DataGridViewCellEventArgs(0, 0));
+                get<TextBox>(screen, "txtIc").Text = code;
+                call(screen, "txtIc_KeyUp", get<TextBox>(screen, "txtIc"), new KeyEventArgs(Keys.Enter));
+                get<TextBox>(screen, "txtQy").Text = "6";
+                get<TextBox>(screen, "txtRt").Text = "5";
+                call(screen, "txtCs_KeyUp", get<TextBox>(screen, "txtRt"), new KeyEventArgs(Keys.Enter));
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
             Assert.Equal("16", stockAt(code, 1));
             boxes.Clear();
             withScreen("Stock Transfer;StockTransfer;5;transfer", boxes, screen =>

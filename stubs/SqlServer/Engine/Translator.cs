@@ -418,8 +418,17 @@ namespace SqlServerStandIn.Engine
                 string from = string.Join(", ", s.FromClause.TableReferences.Select(t => TableRef(t, c)));
                 sb.Append(" AS tsql_target SET ").Append(string.Join(", ", sets));
                 sb.Append(" FROM ").Append(from);
+                var rows = new List<string>();
+                if (where != null)
+                {
+                    // The WHERE picks whole rows of the FROM (a row of each of its tables), the rows that the SET reads.
+                    foreach (var t in s.FromClause.TableReferences) RowIds(t, w, c, rows);
+                    sb.Append(", (SELECT ").Append(string.Join(", ", rows.Select((r, i) => r + " AS tsql_r" + i)))
+                        .Append(" FROM ").Append(from).Append(" WHERE ").Append(where).Append(") AS tsql_rows");
+                }
                 sb.Append(" WHERE tsql_target.ctid = ").Append(rowRef).Append(".ctid");
-                if (where != null) sb.Append(" AND ").Append(FromWhere(rowRef, from, where));
+                for (int i = 0; i < rows.Count; i++)
+                    sb.Append(" AND tsql_rows.tsql_r" + i).Append(rows[i] == rowRef + ".ctid" ? " = " : " IS NOT DISTINCT FROM ").Append(rows[i]);
             }
             else
             {
@@ -428,6 +437,27 @@ namespace SqlServerStandIn.Engine
                 if (where != null) sb.Append(" WHERE ").Append(where);
             }
             return new PgStatement { Sql = sb.ToString(), CountsRows = true };
+        }
+
+        /// <summary>What tells one row of each table of the FROM from another: a table's ctid, else the whole row.</summary>
+        static void RowIds(TableReference t, WithCtesAndXmlNamespaces w, Ctx c, List<string> rows)
+        {
+            switch (t)
+            {
+                case NamedTableReference n:
+                    {
+                        string b = n.SchemaObject.BaseIdentifier.Value, name = TableName(n.SchemaObject, c);
+                        string rowRef = n.Alias != null ? Id(n.Alias.Value) : b.StartsWith("#") ? name : Id(b);
+                        bool cte = w != null && w.CommonTableExpressions.Any(x => string.Equals(x.ExpressionName.Value, b, StringComparison.OrdinalIgnoreCase));
+                        rows.Add(!cte && (b.StartsWith("#") || name == Id(b)) ? rowRef + ".ctid" : "ROW(" + rowRef + ".*)");
+                        break;
+                    }
+                case QualifiedJoin j: RowIds(j.FirstTableReference, w, c, rows); RowIds(j.SecondTableReference, w, c, rows); break;
+                case UnqualifiedJoin u: RowIds(u.FirstTableReference, w, c, rows); RowIds(u.SecondTableReference, w, c, rows); break;
+                case QueryDerivedTable d: rows.Add("ROW(" + Id(d.Alias?.Value ?? "tsql_derived") + ".*)"); break;
+                case JoinParenthesisTableReference jp: RowIds(jp.Join, w, c, rows); break;
+                default: throw Unsupported(t);
+            }
         }
 
         /// <summary>The WHERE of an UPDATE/DELETE whose target is in its FROM, over the FROM alone: SQL Server
