@@ -331,8 +331,9 @@ namespace Welsaren
                         }
                         if (chkRemoveAccommodationData.Checked)
                         {
-                            // Blocks, room categories, rooms and beds are cleared together and all
-                            // four are reseeded. New accommodation therefore starts from ID 1.
+                            // Blocks, room categories, rooms and beds are cleared together, and
+                            // the three with an identity are reseeded (room categories take their
+                            // ids from the caller). New accommodation therefore starts from ID 1.
                             q = "delete from blocks;" +
                                 "delete from beds;" +
                                 "delete from roomCategories;" +
@@ -343,7 +344,6 @@ namespace Welsaren
 
                             q = "dbcc checkident ('beds', reseed, 0);" +
                                 "dbcc checkident ('blocks', reseed, 0);" +
-                                "dbcc checkident ('roomCategories', reseed, 0);" +
                                 "dbcc checkident ('rooms', reseed, 0);";
                             cmdT.CommandText = q;
                             cmdT.ExecuteNonQuery();

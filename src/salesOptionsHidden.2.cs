@@ -271,47 +271,49 @@ namespace Welsaren
                 sqlcmd = "DELETE FROM menubar where displayOrder in(10592,10593,10594,10595,10596,10597,30700,30705,30708,11120,11123,12276,12278,30600,30605,12800,12825,12830,12835,12840,12842,12845,12850,10415,10478);" +
                          "DELETE FROM locations where fentry in('consumptionNo','purInvoiceNo');" +
                          "DELETE FROM masters where tablename='mfgTripNames';" +
-                         "DELETE FROM menubar where displayOrder in(11113,11114)";
+                         "DELETE FROM menubar where displayOrder in(11113,11114);";
                 if (chkMfgUnit.Checked)
                 {
-                    sqlcmd = @"insert into menubar select mainmenu,submenua,displayOrder,formname,toolbarid,menubarId,typeId,permissionId from menubarParent where displayOrder in(10592,10593,10594,10595,10596,10597) and displayOrder not in (select displayOrder from menubar);" +
+                    sqlcmd += @"insert into menubar select mainmenu,submenua,displayOrder,formname,toolbarid,menubarId,typeId,permissionId from menubarParent where displayOrder in(10592,10593,10594,10595,10596,10597) and displayOrder not in (select displayOrder from menubar);" +
                              "INSERT INTO permissionss select * from permissionssParent pp WHERE pp.permissionId in(select permissionId from menubarParent where displayOrder in(10592,10593,10594,10595,10596,10597)) and pp.permissionId not in (select permissionId from permissionss);" +
-                             "insert into locations select lp.fentry,lp.entryvalue,lm.locationId,lp.particulars,2 from locationMaster lm join locationsparent lp on lm.locationId=lp.locationId where lp.fentry='consumptionNo';" +
-                             "insert into masters select discription,tablename,keyfield,mainfield,fieldsize,foreigntable,editmin,deletemin,caption1 from mastersParent where tablename='mfgTripNames'";
+                             "insert into locations(fentry,entryValue,locationId,particulars,typeId) select lp.fentry,lp.entryvalue,lm.locationId,lp.particulars,2 from locationMaster lm join locationsparent lp on lm.locationId=lp.locationId where lp.fentry='consumptionNo';" +
+                             "insert into masters select discription,tablename,keyfield,mainfield,fieldsize,foreigntable,editmin,deletemin,caption1 from mastersParent where tablename='mfgTripNames';";
                 }
                 if (chkAutoGeneratePurInvNo.Checked)
                 {
-                    sqlcmd = @"insert into locations select lp.fentry,lp.entryvalue,lm.locationId,lp.particulars,2 from locationMaster lm join locationsparent lp on lm.locationId=lp.locationId where lp.fentry='purInvoiceNo'";
+                    sqlcmd += @"insert into locations(fentry,entryValue,locationId,particulars,typeId) select lp.fentry,lp.entryvalue,lm.locationId,lp.particulars,2 from locationMaster lm join locationsparent lp on lm.locationId=lp.locationId where lp.fentry='purInvoiceNo';";
                 }
                 if (chkEstimate2Bill.Checked)
                 {
-                    sqlcmd = @"insert into menubar select mainmenu,submenua,displayOrder,formname,toolbarid,menubarId,typeId,permissionId from menubarParent where displayOrder in(11113) and displayOrder not in (select displayOrder from menubar)";
-                    sqlcmd = @"INSERT INTO permissionss select * from permissionssParent pp WHERE pp.permissionId in(select permissionId from menubarParent where displayOrder in(11113,11114)) and pp.permissionId not in (select permissionId from permissionss)";
+                    sqlcmd += @"insert into menubar select mainmenu,submenua,displayOrder,formname,toolbarid,menubarId,typeId,permissionId from menubarParent where displayOrder in(11113) and displayOrder not in (select displayOrder from menubar);";
+                    sqlcmd += @"INSERT INTO permissionss select * from permissionssParent pp WHERE pp.permissionId in(select permissionId from menubarParent where displayOrder in(11113,11114)) and pp.permissionId not in (select permissionId from permissionss);";
                 }
-                sqlcmd = "DELETE FROM menubar where displayOrder in(12640);delete from permissionss where permissionId in(801,805)";
-                sqlcmd = "DELETE FROM locations where fentry='pyRequestNo'";
+                sqlcmd += "DELETE FROM menubar where displayOrder in(12640);delete from permissionss where permissionId in(801,805);";
+                sqlcmd += "DELETE FROM locations where fentry='pyRequestNo';";
                 if (chkPaymentOnApprovalOnly.Checked)
                 {
-                    sqlcmd = @"insert into menubar select mainmenu,submenua,displayOrder,formname,toolbarid,menubarId,typeId,permissionId from menubarParent where displayOrder in(12640) and displayOrder not in (select displayOrder from menubar)";
-                    sqlcmd = @"INSERT INTO permissionss(permissionId,permission,remarks) select permissionId,permission,remarks from permissionssParent where permissionId in(801,805)";
-                    sqlcmd = @"insert into locations select lp.fentry,lp.entryvalue,lm.locationId,lp.particulars,2 from locationMaster lm join locationsparent lp on lm.locationId=lp.locationId where lp.fentry='pyRequestNo'";
+                    sqlcmd += @"insert into menubar select mainmenu,submenua,displayOrder,formname,toolbarid,menubarId,typeId,permissionId from menubarParent where displayOrder in(12640) and displayOrder not in (select displayOrder from menubar);";
+                    sqlcmd += @"INSERT INTO permissionss(permissionId,permission,remarks) select permissionId,permission,remarks from permissionssParent where permissionId in(801,805);";
+                    sqlcmd += @"insert into locations(fentry,entryValue,locationId,particulars,typeId) select lp.fentry,lp.entryvalue,lm.locationId,lp.particulars,2 from locationMaster lm join locationsparent lp on lm.locationId=lp.locationId where lp.fentry='pyRequestNo';";
                 }
-                sqlcmd = "DELETE FROM locations where fentry='svcRefNo';delete from permissionss where permissionId in(810)";
+                sqlcmd += "DELETE FROM locations where fentry='svcRefNo';delete from permissionss where permissionId in(810);";
                 if (chkSvcMgmnt.Checked)
                 {
-                    sqlcmd = @"INSERT INTO permissionss(permissionId,permission,remarks) select permissionId,permission,remarks from permissionssParent where permissionId in(810)";
-                    sqlcmd = @"insert into locations select lp.fentry,lp.entryvalue,lm.locationId,lp.particulars,2 from locationMaster lm join locationsparent lp on lm.locationId=lp.locationId where lp.fentry='svcRefNo'";
+                    sqlcmd += @"INSERT INTO permissionss(permissionId,permission,remarks) select permissionId,permission,remarks from permissionssParent where permissionId in(810);";
+                    sqlcmd += @"insert into locations(fentry,entryValue,locationId,particulars,typeId) select lp.fentry,lp.entryvalue,lm.locationId,lp.particulars,2 from locationMaster lm join locationsparent lp on lm.locationId=lp.locationId where lp.fentry='svcRefNo';";
                 }
                 if (chkPurchaseEstimate.Checked)
                 {
-                    sqlcmd = @"insert into menubar select mainmenu,submenua,displayOrder,formname,toolbarid,menubarId,typeId,permissionId from menubarParent where displayOrder in(11120,11123,12276,12278) and displayOrder not in (select displayOrder from menubar)";
+                    sqlcmd += @"insert into menubar select mainmenu,submenua,displayOrder,formname,toolbarid,menubarId,typeId,permissionId from menubarParent where displayOrder in(11120,11123,12276,12278) and displayOrder not in (select displayOrder from menubar);";
                 }
                 if (chkPayRollOnly.Checked)
                 {
-                    sqlcmd = @"update menubar set formname='Payment Approval [Payment to Staff/Labourer/Expenses Etc];PaymentRequestMaster;801;menu' where displayOrder=12640";
+                    sqlcmd += @"update menubar set formname='Payment Approval [Payment to Staff/Labourer/Expenses Etc];PaymentRequestMaster;801;menu' where displayOrder=12640;";
                 }
+                cmdT.CommandText = sqlcmd;
+                cmdT.ExecuteNonQuery();
 
-                // The batch that gets executed is built from here on. Each block below adds to it
+                // The second batch is built from here on. Each block below adds to it
                 // with +=, so every statement must end with ';' for the joined text to stay valid
                 // SQL.
                 sqlcmd = "";

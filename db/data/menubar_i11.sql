@@ -17,6 +17,9 @@ GO
 -- The default account category that the transaction summary's Load looks up (none: both category lists start at
 -- -Select One-).
 INSERT INTO registryTable(fentry,entryValue) VALUES('dfA/cCatId','0')
+-- The account category that the steps file every account under (accountVsCategory's catId 1), the one
+-- that the summary's lists offer and its search needs chosen (the report names it GENERAL).
+INSERT INTO accountCategories(fcategory,catId) VALUES('GENERAL',1)
 GO
 -- The sales registers (SalesReport), one row a Tag its Load handles: all bills, normal sales, estimates, deliveries and
 -- their returns, quotations and orders.

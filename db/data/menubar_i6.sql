@@ -38,7 +38,7 @@ INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('creditNo
 INSERT INTO registryTable VALUES('salesReturnAccId','2')
 -- The sector pages of the same screen that Sales_Load lays out by Tag: the pharmacy's bills to
 -- in-patients (their prescriptions in the side list, the cash counter) and to outside patients,
--- and the hotel's bills to guests.
-INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Pharmacy','Sales [I]',10478,'Pharmacy - Sales [I];RetailSales;3;hosIntSales',0,0)
+-- and the hotel's bills to guests (the first at 10469: Sales Options[H] clears 10478 on each save).
+INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Pharmacy','Sales [I]',10469,'Pharmacy - Sales [I];RetailSales;3;hosIntSales',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Pharmacy','Sales [E]',10479,'Pharmacy - Sales [E];RetailSales;3;hosExtSales',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Sales','Hotel Billing',10482,'Hotel Billing;RetailSales;3;hotelSales',0,0)

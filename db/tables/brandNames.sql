@@ -1,4 +1,4 @@
 CREATE TABLE brandNames(
-	brandId int,
+	brandId int IDENTITY(1,1),
 	brandName varchar(100))
 GO

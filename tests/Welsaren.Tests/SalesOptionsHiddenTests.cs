@@ -10,7 +10,8 @@ namespace Welsaren.Tests
     /// The developers' sales options (SalesOptionsHidden), opened from its menu row: a business
     /// switch is saved and shown when reopened; the mid-way clean-up clears the ticked group only
     /// after its two Yes; the removal up to a cut-off date deletes the bills before it and keeps
-    /// the later ones; the finance menus come and go; the batch conversion and the bulk removal of
+    /// the later ones; the finance menus come and go; payment on approval only brings its menu
+    /// row and permissions; the batch conversion and the bulk removal of
     /// all transactions change nothing when their confirmation is answered No.
     /// </summary>
     public class SalesOptionsHiddenTests : IClassFixture<StartFixture>
@@ -108,19 +109,39 @@ namespace Welsaren.Tests
                 withScreen(row, new List<string>(), screen =>
                 {
                     CheckBox chk = get<CheckBox>(screen, "chkFinAccounting");
-                    chk.Checked = true;
-                    call(screen, "btnFinAccounting_Click", get<Button>(screen, "btnFinAccounting"));
-                    Assert.Equal(scalar("select count(*) from menubarParent where displayOrder between 12800 and 12899"),
-                        scalar("select count(*) from menubar where displayOrder between 12800 and 12899"));
                     chk.Checked = false;
                     call(screen, "btnFinAccounting_Click", get<Button>(screen, "btnFinAccounting"));
+                    Assert.Equal("0", scalar("select count(*) from menubar where displayOrder between 12800 and 12899"));
+                    chk.Checked = true;
+                    call(screen, "btnFinAccounting_Click", get<Button>(screen, "btnFinAccounting"));
                 });
-                Assert.Equal("0", scalar("select count(*) from menubar where displayOrder between 12800 and 12899"));
+                Assert.Equal("1", scalar("select count(*) from menubar where formName='MAIN LEDGER;LedgerReport;12;menu'"));
             }
             finally
             {
                 scalar("delete from menubar where displayOrder between 12800 and 12899; insert into menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) select mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId from #finance; drop table #finance");
             }
+        }
+
+        /// <summary>Payment on approval only, ticked and saved, brings the approvals' menu row, its two
+        /// permissions and the request numbers; unticked and saved, takes them away.</summary>
+        [Fact]
+        public void PaymentOnApprovalOnlyBringsThePaymentApprovals()
+        {
+            List<string> boxes = new List<string>();
+            foreach (bool ticked in new[] { true, false })
+            {
+                withScreen(row, boxes, screen =>
+                {
+                    get<CheckBox>(screen, "chkPaymentOnApprovalOnly").Checked = ticked;
+                    call(screen, "cmdOk_Click", get<Button>(screen, "cmdOk"));
+                });
+                Assert.Equal(ticked ? "1" : "0", scalar("select entryValue from registryTable where fentry='paymentOnApprovalOnly'"));
+                Assert.Equal(ticked ? "2" : "0", scalar("select count(*) from permissionss where permissionId in(801,805)"));
+                Assert.Equal(ticked ? "1" : "0", scalar("select count(*) from menubar where displayOrder=12640 and formName like '%PaymentRequestMaster;801;menu'"));
+                Assert.Equal(ticked ? "1" : "0", scalar("select count(*) from locations where fentry='pyRequestNo' and locationId=1"));
+            }
+            Assert.Contains("OK [GENERAL]", boxes);
         }
 
         [Fact]

@@ -50,7 +50,6 @@ namespace Welsaren.Tests
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
             DateTime day = new DateTime(2015, 1 + run % 12, 20);
-            value("insert into accountCategories(fcategory,catId) values(@p0,@p1)", "CASH BOOK " + run, 5000 + run);
             for (int b = 0; b < 2; b++)
                 value("insert into salesMaster(srcId,accId,entryNo,cancel,salesdate,account,locationId,patientId,amount,discount,expenses,fittings,rounded,received,lmyUserId,wSale) values(@p0,1,@p1,0,@p2,1,1,0,@p3,0,0,0,0,@p3,1,'N')",
                     run * 10 + b + 600000, "CS" + run + b, day, b == 0 ? 269 : 105);
@@ -58,7 +57,7 @@ namespace Welsaren.Tests
             withScreen("Transaction Summary;TransactionSummary;12;menu", new List<string>(), screen =>
             {
                 get<TabControl>(screen, "tabControl1").SelectedTab = get<TabPage>(screen, "tabPage2");
-                get<ComboBox>(screen, "cmbCategory2").SelectedItem = "CASH BOOK " + run;
+                get<ComboBox>(screen, "cmbCategory2").SelectedItem = "GENERAL";
                 get<DateTimePicker>(screen, "dtpFrom2").Value = day;
                 get<DateTimePicker>(screen, "dtpTo2").Value = day;
                 call(screen, "btnSearch2_Click", get<Button>(screen, "btnSearch2"));
