@@ -40,6 +40,8 @@ namespace Welsaren.Tests
             return code + "1";
         }
 
+        /// <summary>A supplier in the home currency, as the Customers screen saves one (the return page keys
+        /// its account list on the currency, so the parties other tests put in without one get it too).</summary>
         static string supplier()
         {
             string name = "SUPPLIER " + letters;
@@ -48,6 +50,7 @@ namespace Welsaren.Tests
                 scalar("insert into accounts(account,catId) values(@p0,1)", name);
                 scalar("insert into customers(customer,accId,csb,custNo,phone,adress,placeId,mobile,remarks,emailId,currencyId) select account,accId,'S',@p1,'NA','NA',0,'NA','NA','NA',0 from accounts where account=@p0", name, "S" + letters);
             }
+            scalar("update customers set currencyId=0 where currencyId is null");
             return name;
         }
 

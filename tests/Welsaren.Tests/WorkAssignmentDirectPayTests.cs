@@ -78,5 +78,56 @@ namespace Welsaren.Tests
             Assert.Equal("4500", scalar("select j.amount from journal j join sources s on j.srcId=s.srcId where s.entryNo=@p0 and j.debitAccId=@p1 and j.creditAccId=1", "V" + run + "/1", accId));
             Assert.StartsWith("%PDF", File.ReadAllText(media + "PersonalLedger.pdf"));
         }
+
+        /// <summary>Enter as a user presses it: the box's KeyPress, then KeyUp on the box that has the keys by then.</summary>
+        static void pressEnter(Form screen)
+        {
+            invoke(screen.ActiveControl, "OnKeyPress", new KeyPressEventArgs((char)13));
+            invoke(screen.ActiveControl, "OnKeyUp", new KeyEventArgs(Keys.Enter));
+        }
+
+        /// <summary>A due typed as a user types it: the sub-contractor, the work order's number and the
+        /// amount, each closed by Enter, is saved under the work order's number with its amount; the
+        /// payment page holds its grid, amount and Add.</summary>
+        [Fact]
+        public void ADueTypedWithEnterKeepsItsWorkOrderAndAmount()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string name = "SUBCON W" + run;
+            value("insert into accounts(account,mainHeadId,catId) values(@p0,1,1)", name);
+            object accId = value("select accId from accounts where account=@p0", name);
+            value("insert into customers(accId,customer,custNo,csb) values(@p0,@p1,@p2,'T')", accId, name, "W" + run);
+            value("insert into workOrders(srcId,entryNo,partyId,fdescription,fdate) values(@p0,@p1,@p2,'PLUMBING',@p3)", 900000 + int.Parse(run), "WO-" + run, accId, DateTime.Today);
+            List<string> boxes = new List<string>();
+            withScreen(menuRow, boxes, screen =>
+            {
+                TabPage payment = get<TabPage>(screen, "tabPage2");
+                foreach (string c in new[] { "btnAdd7", "txtAmount7", "g7" })
+                {
+                    Control on = get<Control>(screen, c);
+                    while (on != null && on != payment) on = on.Parent;
+                    Assert.Same(payment, on);
+                }
+                DataGridView g0 = get<DataGridView>(screen, "g0");
+                call(screen, "g0_CellClick", g0, new DataGridViewCellEventArgs(3, 0));
+                get<TextBox>(screen, "txtAcName0").Text = name;
+                ComboBox wo = get<ComboBox>(screen, "cmbWorderNo0");
+                wo.Focus();
+                wo.Text = "WO-" + run;
+                pressEnter(screen);
+                TextBox amount = get<TextBox>(screen, "txtAmount0");
+                pressEnter(screen);
+                Assert.Same(amount, screen.ActiveControl);
+                amount.Text = "2500";
+                invoke(amount, "OnKeyUp", new KeyEventArgs(Keys.D0));
+                pressEnter(screen);
+                Assert.Equal("2,500.00", get<DataGridView>(screen, "g02").Columns[6].HeaderText);
+                get<CheckBox>(screen, "chkAuto0").Checked = false;
+                get<TextBox>(screen, "txtEntryNo0").Text = "W" + run;
+                call(screen, "btnAdd0_Click", get<Button>(screen, "btnAdd0"));
+            });
+            Assert.Contains("OK..[1 Entries]", boxes);
+            Assert.Equal("2500", scalar("select j.amount from journal j join sources s on j.srcId=s.srcId where s.entryNo=@p0 and j.creditAccId=@p1", "WO-" + run, accId));
+        }
     }
 }
