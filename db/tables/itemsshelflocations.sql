@@ -1,7 +1,5 @@
 CREATE TABLE itemsshelflocations(
 	locationId int,
 	shelflocationId int IDENTITY(1,1),
-	shelfLocation varchar(100),
-	igId int,
-	prodId int)
+	shelfLocation varchar(100))
 GO

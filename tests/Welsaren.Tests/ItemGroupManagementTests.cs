@@ -17,7 +17,7 @@ namespace Welsaren.Tests
     /// schedule chosen for each, one is edited and the other removed; a repeated name and a missing code are
     /// refused with the screen's own messages. A category's chemical names are kept, searched by
     /// content and by chemical and removed, an empty one refused; HSN code and rack are set for a
-    /// category on the bulk settings tab; the list is exported to Excel and PDF.
+    /// category on the bulk settings tab; a brand's bill rate is saved on its tab; the list is exported to Excel and PDF.
     /// </summary>
     public class ItemGroupManagementTests : IClassFixture<StartFixture>
     {
@@ -108,6 +108,35 @@ namespace Welsaren.Tests
             Assert.Equal("0", scalar("select count(*) from itemsGroup where itemGroup=@p0", "ARISTO " + run));
             Assert.Contains("Category/Brand Name already exists " + name, boxes);
             Assert.Contains("Group Name/Category Name/Code/Tax Group Missing!", boxes);
+        }
+
+        /// <summary>
+        /// The bill rate tab lists a group's brands (the list query names igId from its rack join) and its
+        /// OK saves the rate typed for the clicked brand.
+        /// </summary>
+        [Fact]
+        public void TheBillRateTabListsAGroupsBrandsAndSavesTheRateTyped()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string group = "GELS " + run, brand = "ZYDUS " + run;
+            withScreen(boxes, group, screen =>
+            {
+                add(screen, brand, "ZY" + run);
+                get<ComboBox>(screen, "cmbCommodity4").Text = group;
+                DataGridView g4 = get<DataGridView>(screen, "g4");
+                DataGridViewRow row = g4.Rows.Cast<DataGridViewRow>().First(r => !r.IsNewRow && r.Cells[2].Value.ToString() == brand);
+                g4.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                call(screen, "g4_CellClick", g4, new DataGridViewCellEventArgs(g4.CurrentCell.ColumnIndex, row.Index));
+                Assert.Equal("ZY" + run, get<TextBox>(screen, "txtCode4").Text);
+                TextBox rate = get<TextBox>(screen, "txtE2bRate4");
+                rate.Text = "75";
+                call(screen, "txtE2bRate_KeyUp", rate, new KeyEventArgs(Keys.D5));
+                Button ok = get<Button>(screen, "btnOK4");
+                Assert.Same(get<TabPage>(screen, "tabPage4"), ok.Parent);
+                invoke(ok, "OnClick", EventArgs.Empty);
+            });
+            Assert.Equal("75", scalar("select e2bRate from itemsGroup where itemGroup=@p0", brand));
         }
 
         [Fact]
