@@ -17,7 +17,7 @@ namespace Welsaren.Tests
     /// schedule chosen for each, one is edited and the other removed; a repeated name and a missing code are
     /// refused with the screen's own messages. A category's chemical names are kept, searched by
     /// content and by chemical and removed, an empty one refused; HSN code and rack are set for a
-    /// category on the bulk settings tab; a brand's bill rate is saved on its tab; the list is exported to Excel and PDF.
+    /// category on the bulk settings tab; a brand's bill rate is saved on its tab; the list is exported to Excel and PDF (twice).
     /// </summary>
     public class ItemGroupManagementTests : IClassFixture<StartFixture>
     {
@@ -338,9 +338,12 @@ namespace Welsaren.Tests
                 get<ComboBox>(screen, "cmbCommodity").Text = group;
                 call(screen, "cmdExcel_Click", get<Button>(screen, "cmdExcel"));
                 call(screen, "button1_Click", get<Button>(screen, "button1"));
+                // again, as a user prints it twice: closing the first document closed its file
+                call(screen, "button1_Click", get<Button>(screen, "button1"));
             });
             Assert.True(new FileInfo(xls).Length > 0);
             Assert.Equal("%PDF", File.ReadAllText(pdf).Substring(0, 4));
+            Assert.EndsWith("%%EOF", File.ReadAllText(pdf).TrimEnd());
             // Both files are written; Mono then starts no viewer for them (Process.Start of a
             // document answers "Access denied"), which each export reports as it reports a drive error.
             Assert.All(boxes, b => Assert.StartsWith("Access denied", b));

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 using static Welsaren.Tests.Screens;
@@ -13,7 +15,8 @@ namespace Welsaren.Tests
     /// office and its receipt at the branch raises it there; a quantity over the stock is refused
     /// with the screen's own message; a transfer found again by its number is exported to Excel and
     /// removed, its stock given back; a purchase invoice's lines copied into a transfer; a repack turns one bulk product into packets; a work-order
-    /// issue and return move stock, a request moves none.
+    /// issue and return move stock, a request moves none; with its background pictures in place a
+    /// code finds its product before any rate type is picked.
     /// </summary>
     public class StockTransferTests : IClassFixture<StartFixture>
     {
@@ -106,6 +109,43 @@ namespace Welsaren.Tests
             Assert.Contains("OK..", boxes);
             Assert.Equal(new[] { "4", "5", "6" }, p.Select(c => stockAt(c, 2)));
             Assert.Equal(new[] { "6", "15", "24" }, p.Select(c => stockAt(c, 1)));
+        }
+
+        [DllImport("libc")]
+        static extern int symlink(string target, string linkPath);
+        [DllImport("libc")]
+        static extern int unlink(string path);
+
+        /// <summary>
+        /// With the installation's background pictures where the screen's Load reads them (the built
+        /// Images beside the runner, under both the names that Mono checks and opens), the Load goes on
+        /// to fill the rate types, and a code typed with no rate type picked finds its product.
+        /// </summary>
+        [Fact]
+        public void ACodeFindsItsProductWithNoRateTypePicked()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string built = Path.Combine(Path.GetDirectoryName(typeof(DbModule).Assembly.Location), "Images");
+            Directory.CreateDirectory(Application.StartupPath + "/Images");
+            string[] links = new[] { "frntlogo3.jpg", "veltenex2.jpg" }
+                .SelectMany(p => new[] { Application.StartupPath + "/Images/" + p, Application.StartupPath + "\\Images\\" + p }).ToArray();
+            List<string> boxes = new List<string>();
+            string code = product('I', 10);
+            try
+            {
+                foreach (string l in links) { unlink(l); symlink(Path.Combine(built, Path.GetFileName(l.Replace('\\', '/'))), l); }
+                withScreen("Stock Transfer;StockTransfer;5;transfer", boxes, screen =>
+                {
+                    Assert.NotEqual("", get<ComboBox>(screen, "cmbRateType").Text);
+                    DataGridView g1 = get<DataGridView>(screen, "g1");
+                    g1.CurrentCell = g1.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                    get<TextBox>(screen, "txtIc").Text = code;
+                    call(screen, "txtIc_KeyPress", get<TextBox>(screen, "txtIc"), new KeyPressEventArgs('\r'));
+                    Assert.Equal("PRODUCT " + code.TrimEnd('1'), g1.Rows[0].Cells[(int)get<int>(screen, "it")].Value);
+                });
+            }
+            finally { foreach (string l in links) unlink(l); }
+            Assert.Empty(boxes);
         }
 
         [Fact]

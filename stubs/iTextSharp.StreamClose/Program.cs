@@ -1,0 +1,46 @@
+// Writes a copy of the served iTextSharp.LGPLv2.Core (args: the package's dll, the copy) in which
+// OutputStreamCounter, the stream that a PdfWriter writes through, closes the stream it was given
+// when it is disposed. The port's DocWriter.Close disposes it (when CloseStream is set, as it is
+// by default), but it had no Dispose of its own and left the caller's stream open, where
+// iTextSharp 5, which the program was written for, closes it on Document.Close: a second PDF of
+// the same name in one run then failed on the first one's open file.
+using System.Linq;
+using Mono.Cecil;
+using Mono.Cecil.Cil;
+
+static class Program
+{
+    static int Main(string[] args)
+    {
+        using (AssemblyDefinition assembly = AssemblyDefinition.ReadAssembly(args[0]))
+        {
+            ModuleDefinition module = assembly.MainModule;
+            TypeDefinition counter = module.GetType("iTextSharp.text.pdf.OutputStreamCounter");
+            FieldDefinition inner = counter.Fields.Single(f => f.Name == "Outc");
+            // Stream.Dispose() as the library already calls it, and Stream.Dispose(bool) beside it
+            MethodReference dispose = module.GetMemberReferences().OfType<MethodReference>()
+                .First(r => r.DeclaringType.FullName == "System.IO.Stream" && r.Name == "Dispose" && r.Parameters.Count == 0);
+            MethodReference baseDispose = new MethodReference("Dispose", module.TypeSystem.Void, dispose.DeclaringType) { HasThis = true };
+            baseDispose.Parameters.Add(new ParameterDefinition(module.TypeSystem.Boolean));
+
+            // protected override void Dispose(bool disposing) { if (disposing) Outc.Dispose(); base.Dispose(disposing); }
+            MethodDefinition method = new MethodDefinition("Dispose",
+                MethodAttributes.Family | MethodAttributes.Virtual | MethodAttributes.HideBySig, module.TypeSystem.Void);
+            method.Parameters.Add(new ParameterDefinition("disposing", ParameterAttributes.None, module.TypeSystem.Boolean));
+            ILProcessor il = method.Body.GetILProcessor();
+            Instruction callBase = il.Create(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Ldarg_1);
+            il.Emit(OpCodes.Brfalse_S, callBase);
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Ldfld, inner);
+            il.Emit(OpCodes.Callvirt, dispose);
+            il.Append(callBase);
+            il.Emit(OpCodes.Ldarg_1);
+            il.Emit(OpCodes.Call, baseDispose);
+            il.Emit(OpCodes.Ret);
+            counter.Methods.Add(method);
+            assembly.Write(args[1]);
+        }
+        return 0;
+    }
+}
