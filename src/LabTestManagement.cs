@@ -8,7 +8,7 @@ namespace Welsaren
     /// <summary>
     /// The lab's tests: code, name, unit, OP and IP fee and normal value, listed in a grid; a row
     /// clicked is edited, a new code is added, and a test no booking uses is removed. Opened from
-    /// the lab screen (Tag "inner;0" for a new code) or from its menu row. Beside them the test
+    /// the lab screen (Tag "inner;0" for a new code) or from its menu row. Below them the test
     /// groups, which Lab Billing bills as one item at the group's OP or IP fee: a group saved
     /// (add_edit_testGroupMaster; a name another group has is refused), and the test clicked in
     /// the tests' list added to the group clicked in the groups' list (add_testGroupSub, once).
@@ -126,44 +126,44 @@ namespace Welsaren
             this.g1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.g1.CellClick += new DataGridViewCellEventHandler(this.g1_CellClick);
             this.lblTestGroup.Text = "Test Group";
-            this.lblTestGroup.Location = new System.Drawing.Point(690, 15);
-            this.lblTestGroup.Size = new System.Drawing.Size(95, 22);
+            this.lblTestGroup.Location = new System.Drawing.Point(12, 475);
+            this.lblTestGroup.Size = new System.Drawing.Size(100, 22);
             this.txtTestGroup.Name = "txtTestGroup";
             this.txtTestGroup.MaxLength = 50;
-            this.txtTestGroup.Location = new System.Drawing.Point(790, 12);
-            this.txtTestGroup.Size = new System.Drawing.Size(200, 22);
+            this.txtTestGroup.Location = new System.Drawing.Point(120, 472);
+            this.txtTestGroup.Size = new System.Drawing.Size(260, 22);
             this.lblGroupOpFee.Text = "Group OP Fee";
-            this.lblGroupOpFee.Location = new System.Drawing.Point(690, 45);
-            this.lblGroupOpFee.Size = new System.Drawing.Size(95, 22);
+            this.lblGroupOpFee.Location = new System.Drawing.Point(12, 505);
+            this.lblGroupOpFee.Size = new System.Drawing.Size(100, 22);
             this.txtGroupOpFee.Name = "txtGroupOpFee";
-            this.txtGroupOpFee.Location = new System.Drawing.Point(790, 42);
+            this.txtGroupOpFee.Location = new System.Drawing.Point(120, 502);
             this.txtGroupOpFee.Size = new System.Drawing.Size(70, 22);
             this.lblGroupIpFee.Text = "IP Fee";
-            this.lblGroupIpFee.Location = new System.Drawing.Point(870, 45);
+            this.lblGroupIpFee.Location = new System.Drawing.Point(250, 505);
             this.lblGroupIpFee.Size = new System.Drawing.Size(50, 22);
             this.txtGroupIpFee.Name = "txtGroupIpFee";
-            this.txtGroupIpFee.Location = new System.Drawing.Point(920, 42);
+            this.txtGroupIpFee.Location = new System.Drawing.Point(310, 502);
             this.txtGroupIpFee.Size = new System.Drawing.Size(70, 22);
             this.btnSaveGroup.Name = "btnSaveGroup";
             this.btnSaveGroup.Text = "Save &Group";
-            this.btnSaveGroup.Location = new System.Drawing.Point(1000, 12);
+            this.btnSaveGroup.Location = new System.Drawing.Point(400, 472);
             this.btnSaveGroup.Size = new System.Drawing.Size(90, 23);
             this.btnSaveGroup.Click += new EventHandler(this.btnSaveGroup_Click);
             this.btnAddToGroup.Name = "btnAddToGroup";
             this.btnAddToGroup.Text = "&Test to Group";
-            this.btnAddToGroup.Location = new System.Drawing.Point(1000, 42);
+            this.btnAddToGroup.Location = new System.Drawing.Point(400, 502);
             this.btnAddToGroup.Size = new System.Drawing.Size(90, 23);
             this.btnAddToGroup.Click += new EventHandler(this.btnAddToGroup_Click);
             this.g2.Name = "g2";
-            this.g2.Location = new System.Drawing.Point(690, 72);
-            this.g2.Size = new System.Drawing.Size(400, 120);
+            this.g2.Location = new System.Drawing.Point(12, 535);
+            this.g2.Size = new System.Drawing.Size(330, 200);
             this.g2.AllowUserToAddRows = false;
             this.g2.ReadOnly = true;
             this.g2.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.g2.CellClick += new DataGridViewCellEventHandler(this.g2_CellClick);
             this.g3.Name = "g3";
-            this.g3.Location = new System.Drawing.Point(690, 200);
-            this.g3.Size = new System.Drawing.Size(400, 260);
+            this.g3.Location = new System.Drawing.Point(350, 535);
+            this.g3.Size = new System.Drawing.Size(322, 200);
             this.g3.AllowUserToAddRows = false;
             this.g3.ReadOnly = true;
             this.Controls.AddRange(rows);
@@ -182,7 +182,7 @@ namespace Welsaren
             this.Controls.Add(this.btnAddToGroup);
             this.Controls.Add(this.g2);
             this.Controls.Add(this.g3);
-            this.ClientSize = new System.Drawing.Size(1100, 472);
+            this.ClientSize = new System.Drawing.Size(684, 747);
             this.Name = "LabTestManagement";
             this.Text = "Lab Tests";
             this.Load += new EventHandler(this.LabTestManagement_Load);
@@ -221,6 +221,9 @@ namespace Welsaren
             g2.DataSource = t;
             g2.Columns[0].Visible = false;
             g2.Columns[1].Visible = false;
+            g2.Columns[2].HeaderText = "Test Group";
+            foreach (DataGridViewRow r in g2.Rows)
+                if (r.Cells[1].Value.ToString() == tgId.ToString()) g2.CurrentCell = r.Cells[2];
         }
 
         /// <summary>The tests of the chosen group, in their order, in g3.</summary>
