@@ -1,2 +1,2 @@
-CREATE PROCEDURE select_locationMaster_all AS SELECT locationId,location FROM locationMaster ORDER BY locationId
+CREATE PROCEDURE select_locationMaster_all AS SELECT 0 'S#',locationId,location,faddress FROM locationMaster ORDER BY locationId
 GO

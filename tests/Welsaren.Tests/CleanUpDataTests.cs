@@ -17,7 +17,8 @@ namespace Welsaren.Tests
     /// <summary>
     /// The clean-up wizard, opened from its menu row, with the transaction boxes ticked (stock and
     /// sales data, HR data, hospital data, cylinder lines): its four OK buttons run stages 1 to 11A
-    /// to their commits, the transactions are gone, the masters stay, and admin still logs in with 'a'.
+    /// to their commits, the transactions are gone, the masters stay, and admin still logs in with 'a';
+    /// a location listed on tab 5 is removed there.
     /// </summary>
     [Collection("Last")]
     public class CleanUpDataTests
@@ -27,6 +28,29 @@ namespace Welsaren.Tests
         public CleanUpDataTests(StartFixture fixture)
         {
             start = fixture;
+        }
+
+        /// <summary>
+        /// Tab 5 lists the locations with their addresses; a location clicked there fills the boxes and
+        /// its Delete removes it.
+        /// </summary>
+        [Fact]
+        public void ALocationListedOnTab5IsClickedAndRemoved()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            value("insert into locationMaster(locationId,location,faddress) values(9,'CLEANUP BRANCH','RIVER ROAD')");
+            List<string> boxes = new List<string>();
+            withScreen("Clean Up Data Developers Only;CleanUpData;9;menu", boxes, screen =>
+            {
+                DataGridView g5 = get<DataGridView>(screen, "g5");
+                DataGridViewRow row = g5.Rows.Cast<DataGridViewRow>().First(r => !r.IsNewRow && r.Cells[2].Value.ToString() == "CLEANUP BRANCH");
+                g5.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                call(screen, "g5_CellClick", g5, new DataGridViewCellEventArgs(g5.CurrentCell.ColumnIndex, row.Index));
+                Assert.Equal("RIVER ROAD", get<TextBox>(screen, "txtAddress").Text);
+                call(screen, "btnDelete_Click", get<Button>(screen, "btnDelete"));
+            });
+            Assert.Equal("0", scalar("select count(*) from locationMaster where locationId=9"));
+            Assert.Contains(boxes, b => b.StartsWith("CLEANUP BRANCH Removed Successfuly"));
         }
 
         [Fact]
