@@ -131,8 +131,9 @@ namespace Welsaren
 
         /// <summary>
         /// Makes the screen ready for a new bill: the customer (clearParty), the totals
-        /// (clearTotals), the grid (clearGrid), the next number (newEntryNo; a bill being opened
-        /// keeps the number typed) and the line being entered (clearLine), in the order of
+        /// (clearTotals), the grid (clearGrid), the next number (newEntryNo: Save enabled again, no
+        /// source of the bill saved before, so that the next is a bill of its own; a bill being
+        /// opened keeps the number typed) and the line being entered (clearLine), in the order of
         /// CheckUp's clearControls.
         /// </summary>
         private void clearControls(bool clearParty, bool clearTotals, bool clearGrid, bool newEntryNo, bool clearLine)
@@ -183,6 +184,8 @@ namespace Welsaren
             {
                 changes = false;
                 btnAdd.Text = "Save";
+                btnAdd.Enabled = true;
+                txtEntryNo.Tag = "0";
                 btnCancel.Enabled = false;
                 btnRemove.Enabled = false;
                 lblStamped.Text = "";
@@ -1107,11 +1110,12 @@ namespace Welsaren
         }
 
         /// <summary>
-        /// The bill on the Windows printer (winPrint_PrintPage), previewed first when asked.
+        /// The bill on the Windows printer (winPrint_PrintPage), previewed first when asked; the
+        /// print starts at row 0, pass 1, page 1 with no totals carried (the page state's ten fields).
         /// </summary>
         private void btnPrintWin_Click(object sender, EventArgs e)
         {
-            btnWinPrint.Tag = "0";
+            btnWinPrint.Tag = "0:1:0:1:0:0:0:0:0:0";
             pageNumber = 0;
             if (!cmbPrinter.Text.Equals("")) winPrint.PrinterSettings.PrinterName = cmbPrinter.Text;
             if (chkWinPreview.Checked)

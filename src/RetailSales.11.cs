@@ -154,9 +154,10 @@ namespace Welsaren
             string declarationLine2, bool showDeclarationG, string gstDeclaration, bool showTakenBy, string printedByCaption, bool softwareByInPrinting,
             string receivedBy, string customerBalance, bool showTobePrepared)
         {
+            // The foot spans the page as the items table does (totalWidth is the width of the
+            // items' total column, a tenth of its setting, too narrow to hold a caption).
             PdfPTable table = new PdfPTable(2);
-            table.TotalWidth = totalWidth;
-            table.LockedWidth = true;
+            table.WidthPercentage = 100f;
             table.SetWidths(new float[] { 70f, 30f });
             int border = netTotalAreaInBorder ? Rectangle.BOX : Rectangle.NO_BORDER;
             if (totalsPart)

@@ -12,7 +12,7 @@ namespace Welsaren
         /// series, add_edit_salesReturnMaster, each listed line through
         /// add_salesReturnSub_itemsBatchStock__itemsStock_stock (which puts it back on the stock and
         /// the batch) and the journal line that debits the sales returns account (salesReturnAccId)
-        /// and credits the customer, or CASH.
+        /// and credits the customer, or CASH; then empties the page for the next return.
         /// </summary>
         private void btnReturnAdd_Click(object sender, EventArgs e)
         {
@@ -125,6 +125,9 @@ namespace Welsaren
                 cmdW.Transaction = null;
             }
             MessageBox.Show("Saved, Credit Note#: " + entryNo, "Saved", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            // The page is readied for the next return, under the next credit-note number.
+            clearControls(true, true, true, false, true);
+            txtRetEntryNo.Text = DbModule.getEntryNoWithSlNoPosition("creditNoteNo", DbModule.loginLocationId);
         }
     }
 }

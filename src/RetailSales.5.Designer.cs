@@ -114,7 +114,7 @@ namespace Welsaren
             this.btnDosPrint.Tag = "0";
             this.btnGpFull.Tag = "0";
             this.btnPdfPrint.Tag = "0";
-            this.btnPdfPrintS.Tag = "0";
+            this.btnPdfPrintS.Tag = "0;0";
             this.btnPrintLabel.Tag = "0";
             this.btnToken3.Tag = "0";
             this.btnWinPrint.Tag = "0";

@@ -1903,7 +1903,7 @@ namespace Welsaren
             this.btnGpFull.Tag = "0";
             this.btnInvoice.Tag = "0";
             this.btnPdfPrint.Tag = "0";
-            this.btnPdfPrintS.Tag = "0";
+            this.btnPdfPrintS.Tag = "0;0";
             this.btnPrintLabel.Tag = "0";
             this.btnQuickSale.Tag = "0";
             this.btnToken3.Tag = "0";

@@ -469,12 +469,13 @@ namespace Welsaren
             }
         }
 
-        /// <summary>Prints the bill to the Windows printer (with preview when asked).</summary>
+        /// <summary>Prints the bill to the Windows printer (with preview when asked), from row 0, pass 1, page 1
+        /// with no totals carried (the page state's ten fields).</summary>
         private void btnPrintWin_Click(object sender, EventArgs e)
         {
             try
             {
-                btnWinPrint.Tag = "0";
+                btnWinPrint.Tag = "0:1:0:1:0:0:0:0:0:0";
                 pageNumber = 0;
                 if (chkWinPreview.Checked)
                 {

@@ -11,7 +11,7 @@ namespace Welsaren.Tests
     /// <summary>
     /// The gold bill (RetailSales2), opened from its menu rows: two bills of two gold items each,
     /// typed by code with their weights, are saved with their gold lines and reopened by number
-    /// with them, and printed as PDF and DOS text; an estimate becomes a bill; a line without its
+    /// with them, and printed as PDF, DOS text and on the Windows printer; an estimate becomes a bill; a line without its
     /// weights is refused; the "kind:billNo" Tag opens a saved bill.
     /// </summary>
     public class RetailSales2Tests : IClassFixture<StartFixture>
@@ -125,6 +125,7 @@ namespace Welsaren.Tests
                 Assert.True(File.Exists(media + "RetailBill.pdf") && new FileInfo(media + "RetailBill.pdf").Length > 1000, string.Join(" | ", boxes));
                 call(screen, "btnPrintDos_Click", get<Button>(screen, "btnDosPrint"));
                 Assert.Contains(("Ring " + a.Substring(0, a.Length - 1)).ToLower(), File.ReadAllText(media + "printOutDoc.prn").ToLower());
+                Assert.True(RetailSalesTests.winPrintInked(screen));
             });
             withScreen("Billing[GST - Retial Gold Sales];RetailSales2;3;normalSales:" + second, boxes,
                 screen => Assert.Equal(b, get<DataGridView>(screen, "g1").Rows[0].Cells[get<int>(screen, "ic")].Value.ToString()));

@@ -61,14 +61,15 @@ namespace Welsaren.Tests
         /// <summary>
         /// Opens the saved bill again by its number on the page of the menu row (a bill opens only
         /// within the financial year, which the settings screen sets as this one), lets check look
-        /// at it, prints it as PDF and DOS text, and gives the PDF's size and the DOS text, read
-        /// from the print folder, which other runs share, as soon as each is written.
+        /// at it, prints it as PDF and DOS text, and gives the PDF's size, the DOS text and the
+        /// PDF's first page content, read from the print folder, which other runs share, as soon
+        /// as each is written.
         /// </summary>
-        static Tuple<int, string> reopenAndPrint(string row, string billNo, List<string> boxes, Action<Form> check)
+        static Tuple<int, string, string> reopenAndPrint(string row, string billNo, List<string> boxes, Action<Form> check)
         {
             DateTime year = CModule.beginFinYear;
             int pdf = 0;
-            string dos = "";
+            string dos = "", pdfText = "";
             CModule.beginFinYear = new DateTime(DateTime.Today.Month < 4 ? DateTime.Today.Year - 1 : DateTime.Today.Year, 4, 1);
             try
             {
@@ -83,7 +84,12 @@ namespace Welsaren.Tests
                     Timer reader = new Timer { Interval = 10 };
                     reader.Tick += (s, e) =>
                     {
-                        if (pdf == 0 && Application.OpenForms.Cast<Form>().Any(f => f.Modal) && File.Exists("/tmp/RetailBill.pdf") && File.GetLastWriteTime("/tmp/RetailBill.pdf") >= printed) pdf = File.ReadAllBytes("/tmp/RetailBill.pdf").Length;
+                        if (pdf == 0 && Application.OpenForms.Cast<Form>().Any(f => f.Modal) && File.Exists("/tmp/RetailBill.pdf") && File.GetLastWriteTime("/tmp/RetailBill.pdf") >= printed)
+                        {
+                            byte[] file = File.ReadAllBytes("/tmp/RetailBill.pdf");
+                            pdf = file.Length;
+                            pdfText = System.Text.Encoding.ASCII.GetString(new iTextSharp.text.pdf.PdfReader(file).GetPageContent(1));
+                        }
                     };
                     reader.Start();
                     call(screen, "btnPrintPdf_Click", get<Button>(screen, "btnPdfPrint"));
@@ -94,7 +100,7 @@ namespace Welsaren.Tests
                 });
             }
             finally { CModule.beginFinYear = year; }
-            return Tuple.Create(pdf, dos);
+            return Tuple.Create(pdf, dos, pdfText);
         }
 
         static string stockOf(string code)
@@ -129,14 +135,64 @@ namespace Welsaren.Tests
             Assert.Equal(new[] { "8", "17", "26" }, p.Select(stockOf));
             Assert.Equal("96.3", scalar("select sum(amount) from journal where srcId=@p0 and creditAccId=2", srcId));
             boxes.Clear();
-            Tuple<int, string> printed = reopenAndPrint(retail, billNo, boxes, screen =>
+            var printed = reopenAndPrint(retail, billNo, boxes, screen =>
             {
                 Assert.Equal("ITEM " + p[2].TrimEnd('1'), get<DataGridView>(screen, "g1").Rows[2].Cells[get<int>(screen, "it")].Value);
                 Assert.Equal("96.30", get<Label>(screen, "lblGrandTotal").Text);
+                Assert.True(winPrintInked(screen));
             });
             Assert.True(printed.Item1 > 0, string.Join(" | ", boxes));
             Assert.Contains(billNo, printed.Item2);
             Assert.Contains("ITEM " + p[0].TrimEnd('1'), printed.Item2);
+            // the lines' amounts (tax apart) and the total with tax, in the DOS text and the PDF
+            foreach (string amount in new[] { "20.00", "30.00", "40.00", "96.30" })
+            {
+                Assert.Contains(amount, printed.Item2);
+                Assert.Contains("(" + amount + ")", printed.Item3);
+            }
+        }
+
+        /// <summary>Whether the page that the screen's Windows print (winPrint, as btnPrintWin_Click prints it) draws has any ink.</summary>
+        internal static bool winPrintInked(Form screen)
+        {
+            System.Drawing.Printing.PrintDocument doc = get<System.Drawing.Printing.PrintDocument>(screen, "winPrint");
+            System.Drawing.Printing.PreviewPrintController preview = new System.Drawing.Printing.PreviewPrintController();
+            doc.PrintController = preview;
+            get<CheckBox>(screen, "chkWinPreview").Checked = false;
+            call(screen, "btnPrintWin_Click", get<Button>(screen, "btnWinPrint"));
+            System.Drawing.Bitmap page = new System.Drawing.Bitmap(preview.GetPreviewPageInfo()[0].Image);
+            for (int x = 0; x < page.Width; x += 2)
+                for (int y = 0; y < page.Height; y += 2)
+                    if (page.GetPixel(x, y).GetBrightness() < 0.5f) return true;
+            return false;
+        }
+
+        /// <summary>After a bill is saved, the open screen takes the next bill: Save is enabled again and the
+        /// next bill is saved as a bill of its own (its own source), the first one left as it was.</summary>
+        [Fact]
+        public void TwoBillsAreSavedOneAfterTheOtherInOneOpenScreen()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string code = product('K', 10, 0);
+            string[] bills = new string[2];
+            withScreen(retail, boxes, screen =>
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    Assert.True(get<Button>(screen, "btnAdd").Enabled);
+                    get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
+                    enter(screen, code, (i + 1).ToString());
+                    get<TextBox>(screen, "txtCurrency").Text = get<Label>(screen, "lblGrandTotal").Text;
+                    bills[i] = get<TextBox>(screen, "txtEntryNo").Text;
+                    call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+                }
+            });
+            Assert.NotEqual(bills[0], bills[1]);
+            Assert.Equal("10,20", scalar("select convert(varchar,min(amount))+','+convert(varchar,max(amount)) from salesMaster where entryNo in(@p0,@p1)", bills[0], bills[1]));
+            Assert.Equal("2", scalar("select count(distinct srcId) from salesMaster where entryNo in(@p0,@p1)", bills[0], bills[1]));
+            Assert.Equal("2", scalar("select count(*) from sources where entryNo in(@p0,@p1)", "Bill#:" + bills[0], "Bill#:" + bills[1]));
+            Assert.Equal("7", stockOf(code));
         }
 
         /// <summary>An estimate is kept as an estimate (account 0); the bill made from it (its number typed in
@@ -204,7 +260,7 @@ namespace Welsaren.Tests
             Assert.Equal("Y", scalar("select wSale from salesMaster where entryNo=@p0", billNo));
             Assert.Equal(new[] { "7", "8", "9" }, p.Select(stockOf));
             boxes.Clear();
-            Tuple<int, string> printed = reopenAndPrint(wholesale, billNo, boxes, screen =>
+            var printed = reopenAndPrint(wholesale, billNo, boxes, screen =>
             {
                 Assert.Equal("ITEM " + p[1].TrimEnd('1'), get<DataGridView>(screen, "g1").Rows[1].Cells[get<int>(screen, "it")].Value);
                 Assert.Equal("54.00", get<Label>(screen, "lblGrandTotal").Text);
@@ -284,6 +340,60 @@ namespace Welsaren.Tests
             string srcId = scalar("select srcId from salesReturnMaster where entryNo=@p0", returnNo);
             Assert.Equal("12", stockOf(code));
             Assert.Equal("20", scalar("select sum(amount) from journal where srcId=@p0 and debitAccId=2 and creditAccId=1", srcId));
+        }
+
+        /// <summary>A return saved once empties its page for the next under the next credit-note number, so a
+        /// second click on its save saves no second credit note and puts no stock back again.</summary>
+        [Fact]
+        public void AReturnSavedOnceIsNotSavedAgain()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string code = product('L', 10, 0), returnNo = "";
+            withScreen("Sales Returns;RetailSales;3;normalReturnsSales", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
+                enter(screen, code, "2");
+                returnNo = get<TextBox>(screen, "txtRetEntryNo").Text;
+                call(screen, "btnReturnAdd_Click", get<Button>(screen, "btnReturnAdd"));
+                Assert.NotEqual(returnNo, get<TextBox>(screen, "txtRetEntryNo").Text);
+                call(screen, "btnReturnAdd_Click", get<Button>(screen, "btnReturnAdd"));
+            });
+            Assert.Contains("Items should be Listed serially [1,2,3..], No Blank Rows allowed/Items Discarded after Blank Rows", boxes);
+            Assert.Equal("1", scalar("select count(*) from salesReturnMaster where entryNo=@p0", returnNo));
+            Assert.Equal("12", stockOf(code));
+        }
+
+        /// <summary>A delivery note and a quotation, each to a named customer, are saved under their own series
+        /// (D.., Q..) and open again by their numbers on their pages.</summary>
+        [Fact]
+        public void ADeliveryNoteAndAQuotationAreSavedAndReopened()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string customer = "DN CUSTOMER " + letters;
+            int accId = int.Parse(scalar("insert into accounts(account,formalName,akount,closingBalance,parentAccId) values(@p0,@p0,1,0,0); select max(accId) from accounts", customer));
+            scalar("insert into customers(customer,accId,custNo,adress,mobile) values(@p0,@p1,@p2,'Main Road','9000000000')", customer, accId, "D" + run);
+            string code = product('M', 10, 0);
+            foreach (string row in new[] { "Delivery Notes;RetailSales;3;normalSalesdelivery", "Issue Quotations before Sales;RetailSales;3;normalSalesRqtn" })
+            {
+                List<string> boxes = new List<string>();
+                string no = "";
+                withScreen(row, boxes, screen =>
+                {
+                    get<ComboBox>(screen, "cmbSaleTo").Text = customer;
+                    enter(screen, code, "3");
+                    no = get<TextBox>(screen, "txtEntryNo").Text;
+                    call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+                });
+                Assert.True(boxes.Any(b => b.Contains("Saved")), row + ": " + string.Join(" | ", boxes));
+                Assert.Equal(row.Contains("delivery") ? "3" : "4", no.Substring(0, 1));
+                Assert.Equal("30", scalar("select convert(varchar,amount) from salesMaster where entryNo=@p0", no));
+                reopenAndPrint(row, no, boxes, screen =>
+                {
+                    Assert.Equal("ITEM " + code.TrimEnd('1'), get<DataGridView>(screen, "g1").Rows[0].Cells[get<int>(screen, "it")].Value);
+                    Assert.Equal("30.00", get<Label>(screen, "lblGrandTotal").Text);
+                });
+            }
         }
 
         /// <summary>F5 on a returns page, whose Save is hidden, saves no bill from its lines.</summary>
