@@ -543,6 +543,8 @@ namespace Welsaren
                 MessageBox.Show("No Patient of this Number..", "[Patient No]", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             res.Close();
+            // A hotel bill's save reads its guest from cmbSaleTo.Tag.
+            if (Tag.ToString().Contains("hotelSales")) cmbSaleTo.Tag = txtMrNo.Tag;
         }
 
         /// <summary>
@@ -714,12 +716,14 @@ namespace Welsaren
         }
 
         /// <summary>
-        /// The patient picked from the side list becomes this bill's patient.
+        /// The patient picked from the side list becomes this bill's patient: the number is column
+        /// 3 of the lists that Load fills (prescriptions, guests), column 1 of timer1_Tick's.
         /// </summary>
         private void g3_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0 || e.RowIndex >= g3.RowCount || g3.ColumnCount < 2) return;
-            txtMrNo.Text = g3.Rows[e.RowIndex].Cells[1].Value == null ? "" : g3.Rows[e.RowIndex].Cells[1].Value.ToString();
+            int no = g3.ColumnCount > 3 ? 3 : 1;
+            txtMrNo.Text = g3.Rows[e.RowIndex].Cells[no].Value == null ? "" : g3.Rows[e.RowIndex].Cells[no].Value.ToString();
             btnPatientSearch_Click(btnPatientSearch, e);
         }
 

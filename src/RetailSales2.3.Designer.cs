@@ -700,6 +700,13 @@ namespace Welsaren
             this.tabTop.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 5.14983F));
             this.tabTop.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 13.51619F));
             this.tabTop.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 4.004797F));
+            // the top panel fills its cell of tabMain, its five rows (captions, order and customer,
+            // address, captions, phone and invoice) sharing the height
+            this.tabTop.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabTop.Margin = new System.Windows.Forms.Padding(0);
+            this.tabTop.RowCount = 5;
+            for (int row = 0; row < 5; row++)
+                this.tabTop.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 20F));
             this.tabTop.Controls.Add(this.txtOrderNo, 0, 1);
             this.tabTop.Controls.Add(this.lblStamped, 7, 2);
             this.tabTop.Controls.Add(this.cmbUnit, 7, 1);
@@ -747,6 +754,25 @@ namespace Welsaren
             this.btnInvoice.Name = "btnInvoice";
             this.tabTop.Controls.Add(this.btnInvoice, 2, 4);
             this.btnInvoice.Text = "Old Gold Inv";
+            // the top panel's boxes fill their cells (they had the few pixels of no size at all);
+            // the captions that Load leaves as they are
+            foreach (System.Windows.Forms.Control c in this.tabTop.Controls)
+            {
+                c.Dock = System.Windows.Forms.DockStyle.Fill;
+                c.Margin = new System.Windows.Forms.Padding(1);
+            }
+            this.lblOrderNo.Text = "Order No";
+            this.lblCustNo.Text = "Cust No";
+            this.lblSaleTo.Text = "Sale To";
+            this.lblDate.Text = "Date";
+            this.lblDoctor.Text = "Care Of";
+            this.lblUnitType.Text = "Unit";
+            this.lblRateType.Text = "Rate";
+            this.lblLetter.Text = "Letter";
+            this.lblMobile.Text = "Mobile";
+            this.lblAdress.Text = "Address";
+            this.btnOrderNo.Text = "...";
+            this.button11.Text = "?";
             // tabBottom: the bill number and date, payment, totals and the bill buttons, a cell each
             this.tabBottom.ColumnCount = 12;
             this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 8.33F));

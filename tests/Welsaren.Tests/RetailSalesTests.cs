@@ -88,7 +88,8 @@ namespace Welsaren.Tests
                         {
                             byte[] file = File.ReadAllBytes("/tmp/RetailBill.pdf");
                             pdf = file.Length;
-                            pdfText = System.Text.Encoding.ASCII.GetString(new iTextSharp.text.pdf.PdfReader(file).GetPageContent(1));
+                            try { pdfText = System.Text.Encoding.ASCII.GetString(new iTextSharp.text.pdf.PdfReader(file).GetPageContent(1)); }
+                            catch (IOException) { }
                         }
                     };
                     reader.Start();
@@ -393,6 +394,51 @@ namespace Welsaren.Tests
                     Assert.Equal("ITEM " + code.TrimEnd('1'), get<DataGridView>(screen, "g1").Rows[0].Cells[get<int>(screen, "it")].Value);
                     Assert.Equal("30.00", get<Label>(screen, "lblGrandTotal").Text);
                 });
+            }
+        }
+
+        /// <summary>
+        /// A patient admitted through Room Allotment is billed on the pharmacy's in-patient page (his
+        /// number typed, Search) and on the hotel page (his stay picked from the guest list): each bill
+        /// carries his id and charges him a demand row of its amount.
+        /// </summary>
+        [Fact]
+        public void AnAdmittedPatientIsBilledOnThePharmacyAndHotelPages()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string t = RoomAllotmentTests.seed(), patientNo = "PA" + t, code = product('N', 10, 0);
+            withScreen(RoomAllotmentTests.row(), boxes, f =>
+            {
+                RoomAllotmentTests.choose(f, t, patientNo, "1", "1");
+                call(f, "btAdd_Click", get<Button>(f, "btnAdd"));
+            });
+            string patientId = scalar("select patientId from patients where patientNo=@p0", patientNo);
+            value("exec add_edit_roomStayMaster 0,@p0,@p1,10,'NA',1,0", int.Parse(patientId), CModule.systemDate.Date);
+            foreach (string row in new[] { "Pharmacy - Sales [I];RetailSales;3;hosIntSales", "Hotel Billing;RetailSales;3;hotelSales" })
+            {
+                string no = "";
+                withScreen(row, boxes, screen =>
+                {
+                    if (row.Contains("hotel"))
+                    {
+                        DataGridView g3 = get<DataGridView>(screen, "g3");
+                        int guest = g3.Rows.Cast<DataGridViewRow>().Single(r => patientNo.Equals(r.Cells[3].Value)).Index;
+                        call(screen, "g3_CellClick", g3, new DataGridViewCellEventArgs(4, guest));
+                    }
+                    else
+                    {
+                        get<TextBox>(screen, "txtMrNo").Text = patientNo;
+                        call(screen, "btnPatientSearch_Click", get<Button>(screen, "btnPatientSearch"));
+                        ComboBox doctor = get<ComboBox>(screen, "cmbEmployee");
+                        doctor.SelectedItem = doctor.Items.Cast<object>().First(i => i.ToString() == "DR " + t);
+                    }
+                    enter(screen, code, "1");
+                    no = get<TextBox>(screen, "txtEntryNo").Text;
+                    call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+                });
+                Assert.True(patientId == scalar("select patientId from salesMaster where entryNo=@p0", no), row + ": " + string.Join(" | ", boxes));
+                Assert.Equal("10", scalar("select amount from demandRegister where patientId=@p0 and particulars like @p1", int.Parse(patientId), "%#:" + no));
             }
         }
 

@@ -28,7 +28,7 @@ namespace Welsaren.Tests
         /// doctor, a ward of rent 500 with treatment in a new block: room 1 with beds 1 and 2, room 2
         /// with one bed, each used by a former patient till five days ago; patients PA and PB.
         /// </summary>
-        static string seed()
+        internal static string seed()
         {
             string t = (DateTime.Now.Ticks / 10000 % 10000000).ToString();
             DateTime today = CModule.systemDate.Date;
@@ -51,7 +51,7 @@ namespace Welsaren.Tests
             return t;
         }
 
-        static string row()
+        internal static string row()
         {
             return scalar("select formName from menubar where formName like '%;RoomAllotment;%;allotment'");
         }
@@ -63,7 +63,7 @@ namespace Welsaren.Tests
         }
 
         /// <summary>The patient searched, then ward room and bed chosen from yesterday 10 to today 0 hours.</summary>
-        static void choose(Form f, string t, string patientNo, string room, string bed)
+        internal static void choose(Form f, string t, string patientNo, string room, string bed)
         {
             DateTime today = CModule.systemDate.Date;
             search(f, patientNo);
