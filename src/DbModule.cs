@@ -537,6 +537,9 @@ namespace Welsaren
                 drModule.Close();
 
                 mainCaption = companyName +" ["+ finYear +"]";
+                // Set before the upgrade steps: step roomstay2OK keeps a hospital's patient
+                // statuses only when medimate is set.
+                medimate = (medicalStore.Contains("1") ? true : false);
 
                 // Only the first six characters of finYearBeginDay and the first four of finYear
                 // are used. "01-04-2005" with a finYear starting "2024" gives "01-04-2024". An
@@ -661,7 +664,6 @@ namespace Welsaren
                 {
                     MessageBox.Show("Cut-off-Date Error..[see Voucher Entries->A/c Settings]", "[Contact Admin]", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 }
-                medimate = (medicalStore.Contains("1") ? true : false);
                 if (duplicateAccNames.Equals("Y"))
                 {
                     MessageBox.Show("Duplicate A/c Name Found..", "[Contact Admin]", MessageBoxButtons.OK, MessageBoxIcon.Stop);

@@ -603,7 +603,8 @@ namespace Welsaren
                 num3 = 1;
                 // Repeats the grey heading row at the top of every page.
                 table2.HeaderRows = 1;
-                // Uses fixed grid positions 1, 2, 3, 5, 12, 13 and 14, so the column order
+                // Uses fixed grid positions of get_doctors' columns: 1, 2 (Emp#), 3 (name), 5
+                // (W.e.f), 14 (mobile), 15 (department) and 16 (OP days), so the column order
                 // produced by showItems must stay in step. Printing stops at the first row with an
                 // empty cell 1 or before the last grid row, whichever comes first.
                 for (num = 0; num < this.g1.RowCount - 1; num++)
@@ -623,10 +624,10 @@ namespace Welsaren
                     cell = new PdfPCell(new Phrase(row.Cells[5].Value.ToString(), font9));
                     cell.HorizontalAlignment = 1;
                     table2.AddCell(cell);
-                    phrase = str5.Equals("Department") ? row.Cells[13].Value.ToString() : row.Cells[14].Value.ToString();
+                    phrase = str5.Equals("Department") ? row.Cells[15].Value.ToString() : row.Cells[16].Value.ToString();
                     cell = new PdfPCell(new Phrase(phrase, font9));
                     table2.AddCell(cell);
-                    cell = new PdfPCell(new Phrase(row.Cells[12].Value.ToString(), font9));
+                    cell = new PdfPCell(new Phrase(row.Cells[mb].Value.ToString(), font9));
                     table2.AddCell(cell);
                     num3++;
                 }

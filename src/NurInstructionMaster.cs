@@ -228,7 +228,9 @@ namespace Welsaren
                     this.Height = 400;
                     tabControl1.TabPages.Remove(tabPage3);
                     tabControl1.TabPages.Remove(tabPage4);
-                    tabControl1.SelectedIndex = 4;
+                    // The settings page, the one left: index 4 is gone once four pages are removed,
+                    // and Mono then shows no page.
+                    tabControl1.SelectedTab = tabPage5;
                 }
             }
             catch (Exception ) { }

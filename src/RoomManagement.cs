@@ -9,8 +9,10 @@ namespace Welsaren
 
     /// <summary>
     /// New rooms (the help centre's "New Room" link): a room number in a block (picked, or typed
-    /// new) and a room category, with its beds, all vacant; the rooms listed with their beds. A
-    /// room number already in the block is refused.
+    /// new) and a room category (picked, or typed new with its rent and treatment: it is made an
+    /// item group of its name, as Room Allotment lists the categories joined to their item
+    /// groups), with its beds, all vacant; the rooms listed with their beds. A room number
+    /// already in the block is refused.
     /// </summary>
     public class RoomManagement : Form
     {
@@ -23,6 +25,9 @@ namespace Welsaren
         private TextBox txtRoomNo;
         private Label label4;
         private NumericUpDown nudBeds;
+        private Label label5;
+        private NumericUpDown nudRent;
+        private CheckBox chkTreatment;
         private DataGridView g1;
         private Button btnAdd;
         private Button btnExit;
@@ -84,7 +89,7 @@ namespace Welsaren
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            if (this.cmbBlock.Text.Trim().Equals("") || (this.cmbCategory.SelectedIndex < 0) || this.txtRoomNo.Text.Trim().Equals(""))
+            if (this.cmbBlock.Text.Trim().Equals("") || this.cmbCategory.Text.Trim().Equals("") || this.txtRoomNo.Text.Trim().Equals(""))
             {
                 MessageBox.Show("Check Compulsory Entries", "*Compulsory Entries", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
@@ -96,7 +101,9 @@ namespace Welsaren
                 this.cmdW.Parameters.Clear();
                 this.cmdW.Parameters.Add("@pBlock", SqlDbType.VarChar, 100).Value = this.cmbBlock.Text.Trim();
                 this.cmdW.Parameters.Add("@pRoomNo", SqlDbType.VarChar, 100).Value = this.txtRoomNo.Text.Trim();
-                this.cmdW.Parameters.Add("@pCategory", SqlDbType.VarChar, 50).Value = this.cmbCategory.Text;
+                this.cmdW.Parameters.Add("@pCategory", SqlDbType.VarChar, 50).Value = this.cmbCategory.Text.Trim();
+                this.cmdW.Parameters.Add("@pRent", SqlDbType.Float).Value = (double)this.nudRent.Value;
+                this.cmdW.Parameters.Add("@pTreatment", SqlDbType.Char, 1).Value = this.chkTreatment.Checked ? "Y" : "N";
                 this.cmdW.CommandText = "select count(*) from rooms r join blocks b on r.blockId=b.blockId where b.block=@pBlock and r.roomNo=@pRoomNo";
                 if (Convert.ToInt32(this.cmdW.ExecuteScalar()) > 0)
                 {
@@ -106,6 +113,10 @@ namespace Welsaren
                     return;
                 }
                 this.cmdW.CommandText = "if not exists(select * from blocks where block=@pBlock) insert into blocks(block) values(@pBlock)";
+                this.cmdW.ExecuteNonQuery();
+                this.cmdW.CommandText = "if not exists(select * from roomCategories where category=@pCategory) begin " +
+                    "if not exists(select * from itemsGroup where itemGroup=@pCategory) insert into itemsGroup(itemGroup,igCode) values(@pCategory,@pCategory) " +
+                    "insert into roomCategories(categoryId,category,rent,treatment) select min(igId),@pCategory,@pRent,@pTreatment from itemsGroup where itemGroup=@pCategory end";
                 this.cmdW.ExecuteNonQuery();
                 this.cmdW.CommandText = "insert into rooms(roomNo,blockId,categoryId) select @pRoomNo,(select min(blockId) from blocks where block=@pBlock)," +
                     "(select min(categoryId) from roomCategories where category=@pCategory)";
@@ -121,6 +132,7 @@ namespace Welsaren
                 this.cmdW.Transaction = null;
                 MessageBox.Show("OK..");
                 if (!this.cmbBlock.Items.Contains(this.cmbBlock.Text.Trim())) this.cmbBlock.Items.Add(this.cmbBlock.Text.Trim());
+                if (!this.cmbCategory.Items.Contains(this.cmbCategory.Text.Trim())) this.cmbCategory.Items.Add(this.cmbCategory.Text.Trim());
                 this.txtRoomNo.Text = "";
                 this.showItems();
             }
@@ -156,10 +168,14 @@ namespace Welsaren
             this.txtRoomNo = new TextBox();
             this.label4 = new Label();
             this.nudBeds = new NumericUpDown();
+            this.label5 = new Label();
+            this.nudRent = new NumericUpDown();
+            this.chkTreatment = new CheckBox();
             this.g1 = new DataGridView();
             this.btnAdd = new Button();
             this.btnExit = new Button();
             ((ISupportInitialize)this.nudBeds).BeginInit();
+            ((ISupportInitialize)this.nudRent).BeginInit();
             ((ISupportInitialize)this.g1).BeginInit();
             this.SuspendLayout();
             this.label1.Location = new Point(12, 15);
@@ -171,7 +187,6 @@ namespace Welsaren
             this.label2.Location = new Point(12, 42);
             this.label2.Size = new Size(90, 20);
             this.label2.Text = "Category";
-            this.cmbCategory.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cmbCategory.Location = new Point(105, 39);
             this.cmbCategory.Name = "cmbCategory";
             this.cmbCategory.Size = new Size(200, 21);
@@ -191,6 +206,18 @@ namespace Welsaren
             this.nudBeds.Name = "nudBeds";
             this.nudBeds.Size = new Size(60, 20);
             this.nudBeds.Value = 1;
+            this.label5.Location = new Point(315, 42);
+            this.label5.Size = new Size(40, 20);
+            this.label5.Text = "Rent";
+            this.nudRent.DecimalPlaces = 2;
+            this.nudRent.Location = new Point(355, 39);
+            this.nudRent.Maximum = 9999999;
+            this.nudRent.Name = "nudRent";
+            this.nudRent.Size = new Size(80, 20);
+            this.chkTreatment.Location = new Point(315, 64);
+            this.chkTreatment.Name = "chkTreatment";
+            this.chkTreatment.Size = new Size(180, 20);
+            this.chkTreatment.Text = "Treatment (new category)";
             this.btnAdd.Location = new Point(230, 91);
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.Size = new Size(75, 25);
@@ -224,6 +251,9 @@ namespace Welsaren
             this.Controls.Add(this.txtRoomNo);
             this.Controls.Add(this.label4);
             this.Controls.Add(this.nudBeds);
+            this.Controls.Add(this.label5);
+            this.Controls.Add(this.nudRent);
+            this.Controls.Add(this.chkTreatment);
             this.Controls.Add(this.btnAdd);
             this.Controls.Add(this.g1);
             this.Controls.Add(this.btnExit);
@@ -231,6 +261,7 @@ namespace Welsaren
             this.Text = "Room Management";
             this.Load += new EventHandler(this.RoomManagement_Load);
             ((ISupportInitialize)this.nudBeds).EndInit();
+            ((ISupportInitialize)this.nudRent).EndInit();
             ((ISupportInitialize)this.g1).EndInit();
             this.ResumeLayout(false);
         }

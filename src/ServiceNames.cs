@@ -110,6 +110,13 @@ namespace Welsaren
                     this.cmdW.Parameters.Add("@pServiceId", SqlDbType.Int).Value = serviceId;
                     this.cmdW.ExecuteNonQuery();
                 }
+                // Open to insurance (type 1, as the clean-up wizard lists the services), so that
+                // Policy Rates can rate it; deleting the service removes that row.
+                this.cmdW.CommandType = CommandType.Text;
+                this.cmdW.CommandText = "insert into insuranceServices(serviceId,typeId) values(@pServiceId,1)";
+                this.cmdW.Parameters.Clear();
+                this.cmdW.Parameters.Add("@pServiceId", SqlDbType.Int).Value = serviceId;
+                this.cmdW.ExecuteNonQuery();
                 MessageBox.Show("OK..");
                 this.txtServiceName.Text = "";
                 this.txtEntryValue.Text = "";

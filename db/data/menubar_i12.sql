@@ -37,7 +37,9 @@ INSERT INTO registryTable(fentry,entryValue) VALUES('ShowPinOrPbNo','0')
 INSERT INTO registryTable(fentry,entryValue) VALUES('showDiscountInCash','1')
 INSERT INTO registryTable(fentry,entryValue) VALUES('showInsuranceInCash','1')
 INSERT INTO registryTable(fentry,entryValue) VALUES('showSexAgeInCash','1')
-INSERT INTO registryTable(fentry,entryValue) VALUES('billingPrinter','-Select One-')
+-- The billing printer, which the bills, token slips and receipts print to only when it is set
+-- (no screen sets it): the machine's default printer, PDF.
+INSERT INTO registryTable(fentry,entryValue) VALUES('billingPrinter','PDF')
 INSERT INTO registryTable(fentry,entryValue) VALUES('askB4SavingHr','0')
 GO
 -- The About box (AboutBox1, permission 1 as the step's About row names it) and the employee duty

@@ -17,8 +17,7 @@ INSERT INTO registryTable VALUES('refreshPatientListLabMints','0')
 INSERT INTO departments(deptId,department,divisionId,slNo) VALUES(91,'YOGA',0,91)
 GO
 -- Room allotment: the Tag "allotment" admits and allots, any other Tag opens it to vacate. Its
--- print settings and the IP number counter of the office. (The patient statuses are no rows of
--- db/: step roomstay2OK deletes those above 3 at the first start.)
+-- print settings and the IP number counter of the office (the patient statuses: menubar_i28.sql).
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','Room Allotment',11747,'Room Allotment;RoomAllotment;47;allotment',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','Room Vacating',11748,'Room Vacating;RoomAllotment;47;vacate',0,0)
 INSERT INTO registryTable VALUES('roomDeptPrintContinously','0')

@@ -81,13 +81,8 @@ namespace Welsaren.Tests
                 string printed = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) + "/PDF";
                 DateTime before = DateTime.Now.AddSeconds(-1);
                 Func<bool> slipPrinted = () => System.IO.Directory.Exists(printed) && System.IO.Directory.GetFiles(printed).Any(p => System.IO.File.GetLastWriteTime(p) >= before);
-                value("update registryTable set entryValue='PDF' where fentry='billingPrinter'");
-                try
-                {
-                    get<CheckBox>(f, "chkPrintPreview").Checked = true;
-                    call(f, "btnWinPrintBill2_Click", get<Button>(f, "btnWinPrintBill2"));
-                }
-                finally { value("update registryTable set entryValue='-Select One-' where fentry='billingPrinter'"); }
+                get<CheckBox>(f, "chkPrintPreview").Checked = true;
+                call(f, "btnWinPrintBill2_Click", get<Button>(f, "btnWinPrintBill2"));
                 DateTime until = DateTime.Now.AddSeconds(20);
                 while (!slipPrinted() && DateTime.Now < until) System.Threading.Thread.Sleep(200);
                 Assert.True(slipPrinted());

@@ -23,7 +23,7 @@ namespace Welsaren.Tests
         }
 
         /// <summary>
-        /// The statuses Admitted (15) and Discharged (49), a doctor, and patient PD admitted four
+        /// A doctor, and patient PD (status 14, Admitted) admitted four
         /// days ago under IP# ID (patients.ipId his stay).
         /// </summary>
         static string seed()
@@ -31,14 +31,11 @@ namespace Welsaren.Tests
             string t = (DateTime.Now.Ticks / 10000 % 10000000).ToString();
             int ipId = (int)(DateTime.Now.Ticks / 10000 % 1000000) * 2 + 300000000;
             DateTime today = CModule.systemDate.Date;
-            foreach (string s in new[] { "15;Admitted", "49;Discharged" })
-                if (scalar("select count(*) from patientStatus where statusId=@p0", s.Split(';')[0]) == "0")
-                    value("insert into patientStatus(statusId,fstatus) values(@p0,@p1)", s.Split(';')[0], s.Split(';')[1]);
             if (scalar("select count(*) from designations where designation='DOCTOR'") == "0")
                 value("insert into designations(designation,acronym) values('DOCTOR','DR')");
             value("insert into employees(employee,employeeNo,deptId,firmId,designationId) select @p0,@p1,0,1,designationId from designations where designation='DOCTOR'", "DR " + t, "D" + t);
-            value("insert into patients(patientNo,patient,sex,dob,statusId,regDate,ipId,patientType) values(@p0,@p1,'M',@p2,15,@p3,@p4,'I')", "PD" + t, "DEV " + t, today.AddYears(-50), today.AddDays(-4), ipId);
-            value("insert into ipRegister(ipId,patientId,ipNo,admittedDate,admittedTime,Remarks,balance,statusId) select @p0,patientId,@p1,@p2,'10','NA',0,15 from patients where patientNo=@p3",
+            value("insert into patients(patientNo,patient,sex,dob,statusId,regDate,ipId,patientType) values(@p0,@p1,'M',@p2,14,@p3,@p4,'I')", "PD" + t, "DEV " + t, today.AddYears(-50), today.AddDays(-4), ipId);
+            value("insert into ipRegister(ipId,patientId,ipNo,admittedDate,admittedTime,Remarks,balance,statusId) select @p0,patientId,@p1,@p2,'10','NA',0,14 from patients where patientNo=@p3",
                 ipId, "ID" + t, today.AddDays(-4), "PD" + t);
             return t;
         }

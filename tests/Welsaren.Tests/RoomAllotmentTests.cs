@@ -24,17 +24,13 @@ namespace Welsaren.Tests
         }
 
         /// <summary>
-        /// The admitted statuses (step roomstay2OK deletes those above 3 at the first start), a
-        /// doctor, a ward of rent 500 with treatment in a new block: room 1 with beds 1 and 2, room 2
+        /// A doctor, a ward of rent 500 with treatment in a new block: room 1 with beds 1 and 2, room 2
         /// with one bed, each used by a former patient till five days ago; patients PA and PB.
         /// </summary>
         internal static string seed()
         {
             string t = (DateTime.Now.Ticks / 10000 % 10000000).ToString();
             DateTime today = CModule.systemDate.Date;
-            foreach (string s in new[] { "14;Admitted-RNA", "15;Admitted", "22;Admitted-ICU" })
-                if (scalar("select count(*) from patientStatus where statusId=@p0", s.Split(';')[0]) == "0")
-                    value("insert into patientStatus(statusId,fstatus) values(@p0,@p1)", s.Split(';')[0], s.Split(';')[1]);
             if (scalar("select count(*) from designations where designation='DOCTOR'") == "0")
                 value("insert into designations(designation,acronym) values('DOCTOR','DR')");
             value("insert into employees(employee,employeeNo,deptId,firmId,designationId) select @p0,@p1,0,1,designationId from designations where designation='DOCTOR'", "DR " + t, "D" + t);
