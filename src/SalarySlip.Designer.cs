@@ -790,8 +790,8 @@ namespace Welsaren
             this.dtpDate5.Size = new System.Drawing.Size(130, 22);
             this.lblEmployee5.Location = new System.Drawing.Point(692, 6);
             this.lblHelp5.Location = new System.Drawing.Point(808, 6);
-            this.optApproved5.Location = new System.Drawing.Point(924, 6);
-            this.optRejected5.Location = new System.Drawing.Point(1030, 6);
+            this.optApproved5.Location = new System.Drawing.Point(580, 40);
+            this.optRejected5.Location = new System.Drawing.Point(686, 40);
             this.txtEntryNo5.Location = new System.Drawing.Point(6, 37);
             this.txtEntryNo5.Size = new System.Drawing.Size(120, 22);
             this.txtRemarks5.Location = new System.Drawing.Point(132, 37);
@@ -835,7 +835,7 @@ namespace Welsaren
             this.tab.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Controls.Add(this.tab);
             // The controls whose handlers the screen holds: Add Passed on the final approval page and
-            // the Employee List tick on the bill page.
+            // the employee List tick beside Auto on the bill page.
             this.btnAddPassed = new System.Windows.Forms.Button();
             this.btnAddPassed.Name = "btnAddPassed";
             this.btnAddPassed.Text = "Add Passed";
@@ -845,9 +845,9 @@ namespace Welsaren
             this.tabPage5.Controls.Add(this.btnAddPassed);
             this.chkEmployeeList = new System.Windows.Forms.CheckBox();
             this.chkEmployeeList.Name = "chkEmployeeList";
-            this.chkEmployeeList.Text = "Employee List";
+            this.chkEmployeeList.Text = "List";
             this.chkEmployeeList.AutoSize = true;
-            this.chkEmployeeList.Location = new System.Drawing.Point(636, 80);
+            this.chkEmployeeList.Location = new System.Drawing.Point(834, 8);
             this.chkEmployeeList.Click += new System.EventHandler(this.chkEmployeeList_Click);
             this.tabPage1.Controls.Add(this.chkEmployeeList);
             this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);

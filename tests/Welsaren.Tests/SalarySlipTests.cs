@@ -231,7 +231,8 @@ namespace Welsaren.Tests
 
         /// <summary>
         /// A labourers' bill prepared by a user whose employee holds PAYROLL FINAL APPROVAL: the
-        /// screen keeps its Final Approval page and names him there, and the bill goes through
+        /// screen keeps its Final Approval page and names him there, its Approved and Rejected in
+        /// sight, and the bill goes through
         /// checking, over-checking, approval and final approval to payment, which posts its line.
         /// </summary>
         [Fact]
@@ -252,6 +253,9 @@ namespace Welsaren.Tests
                 {
                     Assert.Contains(get<TabPage>(bill, "tabPage5"), get<TabControl>(bill, "tab").TabPages.Cast<TabPage>());
                     Assert.Equal(payer, get<ComboBox>(bill, "cmbEmpNo5").Text);
+                    // Its Approved and Rejected lie within the window, clear of its help line.
+                    foreach (string opt in new[] { "optApproved5", "optRejected5" })
+                        Assert.True(get<RadioButton>(bill, opt).Right < 1000 && !get<RadioButton>(bill, opt).Bounds.IntersectsWith(get<Label>(bill, "lblHelp5").Bounds), opt);
                     Assert.Equal(4, get<DataGridView>(bill, "g1").RowCount);
                     get<CheckBox>(bill, "chkAuto").Checked = false;
                     get<TextBox>(bill, "txtEntryNo").Text = entryNo;
