@@ -71,6 +71,74 @@ namespace Welsaren
             catch (Exception) { }
         }
 
+        /// <summary>
+        /// Fills the lists that the tabs' buttons read, in the columns their handlers read: g2 the
+        /// menu rows (ynh keeps whether menubar has the row, as yn starts), g3 the reference
+        /// numbers (3 the choice and 5 whether location 1 has it, both as it stands), g4 the
+        /// permissions, g6 the sub-menus, g7 to g10 the master lists and g11 the transaction
+        /// summary's entries, each ticked Y where it is in use now.
+        /// </summary>
+        private void CleanUpData_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                fillList(g2, cmdR, "select_menuBarParent_for_cleanUp", 1);
+                for (int i = 0; i < g2.RowCount - 1; i++)
+                {
+                    g2.Rows[i].Cells[ynh].Value = g2.Rows[i].Cells[yn].Value;
+                }
+
+                g3.RowCount = 300; g3.ColumnCount = 7;
+                cmdR.CommandText = "select_masterEntries_for_cleanup";
+                cmdR.Parameters.Clear();
+                SqlDataReader rd3 = cmdR.ExecuteReader();
+                int k = -1;
+                while (rd3.Read())
+                {
+                    k = k + 1;
+                    DataGridViewRow r = g3.Rows[k]; r.Cells[0].Value = (k + 1).ToString(); r.Cells[1].Value = rd3["fentry"].ToString();
+                    r.Cells[2].Value = rd3["particulars"].ToString(); r.Cells[3].Value = rd3["yn"].ToString(); r.Cells[4].Value = rd3["entryValue"].ToString();
+                    r.Cells[5].Value = rd3["yn"].ToString(); r.Cells[6].Value = rd3["typeId"].ToString();
+                }
+                rd3.Close(); g3.RowCount = k + 2;
+
+                fillList(g4, cmdT, "select 0 'S#',p.permissionId,p.permission,case when s.permissionId is null then '' else 'Y' end '[Y/N]',p.remarks from permissionssParent p left join permissionss s on p.permissionId=s.permissionId order by p.permissionId", 0);
+                fillList(g6, cmdT, "select 0 'S#',mainMenu,subMenuA,displayOrder from menubar where subMenuA<>'' order by displayOrder", 0);
+                fillList(g7, cmdR, "get_mastersParent_vs_masters", 0);
+                fillList(g8, cmdR, "get_masters2FrnParent_vs_masters", 0);
+                fillList(g9, cmdR, "get_masters2LocalParent_vs_masters", 0);
+                fillList(g10, cmdR, "get_masters3LocalParent_vs_masters", 0);
+                fillList(g11, cmdR, "get_tranSummaryEntry_all", 0);
+            }
+            catch (Exception ex) { MessageBox.Show(ex.Message.ToString()); }
+            // Mono builds a bound grid's columns again when its handle is made (as tab 5 is first
+            // shown), losing the captions and the hidden id that showItems gives them.
+            IntPtr h = g5.Handle;
+            showItems();
+        }
+
+        /// <summary>
+        /// Fills g with the rows of qry, a column for each field (headed by its name) and extra
+        /// more, one spare row after the data as the handlers' loops expect; an S# column is
+        /// numbered from 1.
+        /// </summary>
+        private void fillList(DataGridView g, SqlCommand cmd, string qry, int extra)
+        {
+            cmd.CommandText = qry;
+            cmd.Parameters.Clear();
+            SqlDataReader rd = cmd.ExecuteReader();
+            g.ColumnCount = rd.FieldCount + extra;
+            for (int c = 0; c < rd.FieldCount; c++) g.Columns[c].HeaderText = rd.GetName(c);
+            int i = -1;
+            while (rd.Read())
+            {
+                i = i + 1; g.RowCount = i + 2;
+                for (int c = 0; c < rd.FieldCount; c++) g.Rows[i].Cells[c].Value = rd[c].ToString();
+                if (rd.GetName(0).Equals("S#")) g.Rows[i].Cells[0].Value = (i + 1).ToString();
+            }
+            rd.Close();
+        }
+
         private void btnAdd_Click(object sender, EventArgs e)
         {
             int currId = 0;
@@ -125,7 +193,7 @@ namespace Welsaren
 
                     tran.Commit();
                     MessageBox.Show("OK..");
-
+                    showItems();
                 }
                 catch (Exception ee) { tran.Rollback(); MessageBox.Show(ee.Message.ToString()); }
             }
@@ -148,6 +216,8 @@ namespace Welsaren
                         cmdW.ExecuteNonQuery();
 
                         tran.Commit();
+                        showItems(); this.clickedId = 0;
+                        btnAdd.Enabled = true; btnEdit.Enabled = false; btnDelete.Enabled = false;
                         String addon = txtLocation.Text + " Removed Successfuly [Tables affcted: itemsStock itemsBatchStock locations locationMaster itemsShelfLocations]";
                         MessageBox.Show(addon, "Stock Location Removal!", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }

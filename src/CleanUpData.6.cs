@@ -330,7 +330,8 @@ namespace Welsaren
                     g3.RowCount = 300; g3.ColumnCount = 7;
 
                     // Column 0 holds a 1-based serial and column 3 is left empty for the Y/N
-                    // choice; column 5 is not filled here.
+                    // choice; column 5 marks the numbers location 1 has (Y), which the list
+                    // button removes unless they are chosen again.
                     cmdR.CommandText = "select_masterEntries_for_cleanup";
                     cmdR.Parameters.Clear();
                     SqlDataReader rd3 = cmdR.ExecuteReader();
@@ -341,7 +342,7 @@ namespace Welsaren
                         i = i + 1;
                         r = g3.Rows[i]; r.Cells[0].Value = (i + 1).ToString(); r.Cells[1].Value = rd3["fentry"].ToString();
                         r.Cells[2].Value = rd3["particulars"].ToString(); r.Cells[3].Value = ""; r.Cells[4].Value = rd3["entryValue"].ToString();
-                        r.Cells[6].Value = rd3["typeId"].ToString();
+                        r.Cells[5].Value = rd3["yn"].ToString(); r.Cells[6].Value = rd3["typeId"].ToString();
 
                     }
                     // i is the last filled index, so i + 2 leaves one spare row after the data.

@@ -20,7 +20,6 @@ namespace Welsaren
             cmdW = new SqlCommand();
             cmdW.Connection = DbModule.con;
             cmdW.CommandType = CommandType.StoredProcedure;
-            showItems();
         }
 
         /// <summary>
@@ -95,7 +94,7 @@ namespace Welsaren
             this.txtAddress = new System.Windows.Forms.TextBox();
             this.lblFaddress = new System.Windows.Forms.Label();
             this.lblLocation = new System.Windows.Forms.Label();
-            this.g5 = new System.Windows.Forms.DataGridView();
+            this.g5 = new WidthGridView();
             this.label1 = new System.Windows.Forms.Label();
             this.chkCylinderMaster = new System.Windows.Forms.CheckBox();
             this.chkCylinderData = new System.Windows.Forms.CheckBox();
@@ -499,6 +498,7 @@ namespace Welsaren
             this.btnDelete.Location = new System.Drawing.Point(8, 86);
             this.btnDelete.Size = new System.Drawing.Size(290, 24);
             this.btnDelete.Text = "Delete";
+            this.btnDelete.Enabled = false;
             this.tabPage5.Controls.Add(this.btnDelete);
             this.button1.Location = new System.Drawing.Point(8, 112);
             this.button1.Size = new System.Drawing.Size(290, 24);
@@ -511,6 +511,7 @@ namespace Welsaren
             this.btnEdit.Location = new System.Drawing.Point(8, 164);
             this.btnEdit.Size = new System.Drawing.Size(290, 24);
             this.btnEdit.Text = "Edit";
+            this.btnEdit.Enabled = false;
             this.tabPage5.Controls.Add(this.btnEdit);
             this.btnAdd.Location = new System.Drawing.Point(8, 190);
             this.btnAdd.Size = new System.Drawing.Size(290, 24);
@@ -598,7 +599,9 @@ namespace Welsaren
             this.g11.Location = new System.Drawing.Point(308, 8);
             this.g11.Size = new System.Drawing.Size(590, 300);
             this.tabPage11.Controls.Add(this.g11);
+            this.Load += this.CleanUpData_Load;
             this.btnAdd.Click += this.btnAdd_Click;
+            this.btnEdit.Click += this.btnAdd_Click;
             this.btnBuildMenubar.Click += this.btnBuildMenubar_Click;
             this.btnClear2.Click += this.btnClear2_Click;
             this.btnDelete.Click += this.btnDelete_Click;
