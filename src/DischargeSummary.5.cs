@@ -448,7 +448,7 @@ namespace Welsaren
                 // The header reuses the patient-number label with its required-field asterisk
                 // removed.
                 g7.Columns[3].HeaderText = lblPatientNo.Text.Replace("*", "");
-                g7.Columns[6].HeaderText = "Name";
+                g7.Columns[5].HeaderText = "Name";
 
                 for (i = 0; i < g7.RowCount - 1; i++) { g7.Rows[i].Cells[0].Value = (i + 1).ToString(); }
 

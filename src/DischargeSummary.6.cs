@@ -107,5 +107,14 @@ namespace Welsaren
                 MessageBox.Show(ex.Message + " " + path + " [To Change this, See Printer Settings->Printing Media]", "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
+
+        /// <summary>
+        /// The Close buttons of the discharge, nursing and staff pages. Opened from the help centre
+        /// the screen is a dialog of its own, which only these close.
+        /// </summary>
+        private void btnClose_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
     }
 }

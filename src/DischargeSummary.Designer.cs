@@ -1078,6 +1078,7 @@ namespace Welsaren
             this.txtTime.Location = new System.Drawing.Point(344, 20);
             this.txtTime.Name = "txtTime";
             this.txtTime.Size = new System.Drawing.Size(120, 20);
+            this.txtTime.Text = "0";
             // label45
             this.label45.Location = new System.Drawing.Point(470, 20);
             this.label45.Name = "label45";
@@ -1204,6 +1205,7 @@ namespace Welsaren
             this.txtTime2.Location = new System.Drawing.Point(344, 20);
             this.txtTime2.Name = "txtTime2";
             this.txtTime2.Size = new System.Drawing.Size(120, 20);
+            this.txtTime2.Text = "0";
             // label33
             this.label33.Location = new System.Drawing.Point(470, 20);
             this.label33.Name = "label33";
@@ -1235,9 +1237,9 @@ namespace Welsaren
             this.lvwMedicine.Name = "lvwMedicine";
             this.lvwMedicine.Size = new System.Drawing.Size(200, 130);
             // lvwDose
-            this.lvwDose.Location = new System.Drawing.Point(494, 46);
+            this.lvwDose.Location = new System.Drawing.Point(808, 46);
             this.lvwDose.Name = "lvwDose";
-            this.lvwDose.Size = new System.Drawing.Size(200, 130);
+            this.lvwDose.Size = new System.Drawing.Size(120, 130);
             // g22
             this.g22.Location = new System.Drawing.Point(6, 182);
             this.g22.Name = "g22";
@@ -1538,6 +1540,9 @@ namespace Welsaren
             this.btnOk2.Click += new System.EventHandler(this.btnOk2_Click);
             this.g7.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.g7_EditingControlShowing);
             this.g7.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.g7_KeyPress);
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
+            this.btnClose1.Click += new System.EventHandler(this.btnClose_Click);
+            this.btnClose4.Click += new System.EventHandler(this.btnClose_Click);
             // DischargeSummary
             this.ClientSize = new System.Drawing.Size(1000, 756);
             this.Controls.Add(this.gpbMain);

@@ -1,2 +1,4 @@
-CREATE TABLE medicineRoute(routeId smallint IDENTITY(1,1))
+CREATE TABLE medicineRoute(
+	routeId smallint IDENTITY(1,1),
+	froute varchar(50))
 GO
