@@ -91,7 +91,7 @@ namespace Welsaren
                 // grid is also removed from the database.
                 cmdW.CommandText = "add_edit_doctors2";
                 cmdW.Parameters.Clear();
-                cmdW.Parameters.Add("@pDoctorId", SqlDbType.SmallInt).Value = clickedDoctorId;
+                cmdW.Parameters.Add("@pDoctorId", SqlDbType.SmallInt).Value = clickedDoctorId1;
                 cmdW.Parameters.Add("@pComplaint", SqlDbType.VarChar).Value = txtComplaint3.Text;
                 cmdW.Parameters.Add("@pHistory", SqlDbType.VarChar).Value = txtHistory3.Text;
                 cmdW.Parameters.Add("@pFinding", SqlDbType.VarChar).Value = txtFinding3.Text;
@@ -104,13 +104,13 @@ namespace Welsaren
 
                 cmdW.CommandText = "delete_doctors3";
                 cmdW.Parameters.Clear();
-                cmdW.Parameters.Add("@pDoctorId", SqlDbType.SmallInt).Value = clickedDoctorId;
+                cmdW.Parameters.Add("@pDoctorId", SqlDbType.SmallInt).Value = clickedDoctorId1;
                 cmdW.Parameters.Add("@pOp", SqlDbType.Char).Value = "N";
                 cmdW.ExecuteNonQuery();
 
                 cmdW.CommandText = "insert_doctors3";
                 cmdW.Parameters.Clear();
-                cmdW.Parameters.Add("@pDoctorId", SqlDbType.SmallInt).Value = clickedDoctorId;
+                cmdW.Parameters.Add("@pDoctorId", SqlDbType.SmallInt).Value = clickedDoctorId1;
                 // @pEntry is set inside the loop through Parameters[1], so it must stay the second
                 // parameter added.
                 cmdW.Parameters.Add("@pEntry", SqlDbType.Char);
