@@ -602,8 +602,11 @@ namespace Welsaren
         {
             try
             {
-                ((MainForm)this.ParentForm).tvw.Visible = true;
-                ((MainForm)this.ParentForm).statusStrip.Items[4].Text = "";
+                if (!this.Tag.ToString().Contains("Inner"))
+                {
+                    ((MainForm)this.ParentForm).tvw.Visible = true;
+                    ((MainForm)this.ParentForm).statusStrip.Items[4].Text = "";
+                }
                 // The Tag holds "name;order". The displayorder slot holding that order value is
                 // reset to 0 when the form closes.
                 string[] slTags = this.Tag.ToString().Split(new char[] { ';' });
