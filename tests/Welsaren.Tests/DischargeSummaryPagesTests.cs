@@ -11,7 +11,8 @@ namespace Welsaren.Tests
     /// The discharge summary's nursing chart, staff and consultation pages (DischargeSummary): opened
     /// as the help centre opens it (Tag "inner", all pages), a day's vitals and a drug given are
     /// charted for an admitted patient, listed, edited and removed, and its Close closes it; from its
-    /// menu row two patients are put on a nurse's list and listed ticked.
+    /// menu row two patients are put on a nurse's list and listed ticked, and a consultation of the
+    /// stay is listed and shown.
     /// </summary>
     [Collection("Start")]
     public class DischargeSummaryPagesTests
@@ -139,6 +140,26 @@ namespace Welsaren.Tests
                 Assert.Contains("|QB" + t + "|QIB" + t + "|PATIENT B" + t + "|Y|", rows(g7));
             });
             Assert.Equal("3|2", scalar("select convert(varchar,count(*)) + '|' + convert(varchar,count(p.patientNo)) from ipPatientVsEmployees pe left join patients p on pe.patientId=p.patientId join employees e on pe.employeeId=e.employeeId where e.employee=@p0", "NS" + t));
+        }
+
+        [Fact]
+        public void AConsultationOfTheStayIsListedAndShown()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            value("insert into consultRegister(doctorId,patientId,dutyDate,Complaint,Diagnos,Remarks,Weight,dutyTime,patientType) select e.employeeId,p.patientId,@p0,'COUGH','BRONCHITIS','NA',60,'11:00:00','I' from employees e,patients p where e.employee=@p1 and p.patientNo=@p2",
+                CModule.systemDate.Date, "DS" + t, "QA" + t);
+            withScreen(scalar("select formName from menubar where formName like '%;DischargeSummary;%;discharge'"), new List<string>(), f =>
+            {
+                get<TextBox>(f, "txtPatientNo").Text = "QA" + t;
+                call(f, "btnSearchPatientNo_Click", get<Button>(f, "btnSearchPatientNo"));
+                Assert.Equal(new[] { "DS" + t, "-Select One-" }, get<ComboBox>(f, "cmbDoctor2").Items.Cast<object>().Select(o => o.ToString()));
+                DataGridView g31 = get<DataGridView>(f, "g31");
+                get<TextBox>(f, "txtComplaint2").Text = "";
+                g31.CurrentCell = g31.Rows[0].Cells[4];
+                call(f, "g31_CellClick", g31, new DataGridViewCellEventArgs(4, 0));
+                Assert.Equal("COUGH|BRONCHITIS", get<TextBox>(f, "txtComplaint2").Text + "|" + get<TextBox>(f, "txtDiagnos2").Text);
+            });
         }
     }
 }
