@@ -223,14 +223,14 @@ namespace Welsaren
                 }
                 else
                 {
+                    // The settings page (index 4) is selected while the five pages stand: selected
+                    // after the other four are removed, index 4 is gone and Mono shows no page.
+                    tabControl1.SelectedIndex = 4;
                     tabControl1.TabPages.Remove(tabPage1);
                     tabControl1.TabPages.Remove(tabPage2);
                     this.Height = 400;
                     tabControl1.TabPages.Remove(tabPage3);
                     tabControl1.TabPages.Remove(tabPage4);
-                    // The settings page, the one left: index 4 is gone once four pages are removed,
-                    // and Mono then shows no page.
-                    tabControl1.SelectedTab = tabPage5;
                 }
             }
             catch (Exception ) { }

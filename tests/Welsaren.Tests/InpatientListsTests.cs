@@ -126,6 +126,7 @@ namespace Welsaren.Tests
             {
                 TabControl tabs = get<TabControl>(f, "tabControl1");
                 Assert.Same(get<TabPage>(f, "tabPage5"), tabs.SelectedTab);
+                Assert.True(get<TabPage>(f, "tabPage5").Visible);
                 get<CheckBox>(f, "chkPrintOnInNursing6").Checked = true;
                 try
                 {
