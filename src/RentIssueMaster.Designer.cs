@@ -2054,18 +2054,22 @@ namespace Welsaren
             this.tableLayoutPanel12.Controls.Add(this.tableLayoutPanel17, 1, 11);
             this.tableLayoutPanel12.Controls.Add(this.tableLayoutPanel13, 2, 11);
             this.tableLayoutPanel12.Controls.Add(this.tableLayoutPanel15, 3, 11);
-            // The buttons whose handlers the screen holds: printer settings and account help, then
-            // the expense payments' approval, its help and a payment voucher to fill in by hand.
-            this.btnPrinterSettings = new System.Windows.Forms.Button { Name = "btnPrinterSettings", AutoSize = true, Text = "Printer Settings" };
+            // The buttons whose handlers the screen holds, after Exit in the issue page's button row
+            // (the settings page is removed once the screen's picture loads): printer settings,
+            // account help, the expense payments' approval, its help and a payment voucher to fill
+            // in by hand.
+            this.btnPrinterSettings = new System.Windows.Forms.Button { Name = "btnPrinterSettings", AutoSize = true, Text = "Printer" };
             this.btnAcHelp = new System.Windows.Forms.Button { Name = "btnAcHelp", AutoSize = true, Text = "A/c Help?" };
-            this.btnPymtApproval = new System.Windows.Forms.Button { Name = "btnPymtApproval", AutoSize = true, Text = "Payment Approval" };
-            this.button30 = new System.Windows.Forms.Button { Name = "button30", AutoSize = true, Text = "Help?" };
-            this.btnPrintPymtVoucher = new System.Windows.Forms.Button { Name = "btnPrintPymtVoucher", AutoSize = true, Text = "Print Payment Voucher" };
-            this.tableLayoutPanel12.Controls.Add(this.btnPrinterSettings, 6, 10);
-            this.tableLayoutPanel12.Controls.Add(this.btnAcHelp, 7, 10);
-            this.tableLayoutPanel12.Controls.Add(this.btnPymtApproval, 4, 11);
-            this.tableLayoutPanel12.Controls.Add(this.button30, 5, 11);
-            this.tableLayoutPanel12.Controls.Add(this.btnPrintPymtVoucher, 6, 11);
+            this.btnPymtApproval = new System.Windows.Forms.Button { Name = "btnPymtApproval", AutoSize = true, Text = "Pymt Approval" };
+            this.button30 = new System.Windows.Forms.Button { Name = "button30", AutoSize = true, Text = "Pymt Help?" };
+            this.btnPrintPymtVoucher = new System.Windows.Forms.Button { Name = "btnPrintPymtVoucher", AutoSize = true, Text = "Pymt Voucher" };
+            this.tableLayoutPanel8.ColumnCount = 11;
+            System.Windows.Forms.Button[] restored = { this.btnPrinterSettings, this.btnAcHelp, this.btnPymtApproval, this.button30, this.btnPrintPymtVoucher };
+            for (int i = 0; i < restored.Length; i++)
+            {
+                this.tableLayoutPanel8.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.AutoSize));
+                this.tableLayoutPanel8.Controls.Add(restored[i], 6 + i, 0);
+            }
             this.btnPrinterSettings.Click += new System.EventHandler(this.btnPrinterSettings_Click);
             this.btnAcHelp.Click += new System.EventHandler(this.btnAcHelp_Click);
             this.btnPymtApproval.Click += new System.EventHandler(this.btnPymtApproval_Click);

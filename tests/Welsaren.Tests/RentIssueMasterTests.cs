@@ -219,12 +219,12 @@ namespace Welsaren.Tests
         }
 
         /// <summary>
-        /// The buttons of the settings page whose handlers the screen holds: each is there and does
+        /// The buttons whose handlers the screen holds, on the issue page: each is there and does
         /// its job (the helps, the payment approval screen, the blank payment voucher as PDF, the
         /// printer settings).
         /// </summary>
         [Fact]
-        public void TheSettingsPageButtonsDoTheirJobs()
+        public void TheRestoredButtonsDoTheirJobs()
         {
             Assert.Equal("Y", start.startResult);
             string voucher = System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "PersonalLedger.pdf";
@@ -233,8 +233,7 @@ namespace Welsaren.Tests
             {
                 main.Show();
                 Form f = openFromMenu(main);
-                TabPage settings = get<TabPage>(f, "tabPage5");
-                get<TabControl>(f, "tabControl1").SelectedTab = settings;
+                TabPage settings = get<TabPage>(f, "tabPage0");
                 Application.DoEvents();
                 string[] names = { "btnAcHelp", "button30", "btnPymtApproval", "btnPrintPymtVoucher", "btnPrinterSettings" };
                 foreach (string name in names) Assert.True(settings.Contains(get<Button>(f, name)), name);
