@@ -80,7 +80,8 @@ namespace Welsaren.Tests
         {
             value("insert into userPermissions(userId,permissionId) values(9991,11);insert into userPermissions(userId,permissionId) values(1,9992)");
             string kept = scalar("select count(*) from userPermissions where userId=1 and permissionId in (select permissionId from permissionss)");
-            Action<string, string> build = (add, remove) => withScreen(menuRow, new List<string>(), screen =>
+            List<string> boxes = new List<string>();
+            Action<string, string> build = (add, remove) => withScreen(menuRow, boxes, screen =>
             {
                 DataGridView g2 = get<DataGridView>(screen, "g2");
                 int a = rowOf(g2, 3, add), r = rowOf(g2, 3, remove);
@@ -88,7 +89,7 @@ namespace Welsaren.Tests
                 Assert.Equal(new[] { "Y", "Y" }, new[] { g2.Rows[r].Cells[4].Value, g2.Rows[r].Cells[12].Value });
                 g2.Rows[a].Cells[4].Value = "Y";
                 g2.Rows[r].Cells[4].Value = "N";
-                List<string> boxes = answering(() => call(screen, "btnBuildMenubar_Click", get<Button>(screen, "btnBuildMenubar")));
+                call(screen, "btnBuildMenubar_Click", get<Button>(screen, "btnBuildMenubar"));
                 Assert.Equal("OK..", boxes.Last());
                 Assert.Equal("1", scalar("select count(*) from menubar where displayOrder=@p0", add));
                 Assert.Equal("0", scalar("select count(*) from menubar where displayOrder=@p0", remove));
@@ -99,13 +100,86 @@ namespace Welsaren.Tests
             Assert.Equal(kept, scalar("select count(*) from userPermissions where userId=1"));
             build("10051", "10325");
 
-            withScreen(menuRow, new List<string>(), screen =>
+            withScreen(menuRow, boxes, screen =>
             {
                 call(screen, "btnTickAll_Click", get<Button>(screen, "btnTickAll"));
                 DataGridView g2 = get<DataGridView>(screen, "g2");
                 Assert.Equal("Y", g2.Rows[rowOf(g2, 3, "12713")].Cells[4].Value);
                 Assert.Equal("", g2.Rows[rowOf(g2, 3, "10325")].Cells[4].Value);
             });
+        }
+
+        /// <summary>
+        /// Tab 3: a reference number ticked from the parent's list is added at every location, one
+        /// unticked is removed from them all, and the list shows each so when it opens again.
+        /// </summary>
+        [Fact]
+        public void ReferenceNumbersAddedAndRemovedFromTheTicks()
+        {
+            List<string> boxes = new List<string>();
+            Action<string, string> save = (tick, untick) => withScreen(menuRow, boxes, screen =>
+            {
+                DataGridView g3 = get<DataGridView>(screen, "g3");
+                int a = rowOf(g3, 1, tick), r = rowOf(g3, 1, untick);
+                Assert.Equal(new[] { "", "" }, new[] { g3.Rows[a].Cells[3].Value, g3.Rows[a].Cells[5].Value });
+                Assert.Equal(new[] { "Y", "Y" }, new[] { g3.Rows[r].Cells[3].Value, g3.Rows[r].Cells[5].Value });
+                g3.Rows[a].Cells[3].Value = "Y";
+                g3.Rows[r].Cells[3].Value = "N";
+                call(screen, "btnRefList3_Click", get<Button>(screen, "btnRefList3"));
+                Assert.Equal("OK..", boxes.Last());
+            });
+            string locations = scalar("select count(*) from locationMaster");
+            save("bookingNo", "rePackNo");
+            Assert.Equal(locations, scalar("select count(*) from locations where fentry='bookingNo' and entryValue='B100'"));
+            Assert.Equal("0", scalar("select count(*) from locations where fentry='rePackNo'"));
+            save("rePackNo", "bookingNo");
+            Assert.Equal(locations, scalar("select count(*) from locations where fentry='rePackNo' and entryValue='P100'"));
+            Assert.Equal("0", scalar("select count(*) from locations where fentry='bookingNo'"));
+        }
+
+        /// <summary>
+        /// Tabs 6 to 11: a sub-menu renamed; in each master list a list unticked is taken out by the
+        /// tab's OK and, ticked when the tab opens again, put back; a transaction summary entry ticked
+        /// is shown, unticked hidden again.
+        /// </summary>
+        [Fact]
+        public void SubMenuRenamedAndListsSavedFromTheTicks()
+        {
+            string[] grids = { "g7", "g8", "g9", "g10" }, tables = { "masters", "masters2Frn", "masters2Local", "masters3Local" };
+            string[] oks = { "btnMastersOk_Click", "btnMastersFrnOk_Click", "btnMastersLocalOk_Click", "btnMasters3LOK_Click" };
+            string[] lists = { "routes", "itemsshelflocations", "makers", "billingTypes" };
+            List<string> boxes = new List<string>();
+            Action<string, string, string> save = (subMenu, was, tick) => withScreen(menuRow, boxes, screen =>
+            {
+                DataGridView g6 = get<DataGridView>(screen, "g6");
+                click(screen, "g6", rowOf(g6, 3, "40030"));
+                Assert.Equal(was, get<TextBox>(screen, "txtSubMenu").Text);
+                get<TextBox>(screen, "txtSubMenu").Text = subMenu;
+                call(screen, "btnSubMenuOk_Click", get<Button>(screen, "btnSubMenuOk"));
+                Assert.Equal("OK..", boxes.Last());
+                Assert.Equal(subMenu, scalar("select subMenuA from menubar where displayOrder=40030"));
+                for (int i = 0; i < 4; i++)
+                {
+                    DataGridView g = get<DataGridView>(screen, grids[i]);
+                    DataGridViewCell yn = g.Rows[rowOf(g, 2, lists[i])].Cells[3];
+                    Assert.Equal(tick == "Y" ? "" : "Y", yn.Value);
+                    yn.Value = tick;
+                    string n = g.Rows.Cast<DataGridViewRow>().Count(r => "Y".Equals(r.Cells[3].Value)).ToString();
+                    call(screen, oks[i], null);
+                    Assert.Equal("OK..[" + n + "]", boxes.Last());
+                    Assert.Equal(tick == "Y" ? "1" : "0", scalar("select count(*) from " + tables[i] + " where tableName=@p0", lists[i]));
+                }
+                DataGridView g11 = get<DataGridView>(screen, "g11");
+                DataGridViewCell show = g11.Rows[rowOf(g11, 0, "30")].Cells[2];
+                Assert.Equal(tick == "Y" ? "Y" : "N", show.Value);
+                show.Value = tick == "Y" ? "N" : "Y";
+                call(screen, "btnOK11_Click", null);
+                Assert.StartsWith("OK..", boxes.Last());
+                Assert.Equal(show.Value, scalar("select show from tranSummaryEntry where typeId=30"));
+                Assert.Equal(g11.Rows.Cast<DataGridViewRow>().Count(r => "Y".Equals(r.Cells[2].Value)).ToString(), scalar("select count(*) from tranSummaryEntry where show='Y'"));
+            });
+            save("H6 CLEAN UP", "Clean Up", "");
+            save("Clean Up", "H6 CLEAN UP", "Y");
         }
     }
 }
