@@ -83,12 +83,15 @@ namespace Welsaren
             try
             {
                 fillList(g2, cmdR, "select_menuBarParent_for_cleanUp", 1);
+                g2.Columns[ynh].HeaderText = "In Menubar";
                 for (int i = 0; i < g2.RowCount - 1; i++)
                 {
                     g2.Rows[i].Cells[ynh].Value = g2.Rows[i].Cells[yn].Value;
                 }
 
                 g3.RowCount = 300; g3.ColumnCount = 7;
+                string[] heads = { "S#", "Entry", "Particulars", "[Y/N]", "Ref No", "In Use", "Type" };
+                for (int c = 0; c < 7; c++) g3.Columns[c].HeaderText = heads[c];
                 cmdR.CommandText = "select_masterEntries_for_cleanup";
                 cmdR.Parameters.Clear();
                 SqlDataReader rd3 = cmdR.ExecuteReader();

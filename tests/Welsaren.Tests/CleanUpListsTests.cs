@@ -73,7 +73,8 @@ namespace Welsaren.Tests
         /// <summary>
         /// Tab 2: a menu row ticked is built into menubar, one unticked taken out, each shown so when
         /// the list opens again and put back; Build Menubar drops the permissions of users or
-        /// permissions that are gone. Tab 7's Tick All ticks the inventory's rows, not the hospital's.
+        /// permissions that are gone; a permission ticked on tab 4's list is added by Permission.
+        /// Tab 7's Tick All ticks the inventory's rows, not the hospital's.
         /// </summary>
         [Fact]
         public void MenuRowsBuiltFromTheTicksAndInvalidPermissionsDropped()
@@ -102,6 +103,13 @@ namespace Welsaren.Tests
 
             withScreen(menuRow, boxes, screen =>
             {
+                DataGridView g4 = get<DataGridView>(screen, "g4");
+                DataGridViewCell yn = g4.Rows[rowOf(g4, 1, "165")].Cells[3];
+                Assert.Equal("", yn.Value);
+                yn.Value = "Y";
+                call(screen, "btnPermission_Click", get<Button>(screen, "btnPermission"));
+                Assert.Equal("OK..", boxes.Last());
+                Assert.Equal("SALES SETTINGS", scalar("select permission from permissionss where permissionId=165"));
                 call(screen, "btnTickAll_Click", get<Button>(screen, "btnTickAll"));
                 DataGridView g2 = get<DataGridView>(screen, "g2");
                 Assert.Equal("Y", g2.Rows[rowOf(g2, 3, "12713")].Cells[4].Value);
