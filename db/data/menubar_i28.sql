@@ -25,3 +25,13 @@ GO
 INSERT INTO masters(discription,tableName,keyField,mainField,fieldSize,foreignTable,editMin,deleteMin,caption1) VALUES('DOCTOR CATEGORIES','categories','categoryId','category',100,'doctors',0,1,'Category')
 INSERT INTO categories(category) VALUES('AYURVEDA')
 GO
+-- The fee statuses of a token, by the number the code gives each (DbModule.feeMode): the OP
+-- reference list shows a booking with its status's acronym and lists none without one.
+INSERT INTO feeStatus(acronym,statusId) VALUES('FC',1)
+INSERT INTO feeStatus(acronym,statusId) VALUES('NC',2)
+INSERT INTO feeStatus(acronym,statusId) VALUES('RF',3)
+INSERT INTO feeStatus(acronym,statusId) VALUES('IP',4)
+INSERT INTO feeStatus(acronym,statusId) VALUES('CF',5)
+INSERT INTO feeStatus(acronym,statusId) VALUES('FF',6)
+INSERT INTO feeStatus(acronym,statusId) VALUES('UX',7)
+GO
