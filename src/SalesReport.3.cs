@@ -293,6 +293,9 @@ namespace Welsaren
                     else if ( dr [ "ftype" ] .ToString ().Equals ( "pn" ) ) btnRemoveAll.Tag = "1" ;
                     else if ( dr [ "ftype" ] .ToString ().Equals ( "pn2" ) ) dtpFromDate.Tag = "1" ;
                 }
+                // The 'pn2' select follows the UNIONs with none of its own, so it comes back as a
+                // second result set: a row there is the permission to change the date.
+                if ( dr.NextResult () && dr.Read () ) dtpFromDate.Tag = "1" ;
                 dr.Close () ;
                 // The placeholder is added after the query rows, so it is the last item. It must
                 // exist before Text is set, or a DropDownList combo cannot show it.

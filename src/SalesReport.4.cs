@@ -39,6 +39,14 @@ namespace Welsaren
             // When account "1" is chosen with estimates ticked, the IN list becomes (1,0) and
             // account-0 rows are included too. Otherwise both slots hold the same value.
             string estOn = (saleAcc.Equals("1") && chkEstimateAlso.Checked) ? "0" : saleAcc;
+            // On the quotations page Load makes the two boxes Quotations (account 2) and Orders
+            // (account 3), and the Quotations box no longer picks cancelled bills.
+            bool qtn = this.Tag.ToString().ToLower().Contains("qtn");
+            if (qtn)
+            {
+                saleAcc = chkCancelledOnly.Checked ? "2" : "3";
+                estOn = chkEstimateAlso.Checked ? "3" : saleAcc;
+            }
             // The date parts are not zero-padded; for example, 5 March 2024 gives "2024-3-5".
             string syear = dtpFromDate.Value.Year + "-" + dtpFromDate.Value.Month + "-" + dtpFromDate.Value.Day;
             string eyear = dtpToDate.Value.Year + "-" + dtpToDate.Value.Month + "-" + dtpToDate.Value.Day;
@@ -105,7 +113,7 @@ namespace Welsaren
                 // The cancel flag picks either cancelled bills only or uncancelled bills only,
                 // never both.
                 sql = sql + "WHERE sm.srcId>0 and sm.account in(" + saleAcc + "," + estOn + ") AND sm.cancel=" +
-                            (((chkCancelledOnly.Checked) == true) ? "1" : "0") +
+                            (((chkCancelledOnly.Checked) == true && !qtn) ? "1" : "0") +
                             " AND salesDate BETWEEN '" + syear + "' AND '" + eyear + "'";
                 // Hospitals match on patient number; other setups match the same text against the
                 // cash-name mobile.

@@ -445,6 +445,8 @@ namespace Welsaren
             this.btnPdf5.UseVisualStyleBackColor = true;
             // dtpFromDate5
             this.dtpFromDate5.Name = "dtpFromDate5";
+            // the taxes-firm setting until Load reads it (Load tests it; null stopped the Load there)
+            this.dtpFromDate5.Tag = "0";
             this.dtpFromDate5.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dtpFromDate5.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtpFromDate5.CustomFormat = "dd/MM/yyyy";

@@ -35,10 +35,12 @@ SET IDENTITY_INSERT paymentModes OFF
 -- The returns pages: the credit-note series that Sales_Load numbers a return from, and the
 -- account a return debits (salesReturnAccId; here the sales account, which the return reverses).
 INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('creditNoteNo','700000',1,'CREDIT NOTE NO')
--- The delivery notes' and quotations' series (getEntryNoKey), which the steps start only in
--- locationsparent; numbers of digits, as a number of letters and digits needs its S# position set.
+-- The delivery notes', quotations' and sales orders' series (getEntryNoKey), which the steps
+-- start in locationsparent as D100, Q0 and S100 (the orders' copied to locations when missing);
+-- numbers of digits here, as a number of letters and digits needs its S# position set.
 INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('deliveryNo','300000',1,'DELIVERY NOTE NO')
 INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('quotnRefNo','400000',1,'QUOTATION REF NO')
+INSERT INTO locations(fentry,entryValue,locationId,particulars) VALUES('saleOrderNo','600000',1,'SALES ORDER NO')
 INSERT INTO registryTable VALUES('salesReturnAccId','2')
 -- The sector pages of the same screen that Sales_Load lays out by Tag: the pharmacy's bills to
 -- in-patients (their prescriptions in the side list, the cash counter) and to outside patients,

@@ -397,6 +397,56 @@ namespace Welsaren.Tests
             }
         }
 
+        /// <summary>A sales order (the order page that a bill screen's quick button opens) and a quotation, each to a
+        /// named customer, are listed in Quotations/Sales Order by its two ticks: Orders lists the order,
+        /// Quotations the quotation.</summary>
+        [Fact]
+        public void OrdersAndQuotationsAreListedByTheirTicks()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string customer = "ODR CUSTOMER " + letters;
+            int accId = int.Parse(scalar("insert into accounts(account,formalName,akount,closingBalance,parentAccId) values(@p0,@p0,1,0,0); select max(accId) from accounts", customer));
+            scalar("insert into customers(customer,accId,custNo,adress,mobile,csb) values(@p0,@p1,@p2,'Main Road','9000000000','C')", customer, accId, "O" + run);
+            string code = product('P', 10, 0);
+            List<string> boxes = new List<string>(), nos = new List<string>();
+            foreach (string row in new[] { "Sales Order;RetailSales;3;normalSalesodr", "Issue Quotations before Sales;RetailSales;3;normalSalesRqtn" })
+            {
+                withScreen(row, boxes, screen =>
+                {
+                    get<ComboBox>(screen, "cmbSaleTo").Text = customer;
+                    enter(screen, code, "2");
+                    nos.Add(get<TextBox>(screen, "txtEntryNo").Text);
+                    call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+                });
+            }
+            Assert.True("3,2" == scalar("select convert(varchar,(select account from salesMaster where entryNo=@p0))+','+convert(varchar,(select account from salesMaster where entryNo=@p1))", nos[0], nos[1]), string.Join(" | ", boxes));
+            // the report keeps its ticks in the registry as it lists: they are put back after
+            string ticks = scalar("select entryValue from registryTable where fentry='refNo2BillPage'");
+            try
+            {
+            withScreen("Quotations/Sales Order;SalesReport;3;menuSalesQtn", boxes, screen =>
+            {
+                CheckBox quotations = get<CheckBox>(screen, "chkCancelledOnly"), orders = get<CheckBox>(screen, "chkEstimateAlso");
+                Assert.Equal("Quotations;Orders", quotations.Text + ";" + orders.Text);
+                Func<bool, bool, List<object>> listed = (q, o) =>
+                {
+                    quotations.Checked = q;
+                    orders.Checked = o;
+                    call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
+                    return get<DataGridView>(screen, "g1").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value).ToList();
+                };
+                List<object> both = listed(true, true), onlyOrders = listed(false, true), onlyQuotations = listed(true, false);
+                Assert.Contains(nos[0], both);
+                Assert.Contains(nos[1], both);
+                Assert.Contains(nos[0], onlyOrders);
+                Assert.DoesNotContain(nos[1], onlyOrders);
+                Assert.Contains(nos[1], onlyQuotations);
+                Assert.DoesNotContain(nos[0], onlyQuotations);
+            });
+            }
+            finally { scalar("update registryTable set entryValue=@p0 where fentry='refNo2BillPage'", ticks); }
+        }
+
         /// <summary>
         /// A patient admitted through Room Allotment is billed on the pharmacy's in-patient page (his
         /// number typed, Search) and on the hotel page (his stay picked from the guest list): each bill

@@ -26,6 +26,12 @@ namespace Welsaren.Tests
         static List<string> register(DateTime from, DateTime to, List<string> totals)
         {
             List<string> rows = new List<string>();
+            // the administrator, who may change the report's date (permission 905); a test of the
+            // start leaves no one logged in
+            int user = DbModule.loginUserId;
+            DbModule.loginUserId = 1;
+            try
+            {
             withScreen("Sales Report;SalesReport;3;menuNormalSales", new List<string>(), screen =>
             {
                 Assert.True(get<DateTimePicker>(screen, "dtpFromDate").Enabled);
@@ -37,6 +43,8 @@ namespace Welsaren.Tests
                 DataGridView g12 = get<DataGridView>(screen, "g12");
                 totals.AddRange(g12.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
             });
+            }
+            finally { DbModule.loginUserId = user; }
             return rows;
         }
 
