@@ -905,6 +905,8 @@ namespace Welsaren
             this.cmbCustomer.Dock = System.Windows.Forms.DockStyle.Fill;
             this.cmbCustomer.Name = "cmbCustomer";
             this.cmbCustomer.TabIndex = 131;
+            this.cmbCustomer.SelectedIndexChanged += new System.EventHandler(this.cmbCustomer_SelectedIndexChanged);
+            this.cmbCustomer.Leave += new System.EventHandler(this.cmbCustomer_SelectedIndexChanged);
             // 
             // lblEntryNo
             // 
@@ -1632,12 +1634,15 @@ namespace Welsaren
             // tabMain4
             // 
             this.tabMain4.ColumnCount = 1;
+            this.tabMain4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tabMain4.Controls.Add(this.tableLayoutPanel1);
             this.tabMain4.Controls.Add(this.g41);
+            this.tabMain4.Controls.Add(this.lblTotal4);
             this.tabMain4.Controls.Add(this.g42);
-            this.tabMain4.RowCount = 3;
+            this.tabMain4.RowCount = 4;
             this.tabMain4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
             this.tabMain4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tabMain4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 26F));
             this.tabMain4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
             this.tabMain4.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabMain4.Name = "tabMain4";
@@ -1656,13 +1661,19 @@ namespace Welsaren
             this.g41.AllowUserToAddRows = false;
             this.g41.Name = "g41";
             this.g41.TabIndex = 296;
+            this.g41.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.g41_CellClick);
             // 
             // tableLayoutPanel1
             // 
+            // Eight columns sharing the tab's width (supplier, from, to, search, existing and new
+            // invoice numbers, Change Inv No over the last two), in two rows of a caption and its box,
+            // so that Change Inv No stays on the screen.
             this.tableLayoutPanel1.ColumnCount = 8;
-            this.tableLayoutPanel1.Controls.Add(this.label17);
-            this.tableLayoutPanel1.Controls.Add(this.lblTotal4);
-            this.tableLayoutPanel1.RowCount = 1;
+            foreach (float w in new float[] { 20F, 12F, 12F, 12F, 12F, 12F, 11F, 9F })
+                this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, w));
+            this.tableLayoutPanel1.Controls.Add(this.label17, 4, 0);
+            this.tableLayoutPanel1.RowCount = 2;
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 28F));
             this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 28F));
             this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";

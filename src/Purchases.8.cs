@@ -345,6 +345,8 @@ namespace Welsaren
                 cmdW.Parameters.Add("@pCreditDays", SqlDbType.SmallInt).Value = (int)number(txtCreditDays.Text);
                 cmdW.Parameters.Add("@pPage", SqlDbType.Char).Value = "PUR";
                 cmdW.Parameters.Add("@pRemarks", SqlDbType.VarChar).Value = txtRemarks.Text.Trim().Equals("") ? "NA" : txtRemarks.Text.Trim();
+                cmdW.Parameters.Add("@pCurrencyId", SqlDbType.SmallInt).Value = lblCurrency.Tag.ToString().Split(';')[0];
+                cmdW.Parameters.Add("@pExgRate", SqlDbType.Float).Value = lblCurrency.Tag.ToString().Split(';')[1];
                 cmdW.Parameters.Add("@pAdd", SqlDbType.Char).Value = "Y";
                 cmdW.ExecuteNonQuery();
                 cmdW.CommandText = "add_purchasesub_add_edit_itemsBatchStock_edit_itemstock";

@@ -113,7 +113,18 @@ namespace Welsaren
         private void txtMwp_Leave(object sender, EventArgs e) { amountLeave(sender, e); }
         private void txtDc_Leave(object sender, EventArgs e) { amountLeave(sender, e); }
         private void txtDrP_Leave(object sender, EventArgs e) { amountLeave(sender, e); }
-        private void txtExgRate5_Leave(object sender, EventArgs e) { amountLeave(sender, e); }
+        /// <summary>The exchange rate keeps its decimals (up to nine, as its caption says); the expense boxes that share this handler get the shop's.</summary>
+        private void txtExgRate5_Leave(object sender, EventArgs e)
+        {
+            if (sender == txtExgRate5)
+            {
+                txtExgRate5.Text = string.Format("{0:0.00#######}", number(txtExgRate5.Text));
+            }
+            else
+            {
+                amountLeave(sender, e);
+            }
+        }
         private void txtGrWeight_Leave(object sender, EventArgs e) { amountLeave(sender, e); }
 
         /// <summary>The return's expenses from the party: shown with decimals, the totals found again.</summary>
@@ -205,6 +216,26 @@ namespace Welsaren
         }
 
         /// <summary>
+        /// A supplier chosen: its currency and rate, as the list read in Load carries them
+        /// ("accId;code;type;0.00;currencyId;code;rate"), shown and kept for the save.
+        /// </summary>
+        private void cmbCustomer_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            lblCurrency.Tag = "0;1";
+            lblCurrency.Text = "Currency " + DbModule.gCurrency;
+            foreach (string key in acAcNoList2.Keys)
+            {
+                string[] k = key.Split(';');
+                if (!k[2].Equals("E") && acAcNoList2[key].ToString().Equals(cmbCustomer.Text.Trim()) && !k[4].Equals("0"))
+                {
+                    lblCurrency.Tag = k[4] + ";" + k[6];
+                    lblCurrency.Text = k[5] + ": " + k[6];
+                    break;
+                }
+            }
+        }
+
+        /// <summary>
         /// An invoice expense: the account (debited) and the party (credited) with the amount
         /// into the expense grid; the invoice's freight box takes their sum.
         /// </summary>
@@ -252,7 +283,7 @@ namespace Welsaren
             dtpDate3.Value = dtpReturnDate.Value;
         }
 
-        /// <summary>A currency row clicked: its values into the boxes for an edit.</summary>
+        /// <summary>A currency row clicked: its values into the boxes and Change offered for an edit.</summary>
         private void g5_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0)
@@ -265,6 +296,8 @@ namespace Welsaren
             txtExgRate5.Text = cell(r, 3);
             txtCurrency5.Text = cell(r, 4);
             txtAbvr5.Text = cell(r, 5);
+            btnEdit5.Enabled = true;
+            btnClear5.Enabled = true;
         }
 
         private void btnClear5_Click(object sender, EventArgs e)
@@ -274,6 +307,7 @@ namespace Welsaren
             txtExgRate5.Text = "";
             txtCurrency5.Text = "";
             txtAbvr5.Text = "";
+            btnEdit5.Enabled = false;
         }
 
         /// <summary>A currency added (OK) or changed (Edit, the row clicked): name, abbreviation, rate.</summary>
@@ -343,6 +377,9 @@ namespace Welsaren
             }
             r.Close();
             lblTotal4.Text = string.Format(fmtStr, total);
+            btnExcel2.Enabled = g41.RowCount > 0;
+            txtEntryNo23.Text = "";
+            btnOk4.Enabled = false;
         }
 
         /// <summary>An invoice's number changed from the old (first box) to the new (second box).</summary>
@@ -360,19 +397,49 @@ namespace Welsaren
             cmdT.Parameters.AddWithValue("@pNew", newNo);
             cmdT.ExecuteNonQuery();
             MessageBox.Show("OK..", "Invoice No", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            btnPurchaseSearch_Click(sender, e);
         }
 
-        /// <summary>The listed purchases written to a CSV file under the printing media.</summary>
+        /// <summary>The listed purchases written to an Excel sheet (Purchases.xls) under the printing media.</summary>
         private void btnExcel2_Click(object sender, EventArgs e)
         {
-            StringBuilder sb = new StringBuilder();
+            ExcelLibrary.ExcelDocument workbook = new ExcelLibrary.ExcelDocument();
+            workbook.ColumnWidth(0, 120);
+            workbook.ColumnWidth(1, 100);
+            workbook.ColumnWidth(2, 300);
+            workbook.ColumnWidth(3, 120);
+            for (int j = 0; j < 4; j++)
+            {
+                workbook[0, j].Value = g41.Columns[j].HeaderText;
+            }
+            int row = 0;
             foreach (DataGridViewRow r in g41.Rows)
             {
-                sb.AppendLine(cell(r, 0) + "," + cell(r, 1) + ",\"" + cell(r, 2) + "\"," + cell(r, 3));
+                row++;
+                for (int j = 0; j < 4; j++)
+                {
+                    workbook[row, j].Value = cell(r, j);
+                }
             }
-            string path = ConfigurationManager.AppSettings["printingMedia"] + "Purchases.csv";
-            File.WriteAllText(path, sb.ToString());
+            workbook[row + 1, 2].Value = "TOTAL";
+            workbook[row + 1, 3].Value = lblTotal4.Text;
+            string path = ConfigurationManager.AppSettings["printingMedia"] + "Purchases.xls";
+            FileStream file = new FileStream(path, FileMode.Create);
+            workbook.Save(file);
+            file.Close();
             MessageBox.Show(path, "Saved", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>A listed purchase clicked [Step 3]: its number is the one to change.</summary>
+        private void g41_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
+            txtEntryNo23.Text = cell(g41.Rows[e.RowIndex], 0);
+            btnOk4.Enabled = true;
+            txtEntryNo24.Focus();
         }
 
         /// <summary>A listed purchase opened on the main page.</summary>

@@ -2401,6 +2401,7 @@ namespace Welsaren
             cmbCustomer4.Size = new System.Drawing.Size(279, 21);
             cmbCustomer4.TabIndex = 239;
             cmbCustomer4.Tag = "1";
+            cmbCustomer4.SelectedIndexChanged += cmbCommodity4_SelectedIndexChanged;
             // 
             // label16
             // 

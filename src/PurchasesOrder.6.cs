@@ -429,6 +429,8 @@ var k = FontFactory.GetFont(DbModule.pdfFontName, cnt, rowSpan.Equals("1") ? iTe
                 
                 doc.Close(); 
                 DbModule.showPageNoPdf = true;
+                // The order's PDF is written, so E Mail has its attachment.
+                btnEmail.Enabled = true;
                 // Only a click on this button opens the file in the default viewer. Other callers
                 // just get the saved PDF.
                 if (sender == btnPdfOrder)

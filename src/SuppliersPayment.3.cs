@@ -612,7 +612,9 @@ namespace Welsaren
                     // Clicks on the header (row -1) and on the grid's last row are ignored.
                     if (e.RowIndex >= 0 && e.RowIndex < (g5.RowCount - 1))
                     {
-                        cmbParty.Text = g5.CurrentRow.Cells[4].Value.ToString();
+                        // The name column reads "custNo,customer".
+                        string party = g5.CurrentRow.Cells[3].Value.ToString();
+                        cmbParty.Text = party.Substring(party.IndexOf(',') + 1);
                         btnSearch_Click(btnSearch, e);
                         tabControl1.SelectedIndex = 0;
                     }

@@ -53,8 +53,8 @@ namespace Welsaren
                 }
                 dataReader.Close();
                 mediaPath = ConfigurationManager.AppSettings["printingMedia"];
-                rCnt = g1.RowCount;
-                cCnt = g1.ColumnCount;
+                rCnt = g8.RowCount;
+                cCnt = g8.ColumnCount;
 
                 workbook.UserName = ((MainForm)this.ParentForm).statusStrip.Items[0].Text;
                 // Cell text is encoded with the ANSI code page of the current culture.
@@ -90,19 +90,19 @@ namespace Welsaren
                 str1 = lblParty.Text.Replace("*", "");
                 str1 = str1.Replace("[STEP 1]", "");
 
-                workbook.WriteCell(5, 1, str1 + ":" + cmbParty.Text);
+                workbook.WriteCell(5, 1, str1 + ":" + cmbParty8.Text);
 
                 workbook[7, 0].Value = "Date";
                 workbook[7, 1].Value = "Particulars";
-                workbook[7, 2].Value = g1.Columns[3].HeaderText;
-                workbook[7, 3].Value = g1.Columns[4].HeaderText;
+                workbook[7, 2].Value = g8.Columns[3].HeaderText;
+                workbook[7, 3].Value = g8.Columns[4].HeaderText;
                 // The header and total styling loops cover columns 0 to maxI, which adds one
                 // column when the running balance is shown.
                 int maxI = 4;
                 if (chkShowRb.Checked)
                 {
                     maxI = 5;
-                    workbook[7, 4].Value = g1.Columns[5].HeaderText;
+                    workbook[7, 4].Value = g8.Columns[5].HeaderText;
                 }
 
                 for (j = 0; j <= maxI; j++)
@@ -114,9 +114,9 @@ namespace Welsaren
                 rCnt = 7;
                 // The last grid row is skipped, and so are rows with no date in column 1. Output
                 // starts at sheet row 8, under the header in row 7.
-                for (i = 0; i < g1.RowCount - 1; i++)
+                for (i = 0; i < g8.RowCount - 1; i++)
                 {
-                    row = g1.Rows[i];
+                    row = g8.Rows[i];
 
                     if (row.Cells[1].Value != null)
                     {
@@ -137,22 +137,22 @@ namespace Welsaren
 
                 rCnt++;  
                 workbook[rCnt, 1].Value = "TOTAL";
-                workbook[rCnt, 2].Value = g12.Columns[3].HeaderText;
-                workbook[rCnt, 3].Value = g12.Columns[4].HeaderText;
+                workbook[rCnt, 2].Value = g82.Columns[3].HeaderText;
+                workbook[rCnt, 3].Value = g82.Columns[4].HeaderText;
                 if (chkShowRb.Checked)
-                    workbook[rCnt, 4].Value = g12.Columns[5].HeaderText;
+                    workbook[rCnt, 4].Value = g82.Columns[5].HeaderText;
 
                 for (j = 0; j <= maxI; j++)
                 {
                     workbook[rCnt, j].Font = tableF;
                     workbook[rCnt, j].ForeColor = ExcelColor.DarkRed;
                 }
-                // The Payable or Receivable label comes from the header text of g12 column 2. Any
+                // The Payable or Receivable label comes from the header text of g82 column 2. Any
                 // header without "Payable" is reported as Receivable.
-                str1 = (g12.Columns[2].HeaderText).Contains("Payable") ? "Payable" : "Receivable";
+                str1 = (g82.Columns[2].HeaderText).Contains("Payable") ? "Payable" : "Receivable";
                 // A currency label with a colon contributes the part before it, e.g. "Rs:..."
                 // gives "Rs". Without a colon, DbModule.gCurrency is used.
-                str1 = "Balance " + str1 + " as on [" + dtpDate.Text + "] " + (currencyPart.Length>1 ? currencyPart[0]:DbModule.gCurrency) + " " + g12.Columns[5].HeaderText +"/-";
+                str1 = "Balance " + str1 + " as on [" + dtpDate.Text + "] " + (currencyPart.Length>1 ? currencyPart[0]:DbModule.gCurrency) + " " + g82.Columns[5].HeaderText +"/-";
                 rCnt++;
                 workbook.WriteCell(rCnt, 1, "");
                 rCnt++;

@@ -87,8 +87,8 @@ namespace Welsaren
 
         /// <summary>
         /// The chosen party's ledger from the From date on the payment page (g1, totals in g12's
-        /// headers: 2 the balance's side, 3 debits, 4 credits, 5 the balance), as btnXLLedger
-        /// exports it.
+        /// headers: 2 the balance's side, 3 debits, 4 credits, 5 the balance), laid out as the
+        /// Ledger tab's g8 and g82.
         /// </summary>
         private void btnSearch_Click(object sender, EventArgs e)
         {
