@@ -226,7 +226,7 @@ namespace Welsaren
             foreach (string key in acAcNoList2.Keys)
             {
                 string[] k = key.Split(';');
-                if (!k[2].Equals("E") && acAcNoList2[key].ToString().Equals(cmbCustomer.Text.Trim()) && !k[4].Equals("0"))
+                if (k.Length > 6 && !k[2].Equals("E") && acAcNoList2[key].ToString().Equals(cmbCustomer.Text.Trim()) && !k[4].Equals("0"))
                 {
                     lblCurrency.Tag = k[4] + ";" + k[6];
                     lblCurrency.Text = k[5] + ": " + k[6];

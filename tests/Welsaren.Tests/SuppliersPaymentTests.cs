@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 using static Welsaren.Tests.Screens;
@@ -9,7 +12,8 @@ namespace Welsaren.Tests
     /// <summary>
     /// A supplier's ledger on the payment screen (SuppliersPayment, Tag "sup") and in the main
     /// ledger (LedgerReport), each opened from its menu row: a purchase of 500.00 credited to the
-    /// supplier and a payment of 200.00 debited show with the 300.00 left payable.
+    /// supplier and a payment of 200.00 debited show with the 300.00 left payable; the ledger
+    /// written to Excel, and an approved payment opening its party's ledger.
     /// </summary>
     [Collection("Start")]
     public class SuppliersPaymentTests
@@ -71,6 +75,39 @@ namespace Welsaren.Tests
                 Assert.Equal("Balance Payable 300.00", get<Label>(screen, "lblBalance").Text);
             });
             Assert.Equal(new List<string> { "Select an Account & Try Again.." }, boxes);
+        }
+
+        [Fact]
+        public void TheLedgerGoesToExcelAndAnApprovedPaymentOpensItsPartysLedger()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string name = "APPROVED SUPPLIER " + run;
+            string accId = account(name), purchases = account("APPROVED PURCHASES " + run);
+            scalar("insert into customers(customer,accId,csb,custNo,phone,adress,placeId,mobile,remarks) values(@p0,@p1,'S',@p2,'NA','NA',0,'NA','NA')", name, int.Parse(accId), "A" + run);
+            entry("AP" + run, purchases, accId, 700);
+            // a payment of 500.00 to the supplier, requested and approved (status 5)
+            scalar("insert into employees(employeeNo,employee) values(@p0,@p1)", "AE" + run, "APPROVER " + run);
+            scalar("insert into paymentRequestMaster(entryNo,fdate,ftime,employeeId,prTypeId,remarks,cyuserId,lmyuserId,lmydateId,locationId,firmId,pt) select @p0,@p1,'10:00',employeeId,1,'NA',1,1,0,1,1,'SU' from employees where employeeNo=@p2", "AR" + run, CModule.systemDate.Date, "AE" + run);
+            scalar("insert into paymentRequestSub(srcId,slNo,accId,particulars,amount,statusId) select srcId,1,@p1,'PAYMENT',500,5 from paymentRequestMaster where entryNo=@p0", "AR" + run, int.Parse(accId));
+            string xls = ConfigurationManager.AppSettings["printingMedia"] + "payBill.xls";
+            File.Delete(xls);
+            List<string> boxes = new List<string>();
+            withScreen("Payment to Suppliers/Creditors;SuppliersPayment;12;sup", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbParty8").Text = name;
+                call(screen, "btnSearch8_Click", get<Button>(screen, "btnSearch8"));
+                call(screen, "btnXLLedger_Click", get<Button>(screen, "btnXLLedger"));
+                DataGridView g5 = get<DataGridView>(screen, "g5");
+                int row = 0;
+                while (!g5.Rows[row].Cells[3].Value.ToString().EndsWith(name)) row++;
+                Assert.Equal("500.00", g5.Rows[row].Cells[4].Value);
+                g5.CurrentCell = g5.Rows[row].Cells[3];
+                call(screen, "g5_CellClick", g5, new DataGridViewCellEventArgs(3, row));
+                Assert.Equal(name, get<ComboBox>(screen, "cmbParty").Text);
+                Assert.Contains("AP" + run, get<DataGridView>(screen, "g1").Rows[1].Cells[2].Value.ToString());
+            });
+            Assert.Contains(name, Encoding.GetEncoding("iso-8859-1").GetString(File.ReadAllBytes(xls)));
+            Assert.All(boxes, b => Assert.StartsWith("Access denied", b));
         }
     }
 }
