@@ -433,7 +433,7 @@ namespace Welsaren
                 cmdW.Parameters.Add("@pReturnDate", SqlDbType.SmallDateTime).Value = dtpReturnDate.Value.ToLongDateString();
                 cmdW.Parameters.Add("@pAccId", SqlDbType.SmallInt).Value = accId;
                 cmdW.Parameters.Add("@pUsarId", SqlDbType.SmallInt).Value = DbModule.loginUserId;
-                cmdW.Parameters.Add("@pInterState", SqlDbType.Char).Value = "N";
+                cmdW.Parameters.Add("@pInterState", SqlDbType.Char).Value = cmbInterState.SelectedIndex.ToString();
                 cmdW.Parameters.Add("@pExpenses", SqlDbType.Float).Value = 0;
                 cmdW.Parameters.Add("@pReceived", SqlDbType.Float).Value = number(txtPaid.Text);
                 cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = DbModule.loginLocationId;

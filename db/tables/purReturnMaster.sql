@@ -13,7 +13,7 @@ CREATE TABLE purReturnMaster(
 	returndate SMALLDATETIME,
 	returnedById int,
 	usarId SMALLINT,
-	ast varchar(100),
+	ast float DEFAULT 0,
 	cSales varchar(100),
 	ctId smallint,
 	discount FLOAT,

@@ -36,7 +36,7 @@ namespace Welsaren.Tests
             scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,@p1,0,'Y','N')", "CURRENCY TEST " + code, "W" + letters.Substring(1) + k);
             scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) select cyId,@p0,'N',@p1,0 from commodities where commodity=@p0", "CURRENCY TEST " + code, code);
             int igId = int.Parse(scalar("select igId from itemsGroup where igCode=@p0", code));
-            int scheduleId = int.Parse(scalar("insert into schedules(scheduleWithEntryNo,salesTax,schedule) values(@p0,0,@p0); select max(scheduleId) from schedules", "NIL " + code));
+            int scheduleId = int.Parse(scalar("insert into schedules(scheduleWithEntryNo,salesTax) values(@p0,0); select max(scheduleId) from schedules", "NIL " + code));
             scalar("insert into schedulesWef(igId,scheduleId,wef) values(@p0,@p1,'2000-01-01')", igId, scheduleId);
             scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,1,@p1,@p2,1,1,5,6)", prodId, "PRODUCT " + code, igId);
             scalar("insert into itemsSub(prodId,unitId,mrp,sp1,sp2,sp3,partNo) values(@p0,1,7,6,6,6,'NA')", prodId);

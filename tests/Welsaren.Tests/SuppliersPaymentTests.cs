@@ -83,7 +83,7 @@ namespace Welsaren.Tests
             Assert.True(start.startResult.Equals("Y"), start.startResult);
             string name = "APPROVED SUPPLIER " + run;
             string accId = account(name), purchases = account("APPROVED PURCHASES " + run);
-            scalar("insert into customers(customer,accId,csb,custNo,phone,adress,placeId,mobile,remarks) values(@p0,@p1,'S',@p2,'NA','NA',0,'NA','NA')", name, int.Parse(accId), "A" + run);
+            scalar("insert into customers(customer,accId,csb,custNo,phone,adress,placeId,mobile,remarks,currencyId) values(@p0,@p1,'S',@p2,'NA','NA',0,'NA','NA',0)", name, int.Parse(accId), "A" + run);
             entry("AP" + run, purchases, accId, 700);
             // a payment of 500.00 to the supplier, requested and approved (status 5)
             scalar("insert into employees(employeeNo,employee) values(@p0,@p1)", "AE" + run, "APPROVER " + run);
