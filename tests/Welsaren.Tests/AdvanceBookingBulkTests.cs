@@ -9,9 +9,8 @@ namespace Welsaren.Tests
 {
     /// <summary>
     /// OP bulk booking (AdvanceBookingBulk), opened from its menu row: three patients booked with a
-    /// doctor whose consultation fee is 200 get tokens 1 to 3 and a fee of 200 each, and the slip and
-    /// the list print; a booking with
-    /// no patient is refused.
+    /// doctor whose consultation fee is 200 get tokens 1 to 3 and a fee of 200 each, and the slip
+    /// (whole, with sex and age) and the list print; a booking with no patient is refused.
     /// </summary>
     [Collection("Start")]
     public class AdvanceBookingBulkTests
@@ -81,11 +80,19 @@ namespace Welsaren.Tests
                 string printed = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) + "/PDF";
                 DateTime before = DateTime.Now.AddSeconds(-1);
                 Func<bool> slipPrinted = () => System.IO.Directory.Exists(printed) && System.IO.Directory.GetFiles(printed).Any(p => System.IO.File.GetLastWriteTime(p) >= before);
+                click(f, 2);
                 get<CheckBox>(f, "chkPrintPreview").Checked = true;
                 call(f, "btnWinPrintBill2_Click", get<Button>(f, "btnWinPrintBill2"));
                 DateTime until = DateTime.Now.AddSeconds(20);
                 while (!slipPrinted() && DateTime.Now < until) System.Threading.Thread.Sleep(200);
                 Assert.True(slipPrinted());
+                // the slip prints whole: the age box (sex, age) and the token line below it
+                System.Threading.Thread.Sleep(1000);
+                string slip = System.IO.Directory.GetFiles(printed).OrderBy(p => System.IO.File.GetLastWriteTime(p)).Last();
+                System.Diagnostics.Process text = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + slip + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+                string words = text.StandardOutput.ReadToEnd();
+                Assert.Contains("Male", words);
+                Assert.Contains("Token No", words);
                 string list = System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "OPlist.pdf";
                 System.IO.File.Delete(list);
                 call(f, "btnPrintPdf_Click", get<Button>(f, "btnPrintPdf"));
