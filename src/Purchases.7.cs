@@ -1068,10 +1068,12 @@ namespace Welsaren
             this.tabMain9.Controls.Add(this.g9);
             this.tabMain9.Controls.Add(this.tableLayoutPanel19);
             this.tabMain9.RowCount = 4;
+            // The OK buttons and the Edit/Clear/Remove/Excel buttons in rows of a button's height,
+            // the expense lines' grid the rest (at 50% it showed no line).
             this.tabMain9.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
-            this.tabMain9.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tabMain9.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tabMain9.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+            this.tabMain9.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 44F));
+            this.tabMain9.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tabMain9.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
             this.tabMain9.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabMain9.Name = "tabMain9";
             this.tabMain9.TabIndex = 151;
