@@ -3,7 +3,7 @@
 -- copies its option's rows back from menubarParent: Fin. Accounts deletes 12800-12899 and copies
 -- that range, which holds Main Ledger); typeId 1 and the permission of its formName,
 -- as the steps give menubar's rows. Rows whose display order a step fills in menubarParent itself
--- (10051, 10057, 10435, 11585, 11620, 11670) and those that menubar_i8 and menubar_i17 write into
+-- (10051, 10057, 10435, 11585, 11620, 11670) and those that part_n_masters_and_users.sql and part_h_tool_rent_and_gas.sql write into
 -- menubarParent have theirs already.
 INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Sales','R/Sales [GST Billing]',10470,'Billing [Retail Sales - GST Billing];RetailSales;3;normalSales',0,0,1,3)
 INSERT INTO menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) VALUES('Sales','W/Sales [GST Billing]',10471,'Billing [Whole Sales - GST Billing];RetailSales;3;normalSalesWs',0,0,1,3)

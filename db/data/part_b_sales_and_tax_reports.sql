@@ -1,4 +1,4 @@
--- The menu rows of issue 11's reports, as the upgrade steps write them into menubarParent, here put straight into
+-- The menu rows of the reports, as the upgrade steps write them into menubarParent, here put straight into
 -- menubar: the tax registers (VatSalesReport) for sales, purchases and their returns (a Tag without "sale" is the
 -- purchase side, one with "return" the return side) and the transaction summary. The step that adds
 -- menubar.permissionId takes each row's permission from the largest number below 60 in its formName, so these rows

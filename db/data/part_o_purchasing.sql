@@ -1,4 +1,4 @@
--- The menu rows of issue 9's purchasing screens, put straight into menubar: the purchase order
+-- The menu rows of the purchasing screens, put straight into menubar: the purchase order
 -- (Tag "menu") and the goods received note against an order (Tag "grn"), which a step writes into
 -- menubarParent at 10435; the purchase invoice (Tag "purchase") and its return (Tag "returns"),
 -- which no step lists; the latex purchases from growers (DrcPurchases, which no step lists); the payment to suppliers (Tag "sup", which steps write at 12150) and the

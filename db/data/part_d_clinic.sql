@@ -1,4 +1,4 @@
--- Issue 13: the menu rows of the clinic screens (formName 'Caption;FormClass;permissionId;mode',
+-- The menu rows of the clinic screens (formName 'Caption;FormClass;permissionId;mode',
 -- as the rows in src), under REPORTS - PATIENTS (40), since the step that adds
 -- menubar.permissionId takes each row's permission from the largest number below 60 in its
 -- formName (so a row carries no larger number: the lab register's close takes the slot 0).

@@ -1,4 +1,4 @@
--- Issue 15: the menu rows of the insurance and evaluation screens (formName
+-- The menu rows of the insurance and evaluation screens (formName
 -- 'Caption;FormClass;permissionId;mode', as the rows in src), under the hospital permission 33,
 -- and what check4Deletion reads before a company is removed: the policies and vehicles that name it.
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('Insurance','Insurance Companies',23510,'Insurance Companies;InsSponserCompanies;33;menu',0,0)

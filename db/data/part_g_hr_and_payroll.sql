@@ -1,4 +1,4 @@
--- The menu rows of issue 16's screens (attendance, salary bills, resignation and termination,
+-- The menu rows of these screens (attendance, salary bills, resignation and termination,
 -- staff loans, sub-contractor payments, project works), as the upgrade steps write them into
 -- menubarParent, here put straight into menubar; resignation is the Tag "rsgn", termination "trmn".
 -- The step that adds menubar.permissionId takes each row's permission from the largest number

@@ -1,4 +1,4 @@
--- Issue 6: the menu rows of the retail billing screen RetailSales in the Tag modes that its code
+-- The menu rows of the retail billing screen RetailSales in the Tag modes that its code
 -- handles (formName 'Caption;FormClass;permissionId;mode', as the rows in src), and the number
 -- series of location 1 that it reads and no step inserts (numbers only: the step that adds
 -- slNoStartAt starts every series' serial at its first character). The step that adds

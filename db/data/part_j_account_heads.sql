@@ -1,4 +1,4 @@
--- Issue 30: the expense and income main heads. The upgrade steps file their accounts under main
+-- The expense and income main heads. The upgrade steps file their accounts under main
 -- heads 63 to 66 (LOAD/UNLOAD and TRANSPORTING EXPENSES PAID under 63, their COLLECTED twins under
 -- 64, DISCOUNT ALLOWED, SUB WORK CHARGES and SUSPENSE under 65, MAIN INCOME and DISCOUNT RECEIVED
 -- under 66) but add no row for them, and Purchases' expenses ('DIRECT EXPENSES'), the expense

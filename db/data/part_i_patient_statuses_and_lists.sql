@@ -1,4 +1,4 @@
--- Issue 28: the patient statuses that the code names by number (PatientStatus, patientStatus) or
+-- The patient statuses that the code names by number (PatientStatus, patientStatus) or
 -- by text (Room Allotment's Admitted, Admitted-RNA and Admitted-XX, the discharge summary's
 -- Discharged): a hospital keeps them at the first start (step roomstay2OK deletes those above 3
 -- only where the firm is no hospital).

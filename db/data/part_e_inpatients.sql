@@ -1,4 +1,4 @@
--- Issue 14: the menu rows of the inpatient screens (formName 'Caption;FormClass;permissionId;mode',
+-- The menu rows of the inpatient screens (formName 'Caption;FormClass;permissionId;mode',
 -- as the rows in src). The admission and discharge registers take the Tag "Admission" or
 -- "Discharge", which the register reads as its page type; the bed board is a read-only view under
 -- any other Tag and marks a clicked bed vacant under "Cleaning". The patient-number and patient
@@ -17,7 +17,7 @@ INSERT INTO registryTable VALUES('refreshPatientListLabMints','0')
 INSERT INTO departments(deptId,department,divisionId,slNo) VALUES(91,'YOGA',0,91)
 GO
 -- Room allotment: the Tag "allotment" admits and allots, any other Tag opens it to vacate. Its
--- print settings and the IP number counter of the office (the patient statuses: menubar_i28.sql).
+-- print settings and the IP number counter of the office (the patient statuses: part_i_patient_statuses_and_lists.sql).
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','Room Allotment',11747,'Room Allotment;RoomAllotment;47;allotment',0,0)
 INSERT INTO menubar(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId) VALUES('In Patient','Room Vacating',11748,'Room Vacating;RoomAllotment;47;vacate',0,0)
 INSERT INTO registryTable VALUES('roomDeptPrintContinously','0')

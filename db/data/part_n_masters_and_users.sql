@@ -1,4 +1,4 @@
--- The menu rows of issue 8's screens (customers, item masters with the units and product names, barcodes, generic masters, users)
+-- The menu rows of these screens (customers, item masters with the units and product names, barcodes, generic masters, users)
 -- and the user-account permissions that UserManagement checks (37 new, 11 edit, 153 reset); the
 -- settings the screens read, the customer and supplier numbers (as the sales settings write them
 -- when a firm is set up) and the rack numbers list that ItemsManagementLocationBatch opens.

@@ -1,4 +1,4 @@
--- The menu rows of issue 10's stock screens, put straight into menubar: the branch transfer
+-- The menu rows of the stock screens, put straight into menubar: the branch transfer
 -- (Tag "transfer"), the receipt from head office or a branch ("receipt"), and the work-order
 -- material issue ("issue") and return ("return"); the upgrade steps write the repack and request
 -- rows into menubarParent, the repack row here put straight into menubar as well. The step that

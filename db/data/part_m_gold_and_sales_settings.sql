@@ -1,4 +1,4 @@
--- The menu rows of issue 7's screens: the sales settings, the product-list settings (which no
+-- The menu rows of these screens: the sales settings, the product-list settings (which no
 -- step seeds) and the gold bills and estimates (which step 13 puts in menubarParent only). The step
 -- that adds menubar.permissionId takes each row's permission from the largest number below 60 in
 -- its formName, so the settings rows name MISCELLANEOUS (23) and the gold rows SALES (3), where the

@@ -1,4 +1,4 @@
--- Issue 17: the menu rows of the tool-rent and gas-cylinder screens (formName
+-- The menu rows of the tool-rent and gas-cylinder screens (formName
 -- 'Caption;FormClass;permissionId;mode', as the rows in src), and what these screens read that
 -- no step inserts: the issue, receipt and cylinder entry numbers of location 1, the money format
 -- and customer-list settings, the size and weight of the reports' content (size 0 prints no

@@ -1,4 +1,4 @@
--- The menu rows of issue 12's screens: the lab print settings (PrinterSettingsLab, whose close
+-- The menu rows of these screens: the lab print settings (PrinterSettingsLab, whose close
 -- splits its Tag on ';') under REPORTS - PATIENTS (40), since the step that adds menubar.permissionId
 -- takes each row's permission from the largest number below 60 in its formName; then the registry
 -- entries that its Load reads through select_entryValue, its OK writes back and no
