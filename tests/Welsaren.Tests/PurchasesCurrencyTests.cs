@@ -52,17 +52,6 @@ namespace Welsaren.Tests
             return name;
         }
 
-        /// <summary>A line as a user types it: the row clicked, the code with Enter, the quantity, the rate with Enter.</summary>
-        static void enter(Form screen, int row, string code, string qty, string rate)
-        {
-            call(screen, "g1_CellClick", get<DataGridView>(screen, "g1"), new DataGridViewCellEventArgs(0, row));
-            get<TextBox>(screen, "txtIc").Text = code;
-            call(screen, "txtIc_KeyUp", get<TextBox>(screen, "txtIc"), new KeyEventArgs(Keys.Enter));
-            get<TextBox>(screen, "txtQy").Text = qty;
-            get<TextBox>(screen, "txtRt").Text = rate;
-            call(screen, "txtCs_KeyUp", get<TextBox>(screen, "txtRt"), new KeyEventArgs(Keys.Enter));
-        }
-
         [Fact]
         public void AnInvoiceOfASupplierInAnotherCurrencyIsSavedWithItsRate()
         {
@@ -87,7 +76,7 @@ namespace Welsaren.Tests
                 get<ComboBox>(screen, "cmbCustomer").Text = name;
                 Assert.Equal("P" + letters.Substring(1) + ": 0.125", get<Label>(screen, "lblCurrency").Text);
                 get<TextBox>(screen, "txtEntryNo").Text = "FC" + letters;
-                enter(screen, 0, p, "4", "5");
+                PurchasesTests.enter(screen, 0, p, "4", "5");
                 call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
             });
             Assert.Equal(new List<string> { "OK.." }, boxes);
@@ -107,7 +96,7 @@ namespace Welsaren.Tests
             {
                 get<ComboBox>(screen, "cmbCustomer").Text = name;
                 get<TextBox>(screen, "txtEntryNo").Text = "EX" + letters;
-                enter(screen, 0, p, "2", "10");
+                PurchasesTests.enter(screen, 0, p, "2", "10");
                 // an account under no expense head is refused; the freight account (DIRECT EXPENSES) taken
                 get<TextBox>(screen, "txtAcName9").Text = "SALES A/C";
                 get<TextBox>(screen, "txtAmount9").Text = "3";

@@ -43,7 +43,7 @@ namespace Welsaren.Tests
         }
 
         /// <summary>A line as a user types it: the row clicked, the code with Enter, the quantity, the rate with Enter.</summary>
-        static void enter(Form screen, int row, string code, string qty, string rate)
+        internal static void enter(Form screen, int row, string code, string qty, string rate)
         {
             call(screen, "g1_CellClick", get<DataGridView>(screen, "g1"), new DataGridViewCellEventArgs(0, row));
             get<TextBox>(screen, "txtIc").Text = code;
