@@ -33,7 +33,7 @@ namespace Welsaren
                             // Each batch is sent as one command. If any statement in it fails, the
                             // SqlException jumps to the catch block, and that rolls back every
                             // group already processed, not just this one.
-                            q = "delete from commodities;delete from itemsGroup;delete from itemsMaster;delete from schedulesWef;"+
+                            q = "delete from commodities;delete from itemsGroup;delete from itemCessRate;delete from itemsMaster;delete from schedulesWef;"+
                                 "delete from itemsSub;delete from itemsRemarks;delete from itemsshelflocations;delete from itemsStock;"+
                                 "delete from itemsbatchStock;delete from brandNames;delete from itemsCatelogcode;delete from treatmentsCatDoc;"+
                                 "delete from itemsXtraNames;delete from contents;delete from makers;delete from colors;"+

@@ -1,2 +1,2 @@
-CREATE TABLE woPurchaseRequestReasons(reasonId smallint IDENTITY(1,1),reason varchar(100))
+CREATE TABLE woPurchaseRequestReasons(reasonId smallint IDENTITY(1,1),reason varchar(100) UNIQUE)
 GO

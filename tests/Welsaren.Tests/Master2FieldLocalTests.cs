@@ -13,6 +13,7 @@ namespace Welsaren.Tests
     /// The two-field list editor (Master2FieldLocal), opened from its menu row on the SMS EVENTS
     /// list of masters2Local: two events are added, one is edited and the other removed; a
     /// repeated event is refused with the screen's own message and an empty one adds nothing.
+    /// Opened with the makers Tag, as Opening Stock's Masters opens it, a repeated maker is refused.
     /// </summary>
     public class Master2FieldLocalTests : IClassFixture<StartFixture>
     {
@@ -92,6 +93,21 @@ namespace Welsaren.Tests
             Assert.Equal("1", scalar("select count(*) from smsevents where smsEvent=@p0", name));
             Assert.Contains(name + " already exists", boxes);
             Assert.Equal(before, scalar("select count(*) from smsevents"));
+        }
+
+        [Fact]
+        public void ARepeatedMakerIsRefused()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string code = "CPL" + run;
+            Screens.withScreen("Masters;Master2FieldLocal;0;makers", boxes, screen =>
+            {
+                add(screen, code, "CIPLA");
+                add(screen, code, "CIPLA");
+            });
+            Assert.Equal("1", scalar("select count(*) from makers where code=@p0", code));
+            Assert.Contains(code + " already exists", boxes);
         }
     }
 }

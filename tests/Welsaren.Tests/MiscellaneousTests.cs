@@ -12,7 +12,8 @@ namespace Welsaren.Tests
     /// <summary>
     /// The one-field list editor (Miscellaneous), opened from the main window's menu (Masters 1) on the COURIER
     /// COMPANIES list of masters: two couriers are added, one is edited and the other removed; a
-    /// repeated courier is refused with the screen's own message and an empty one adds nothing.
+    /// repeated courier is refused with the screen's own message and an empty one adds nothing; so
+    /// is a repeated dose on its NURSING DOSES list.
     /// </summary>
     public class MiscellaneousTests : IClassFixture<StartFixture>
     {
@@ -33,7 +34,7 @@ namespace Welsaren.Tests
             call(screen, "g1_CellClick", g1, new DataGridViewCellEventArgs(g1.CurrentCell.ColumnIndex, row.Index));
         }
 
-        static void withScreen(List<string> boxes, Action<Form> job)
+        static void withScreen(List<string> boxes, Action<Form> job, string list = "COURIER COMPANIES")
         {
             string menuRow;
             using (MainForm main = new MainForm())
@@ -44,7 +45,7 @@ namespace Welsaren.Tests
             Screens.withScreen(menuRow, boxes, screen =>
             {
                 Assert.True(get<ComboBox>(screen, "cmbDescription").Enabled);
-                get<ComboBox>(screen, "cmbDescription").Text = "COURIER COMPANIES";
+                get<ComboBox>(screen, "cmbDescription").Text = list;
                 job(screen);
             });
         }
@@ -98,6 +99,21 @@ namespace Welsaren.Tests
             Assert.Equal("1", scalar("select count(*) from carriers where carrier=@p0", name));
             Assert.Contains(name + " already exists", boxes);
             Assert.Equal(before, scalar("select count(*) from carriers"));
+        }
+
+        [Fact]
+        public void ARepeatedDoseIsRefused()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string dose = "1-0-1 AFTER FOOD " + run;
+            withScreen(boxes, screen =>
+            {
+                add(screen, dose);
+                add(screen, dose);
+            }, "NURSING DOSES");
+            Assert.Equal("1", scalar("select count(*) from ncDosages where dosage=@p0", dose));
+            Assert.Contains(dose + " already exists", boxes);
         }
     }
 }

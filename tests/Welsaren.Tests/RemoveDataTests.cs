@@ -8,7 +8,7 @@ namespace Welsaren.Tests
     /// <summary>
     /// The developers' mid-way clean-up (SalesOptionsHidden's Remove Data), opened from its menu
     /// row, with the inventory masters and the accommodation ticked: both stages run to the commit,
-    /// their tables are empty and a new brand name starts again from 1.
+    /// their tables are empty (the item groups' cess rows too) and a new brand name starts again from 1.
     /// </summary>
     [Collection("Last")]
     public class RemoveDataTests
@@ -25,6 +25,7 @@ namespace Welsaren.Tests
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
             scalar("insert into brandNames(brandName) values('REMOVED BRAND')");
+            scalar("insert into itemCessRate select isnull(max(igId),0)+1,0,'2019-07-01' from itemCessRate");
             scalar("insert into roomCategories(categoryId,category,rent,treatment) select isnull(max(categoryId),0)+1,'REMOVED CATEGORY',10,'N' from roomCategories");
             List<string> boxes = new List<string>();
             withScreen("Sales Options[Hidden, for Developers Only];SalesOptionsHidden;9;menu", boxes, screen =>
@@ -34,7 +35,7 @@ namespace Welsaren.Tests
                 call(screen, "btnOk_Click", get<Button>(screen, "btnOk"));
             });
             Assert.Equal("OK..", boxes[boxes.Count - 1]);
-            foreach (string table in new[] { "brandNames", "itemsGroup", "roomCategories", "rooms" })
+            foreach (string table in new[] { "brandNames", "itemsGroup", "itemCessRate", "roomCategories", "rooms" })
                 Assert.Equal("0", scalar("select count(*) from " + table));
             Assert.Equal("1", scalar("insert into brandNames(brandName) values('FIRST BRAND'); select brandId from brandNames"));
         }
