@@ -1,9 +1,15 @@
-// Writes a copy of the served iTextSharp.LGPLv2.Core (args: the package's dll, the copy) in which
-// OutputStreamCounter, the stream that a PdfWriter writes through, closes the stream it was given
-// when it is disposed. The port's DocWriter.Close disposes it (when CloseStream is set, as it is
-// by default), but it had no Dispose of its own and left the caller's stream open, where
-// iTextSharp 5, which the program was written for, closes it on Document.Close: a second PDF of
-// the same name in one run then failed on the first one's open file.
+// Writes a copy of the served iTextSharp.LGPLv2.Core (args: the package's dll, the copy) with two
+// mends that make it do as iTextSharp 5, which the program was written for, does:
+// - OutputStreamCounter, the stream that a PdfWriter writes through, closes the stream it was given
+//   when it is disposed. The port's DocWriter.Close disposes it (when CloseStream is set, as it is
+//   by default), but it had no Dispose of its own and left the caller's stream open, where
+//   iTextSharp 5 closes it on Document.Close: a second PDF of the same name in one run then failed
+//   on the first one's open file.
+// - PdfPTable.AddCell, having closed a full row, closes the next ones too while rowspans from above
+//   fill them wholly. The port closed one row only: after a full-width cell of Rowspan 2 the column
+//   index stayed at the end of a row never closed, the next cell's colspan was cut to 0 there and
+//   the cell after it took its place (a patient line under blank full-width cells of Rowspan 2 was
+//   lost).
 using System.Linq;
 using Mono.Cecil;
 using Mono.Cecil.Cil;
@@ -39,6 +45,15 @@ static class Program
             il.Emit(OpCodes.Call, baseDispose);
             il.Emit(OpCodes.Ret);
             counter.Methods.Add(method);
+
+            // AddCell's "if (CurrentRowIdx >= CurrentRow.Length) { ...close the row...; RowCompleted = true; }"
+            // made a while: after RowCompleted is set it goes back to the test, which follows its
+            // second skipColsWithRowspanAbove()
+            MethodDefinition addCell = module.GetType("iTextSharp.text.pdf.PdfPTable").Methods
+                .Single(m => m.Name == "AddCell" && m.Parameters.Count == 1 && m.Parameters[0].ParameterType.Name == "PdfPCell");
+            Instruction[] skips = addCell.Body.Instructions.Where(i => i.Operand is MethodReference m && m.Name == "skipColsWithRowspanAbove").ToArray();
+            Instruction completed = addCell.Body.Instructions.Last(i => i.Operand is FieldReference f && f.Name == "RowCompleted");
+            addCell.Body.GetILProcessor().InsertAfter(completed, Instruction.Create(OpCodes.Br, skips[1].Next));
             assembly.Write(args[1]);
         }
         return 0;

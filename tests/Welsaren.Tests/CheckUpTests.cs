@@ -70,7 +70,10 @@ namespace Welsaren.Tests
                 get<TextBox>(f, "txtPaid").Text = "300.00";
                 DateTime before = DateTime.Now.AddSeconds(-1);
                 call(f, "btnPrintReportPdf_Click", get<Button>(f, "btnPdfPrintReport"));
-                Assert.True(File.GetLastWriteTime(System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "PatientHistoryReport.pdf") >= before);
+                string report = System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "PatientHistoryReport.pdf";
+                Assert.True(File.GetLastWriteTime(report) >= before);
+                // the patient line under the blank full-width cells of Rowspan 2
+                Assert.Contains("Patient#:" + no, System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + report + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd());
                 string entryNo = get<TextBox>(f, "txtEntryNo").Text;
                 call(f, "btAdd_Click", get<Button>(f, "btnAdd"));
                 Assert.Equal("NO ACTIVE LESION", scalar("select sb.result from serviceSub sb join serviceRegister sr on sb.srId=sr.srId join services s on sr.serviceId=s.serviceId where s.serviceName=@p0 and sr.entryNo=@p1", name, entryNo));
