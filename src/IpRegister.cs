@@ -384,9 +384,10 @@ namespace Welsaren
                     this.g1.Rows[i].Cells[0].Value = (i + 1).ToString();
                 }
                 // The room stays for the first row load at once. g1_CellClick ignores row indexes
-                // outside the data rows, so an empty result leaves g2 as it was.
+                // outside the data rows, so an empty result leaves g2 as it was. Nor is its new-row
+                // line made current: Mono would add it to the table, a row lost at later searches.
                 this.g1_CellClick(sender, new System.Windows.Forms.DataGridViewCellEventArgs(0, 0));
-                this.g1.CurrentCell = this.g1.Rows[0].Cells[0];
+                if (this.g1.RowCount > 1) this.g1.CurrentCell = this.g1.Rows[0].Cells[0];
             } catch (System.Exception) {
             }
         }

@@ -337,6 +337,7 @@ namespace Welsaren
             this.btnQuickSale0.Text = "Quick Sale";
             this.btnQuickSale0.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnQuickSale0.TabIndex = 839;
+            this.btnQuickSale0.Click += new System.EventHandler(this.btnQuickSale_Click);
             this.tabBottom.Controls.Add(this.btnQuickSale0, 9, 2);
             // btnPrintLabel
             this.btnPrintLabel.Name = "btnPrintLabel";

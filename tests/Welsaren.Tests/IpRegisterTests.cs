@@ -10,7 +10,8 @@ namespace Welsaren.Tests
 {
     /// <summary>
     /// The IP register (IpRegister), opened from its menu row: a search by name lists a patient's
-    /// stay and its room stays; an IP number picks that stay alone, and an unknown one lists neither.
+    /// stay and its room stays; an IP number picks that stay alone, and an unknown one lists neither;
+    /// a search after an empty one lists every stay.
     /// </summary>
     [Collection("Start")]
     public class IpRegisterTests
@@ -63,6 +64,27 @@ namespace Welsaren.Tests
                 ipNo.Text = "IX" + t;
                 invoke(f, "cmdSearch_Click", get<object>(f, "cmdSearch"), EventArgs.Empty);
                 Assert.DoesNotContain(rows(g1), r => r.Contains(t));
+                f.Close();
+                main.Close();
+            }
+        }
+
+        /// <summary>The first search, with the patient number's prefill, lists nothing; cleared, the next search in the same window lists every stay.</summary>
+        [Fact]
+        public void ASearchAfterAnEmptyOneListsEveryStay()
+        {
+            Assert.Equal("Y", start.startResult);
+            RoomAllotmentSearchTests.seed();
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                Form f = main.openForm(value("select formName from menubar where formName like '%;IpRegister;%'").ToString());
+                DataGridView g1 = (DataGridView)get<object>(f, "g1");
+                invoke(f, "cmdSearch_Click", get<object>(f, "cmdSearch"), EventArgs.Empty);
+                Assert.Empty(rows(g1));
+                ((TextBox)get<object>(f, "txtPatientNo")).Text = "";
+                invoke(f, "cmdSearch_Click", get<object>(f, "cmdSearch"), EventArgs.Empty);
+                Assert.Equal(value("select count(*) from ipRegister").ToString(), rows(g1).Length.ToString());
                 f.Close();
                 main.Close();
             }

@@ -447,6 +447,36 @@ namespace Welsaren.Tests
             finally { scalar("update registryTable set entryValue=@p0 where fentry='refNo2BillPage'", ticks); }
         }
 
+        /// <summary>With Show In Arabic on, the delivery page's Open Sales Order button opens the order page, where an order is saved.</summary>
+        [Fact]
+        public void OpenSalesOrderOnTheDeliveryPageOpensTheOrderPage()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string code = product('Q', 10, 0), no = "", customer = "ARABIC CUSTOMER " + letters;
+            int accId = int.Parse(scalar("insert into accounts(account,formalName,akount,closingBalance,parentAccId) values(@p0,@p0,1,0,0); select max(accId) from accounts", customer));
+            scalar("insert into customers(customer,accId,custNo,adress,mobile,csb) values(@p0,@p1,@p2,'Main Road','9000000000','C')", customer, accId, "Q" + run);
+            List<string> boxes = new List<string>();
+            scalar("update registryTable set entryValue='1' where fentry='showInArabic'");
+            try
+            {
+                withScreen("Delivery Notes;RetailSales;3;normalSalesdelivery", boxes, screen =>
+                {
+                    Button open = get<Button>(screen, "btnQuickSale0");
+                    Assert.Equal("Open Sales Order", open.Text);
+                    open.PerformClick();
+                    Form order = screen.MdiParent.MdiChildren.Single(f => "normalSalesodr".Equals(f.Tag));
+                    get<ComboBox>(order, "cmbSaleTo").Text = customer;
+                    enter(order, code, "2");
+                    no = get<TextBox>(order, "txtEntryNo").Text;
+                    call(order, "btnAdd_Click", get<Button>(order, "btnAdd"));
+                    finishWork(order);
+                    order.Close();
+                });
+            }
+            finally { scalar("update registryTable set entryValue='0' where fentry='showInArabic'"); }
+            Assert.True("20" == scalar("select convert(varchar,amount) from salesMaster where entryNo=@p0", no), string.Join(" | ", boxes));
+        }
+
         /// <summary>
         /// A patient admitted through Room Allotment is billed on the pharmacy's in-patient page (his
         /// number typed, Search) and on the hotel page (his stay picked from the guest list): each bill
