@@ -140,9 +140,9 @@ namespace Welsaren
 
         /// <summary>
         /// The foot of the PDF bill. The totals part (totalsPart): taxable and non-taxable sums,
-        /// the GST split or the tax sum, what the customer saved, the grand total with its words,
-        /// paid and balance. The other part: bank details, declaration, greetings, salesman,
-        /// printed-by, received-by and the authorised signature.
+        /// the GST split or the tax sum (in 'S' mode the tax), what the customer saved, the grand
+        /// total with its words, paid and balance. The other part: bank details, declaration,
+        /// greetings, salesman, printed-by, received-by and the authorised signature.
         /// </summary>
         private PdfPTable pdfCommonBottomArea(bool totalsPart, float grandTotal, bool netTotalAreaInBorder, float totalWidth, bool taxSeperateNbox,
             string taxSeparately, string taxSumCaption, bool netTotalAreaRalign, Font font, Font bottomBoldFont, Font arabicCaptionFont, Font footFont,
@@ -175,6 +175,19 @@ namespace Welsaren
                 {
                     addBottomRow(table, "State GST", string.Format(fmtStr, findSGSTandCGST(true)), font, border, netTotalRalign);
                     addBottomRow(table, "Central GST", string.Format(fmtStr, findSGSTandCGST(false)), font, border, netTotalRalign);
+                }
+                // In 'S' mode the items' amounts leave the tax out: unless the items table closed
+                // with its CGST/SGST lines, the tax (and cess) follow here and join the total, as
+                // in the DOS and Windows prints.
+                if (taxSeparately.Equals("S") && !taxSeperateNbox)
+                {
+                    addBottomRow(table, "Total " + vatColumnCaption + " Amount", g2.Columns[tx].HeaderText, font, border, netTotalRalign);
+                    grandTotal += float.Parse(g2.Columns[tx].HeaderText);
+                    if (chkCess.Checked)
+                    {
+                        addBottomRow(table, "Total Cess Amount", g2.Columns[cs].HeaderText, font, border, netTotalRalign);
+                        grandTotal += float.Parse(g2.Columns[cs].HeaderText);
+                    }
                 }
                 if (savedRsInSaleBill.Equals("1"))
                 {

@@ -125,7 +125,7 @@ namespace Welsaren.Tests
                 Assert.Equal("ITEM " + p[1].TrimEnd('1'), get<DataGridView>(screen, "g1").Rows[1].Cells[get<int>(screen, "it")].Value);
                 // 2 x 10 + 3 x 10 x 1.05 + 4 x 10 x 1.12 = 20 + 31.50 + 44.80
                 Assert.Equal("96.30", get<Label>(screen, "lblGrandTotal").Text);
-                get<TextBox>(screen, "txtCurrency").Text = "96.30";
+                get<TextBox>(screen, "txtCurrency").Text = "100.00";
                 billNo = get<TextBox>(screen, "txtEntryNo").Text;
                 call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
             });
@@ -145,8 +145,8 @@ namespace Welsaren.Tests
             Assert.True(printed.Item1 > 0, string.Join(" | ", boxes));
             Assert.Contains(billNo, printed.Item2);
             Assert.Contains("ITEM " + p[0].TrimEnd('1'), printed.Item2);
-            // the lines' amounts (tax apart) and the total with tax, in the DOS text and the PDF
-            foreach (string amount in new[] { "20.00", "30.00", "40.00", "96.30" })
+            // the lines' amounts (tax apart), the tax and the total with tax (100.00 paid), in the DOS text and the PDF
+            foreach (string amount in new[] { "20.00", "30.00", "40.00", "6.30", "96.30" })
             {
                 Assert.Contains(amount, printed.Item2);
                 Assert.Contains("(" + amount + ")", printed.Item3);
