@@ -123,6 +123,8 @@ namespace Welsaren.Tests
                 File.Delete(media + "RetailBill.pdf");
                 call(screen, "btnPrintPdf_Click", get<Button>(screen, "btnPdfPrint"));
                 Assert.True(File.Exists(media + "RetailBill.pdf") && new FileInfo(media + "RetailBill.pdf").Length > 1000, string.Join(" | ", boxes));
+                // the net total closes the PDF bill's totals
+                Assert.Contains("(72100.00)", System.Text.Encoding.ASCII.GetString(new iTextSharp.text.pdf.PdfReader(media + "RetailBill.pdf").GetPageContent(1)));
                 call(screen, "btnPrintDos_Click", get<Button>(screen, "btnDosPrint"));
                 Assert.Contains(("Ring " + a.Substring(0, a.Length - 1)).ToLower(), File.ReadAllText(media + "printOutDoc.prn").ToLower());
                 Assert.True(RetailSalesTests.winPrintInked(screen));
