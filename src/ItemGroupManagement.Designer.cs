@@ -291,6 +291,7 @@ namespace Welsaren
             this.tabPage1.Controls.Add(this.lblDiscount);
             this.txtDiscount.Location = new System.Drawing.Point(366, 28);
             this.txtDiscount.Size = new System.Drawing.Size(120, 22);
+            this.txtDiscount.Text = "0.00";
             this.tabPage1.Controls.Add(this.txtDiscount);
             this.lblSchedule.Location = new System.Drawing.Point(486, 6);
             this.lblSchedule.Size = new System.Drawing.Size(120, 20);
@@ -304,6 +305,7 @@ namespace Welsaren
             this.txtSalesTax.Location = new System.Drawing.Point(606, 28);
             this.txtSalesTax.Size = new System.Drawing.Size(120, 22);
             this.txtSalesTax.Tag = "0.00";
+            this.txtSalesTax.Text = "0.00";
             this.tabPage1.Controls.Add(this.txtSalesTax);
             this.lblWef.Location = new System.Drawing.Point(726, 6);
             this.lblWef.Size = new System.Drawing.Size(120, 20);
@@ -526,6 +528,7 @@ namespace Welsaren
             this.txtDiscountM.Location = new System.Drawing.Point(636, 60);
             this.txtDiscountM.Size = new System.Drawing.Size(200, 22);
             this.txtDiscountM.Tag = "0.00";
+            this.txtDiscountM.Text = "0.00";
             this.tabPage5.Controls.Add(this.txtDiscountM);
             this.label26.Location = new System.Drawing.Point(6, 90);
             this.label26.Size = new System.Drawing.Size(200, 20);

@@ -8,7 +8,8 @@ namespace Welsaren.Tests
     /// <summary>
     /// The developers' mid-way clean-up (SalesOptionsHidden's Remove Data), opened from its menu
     /// row, with the inventory masters and the accommodation ticked: both stages run to the commit,
-    /// their tables are empty (the item groups' cess rows too) and a new brand name starts again from 1.
+    /// their tables are empty (the item groups' cess rows too), a new brand name starts again from 1 and
+    /// Brand Names, opening on the default commodity, adds a group.
     /// </summary>
     [Collection("Last")]
     public class RemoveDataTests
@@ -38,6 +39,15 @@ namespace Welsaren.Tests
             foreach (string table in new[] { "brandNames", "itemsGroup", "itemCessRate", "roomCategories", "rooms" })
                 Assert.Equal("0", scalar("select count(*) from " + table));
             Assert.Equal("1", scalar("insert into brandNames(brandName) values('FIRST BRAND'); select brandId from brandNames"));
+            // GENERAL as the default commodity (on a fresh database both are 0): Brand Names opens on it
+            scalar("update registryTable set entryValue=(select cyId from commodities) where fentry='dfCommodityId'");
+            withScreen("Add/Edit Brand Names;ItemGroupManagement;6;menu", boxes, screen =>
+            {
+                get<TextBox>(screen, "txtItemGroup").Text = "FIRST GROUP";
+                get<TextBox>(screen, "txtIgCode").Text = "FG";
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            Assert.Equal("1", scalar("select count(*) from itemsGroup g join itemCessRate c on c.igId=g.igId where itemGroup='FIRST GROUP'"));
         }
     }
 }
