@@ -371,6 +371,8 @@ namespace Welsaren
             this.chkAuto.Location = new System.Drawing.Point(474, 324);
             this.chkAuto.Size = new System.Drawing.Size(150, 24);
             this.chkAuto.Text = "Auto";
+            this.chkAuto.Checked = true;
+            this.chkAuto.CheckState = System.Windows.Forms.CheckState.Checked;
             //
             // chkServicesPrintContinously
             //

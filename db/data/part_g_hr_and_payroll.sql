@@ -31,6 +31,12 @@ SET IDENTITY_INSERT accounts ON
 INSERT INTO accounts(accId,account,formalName,akount,closingBalance,parentAccId) VALUES(1,'CASH','Cash',1,0,0)
 SET IDENTITY_INSERT accounts OFF
 GO
+-- The salary account that a staff or labourer payment debits: salaryAcId, which the step that adds
+-- the payroll writes as 51, an id no step gives; an indirect expense, as the steps file theirs.
+SET IDENTITY_INSERT accounts ON
+INSERT INTO accounts(accId,account,mainHeadId,subHeadId,balancePeriod,balanceNature,balanceType,accountType,closingBalance,parentAccId,formalName,akount,catId) VALUES(51,'SALARY A/C',65,0,2,2,1,2,0,0,'Salaries',1,1)
+SET IDENTITY_INSERT accounts OFF
+GO
 -- The service-paid account that a sub-contractor's dues debit (WorkAssignmentDirectPay): the steps
 -- only update this key (to the accounts they add), so it is here before them.
 INSERT INTO registryTable(fentry,entryValue) VALUES('servicePaidId','0')

@@ -182,6 +182,26 @@ namespace Welsaren.Tests
             Assert.Equal("250", scalar("select d.amount from demandRegister d join serviceRegister sr on d.refId=sr.srId join services s on sr.serviceId=s.serviceId and d.typeId=s.serviceId where s.serviceName=@p0", name));
         }
 
+        /// <summary>Two X-ray bills in a row get two numbers, the screen opened with Auto ticked.</summary>
+        [Fact]
+        public void TwoXrayBillsGetTwoNumbers()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("ASHA " + DateTime.Now.Ticks, boxes);
+            string name = service();
+            withScreen("Radiology;CheckUp;40;InternalRadio", boxes, f =>
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    open(f, no, name);
+                    mark(f, 0);
+                    call(f, "btAdd_Click", get<Button>(f, "btnAdd"));
+                }
+            });
+            Assert.Equal("2", scalar("select count(distinct sr.entryNo) from serviceRegister sr join services s on sr.serviceId=s.serviceId where s.serviceName=@p0", name));
+        }
+
         [Fact]
         public void ABillWithNoSubServiceMarkedIsRefused()
         {

@@ -214,8 +214,8 @@ namespace Welsaren.Tests
                 }
                 finally { CModule.beginFinYear = finYear; }
                 Assert.Equal("Payment Made", scalar("select s.fstatus from salarySlipMaster m join prStatus s on m.statusId=s.statusId where m.entryNo=@p0", entryNo));
-                // The payment's journal line: the net bill paid (the employees are listed through their department).
-                Assert.Equal("23738.71", scalar("select convert(varchar,cast(sum(j.amount) as decimal(12,2))) from journal j join sources s on j.srcId=s.srcId where s.entryNo=@p0", "Vr#:" + entryNo));
+                // The payment's journal line: the net bill paid (the employees are listed through their department), debiting the salary account.
+                Assert.Equal("23738.71", scalar("select convert(varchar,cast(sum(j.amount) as decimal(12,2))) from journal j join sources s on j.srcId=s.srcId join accounts a on j.debitAccId=a.accId where s.entryNo=@p0 and a.account='SALARY A/C'", "Vr#:" + entryNo));
                 get<TextBox>(bill, "txtEntryNo6").Text = entryNo;
                 call(bill, "btnSearch6_Click", get<Button>(bill, "btnEntryNoSearch6"));
                 string media = System.Configuration.ConfigurationManager.AppSettings["printingMedia"];
