@@ -172,27 +172,31 @@ namespace Welsaren
             this.txtTokenNo72.Tag = "0";
             this.txtVehicleNo.Tag = "0";
             this.txtWorkSite.Tag = "0";
-            this.tabBottom.ColumnCount = 12;
-            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 8.3333F));
-            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 8.3333F));
-            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 8.3333F));
-            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 8.3333F));
-            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 8.3333F));
-            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 8.3333F));
-            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 8.3333F));
-            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 8.3333F));
-            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 8.3333F));
-            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 8.3333F));
-            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 8.3333F));
-            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 8.3333F));
-            this.tabBottom.RowCount = 5;
+            this.tabBottom.ColumnCount = 13;
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
+            this.tabBottom.RowCount = 6;
             this.tabBottom.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 20F));
             this.tabBottom.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 20F));
             this.tabBottom.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 20F));
             this.tabBottom.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 20F));
             this.tabBottom.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 20F));
+            // Mono lays out hidden controls too: the buttons that Load shows only after moving them into
+            // the strip, and the damage total that nothing shows, keep the cells of this row of no height
+            this.tabBottom.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 0F));
             this.tabBottom.Controls.Add(this.chkAuto, 2, 1);
-            this.tabBottom.Controls.Add(this.txtDmgTotal, 3, 2);
+            this.tabBottom.Controls.Add(this.txtDmgTotal, 7, 5);
             this.tabBottom.Controls.Add(this.lblBankCharges, 4, 2);
             this.tabBottom.Controls.Add(this.lblExpense, 4, 0);
             this.tabBottom.Controls.Add(this.txtExpense, 5, 1);
@@ -213,34 +217,34 @@ namespace Welsaren
             this.tabBottom.Controls.Add(this.chkCess, 1, 0);
             this.tabBottom.Controls.Add(this.chkB2b, 0, 2);
             this.tabBottom.Controls.Add(this.btnQuickSale, 3, 0);
-            this.tabBottom.Controls.Add(this.lblLessRs, 0, 0);
+            this.tabBottom.Controls.Add(this.lblLessRs, 10, 0);
             // txtLessRs
             this.txtLessRs.Name = "txtLessRs";
             this.txtLessRs.Size = new System.Drawing.Size(100, 22);
             this.txtLessRs.Text = "0.00";
             this.txtLessRs.Dock = System.Windows.Forms.DockStyle.Fill;
             this.txtLessRs.TabIndex = 824;
-            this.tabBottom.Controls.Add(this.txtLessRs, 2, 0);
+            this.tabBottom.Controls.Add(this.txtLessRs, 10, 1);
             // txtExpense2
             this.txtExpense2.Name = "txtExpense2";
             this.txtExpense2.Size = new System.Drawing.Size(100, 22);
             this.txtExpense2.Text = "0.00";
             this.txtExpense2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.txtExpense2.TabIndex = 825;
-            this.tabBottom.Controls.Add(this.txtExpense2, 5, 0);
+            this.tabBottom.Controls.Add(this.txtExpense2, 8, 1);
             // lblEntryNo
             this.lblEntryNo.Name = "lblEntryNo";
             this.lblEntryNo.Size = new System.Drawing.Size(100, 22);
             this.lblEntryNo.Text = "Entry No";
             this.lblEntryNo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lblEntryNo.TabIndex = 826;
-            this.tabBottom.Controls.Add(this.lblEntryNo, 9, 4);
+            this.tabBottom.Controls.Add(this.lblEntryNo, 0, 0);
             // txtEntryNo
             this.txtEntryNo.Name = "txtEntryNo";
             this.txtEntryNo.Size = new System.Drawing.Size(100, 22);
             this.txtEntryNo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.txtEntryNo.TabIndex = 827;
-            this.tabBottom.Controls.Add(this.txtEntryNo, 10, 4);
+            this.tabBottom.Controls.Add(this.txtEntryNo, 0, 1);
             // btnEntryNo
             this.btnEntryNo.Name = "btnEntryNo";
             this.btnEntryNo.Size = new System.Drawing.Size(90, 22);
@@ -248,14 +252,14 @@ namespace Welsaren
             this.btnEntryNo.Text = "Entry No";
             this.btnEntryNo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnEntryNo.TabIndex = 828;
-            this.tabBottom.Controls.Add(this.btnEntryNo, 11, 4);
+            this.tabBottom.Controls.Add(this.btnEntryNo, 1, 1);
             // txtBalance
             this.txtBalance.Name = "txtBalance";
             this.txtBalance.Size = new System.Drawing.Size(100, 22);
             this.txtBalance.Text = "0.00";
             this.txtBalance.Dock = System.Windows.Forms.DockStyle.Fill;
             this.txtBalance.TabIndex = 829;
-            this.tabBottom.Controls.Add(this.txtBalance, 0, 1);
+            this.tabBottom.Controls.Add(this.txtBalance, 12, 1);
             // btnAdd
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.Size = new System.Drawing.Size(90, 22);
@@ -263,7 +267,7 @@ namespace Welsaren
             this.btnAdd.Text = "Add";
             this.btnAdd.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnAdd.TabIndex = 830;
-            this.tabBottom.Controls.Add(this.btnAdd, 1, 1);
+            this.tabBottom.Controls.Add(this.btnAdd, 0, 3);
             // btnRemove
             this.btnRemove.Name = "btnRemove";
             this.btnRemove.Size = new System.Drawing.Size(90, 22);
@@ -271,7 +275,7 @@ namespace Welsaren
             this.btnRemove.Text = "Remove";
             this.btnRemove.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnRemove.TabIndex = 831;
-            this.tabBottom.Controls.Add(this.btnRemove, 7, 4);
+            this.tabBottom.Controls.Add(this.btnRemove, 3, 3);
             // btnCancel
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(90, 22);
@@ -279,14 +283,14 @@ namespace Welsaren
             this.btnCancel.Text = "Cancel";
             this.btnCancel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnCancel.TabIndex = 832;
-            this.tabBottom.Controls.Add(this.btnCancel, 8, 4);
+            this.tabBottom.Controls.Add(this.btnCancel, 6, 4);
             // chkPrint
             this.chkPrint.Name = "chkPrint";
             this.chkPrint.Size = new System.Drawing.Size(120, 22);
             this.chkPrint.Text = "Print";
             this.chkPrint.Dock = System.Windows.Forms.DockStyle.Fill;
             this.chkPrint.TabIndex = 833;
-            this.tabBottom.Controls.Add(this.chkPrint, 8, 1);
+            this.tabBottom.Controls.Add(this.chkPrint, 7, 4);
             // btnPdfPrint
             this.btnPdfPrint.Name = "btnPdfPrint";
             this.btnPdfPrint.Size = new System.Drawing.Size(90, 22);
@@ -294,7 +298,7 @@ namespace Welsaren
             this.btnPdfPrint.Text = "Pdf Print";
             this.btnPdfPrint.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnPdfPrint.TabIndex = 834;
-            this.tabBottom.Controls.Add(this.btnPdfPrint, 10, 1);
+            this.tabBottom.Controls.Add(this.btnPdfPrint, 4, 3);
             // btnDosPrint
             this.btnDosPrint.Name = "btnDosPrint";
             this.btnDosPrint.Visible = false;
@@ -303,7 +307,7 @@ namespace Welsaren
             this.btnDosPrint.Text = "Dos Print";
             this.btnDosPrint.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnDosPrint.TabIndex = 835;
-            this.tabBottom.Controls.Add(this.btnDosPrint, 2, 2);
+            this.tabBottom.Controls.Add(this.btnDosPrint, 0, 5);
             // btnWinPrint
             this.btnWinPrint.Name = "btnWinPrint";
             this.btnWinPrint.Visible = false;
@@ -312,7 +316,7 @@ namespace Welsaren
             this.btnWinPrint.Text = "Win Print";
             this.btnWinPrint.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnWinPrint.TabIndex = 836;
-            this.tabBottom.Controls.Add(this.btnWinPrint, 5, 2);
+            this.tabBottom.Controls.Add(this.btnWinPrint, 1, 5);
             // btnSendMail
             this.btnSendMail.Name = "btnSendMail";
             this.btnSendMail.Size = new System.Drawing.Size(90, 22);
@@ -320,7 +324,7 @@ namespace Welsaren
             this.btnSendMail.Text = "Send Mail";
             this.btnSendMail.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnSendMail.TabIndex = 837;
-            this.tabBottom.Controls.Add(this.btnSendMail, 6, 2);
+            this.tabBottom.Controls.Add(this.btnSendMail, 10, 4);
             // btnSaleReport
             this.btnSaleReport.Name = "btnSaleReport";
             this.btnSaleReport.Visible = false;
@@ -329,7 +333,7 @@ namespace Welsaren
             this.btnSaleReport.Text = "Sale Report";
             this.btnSaleReport.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnSaleReport.TabIndex = 838;
-            this.tabBottom.Controls.Add(this.btnSaleReport, 7, 2);
+            this.tabBottom.Controls.Add(this.btnSaleReport, 2, 5);
             // btnQuickSale0
             this.btnQuickSale0.Name = "btnQuickSale0";
             this.btnQuickSale0.Size = new System.Drawing.Size(90, 22);
@@ -338,7 +342,7 @@ namespace Welsaren
             this.btnQuickSale0.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnQuickSale0.TabIndex = 839;
             this.btnQuickSale0.Click += new System.EventHandler(this.btnQuickSale_Click);
-            this.tabBottom.Controls.Add(this.btnQuickSale0, 9, 2);
+            this.tabBottom.Controls.Add(this.btnQuickSale0, 11, 4);
             // btnPrintLabel
             this.btnPrintLabel.Name = "btnPrintLabel";
             this.btnPrintLabel.Visible = false;
@@ -347,7 +351,7 @@ namespace Welsaren
             this.btnPrintLabel.Text = "Print Label";
             this.btnPrintLabel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnPrintLabel.TabIndex = 840;
-            this.tabBottom.Controls.Add(this.btnPrintLabel, 11, 2);
+            this.tabBottom.Controls.Add(this.btnPrintLabel, 3, 5);
             // btnProduct
             this.btnProduct.Name = "btnProduct";
             this.btnProduct.Size = new System.Drawing.Size(90, 22);
@@ -355,7 +359,7 @@ namespace Welsaren
             this.btnProduct.Text = "Product";
             this.btnProduct.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnProduct.TabIndex = 841;
-            this.tabBottom.Controls.Add(this.btnProduct, 0, 3);
+            this.tabBottom.Controls.Add(this.btnProduct, 12, 4);
             // lblDiscOption
             this.lblDiscOption.Name = "lblDiscOption";
             this.lblDiscOption.Size = new System.Drawing.Size(100, 22);
@@ -376,13 +380,13 @@ namespace Welsaren
             this.txtAst.Text = "0.00";
             this.txtAst.Dock = System.Windows.Forms.DockStyle.Fill;
             this.txtAst.TabIndex = 844;
-            this.tabBottom.Controls.Add(this.txtAst, 3, 3);
+            this.tabBottom.Controls.Add(this.txtAst, 3, 2);
             // cmbBtp
             this.cmbBtp.Name = "cmbBtp";
             this.cmbBtp.Size = new System.Drawing.Size(120, 22);
             this.cmbBtp.Dock = System.Windows.Forms.DockStyle.Fill;
             this.cmbBtp.TabIndex = 845;
-            this.tabBottom.Controls.Add(this.cmbBtp, 10, 0);
+            this.tabBottom.Controls.Add(this.cmbBtp, 12, 0);
             // btnPdfPrintS
             this.btnPdfPrintS.Name = "btnPdfPrintS";
             this.btnPdfPrintS.Visible = false;
@@ -391,7 +395,7 @@ namespace Welsaren
             this.btnPdfPrintS.Text = "Pdf Print S";
             this.btnPdfPrintS.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnPdfPrintS.TabIndex = 846;
-            this.tabBottom.Controls.Add(this.btnPdfPrintS, 9, 3);
+            this.tabBottom.Controls.Add(this.btnPdfPrintS, 4, 5);
             // btnPdfPrintR
             this.btnPdfPrintR.Name = "btnPdfPrintR";
             this.btnPdfPrintR.Visible = false;
@@ -400,7 +404,7 @@ namespace Welsaren
             this.btnPdfPrintR.Text = "Pdf Print R";
             this.btnPdfPrintR.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnPdfPrintR.TabIndex = 847;
-            this.tabBottom.Controls.Add(this.btnPdfPrintR, 10, 3);
+            this.tabBottom.Controls.Add(this.btnPdfPrintR, 5, 5);
             // btnDosPrintR
             this.btnDosPrintR.Name = "btnDosPrintR";
             this.btnDosPrintR.Visible = false;
@@ -409,7 +413,7 @@ namespace Welsaren
             this.btnDosPrintR.Text = "Dos Print R";
             this.btnDosPrintR.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnDosPrintR.TabIndex = 848;
-            this.tabBottom.Controls.Add(this.btnDosPrintR, 11, 3);
+            this.tabBottom.Controls.Add(this.btnDosPrintR, 6, 5);
             // chkBankBold
             this.chkBankBold.Name = "chkBankBold";
             this.chkBankBold.Size = new System.Drawing.Size(120, 22);
@@ -459,7 +463,7 @@ namespace Welsaren
             this.label8.Size = new System.Drawing.Size(100, 22);
             this.label8.Dock = System.Windows.Forms.DockStyle.Fill;
             this.label8.TabIndex = 855;
-            this.tabBottom.Controls.Add(this.label8, 6, 4);
+            this.tabBottom.Controls.Add(this.label8, 8, 4);
             // dtpSalesDate
             this.dtpSalesDate.Name = "dtpSalesDate";
             this.dtpSalesDate.Size = new System.Drawing.Size(100, 22);

@@ -447,7 +447,8 @@ namespace Welsaren.Tests
             finally { scalar("update registryTable set entryValue=@p0 where fentry='refNo2BillPage'", ticks); }
         }
 
-        /// <summary>With Show In Arabic on, the delivery page's Open Sales Order button opens the order page, where an order is saved.</summary>
+        /// <summary>With Show In Arabic on, the delivery page's Open Sales Order button stands in the cell Load gives it, under no other
+        /// control of the strip, and opens the order page, where an order is saved.</summary>
         [Fact]
         public void OpenSalesOrderOnTheDeliveryPageOpensTheOrderPage()
         {
@@ -463,6 +464,9 @@ namespace Welsaren.Tests
                 {
                     Button open = get<Button>(screen, "btnQuickSale0");
                     Assert.Equal("Open Sales Order", open.Text);
+                    TableLayoutPanel strip = get<TableLayoutPanel>(screen, "tabBottom");
+                    Assert.True(open.Visible && strip.GetPositionFromControl(open).Equals(new TableLayoutPanelCellPosition(1, 0)), strip.GetPositionFromControl(open).ToString());
+                    Assert.Empty(strip.Controls.Cast<Control>().Where(c => c != open && c.Visible && c.Bounds.IntersectsWith(open.Bounds)).Select(c => c.Name));
                     open.PerformClick();
                     Form order = screen.MdiParent.MdiChildren.Single(f => "normalSalesodr".Equals(f.Tag));
                     get<ComboBox>(order, "cmbSaleTo").Text = customer;
