@@ -583,6 +583,12 @@ namespace Welsaren
             screen.Show();
         }
 
+        /// <summary>Sale Report opens the sales report as its menu row does.</summary>
+        private void btnSaleReport_Click(object sender, EventArgs e)
+        {
+            ((MainForm)this.ParentForm).openForm("Sales Report;SalesReport;163;menuNormalSales");
+        }
+
         private void chkClosePrescription_CheckedChanged(object sender, EventArgs e)
         {
             lvwPrescription.Visible = !chkClosePrescription.Checked && lvwPrescription.Items.Count > 0;

@@ -224,6 +224,9 @@ namespace Welsaren
             this.txtLessRs.Text = "0.00";
             this.txtLessRs.Dock = System.Windows.Forms.DockStyle.Fill;
             this.txtLessRs.TabIndex = 824;
+            this.txtLessRs.Leave += new System.EventHandler(this.txtCoverage_Leave);
+            this.txtLessRs.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtFee_KeyPress);
+            this.txtLessRs.Enter += new System.EventHandler(this.txtFee_Enter);
             this.tabBottom.Controls.Add(this.txtLessRs, 10, 1);
             // txtExpense2
             this.txtExpense2.Name = "txtExpense2";
@@ -231,6 +234,9 @@ namespace Welsaren
             this.txtExpense2.Text = "0.00";
             this.txtExpense2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.txtExpense2.TabIndex = 825;
+            this.txtExpense2.Leave += new System.EventHandler(this.txtCoverage_Leave);
+            this.txtExpense2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtFee_KeyPress);
+            this.txtExpense2.Enter += new System.EventHandler(this.txtFee_Enter);
             this.tabBottom.Controls.Add(this.txtExpense2, 8, 1);
             // lblEntryNo
             this.lblEntryNo.Name = "lblEntryNo";
@@ -334,6 +340,7 @@ namespace Welsaren
             this.btnSaleReport.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnSaleReport.TabIndex = 838;
             this.tabBottom.Controls.Add(this.btnSaleReport, 2, 5);
+            this.btnSaleReport.Click += new System.EventHandler(this.btnSaleReport_Click);
             // btnQuickSale0
             this.btnQuickSale0.Name = "btnQuickSale0";
             this.btnQuickSale0.Size = new System.Drawing.Size(90, 22);
@@ -380,6 +387,9 @@ namespace Welsaren
             this.txtAst.Text = "0.00";
             this.txtAst.Dock = System.Windows.Forms.DockStyle.Fill;
             this.txtAst.TabIndex = 844;
+            this.txtAst.Leave += new System.EventHandler(this.txtCoverage_Leave);
+            this.txtAst.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtFee_KeyPress);
+            this.txtAst.Enter += new System.EventHandler(this.txtFee_Enter);
             this.tabBottom.Controls.Add(this.txtAst, 3, 2);
             // cmbBtp
             this.cmbBtp.Name = "cmbBtp";

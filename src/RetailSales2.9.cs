@@ -290,23 +290,24 @@ namespace Welsaren
                 box.Text = g1.Rows[g1R].Cells[ut].Value.ToString();
         }
 
-        /// <summary>The insurance box takes its whole text when entered.</summary>
+        /// <summary>An amount box takes its whole text when entered.</summary>
         private void txtFee_Enter(object sender, EventArgs e)
         {
             ((TextBox)sender).SelectAll();
         }
 
-        /// <summary>The insurance box takes digits, a point and backspace.</summary>
+        /// <summary>An amount box takes digits, a point and backspace.</summary>
         private void txtFee_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (!char.IsDigit(e.KeyChar) && e.KeyChar != 8 && e.KeyChar != '.') e.Handled = true;
         }
 
-        /// <summary>An empty insurance coverage is 0, any other as an amount.</summary>
+        /// <summary>An amount box left empty is 0, any other an amount; the bill's totals follow it.</summary>
         private void txtCoverage_Leave(object sender, EventArgs e)
         {
             TextBox box = (TextBox)sender;
             box.Text = string.Format(fmtStr, num(box.Text));
+            if (formLoaded) findTotals(true, false, false, false, false);
         }
         #endregion
 
@@ -511,6 +512,26 @@ namespace Welsaren
         private void btnPrintPdfSpecial_Click(object sender, EventArgs e)
         {
             btnPrintPdf_Click(sender, e);
+        }
+
+        /// <summary>Sale Report opens the sales report as its menu row does.</summary>
+        private void btnSaleReport_Click(object sender, EventArgs e)
+        {
+            ((MainForm)this.ParentForm).openForm("Sales Report;SalesReport;163;menuNormalSales");
+        }
+
+        /// <summary>
+        /// A quick button opens a new page of the kind in its Tag: a sales order or a delivery note
+        /// on the retail billing screen, which alone has those pages, else a new gold bill.
+        /// </summary>
+        private void btnQuickSale_Click(object sender, EventArgs e)
+        {
+            string kind = ((Control)sender).Tag == null ? "sales" : ((Control)sender).Tag.ToString();
+            Form screen = kind.Equals("odr") || kind.Equals("delivery") ? (Form)new RetailSales() : new RetailSales2();
+            screen.Tag = kind.Equals("odr") ? "normalSalesodr" : kind.Equals("delivery") ? "normalSalesdelivery" : "normalSales";
+            screen.Text = ((Control)sender).Text;
+            screen.MdiParent = this.MdiParent;
+            screen.Show();
         }
 
         /// <summary>Closes the screen.</summary>

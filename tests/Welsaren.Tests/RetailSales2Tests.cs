@@ -133,6 +133,49 @@ namespace Welsaren.Tests
                 screen => Assert.Equal(b, get<DataGridView>(screen, "g1").Rows[0].Cells[get<int>(screen, "ic")].Value.ToString()));
         }
 
+        /// <summary>A discount typed last in the Less box (left for OK) comes off the gold bill's total.</summary>
+        [Fact]
+        public void ALessAmountTypedLastComesOffTheGoldBill()
+        {
+            string a = product('F');
+            List<string> boxes = new List<string>();
+            string no = "";
+            withScreen(bills, boxes, screen =>
+            {
+                get<TextBox>(screen, "txtGmRateG").Text = "5000";
+                line(screen, a, "10", "0", "10", "10");
+                TextBox less = get<TextBox>(screen, "txtLessRs");
+                less.Text = "100";
+                invoke(less, "OnLeave", EventArgs.Empty);
+                // net 10 g at 5000 with 10% VA, 3% tax, less 100: 55000 * 1.03 - 100
+                Assert.Equal("56550.00", get<Label>(screen, "lblGrandTotal").Text);
+                no = get<TextBox>(screen, "txtEntryNo").Text;
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            string srcId = scalar("select max(srcId) from salesMaster where entryNo=@p0 and account=1", no);
+            Assert.True("100" == scalar("select discount from salesMaster where srcId=@p0", int.Parse(srcId)), string.Join(" | ", boxes));
+        }
+
+        /// <summary>With Show In Arabic on, the gold bill's Open Delivery button opens the delivery page.</summary>
+        [Fact]
+        public void OpenDeliveryOpensTheDeliveryPage()
+        {
+            scalar("update registryTable set entryValue='1' where fentry='showInArabic'");
+            try
+            {
+                withScreen(bills, new List<string>(), screen =>
+                {
+                    Button open = get<Button>(screen, "btnQuickSale0");
+                    Assert.Equal("Open Delivery", open.Text);
+                    open.PerformClick();
+                    Form page = screen.MdiParent.MdiChildren.Single(f => "normalSalesdelivery".Equals(f.Tag));
+                    Assert.IsType<RetailSales>(page);
+                    page.Close();
+                });
+            }
+            finally { scalar("update registryTable set entryValue='0' where fentry='showInArabic'"); }
+        }
+
         [Fact]
         public void AnEstimateBecomesABill()
         {

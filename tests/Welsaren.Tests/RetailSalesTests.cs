@@ -196,6 +196,43 @@ namespace Welsaren.Tests
             Assert.Equal("7", stockOf(code));
         }
 
+        /// <summary>A discount typed last in Less [Amt] (its box left for OK) comes off the payable amount that the bill is saved at.</summary>
+        [Fact]
+        public void ALessAmountTypedLastComesOffTheBill()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string code = product('S', 10, 0), billNo = "";
+            withScreen(retail, boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
+                enter(screen, code, "3");
+                TextBox less = get<TextBox>(screen, "txtLessRs");
+                less.Text = "10";
+                invoke(less, "OnLeave", EventArgs.Empty);
+                Assert.Equal("20.00", get<Label>(screen, "lblGrandTotal").Text);
+                billNo = get<TextBox>(screen, "txtEntryNo").Text;
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            string srcId = scalar("select srcId from salesMaster where entryNo=@p0", billNo);
+            Assert.True("10" == scalar("select discount from salesMaster where srcId=@p0", srcId), string.Join(" | ", boxes));
+        }
+
+        /// <summary>Sale Report, which the billing screens place while the quick-sale setting is off, opens the sales report of its menu row.</summary>
+        [Fact]
+        public void SaleReportOpensTheSalesReport()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            foreach (string row in new[] { retail, "Billing[GST - Retial Gold Sales];RetailSales2;3;normalSales" })
+                withScreen(row, new List<string>(), screen =>
+                {
+                    get<Button>(screen, "btnSaleReport").PerformClick();
+                    Form report = screen.MdiParent.MdiChildren.Single(f => f is SalesReport);
+                    Assert.Equal("menuNormalSales", report.Tag);
+                    report.Close();
+                });
+        }
+
         /// <summary>An estimate is kept as an estimate (account 0); the bill made from it (its number typed in
         /// the estimate box, to a named customer) is a bill (account 1), moves the stock and marks the
         /// estimate billed.</summary>
