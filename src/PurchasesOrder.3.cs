@@ -266,6 +266,7 @@ namespace Welsaren{
                             row.Cells[ruh].Value = dr["ruRatio"].ToString();
                             row.Cells[cc].Value = dr["partNo"].ToString();
                             row.Cells[tx].Value =dr["taxes"].ToString();
+                            row.Cells[txh].Value = dr["taxRate"].ToString();
                             row.Cells[cch].Value = dr["partNo"].ToString();
                         }
                         dr.Close();

@@ -9,8 +9,8 @@ namespace Welsaren.Tests
 {
     /// <summary>
     /// Purchase orders and goods received (PurchasesOrder), opened from their menu rows: an order
-    /// of three products saved, reopened, received against as a GRN and both printed; a supplier
-    /// that is not on the list is refused.
+    /// of three products saved, reopened, received against as a GRN and both printed; a GRN whose
+    /// quantities are typed keeps the order's tax; a supplier that is not on the list is refused.
     /// </summary>
     [Collection("Start")]
     public class PurchasesOrderTests
@@ -57,7 +57,7 @@ namespace Welsaren.Tests
             if (scalar("select count(*) from customers where customer=@p0", name) == "0")
             {
                 scalar("insert into accounts(account,catId) values(@p0,1)", name);
-                scalar("insert into customers(customer,accId,csb,custNo,phone,adress,placeId,mobile,remarks,emailId) select account,accId,'S',@p1,'NA','NA',0,'NA','NA','NA' from accounts where account=@p0", name, "S" + run);
+                scalar("insert into customers(customer,accId,csb,custNo,phone,adress,placeId,mobile,remarks,emailId,currencyId) select account,accId,'S',@p1,'NA','NA',0,'NA','NA','NA',0 from accounts where account=@p0", name, "S" + run);
             }
             return name;
         }
@@ -115,6 +115,44 @@ namespace Welsaren.Tests
             Assert.Contains("OK..", boxes);
             string grnId = scalar("select srcId from pOrderMaster where entryNo=@p0 and grn='Y' and viaSrcId=@p1", orderNo + "-1", int.Parse(srcId));
             Assert.Equal("9", scalar("select sum(quantity) from pOrderSub where srcId=@p0", int.Parse(grnId)));
+        }
+
+        [Fact]
+        public void AGrnOfAnOrderReceivedInFullKeepsTheOrdersTax()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            int[] p = { product(4), product(5) };
+            string name = supplier(), orderNo = "";
+            List<string> boxes = new List<string>();
+            withScreen("Purchase Order;PurchasesOrder;2;menu", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbCustomer").Text = name;
+                call(screen, "cmbCustomer_SelectedIndexChanged", get<ComboBox>(screen, "cmbCustomer"));
+                for (int i = 0; i < 2; i++)
+                {
+                    line(screen, i, p[i], "2", "100");
+                    get<DataGridView>(screen, "g1").Rows[i].Cells[get<int>(screen, "tx")].Value = "24.00";
+                    get<DataGridView>(screen, "g1").Rows[i].Cells[get<int>(screen, "txh")].Value = "12";
+                }
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+                orderNo = get<TextBox>(screen, "txtOrderNo").Text;
+            });
+            withScreen("Goods Received Note [GRN];PurchasesOrder;2;grn", boxes, screen =>
+            {
+                get<TextBox>(screen, "txtOrderNo").Text = orderNo;
+                call(screen, "btnOrderNo_Click", get<Button>(screen, "btnOrderNo"));
+                DataGridView g1 = get<DataGridView>(screen, "g1");
+                g1.CurrentCell = g1.Rows[0].Cells[get<int>(screen, "qy")];
+                call(screen, "g1_CellClick", g1, new DataGridViewCellEventArgs(get<int>(screen, "qy"), 0));
+                for (int i = 0; i < 2; i++)
+                {
+                    get<TextBox>(screen, "txtQy").Text = "2";
+                    call(screen, "txtIc_KeyUp", get<TextBox>(screen, "txtQy"), new KeyEventArgs(Keys.D2));
+                    call(screen, "txtQy_KeyPress", get<TextBox>(screen, "txtQy"), new KeyPressEventArgs('\r'));
+                }
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            Assert.Equal("48", scalar("select sum(s.taxRs) from pOrderSub s join pOrderMaster m on s.srcId=m.srcId where m.entryNo=@p0 and m.grn='Y'", orderNo + "-1"));
         }
 
         [Fact]
