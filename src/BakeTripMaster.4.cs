@@ -423,6 +423,42 @@ namespace Welsaren
               }
 							
 								/// <summary>
+								/// Removes the run loaded by Ref No, in one transaction: its raw material
+								/// goes back into stock as Edit puts it back, then its lines, trip row and
+								/// master are deleted.
+								/// </summary>
+								private void btnRemoveCon_Click(object sender, System.EventArgs e)
+								{
+								if(btnRemoveCon.Tag == null) { MessageBox.Show("Error!!! Invalid Ref No", "Ref No Error!", MessageBoxButtons.OK, MessageBoxIcon.Error); return;}
+								if(MessageBox.Show("Remove this Mfg Trip?", "[Mfg Trip]", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+									return;
+								SqlTransaction transaction = DbModule.con.BeginTransaction();
+								cmdW.Transaction = transaction; cmdT.Transaction = transaction;
+								try
+								{
+									cmdW.CommandText = "update_stock_on_consumption_remove";
+									cmdW.Parameters.Clear();
+									cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = btnRemoveCon.Tag.ToString();
+									cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = DbModule.loginLocationId;
+									cmdW.ExecuteNonQuery();
+									cmdT.CommandText = "delete from consumptionSub where srcId=@pSrcId;delete from mfgTripMaster where conSrcId=@pSrcId;delete from consumptionMaster where srcId=@pSrcId";
+									cmdT.Parameters.Clear();
+									cmdT.Parameters.Add("@pSrcId", SqlDbType.Int).Value = btnRemoveCon.Tag.ToString();
+									cmdT.ExecuteNonQuery();
+									transaction.Commit();
+								}
+								catch(Exception ex)
+								{
+									transaction.Rollback();
+									MessageBox.Show(ex.Message.ToString());
+									return;
+								}
+								finally { cmdW.Transaction = null; cmdT.Transaction = null; }
+								MessageBox.Show("OK..");
+								btnClear_Click(sender, e);
+								}
+
+								/// <summary>
 								/// Loads a saved run by Ref No into the header, the trip fields and
 								/// the grid, then sets which buttons are enabled.
 								/// </summary>
@@ -571,6 +607,7 @@ namespace Welsaren
 		                    btnAddCon.Enabled = false;
 		                    btnEditCon.Enabled = true;
 		                    btnRemoveCon.Enabled = true;
+		                    btnRemoveCon.Tag = srcId;
 				                cmbStatus.Enabled = true;
 				                btnPrint.Enabled =true; 
 				                

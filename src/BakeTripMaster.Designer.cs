@@ -1165,6 +1165,7 @@ namespace Welsaren
             this.cmbRateType.SelectedIndexChanged += new System.EventHandler(this.cmbRateType_SelectedIndexChanged);
             this.btnAddCon.Click += new System.EventHandler(this.btnAddCon_Click);
             this.btnEditCon.Click += new System.EventHandler(this.btnAddCon_Click);
+            this.btnRemoveCon.Click += new System.EventHandler(this.btnRemoveCon_Click);
             this.cmbEmpNo.SelectedIndexChanged += new System.EventHandler(this.cmbEmpNo_SelectedIndexChanged);
             this.btnConSearch.Click += new System.EventHandler(this.btnConSearch_Click);
             this.cmbStatus.SelectedIndexChanged += new System.EventHandler(this.cmbStatus_SelectedIndexChanged);

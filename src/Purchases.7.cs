@@ -135,6 +135,7 @@ namespace Welsaren
             this.btnRemove.Text = "Remove";
             this.btnRemove.Name = "btnRemove";
             this.btnRemove.TabIndex = 47;
+            this.btnRemove.Click += new System.EventHandler(this.btnRemove_Click);
             // 
             // label9
             // 

@@ -527,6 +527,7 @@ namespace Welsaren
             }
             txtPaid.Text = "";
             txtLessRs.Text = "";
+            btnRemove.Tag = "";
             g1R = 0;
             g1.Rows[0].Cells[sl].Value = "1";
             findTotals();
@@ -534,6 +535,52 @@ namespace Welsaren
             {
                 txtRetEntryNo.Text = DbModule.getEntryNo("debitNoteNo", DbModule.loginLocationId);
             }
+        }
+
+        /// <summary>
+        /// The invoice loaded by Search removed, in one transaction: its stock taken back
+        /// (update_stock_on_purchase_remove), then remove_purchaseMaster_on_srcId logs it, deletes
+        /// its journal, source and payments and marks the master removed.
+        /// </summary>
+        private void btnRemove_Click(object sender, EventArgs e)
+        {
+            if (btnRemove.Tag == null || btnRemove.Tag.ToString().Equals(""))
+            {
+                MessageBox.Show("Search the Invoice First..", "Invoice No!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            if (MessageBox.Show("Remove this Invoice?", "Remove", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+            {
+                return;
+            }
+            SqlTransaction st = DbModule.con.BeginTransaction();
+            cmdW.Transaction = st;
+            try
+            {
+                cmdW.CommandType = CommandType.StoredProcedure;
+                cmdW.CommandText = "update_stock_on_purchase_remove";
+                cmdW.Parameters.Clear();
+                cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = btnRemove.Tag.ToString();
+                cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = DbModule.loginLocationId;
+                cmdW.ExecuteNonQuery();
+                cmdW.CommandText = "remove_purchaseMaster_on_srcId";
+                cmdW.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
+                cmdW.Parameters.Add("@pPage", SqlDbType.Char).Value = "PUR";
+                cmdW.Parameters.Add("@pLmyUserId", SqlDbType.SmallInt).Value = DbModule.loginUserId;
+                cmdW.Parameters.Add("@pLmyDateId", SqlDbType.Int).Value = CModule.dateTimeId();
+                cmdW.ExecuteNonQuery();
+                st.Commit();
+            }
+            catch (Exception ex)
+            {
+                st.Rollback();
+                cmdW.Transaction = null;
+                MessageBox.Show(ex.Message, "Not Removed!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            cmdW.Transaction = null;
+            MessageBox.Show("OK..", "Removed", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            btnClear_Click(sender, e);
         }
 
         /// <summary>The invoice whose number is typed loaded back: its supplier, date and lines.</summary>
@@ -553,6 +600,7 @@ namespace Welsaren
                 dtpDate.Text = DateTime.ParseExact(r["purchaseDate"].ToString(), "dd/MM/yyyy", null).ToLongDateString();
             }
             r.Close();
+            btnRemove.Tag = srcId;
             cmdT.CommandType = CommandType.Text;
             if (srcId.Equals(""))
             {

@@ -10,8 +10,9 @@ namespace Welsaren.Tests
     /// <summary>
     /// The production trips (BakeTripMaster), opened from their menu row: a trip defined with its
     /// raw material is found again with it; a trip run to its end takes its raw material (the
-    /// trip's lines) out of the head office's stock and puts the finished product in; a
-    /// raw-material quantity over the stock is refused with the screen's own message.
+    /// trip's lines) out of the head office's stock and puts the finished product in; a trip
+    /// removed puts its raw material back; a raw-material quantity over the stock is refused with
+    /// the screen's own message.
     /// </summary>
     public class BakeTripMasterTests : IClassFixture<StartFixture>
     {
@@ -50,6 +51,7 @@ namespace Welsaren.Tests
             string tripId = scalar("select tripId from mfgTripNames where mfgTrip=@p0", name);
             scalar("insert into mfgTripParentMaster(tripId,lmyUserId,lmyDateId,cutoff,itemId,igId,qty) values(@p0,1,0,50,1,@p1,3)", int.Parse(tripId), int.Parse(finished[2]));
             scalar("insert into mfgTripParentSub(tripId,prodId,qty,slNo) values(@p0,@p1,1,1)", int.Parse(tripId), int.Parse(raw[1]));
+            scalar("insert into employees(employeeNo,employee) select @p0,@p1 where not exists(select 1 from employees where employeeNo=@p0)", "T" + run, "BAKER " + run);
             return name;
         }
 
@@ -101,7 +103,6 @@ namespace Welsaren.Tests
             List<string> boxes = new List<string>();
             string[] raw = product('A', 10), finished = product('B', 0);
             string name = trip(finished, raw);
-            scalar("insert into employees(employeeNo,employee) values(@p0,@p1)", "T" + run, "BAKER " + run);
             withScreen(menuRow, boxes, screen =>
             {
                 runOf(screen, name, raw, "4", "Finished");
@@ -114,6 +115,26 @@ namespace Welsaren.Tests
             Assert.Equal("3", scalar("select stockA from itemsBatchStock where prodId=@p0 and batchNo='NA'", int.Parse(finished[1])));
             Assert.Equal("Finished", scalar("select s.fstatus from mfgTripMaster m join mfgTripStatus s on m.statusId=s.statusId join mfgTripNames n on m.tripId=n.tripId where n.mfgTrip=@p0", name));
             Assert.Equal("BAKER " + run, scalar("select e.employee from consumptionMaster c join employees e on c.employeeId=e.employeeId join consumptionSub s on s.srcId=c.srcId where s.prodId=@p0", int.Parse(raw[1])));
+        }
+
+        [Fact]
+        public void ARemovedTripPutsItsRawMaterialBack()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string[] raw = product('G', 10), finished = product('H', 0);
+            string name = trip(finished, raw);
+            withScreen(menuRow, boxes, screen =>
+            {
+                runOf(screen, name, raw, "4", "Started");
+                Assert.Equal("6", scalar("select stockA from itemsStock where prodId=@p0 and locationId=1", int.Parse(raw[1])));
+                get<TextBox>(screen, "txtEntryNo").Text = scalar("select c.entryNo from consumptionMaster c join consumptionSub s on s.srcId=c.srcId where s.prodId=@p0", int.Parse(raw[1]));
+                call(screen, "btnConSearch_Click", get<Button>(screen, "btnConSearch"));
+                call(screen, "btnRemoveCon_Click", get<Button>(screen, "btnRemoveCon"));
+            });
+            Assert.Equal(new List<string> { "Continue with Saving?", "OK..", "Remove this Mfg Trip?", "OK.." }, boxes);
+            Assert.Equal("10", scalar("select stockA from itemsStock where prodId=@p0 and locationId=1", int.Parse(raw[1])));
+            Assert.Equal("0", scalar("select count(*) from mfgTripMaster m join mfgTripNames n on m.tripId=n.tripId where n.mfgTrip=@p0", name));
         }
 
         [Fact]

@@ -10,7 +10,8 @@ namespace Welsaren.Tests
     /// <summary>
     /// Removals on the purchasing screens, from their menu rows: a goods received note removed from
     /// its screen leaves its order, the order then removed; a purchase return removed gives back
-    /// its own quantity, not another return's of the same product.
+    /// its own quantity, not another return's of the same product; an invoice removed is gone and
+    /// takes its quantity back off the stock.
     /// </summary>
     [Collection("Start")]
     public class PurchaseRemovalTests
@@ -144,6 +145,29 @@ namespace Welsaren.Tests
             Assert.Equal(new List<string> { "OK..", "OK..", "Remove this Return?", "OK.." }, boxes);
             Assert.Equal("5", scalar("select stockA from itemsStock where prodId=@p0 and locationId=1", prodId));
             Assert.Equal("0", scalar("select count(*) from purReturnMaster where entryNo=@p0", numbers[1]));
+        }
+
+        [Fact]
+        public void ARemovedInvoiceIsGoneWithItsStockBack()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            int prodId;
+            string code = product('C', out prodId), name = supplier();
+            List<string> boxes = new List<string>();
+            withScreen("Purchases;Purchases;2;purchase", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbCustomer").Text = name;
+                get<TextBox>(screen, "txtEntryNo").Text = "PI" + letters;
+                enter(screen, code, "4");
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+                Assert.Equal("14", scalar("select stockA from itemsStock where prodId=@p0 and locationId=1", prodId));
+                get<TextBox>(screen, "txtEntryNo").Text = "PI" + letters;
+                call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
+                call(screen, "btnRemove_Click", get<Button>(screen, "btnRemove"));
+            });
+            Assert.Equal(new List<string> { "OK..", "Remove this Invoice?", "OK.." }, boxes);
+            Assert.Equal("10", scalar("select stockA from itemsStock where prodId=@p0 and locationId=1", prodId));
+            Assert.Equal("0", scalar("select count(*) from purchaseMaster where entryNo=@p0", "PI" + letters));
         }
     }
 }
