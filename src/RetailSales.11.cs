@@ -140,9 +140,10 @@ namespace Welsaren
 
         /// <summary>
         /// The foot of the PDF bill. The totals part (totalsPart): taxable and non-taxable sums,
-        /// the GST split or the tax sum (in 'S' mode the tax), what the customer saved, the grand
-        /// total with its words, paid and balance. The other part: bank details, declaration,
-        /// greetings, salesman, printed-by, received-by and the authorised signature.
+        /// the GST split or the tax sum (in 'S' mode the tax), the charges, cash discount and
+        /// rounding, what the customer saved, the grand total with its words, paid and balance. The
+        /// other part: bank details, declaration, greetings, salesman, printed-by, received-by and
+        /// the authorised signature.
         /// </summary>
         private PdfPTable pdfCommonBottomArea(bool totalsPart, float grandTotal, bool netTotalAreaInBorder, float totalWidth, bool taxSeperateNbox,
             string taxSeparately, string taxSumCaption, bool netTotalAreaRalign, Font font, Font bottomBoldFont, Font arabicCaptionFont, Font footFont,
@@ -189,6 +190,21 @@ namespace Welsaren
                         grandTotal += float.Parse(g2.Columns[cs].HeaderText);
                     }
                 }
+                // The charges, the bank charges collected and the cash discount (each only when it
+                // holds an amount) and the rounding join the total, so that it is the bill's payable
+                // amount, as in the DOS print.
+                TextBox[] charges = { txtAst, txtExpense, txtExpense2, txtBankCharges, txtLessRs };
+                string[] chargeCaptions = { txtAst.Tag.ToString(), lblExpense.Text.Replace(" [F7]", ""), lblExpense2.Text.Replace(" [F8]", ""), lblAcName04.Text, "Less Cash Discount" };
+                float charge;
+                for (int i = 0; i < charges.Length; i++)
+                {
+                    if (!float.TryParse(charges[i].Text, out charge) || charge <= 0) continue;
+                    addBottomRow(table, chargeCaptions[i], charges[i].Text, font, border, netTotalRalign);
+                    grandTotal += charges[i] == txtLessRs ? -charge : charge;
+                }
+                charge = salesRounded ? findRounded(grandTotal) : 0;
+                if (charge != 0) addBottomRow(table, charge < 0 ? "Rounded Off" : "Rounded", string.Format(fmtStr, charge), font, border, netTotalRalign);
+                grandTotal += charge;
                 if (savedRsInSaleBill.Equals("1"))
                 {
                     addBottomRow(table, savedRsCaption, findSavedAmount(false), font, border, netTotalRalign);

@@ -307,9 +307,9 @@ namespace Welsaren
         }
 
         /// <summary>
-        /// The bottom of the PDF bill. With totals true: the amount in words, the saving and the
-        /// tax summary on the left and the grand total on the right; with totals false: the
-        /// declaration, bank details, the receiver's and the authorised signatory's lines.
+        /// The bottom of the PDF bill. With totals true: the saving, the taxable sums and paid and
+        /// balance, as the settings ask; with totals false: the declaration, bank details, the
+        /// receiver's and the authorised signatory's lines.
         /// </summary>
         private PdfPTable pdfCommonBottomArea(bool totals, float excTot, bool netTotalAreaInBorder, float totalWidth, bool showTaxSeperateNbox,
             string taxRate, string taxSumCaption, bool netTotalAreaRalign, iTextSharp.text.Font itemFntBig, iTextSharp.text.Font font11b,
@@ -322,14 +322,17 @@ namespace Welsaren
             string declarationLine2, bool showGoodsDeclaration, string gstDeclaration, bool printTakenBy, string printedByCaption, bool chkForU,
             string receivedBySale, string showCustomerBalance, bool showInvTobePrepared)
         {
+            // The foot spans the page as the items table does (totalWidth is the width of the
+            // items' total column, a tenth of its setting).
             PdfPTable table = new PdfPTable(2);
-            table.TotalWidth = totalWidth;
-            table.LockedWidth = true;
+            table.WidthPercentage = 100f;
             table.SetWidths(new float[] { 3f, 2f });
-            PdfPCell left, right;
+            PdfPCell left, right = null;
             if (totals)
             {
-                string words = totText;
+                // The items table closes with the sub-total, the taxes, the words and the net
+                // amount: this part adds the saving, the taxable sums and paid/balance.
+                string words = "";
                 if (showSavedRs.Equals("1"))
                 {
                     string saved = findSavedAmount(true);
@@ -337,17 +340,11 @@ namespace Welsaren
                 }
                 if (taxAndNonTaxSum.Equals("1"))
                     words += "\nTaxable: " + string.Format(fmtStr, findTaxableNonTaxable(true)) + "  Non Taxable: " + string.Format(fmtStr, findTaxableNonTaxable(false));
-                if (taxTot > 0)
-                {
-                    float cgst = cgstTot > 0 ? cgstTot : findSGSTandCGST(false);
-                    words += "\n" + taxSumCaption + " " + string.Format(fmtStr, taxTot) + (nGstAmount.Equals("1") ? "" : "  (SGST " + string.Format(fmtStr, taxTot - cgst) + ", CGST " + string.Format(fmtStr, cgst) + ")");
-                }
                 if (paidBalance.Equals("1"))
                     words += "\nPaid: " + txtCurrency.Text + "  Balance: " + txtBalance.Text;
-                left = new PdfPCell(new Phrase(words, font9r));
-                right = new PdfPCell(new Phrase(gtParticularsCaption + "  " + DbModule.gCurrency + " " + string.Format(fmtStr, excTot), font12b));
-                right.HorizontalAlignment = netTotalAreaRalign || isNettotRight ? Element.ALIGN_RIGHT : Element.ALIGN_LEFT;
-                if (!netTotalAreaInBorder) { left.Border = 0; right.Border = 0; }
+                left = new PdfPCell(new Phrase(words.Trim(), font9r));
+                left.Colspan = 2;
+                if (!netTotalAreaInBorder) left.Border = 0;
             }
             else
             {
@@ -363,7 +360,7 @@ namespace Welsaren
                 left.Border = 0; right.Border = 0;
             }
             table.AddCell(left);
-            table.AddCell(right);
+            if (right != null) table.AddCell(right);
             return table;
         }
 

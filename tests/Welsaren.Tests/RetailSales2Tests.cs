@@ -123,8 +123,13 @@ namespace Welsaren.Tests
                 File.Delete(media + "RetailBill.pdf");
                 call(screen, "btnPrintPdf_Click", get<Button>(screen, "btnPdfPrint"));
                 Assert.True(File.Exists(media + "RetailBill.pdf") && new FileInfo(media + "RetailBill.pdf").Length > 1000, string.Join(" | ", boxes));
-                // the net total closes the PDF bill's totals
-                Assert.Contains("(72100.00)", System.Text.Encoding.ASCII.GetString(new iTextSharp.text.pdf.PdfReader(media + "RetailBill.pdf").GetPageContent(1)));
+                // the net total closes the PDF bill's totals; the foot spans the page with its signatory line, and
+                // prints no total of its own (no caption of it, no words setting)
+                string page = System.Text.Encoding.ASCII.GetString(new iTextSharp.text.pdf.PdfReader(media + "RetailBill.pdf").GetPageContent(1));
+                Assert.Contains("(72100.00)", page);
+                Assert.Contains("(" + scalar("select entryValue from registryTable where fentry='authorisedCaption'") + ")", page);
+                Assert.DoesNotContain(scalar("select entryValue from registryTable where fentry='gtParticularsCaption'"), page);
+                Assert.DoesNotContain("1;0", page);
                 call(screen, "btnPrintDos_Click", get<Button>(screen, "btnDosPrint"));
                 Assert.Contains(("Ring " + a.Substring(0, a.Length - 1)).ToLower(), File.ReadAllText(media + "printOutDoc.prn").ToLower());
                 Assert.True(RetailSalesTests.winPrintInked(screen));

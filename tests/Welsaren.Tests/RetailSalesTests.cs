@@ -153,6 +153,35 @@ namespace Welsaren.Tests
             }
         }
 
+        /// <summary>A bill with an expense (the LOAD/UNLOAD box) and a cash discount (Less [Amt]) is saved at
+        /// its payable amount, and its PDF foot lists both and closes with that amount, as its DOS text does.</summary>
+        [Fact]
+        public void ABillsChargeAndCashDiscountReachItsPdfNetTotal()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string code = product('R', 10, 0), billNo = "";
+            withScreen(retail, boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
+                enter(screen, code, "4");
+                get<TextBox>(screen, "txtLessRs").Text = "3.50";
+                get<TextBox>(screen, "txtExpense").Text = "6";
+                call(screen, "txtCoverage_Leave", get<TextBox>(screen, "txtExpense"));
+                // 4 x 10 + 6.00 - 3.50
+                Assert.Equal("42.50", get<Label>(screen, "lblGrandTotal").Text);
+                get<TextBox>(screen, "txtCurrency").Text = "50.00";
+                billNo = get<TextBox>(screen, "txtEntryNo").Text;
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            Assert.Equal("6,3.5", scalar("select convert(varchar,expenses)+','+convert(varchar,discount) from salesMaster where entryNo=@p0", billNo));
+            var printed = reopenAndPrint(retail, billNo, boxes, screen => { });
+            Assert.True(printed.Item1 > 0, string.Join(" | ", boxes));
+            Assert.Contains("LESS CASH DISCOUNT", printed.Item2);
+            foreach (string text in new[] { "(6.00)", "(Less Cash Discount)", "(3.50)", "(42.50)" })
+                Assert.Contains(text, printed.Item3);
+        }
+
         /// <summary>Whether the page that the screen's Windows print (winPrint, as btnPrintWin_Click prints it) draws has any ink.</summary>
         internal static bool winPrintInked(Form screen)
         {
