@@ -30,7 +30,7 @@ namespace Welsaren.Tests
         static string[] product(char k, float stock)
         {
             string code = "B" + new string(run.ToString().Select(c => (char)('A' + c - '0')).ToArray()) + k;
-            int prodId = 800000 + run * 10 + (k - 'A');
+            int prodId = 820000 + run * 10 + (k - 'A');
             string letters = code.Substring(1, 3);
             if (scalar("select count(*) from commodities where commodity=@p0", "TRIP TEST " + letters) == "0")
                 scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,@p1,0,'Y','N')", "TRIP TEST " + letters, "R" + letters.Substring(1));

@@ -28,7 +28,7 @@ namespace Welsaren.Tests
         static string product(char k)
         {
             string code = "P" + letters + k;
-            int prodId = 800000 + run * 10 + (k - 'A');
+            int prodId = 810000 + run * 10 + (k - 'A');
             if (scalar("select count(*) from commodities where commodity=@p0", "PURCHASE TEST " + letters) == "0")
                 scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,@p1,0,'Y','N')", "PURCHASE TEST " + letters, "Q" + letters.Substring(1));
             string cyId = scalar("select cyId from commodities where commodity=@p0", "PURCHASE TEST " + letters);

@@ -68,7 +68,7 @@ namespace Welsaren.Tests
         static void line(Form screen, int r, char k, string qty, string rate)
         {
             string code = "Y" + letters + k;
-            int prodId = 800000 + run * 10 + (k - 'A');
+            int prodId = 830000 + run * 10 + (k - 'A');
             if (scalar("select count(*) from commodities where commodity=@p0", "REQUEST " + run) == "0")
                 scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,@p1,0,'Y','N')", "REQUEST " + run, "Q" + run);
             string cyId = scalar("select cyId from commodities where commodity=@p0", "REQUEST " + run);
