@@ -1,4 +1,4 @@
-// Writes a copy of the served iTextSharp.LGPLv2.Core (args: the package's dll, the copy) with two
+// Writes a copy of the served iTextSharp.LGPLv2.Core (args: the package's dll, the copy) with three
 // mends that make it do as iTextSharp 5, which the program was written for, does:
 // - OutputStreamCounter, the stream that a PdfWriter writes through, closes the stream it was given
 //   when it is disposed. The port's DocWriter.Close disposes it (when CloseStream is set, as it is
@@ -10,6 +10,11 @@
 //   index stayed at the end of a row never closed, the next cell's colspan was cut to 0 there and
 //   the cell after it took its place (a patient line under blank full-width cells of Rowspan 2 was
 //   lost).
+// - PdfPTable.GetRowHeight gives the last row of a span what the spanning cell needs beyond the
+//   rows above it and leaves those rows as they are. The port raised rows above, already counted in
+//   the table's height, so the table drew lower than it counted and the next one was drawn over its
+//   last lines (4 pt drawn for 2 pt counted under blank cells of Rowspan 2), and a 61 pt logo of
+//   Rowspan 5 over 40 pt of rows printed as an empty box.
 using System.Linq;
 using Mono.Cecil;
 using Mono.Cecil.Cil;
@@ -54,6 +59,16 @@ static class Program
             Instruction[] skips = addCell.Body.Instructions.Where(i => i.Operand is MethodReference m && m.Name == "skipColsWithRowspanAbove").ToArray();
             Instruction completed = addCell.Body.Instructions.Last(i => i.Operand is FieldReference f && f.Name == "RowCompleted");
             addCell.Body.GetILProcessor().InsertAfter(completed, Instruction.Create(OpCodes.Br, skips[1].Next));
+
+            // GetRowHeight's "if (num3 > row.MaxHeights) { row.MaxHeights = num; num2 -= num3; } else num2 -= row.MaxHeights;"
+            // keeps only its else: the comparison's two values are dropped and it branches there
+            MethodDefinition rowHeight = module.GetType("iTextSharp.text.pdf.PdfPTable").Methods
+                .Single(m => m.Name == "GetRowHeight" && m.Parameters.Count == 2);
+            Instruction compare = rowHeight.Body.Instructions.Single(i => i.OpCode == OpCodes.Ble_Un_S && i.Previous.Operand is MethodReference m && m.Name == "get_MaxHeights");
+            ILProcessor rowIl = rowHeight.Body.GetILProcessor();
+            rowIl.InsertBefore(compare, rowIl.Create(OpCodes.Pop));
+            rowIl.InsertBefore(compare, rowIl.Create(OpCodes.Pop));
+            compare.OpCode = OpCodes.Br_S;
             assembly.Write(args[1]);
         }
         return 0;

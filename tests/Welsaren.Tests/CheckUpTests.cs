@@ -72,8 +72,10 @@ namespace Welsaren.Tests
                 call(f, "btnPrintReportPdf_Click", get<Button>(f, "btnPdfPrintReport"));
                 string report = System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "PatientHistoryReport.pdf";
                 Assert.True(File.GetLastWriteTime(report) >= before);
-                // the patient line under the blank full-width cells of Rowspan 2
-                Assert.Contains("Patient#:" + no, System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + report + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd());
+                // the patient line under the blank full-width cells of Rowspan 2, and the service line above the items' head, not over their first row
+                string text = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + report + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
+                Assert.Contains("Patient#:" + no, text);
+                Assert.Matches(name + "\\s+S#\\s", text);
                 string entryNo = get<TextBox>(f, "txtEntryNo").Text;
                 call(f, "btAdd_Click", get<Button>(f, "btnAdd"));
                 Assert.Equal("NO ACTIVE LESION", scalar("select sb.result from serviceSub sb join serviceRegister sr on sb.srId=sr.srId join services s on sr.serviceId=s.serviceId where s.serviceName=@p0 and sr.entryNo=@p1", name, entryNo));
