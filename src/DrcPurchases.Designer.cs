@@ -1440,6 +1440,7 @@ namespace Welsaren
             this.cmbAcName8.SelectedIndexChanged += new System.EventHandler(this.cmbAcName8_SelectedIndexChanged);
             this.txtParticulars8.Leave += new System.EventHandler(this.txtParticulars8_Leave);
             this.btnAdd8.Click += new System.EventHandler(this.btnAdd8_Click);
+            this.btnEdit8.Click += new System.EventHandler(this.btnAdd8_Click);
             this.btnPrintPymtVoucher8.Click += new System.EventHandler(this.btnPrintPymtVoucher8_Click);
             this.btnEntryNo3.Click += new System.EventHandler(this.btnEntryNo3_Click);
             this.btnRemove8.Click += new System.EventHandler(this.btnRemove8_Click);
@@ -1466,6 +1467,8 @@ namespace Welsaren
             this.txtQty0.Leave += new System.EventHandler(this.txtReceipt0_Leave);
             this.btnHelp0.Click += new System.EventHandler(this.btnHelp0_Click);
             this.btnAdd0.Click += new System.EventHandler(this.btnAdd0_Click);
+            this.btnAddPlus0.Click += new System.EventHandler(this.btnAdd0_Click);
+            this.btnEdit0.Click += new System.EventHandler(this.btnAdd0_Click);
             this.btnSearch0.Click += new System.EventHandler(this.btnSearch0_Click);
             this.btnClear0.Click += new System.EventHandler(this.btnClear0_Click);
             this.KeyPreview = true;

@@ -567,6 +567,7 @@ namespace Welsaren
             this.Controls.Add(this.tabControl1);
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
+            this.btnEdit.Click += new System.EventHandler(this.btnOk_Click);
             this.btnPresent.Click += new System.EventHandler(this.btnPresent_Click);
             this.btnAbsent.Click += new System.EventHandler(this.btnPresent_Click);
             this.btnMorning.Click += new System.EventHandler(this.btnPresent_Click);
@@ -575,6 +576,7 @@ namespace Welsaren
             this.g1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.g1_KeyPress);
             this.g1.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.g1_EditingControlShowing);
             this.cmbDesignation.SelectedIndexChanged += new System.EventHandler(this.cmbDesignation_SelectedIndexChanged);
+            this.btnSearch.Click += new System.EventHandler(this.cmbDesignation_SelectedIndexChanged);
             this.btnSearch2.Click += new System.EventHandler(this.btnSearch2_Click);
             this.g2.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.g2_CellClick);
             this.btnSearch3.Click += new System.EventHandler(this.btnSearch3_Click);

@@ -610,6 +610,7 @@ namespace Welsaren
             this.txtOpStockSub.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtOpStockSub_KeyPress);
             this.cmbRackNo.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cmbRackNo_KeyPress);
             this.btExit.Click += new System.EventHandler(this.btExit_Click);
+            this.btnclose.Click += new System.EventHandler(this.btExit_Click);
             this.lvwMfg.MouseClick += new System.Windows.Forms.MouseEventHandler(this.lvwMfg_MouseClick);
             this.lvwMfg.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.lvwMfg_KeyPress);
             this.txtMfg.Leave += new System.EventHandler(this.txtMfg_Leave);

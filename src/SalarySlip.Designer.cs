@@ -298,6 +298,7 @@ namespace Welsaren
             this.btnEdit6.Name = "btnEdit6";
             this.btnEditEmpSalary.Text = "Edit Emp Salary";
             this.btnEditEmpSalary.Name = "btnEditEmpSalary";
+            this.btnEditEmpSalary.Enabled = false;
             this.btnEmpRate.Text = "Emp Rate";
             this.btnEmpRate.Name = "btnEmpRate";
             this.btnEntryNoSearch.Text = "Entry No Search";
@@ -330,6 +331,7 @@ namespace Welsaren
             this.btnRemove.Name = "btnRemove";
             this.btnRemove6.Text = "Remove";
             this.btnRemove6.Name = "btnRemove6";
+            this.btnRemove6.Enabled = false;
             this.btnSearch.Text = "Search";
             this.btnSearch.Name = "btnSearch";
             this.btnSearch5.Text = "Search";

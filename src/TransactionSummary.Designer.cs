@@ -170,6 +170,7 @@ namespace Welsaren
             // btnPdfSub
             this.btnPdfSub.Name = "btnPdfSub";
             this.btnPdfSub.Text = "PDF Sub";
+            this.btnPdfSub.Enabled = false;
             this.btnPdfSub.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnPdfSub.UseVisualStyleBackColor = true;
             // btnPrinterSettings

@@ -1944,6 +1944,7 @@ namespace Welsaren
             this.btnRemoveOverChecking.Click += new System.EventHandler(this.btnRemoveOverChecking_Click);
             this.btnRemoveApproval.Click += new System.EventHandler(this.btnRemoveApproval_Click);
             this.btnRemovePassed.Click += new System.EventHandler(this.btnRemovePassed_Click);
+            this.btnRemoveStoreClearance.Click += new System.EventHandler(this.btnRemovePassed_Click);
             this.tabPage2.Click += new System.EventHandler(this.tabPage2_Click);
             this.tabPage3.Click += new System.EventHandler(this.tabPage3_Click);
             this.tabPage5.Click += new System.EventHandler(this.tabPage5_Click);

@@ -1004,7 +1004,7 @@ namespace Welsaren
             this.btnClear0.Click += new System.EventHandler(this.btnClear0_Click);
             this.btnX0.Click += new System.EventHandler(this.btnX0_Click);
             this.btnPrint0.Click += new System.EventHandler(this.btnPrint0_Click);
-            this.btnAddPlus0.Click += new System.EventHandler(this.btnNewSupplier0_Click);
+            this.btnAddPlus0.Click += new System.EventHandler(this.btnAdd0_Click);
             this.btnHelp7.Click += new System.EventHandler(this.btnHep3_Click);
             this.txtEntryNo20.Leave += new System.EventHandler(this.txtEntryNo20_Leave);
             this.txtEntryNo20.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtEntryNo20_KeyPress);

@@ -152,6 +152,39 @@ namespace Welsaren.Tests
             Assert.DoesNotContain("[Duplicate Entry]", boxes);
         }
 
+        /// <summary>
+        /// A day saved, the screen cleared, then the day listed again by Search [day] as marked, and
+        /// a line changed from P to A saved by Edit.
+        /// </summary>
+        [Fact]
+        public void ASavedDayIsListedBySearchAndALineEdited()
+        {
+            Assert.Equal("Y", start.startResult);
+            porters();
+            List<string> boxes = new List<string>();
+            DateTime day = new DateTime(year, 2, 5);
+            withRegister(boxes, register =>
+            {
+                ComboBox cmbDesignation = get<ComboBox>(register, "cmbDesignation");
+                DataGridView g1 = get<DataGridView>(register, "g1");
+                get<DateTimePicker>(register, "dtpDate").Value = day;
+                cmbDesignation.SelectedIndex = cmbDesignation.Items.IndexOf(designation);
+                call(register, "btnPresent_Click", get<Button>(register, "btnPresent"));
+                call(register, "btnOk_Click", get<Button>(register, "btnOk"));
+                call(register, "btnClear_Click", get<Button>(register, "btnClear"));
+                cmbDesignation.SelectedIndex = cmbDesignation.Items.IndexOf(designation);
+                get<DateTimePicker>(register, "dtpDate").Value = day;
+                get<Button>(register, "btnSearch").PerformClick();
+                Assert.Equal("P", g1.Rows[2].Cells[5].Value.ToString());
+                g1.CurrentCell = g1.Rows[2].Cells[5];
+                call(register, "g1_CellClick", g1, new DataGridViewCellEventArgs(5, 2));
+                g1.Rows[2].Cells[5].Value = "A";
+                get<Button>(register, "btnEdit").PerformClick();
+            });
+            Assert.Equal("A", scalar("select sb.present from attendanceSub sb join attendanceMaster am on sb.amId=am.amId join employees e on sb.employeeId=e.employeeId " +
+                "where e.employeeNo=@p0 and am.fdate=@p1", "PC" + run, day));
+        }
+
         [Fact]
         public void ADayWithNothingMarkedIsRefused()
         {

@@ -154,6 +154,23 @@ namespace Welsaren.Tests
             call(racks, "g1_CellClick", g1, new DataGridViewCellEventArgs(g1.CurrentCell.ColumnIndex, row.Index));
         }
 
+        /// <summary>Close (btnclose, shown when the login has no location) closes the screen as Exit does.</summary>
+        [Fact]
+        public void CloseClosesTheScreen()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            answering(() =>
+            {
+                using (MainForm main = new MainForm())
+                {
+                    main.Show();
+                    Form screen = main.openForm("Change/Remove Batch Details;ItemsManagementLocationBatch;6;manage");
+                    invoke(get<Button>(screen, "btnclose"), "OnClick", EventArgs.Empty);
+                    Assert.True(screen.IsDisposed);
+                }
+            });
+        }
+
         [Fact]
         public void RacksAreAddedRenamedRemovedAndRefused()
         {

@@ -187,6 +187,14 @@ namespace Welsaren.Tests
                 call(screen, "btnRemoveChecking_Click", get<Button>(screen, "btnRemoveChecking"));
                 Assert.Equal("Work Purchase Request Checking for No" + order + " Deleted Permenantly..", boxes.Last());
                 Assert.Equal("0", scalar("select count(*) from WoPurchaseRequestCheckingSub where srcId=@p0", int.Parse(srcId)));
+                // the store's clearance given, then undone by its own Remove
+                request(screen, order);
+                get<ComboBox>(screen, "cmbEmpNo6").Text = emp;
+                get<RadioButton>(screen, "optApproved6").Checked = true;
+                call(screen, "btnAddStoreClearance_Click", get<Button>(screen, "btnAddStoreClearance"));
+                Assert.Equal("Y", scalar("select approved from WoPurchaseRequestStoreApprovalSub where srcId=@p0", int.Parse(srcId)));
+                invoke(get<Button>(screen, "btnRemoveStoreClearance"), "OnClick", EventArgs.Empty);
+                Assert.Equal("0", scalar("select count(*) from WoPurchaseRequestStoreApprovalSub where srcId=@p0", int.Parse(srcId)));
             });
         }
 
