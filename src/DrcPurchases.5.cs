@@ -983,5 +983,64 @@ namespace Welsaren
             }
             catch (Exception) { }
         }
+        /// <summary>
+        /// Removes the saved, unsettled row that g0_CellClick offers Remove for (its drcPurchaseMaster
+        /// row, by the srcId in srh0), then clears the grid and loads the day again.
+        /// </summary>
+        private void btnRemove0_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                DataGridViewRow dgRow = g0.CurrentRow;
+                if (MessageBox.Show("Remove Purchase Entry of " + dgRow.Cells[ac0].Value.ToString() + ", Latex: " + dgRow.Cells[lx0].Value.ToString() + "?",
+                    "[DRC Purchases]", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                {
+                    return;
+                }
+                cmdT.CommandText = "delete from drcPurchaseMaster where srcId=@srcId and closed='N'";
+                cmdT.Parameters.Clear();
+                cmdT.Parameters.AddWithValue("@srcId", dgRow.Cells[srh0].Value.ToString());
+                cmdT.ExecuteNonQuery();
+                cmdT.Parameters.Clear();
+                MessageBox.Show("OK, Removed");
+                btnClear0_Click(sender, e);
+                btnSearch0_Click(sender, e);
+                findTotals0();
+            }
+            catch (Exception) { }
+        }
+        /// <summary>
+        /// Drops the current unsaved row (btnX0 is offered only for it), clears the entry boxes and
+        /// numbers the rows again, as the sub work screen's X does.
+        /// </summary>
+        private void btnX0_Click(object sender, EventArgs e)
+        {
+            formLoaded = false;
+            DataGridViewRow dgr = null;
+            try
+            {
+                g0.Rows.Remove(g0.CurrentRow);
+                int k = 0;
+                txtAcNo0.Text = "";
+                txtAcName0.Text = "";
+                txtLatex0.Text = "0.00"; txtDrcRate0.Text = "0.00"; txtQty0.Text = "0.00"; txtRate0.Text = "0.00";
+                txtAmount0.Text = "0.00";
+                for (k = 0; k < g0.RowCount - 1; k++)
+                {
+                    g0.Rows[k].Cells[sl0].Value = (k + 1).ToString();
+                }
+                for (k = 0; k < g0.RowCount - 1; k++)
+                {
+                    dgr = g0.Rows[k];
+                    if (dgr.Cells[an0].Value.ToString().Equals("") || dgr.Cells[ac0].Value.ToString().Equals(""))
+                    {
+                        g0.Rows[k].Cells[sl0].Value = "";
+                    }
+                }
+                findTotals0();
+            }
+            catch (Exception) { }
+            formLoaded = true;
+        }
     }
 }

@@ -1469,6 +1469,8 @@ namespace Welsaren
             this.btnAdd0.Click += new System.EventHandler(this.btnAdd0_Click);
             this.btnAddPlus0.Click += new System.EventHandler(this.btnAdd0_Click);
             this.btnEdit0.Click += new System.EventHandler(this.btnAdd0_Click);
+            this.btnRemove0.Click += new System.EventHandler(this.btnRemove0_Click);
+            this.btnX0.Click += new System.EventHandler(this.btnX0_Click);
             this.btnSearch0.Click += new System.EventHandler(this.btnSearch0_Click);
             this.btnClear0.Click += new System.EventHandler(this.btnClear0_Click);
             this.KeyPreview = true;

@@ -455,5 +455,26 @@ namespace Welsaren
             formLoaded = true;
             mainPgbar.Visible = false;
         }
+
+        /// <summary>
+        /// Removes the loaded day's list: its attendanceSub rows and its attendanceMaster row, by the
+        /// amId of the clicked line (amh) or, for a record opened from g2, g2.Tag. Then clears.
+        /// </summary>
+        private void btnRemove_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                string amId = g2.Tag.ToString();
+                if (g1.ColumnCount > amh && !Convert.ToString(g1.CurrentRow.Cells[amh].Value).Equals("")) { amId = g1.CurrentRow.Cells[amh].Value.ToString(); }
+                if (MessageBox.Show("Remove Attendance List of " + dtpDate.Text + "?", "[Daily/Monthly Attendance]", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) return;
+                cmdT.CommandText = "delete from attendanceSub where amId=@pAmId;delete from attendanceMaster where amId=@pAmId";
+                cmdT.Parameters.Clear();
+                cmdT.Parameters.Add("@pAmId", SqlDbType.Int).Value = amId;
+                cmdT.ExecuteNonQuery();
+                MessageBox.Show("Attendance List of " + dtpDate.Text + " Removed..", "[Daily/Monthly Attendance]", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                btnClear_Click(sender, e);
+            }
+            catch (Exception ex) { MessageBox.Show(ex.Message.ToString()); }
+        }
     }
 }

@@ -568,6 +568,7 @@ namespace Welsaren
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             this.btnEdit.Click += new System.EventHandler(this.btnOk_Click);
+            this.btnRemove.Click += new System.EventHandler(this.btnRemove_Click);
             this.btnPresent.Click += new System.EventHandler(this.btnPresent_Click);
             this.btnAbsent.Click += new System.EventHandler(this.btnPresent_Click);
             this.btnMorning.Click += new System.EventHandler(this.btnPresent_Click);

@@ -141,5 +141,37 @@ namespace Welsaren.Tests
             Assert.Equal("120", scalar("select latex from drcPurchaseMaster where accId=@p0", int.Parse(a)));
             Assert.Contains("OK, Edited", boxes);
         }
+
+        /// <summary>
+        /// A saved line of a day found by Search is removed by Remove (the day loaded again without
+        /// it); a line typed but not saved is dropped by X.
+        /// </summary>
+        [Fact]
+        public void ASavedLineIsRemovedAndAnUnsavedLineDropped()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string saved = "GROWER R" + run, typed = "GROWER X" + run;
+            string a = grower(saved);
+            grower(typed);
+            List<string> boxes = new List<string>();
+            withScreen(menuRow, boxes, screen =>
+            {
+                DataGridView g0 = get<DataGridView>(screen, "g0");
+                day(screen, 2);
+                line(screen, 0, saved, "100");
+                call(screen, "btnAdd0_Click", get<Button>(screen, "btnAdd0"));
+                call(screen, "btnSearch0_Click", get<Button>(screen, "btnSearch0"));
+                line(screen, rowOf(screen, saved), saved, "100");
+                get<Button>(screen, "btnRemove0").PerformClick();
+                Assert.Equal("0", scalar("select count(*) from drcPurchaseMaster where accId=@p0", int.Parse(a)));
+                Assert.DoesNotContain(g0.Rows.Cast<DataGridViewRow>(), r => !r.IsNewRow && r.Cells[get<int>(screen, "ac0")].Value.ToString() == saved);
+                string total = get<DataGridView>(screen, "g02").Columns[get<int>(screen, "am0")].HeaderText;
+                line(screen, get<int>(screen, "g0R"), typed, "100");
+                get<Button>(screen, "btnX0").PerformClick();
+                Assert.DoesNotContain(g0.Rows.Cast<DataGridViewRow>(), r => !r.IsNewRow && r.Cells[get<int>(screen, "ac0")].Value.ToString() == typed);
+                Assert.Equal(total, get<DataGridView>(screen, "g02").Columns[get<int>(screen, "am0")].HeaderText);
+            });
+            Assert.Contains("OK, Removed", boxes);
+        }
     }
 }

@@ -185,6 +185,31 @@ namespace Welsaren.Tests
                 "where e.employeeNo=@p0 and am.fdate=@p1", "PC" + run, day));
         }
 
+        /// <summary>A saved day listed again by its designation is removed whole by Remove.</summary>
+        [Fact]
+        public void ASavedDayIsRemoved()
+        {
+            Assert.Equal("Y", start.startResult);
+            porters();
+            List<string> boxes = new List<string>();
+            DateTime day = new DateTime(year, 2, 6);
+            withRegister(boxes, register =>
+            {
+                ComboBox cmbDesignation = get<ComboBox>(register, "cmbDesignation");
+                DataGridView g1 = get<DataGridView>(register, "g1");
+                get<DateTimePicker>(register, "dtpDate").Value = day;
+                cmbDesignation.SelectedIndex = cmbDesignation.Items.IndexOf(designation);
+                call(register, "btnPresent_Click", get<Button>(register, "btnPresent"));
+                call(register, "btnOk_Click", get<Button>(register, "btnOk"));
+                call(register, "cmbDesignation_SelectedIndexChanged", get<Button>(register, "btnSearch"));
+                g1.CurrentCell = g1.Rows[0].Cells[5];
+                call(register, "g1_CellClick", g1, new DataGridViewCellEventArgs(5, 0));
+                get<Button>(register, "btnRemove").PerformClick();
+            });
+            Assert.Equal("0", scalar("select count(*) from attendanceMaster am join designations d on am.dsgnOrEmpId=d.designationId where d.designation=@p0 and am.fdate=@p1 and am.ftype='D'", designation, day));
+            Assert.Equal("0", scalar("select count(*) from attendanceSub sb join employees e on sb.employeeId=e.employeeId where e.employeeNo=@p0 and sb.amId not in(select amId from attendanceMaster)", "PA" + run));
+        }
+
         [Fact]
         public void ADayWithNothingMarkedIsRefused()
         {
