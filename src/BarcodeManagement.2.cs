@@ -454,5 +454,10 @@ namespace Welsaren
         }
 
         #endregion ComboEvents
+
+        private void btnRepairPrinter_Click(object sender, EventArgs e)
+        {
+            DbModule.repairPrinter();
+        }
     }
 }

@@ -1174,6 +1174,7 @@ namespace Welsaren
             this.txtSpace2.Name = "txtSpace2";
             this.btnRepairPrinter.Name = "btnRepairPrinter";
             this.btnRepairPrinter.Text = "Repair Printer";
+            this.btnRepairPrinter.Click += new System.EventHandler(this.btnRepairPrinter_Click);
             this.label20.Name = "label20";
             this.label20.Text = "label20";
             this.label21.Name = "label21";

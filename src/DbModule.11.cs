@@ -1091,5 +1091,28 @@ namespace Welsaren
                 }
             }
         }
+
+        /// <summary>
+        /// Repair Printer (the billing screens' and the barcode screen's settings, for a DOS
+        /// printer on a USB port): runs NetSet.bat, the batch that Printer Settings writes to map
+        /// the port to the printer's share ("Net Use LPT2:\\PC\Share /persistent:yes").
+        /// </summary>
+        public static void repairPrinter()
+        {
+            try
+            {
+                if (!File.Exists("NetSet.bat"))
+                {
+                    MessageBox.Show("Save the Printer Port and PCName\\ShareName in Printer Settings, then Try again..", "[Repair Printer]", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                System.Diagnostics.Process.Start("NetSet.bat");
+                MessageBox.Show("OK, Printer Port Mapped.. [Restart Computer if the Printer still does not Print]", "[Repair Printer]", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message.ToString(), "[Repair Printer Failed!]", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
     }
 }

@@ -282,6 +282,7 @@ namespace Welsaren
             this.btnRemove.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnRemove.TabIndex = 831;
             this.tabBottom.Controls.Add(this.btnRemove, 3, 3);
+            this.btnRemove.Click += new System.EventHandler(this.btnRemove_Click);
             // btnCancel
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(90, 22);
@@ -290,6 +291,7 @@ namespace Welsaren
             this.btnCancel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnCancel.TabIndex = 832;
             this.tabBottom.Controls.Add(this.btnCancel, 6, 4);
+            this.btnCancel.Click += new System.EventHandler(this.btnRemove_Click);
             // chkPrint
             this.chkPrint.Name = "chkPrint";
             this.chkPrint.Size = new System.Drawing.Size(120, 22);
@@ -330,7 +332,9 @@ namespace Welsaren
             this.btnSendMail.Text = "Send Mail";
             this.btnSendMail.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnSendMail.TabIndex = 837;
+            this.btnSendMail.Enabled = false;
             this.tabBottom.Controls.Add(this.btnSendMail, 10, 4);
+            this.btnSendMail.Click += new System.EventHandler(this.btnSendMail_Click);
             // btnSaleReport
             this.btnSaleReport.Name = "btnSaleReport";
             this.btnSaleReport.Visible = false;
@@ -999,6 +1003,7 @@ namespace Welsaren
             this.tabMain7.Controls.Add(this.txtXrt, 5, 5);
             // label87
             this.label87.Name = "label87";
+            this.label87.Text = "Email To";
             this.label87.Size = new System.Drawing.Size(100, 22);
             this.label87.Dock = System.Windows.Forms.DockStyle.Fill;
             this.label87.TabIndex = 1138;
@@ -1244,6 +1249,7 @@ namespace Welsaren
             this.btnRepairPrinter7.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnRepairPrinter7.TabIndex = 1173;
             this.tabTokenPrint.Controls.Add(this.btnRepairPrinter7, 0, 6);
+            this.btnRepairPrinter7.Click += new System.EventHandler(this.btnRepairPrinter7_Click);
             // txtContent7
             this.txtContent7.Name = "txtContent7";
             this.txtContent7.Size = new System.Drawing.Size(100, 22);

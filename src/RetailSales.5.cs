@@ -2840,16 +2840,16 @@ namespace Welsaren
                 // above.
                 DbModule.showPageNoPdf = true;
                 this.lblPdfName7.Text = "[Bill Saved in]  " + printingMedia + "RetailBill.pdf";
-                // With the .NET Framework default of UseShellExecute, starting a .pdf path opens
-                // the file in its associated viewer.
-                ProcessStartInfo startInfo = new ProcessStartInfo(printingMedia + "RetailBill.pdf");
-                process.StartInfo = startInfo;
-                process.Start();
                 // Hands the saved file name to the mail button, which is enabled only after a PDF
                 // has been written.
                 this.btnSendMail.Text = "[STEP 2] Send Mail [" + this.txtEntryNo.Text + "]";
                 this.btnSendMail.Tag = "RetailBill.pdf";
                 this.btnSendMail.Enabled = true;
+                // With the .NET Framework default of UseShellExecute, starting a .pdf path opens
+                // the file in its associated viewer.
+                ProcessStartInfo startInfo = new ProcessStartInfo(printingMedia + "RetailBill.pdf");
+                process.StartInfo = startInfo;
+                process.Start();
             }
             catch (Exception ex2)
             {

@@ -2165,14 +2165,14 @@ namespace Welsaren
 				// lasts only for this document.
 				DbModule.showPageNoPdf = true;
 				this.lblPdfName7.Text = "[Bill Saved in]  " + printingMedia + "RetailBill.pdf";
-				ProcessStartInfo startInfo = new ProcessStartInfo(printingMedia + "RetailBill.pdf");
-				process.StartInfo = startInfo;
-				// Opens the PDF with the default handler for its file type.
-				process.Start();
 				this.btnSendMail.Text = "[STEP 2] Send Mail [" + this.txtEntryNo.Text + "]";
 				// The mail button keeps only the file name, not the folder.
 				this.btnSendMail.Tag = "RetailBill.pdf";
 				this.btnSendMail.Enabled = true;
+				ProcessStartInfo startInfo = new ProcessStartInfo(printingMedia + "RetailBill.pdf");
+				process.StartInfo = startInfo;
+				// Opens the PDF with the default handler for its file type.
+				process.Start();
 			}
 			catch (Exception ex5)
 			{

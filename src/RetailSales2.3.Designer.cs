@@ -906,6 +906,16 @@ namespace Welsaren
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Text = "Cancel";
             this.tabBottom.Controls.Add(this.btnCancel, 0, 2);
+            this.btnRemove.Click += new System.EventHandler(this.btnRemove_Click);
+            this.btnCancel.Click += new System.EventHandler(this.btnRemove_Click);
+            this.btnRepairPrinter7.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.btnRepairPrinter7.Text = "Repair Printer";
+            this.btnRepairPrinter7.Click += new System.EventHandler(this.btnRepairPrinter7_Click);
+            this.label87.Text = "Email To";
+            this.btnSendMail.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.btnSendMail.Text = "[STEP 2] Send Mail";
+            this.btnSendMail.Enabled = false;
+            this.btnSendMail.Click += new System.EventHandler(this.btnSendMail_Click);
             this.btnDosPrint.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnDosPrint.Name = "btnDosPrint";
             this.btnDosPrint.Text = "DOS Print";

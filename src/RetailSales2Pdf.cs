@@ -2704,19 +2704,19 @@ namespace Welsaren
 
                 lblPdfName7.Text = "[Bill Saved in]  " + printcommand + "RetailBill.pdf";
 
-                // A ProcessStartInfo holding only the file path opens the PDF with the program
-                // Windows has associated with .pdf files.
-                ProcessStartInfo pdfStart = new ProcessStartInfo(printcommand + "RetailBill.pdf");
-                pdfPrint.StartInfo = pdfStart;
-
-                pdfPrint.Start();
-
                 btnSendMail.Text = "[STEP 2] Send Mail [" + txtEntryNo.Text + "]";
 
                 // The button tag carries the file name for the mail step, which is enabled only
                 // after a file has been written.
                 btnSendMail.Tag = "RetailBill.pdf";
                 btnSendMail.Enabled = true;
+
+                // A ProcessStartInfo holding only the file path opens the PDF with the program
+                // Windows has associated with .pdf files.
+                ProcessStartInfo pdfStart = new ProcessStartInfo(printcommand + "RetailBill.pdf");
+                pdfPrint.StartInfo = pdfStart;
+
+                pdfPrint.Start();
 
             }
             catch (Exception e1)

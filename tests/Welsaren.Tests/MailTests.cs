@@ -24,7 +24,7 @@ namespace Welsaren.Tests
         /// A one-connection SMTP server on 127.0.0.1 that offers AUTH LOGIN and PLAIN and keeps
         /// what the client sent.
         /// </summary>
-        class SmtpServer : IDisposable
+        internal class SmtpServer : IDisposable
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             Thread thread;
@@ -116,7 +116,7 @@ namespace Welsaren.Tests
             }
         }
 
-        static void setEmailSetting(string fentry, string entryValue)
+        internal static void setEmailSetting(string fentry, string entryValue)
         {
             SqlCommand cmd = new SqlCommand("update companyTableSms set entryValue=@pValue where fentry=@pFentry", DbModule.con);
             cmd.Parameters.Add("@pValue", SqlDbType.VarChar).Value = entryValue;

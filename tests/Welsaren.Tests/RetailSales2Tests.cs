@@ -181,6 +181,30 @@ namespace Welsaren.Tests
             finally { scalar("update registryTable set entryValue='0' where fentry='showInArabic'"); }
         }
 
+        /// <summary>A gold bill opened again and cancelled is kept, marked cancelled, with no journal rows left.</summary>
+        [Fact]
+        public void AGoldBillOpenedAndCancelledIsKeptOutOfTheLedger()
+        {
+            string a = product('G'), b = product('H');
+            List<string> boxes = new List<string>();
+            int srcId = int.Parse(scalar("select srcId from salesMaster where entryNo=@p0", bill(bills, boxes, a, b)));
+            Assert.NotEqual("0", scalar("select count(*) from journal where srcId=@p0", srcId));
+            DateTime year = CModule.beginFinYear;
+            CModule.beginFinYear = new DateTime(DateTime.Today.Month < 4 ? DateTime.Today.Year - 1 : DateTime.Today.Year, 4, 1);
+            try
+            {
+                withScreen(bills, boxes, screen =>
+                {
+                    get<TextBox>(screen, "txtEntryNo").Text = scalar("select entryNo from salesMaster where srcId=@p0", srcId);
+                    call(screen, "btnEntryNo_Click", get<Button>(screen, "btnEntryNo"));
+                    get<Button>(screen, "btnCancel").PerformClick();
+                });
+            }
+            finally { CModule.beginFinYear = year; }
+            Assert.True("1" == scalar("select cancel from salesMaster where srcId=@p0", srcId), string.Join(" | ", boxes));
+            Assert.Equal("0", scalar("select count(*) from journal where srcId=@p0", srcId));
+        }
+
         [Fact]
         public void AnEstimateBecomesABill()
         {

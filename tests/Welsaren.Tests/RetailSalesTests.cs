@@ -262,6 +262,83 @@ namespace Welsaren.Tests
                 });
         }
 
+        /// <summary>A saved bill opened again by its number and removed gives its stock back and is gone, and the
+        /// screen offers its number to the next bill, as it was the last one given.</summary>
+        [Fact]
+        public void ABillOpenedAndRemovedGivesBackItsStockAndItsNumber()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string code = product('O', 10, 0), billNo = "", next = "";
+            withScreen(retail, boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
+                enter(screen, code, "3");
+                get<TextBox>(screen, "txtCurrency").Text = "30.00";
+                billNo = get<TextBox>(screen, "txtEntryNo").Text;
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            Assert.Equal("7", stockOf(code));
+            DateTime year = CModule.beginFinYear;
+            CModule.beginFinYear = new DateTime(DateTime.Today.Month < 4 ? DateTime.Today.Year - 1 : DateTime.Today.Year, 4, 1);
+            try
+            {
+                withScreen(retail, boxes, screen =>
+                {
+                    get<TextBox>(screen, "txtEntryNo").Text = billNo;
+                    call(screen, "btnEntryNo_Click", get<Button>(screen, "btnEntryNo"));
+                    get<Button>(screen, "btnRemove").PerformClick();
+                    next = get<TextBox>(screen, "txtEntryNo").Text;
+                });
+            }
+            finally { CModule.beginFinYear = year; }
+            Assert.True("10" == stockOf(code), string.Join(" | ", boxes));
+            Assert.Equal("0", scalar("select count(*) from salesMaster where entryNo=@p0", billNo));
+            Assert.Equal(billNo, next);
+        }
+
+        /// <summary>After the PDF print of an opened bill, Send Mail mails the bill's PDF to the address in the
+        /// e-mail box through the mail server of the e-mail settings.</summary>
+        [Fact]
+        public void SendMailAfterThePdfPrintMailsTheBill()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string code = product('T', 10, 0), billNo = "";
+            DateTime year = CModule.beginFinYear;
+            CModule.beginFinYear = new DateTime(DateTime.Today.Month < 4 ? DateTime.Today.Year - 1 : DateTime.Today.Year, 4, 1);
+            try
+            {
+                using (MailTests.SmtpServer smtp = new MailTests.SmtpServer())
+                {
+                    MailTests.setEmailSetting("emailSenderId", "bills@shop.test");
+                    MailTests.setEmailSetting("emailSenderPwd", Convert.ToBase64String(DbModule.Encryption("mailPass1", DbModule.key)));
+                    MailTests.setEmailSetting("emailServer", "localhost");
+                    MailTests.setEmailSetting("emailPort", smtp.Port.ToString());
+                    withScreen(retail, boxes, screen =>
+                    {
+                        get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
+                        enter(screen, code, "1");
+                        get<TextBox>(screen, "txtCurrency").Text = "10.00";
+                        billNo = get<TextBox>(screen, "txtEntryNo").Text;
+                        call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+                        get<TextBox>(screen, "txtEntryNo").Text = billNo;
+                        call(screen, "btnEntryNo_Click", get<Button>(screen, "btnEntryNo"));
+                        call(screen, "btnPrintPdf_Click", get<Button>(screen, "btnPdfPrint"));
+                        get<TextBox>(screen, "txtEmail").Text = "buyer@customer.test";
+                        get<Button>(screen, "btnSendMail").PerformClick();
+                    });
+                    Assert.True(smtp.done.WaitOne(10000), string.Join(" | ", boxes));
+                    Assert.Equal("<buyer@customer.test>", smtp.rcptTo.Single());
+                    Assert.Contains("Bill [" + billNo + "]", smtp.data);
+                    // the attachment: RetailBill.pdf, a PDF ("%PDF-" in base64)
+                    Assert.Contains("RetailBill.pdf", smtp.data);
+                    Assert.Contains("JVBERi0", smtp.data);
+                }
+            }
+            finally { CModule.beginFinYear = year; }
+        }
+
         /// <summary>An estimate is kept as an estimate (account 0); the bill made from it (its number typed in
         /// the estimate box, to a named customer) is a bill (account 1), moves the stock and marks the
         /// estimate billed.</summary>
