@@ -1051,6 +1051,9 @@ namespace Welsaren
                 Attachment Data = new System.Net.Mail.Attachment(fileAttach);
                 message.Attachments.Add(Data);
                 message.Body = messageBody;
+                // The mail goes out through CDO below; the attachment is disposed, which closes the
+                // file that it keeps open otherwise (the next PDF of that name cannot be written).
+                Data.Dispose();
                 prgsBar.Value = 150;
                 SmtpClient sc = new SmtpClient(emailServer, int.Parse(port));
                 sc.UseDefaultCredentials = false;

@@ -80,7 +80,15 @@ namespace CDO
                     default:
                         throw new InvalidOperationException("The \"SendUsing\" configuration value is invalid.");
                 }
-                client.Send(mail);
+                try
+                {
+                    client.Send(mail);
+                }
+                finally
+                {
+                    // Mono's MailMessage.Dispose leaves its attachments' files open; each is closed here.
+                    foreach (Attachment attachment in mail.Attachments) attachment.Dispose();
+                }
             }
         }
     }

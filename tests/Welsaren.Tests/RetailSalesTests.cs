@@ -327,7 +327,10 @@ namespace Welsaren.Tests
                         call(screen, "btnPrintPdf_Click", get<Button>(screen, "btnPdfPrint"));
                         get<TextBox>(screen, "txtEmail").Text = "buyer@customer.test";
                         get<Button>(screen, "btnSendMail").PerformClick();
+                        // the mailed file is closed: the bill's PDF is written again
+                        call(screen, "btnPrintPdf_Click", get<Button>(screen, "btnPdfPrint"));
                     });
+                    Assert.DoesNotContain(boxes, b => b.Contains("Sharing violation"));
                     Assert.True(smtp.done.WaitOne(10000), string.Join(" | ", boxes));
                     Assert.Equal("<buyer@customer.test>", smtp.rcptTo.Single());
                     Assert.Contains("Bill [" + billNo + "]", smtp.data);
