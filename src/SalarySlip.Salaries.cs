@@ -36,7 +36,8 @@ namespace Welsaren
         /// The heads go to this user's salarySlipSub2Temp rows and the employees to
         /// salarySlipSubTemp, which add_edit_salarySlipMaster copies into the bill; g1 shows them
         /// and findTotals puts the grand totals in g2's headers. Employees with no attendance are
-        /// left out, so a month with none gives an empty bill.
+        /// left out, so a month with none gives an empty bill, and so are those whose salary was
+        /// drawn for the period: on a bill, not rejected, reaching its last day.
         /// </summary>
         private void cmbMonth_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -87,7 +88,8 @@ namespace Welsaren
                     "left join departments dt on e.deptId=dt.deptId left join divisions dv on dt.divisionId=dv.divisionId " +
                     "where d.ftype=@pType and isnull(e.payroll,'Y')='Y' and (@pEmployeeNo='' or e.employeeNo=@pEmployeeNo) " +
                     "and (@pDesignation='-Select One-' or d.designation=@pDesignation) and (@pDepartment='-Select One-' or dt.department=@pDepartment) " +
-                    "and (@pDivision='-Select One-' or dv.division=@pDivision) and (@pWcompanyId=0 or e.wcompanyId=@pWcompanyId) order by e.slNo,e.employeeNo";
+                    "and (@pDivision='-Select One-' or dv.division=@pDivision) and (@pWcompanyId=0 or e.wcompanyId=@pWcompanyId) " +
+                    "and not exists(select 1 from salarySlipSub ss join salarySlipMaster ms on ss.srcId=ms.srcId where ss.employeeId=e.employeeId and ms.paidUpto>=@pTo and ms.statusId<>6) order by e.slNo,e.employeeNo";
                 cmdT.Parameters.Add("@pFrom", SqlDbType.SmallDateTime).Value = dFrom;
                 cmdT.Parameters.Add("@pTo", SqlDbType.SmallDateTime).Value = dTo;
                 cmdT.Parameters.Add("@pType", SqlDbType.Char).Value = lab ? "L" : "S";

@@ -13,8 +13,8 @@ namespace Welsaren.Tests
     /// <summary>
     /// The salary bill of the staff screen (SalarySlip, Tag "staf"), opened from its menu row:
     /// three clerks' January attendance gives their bill, which is saved, checked, over-checked,
-    /// approved and passed, paid in cash and printed as payroll and payslips (PDF) and .xls; a month
-    /// without attendance gives an empty bill, which is refused.
+    /// approved and passed, paid in cash and printed as payroll and payslips (PDF) and .xls, and is
+    /// not listed again for January; a month without attendance gives an empty bill, which is refused.
     /// </summary>
     [Collection("Start")]
     public class SalarySlipTests
@@ -225,6 +225,12 @@ namespace Welsaren.Tests
                 Assert.StartsWith("%PDF", System.IO.File.ReadAllText(media + "payBill.pdf"));
                 Assert.StartsWith("%PDF", System.IO.File.ReadAllText(media + "paySlip.pdf"));
                 Assert.True(new System.IO.FileInfo(media + "payBill.xls").Length > 0);
+
+                // Drawn for January, the clerks are not listed again for January.
+                ComboBox cmbMonth = get<ComboBox>(bill, "cmbMonth");
+                cmbMonth.SelectedIndex = 1;
+                cmbMonth.SelectedIndex = 0;
+                Assert.Equal(1, g1.RowCount);
             });
             Assert.DoesNotContain("Empty Paybill Cart!", boxes);
         }
