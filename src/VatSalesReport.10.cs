@@ -505,19 +505,22 @@ namespace Welsaren
         }
 
         /// <summary>
-        /// Writes the work invoice grid to a PDF in the same layout, with the currency shown in the
-        /// grand total label.
+        /// Writes the work invoice grid (btnPdf6) or the rate summary grid (btnPdf7) to a PDF in the
+        /// same layout, with the currency shown in the grand total label.
         /// </summary>
         private void btnPdf6_Click(object sender, EventArgs e)
         {
-            int i = 0, j = 0, cols = g6.ColumnCount;
+            DataGridView g = sender == btnPdf7 ? g7 : g6;
+            // The first column of the grand total's amounts: the summary's taxable value is column 3.
+            int tc = sender == btnPdf7 ? 3 : 4;
+            int i = 0, j = 0, cols = g.ColumnCount;
             DataGridViewRow dr;
             string savepath = "", exestr = "";
             TextInfo ti = new CultureInfo("en-us", false).TextInfo;
             string sqlstr, bold = "0";
             int fontSize = 0;
-            string fileName = "WorkInvoice Report.pdf";
-            string captionString = txtCaption6.Text;
+            string fileName = sender == btnPdf7 ? "SummarySales Report.pdf" : "WorkInvoice Report.pdf";
+            string captionString = (sender == btnPdf7 ? txtCaption7 : txtCaption6).Text;
             Document doc = new Document(PageSize.A3, 50f, 50f, 50f, 35f);
             Font fontH1 = FontFactory.GetFont(DbModule.pdfFontName, 20, iTextSharp.text.Font.BOLD);
             Font fontH2 = FontFactory.GetFont(DbModule.pdfFontName, 15, iTextSharp.text.Font.BOLD);
@@ -585,7 +588,7 @@ namespace Welsaren
                 float[] wid = new float[cols];
                 for (j = 0; j < cols; j++)
                 {
-                    arr[j] = g6.Columns[j].HeaderText;
+                    arr[j] = g.Columns[j].HeaderText;
                     wid[j] = .75f;
                 }
                 // The work invoice grid has seven columns, so the weights sum to 0.5 + 1 + 1 + 2.5
@@ -608,9 +611,9 @@ namespace Welsaren
                 }
                 table2.HeaderRows = 1;
                 int al1 = Element.ALIGN_RIGHT;
-                for (i = 0; i < g6.RowCount - 2; i++)
+                for (i = 0; i < g.RowCount - 2; i++)
                 {
-                    dr = g6.Rows[i];
+                    dr = g.Rows[i];
                     // Column 0 holds the serial number set by the search, so only numbered rows
                     // are printed.
                     if (dr.Cells[0].Value != null)
@@ -618,8 +621,8 @@ namespace Welsaren
                         for (j = 0; j < cols; j++)
                         {
                             if (j == 0) al1 = Element.ALIGN_CENTER;
-                            else al1 = (j < 4) ? Element.ALIGN_LEFT : Element.ALIGN_RIGHT;
-                            cell = new PdfPCell(new Phrase(dr.Cells[j].Value.ToString(), fontR));
+                            else al1 = (j < tc) ? Element.ALIGN_LEFT : Element.ALIGN_RIGHT;
+                            cell = new PdfPCell(new Phrase((dr.Cells[j].Value ?? "").ToString(), fontR));
                             cell.HorizontalAlignment = al1;
                             table2.AddCell(cell);
                         }
@@ -627,11 +630,11 @@ namespace Welsaren
                 }
                 //grand total
                 cell = new PdfPCell(new Phrase("GRAND TOTAL "+DbModule.gCurrency, font3));
-                cell.Colspan = 4;
+                cell.Colspan = tc;
                 cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 table2.AddCell(cell);
-                dr = g6.Rows[g6.RowCount - 2];
-                for (j = 4; j < cols; j++)
+                dr = g.Rows[g.RowCount - 2];
+                for (j = tc; j < cols; j++)
                 {
                     exestr = dr.Cells[j].Value == null ? "" : dr.Cells[j].Value.ToString();
                     cell = new PdfPCell(new Phrase(exestr, font3));

@@ -441,6 +441,10 @@ namespace Welsaren
             // Otherwise the summary tab is the one removed.
             if (tabMain77.Tag.ToString().Equals("1"))
             {
+                // Mono shows a page only as it becomes the selected one, and removing the pages
+                // in front of the selected first page selects none anew: the summary tab is
+                // selected before the others go, or it stays blank.
+                tabControl1.SelectedTab = tabPage8;
                 tabControl1.TabPages.Remove(tabPage1);
                 tabControl1.TabPages.Remove(tabPage2);
                 tabControl1.TabPages.Remove(tabPage3);

@@ -1196,6 +1196,7 @@ namespace Welsaren
             this.dtpTo.ValueChanged += new System.EventHandler(this.dtpTo_ValueChanged);
             this.btnSaleSearch7.Click += new System.EventHandler(this.btnSaleSearch7_Click);
             this.btnExcel7.Click += new System.EventHandler(this.btnExcel7_Click);
+            this.btnPdf7.Click += new System.EventHandler(this.btnPdf6_Click);
             this.bgWorker3XL.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.bgWorker3XL_ProgressChanged);
             this.timer3XL.Tick += new System.EventHandler(this.timer3XL_Tick);
             this.bgWorker4XL.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.bgWorker4XL_ProgressChanged);

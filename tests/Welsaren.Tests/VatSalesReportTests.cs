@@ -468,7 +468,7 @@ namespace Welsaren.Tests
         /// <summary>
         /// With the summary setting on, only the rate summary tab is left: the sales of a month of
         /// 2003 (two bills, 300 at 5% with tax 15 and 50 at 18% with tax 9) summed by rate, the tax
-        /// halved into its two shares, with the grand total; its Excel file is written.
+        /// halved into its two shares, with the grand total; its Excel and PDF files are written.
         /// </summary>
         [Fact]
         public void TheRateSummarySumsTheMonthsSalesByRate()
@@ -488,11 +488,15 @@ namespace Welsaren.Tests
                 foreach (DataGridViewRow r in get<DataGridView>(screen, "g7").Rows)
                     rows.Add(string.Join(";", new[] { 1, 2, 3, 4, 5, 6, 7 }.Select(c => r.Cells[c].Value)));
                 call(screen, "btnExcel7_Click", get<Button>(screen, "btnExcel7"));
+                get<Button>(screen, "btnPdf7").PerformClick();
             }));
             Assert.Contains("Tax % of Sale;5.00;300.00;7.50;7.50;15.00;315.00", rows);
             Assert.Contains("Tax % of Sale;18;50.00;4.50;4.50;9.00;59.00", rows);
             Assert.Contains("GRAND TOTAL;;350.00;12.00;12.00;24.00;374.00", rows);
             Assert.True(File.GetLastWriteTime("/tmp/Sales Tax Report.xls") > began, string.Join("|", boxes));
+            string pdf = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"" + System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "SummarySales Report.pdf\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
+            Assert.Matches(@"Tax % of Sale +18 +50\.00 +4\.50 +4\.50 +9\.00 +59\.00", pdf);
+            Assert.Matches(@"GRAND TOTAL.* 350\.00 +12\.00 +12\.00 +24\.00 +374\.00", pdf);
         }
     }
 }
