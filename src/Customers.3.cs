@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.IO;
+using System.Net;
 using System.Windows.Forms;
 
 namespace Welsaren
@@ -308,6 +311,93 @@ namespace Welsaren
         private void btnExit_Click(object sender, EventArgs e)
         {
             Close();
+        }
+
+        /// <summary>
+        /// Lists the parties of this type whose name starts with txtLetter3 (all for "" or "*") in
+        /// g3 for the SMS page: the name (column cu3), the mobile, or the phone where no mobile is
+        /// kept (mb3), and a Send tick (snd3).
+        /// </summary>
+        private void btnSearch3_Click(object sender, EventArgs e)
+        {
+            SqlDataReader dr = null;
+            try
+            {
+                g3.Columns.Clear();
+                for (int i = 0; i <= smh3; i++)
+                {
+                    DataGridViewColumn col = i == snd3 ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                    col.Visible = i == 0 || i == cu3 || i == mb3 || i == snd3;
+                    col.ReadOnly = i != snd3;
+                    g3.Columns.Add(col);
+                }
+                g3.Columns[0].HeaderText = "S#"; g3.Columns[cu3].HeaderText = "Name"; g3.Columns[mb3].HeaderText = "Mobile"; g3.Columns[snd3].HeaderText = "Send";
+                cmdT.Parameters.Clear();
+                cmdT.CommandText = "select customer,case when isnull(mobile,'') in('','NA') then phone else mobile end from customers " +
+                    "where (csb=@pCsb or csb='B') and customer like @pLetter order by customer";
+                cmdT.Parameters.Add("@pCsb", SqlDbType.Char).Value = partyCsb();
+                cmdT.Parameters.Add("@pLetter", SqlDbType.VarChar).Value = txtLetter3.Text.Trim().Replace("*", "") + "%";
+                dr = cmdT.ExecuteReader();
+                while (dr.Read())
+                {
+                    DataGridViewRow r = g3.Rows[g3.Rows.Add()];
+                    r.Cells[0].Value = g3.RowCount; r.Cells[cu3].Value = dr[0].ToString(); r.Cells[mb3].Value = dr[1].ToString(); r.Cells[snd3].Value = false;
+                }
+                dr.Close();
+                cmdT.Parameters.Clear();
+            }
+            catch (Exception ex) { if (dr != null) dr.Close(); cmdT.Parameters.Clear(); MessageBox.Show(ex.Message.ToString()); }
+        }
+
+        /// <summary>
+        /// Sends the message chosen in cmbSms3 (its text from get_content_on_sms, EVENT1/DATE1 and
+        /// EVENT2/DATE2 taken from the page's event boxes) to the mobile of each ticked g3 row, by an
+        /// HTTP request to the SMSGateway of the settings that Load gathered in lblSmsText3.Tag, with
+        /// the user id, password, sender id, route and message type under their captions and the
+        /// number and text under toCap and msgCap. The gateway's answers are shown.
+        /// </summary>
+        private void btnSendSms3_Click(object sender, EventArgs e)
+        {
+            Dictionary<string, string> cfg = new Dictionary<string, string>();
+            foreach (string pair in (lblSmsText3.Tag ?? "").ToString().Split(';'))
+            {
+                if (pair.Contains("=")) cfg[pair.Substring(0, pair.IndexOf('='))] = pair.Substring(pair.IndexOf('=') + 1);
+            }
+            if (!cfg.ContainsKey("SMSGateway") || cmbSms3.SelectedIndex < 0 || cmbSms3.Text.Equals("-Select One-"))
+            {
+                MessageBox.Show("Select SMS [SMS Gateway must be set]..");
+                return;
+            }
+            string answers = "";
+            int sent = 0;
+            try
+            {
+                cmdR.Parameters.Clear();
+                cmdR.CommandText = "get_content_on_sms";
+                cmdR.Parameters.Add("@pSms", SqlDbType.VarChar).Value = cmbSms3.Text;
+                string sms = cmdR.ExecuteScalar().ToString().Replace("EVENT1", cmbEvent3.Text).Replace("DATE1", dtpEventDate3.Text)
+                    .Replace("EVENT2", cmbEvent32.Text).Replace("DATE2", dtpEventDate32.Text);
+                cmdR.Parameters.Clear();
+                string url = cfg["SMSGateway"] + (cfg["SMSGateway"].Contains("?") ? "&" : "?");
+                foreach (string k in new[] { "SMSUserId", "SMSPwd", "senderId", "route", "msgType" })
+                {
+                    if (cfg.ContainsKey(k) && cfg.ContainsKey(k + "Cap")) url += cfg[k + "Cap"] + "=" + Uri.EscapeDataString(cfg[k]) + "&";
+                }
+                g3.EndEdit();
+                foreach (DataGridViewRow r in g3.Rows)
+                {
+                    if (!true.Equals(r.Cells[snd3].Value) || (r.Cells[mb3].Value ?? "").ToString().Trim().Equals("")) continue;
+                    HttpWebRequest sreq = (HttpWebRequest)WebRequest.Create(url + (cfg.ContainsKey("toCap") ? cfg["toCap"] : "to") + "=" + Uri.EscapeDataString(r.Cells[mb3].Value.ToString().Trim()) +
+                        "&" + (cfg.ContainsKey("msgCap") ? cfg["msgCap"] : "msg") + "=" + Uri.EscapeDataString(sms));
+                    using (StreamReader reply = new StreamReader(sreq.GetResponse().GetResponseStream()))
+                    {
+                        answers += r.Cells[cu3].Value + ": " + reply.ReadToEnd() + "\n";
+                    }
+                    sent++;
+                }
+                MessageBox.Show(answers, "OK.. " + sent + " SMS Sent");
+            }
+            catch (Exception ex) { cmdR.Parameters.Clear(); MessageBox.Show(answers + ex.Message.ToString(), sent + " SMS Sent"); }
         }
 
         /// <summary>

@@ -2310,6 +2310,8 @@ namespace Welsaren
             this.btnRemove.Click += new System.EventHandler(this.btnRemove_Click);
             this.btnClear.Click += new System.EventHandler(this.btnClear_Click);
             this.btnExit.Click += new System.EventHandler(this.btnExit_Click);
+            this.btnSearch3.Click += new System.EventHandler(this.btnSearch3_Click);
+            this.btnSendSms3.Click += new System.EventHandler(this.btnSendSms3_Click);
             this.cmbCountry.SelectedIndexChanged += new System.EventHandler(this.cmbNationality_SelectedIndexChanged);
             // Customers
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);

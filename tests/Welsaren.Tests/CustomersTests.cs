@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -12,7 +14,7 @@ namespace Welsaren.Tests
     /// <summary>
     /// The party master (Customers, Tag "cust"), opened from its customers menu row: two customers
     /// are added and listed, one is edited and the other removed; an empty name and a repeated
-    /// name are refused with the screen's own messages.
+    /// name are refused with the screen's own messages; an SMS goes to two ticked customers.
     /// </summary>
     public class CustomersTests : IClassFixture<StartFixture>
     {
@@ -69,6 +71,48 @@ namespace Welsaren.Tests
                 Assert.Equal("0", scalar("select count(*) from customers where accId=@p0", accId));
             });
             Assert.DoesNotContain(boxes, b => !b.StartsWith("Remove '"));
+        }
+
+        /// <summary>
+        /// With service management on, the SMS page lists two customers added on the screen by the
+        /// letters of their names; both ticked, Send Sms sends the chosen message (its DATE1 and
+        /// EVENT1 filled) to their numbers through the gateway named by the SMSGateway setting, the
+        /// stand-in stubs/SmsGateway, which records each number with its text.
+        /// </summary>
+        [Fact]
+        public void SendSmsSendsTheChosenMessageToTheTickedCustomers()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string log = Path.GetTempFileName(), name = "SMS PARTY " + run, mobile = "9847" + run;
+            Process gateway = Process.Start(new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "../../../../../stubs/SmsGateway/bin/Release/net10.0/SmsGateway.dll") + "\" --port 8025 --log \"" + log + "\"") { UseShellExecute = false });
+            for (int i = 0; i < 50; i++) { try { new System.Net.Sockets.TcpClient("127.0.0.1", 8025).Close(); break; } catch (Exception) { System.Threading.Thread.Sleep(200); } }
+            value("insert into companyTableSms values('SMSGateway','http://127.0.0.1:8025/send',14)");
+            value("update registryTable set entryValue='1' where fentry='svcMgmnt'");
+            List<string> boxes = new List<string>();
+            try
+            {
+                withScreen(boxes, screen =>
+                {
+                    add(screen, name + " A", mobile + "001");
+                    add(screen, name + " B", mobile + "002");
+                    get<TextBox>(screen, "txtLetter3").Text = name;
+                    call(screen, "btnSearch3_Click", get<Button>(screen, "btnSearch3"));
+                    foreach (DataGridViewRow r in get<DataGridView>(screen, "g3").Rows) r.Cells[get<int>(screen, "snd3")].Value = true;
+                    get<ComboBox>(screen, "cmbSms3").SelectedItem = "DATE will be holiday for the company";
+                    get<ComboBox>(screen, "cmbEvent3").SelectedItem = "Hartal/General strike";
+                    call(screen, "btnSendSms3_Click", get<Button>(screen, "btnSendSms3"));
+                });
+            }
+            finally
+            {
+                value("update registryTable set entryValue='0' where fentry='svcMgmnt'");
+                value("delete from companyTableSms where fentry='SMSGateway'");
+                gateway.Kill();
+            }
+            string[] sent = File.ReadAllLines(log);
+            Assert.True(new[] { mobile + "001", mobile + "002" }.SequenceEqual(sent.Select(l => l.Split('\t')[0])), string.Join("|", boxes));
+            Assert.All(sent, l => Assert.EndsWith(" will be a holiday for the company due to Hartal/General strike.", l));
         }
 
         [Fact]
