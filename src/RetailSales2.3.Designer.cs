@@ -1347,6 +1347,7 @@ namespace Welsaren
             this.btnPdfPrintS.Location = new System.Drawing.Point(4, 3050);
             this.btnPdfPrintS.Size = new System.Drawing.Size(180, 24);
             this.btnPdfPrintS.Name = "btnPdfPrintS";
+            this.btnPdfPrintS.Text = "Pdf Print S";
             this.panel1.Controls.Add(this.btnPdfPrintS);
             this.btnPdfPrintS.Click += new System.EventHandler(this.btnPrintPdfSpecial_Click);
             this.cmbBtp.Location = new System.Drawing.Point(4, 3076);
