@@ -992,7 +992,8 @@ namespace Welsaren
             try
             {
                 DataGridViewRow dgRow = g0.CurrentRow;
-                if (MessageBox.Show("Remove Purchase Entry of " + dgRow.Cells[ac0].Value.ToString() + ", Latex: " + dgRow.Cells[lx0].Value.ToString() + "?",
+                // Only a saved line has a srcId; the layout leaves Remove enabled before a line is clicked.
+                if (dgRow.Cells[srh0].Value.ToString().Equals("") || MessageBox.Show("Remove Purchase Entry of " + dgRow.Cells[ac0].Value.ToString() + ", Latex: " + dgRow.Cells[lx0].Value.ToString() + "?",
                     "[DRC Purchases]", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                 {
                     return;

@@ -466,7 +466,7 @@ namespace Welsaren
             {
                 string amId = g2.Tag.ToString();
                 if (g1.ColumnCount > amh && !Convert.ToString(g1.CurrentRow.Cells[amh].Value).Equals("")) { amId = g1.CurrentRow.Cells[amh].Value.ToString(); }
-                if (MessageBox.Show("Remove Attendance List of " + dtpDate.Text + "?", "[Daily/Monthly Attendance]", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) return;
+                if (amId.Equals("0") || MessageBox.Show("Remove Attendance List of " + dtpDate.Text + "?", "[Daily/Monthly Attendance]", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) return;
                 cmdT.CommandText = "delete from attendanceSub where amId=@pAmId;delete from attendanceMaster where amId=@pAmId";
                 cmdT.Parameters.Clear();
                 cmdT.Parameters.Add("@pAmId", SqlDbType.Int).Value = amId;

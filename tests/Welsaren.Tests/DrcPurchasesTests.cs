@@ -167,6 +167,9 @@ namespace Welsaren.Tests
                 Assert.DoesNotContain(g0.Rows.Cast<DataGridViewRow>(), r => !r.IsNewRow && r.Cells[get<int>(screen, "ac0")].Value.ToString() == saved);
                 string total = get<DataGridView>(screen, "g02").Columns[get<int>(screen, "am0")].HeaderText;
                 line(screen, get<int>(screen, "g0R"), typed, "100");
+                // Remove (enabled by the layout before a line is clicked) leaves an unsaved line
+                invoke(get<Button>(screen, "btnRemove0"), "OnClick", EventArgs.Empty);
+                Assert.DoesNotContain(boxes, b => b.Contains(typed));
                 get<Button>(screen, "btnX0").PerformClick();
                 Assert.DoesNotContain(g0.Rows.Cast<DataGridViewRow>(), r => !r.IsNewRow && r.Cells[get<int>(screen, "ac0")].Value.ToString() == typed);
                 Assert.Equal(total, get<DataGridView>(screen, "g02").Columns[get<int>(screen, "am0")].HeaderText);
