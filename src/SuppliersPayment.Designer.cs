@@ -266,12 +266,14 @@ namespace Welsaren
             this.txtBankCharges.Name = "txtBankCharges";
             this.txtBankCharges.Location = new System.Drawing.Point(350, 70);
             this.txtBankCharges.Size = new System.Drawing.Size(130, 20);
+            this.txtBankCharges.Text = "0.00";
             this.label_txtBankCharges.Location = new System.Drawing.Point(250, 73);
             this.label_txtBankCharges.Size = new System.Drawing.Size(98, 16);
             this.label_txtBankCharges.Text = "Bank Charges";
             this.txtLessRs.Name = "txtLessRs";
             this.txtLessRs.Location = new System.Drawing.Point(590, 70);
             this.txtLessRs.Size = new System.Drawing.Size(130, 20);
+            this.txtLessRs.Text = "0.00";
             this.label_txtLessRs.Location = new System.Drawing.Point(490, 73);
             this.label_txtLessRs.Size = new System.Drawing.Size(98, 16);
             this.label_txtLessRs.Text = "Less Rs";

@@ -27,7 +27,7 @@ namespace Welsaren
             String cat;            
             // The report label reads "GENERAL" while the category combo still shows its "-Select
             // One-" placeholder.
-            cat =  cmbCategory2.Text == "-Select One-" ? "GENERAL" : cmbCategory.Text;
+            cat =  cmbCategory2.Text == "-Select One-" ? "GENERAL" : cmbCategory2.Text;
             accName = "A/c Category:" + cat + " [Period " + dtpFrom2.Text + " to " + dtpTo2.Text + "]";
             // This builds a four-digit financial-year key from the last two digits of the start
             // year and of the following year. For example, years ending 23 and 24 give "2324". The

@@ -393,11 +393,11 @@ namespace Welsaren
                         SecTable.AddCell(cell);
 
 
-                        cell = new PdfPCell(new Phrase(row.Cells[(int)dgj.uom].Value.ToString(), chkFont));
+                        cell = new PdfPCell(new Phrase(row.Cells[(int)dgj.qty].Value.ToString(), chkFont));
                         cell.HorizontalAlignment = 1;
                         SecTable.AddCell(cell);
 
-                        cell = new PdfPCell(new Phrase(row.Cells[(int)dgj.qty].Value.ToString(), chkFont));
+                        cell = new PdfPCell(new Phrase(row.Cells[(int)dgj.uom].Value.ToString(), chkFont));
                         cell.HorizontalAlignment = 1;
                         SecTable.AddCell(cell);
 

@@ -460,10 +460,10 @@ namespace Welsaren
                         cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(c1.ToString(), fontX));
                         cell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                         tbl1.AddCell(cell);
-                        mssg = dgr.Cells[pa2].Value.ToString().Trim().Length > 2 ? (" [" + dgr.Cells[pa2].Value.ToString().Trim() + "]") : "";
-                        cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(dgr.Cells[ac2].Value.ToString() + mssg, fontX));
+                        mssg = dgr.Cells[pa0].Value.ToString().Trim().Length > 2 ? (" [" + dgr.Cells[pa0].Value.ToString().Trim() + "]") : "";
+                        cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(dgr.Cells[ac0].Value.ToString() + mssg, fontX));
                         tbl1.AddCell(cell);
-                        cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(dgr.Cells[am2].Value.ToString(), fontX));
+                        cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(dgr.Cells[am0].Value.ToString(), fontX));
                         cell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                         tbl1.AddCell(cell);
                         cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("", fontX));
@@ -475,7 +475,7 @@ namespace Welsaren
                 cell.Colspan = 2;
                 cell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 tbl1.AddCell(cell);
-                cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(g02.Columns[am2].HeaderText, fontSecondHeading));
+                cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(g02.Columns[am0].HeaderText, fontSecondHeading));
                 cell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                 tbl1.AddCell(cell);
                 cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("", fontSecondHeading));

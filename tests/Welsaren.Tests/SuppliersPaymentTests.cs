@@ -109,5 +109,24 @@ namespace Welsaren.Tests
             Assert.Contains(name, Encoding.GetEncoding("iso-8859-1").GetString(File.ReadAllBytes(xls)));
             Assert.All(boxes, b => Assert.StartsWith("Access denied", b));
         }
+
+        /// <summary>The payment voucher printed twice with Less Rs and Bank Charges as the screen opens them.</summary>
+        [Fact]
+        public void AVoucherPrintsTwiceWithItsChargesUntouched()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string pdf = ConfigurationManager.AppSettings["printingMedia"] + "Voucher.pdf";
+            List<string> boxes = new List<string>();
+            withScreen("Payment to Suppliers/Creditors;SuppliersPayment;12;sup", boxes, screen =>
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    File.Delete(pdf);
+                    call(screen, "btnPrintVoucher_Click", get<Button>(screen, "btnPrintVoucher"));
+                    Assert.StartsWith("%PDF", File.ReadAllText(pdf));
+                }
+            });
+            Assert.All(boxes, b => Assert.StartsWith("Access denied", b));
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace Welsaren.Tests
 {
     /// <summary>
     /// The transaction summary (TransactionSummary) from its menu row: the receipts of a category's
-    /// days (the cash sales) under the opening cash; the edit-history audit lists the edits of the
+    /// days (the cash sales) under the opening cash, the PDF headed with the category; the edit-history audit lists the edits of the
     /// chosen days by whom and when, none for a period that ends before it starts.
     /// </summary>
     public class TransactionSummaryTests : IClassFixture<StartFixture>
@@ -63,7 +63,10 @@ namespace Welsaren.Tests
                 call(screen, "btnSearch2_Click", get<Button>(screen, "btnSearch2"));
                 foreach (DataGridViewRow r in get<DataGridView>(screen, "g2").Rows)
                     rows.Add(string.Join(";", r.Cells[2].Value, r.Cells[3].Value, r.Cells[4].Value));
+                call(screen, "btnPdfMain2_Click", get<Button>(screen, "btnPdfMain2"));
             });
+            string pdf = System.Text.Encoding.ASCII.GetString(new iTextSharp.text.pdf.PdfReader(System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "IncExpMain.pdf").GetPageContent(1));
+            Assert.Contains("(A/c Category:GENERAL [Period", pdf);
             Assert.Equal("OPENING BALANCE, CASH;0.00;0.00", rows[0]);
             Assert.Contains("Cash Sale;374.00;0.00", rows);
         }

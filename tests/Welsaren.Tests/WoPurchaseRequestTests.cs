@@ -12,7 +12,7 @@ namespace Welsaren.Tests
     /// <summary>
     /// The purchase request in general (WoPurchaseRequest, Tag gen), opened from its menu row: a
     /// request of two products raised, then checked, over-checked, approved, passed and cleared by
-    /// the store, each stage with its notice, found again by its reference and printed. A request
+    /// the store, each stage with its notice, found again by its reference and printed (the quantity under Qty). A request
     /// with no preparer is refused. On a work order (Tag worder) a request's checking is undone.
     /// </summary>
     [Collection("Start")]
@@ -140,6 +140,7 @@ namespace Welsaren.Tests
                 string text = File.ReadAllText(pdf, System.Text.Encoding.GetEncoding("iso-8859-1"));
                 Assert.StartsWith("%PDF", text);
                 Assert.Contains("/Subtype/Image", text);
+                Assert.Matches(@"\(3\)[^(]*\(BOTTLE\)", System.Text.Encoding.ASCII.GetString(new iTextSharp.text.pdf.PdfReader(pdf).GetPageContent(1)));
             });
         }
 

@@ -87,7 +87,8 @@ namespace Welsaren.Tests
         }
 
         /// <summary>A due typed as a user types it: the sub-contractor, the work order's number and the
-        /// amount, each closed by Enter, is saved under the work order's number with its amount; the
+        /// amount, each closed by Enter, is saved under the work order's number with its amount and
+        /// printed with the amount under Amount; the
         /// payment page holds its grid, amount and Add.</summary>
         [Fact]
         public void ADueTypedWithEnterKeepsItsWorkOrderAndAmount()
@@ -125,8 +126,12 @@ namespace Welsaren.Tests
                 get<CheckBox>(screen, "chkAuto0").Checked = false;
                 get<TextBox>(screen, "txtEntryNo0").Text = "W" + run;
                 call(screen, "btnAdd0_Click", get<Button>(screen, "btnAdd0"));
+                File.Delete(ConfigurationManager.AppSettings["printingMedia"] + "PersonalLedger.pdf");
+                call(screen, "btnPrint0_Click", get<Button>(screen, "btnPrint0"));
             });
             Assert.Contains("OK..[1 Entries]", boxes);
+            string text = System.Text.Encoding.ASCII.GetString(new iTextSharp.text.pdf.PdfReader(ConfigurationManager.AppSettings["printingMedia"] + "PersonalLedger.pdf").GetPageContent(1));
+            Assert.Contains("(2500)", text);
             Assert.Equal("2500", scalar("select j.amount from journal j join sources s on j.srcId=s.srcId where s.entryNo=@p0 and j.creditAccId=@p1", "WO-" + run, accId));
         }
     }
