@@ -129,5 +129,104 @@ namespace Welsaren
             clearControls(true, true, true, false, true);
             txtRetEntryNo.Text = DbModule.getEntryNoWithSlNoPosition("creditNoteNo", DbModule.loginLocationId);
         }
+
+        /// <summary>
+        /// Opens the saved return (credit note) whose number is typed in txtRetEntryNo:
+        /// select_salesReturnMasterDetails_on_entryNo for its customer and date,
+        /// select_salesReturnSubDetails_on_SrcId_locationId for its lines into g1; then only Return
+        /// Remove is offered for it.
+        /// </summary>
+        private void btnReturnRefNo_Click(object sender, EventArgs e)
+        {
+            string srcId;
+            int[] cols = { sl, ic, qy, rt, bh, ey, dc, tx, am, rmp, fr, it, ut, skh, igh, pih, mf, ruh, bih, utt, txh, hs, cs, csh, prh, cn };
+            string[] fields = { "S#", "ProdCode", "Quantity", "Rate", "BatchNo", "Expiry", "DiscountRs", "TaxRs", "Amount", "mrp", "Gift", "Product", "Unit", "Stock", "igId", "prodId", "makerCode", "ruRatio", "batchId", "utt", "taxRate", "hsnCode", "CessRs", "cessRate", "pr", "xtra" };
+            SqlDataReader dr = null;
+            try
+            {
+                cmdR.CommandText = "select_salesReturnMasterDetails_on_entryNo";
+                cmdR.Parameters.Clear();
+                cmdR.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = txtRetEntryNo.Text.Trim();
+                dr = cmdR.ExecuteReader();
+                if (!dr.Read())
+                {
+                    dr.Close();
+                    MessageBox.Show("Type a Valid Bill/Ref No & Try again..", "[Invalid Reference No]", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                clearControls(true, true, true, false, true);
+                srcId = dr["srcId"].ToString();
+                searchActive = true; cmbSaleTo.Text = dr["customer"].ToString(); searchActive = false;
+                dtpReturnDate.Text = dr["returnDate"].ToString();
+                btnReturnRemove.Tag = dr["sa"].ToString();
+                dr.Close();
+                cmdR.CommandText = "select_salesReturnSubDetails_on_SrcId_locationId";
+                cmdR.Parameters.Clear();
+                cmdR.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
+                cmdR.Parameters.Add("@plocationId", SqlDbType.SmallInt).Value = DbModule.loginLocationId;
+                cmdR.Parameters.Add("@pDc", SqlDbType.TinyInt).Value = fmtStr.Equals("{0:0.00}") ? 2 : 3;
+                cmdR.Parameters.Add("@pDate", SqlDbType.SmallDateTime).Value = CModule.systemDate.ToLongDateString();
+                dr = cmdR.ExecuteReader();
+                for (g1R = 0; dr.Read(); g1R++)
+                {
+                    DataGridViewRow row = g1.Rows[g1R];
+                    for (int i = 0; i < cols.Length; i++) row.Cells[cols[i]].Value = dr[fields[i]].ToString();
+                    row.Cells[slh].Value = row.Cells[sl].Value; row.Cells[ich].Value = row.Cells[ic].Value; row.Cells[rth].Value = row.Cells[rt].Value;
+                    row.Cells[bhp].Value = row.Cells[bh].Value; row.Cells[pu].Value = row.Cells[ut].Value; row.Cells[cxh].Value = row.Cells[txh].Value;
+                }
+                dr.Close();
+                findTotals(true, true, false, false, false);
+                txtRetEntryNo.Tag = srcId;
+                btnReturnAdd.Enabled = false;
+                btnReturnRemove.Enabled = true;
+            }
+            catch (Exception ex)
+            {
+                if (dr != null && !dr.IsClosed) dr.Close();
+                MessageBox.Show(ex.Message, "[Not Opened!]", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Removes the return opened by btnReturnRefNo: update_stock_on_sales_return_remove takes its
+        /// lines off the stock again (as its save put them on, when it affected the stock) and
+        /// delete_salesReturn_details_on_SrcId deletes it with its lines, journal and source.
+        /// </summary>
+        private void btnReturnRemove_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show("Remove Credit Note#: " + txtRetEntryNo.Text.Trim() + "?", "[Remove!]", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                return;
+            SqlTransaction trans = DbModule.con.BeginTransaction();
+            cmdW.Transaction = trans;
+            try
+            {
+                cmdW.Parameters.Clear();
+                cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = txtRetEntryNo.Tag.ToString();
+                cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = DbModule.loginLocationId;
+                if (btnReturnRemove.Tag.ToString().Equals("1"))
+                {
+                    cmdW.CommandText = "update_stock_on_sales_return_remove";
+                    cmdW.ExecuteNonQuery();
+                }
+                cmdW.CommandText = "delete_salesReturn_details_on_SrcId";
+                cmdW.ExecuteNonQuery();
+                trans.Commit();
+            }
+            catch (Exception ex)
+            {
+                trans.Rollback();
+                MessageBox.Show(ex.Message, "Not Removed!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            finally
+            {
+                cmdW.Transaction = null;
+            }
+            MessageBox.Show("Removed, Credit Note#: " + txtRetEntryNo.Text.Trim(), "[Removed]", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            clearControls(true, true, true, false, true);
+            btnReturnRemove.Enabled = false;
+            btnReturnAdd.Enabled = true;
+            txtRetEntryNo.Text = DbModule.getEntryNoWithSlNoPosition("creditNoteNo", DbModule.loginLocationId);
+        }
     }
 }

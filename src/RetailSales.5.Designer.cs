@@ -701,6 +701,7 @@ namespace Welsaren
             this.btnReturnRefNo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnReturnRefNo.TabIndex = 889;
             this.tabTop.Controls.Add(this.btnReturnRefNo, 10, 7);
+            this.btnReturnRefNo.Click += new System.EventHandler(this.btnReturnRefNo_Click);
             // txtRetEntryNo
             this.txtRetEntryNo.Name = "txtRetEntryNo";
             this.txtRetEntryNo.Visible = false;
@@ -736,6 +737,7 @@ namespace Welsaren
             this.btnReturnRemove.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnReturnRemove.TabIndex = 892;
             this.tabTop.Controls.Add(this.btnReturnRemove, 2, 8);
+            this.btnReturnRemove.Click += new System.EventHandler(this.btnReturnRemove_Click);
             this.tabTop.Controls.Add(this.dtpRegDate, 3, 8);
         }
 

@@ -9,7 +9,6 @@ CREATE TABLE cashNames(
 	cst varchar(100),
 	edNo varchar(100),
 	fax varchar(100),
-	patientId int,
 	phone varchar(15),
 	viaSrcId int)
 GO

@@ -511,6 +511,35 @@ namespace Welsaren.Tests
             Assert.Equal("12", stockOf(code));
         }
 
+        /// <summary>A credit note typed in its Ref No box opens again with its lines, and Return Remove takes
+        /// its stock back off and deletes it with its journal.</summary>
+        [Fact]
+        public void ACreditNoteOpensAgainByItsNumberAndIsRemoved()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string code = product('Z', 10, 0), returnNo = "", srcId = "";
+            withScreen("Sales Returns;RetailSales;3;normalReturnsSales", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
+                enter(screen, code, "2");
+                returnNo = get<TextBox>(screen, "txtRetEntryNo").Text;
+                call(screen, "btnReturnAdd_Click", get<Button>(screen, "btnReturnAdd"));
+                srcId = scalar("select srcId from salesReturnMaster where entryNo=@p0", returnNo);
+                Assert.Equal("12", stockOf(code));
+                get<TextBox>(screen, "txtRetEntryNo").Text = returnNo;
+                call(screen, "btnReturnRefNo_Click", get<Button>(screen, "btnReturnRefNo"));
+                Assert.Equal("ITEM " + code.TrimEnd('1'), get<DataGridView>(screen, "g1").Rows[0].Cells[get<int>(screen, "it")].Value);
+                Assert.Equal("20.00", get<Label>(screen, "lblGrandTotal").Text);
+                Assert.True(get<Button>(screen, "btnReturnRemove").Enabled);
+                call(screen, "btnReturnRemove_Click", get<Button>(screen, "btnReturnRemove"));
+            });
+            Assert.Contains("Removed, Credit Note#: " + returnNo, boxes);
+            Assert.Equal("10", stockOf(code));
+            Assert.Equal("0", scalar("select count(*) from salesReturnMaster where srcId=@p0", int.Parse(srcId)));
+            Assert.Equal("0", scalar("select count(*) from journal where srcId=@p0", int.Parse(srcId)));
+        }
+
         /// <summary>A delivery note and a quotation, each to a named customer, are saved under their own series
         /// (D.., Q..) and open again by their numbers on their pages.</summary>
         [Fact]
