@@ -468,7 +468,7 @@ namespace Welsaren
             this.label2.Name = "label2";
             this.label2.Text = "S#";
             this.btnclose.Name = "btnclose";
-            this.btnclose.Text = "Btnclose";
+            this.btnclose.Text = "Close";
             this.lblHelp2.Name = "lblHelp2";
             this.lblHelp2.Text = "";
             this.txtSp2W.Name = "txtSp2W";
