@@ -248,6 +248,7 @@ namespace Welsaren
             // btnPdfSub2
             this.btnPdfSub2.Name = "btnPdfSub2";
             this.btnPdfSub2.Text = "PDF Sub";
+            this.btnPdfSub2.Enabled = false;
             this.btnPdfSub2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnPdfSub2.UseVisualStyleBackColor = true;
             // tableLayoutPanel5

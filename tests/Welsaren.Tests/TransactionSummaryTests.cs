@@ -71,6 +71,15 @@ namespace Welsaren.Tests
             Assert.Contains("Cash Sale;374.00;0.00", rows);
         }
 
+        /// <summary>The receipts page's PDF Sub starts off, as its search leaves it.</summary>
+        [Fact]
+        public void TheReceiptsPagesPdfSubStartsOff()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            withScreen("Transaction Summary;TransactionSummary;12;menu", new List<string>(), screen =>
+                Assert.False(get<Button>(screen, "btnPdfSub2").Enabled));
+        }
+
         [Fact]
         public void TheEditHistoryListsTheEditsOfTheChosenDays()
         {
