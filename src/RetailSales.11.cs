@@ -240,7 +240,7 @@ namespace Welsaren
             if (!greetings.Equals("") && !greetings.ToUpper().Equals("NA")) left += greetings + "\n";
             if (printSalesman.Equals("1") && !cmbEmployee.Text.Equals("-Select One-")) left += lblEmployee.Text.Replace("*", "") + ":" + cmbEmployee.Text + "\n";
             if (showTakenBy) left += printedByCaption + ":" + currUser + "\n";
-            if (!receivedBy.Equals("") && !receivedBy.ToUpper().Equals("NA")) left += receivedBy + "\n";
+            if (!receivedBy.Equals("") && !receivedBy.Equals("0") && !receivedBy.ToUpper().Equals("NA")) left += receivedBy + "\n";
             PdfPCell cell = new PdfPCell(new Phrase(left, footFont));
             cell.Border = Rectangle.NO_BORDER;
             table.AddCell(cell);

@@ -352,7 +352,7 @@ namespace Welsaren
                 if (showDeclaration) foot += declarationLine1 + "\n" + declarationLine2 + "\n";
                 if (showGoodsDeclaration) foot += gstDeclaration + "\n";
                 if (!bankDetails.Equals("") && !bankDetails.ToUpper().Equals("NA")) foot += bankDetails + "\n";
-                foot += "\n" + receivedBySale;
+                if (!receivedBySale.Equals("") && !receivedBySale.Equals("0") && !receivedBySale.ToUpper().Equals("NA")) foot += "\n" + receivedBySale;
                 if (printTakenBy) foot += "\n" + printedByCaption;
                 left = new PdfPCell(new Phrase(foot, font8r));
                 right = new PdfPCell(new Phrase(authorisedCaption + "\n\n\n" + authorisedCaption2, font9b));

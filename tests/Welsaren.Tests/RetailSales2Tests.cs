@@ -130,6 +130,8 @@ namespace Welsaren.Tests
                 Assert.Contains("(" + scalar("select entryValue from registryTable where fentry='authorisedCaption'") + ")", page);
                 Assert.DoesNotContain(scalar("select entryValue from registryTable where fentry='gtParticularsCaption'"), page);
                 Assert.DoesNotContain("1;0", page);
+                // nor the receiver's setting while it is 0
+                Assert.DoesNotMatch(@"\(0\)Tj(?:[^(]|\(\))*\(" + scalar("select entryValue from registryTable where fentry='authorisedCaption'").Split(' ')[0], page);
                 call(screen, "btnPrintDos_Click", get<Button>(screen, "btnDosPrint"));
                 Assert.Contains(("Ring " + a.Substring(0, a.Length - 1)).ToLower(), File.ReadAllText(media + "printOutDoc.prn").ToLower());
                 Assert.True(RetailSalesTests.winPrintInked(screen));

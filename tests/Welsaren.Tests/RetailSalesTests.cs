@@ -180,6 +180,8 @@ namespace Welsaren.Tests
             Assert.Contains("LESS CASH DISCOUNT", printed.Item2);
             foreach (string text in new[] { "(6.00)", "(Less Cash Discount)", "(3.50)", "(42.50)" })
                 Assert.Contains(text, printed.Item3);
+            // the receiver's setting, 0, is no line of the foot
+            Assert.DoesNotMatch(@"\(0\)Tj(?:[^(]|\(\))*\(" + scalar("select entryValue from registryTable where fentry='authorisedCaption'").Split(' ')[0], printed.Item3);
         }
 
         /// <summary>Whether the page that the screen's Windows print (winPrint, as btnPrintWin_Click prints it) draws has any ink.</summary>
