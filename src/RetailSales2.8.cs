@@ -147,6 +147,7 @@ namespace Welsaren
             if (entryNo)
             {
                 txtEntryNo.Text = "";
+                txtEntryNo.ReadOnly = false;
             }
             if (totals)
             {
@@ -154,6 +155,7 @@ namespace Welsaren
                 txtLessRs.Text = "0"; txtExpense.Text = "0"; txtCurrency.Text = "0";
                 txtBalance.Text = "0";
                 btnAdd.Text = "OK [F1]";
+                btnAdd.Enabled = true;
                 btnRemove.Enabled = false;
                 btnCancel.Enabled = false;
                 changes = false;

@@ -207,6 +207,34 @@ namespace Welsaren.Tests
             Assert.Equal("0", scalar("select count(*) from journal where srcId=@p0", srcId));
         }
 
+        /// <summary>After a saved bill the same screen saves the next one, and after an opened bill is removed its Bill No box takes a number again.</summary>
+        [Fact]
+        public void TheNextBillIsSavedOnTheSameScreen()
+        {
+            string a = product('I'), b = product('J');
+            List<string> boxes = new List<string>();
+            DateTime year = CModule.beginFinYear;
+            CModule.beginFinYear = new DateTime(DateTime.Today.Month < 4 ? DateTime.Today.Year - 1 : DateTime.Today.Year, 4, 1);
+            try
+            {
+                withScreen(bills, boxes, screen =>
+                {
+                    get<TextBox>(screen, "txtGmRateG").Text = "5000";
+                    line(screen, a, "10", "0", "10", "0");
+                    get<Button>(screen, "btnAdd").PerformClick();
+                    line(screen, b, "4", "0", "3", "0");
+                    get<Button>(screen, "btnAdd").PerformClick();
+                    get<TextBox>(screen, "txtEntryNo").Text = scalar("select max(entryNo) from salesMaster where srcId in(select srcId from salesSub sb join itemsMaster im on sb.prodId=im.prodId where im.item=@p0)", "RING G" + letters + "J");
+                    call(screen, "btnEntryNo_Click", get<Button>(screen, "btnEntryNo"));
+                    get<Button>(screen, "btnRemove").PerformClick();
+                    Assert.False(get<TextBox>(screen, "txtEntryNo").ReadOnly);
+                });
+            }
+            finally { CModule.beginFinYear = year; }
+            Assert.True(boxes.Count(x => x.StartsWith("OK, Saved")) == 2, string.Join(" | ", boxes));
+            Assert.Contains(boxes, x => x.Contains("Removed"));
+        }
+
         [Fact]
         public void AnEstimateBecomesABill()
         {
