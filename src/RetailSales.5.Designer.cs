@@ -757,7 +757,9 @@ namespace Welsaren
             this.tabMain7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 16.6667F));
             this.tabMain7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 16.6667F));
             this.tabMain7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 16.6667F));
-            this.tabMain7.RowCount = 7;
+            this.tabMain7.RowCount = 9;
+            this.tabMain7.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 26F));
+            this.tabMain7.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 26F));
             this.tabMain7.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 26F));
             this.tabMain7.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 26F));
             this.tabMain7.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 26F));
@@ -1247,10 +1249,11 @@ namespace Welsaren
             // btnRepairPrinter7
             this.btnRepairPrinter7.Name = "btnRepairPrinter7";
             this.btnRepairPrinter7.Size = new System.Drawing.Size(90, 22);
+            this.btnRepairPrinter7.Margin = new System.Windows.Forms.Padding(0);
             this.btnRepairPrinter7.Text = "Repair Printer";
             this.btnRepairPrinter7.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnRepairPrinter7.TabIndex = 1173;
-            this.tabTokenPrint.Controls.Add(this.btnRepairPrinter7, 0, 6);
+            this.tabMain7.Controls.Add(this.btnRepairPrinter7, 0, 7);
             this.btnRepairPrinter7.Click += new System.EventHandler(this.btnRepairPrinter7_Click);
             // txtContent7
             this.txtContent7.Name = "txtContent7";

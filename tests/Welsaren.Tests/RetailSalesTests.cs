@@ -264,6 +264,18 @@ namespace Welsaren.Tests
                 });
         }
 
+        /// <summary>Repair Printer (enabled with DOS printing on a USB port) shows on the settings page, not in the token panel that only token printing shows.</summary>
+        [Fact]
+        public void RepairPrinterShowsOnTheSettingsPage()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            withScreen(retail, new List<string>(), screen =>
+            {
+                get<TabControl>(screen, "tabControl1").SelectedTab = get<TabPage>(screen, "tabPage6");
+                Assert.True(get<Button>(screen, "btnRepairPrinter7").Visible);
+            });
+        }
+
         /// <summary>A saved bill opened again by its number and removed gives its stock back and is gone, and the
         /// screen offers its number to the next bill, as it was the last one given.</summary>
         [Fact]
