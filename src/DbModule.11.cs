@@ -1117,5 +1117,77 @@ namespace Welsaren
                 MessageBox.Show(ex.Message.ToString(), "[Repair Printer Failed!]", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
+
+        /// <summary>
+        /// Remove (cancel false) takes an opened bill out, as the sales register removes its bills:
+        /// its stock back when the bill moved stock, its charge to the patient or guest (formTag
+        /// hosIntSales/hotelSales), then the bill, its number stepped back when it was the last one
+        /// given. Cancel keeps the bill, marked cancelled, out of the books. One transaction either
+        /// way; true when done. Serves R/Sales' and Gold Sales' Remove and Cancel.
+        /// </summary>
+        public static bool removeSale(bool cancel, string srcId, string entryNo, string entryNoKey, string saleTo, string page, string formTag)
+        {
+            string what = (cancel ? "Cancel" : "Remove");
+            if (srcId.Equals("0") || MessageBox.Show(what + " Bill#:" + entryNo + "?", "[" + what + " Bill!]", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                return false;
+            SqlCommand cmdT = new SqlCommand("", con), cmdW = new SqlCommand("", con);
+            cmdW.CommandType = CommandType.StoredProcedure;
+            cmdT.CommandText = "select sa from salesMaster where srcId=@pSrcId";
+            cmdT.Parameters.Clear();
+            cmdT.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
+            string stockAffected = Convert.ToString(cmdT.ExecuteScalar());
+            SqlTransaction trans = con.BeginTransaction();
+            cmdW.Transaction = trans;
+            try
+            {
+                if (!cancel && stockAffected.Equals("1"))
+                {
+                    cmdW.CommandText = "update_stock_on_sales_remove";
+                    cmdW.Parameters.Clear();
+                    cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
+                    cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = loginLocationId;
+                    cmdW.ExecuteNonQuery();
+                }
+                if (!cancel && (formTag.Contains("hosIntSales") || formTag.Contains("hotelSales")))
+                {
+                    cmdW.CommandText = "delete_demand_collection_on_sales_remove";
+                    cmdW.Parameters.Clear();
+                    cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
+                    cmdW.Parameters.Add("@pTypeId", SqlDbType.Char).Value = "8";
+                    cmdW.ExecuteNonQuery();
+                }
+                cmdW.CommandText = "delete_sales_details_on_SrcId";
+                cmdW.Parameters.Clear();
+                cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
+                cmdW.Parameters.Add("@pFtype", SqlDbType.Char).Value = "S";
+                cmdW.Parameters.Add("@pCancel", SqlDbType.Char).Value = (cancel ? "Y" : "N");
+                cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = loginLocationId;
+                cmdW.Parameters.Add("@pEntryNoName", SqlDbType.VarChar).Value = entryNoKey;
+                cmdW.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = entryNo;
+                cmdW.Parameters.Add("@pDownEntryNo", SqlDbType.VarChar).Value = downEntryNo(entryNo);
+                cmdW.Parameters.Add("@pEntryNo2", SqlDbType.VarChar).Value = saleTo;
+                cmdW.Parameters.Add("@pPage", SqlDbType.Char, 3).Value = page;
+                cmdW.Parameters.Add("@pLmyUserId", SqlDbType.SmallInt).Value = loginUserId;
+                cmdW.Parameters.Add("@pLmyDateId", SqlDbType.Int).Value = CModule.dateTimeId();
+                cmdW.ExecuteNonQuery();
+                if (!cancel && gasAgency)
+                {
+                    cmdW.CommandText = "delete_saleCylinderSub";
+                    cmdW.Parameters.Clear();
+                    cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
+                    cmdW.Parameters.Add("@pStatusId", SqlDbType.SmallInt).Value = 2;
+                    cmdW.ExecuteNonQuery();
+                }
+                trans.Commit();
+            }
+            catch (Exception ex)
+            {
+                trans.Rollback();
+                MessageBox.Show(ex.Message.ToString(), "[" + what + " Bill!]", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+            MessageBox.Show("OK, Bill#:" + entryNo + (cancel ? " Cancelled.." : " Removed, Stock Adjusted.."), "[" + what + " Bill!]", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            return true;
+        }
     }
 }

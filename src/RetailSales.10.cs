@@ -506,75 +506,11 @@ namespace Welsaren
             txtIc.Focus();
         }
 
-        /// <summary>
-        /// Remove (btnRemove) takes the opened bill out, as the sales register removes its bills:
-        /// its stock back when the bill moved stock, its charge to the patient or guest, then the
-        /// bill, its number stepped back when it was the last one given. Cancel (btnCancel) keeps
-        /// the bill, marked cancelled, out of the books. One transaction either way.
-        /// </summary>
+        /// <summary>Remove (btnRemove) and Cancel (btnCancel) of the opened bill, by DbModule.removeSale.</summary>
         private void btnRemove_Click(object sender, EventArgs e)
         {
-            bool cancel = (sender == btnCancel);
-            string srcId = txtEntryNo.Tag.ToString(), what = (cancel ? "Cancel" : "Remove");
-            string[] page = getPageType().Split(';');
-            if (srcId.Equals("0") || MessageBox.Show(what + " Bill#:" + txtEntryNo.Text + "?", "[" + what + " Bill!]", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
-                return;
-            cmdT.CommandText = "select sa from salesMaster where srcId=@pSrcId";
-            cmdT.Parameters.Clear();
-            cmdT.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
-            string stockAffected = Convert.ToString(cmdT.ExecuteScalar());
-            SqlTransaction trans = DbModule.con.BeginTransaction();
-            cmdW.Transaction = trans;
-            try
-            {
-                if (!cancel && stockAffected.Equals("1"))
-                {
-                    cmdW.CommandText = "update_stock_on_sales_remove";
-                    cmdW.Parameters.Clear();
-                    cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
-                    cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = DbModule.loginLocationId;
-                    cmdW.ExecuteNonQuery();
-                }
-                if (!cancel && (Tag.ToString().Contains("hosIntSales") || Tag.ToString().Contains("hotelSales")))
-                {
-                    cmdW.CommandText = "delete_demand_collection_on_sales_remove";
-                    cmdW.Parameters.Clear();
-                    cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
-                    cmdW.Parameters.Add("@pTypeId", SqlDbType.Char).Value = "8";
-                    cmdW.ExecuteNonQuery();
-                }
-                cmdW.CommandText = "delete_sales_details_on_SrcId";
-                cmdW.Parameters.Clear();
-                cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
-                cmdW.Parameters.Add("@pFtype", SqlDbType.Char).Value = "S";
-                cmdW.Parameters.Add("@pCancel", SqlDbType.Char).Value = (cancel ? "Y" : "N");
-                cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = DbModule.loginLocationId;
-                cmdW.Parameters.Add("@pEntryNoName", SqlDbType.VarChar).Value = getEntryNoKey();
-                cmdW.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
-                cmdW.Parameters.Add("@pDownEntryNo", SqlDbType.VarChar).Value = DbModule.downEntryNo(txtEntryNo.Text.Trim());
-                cmdW.Parameters.Add("@pEntryNo2", SqlDbType.VarChar).Value = cmbSaleTo.Text.Trim();
-                cmdW.Parameters.Add("@pPage", SqlDbType.Char, 3).Value = page[0];
-                cmdW.Parameters.Add("@pLmyUserId", SqlDbType.SmallInt).Value = DbModule.loginUserId;
-                cmdW.Parameters.Add("@pLmyDateId", SqlDbType.Int).Value = CModule.dateTimeId();
-                cmdW.ExecuteNonQuery();
-                if (!cancel && DbModule.gasAgency)
-                {
-                    cmdW.CommandText = "delete_saleCylinderSub";
-                    cmdW.Parameters.Clear();
-                    cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
-                    cmdW.Parameters.Add("@pStatusId", SqlDbType.SmallInt).Value = 2;
-                    cmdW.ExecuteNonQuery();
-                }
-                trans.Commit();
-            }
-            catch (Exception ex)
-            {
-                trans.Rollback();
-                MessageBox.Show(ex.Message.ToString(), "[" + what + " Bill!]", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
-            }
-            MessageBox.Show("OK, Bill#:" + txtEntryNo.Text + (cancel ? " Cancelled.." : " Removed, Stock Adjusted.."), "[" + what + " Bill!]", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            clearControls(true, true, true, true, true);
+            if (DbModule.removeSale(sender == btnCancel, txtEntryNo.Tag.ToString(), txtEntryNo.Text.Trim(), getEntryNoKey(), cmbSaleTo.Text.Trim(), getPageType().Split(';')[0], Tag.ToString()))
+                clearControls(true, true, true, true, true);
         }
 
         /// <summary>
