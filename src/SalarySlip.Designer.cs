@@ -903,6 +903,7 @@ namespace Welsaren
             this.dtpSalaryUpto.ValueChanged += new System.EventHandler(this.dtpSalaryUpto_ValueChanged);
             this.g1.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.g1_EditingControlShowing);
             this.g1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.g1_KeyPress);
+            this.g1.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.g1_CellEndEdit);
             this.btnPrint.Click += new System.EventHandler(this.btnPrint_Click);
             this.btnPrint6.Click += new System.EventHandler(this.btnPrint6_Click);
             this.btnExcel6.Click += new System.EventHandler(this.btnExcel6_Click);

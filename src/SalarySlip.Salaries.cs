@@ -222,6 +222,14 @@ namespace Welsaren
             g2.Invalidate();
         }
 
+        /// <summary>
+        /// A Y/N cell typed in g1 (N keeps the employee out of the bill) moves the totals.
+        /// </summary>
+        private void g1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            findTotals();
+        }
+
         private void findTotals5()
         {
             sumColumns(g51, g52, gs, td, ns);

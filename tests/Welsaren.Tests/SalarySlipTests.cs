@@ -292,6 +292,32 @@ namespace Welsaren.Tests
             Assert.Equal("843900.00", scalar("select convert(varchar,cast(sum(j.amount) as decimal(12,2))) from journal j join sources s on j.srcId=s.srcId where s.entryNo=@p0", "Vr#:" + entryNo));
         }
 
+        /// <summary>
+        /// The second of three typists marked N (kept pending) before Add: the bill is saved with the
+        /// other two's gross and net (15000 + 4838.71, less 1200 each).
+        /// </summary>
+        [Fact]
+        public void AnEmployeeMarkedNIsLeftOutOfTheBillsTotals()
+        {
+            Assert.Equal("Y", start.startResult);
+            string typist = "Typist " + run, entryNo = "SN" + run;
+            string[] typists = { "TA" + run, "TB" + run, "TC" + run };
+            withJanuaryAttendance(typist, "S", typists, "T");
+            withBill(0, new List<string>(), bill =>
+            {
+                DataGridView g1 = get<DataGridView>(bill, "g1");
+                g1.CurrentCell = g1.Rows[1].Cells[2];
+                g1.BeginEdit(true);
+                g1.EditingControl.Text = "N";
+                g1.EndEdit();
+                get<CheckBox>(bill, "chkAuto").Checked = false;
+                get<TextBox>(bill, "txtEntryNo").Text = entryNo;
+                get<ComboBox>(bill, "cmbEmpNo").Text = typists[0];
+                call(bill, "btnAdd_Click", get<Button>(bill, "btnAdd"));
+            }, "Prepare Salary to Staff;SalarySlip;705;staf", typist);
+            Assert.Equal("19838.71 17438.71", scalar("select convert(varchar,cast(grossBill as decimal(12,2)))+' '+convert(varchar,cast(netBill as decimal(12,2))) from salarySlipMaster where entryNo=@p0", entryNo));
+        }
+
         [Fact]
         public void AMonthWithoutAttendanceGivesAnEmptyBillThatIsRefused()
         {
