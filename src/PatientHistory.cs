@@ -252,7 +252,7 @@ namespace Welsaren
                     fillGrid(rdr);
                     rdr.Close();
                     //removed blank row
-                    if (g1.Rows.Count > 1)
+                    if (g1.Rows.Count > 0)
                     {
                         DataGridViewRow dr_row = g1.Rows[0];
                         g1.Rows.Remove(dr_row);
@@ -264,9 +264,8 @@ namespace Welsaren
 
 
                     int i;
-                    // Rows 0 to RowCount-2 get 1-based numbers in place of the "0" set by
-                    // fillGrid.
-                    for (i = 0; i < g1.RowCount -1 ; i++)
+                    // Every row gets its 1-based number in place of the "0" set by fillGrid.
+                    for (i = 0; i < g1.RowCount ; i++)
                     {
                         g1.Rows[i].Cells[0].Value = (i+1).ToString();
                     }
@@ -275,7 +274,7 @@ namespace Welsaren
                     // positions assume that row spacing and do not follow scrolling. Tag holds the
                     // row index as text, but the click handler works on g1.CurrentRow.
                     lnk = new LinkLabel[g1.RowCount];
-                    for (i = 0; i < g1.RowCount - 1; i++)
+                    for (i = 0; i < g1.RowCount; i++)
                     {
                         lnk[i] = new LinkLabel();
                         lnk[i].Size = new Size(15, 15);
@@ -543,8 +542,7 @@ namespace Welsaren
                 cname3 = DbModule.getSingleFieldT("companyTable", "entryValue", "fentry='thirdLine'");
                 printMedia = System.Configuration.ConfigurationManager.AppSettings["printingMedia"];
 
-                // The last grid row is left out of the export.
-                trows = g1.RowCount - 1;
+                trows = g1.RowCount;
                 maxCols = g1.ColumnCount;
 
 
@@ -870,7 +868,7 @@ namespace Welsaren
                 // The heading row repeats at the top of every page.
                 table.HeaderRows = 1;
 
-                for (i = 0; i < g1.RowCount - 1; i++)
+                for (i = 0; i < g1.RowCount; i++)
                 {
                     dgrow = g1.Rows[i];
 

@@ -76,6 +76,23 @@ namespace Welsaren.Tests
             });
         }
 
+        /// <summary>Every line of a course, the last one too, gets its number.</summary>
+        [Fact]
+        public void EveryLineOfTheCourseIsNumbered()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("LATHA " + DateTime.Now.Ticks, boxes);
+            scalar("insert into prescriptionMaster(patientId,doctorId,entryNo,pmId,remarks,issued,prescriptionDate) select patientId,0,'P2',patientId,'NIGHT','N',getdate() from patients where patientNo=@p0", no);
+            withScreen(row, boxes, f =>
+            {
+                get<TextBox>(f, "txtPatientNo").Text = no;
+                call(f, "btnSearchPatientNo_Click", get<Button>(f, "btnSearchPatientNo"));
+                DataGridView g1 = get<DataGridView>(f, "g1");
+                Assert.Equal(new[] { "1", "2" }, g1.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()));
+            });
+        }
+
         [Fact]
         public void AnUnknownNumberLeavesTheCourseEmpty()
         {
