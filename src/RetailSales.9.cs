@@ -61,7 +61,7 @@ namespace Welsaren
                     // Return screens keep their own payment mode, phone and amounts.
                     if(!this.Tag.ToString().ToLower().Contains("returns"))
                     {
-                    cmbMode.Text=dr["paymentMode"].ToString();
+                    cmbMode.Text=dr["paymentMode"]==DBNull.Value?"CASH":dr["paymentMode"].ToString();
                     txtPhone.Text=phone;
                     }
                     // When tabMain7.Tag is "1", a non-empty phone is shown as the customer number.

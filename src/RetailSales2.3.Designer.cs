@@ -2048,6 +2048,7 @@ namespace Welsaren
             this.btnPdfPrint.Click += new System.EventHandler(this.btnPrintPdf_Click);
             this.btnGpFull.Click += new System.EventHandler(this.btnGatePass_Click);
             this.btnGpLuse.Click += new System.EventHandler(this.btnGatePass_Click);
+            this.btnClear.Click += new System.EventHandler(this.btnClear_Click_1);
             this.cmbMode.SelectedIndexChanged += new System.EventHandler(this.cmbMode_SelectedIndexChanged);
             this.cmbSaleTo.SelectedIndexChanged += new System.EventHandler(this.cmbSalesTo_SelectedIndexChanged);
             this.txtPayment8.Name = "txtPayment8";

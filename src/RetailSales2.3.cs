@@ -61,7 +61,7 @@ namespace Welsaren
                     // Return screens keep their own payment mode, phone and amounts.
                     if(!this.Tag.ToString().ToLower().Contains("returns"))
                     {
-                    cmbMode.Text=dr["paymentMode"].ToString();
+                    cmbMode.Text=dr["paymentMode"]==DBNull.Value?"CASH":dr["paymentMode"].ToString();
                     txtPhone.Text=phone;
                     }
                     // When tabMain7.Tag is "1", a non-empty phone is shown as the customer number.
@@ -460,7 +460,7 @@ namespace Welsaren
                 gridRow.Cells[nw2].Value = int.Parse(tag1);
                 // Stone weight is gross minus net, shown to three decimals.
                 vAmount = String.Format("{0:0.000}", (float.Parse(dr["grweight"].ToString()) - float.Parse(dr["ntweight"].ToString())));
-				g1.CurrentRow.Cells[sw].Value=vAmount;//stone weight
+				gridRow.Cells[sw].Value=vAmount;//stone weight
 				gridRow.Cells[gm].Value=string.Format(fmtStr,float.Parse(dr["gmRate"].ToString()));
 				// Sale value is rate times quantity.
 				gridRow.Cells[sv].Value=string.Format(fmtStr,(float.Parse(gridRow.Cells[rt].Value.ToString()) * float.Parse(gridRow.Cells[qy].Value.ToString())));

@@ -541,6 +541,12 @@ namespace Welsaren
                 clearControls(true, true, true, true, true);
         }
 
+        private void btnClear_Click_1(object sender, EventArgs e)
+        {
+            clearControls(true, true, true, true, true);
+            txtIc.Focus();
+        }
+
         /// <summary>
         /// [STEP 2] Send Mail: mails the bill's PDF, which the PDF print wrote and named in the
         /// button's Tag (the bill's number in its text), to the address in the e-mail box.

@@ -235,6 +235,57 @@ namespace Welsaren.Tests
             Assert.Contains(boxes, x => x.Contains("Removed"));
         }
 
+        /// <summary>A saved bill opened by its number on the gold bill screen, in today's financial year, for the job.</summary>
+        static void reopened(string no, List<string> boxes, Action<Form> job)
+        {
+            DateTime year = CModule.beginFinYear;
+            CModule.beginFinYear = new DateTime(DateTime.Today.Month < 4 ? DateTime.Today.Year - 1 : DateTime.Today.Year, 4, 1);
+            try
+            {
+                withScreen(bills, boxes, screen =>
+                {
+                    get<TextBox>(screen, "txtEntryNo").Text = no;
+                    call(screen, "btnEntryNo_Click", get<Button>(screen, "btnEntryNo"));
+                    job(screen);
+                });
+            }
+            finally { CModule.beginFinYear = year; }
+        }
+
+        /// <summary>Clear after an opened bill readies the screen for a new one: the Bill No box takes a number again.</summary>
+        [Fact]
+        public void ClearAfterAnOpenedBillFreesTheBillNoBox()
+        {
+            List<string> boxes = new List<string>();
+            reopened(bill(bills, boxes, product('Q'), product('R')), boxes, screen =>
+            {
+                Assert.True(get<TextBox>(screen, "txtEntryNo").ReadOnly, string.Join(" | ", boxes));
+                get<Button>(screen, "btnClear").PerformClick();
+                Assert.False(get<TextBox>(screen, "txtEntryNo").ReadOnly);
+            });
+        }
+
+        /// <summary>A reopened bill shows each line's stone weight (gross less net) on its own line.</summary>
+        [Fact]
+        public void AReopenedBillKeepsEachLinesStoneWeight()
+        {
+            List<string> boxes = new List<string>();
+            reopened(bill(bills, boxes, product('S'), product('T')), boxes, screen =>
+            {
+                DataGridView g1 = get<DataGridView>(screen, "g1");
+                Assert.True("0.500" == Convert.ToString(g1.Rows[0].Cells[get<int>(screen, "sw")].Value), string.Join(" | ", boxes));
+                Assert.Equal("1.000", g1.Rows[1].Cells[get<int>(screen, "sw")].Value.ToString());
+            });
+        }
+
+        /// <summary>A bill saved in CASH (stored with no payment mode) reopens in CASH.</summary>
+        [Fact]
+        public void AReopenedCashBillReadsCash()
+        {
+            List<string> boxes = new List<string>();
+            reopened(bill(bills, boxes, product('U'), product('V')), boxes, screen => Assert.Equal("CASH", get<ComboBox>(screen, "cmbMode").Text));
+        }
+
         [Fact]
         public void AnEstimateBecomesABill()
         {
