@@ -8,6 +8,7 @@ namespace Welsaren
             //................
             // lblLessRs
             //................
+            this.lblLessRs.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lblLessRs.Margin = new System.Windows.Forms.Padding(0);
             this.lblLessRs.Name = "lblLessRs";
             this.lblLessRs.Size = new System.Drawing.Size(47, 24);

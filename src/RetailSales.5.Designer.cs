@@ -173,18 +173,19 @@ namespace Welsaren
             this.txtVehicleNo.Tag = "0";
             this.txtWorkSite.Tag = "0";
             this.tabBottom.ColumnCount = 13;
+            // columns 1 and 3, where Load puts Return Ref No and Return Remove, are wider for their captions
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 9.2F));
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 6.94F));
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 10.1F));
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 6.89F));
             this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
             this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
             this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
-            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
-            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
-            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
-            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
-            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
-            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
-            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
-            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
-            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 6.89F));
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 6.89F));
+            this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 6.94F));
             this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 7.6923F));
             this.tabBottom.RowCount = 6;
             this.tabBottom.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 20F));
@@ -697,6 +698,7 @@ namespace Welsaren
             this.btnReturnRefNo.Visible = false;
             this.btnReturnRefNo.Size = new System.Drawing.Size(90, 22);
             this.btnReturnRefNo.Margin = new System.Windows.Forms.Padding(0);
+            this.btnReturnRefNo.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnReturnRefNo.Text = "Return Ref No";
             this.btnReturnRefNo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnReturnRefNo.TabIndex = 889;
@@ -714,6 +716,7 @@ namespace Welsaren
             this.btnReturnAdd.Visible = false;
             this.btnReturnAdd.Size = new System.Drawing.Size(90, 22);
             this.btnReturnAdd.Margin = new System.Windows.Forms.Padding(0);
+            this.btnReturnAdd.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnReturnAdd.Text = "Return Add";
             this.btnReturnAdd.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnReturnAdd.TabIndex = 891;
@@ -733,6 +736,7 @@ namespace Welsaren
             this.btnReturnRemove.Visible = false;
             this.btnReturnRemove.Size = new System.Drawing.Size(90, 22);
             this.btnReturnRemove.Margin = new System.Windows.Forms.Padding(0);
+            this.btnReturnRemove.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnReturnRemove.Text = "Return Remove";
             this.btnReturnRemove.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnReturnRemove.TabIndex = 892;

@@ -774,6 +774,7 @@ namespace Welsaren
             this.btnOrderNo.Text = "...";
             this.button11.Text = "?";
             // tabBottom: the bill number and date, payment, totals and the bill buttons, a cell each
+            // (cells 1 and 2 of the first row are left to the button that Load puts there, as on the retail bill)
             this.tabBottom.ColumnCount = 12;
             this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 8.33F));
             this.tabBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 8.33F));
@@ -799,18 +800,18 @@ namespace Welsaren
             this.tabBottom.Controls.Add(this.lblEntryNo, 0, 0);
             this.txtEntryNo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.txtEntryNo.Name = "txtEntryNo";
-            this.tabBottom.Controls.Add(this.txtEntryNo, 1, 0);
+            this.tabBottom.Controls.Add(this.txtEntryNo, 0, 1);
             this.btnEntryNo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnEntryNo.Name = "btnEntryNo";
             this.btnEntryNo.Text = "Search";
-            this.tabBottom.Controls.Add(this.btnEntryNo, 2, 0);
+            this.tabBottom.Controls.Add(this.btnEntryNo, 1, 1);
             this.chkAuto.Dock = System.Windows.Forms.DockStyle.Fill;
             this.chkAuto.Name = "chkAuto";
             this.chkAuto.Text = "Auto";
-            this.tabBottom.Controls.Add(this.chkAuto, 3, 0);
+            this.tabBottom.Controls.Add(this.chkAuto, 2, 1);
             this.dtpSalesDate.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dtpSalesDate.Name = "dtpSalesDate";
-            this.tabBottom.Controls.Add(this.dtpSalesDate, 4, 0);
+            this.tabBottom.Controls.Add(this.dtpSalesDate, 11, 0);
             this.cmbMode.Dock = System.Windows.Forms.DockStyle.Fill;
             this.cmbMode.Name = "cmbMode";
             this.tabBottom.Controls.Add(this.cmbMode, 5, 0);
@@ -842,22 +843,22 @@ namespace Welsaren
             this.lblExpense.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lblExpense.Name = "lblExpense";
             this.lblExpense.Text = "Expense";
-            this.tabBottom.Controls.Add(this.lblExpense, 11, 0);
+            this.tabBottom.Controls.Add(this.lblExpense, 0, 3);
             this.txtExpense.Dock = System.Windows.Forms.DockStyle.Fill;
             this.txtExpense.Name = "txtExpense";
             this.txtExpense.Text = "0";
-            this.tabBottom.Controls.Add(this.txtExpense, 0, 1);
+            this.tabBottom.Controls.Add(this.txtExpense, 1, 3);
             this.txtExpense.Leave += new System.EventHandler(this.txtCoverage_Leave);
             this.txtExpense.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtFee_KeyPress);
             this.txtExpense.Enter += new System.EventHandler(this.txtFee_Enter);
             this.lblExpense2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lblExpense2.Name = "lblExpense2";
             this.lblExpense2.Text = "Expense 2";
-            this.tabBottom.Controls.Add(this.lblExpense2, 1, 1);
+            this.tabBottom.Controls.Add(this.lblExpense2, 2, 3);
             this.txtExpense2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.txtExpense2.Name = "txtExpense2";
             this.txtExpense2.Text = "0";
-            this.tabBottom.Controls.Add(this.txtExpense2, 2, 1);
+            this.tabBottom.Controls.Add(this.txtExpense2, 3, 3);
             this.txtExpense2.Leave += new System.EventHandler(this.txtCoverage_Leave);
             this.txtExpense2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtFee_KeyPress);
             this.txtExpense2.Enter += new System.EventHandler(this.txtFee_Enter);
@@ -931,7 +932,10 @@ namespace Welsaren
             this.btnQuickSale.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnQuickSale.Name = "btnQuickSale";
             this.btnQuickSale.Text = "Quick Sale";
-            this.tabBottom.Controls.Add(this.btnQuickSale, 4, 2);
+            this.btnQuickSale.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tabBottom.Controls.Add(this.btnQuickSale, 3, 0);
+            this.tabBottom.SetColumnSpan(this.btnQuickSale, 2);
+            this.tabBottom.SetColumnSpan(this.btnSaleReport, 2);
             this.btnQuickSale.Click += new System.EventHandler(this.btnQuickSale_Click);
             this.btnClear.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnClear.Name = "btnClear";
@@ -1733,6 +1737,7 @@ namespace Welsaren
             this.btnProduct.Location = new System.Drawing.Point(4, 5590);
             this.btnProduct.Size = new System.Drawing.Size(180, 24);
             this.btnProduct.Name = "btnProduct";
+            this.btnProduct.Text = "Product";
             this.panel1.Controls.Add(this.btnProduct);
             this.label49.Location = new System.Drawing.Point(4, 5616);
             this.label49.Size = new System.Drawing.Size(180, 24);

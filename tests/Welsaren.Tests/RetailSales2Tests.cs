@@ -163,24 +163,28 @@ namespace Welsaren.Tests
             Assert.True("100" == scalar("select discount from salesMaster where srcId=@p0", int.Parse(srcId)), string.Join(" | ", boxes));
         }
 
-        /// <summary>With Show In Arabic on, the gold bill's Open Delivery button opens the delivery page.</summary>
+        /// <summary>With Show In Arabic and Two Rsales on, the gold bill's Open Delivery and Open Sales Order buttons stand
+        /// side by side, each wide enough for its caption, and Open Delivery opens the delivery page.</summary>
         [Fact]
         public void OpenDeliveryOpensTheDeliveryPage()
         {
-            scalar("update registryTable set entryValue='1' where fentry='showInArabic'");
+            scalar("update registryTable set entryValue='1' where fentry in ('showInArabic','twoRsales')");
             try
             {
                 withScreen(bills, new List<string>(), screen =>
                 {
-                    Button open = get<Button>(screen, "btnQuickSale0");
+                    Button open = get<Button>(screen, "btnQuickSale0"), order = get<Button>(screen, "btnQuickSale");
                     Assert.Equal("Open Delivery", open.Text);
+                    Assert.Equal("Open Sales Order", order.Text);
+                    Assert.True(open.Parent == order.Parent && open.Top == order.Top && !open.Bounds.IntersectsWith(order.Bounds), open.Bounds + " " + order.Bounds);
+                    Assert.All(new[] { open, order }, b => Assert.True(TextRenderer.MeasureText(b.Text, b.Font).Width <= b.Width, b.Name + " " + b.Width));
                     open.PerformClick();
                     Form page = screen.MdiParent.MdiChildren.Single(f => "normalSalesdelivery".Equals(f.Tag));
                     Assert.IsType<RetailSales>(page);
                     page.Close();
                 });
             }
-            finally { scalar("update registryTable set entryValue='0' where fentry='showInArabic'"); }
+            finally { scalar("update registryTable set entryValue='0' where fentry in ('showInArabic','twoRsales')"); }
         }
 
         /// <summary>A gold bill opened again and cancelled is kept, marked cancelled, with no journal rows left.</summary>

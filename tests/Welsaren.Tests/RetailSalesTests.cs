@@ -526,7 +526,7 @@ namespace Welsaren.Tests
         }
 
         /// <summary>A credit note typed in its Ref No box opens again with its lines, and Return Remove takes
-        /// its stock back off and deletes it with its journal.</summary>
+        /// its stock back off and deletes it with its journal; the page's Return buttons and Less [Amt] show their captions whole.</summary>
         [Fact]
         public void ACreditNoteOpensAgainByItsNumberAndIsRemoved()
         {
@@ -537,6 +537,8 @@ namespace Welsaren.Tests
             {
                 get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
                 enter(screen, code, "2");
+                Assert.All(new[] { "btnReturnRefNo", "btnReturnAdd", "btnReturnRemove", "lblLessRs" }.Select(n => get<Control>(screen, n)),
+                    c => Assert.True(TextRenderer.MeasureText(c.Text, c.Font).Width <= c.Width, c.Name + " " + c.Width));
                 returnNo = get<TextBox>(screen, "txtRetEntryNo").Text;
                 call(screen, "btnReturnAdd_Click", get<Button>(screen, "btnReturnAdd"));
                 srcId = scalar("select srcId from salesReturnMaster where entryNo=@p0", returnNo);
