@@ -2347,8 +2347,8 @@ namespace Welsaren
                 btable.AddCell(cell4);
 
                 // netAmount adds the amounts in the form they are printed, so it sums the same
-                // rounded figures the reader sees. It is used only for the amount in words. The
-                // printed net amount further down is lblGrandTotal.
+                // rounded figures the reader sees. It is used only for the round-off. The amount
+                // in words and the printed net amount further down are lblGrandTotal.
                 netAmount = netAmount + (float.Parse(msg));
 
 
@@ -2431,12 +2431,12 @@ namespace Welsaren
                 if (totText.Substring(0, 1).Equals("1"))
                 {
 
-                    // The fmtStr text of netAmount is split at '.'. The whole part is spelled
+                    // The fmtStr text of lblGrandTotal is split at '.'. The whole part is spelled
                     // after currency2, and the fraction, read as an integer, is spelled before
                     // currency3. For example, 1234.50 reads as the words for 1234, then "and",
                     // then the words for 50. A part that is zero is left out. fmtStr must produce
                     // a '.', otherwise words[1] does not exist.
-                    string[] words = String.Format(fmtStr, netAmount).Split('.');
+                    string[] words = lblGrandTotal.Text.Split('.');
 
                     msg = "";
 
@@ -2472,6 +2472,7 @@ namespace Welsaren
                     cell4.BorderWidth = (float)0.1;
 
                     cell4.Colspan = 3;
+                    cell4.Rowspan = (roundOff != 0 ? 1 : 2);
                     cell4.BorderWidthTop = (float)0;
                     cell4.BorderWidthRight = (float)0;
                     btable.AddCell(cell4);
@@ -2481,6 +2482,7 @@ namespace Welsaren
                     cell4.HorizontalAlignment = Element.ALIGN_RIGHT;
                     cell4.BorderWidth = (float)0.1;
                     cell4.BorderWidthTop = (float)0;
+                    cell4.Rowspan = (roundOff != 0 ? 1 : 2);
                     cell4.BorderWidthRight = (float)0.1;
                     btable.AddCell(cell4);
                 }

@@ -140,6 +140,72 @@ namespace Welsaren.Tests
                 screen => Assert.Equal(b, get<DataGridView>(screen, "g1").Rows[0].Cells[get<int>(screen, "ic")].Value.ToString()));
         }
 
+        /// <summary>A gold bill's PDF with a cash discount and a load/unload charge closes with its Net Invoice Amount row and that amount in words.</summary>
+        [Fact]
+        public void TheGoldBillPdfStatesThePayableAmountWithADiscountAndACharge()
+        {
+            string a = product('W');
+            List<string> boxes = new List<string>();
+            withScreen(bills, boxes, screen =>
+            {
+                get<TextBox>(screen, "txtGmRateG").Text = "5000";
+                line(screen, a, "10", "0", "10", "10");
+                get<TextBox>(screen, "txtLessRs").Text = "10";
+                invoke(get<TextBox>(screen, "txtLessRs"), "OnLeave", EventArgs.Empty);
+                get<TextBox>(screen, "txtExpense").Text = "20";
+                invoke(get<TextBox>(screen, "txtExpense"), "OnLeave", EventArgs.Empty);
+                // net 10 g at 5000 with 10% VA, 3% tax, less 10, load/unload 20: 55000 * 1.03 - 10 + 20
+                Assert.Equal("56660.00", get<Label>(screen, "lblGrandTotal").Text);
+                string media = System.Configuration.ConfigurationManager.AppSettings["printingMedia"];
+                File.Delete(media + "RetailBill.pdf");
+                call(screen, "btnPrintPdf_Click", get<Button>(screen, "btnPdfPrint"));
+                string page = System.Text.Encoding.ASCII.GetString(new iTextSharp.text.pdf.PdfReader(media + "RetailBill.pdf").GetPageContent(1));
+                Assert.Matches(@"\(Net Invoice Amount\)Tj[^(]*\(56660\.00\)Tj", page);
+                Assert.Contains("Fifty Six Thousand Six Hundred and Sixty Only", page);
+            });
+        }
+
+        [System.Runtime.InteropServices.DllImport("libc")]
+        static extern int symlink(string target, string linkPath);
+        [System.Runtime.InteropServices.DllImport("libc")]
+        static extern int unlink(string path);
+
+        /// <summary>
+        /// With Show In Arabic on and an Arabic bill caption, the gold bill's PDF is written with the Unicode font
+        /// that the build copies to Images (linked beside the runner under both the names that Mono checks and opens) embedded.
+        /// </summary>
+        [Fact]
+        public void AGoldBillPdfWithArabicOnEmbedsTheUnicodeFont()
+        {
+            string a = product('X');
+            List<string> boxes = new List<string>();
+            string built = Path.Combine(Path.GetDirectoryName(typeof(DbModule).Assembly.Location), "Images", "ARIALUNI.TTF");
+            Directory.CreateDirectory(Application.StartupPath + "/Images");
+            string[] links = { Application.StartupPath + "/Images/ARIALUNI.TTF", Application.StartupPath + "\\Images\\ARIALUNI.TTF" };
+            string caption = scalar("select entryValue from registryTable where fentry='retailBillCaption'");
+            scalar("update registryTable set entryValue='1' where fentry='showInArabic'");
+            scalar("update registryTable set entryValue=@p0 where fentry='retailBillCaption'", "\u0641\u0627\u062A\u0648\u0631\u0629");
+            try
+            {
+                foreach (string l in links) { unlink(l); symlink(built, l); }
+                withScreen(bills, boxes, screen =>
+                {
+                    get<TextBox>(screen, "txtGmRateG").Text = "5000";
+                    line(screen, a, "10", "0", "10", "10");
+                    string media = System.Configuration.ConfigurationManager.AppSettings["printingMedia"];
+                    File.Delete(media + "RetailBill.pdf");
+                    call(screen, "btnPrintPdf_Click", get<Button>(screen, "btnPdfPrint"));
+                    Assert.True(File.Exists(media + "RetailBill.pdf") && File.ReadAllText(media + "RetailBill.pdf").Contains("DejaVuSans"), string.Join(" | ", boxes));
+                });
+            }
+            finally
+            {
+                scalar("update registryTable set entryValue='0' where fentry='showInArabic'");
+                scalar("update registryTable set entryValue=@p0 where fentry='retailBillCaption'", caption);
+                foreach (string l in links) unlink(l);
+            }
+        }
+
         /// <summary>A discount typed last in the Less box (left for OK) comes off the gold bill's total.</summary>
         [Fact]
         public void ALessAmountTypedLastComesOffTheGoldBill()
