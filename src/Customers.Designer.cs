@@ -1230,6 +1230,7 @@ namespace Welsaren
             this.btnSendSms32.Location = new System.Drawing.Point(336, 339);
             this.btnSendSms32.Size = new System.Drawing.Size(105, 26);
             this.btnSendSms32.UseVisualStyleBackColor = true;
+            this.btnSendSms32.Visible = false;
             this.tabPage4.Controls.Add(this.btnSendSms32);
             this.g3.AllowUserToAddRows = false;
             this.g3.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;

@@ -499,6 +499,7 @@ namespace Welsaren
                 // Exactly one of tabPage1 and tabPage2 remains, depending on DbModule.trading.
                 if (DbModule.trading)
                 {
+                    tabControl1.SelectedTab = tabPage2;
                     tabControl1.TabPages.Remove(tabPage1);
                 }
                 else

@@ -75,7 +75,7 @@ namespace Welsaren.Tests
 
         /// <summary>
         /// With service management on, the SMS page lists two customers added on the screen by the
-        /// letters of their names; both ticked, Send Sms sends the chosen message (its DATE1 and
+        /// letters of their names; both ticked, its one Send Sms sends the chosen message (its DATE1 and
         /// EVENT1 filled) to their numbers through the gateway named by the SMSGateway setting, the
         /// stand-in stubs/SmsGateway, which records each number with its text.
         /// </summary>
@@ -101,6 +101,8 @@ namespace Welsaren.Tests
                     foreach (DataGridViewRow r in get<DataGridView>(screen, "g3").Rows) r.Cells[get<int>(screen, "snd3")].Value = true;
                     get<ComboBox>(screen, "cmbSms3").SelectedItem = "DATE will be holiday for the company";
                     get<ComboBox>(screen, "cmbEvent3").SelectedItem = "Hartal/General strike";
+                    get<TabControl>(screen, "tabControl1").SelectedTab = get<TabPage>(screen, "tabPage4");
+                    Assert.False(get<Button>(screen, "btnSendSms32").Visible);
                     call(screen, "btnSendSms3_Click", get<Button>(screen, "btnSendSms3"));
                 });
             }

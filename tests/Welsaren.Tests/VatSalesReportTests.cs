@@ -465,6 +465,15 @@ namespace Welsaren.Tests
             Assert.True(File.GetLastWriteTime("/tmp/WorkInvoice Report.xls") > began, string.Join("|", boxes));
         }
 
+        /// <summary>With the work invoice page alone (svcTaxReportPage 1), it opens shown, with its Search and PDF.</summary>
+        [Fact]
+        public void TheWorkInvoicePageAloneOpensWithItsSearchAndPdf()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            withSetting("svcTaxReportPage", "1", () => withScreen("Sales Tax Register;VatSalesReport;3;sale", new List<string>(), screen =>
+                Assert.True(get<Button>(screen, "btnSearch6").Visible && get<Button>(screen, "btnPdf6").Visible)));
+        }
+
         /// <summary>
         /// With the summary setting on, only the rate summary tab is left: the sales of a month of
         /// 2003 (two bills, 300 at 5% with tax 15 and 50 at 18% with tax 9) summed by rate, the tax
