@@ -491,7 +491,7 @@ namespace Welsaren
             else if (this.Tag.ToString().Contains("sale")
                 && tabMain6.Tag.ToString().Equals("1"))
             {
-                tabControl1.SelectedTab = tabPage7;
+                if (tabControl1.TabPages.Contains(tabPage7)) tabControl1.SelectedTab = tabPage7;
                 tabControl1.TabPages.Remove(tabPage1);
                 tabControl1.TabPages.Remove(tabPage2);
                 tabControl1.TabPages.Remove(tabPage3);
