@@ -134,6 +134,7 @@ namespace Welsaren
             if (grid)
             {
                 emptyCells();
+                foreach (DataGridViewRow r in g1.Rows) r.DefaultCellStyle.ForeColor = g1.DefaultCellStyle.ForeColor;
                 g1R = 0;
             }
             if (customer)

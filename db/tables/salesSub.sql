@@ -8,7 +8,7 @@ CREATE TABLE salesSub(
 	utt char(1),
 	igId int CONSTRAINT DF__salesSub__igId__648E923A DEFAULT 0,
 	itemId int,
-	cancel varchar(100),
+	cancel varchar(100) DEFAULT '0',
 	taxRate float,
 	accId SMALLINT,
 	account int,

@@ -322,16 +322,21 @@ namespace Welsaren.Tests
             finally { CModule.beginFinYear = year; }
         }
 
-        /// <summary>Clear after an opened bill readies the screen for a new one: the Bill No box takes a number again.</summary>
+        /// <summary>Clear after an opened bill readies the screen for a new one: the Bill No box takes a number again, and the lines lose the red of a changed tax rate.</summary>
         [Fact]
         public void ClearAfterAnOpenedBillFreesTheBillNoBox()
         {
             List<string> boxes = new List<string>();
-            reopened(bill(bills, boxes, product('Q'), product('R')), boxes, screen =>
+            string q = product('Q'), no = bill(bills, boxes, q, product('R'));
+            // The tax rate changed since the bill: its line opens red.
+            scalar("update schedules set salesTax=5 where hsnCode=@p0", "GST3 " + q.Substring(0, q.Length - 1));
+            reopened(no, boxes, screen =>
             {
                 Assert.True(get<TextBox>(screen, "txtEntryNo").ReadOnly, string.Join(" | ", boxes));
                 get<Button>(screen, "btnClear").PerformClick();
                 Assert.False(get<TextBox>(screen, "txtEntryNo").ReadOnly);
+                DataGridView g1 = get<DataGridView>(screen, "g1");
+                Assert.NotEqual(System.Drawing.Color.Red, g1.Rows[0].DefaultCellStyle.ForeColor);
             });
         }
 
@@ -345,6 +350,7 @@ namespace Welsaren.Tests
                 DataGridView g1 = get<DataGridView>(screen, "g1");
                 Assert.True("0.500" == Convert.ToString(g1.Rows[0].Cells[get<int>(screen, "sw")].Value), string.Join(" | ", boxes));
                 Assert.Equal("1.000", g1.Rows[1].Cells[get<int>(screen, "sw")].Value.ToString());
+                Assert.NotEqual(System.Drawing.Color.Red, g1.Rows[1].DefaultCellStyle.ForeColor);
             });
         }
 
