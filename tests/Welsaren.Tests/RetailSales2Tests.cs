@@ -261,18 +261,7 @@ namespace Welsaren.Tests
             List<string> boxes = new List<string>();
             int srcId = int.Parse(scalar("select srcId from salesMaster where entryNo=@p0", bill(bills, boxes, a, b)));
             Assert.NotEqual("0", scalar("select count(*) from journal where srcId=@p0", srcId));
-            DateTime year = CModule.beginFinYear;
-            CModule.beginFinYear = new DateTime(DateTime.Today.Month < 4 ? DateTime.Today.Year - 1 : DateTime.Today.Year, 4, 1);
-            try
-            {
-                withScreen(bills, boxes, screen =>
-                {
-                    get<TextBox>(screen, "txtEntryNo").Text = scalar("select entryNo from salesMaster where srcId=@p0", srcId);
-                    call(screen, "btnEntryNo_Click", get<Button>(screen, "btnEntryNo"));
-                    get<Button>(screen, "btnCancel").PerformClick();
-                });
-            }
-            finally { CModule.beginFinYear = year; }
+            reopened(bills, scalar("select entryNo from salesMaster where srcId=@p0", srcId), boxes, screen => get<Button>(screen, "btnCancel").PerformClick());
             Assert.True("1" == scalar("select cancel from salesMaster where srcId=@p0", srcId), string.Join(" | ", boxes));
             Assert.Equal("0", scalar("select count(*) from journal where srcId=@p0", srcId));
         }
@@ -305,23 +294,6 @@ namespace Welsaren.Tests
             Assert.Contains(boxes, x => x.Contains("Removed"));
         }
 
-        /// <summary>A saved bill opened by its number on the gold bill screen, in today's financial year, for the job.</summary>
-        static void reopened(string no, List<string> boxes, Action<Form> job)
-        {
-            DateTime year = CModule.beginFinYear;
-            CModule.beginFinYear = new DateTime(DateTime.Today.Month < 4 ? DateTime.Today.Year - 1 : DateTime.Today.Year, 4, 1);
-            try
-            {
-                withScreen(bills, boxes, screen =>
-                {
-                    get<TextBox>(screen, "txtEntryNo").Text = no;
-                    call(screen, "btnEntryNo_Click", get<Button>(screen, "btnEntryNo"));
-                    job(screen);
-                });
-            }
-            finally { CModule.beginFinYear = year; }
-        }
-
         /// <summary>Clear after an opened bill readies the screen for a new one: the Bill No box takes a number again, and the lines lose the red of a changed tax rate.</summary>
         [Fact]
         public void ClearAfterAnOpenedBillFreesTheBillNoBox()
@@ -330,7 +302,7 @@ namespace Welsaren.Tests
             string q = product('Q'), no = bill(bills, boxes, q, product('R'));
             // The tax rate changed since the bill: its line opens red.
             scalar("update schedules set salesTax=5 where hsnCode=@p0", "GST3 " + q.Substring(0, q.Length - 1));
-            reopened(no, boxes, screen =>
+            reopened(bills, no, boxes, screen =>
             {
                 Assert.True(get<TextBox>(screen, "txtEntryNo").ReadOnly, string.Join(" | ", boxes));
                 get<Button>(screen, "btnClear").PerformClick();
@@ -345,7 +317,7 @@ namespace Welsaren.Tests
         public void AReopenedBillKeepsEachLinesStoneWeight()
         {
             List<string> boxes = new List<string>();
-            reopened(bill(bills, boxes, product('S'), product('T')), boxes, screen =>
+            reopened(bills, bill(bills, boxes, product('S'), product('T')), boxes, screen =>
             {
                 DataGridView g1 = get<DataGridView>(screen, "g1");
                 Assert.True("0.500" == Convert.ToString(g1.Rows[0].Cells[get<int>(screen, "sw")].Value), string.Join(" | ", boxes));
@@ -359,7 +331,7 @@ namespace Welsaren.Tests
         public void AReopenedCashBillReadsCash()
         {
             List<string> boxes = new List<string>();
-            reopened(bill(bills, boxes, product('U'), product('V')), boxes, screen => Assert.Equal("CASH", get<ComboBox>(screen, "cmbMode").Text));
+            reopened(bills, bill(bills, boxes, product('U'), product('V')), boxes, screen => Assert.Equal("CASH", get<ComboBox>(screen, "cmbMode").Text));
         }
 
         [Fact]

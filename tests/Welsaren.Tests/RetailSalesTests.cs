@@ -67,40 +67,32 @@ namespace Welsaren.Tests
         /// </summary>
         static Tuple<int, string, string> reopenAndPrint(string row, string billNo, List<string> boxes, Action<Form> check)
         {
-            DateTime year = CModule.beginFinYear;
             int pdf = 0;
             string dos = "", pdfText = "";
-            CModule.beginFinYear = new DateTime(DateTime.Today.Month < 4 ? DateTime.Today.Year - 1 : DateTime.Today.Year, 4, 1);
-            try
+            reopened(row, billNo, boxes, screen =>
             {
-                withScreen(row, boxes, screen =>
+                check(screen);
+                DateTime printed = DateTime.Now.AddSeconds(-1);
+                // The PDF print ends in a box (no viewer can be started here): the file, written
+                // by then, is read while that box is up, before another run's print replaces it.
+                Timer reader = new Timer { Interval = 10 };
+                reader.Tick += (s, e) =>
                 {
-                    get<TextBox>(screen, "txtEntryNo").Text = billNo;
-                    call(screen, "btnEntryNo_Click", get<Button>(screen, "btnEntryNo"));
-                    check(screen);
-                    DateTime printed = DateTime.Now.AddSeconds(-1);
-                    // The PDF print ends in a box (no viewer can be started here): the file, written
-                    // by then, is read while that box is up, before another run's print replaces it.
-                    Timer reader = new Timer { Interval = 10 };
-                    reader.Tick += (s, e) =>
+                    if (pdf == 0 && Application.OpenForms.Cast<Form>().Any(f => f.Modal) && File.Exists("/tmp/RetailBill.pdf") && File.GetLastWriteTime("/tmp/RetailBill.pdf") >= printed)
                     {
-                        if (pdf == 0 && Application.OpenForms.Cast<Form>().Any(f => f.Modal) && File.Exists("/tmp/RetailBill.pdf") && File.GetLastWriteTime("/tmp/RetailBill.pdf") >= printed)
-                        {
-                            byte[] file = File.ReadAllBytes("/tmp/RetailBill.pdf");
-                            pdf = file.Length;
-                            try { pdfText = System.Text.Encoding.ASCII.GetString(new iTextSharp.text.pdf.PdfReader(file).GetPageContent(1)); }
-                            catch (IOException) { }
-                        }
-                    };
-                    reader.Start();
-                    call(screen, "btnPrintPdf_Click", get<Button>(screen, "btnPdfPrint"));
-                    reader.Stop();
-                    // The DOS text is closed only after its box (no batch file here): it is read at once.
-                    call(screen, "btnPrintDos_Click", get<Button>(screen, "btnDosPrint"));
-                    dos = File.Exists("/tmp/printOutDoc.prn") ? File.ReadAllText("/tmp/printOutDoc.prn").ToUpper() : "";
-                });
-            }
-            finally { CModule.beginFinYear = year; }
+                        byte[] file = File.ReadAllBytes("/tmp/RetailBill.pdf");
+                        pdf = file.Length;
+                        try { pdfText = System.Text.Encoding.ASCII.GetString(new iTextSharp.text.pdf.PdfReader(file).GetPageContent(1)); }
+                        catch (IOException) { }
+                    }
+                };
+                reader.Start();
+                call(screen, "btnPrintPdf_Click", get<Button>(screen, "btnPdfPrint"));
+                reader.Stop();
+                // The DOS text is closed only after its box (no batch file here): it is read at once.
+                call(screen, "btnPrintDos_Click", get<Button>(screen, "btnDosPrint"));
+                dos = File.Exists("/tmp/printOutDoc.prn") ? File.ReadAllText("/tmp/printOutDoc.prn").ToUpper() : "";
+            });
             return Tuple.Create(pdf, dos, pdfText);
         }
 
@@ -293,19 +285,11 @@ namespace Welsaren.Tests
                 call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
             });
             Assert.Equal("7", stockOf(code));
-            DateTime year = CModule.beginFinYear;
-            CModule.beginFinYear = new DateTime(DateTime.Today.Month < 4 ? DateTime.Today.Year - 1 : DateTime.Today.Year, 4, 1);
-            try
+            reopened(retail, billNo, boxes, screen =>
             {
-                withScreen(retail, boxes, screen =>
-                {
-                    get<TextBox>(screen, "txtEntryNo").Text = billNo;
-                    call(screen, "btnEntryNo_Click", get<Button>(screen, "btnEntryNo"));
-                    get<Button>(screen, "btnRemove").PerformClick();
-                    next = get<TextBox>(screen, "txtEntryNo").Text;
-                });
-            }
-            finally { CModule.beginFinYear = year; }
+                get<Button>(screen, "btnRemove").PerformClick();
+                next = get<TextBox>(screen, "txtEntryNo").Text;
+            });
             Assert.True("10" == stockOf(code), string.Join(" | ", boxes));
             Assert.Equal("0", scalar("select count(*) from salesMaster where entryNo=@p0", billNo));
             Assert.Equal(billNo, next);

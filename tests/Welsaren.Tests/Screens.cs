@@ -117,5 +117,22 @@ namespace Welsaren.Tests
                 }
             }, DialogResult.Yes);
         }
+
+        /// <summary>A saved bill opened by its number on the bill screen of the menu row, in today's financial year, for the job.</summary>
+        public static void reopened(string menuRow, string no, List<string> boxes, Action<Form> job)
+        {
+            DateTime year = CModule.beginFinYear;
+            CModule.beginFinYear = new DateTime(DateTime.Today.Month < 4 ? DateTime.Today.Year - 1 : DateTime.Today.Year, 4, 1);
+            try
+            {
+                withScreen(menuRow, boxes, screen =>
+                {
+                    get<TextBox>(screen, "txtEntryNo").Text = no;
+                    call(screen, "btnEntryNo_Click", get<Button>(screen, "btnEntryNo"));
+                    job(screen);
+                });
+            }
+            finally { CModule.beginFinYear = year; }
+        }
     }
 }
