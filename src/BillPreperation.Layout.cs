@@ -443,9 +443,11 @@ namespace Welsaren
             this.tabBottom3.Controls.Add(this.btnRemove3, 2, 0);
             this.button6.Name = "button6";
             this.button6.Text = "button6";
+            this.button6.Visible = false;
             this.tabBottom3.Controls.Add(this.button6, 3, 0);
             this.button7.Name = "button7";
             this.button7.Text = "button7";
+            this.button7.Visible = false;
             this.tabBottom3.Controls.Add(this.button7, 4, 0);
             this.chkPrint3.Name = "chkPrint3";
             this.chkPrint3.Text = "Print3";
@@ -455,6 +457,7 @@ namespace Welsaren
             this.tabBottom3.Controls.Add(this.btnDosPrintBill3, 6, 0);
             this.button8.Name = "button8";
             this.button8.Text = "button8";
+            this.button8.Visible = false;
             this.tabBottom3.Controls.Add(this.button8, 7, 0);
             this.tabMain.Location = new System.Drawing.Point(8, 8);
             this.tabMain.Size = new System.Drawing.Size(590, 10);
@@ -775,6 +778,7 @@ namespace Welsaren
             this.button2.Size = new System.Drawing.Size(140, 24);
             this.button2.Name = "button2";
             this.button2.Text = "button2";
+            this.button2.Visible = false;
             this.tabPage3.Controls.Add(this.button2);
             this.label15.Location = new System.Drawing.Point(8, 204);
             this.label15.Size = new System.Drawing.Size(140, 20);
@@ -830,6 +834,7 @@ namespace Welsaren
             this.button3.Size = new System.Drawing.Size(140, 24);
             this.button3.Name = "button3";
             this.button3.Text = "button3";
+            this.button3.Visible = false;
             this.tabPage3.Controls.Add(this.button3);
             this.btnEdit1.Location = new System.Drawing.Point(818, 36);
             this.btnEdit1.Size = new System.Drawing.Size(140, 24);
@@ -1008,11 +1013,13 @@ namespace Welsaren
             this.checkBox2.Size = new System.Drawing.Size(140, 24);
             this.checkBox2.Name = "checkBox2";
             this.checkBox2.Text = "checkBox2";
+            this.checkBox2.Visible = false;
             this.tabPage2.Controls.Add(this.checkBox2);
             this.checkBox3.Location = new System.Drawing.Point(608, 382);
             this.checkBox3.Size = new System.Drawing.Size(140, 24);
             this.checkBox3.Name = "checkBox3";
             this.checkBox3.Text = "checkBox3";
+            this.checkBox3.Visible = false;
             this.tabPage2.Controls.Add(this.checkBox3);
             this.txtDemandTotal3.Location = new System.Drawing.Point(608, 410);
             this.txtDemandTotal3.Size = new System.Drawing.Size(140, 20);
@@ -1055,6 +1062,7 @@ namespace Welsaren
             this.button9.Size = new System.Drawing.Size(140, 24);
             this.button9.Name = "button9";
             this.button9.Text = "button9";
+            this.button9.Visible = false;
             this.tabPage4.Controls.Add(this.button9);
             this.btnSearchPatientNo.Click += this.btnSearchPatientNo_Click;
             this.btnAdd.Click += this.btnAdd_Click;

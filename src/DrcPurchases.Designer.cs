@@ -587,6 +587,7 @@ namespace Welsaren
             this.button26.Location = new System.Drawing.Point(250, 250);
             this.button26.Size = new System.Drawing.Size(230, 23);
             this.button26.Text = "button";
+            this.button26.Visible = false;
             this.tableLayoutPanel24.Name = "tableLayoutPanel24";
             this.tableLayoutPanel24.Location = new System.Drawing.Point(490, 250);
             this.tableLayoutPanel24.Size = new System.Drawing.Size(230, 23);
@@ -600,6 +601,7 @@ namespace Welsaren
             this.button38.Location = new System.Drawing.Point(490, 280);
             this.button38.Size = new System.Drawing.Size(230, 23);
             this.button38.Text = "button";
+            this.button38.Visible = false;
             this.label113.Name = "label113";
             this.label113.Location = new System.Drawing.Point(10, 310);
             this.label113.Size = new System.Drawing.Size(230, 23);
@@ -746,6 +748,7 @@ namespace Welsaren
             this.button4.Location = new System.Drawing.Point(490, 250);
             this.button4.Size = new System.Drawing.Size(230, 23);
             this.button4.Text = "button";
+            this.button4.Visible = false;
             this.tableLayoutPanel10.Name = "tableLayoutPanel10";
             this.tableLayoutPanel10.Location = new System.Drawing.Point(10, 280);
             this.tableLayoutPanel10.Size = new System.Drawing.Size(230, 23);
@@ -840,6 +843,7 @@ namespace Welsaren
             this.button11.Location = new System.Drawing.Point(10, 130);
             this.button11.Size = new System.Drawing.Size(230, 23);
             this.button11.Text = "button";
+            this.button11.Visible = false;
             this.tableLayoutPanel4.Name = "tableLayoutPanel4";
             this.tableLayoutPanel4.Location = new System.Drawing.Point(250, 130);
             this.tableLayoutPanel4.Size = new System.Drawing.Size(230, 23);
@@ -1009,6 +1013,7 @@ namespace Welsaren
             this.button6.Location = new System.Drawing.Point(250, 430);
             this.button6.Size = new System.Drawing.Size(230, 23);
             this.button6.Text = "button";
+            this.button6.Visible = false;
             this.textBox2.Name = "textBox2";
             this.textBox2.Location = new System.Drawing.Point(590, 430);
             this.textBox2.Size = new System.Drawing.Size(130, 20);
@@ -1034,6 +1039,7 @@ namespace Welsaren
             this.button7.Location = new System.Drawing.Point(490, 490);
             this.button7.Size = new System.Drawing.Size(230, 23);
             this.button7.Text = "button";
+            this.button7.Visible = false;
             this.label85.Name = "label85";
             this.label85.Location = new System.Drawing.Point(10, 520);
             this.label85.Size = new System.Drawing.Size(230, 23);
@@ -1128,6 +1134,7 @@ namespace Welsaren
             this.button2.Location = new System.Drawing.Point(490, 790);
             this.button2.Size = new System.Drawing.Size(230, 23);
             this.button2.Text = "button";
+            this.button2.Visible = false;
             this.label54.Name = "label54";
             this.label54.Location = new System.Drawing.Point(10, 820);
             this.label54.Size = new System.Drawing.Size(230, 23);

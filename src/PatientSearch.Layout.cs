@@ -166,7 +166,7 @@ namespace Welsaren
             this.label2.Name = "label2";
             this.label2.Location = new System.Drawing.Point(6, 6);
             this.label2.Size = new System.Drawing.Size(150, 24);
-            this.label2.Text = "Label";
+            this.label2.Text = "";
             //
             // g1
             //
@@ -225,7 +225,7 @@ namespace Welsaren
             this.label16.Name = "label16";
             this.label16.Location = new System.Drawing.Point(162, 268);
             this.label16.Size = new System.Drawing.Size(150, 24);
-            this.label16.Text = "Label";
+            this.label16.Text = "Category";
             //
             // chkAge
             //
@@ -257,7 +257,7 @@ namespace Welsaren
             this.label21.Name = "label21";
             this.label21.Location = new System.Drawing.Point(6, 296);
             this.label21.Size = new System.Drawing.Size(150, 24);
-            this.label21.Text = "Label";
+            this.label21.Text = "";
             //
             // chkFemale
             //
@@ -284,7 +284,7 @@ namespace Welsaren
             this.label7.Name = "label7";
             this.label7.Location = new System.Drawing.Point(630, 296);
             this.label7.Size = new System.Drawing.Size(150, 24);
-            this.label7.Text = "Label";
+            this.label7.Text = "Modified By";
             //
             // txtPhoneNo
             //
@@ -297,7 +297,7 @@ namespace Welsaren
             this.label6.Name = "label6";
             this.label6.Location = new System.Drawing.Point(6, 324);
             this.label6.Size = new System.Drawing.Size(150, 24);
-            this.label6.Text = "Label";
+            this.label6.Text = "";
             //
             // cmbDoctor
             //
@@ -310,7 +310,7 @@ namespace Welsaren
             this.label5.Name = "label5";
             this.label5.Location = new System.Drawing.Point(318, 324);
             this.label5.Size = new System.Drawing.Size(150, 24);
-            this.label5.Text = "Label";
+            this.label5.Text = "Doctor";
             //
             // cmbCity
             //
@@ -393,7 +393,7 @@ namespace Welsaren
             this.label1.Name = "label1";
             this.label1.Location = new System.Drawing.Point(162, 380);
             this.label1.Size = new System.Drawing.Size(150, 24);
-            this.label1.Text = "Label";
+            this.label1.Text = "Address";
             //
             // txtAddress
             //
@@ -414,6 +414,7 @@ namespace Welsaren
             this.button1.Location = new System.Drawing.Point(630, 380);
             this.button1.Size = new System.Drawing.Size(150, 24);
             this.button1.Text = "Button";
+            this.button1.Visible = false;
             //
             // tabControl1
             //
@@ -449,7 +450,7 @@ namespace Welsaren
             this.label12.Name = "label12";
             this.label12.Location = new System.Drawing.Point(6, 408);
             this.label12.Size = new System.Drawing.Size(150, 24);
-            this.label12.Text = "Label";
+            this.label12.Text = "";
             //
             // txtPatientNoFrom
             //
@@ -462,7 +463,7 @@ namespace Welsaren
             this.label15.Name = "label15";
             this.label15.Location = new System.Drawing.Point(318, 408);
             this.label15.Size = new System.Drawing.Size(150, 24);
-            this.label15.Text = "Label";
+            this.label15.Text = "From";
             //
             // txtPatient2
             //
@@ -502,7 +503,7 @@ namespace Welsaren
             this.label32.Name = "label32";
             this.label32.Location = new System.Drawing.Point(786, 408);
             this.label32.Size = new System.Drawing.Size(150, 24);
-            this.label32.Text = "Label";
+            this.label32.Text = "";
             //
             // dtpToDate2
             //
@@ -521,7 +522,7 @@ namespace Welsaren
             this.label33.Name = "label33";
             this.label33.Location = new System.Drawing.Point(6, 436);
             this.label33.Size = new System.Drawing.Size(150, 24);
-            this.label33.Text = "Label";
+            this.label33.Text = "";
             //
             // checkBox8
             //
@@ -568,14 +569,14 @@ namespace Welsaren
             this.label9.Name = "label9";
             this.label9.Location = new System.Drawing.Point(786, 436);
             this.label9.Size = new System.Drawing.Size(150, 24);
-            this.label9.Text = "Label";
+            this.label9.Text = "To";
             //
             // label17
             //
             this.label17.Name = "label17";
             this.label17.Location = new System.Drawing.Point(6, 464);
             this.label17.Size = new System.Drawing.Size(150, 24);
-            this.label17.Text = "Label";
+            this.label17.Text = "";
             //
             // linkLabel1
             //
@@ -590,6 +591,7 @@ namespace Welsaren
             this.button8.Location = new System.Drawing.Point(318, 464);
             this.button8.Size = new System.Drawing.Size(150, 24);
             this.button8.Text = "Button";
+            this.button8.Visible = false;
             //
             // btnOK
             //
@@ -644,7 +646,7 @@ namespace Welsaren
             this.label8.Name = "label8";
             this.label8.Location = new System.Drawing.Point(474, 492);
             this.label8.Size = new System.Drawing.Size(150, 24);
-            this.label8.Text = "Label";
+            this.label8.Text = "";
             //
             // btnClose
             //
@@ -671,7 +673,7 @@ namespace Welsaren
             this.label13.Name = "label13";
             this.label13.Location = new System.Drawing.Point(6, 520);
             this.label13.Size = new System.Drawing.Size(150, 24);
-            this.label13.Text = "Label";
+            this.label13.Text = "";
             //
             // optRegnDate
             //
@@ -785,6 +787,7 @@ namespace Welsaren
             this.button2.Location = new System.Drawing.Point(474, 268);
             this.button2.Size = new System.Drawing.Size(150, 24);
             this.button2.Text = "Button";
+            this.button2.Visible = false;
             //
             // chkShiowIP3
             //
@@ -798,7 +801,7 @@ namespace Welsaren
             this.button3.Name = "button3";
             this.button3.Location = new System.Drawing.Point(630, 34);
             this.button3.Size = new System.Drawing.Size(150, 24);
-            this.button3.Text = "Button";
+            this.button3.Text = "Hospital Settings";
             //
             // chkCaseRegn3
             //
@@ -855,7 +858,7 @@ namespace Welsaren
             this.label3.Name = "label3";
             this.label3.Location = new System.Drawing.Point(6, 62);
             this.label3.Size = new System.Drawing.Size(150, 24);
-            this.label3.Text = "Label";
+            this.label3.Text = "Records";
             //
             // tabPage4
             //
@@ -901,6 +904,7 @@ namespace Welsaren
             this.button5.Location = new System.Drawing.Point(6, 576);
             this.button5.Size = new System.Drawing.Size(150, 24);
             this.button5.Text = "Button";
+            this.button5.Visible = false;
             //
             // btnRemove4
             //
@@ -920,14 +924,14 @@ namespace Welsaren
             this.label4.Name = "label4";
             this.label4.Location = new System.Drawing.Point(786, 240);
             this.label4.Size = new System.Drawing.Size(150, 24);
-            this.label4.Text = "Label";
+            this.label4.Text = "Months";
             //
             // label14
             //
             this.label14.Name = "label14";
             this.label14.Location = new System.Drawing.Point(162, 576);
             this.label14.Size = new System.Drawing.Size(150, 24);
-            this.label14.Text = "Label";
+            this.label14.Text = "";
             //
             // chkFullInactive4
             //
@@ -948,7 +952,7 @@ namespace Welsaren
             this.label10.Name = "label10";
             this.label10.Location = new System.Drawing.Point(318, 576);
             this.label10.Size = new System.Drawing.Size(150, 24);
-            this.label10.Text = "Label";
+            this.label10.Text = "";
             //
             // txtRecords3
             //

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Xml;
 using System.Windows.Forms;
 using Xunit;
@@ -140,6 +141,36 @@ namespace Welsaren.Tests
                 }
             }
             finally { restore(before); }
+        }
+
+        /// <summary>The controls shown on every page that the screen's Load keeps, each page selected in turn as a user would.</summary>
+        static IEnumerable<Control> shown(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is TabPage) { ((TabControl)parent).SelectedTab = (TabPage)c; Application.DoEvents(); }
+                if (!c.Visible) continue;
+                yield return c;
+                foreach (Control d in shown(c)) yield return d;
+            }
+        }
+
+        /// <summary>
+        /// Issue 49: the layouts written for the project gave labels, buttons, group boxes and check
+        /// boxes their names ("label63", "button9", "groupBox1", "checkBox2") or a bare "Label" or
+        /// "Button" as captions. None is shown on any page of these screens.
+        /// </summary>
+        [Theory]
+        [InlineData("Lab Print Settings;PrinterSettingsLab;40;menu")]
+        [InlineData("Patient Search;PatientSearch;40;menu")]
+        [InlineData("Clean Up Data Developers Only;CleanUpData;9;menu")]
+        [InlineData("DRC Purchases [Latex];DrcPurchases;2;menu")]
+        [InlineData("Patient Bills and Payments;BillPreperation;47;menu")]
+        public void NoPageShowsAPlaceholderCaption(string menuRow)
+        {
+            Assert.Equal("Y", start.startResult);
+            withScreen(menuRow, new List<string>(), f => Assert.Empty(shown(f).ToList()
+                .Where(c => Regex.IsMatch(c.Text, "^(label|button|groupBox|checkBox)[0-9]*$|^Page $", RegexOptions.IgnoreCase)).Select(c => c.Name + " " + c.Text)));
         }
     }
 }
