@@ -141,17 +141,17 @@ namespace Welsaren
             // tabPage1
             this.tabPage1.AutoScroll = true;
             this.tabPage1.Name = "tabPage1";
-            this.tabPage1.Text = "Page ";
+            this.tabPage1.Text = "Batch Details";
             this.tabPage1.UseVisualStyleBackColor = true;
             // tabPage2
             this.tabPage2.AutoScroll = true;
             this.tabPage2.Name = "tabPage2";
-            this.tabPage2.Text = "Page ";
+            this.tabPage2.Text = "Batch Display";
             this.tabPage2.UseVisualStyleBackColor = true;
             // tabPage3
             this.tabPage3.AutoScroll = true;
             this.tabPage3.Name = "tabPage3";
-            this.tabPage3.Text = "Page ";
+            this.tabPage3.Text = "Search/Settings";
             this.tabPage3.UseVisualStyleBackColor = true;
             // The product's fields in three columns of label and box, 280 wide each, with the help
             // lines and the buttons below them.
@@ -554,9 +554,9 @@ namespace Welsaren
             this.tabMain6.Name = "tabMain6";
             this.tabTop6.Name = "tabTop6";
             this.label35.Name = "label35";
-            this.label35.Text = "label35";
+            this.label35.Text = "";
             this.label37.Name = "label37";
-            this.label37.Text = "label37";
+            this.label37.Text = "Commodity";
             this.cmbCommodity6.Name = "cmbCommodity6";
             this.txtItemName6.Name = "txtItemName6";
             this.optInMiddle6.Name = "optInMiddle6";
@@ -567,6 +567,7 @@ namespace Welsaren
             this.btnSearch6.Text = "Search";
             this.button7.Name = "button7";
             this.button7.Text = "Button";
+            this.button7.Visible = false;
             this.txtPartNo.Name = "txtPartNo";
             this.lblFreshOsA.Name = "lblFreshOsA";
             this.lblFreshOsA.Text = "Fresh Stock";
@@ -574,7 +575,7 @@ namespace Welsaren
             this.chkUpdateRate1FromRate2.Name = "chkUpdateRate1FromRate2";
             this.chkUpdateRate1FromRate2.Text = "Update Rate1From Rate";
             this.label4.Name = "label4";
-            this.label4.Text = "label4";
+            this.label4.Text = "";
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Text = "Group Box";
             this.txtColumnOffset.Name = "txtColumnOffset";
@@ -585,11 +586,12 @@ namespace Welsaren
             this.lblRate2.Text = "W/Rate2";
             this.button1.Name = "button1";
             this.button1.Text = "Button";
+            this.button1.Visible = false;
             this.txtExpired.Name = "txtExpired";
             this.label7.Name = "label7";
-            this.label7.Text = "label7";
+            this.label7.Text = "";
             this.label5.Name = "label5";
-            this.label5.Text = "label5";
+            this.label5.Text = "";
             this.lblPurRate.Name = "lblPurRate";
             this.lblPurRate.Text = "Pur Rate";
             this.txtPurRate.Name = "txtPurRate";

@@ -166,6 +166,8 @@ namespace Welsaren.Tests
         [InlineData("Clean Up Data Developers Only;CleanUpData;9;menu")]
         [InlineData("DRC Purchases [Latex];DrcPurchases;2;menu")]
         [InlineData("Patient Bills and Payments;BillPreperation;47;menu")]
+        [InlineData("Barcode Printing;BarcodeManagement;6;menu")]
+        [InlineData("Change/Remove Batch Details;ItemsManagementLocationBatch;6;manage")]
         public void NoPageShowsAPlaceholderCaption(string menuRow)
         {
             Assert.Equal("Y", start.startResult);
