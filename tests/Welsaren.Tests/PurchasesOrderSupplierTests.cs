@@ -103,6 +103,43 @@ namespace Welsaren.Tests
         }
 
         /// <summary>
+        /// Order Vs Doctor (a medical store's page): two products of a category marked Y for a doctor
+        /// are listed Y when the category is chosen again; one unmarked leaves the other.
+        /// </summary>
+        [Fact]
+        public void ProductsMarkedForADoctorAreListedWithTheirMarkAgain()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            int[] p = products();
+            string doctor = "VS DOCTOR " + run + made, medical = scalar("select entryValue from registryTable where fentry='medicalStore'");
+            if (scalar("select count(*) from designations where designation='DOCTOR'") == "0")
+                value("insert into designations(designation,acronym) values('DOCTOR','DR')");
+            value("insert into employees(employee,employeeNo,deptId,firmId,designationId) select @p0,@p1,0,1,designationId from designations where designation='DOCTOR'", doctor, "VD" + run + made);
+            value("update registryTable set entryValue='1' where fentry='medicalStore'");
+            List<string> boxes = new List<string>();
+            Action<Action<DataGridView>> page = job => withScreen(menuRow, boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbDoctor2").Text = doctor;
+                get<ComboBox>(screen, "cmbCommodity2").Text = "VS GROUP " + run + made;
+                get<ComboBox>(screen, "cmbItemGroup2").Text = "VS CATEGORY " + run + made;
+                job(get<DataGridView>(screen, "g21"));
+                call(screen, "btAddOrderVsEmployee_Click", get<Button>(screen, "btAddOrderVsEmployee"));
+            });
+            try
+            {
+                page(g21 => { g21.Rows[0].Cells[6].Value = "Y"; g21.Rows[2].Cells[6].Value = "Y"; });
+                page(g21 =>
+                {
+                    Assert.Equal(new object[] { "Y", "N", "Y" }, new[] { g21.Rows[0].Cells[6].Value, g21.Rows[1].Cells[6].Value, g21.Rows[2].Cells[6].Value });
+                    g21.Rows[0].Cells[6].Value = "N";
+                });
+            }
+            finally { value("update registryTable set entryValue=@p0 where fentry='medicalStore'", medical); }
+            Assert.Equal(new List<string> { "OK..", "OK.." }, boxes);
+            Assert.Equal("1:" + p[2], scalar("select convert(varchar,count(*))+':'+convert(varchar,max(prodId)) from itemsVsPurOrderByDr where doctorId=(select employeeId from employees where employee=@p0)", doctor));
+        }
+
+        /// <summary>
         /// A one-mail SMTP server on 127.0.0.1 that takes STARTTLS (a self-signed certificate for
         /// localhost) and keeps the recipients and the message.
         /// </summary>
