@@ -145,6 +145,52 @@ namespace Welsaren.Tests
         }
 
         /// <summary>
+        /// A saved request checked and over-checked, reopened by a user (linked to an employee) who
+        /// holds every stage: the checking stage, passed, is locked, the over-checking stage stays
+        /// open, and the progress bar is hidden again.
+        /// </summary>
+        [Fact]
+        public void AReopenedRequestLocksItsPassedStages()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string emp = "PL" + run, supplier = "LOCKED " + run;
+            scalar("insert into employees(employeeNo,employee) values(@p0,@p1)", emp, "REVIEWER " + run);
+            string accId = scalar("select accId from users where userId=1");
+            scalar("update users set accId=(select employeeId from employees where employeeNo=@p0) where userId=1", emp);
+            int user = DbModule.loginUserId;
+            List<string> boxes = new List<string>();
+            try
+            {
+                DbModule.loginUserId = 1;
+                withScreen(row, boxes, screen =>
+                {
+                    Assert.True(get<GroupBox>(screen, "gpbChecking").Enabled);
+                    get<ComboBox>(screen, "cmbLocation").Text = "HEAD OFFICE";
+                    get<ComboBox>(screen, "cmbSupplier").Text = supplier;
+                    line(screen, 0, 'E', "2", "10");
+                    call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+                    get<TextBox>(screen, "txtReqRefNo").Text = scalar("select entryNo from WoPurchaseRequestMaster where supplier=@p0", supplier);
+                    foreach (string[] s in new[] { new[] { "2", "btnAddChecking", "btnAddChecking_Click" }, new[] { "3", "btnAddOverChecking", "btnAddOverChecking_Click" } })
+                    {
+                        get<RadioButton>(screen, "optApproved" + s[0]).Checked = true;
+                        call(screen, s[2], get<Button>(screen, s[1]));
+                    }
+                    call(screen, "cmbReqestNo_SelectedIndexChanged", get<Button>(screen, "cmdRefNoSearch"));
+                    Assert.Equal(emp, get<ComboBox>(screen, "cmbEmpNo3").Text);
+                    Assert.False(get<GroupBox>(screen, "gpbChecking").Enabled);
+                    Assert.True(get<GroupBox>(screen, "gpbOverChecking").Enabled);
+                    Assert.False(get<ToolStripProgressBar>(screen, "mainPgbar").Available);
+                });
+            }
+            finally
+            {
+                DbModule.loginUserId = user;
+                scalar("update users set accId=@p0 where userId=1", int.Parse(accId));
+            }
+            Assert.Equal(new[] { "Continue with Saving?", "OK..", "OK..", "OK.." }, boxes.ToArray());
+        }
+
+        /// <summary>
         /// The work order and its first request number typed into their boxes (a number picked from
         /// the list clears the box again as the screen reloads the request).
         /// </summary>
