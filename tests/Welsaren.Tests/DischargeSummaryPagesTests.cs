@@ -10,7 +10,8 @@ namespace Welsaren.Tests
     /// <summary>
     /// The discharge summary's nursing chart, staff and consultation pages (DischargeSummary): opened
     /// as the help centre opens it (Tag "inner", all pages), a day's vitals and a drug given are
-    /// charted for an admitted patient, listed, edited and removed, and its Close closes it; from its
+    /// charted for an admitted patient, listed, edited and removed, and its Close closes it; the drug
+    /// chart's Medicine box lists the medicines beginning with the typed letters; from its
     /// menu row two patients are put on a nurse's list and listed ticked, and a consultation of the
     /// stay is listed and shown.
     /// </summary>
@@ -111,6 +112,24 @@ namespace Welsaren.Tests
                 Assert.True(f.IsDisposed);
             });
             Assert.Equal(4, boxes.Count(b => b == "OK.."));
+        }
+
+        [Fact]
+        public void TheMedicineBoxListsTheMedicinesBeginningWithTheTypedLetters()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = (DateTime.Now.Ticks / 10000 % 10000000).ToString();
+            value("insert into itemsMaster(prodId,itemId,item,igId) select isnull(max(prodId),0)+1,isnull(max(prodId),0)+1,@p0,1 from itemsMaster", "PARACETAMOL " + t);
+            value("insert into treatmentsCatDoc(prodId,catDocId,ftype) select prodId,categoryId,'C' from itemsMaster,categories where item=@p0", "PARACETAMOL " + t);
+            answering(() =>
+            {
+                DischargeSummary f = new DischargeSummary { Tag = "inner" };
+                f.Show();
+                get<CheckBox>(f, "chkShowList").Checked = true;
+                get<TextBox>(f, "txtMedicine").Text = "PARACETAMOL " + t.Substring(0, 3);
+                Assert.Equal(new[] { "PARACETAMOL " + t }, get<ListView>(f, "lvwMedicine").Items.Cast<ListViewItem>().Select(i => i.Text).Where(i => i.EndsWith(t)));
+                f.Close();
+            });
         }
 
         [Fact]

@@ -9,8 +9,8 @@ namespace Welsaren.Tests
 {
     /// <summary>
     /// A patient's course (PatientHistory) opened from its menu row: the rows of the patient's lab
-    /// bill, check-up and prescription, their details, and each row opening its source screen; an unknown number
-    /// refused.
+    /// bill, check-up and prescription, their details, and each row opening its source screen; a room
+    /// allotment's line and its details; an unknown number refused.
     /// </summary>
     [Collection("Start")]
     public class PatientHistoryTests
@@ -73,6 +73,30 @@ namespace Welsaren.Tests
                 // can leave a reader open on the shared connection for the next click
                 Assert.Contains("Service Check-Up", opened(f, boxes, g1, srv.Index));
                 Assert.Contains("LabMaster", opened(f, boxes, g1, lab.Index));
+            });
+        }
+
+        [Fact]
+        public void ARoomAllotmentLineShowsItsRoomBedAndDates()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = RoomAllotmentTests.seed();
+            DateTime today = CModule.systemDate.Date;
+            // The screen passes the allotment's id as a smallint: one within it, as a room allotted on a new database gets.
+            value("insert into ipRegister(patientId,ipNo,admittedDate,admittedTime,Remarks,balance,statusId) select patientId,@p0,@p1,'10','NA',0,15 from patients where patientNo=@p2", "IA" + t, today.AddDays(-1), "PA" + t);
+            value("insert into bedRegister(bedId,ipId,brId,Vacated,fromDate,fromtime,toDate,toTime) select d.bedId,ir.ipId,@p0,'N',@p1,10,@p2,0 from beds d join rooms r on d.roomId=r.roomId join blocks b on r.blockId=b.blockId,ipRegister ir where b.block=@p3 and r.roomNo='1' and d.bedNo='1' and ir.ipNo=@p4",
+                (int)(DateTime.Now.Ticks / 10000 % 30000) + 1, today.AddDays(-1), today, "BLK " + t, "IA" + t);
+            withScreen(row, new List<string>(), f =>
+            {
+                get<TextBox>(f, "txtPatientNo").Text = "PA" + t;
+                call(f, "btnSearchPatientNo_Click", get<Button>(f, "btnSearchPatientNo"));
+                DataGridView g1 = get<DataGridView>(f, "g1");
+                DataGridViewRow room = g1.Rows.Cast<DataGridViewRow>().Single(r => "brId".Equals(r.Cells[2].Value));
+                g1.CurrentCell = room.Cells[3];
+                call(f, "g1_CellClick", g1, new DataGridViewCellEventArgs(3, room.Index));
+                DataGridViewRow g2 = get<DataGridView>(f, "g2").Rows[0];
+                Assert.Equal("1|1|" + CModule.systemDate.AddDays(-1).ToString("dd/MM/yyyy") + "|10|" + CModule.systemDate.ToString("dd/MM/yyyy"),
+                    string.Join("|", new[] { "Room No", "Bed No", "From Date", "From Time", "To Date" }.Select(c => g2.Cells[c].Value.ToString())));
             });
         }
 

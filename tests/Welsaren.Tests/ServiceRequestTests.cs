@@ -10,7 +10,8 @@ namespace Welsaren.Tests
     /// <summary>
     /// Service requests (ServiceRequest), opened from its menu row: a doctor's two lab tests for a
     /// patient are saved as two requests and come back in the patient's request list when he is
-    /// searched again; a request with no requesting doctor is refused.
+    /// searched again; a request with no requesting doctor is refused; a department chosen, and My
+    /// Entries ticked, list the surgery types and the lab tests.
     /// </summary>
     [Collection("Start")]
     public class ServiceRequestTests
@@ -67,6 +68,24 @@ namespace Welsaren.Tests
                 Assert.Contains("BLOOD SUGAR", tests);
             });
             Assert.Equal("2", scalar("select count(*) from serviceRequest sr join patients p on sr.patientId=p.patientId join serviceRequestType t on sr.typeId=t.typeId where p.patientNo=@p0 and t.ftype='LAB'", "R" + t));
+        }
+
+        [Fact]
+        public void TheSurgeryListHoldsTheSurgeryTypesOnADepartmentAndOnMyEntries()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed(), code = LabMasterTests.tests()[0];
+            value("insert into surgeryTypes(surgeryType,surgeryId,fee) values(@p0,7,0)", "HERNIA REPAIR " + t);
+            withScreen(row(), new List<string>(), f =>
+            {
+                ComboBox surgery = get<ComboBox>(f, "cmbService5");
+                get<ComboBox>(f, "cmbCategory").SelectedItem = "AYURVEDA";
+                Assert.Contains("HERNIA REPAIR " + t, surgery.Items.Cast<object>().Select(o => o.ToString()));
+                Assert.Contains(scalar("select testName from labTests where testCode=@p0", code), get<ComboBox>(f, "cmbTestName").Items.Cast<object>().Select(o => o.ToString()));
+                surgery.Items.Clear();
+                get<CheckBox>(f, "chkMyEntries").Checked = true;
+                Assert.Contains("HERNIA REPAIR " + t, surgery.Items.Cast<object>().Select(o => o.ToString()));
+            });
         }
 
         [Fact]
