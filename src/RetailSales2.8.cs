@@ -154,6 +154,7 @@ namespace Welsaren
             {
                 lblGrandTotal.Text = string.Format(fmtStr, 0f);
                 txtLessRs.Text = "0"; txtExpense.Text = "0"; txtCurrency.Text = "0";
+                txtExpense2.Text = "0.00"; txtLessRate.Text = "0.00"; txtBankCharges.Text = "0.00"; txtBankCharges2.Text = "0.00"; lblAdv.Text = "0.00";
                 txtBalance.Text = "0";
                 btnAdd.Text = "OK [F1]";
                 btnAdd.Enabled = true;

@@ -312,6 +312,23 @@ namespace Welsaren.Tests
             });
         }
 
+        /// <summary>Clear after a bill with transport and bank charges is opened, and Less % typed, leaves those boxes 0.00 for the next bill.</summary>
+        [Fact]
+        public void ClearAfterABillWithChargesEmptiesTheirBoxes()
+        {
+            List<string> boxes = new List<string>();
+            string[] names = { "txtExpense2", "txtBankCharges", "txtBankCharges2", "txtLessRate" };
+            string no = bill(bills, boxes, product('K'), product('L'));
+            scalar("update salesMaster set fittings=30,bankcharges=5,bankcharges2=5 where entryNo=@p0 and account=1", no);
+            reopened(bills, no, boxes, screen =>
+            {
+                Assert.True("30.00" == get<TextBox>(screen, "txtExpense2").Text, string.Join(" | ", boxes));
+                get<TextBox>(screen, "txtLessRate").Text = "5";
+                get<Button>(screen, "btnClear").PerformClick();
+                Assert.All(names, n => Assert.Equal("0.00", get<TextBox>(screen, n).Text));
+            });
+        }
+
         /// <summary>A reopened bill shows each line's stone weight (gross less net) on its own line.</summary>
         [Fact]
         public void AReopenedBillKeepsEachLinesStoneWeight()
