@@ -329,6 +329,24 @@ namespace Welsaren.Tests
             });
         }
 
+        /// <summary>Gold Sales' settings page holds the language options, the printers and the preview, each shown within the page.</summary>
+        [Fact]
+        public void TheSettingsPageHoldsTheLanguageAndPrinterSettings()
+        {
+            withScreen(bills, new List<string>(), screen =>
+            {
+                TabPage page = get<TabPage>(screen, "tabPage6");
+                get<TabControl>(screen, "tabControl1").SelectedTab = page;
+                Application.DoEvents();
+                Assert.All("optEnglish optArabic optBoth optXtraName optEnglish2 optArabic2 optBoth2 optEnglish3 optArabic3 cmbPrinter cmbPrinter3 chk2Printers chkWinPreview chkType0b4Dot chkArabicColumnCap".Split(' '), n =>
+                {
+                    Control c = get<Control>(screen, n);
+                    System.Drawing.Rectangle r = page.RectangleToClient(c.RectangleToScreen(c.ClientRectangle));
+                    Assert.True(c.Visible && r.Width > 0 && r.Height > 0 && page.ClientRectangle.Contains(r), n + " " + r + " in " + page.ClientRectangle);
+                });
+            });
+        }
+
         /// <summary>A reopened bill shows each line's stone weight (gross less net) on its own line.</summary>
         [Fact]
         public void AReopenedBillKeepsEachLinesStoneWeight()
