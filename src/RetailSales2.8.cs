@@ -243,7 +243,7 @@ namespace Welsaren
         /// </summary>
         private void fillXtraItemNames(int rowCount, bool names)
         {
-            SqlCommand cmd = new SqlCommand("select top 1 XtraName from itemsXtraNames where itemId=@pItemId and igId=@pIgId", DbModule.con);
+            SqlCommand cmd = new SqlCommand("select top 1 ix.XtraName from itemsXtraNames ix join itemsMaster im on ix.prodId=im.prodId where im.itemId=@pItemId and im.igId=@pIgId", DbModule.con);
             cmd.Parameters.Add("@pItemId", SqlDbType.Int);
             cmd.Parameters.Add("@pIgId", SqlDbType.Int);
             for (int i = 0; i < rowCount && i < g1.Rows.Count; i++)

@@ -347,6 +347,22 @@ namespace Welsaren.Tests
             });
         }
 
+        /// <summary>A product's extra name (kept by product id) is taken for its line when a bill is printed with Xtra Name on.</summary>
+        [Fact]
+        public void APrintedLineTakesItsProductsExtraName()
+        {
+            string a = product('M');
+            scalar("insert into itemsXtraNames(prodId,xtraName,xtraName2) select prodId,@p1,'NA' from itemsMaster where item=@p0", "RING " + a.Substring(0, a.Length - 1), "KHATAM " + letters);
+            withScreen(bills, new List<string>(), screen =>
+            {
+                get<TextBox>(screen, "txtGmRateG").Text = "5000";
+                line(screen, a, "10", "0", "10", "0");
+                get<CheckBox>(screen, "optXtraName").Checked = true;
+                call(screen, "btnPrintDos_Click", get<Button>(screen, "btnDosPrint"));
+                Assert.Equal("KHATAM " + letters, get<DataGridView>(screen, "g1").Rows[0].Cells[get<int>(screen, "xnh")].Value);
+            });
+        }
+
         /// <summary>A reopened bill shows each line's stone weight (gross less net) on its own line.</summary>
         [Fact]
         public void AReopenedBillKeepsEachLinesStoneWeight()
