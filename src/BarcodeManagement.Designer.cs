@@ -1387,6 +1387,7 @@ namespace Welsaren
             this.label80.Text = "Rate Caption";
             this.linkLabel1.Name = "linkLabel1";
             this.linkLabel1.Text = "Link Label";
+            this.linkLabel1.Visible = false;
             this.chkInclTaxWithMrp.Name = "chkInclTaxWithMrp";
             this.chkInclTaxWithMrp.Text = "Incl Tax With Mrp";
             this.tabMain66.Name = "tabMain66";

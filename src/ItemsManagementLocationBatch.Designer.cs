@@ -549,6 +549,7 @@ namespace Welsaren
             this.lblLogOn.Text = "Log On";
             this.linkLabel1.Name = "linkLabel1";
             this.linkLabel1.Text = "Link Label";
+            this.linkLabel1.Visible = false;
             this.lblOpeningBalDate.Name = "lblOpeningBalDate";
             this.lblOpeningBalDate.Text = "Opening Bal Date";
             this.tabMain6.Name = "tabMain6";

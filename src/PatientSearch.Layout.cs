@@ -483,7 +483,7 @@ namespace Welsaren
             this.groupBox12.Name = "groupBox12";
             this.groupBox12.Location = new System.Drawing.Point(474, 408);
             this.groupBox12.Size = new System.Drawing.Size(150, 24);
-            this.groupBox12.Text = "Group Box";
+            this.groupBox12.Text = "";
             //
             // tableLayoutPanel15
             //
@@ -530,13 +530,14 @@ namespace Welsaren
             this.checkBox8.Location = new System.Drawing.Point(162, 436);
             this.checkBox8.Size = new System.Drawing.Size(150, 24);
             this.checkBox8.Text = "Check Box";
+            this.checkBox8.Visible = false;
             //
             // groupBox13
             //
             this.groupBox13.Name = "groupBox13";
             this.groupBox13.Location = new System.Drawing.Point(318, 436);
             this.groupBox13.Size = new System.Drawing.Size(150, 24);
-            this.groupBox13.Text = "Group Box";
+            this.groupBox13.Text = "";
             //
             // radioButton1
             //
@@ -544,6 +545,7 @@ namespace Welsaren
             this.radioButton1.Location = new System.Drawing.Point(474, 436);
             this.radioButton1.Size = new System.Drawing.Size(150, 24);
             this.radioButton1.Text = "Radio Button";
+            this.radioButton1.Visible = false;
             //
             // radioButton2
             //
@@ -551,6 +553,7 @@ namespace Welsaren
             this.radioButton2.Location = new System.Drawing.Point(318, 34);
             this.radioButton2.Size = new System.Drawing.Size(150, 24);
             this.radioButton2.Text = "Radio Button";
+            this.radioButton2.Visible = false;
             //
             // g2
             //
@@ -583,7 +586,7 @@ namespace Welsaren
             this.linkLabel1.Name = "linkLabel1";
             this.linkLabel1.Location = new System.Drawing.Point(162, 464);
             this.linkLabel1.Size = new System.Drawing.Size(150, 24);
-            this.linkLabel1.Text = "Link Label";
+            this.linkLabel1.Text = "Display S# [Help?]";
             //
             // button8
             //
@@ -766,6 +769,7 @@ namespace Welsaren
             this.radioButton3.Location = new System.Drawing.Point(318, 34);
             this.radioButton3.Size = new System.Drawing.Size(150, 24);
             this.radioButton3.Text = "Radio Button";
+            this.radioButton3.Visible = false;
             //
             // radioButton4
             //
@@ -773,6 +777,7 @@ namespace Welsaren
             this.radioButton4.Location = new System.Drawing.Point(162, 6);
             this.radioButton4.Size = new System.Drawing.Size(150, 24);
             this.radioButton4.Text = "Radio Button";
+            this.radioButton4.Visible = false;
             //
             // radioButton5
             //
@@ -780,6 +785,7 @@ namespace Welsaren
             this.radioButton5.Location = new System.Drawing.Point(630, 520);
             this.radioButton5.Size = new System.Drawing.Size(150, 24);
             this.radioButton5.Text = "Radio Button";
+            this.radioButton5.Visible = false;
             //
             // button2
             //

@@ -120,7 +120,7 @@ namespace Welsaren.Tests
 
         /// <summary>
         /// The names of the controls under root that show a caption left by a layout ("Page ",
-        /// "Label", "Link Label", "Button", labelN, buttonN, groupBoxN, checkBoxN): a tab page's own
+        /// "Label", "Link Label", "Button", "Radio Button", "Group Box", "Check Box", labelN, buttonN, groupBoxN, checkBoxN): a tab page's own
         /// caption, and each visible control with its tab page selected in turn.
         /// </summary>
         public static List<string> placeholders(Control root)
@@ -129,7 +129,7 @@ namespace Welsaren.Tests
             foreach (Control c in root.Controls)
             {
                 if (c is TabPage) ((TabControl)root).SelectedTab = (TabPage)c;
-                if ((c.Visible || c is TabPage) && Regex.IsMatch(c.Text, @"^(Page ?|(Link )?Label|Button|(label|button|groupBox|checkBox)\d+)$")) found.Add(c.Name);
+                if ((c.Visible || c is TabPage) && Regex.IsMatch(c.Text, @"^(Page ?|(Link )?Label|(Radio )?Button|Group Box|Check Box|(label|button|groupBox|checkBox)\d+)$")) found.Add(c.Name);
                 found.AddRange(placeholders(c));
             }
             return found;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
-using System.Text.RegularExpressions;
 using System.Xml;
 using System.Windows.Forms;
 using Xunit;
@@ -143,18 +142,6 @@ namespace Welsaren.Tests
             finally { restore(before); }
         }
 
-        /// <summary>The controls shown on every page that the screen's Load keeps, each page selected in turn as a user would.</summary>
-        static IEnumerable<Control> shown(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                if (c is TabPage) { ((TabControl)parent).SelectedTab = (TabPage)c; Application.DoEvents(); }
-                if (!c.Visible) continue;
-                yield return c;
-                foreach (Control d in shown(c)) yield return d;
-            }
-        }
-
         /// <summary>
         /// Issue 49: the layouts written for the project gave labels, buttons, group boxes and check
         /// boxes their names ("label63", "button9", "groupBox1", "checkBox2") or a bare "Label" or
@@ -171,8 +158,7 @@ namespace Welsaren.Tests
         public void NoPageShowsAPlaceholderCaption(string menuRow)
         {
             Assert.Equal("Y", start.startResult);
-            withScreen(menuRow, new List<string>(), f => Assert.Empty(shown(f).ToList()
-                .Where(c => Regex.IsMatch(c.Text, "^(label|button|groupBox|checkBox)[0-9]*$|^Page $", RegexOptions.IgnoreCase)).Select(c => c.Name + " " + c.Text)));
+            withScreen(menuRow, new List<string>(), f => Assert.Empty(CustomersTests.placeholders(f)));
         }
     }
 }
