@@ -347,6 +347,14 @@ namespace Welsaren.Tests
             });
         }
 
+        /// <summary>The bank charges collected and paid are typed on the bill's strip, as on the retail bill.</summary>
+        [Fact]
+        public void TheBankChargesStandOnTheBillsStrip()
+        {
+            withScreen(bills, new List<string>(), screen =>
+                Assert.All(new[] { "lblBankCharges", "txtBankCharges", "txtBankCharges2" }, n => Assert.Same(get<Control>(screen, "tabBottom"), get<Control>(screen, n).Parent)));
+        }
+
         /// <summary>A product's extra name (kept by product id) is taken for its line when a bill is printed with Xtra Name on.</summary>
         [Fact]
         public void APrintedLineTakesItsProductsExtraName()
