@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 using static Welsaren.Tests.Screens;
@@ -116,23 +115,6 @@ namespace Welsaren.Tests
             string[] sent = File.ReadAllLines(log);
             Assert.True(new[] { mobile + "001", mobile + "002" }.SequenceEqual(sent.Select(l => l.Split('\t')[0])), string.Join("|", boxes));
             Assert.All(sent, l => Assert.EndsWith(" will be a holiday for the company due to Hartal/General strike.", l));
-        }
-
-        /// <summary>
-        /// The names of the controls under root that show a caption left by a layout ("Page ",
-        /// "Label", "Link Label", "Button", "Radio Button", "Group Box", "Check Box", labelN, buttonN, groupBoxN, checkBoxN): a tab page's own
-        /// caption, and each visible control with its tab page selected in turn.
-        /// </summary>
-        public static List<string> placeholders(Control root)
-        {
-            List<string> found = new List<string>();
-            foreach (Control c in root.Controls)
-            {
-                if (c is TabPage) ((TabControl)root).SelectedTab = (TabPage)c;
-                if ((c.Visible || c is TabPage) && Regex.IsMatch(c.Text, @"^(Page ?|(Link )?Label|(Radio )?Button|Group Box|Check Box|(label|button|groupBox|checkBox)\d+)$")) found.Add(c.Name);
-                found.AddRange(placeholders(c));
-            }
-            return found;
         }
 
         /// <summary>

@@ -158,7 +158,7 @@ namespace Welsaren.Tests
         public void NoPageShowsAPlaceholderCaption(string menuRow)
         {
             Assert.Equal("Y", start.startResult);
-            withScreen(menuRow, new List<string>(), f => Assert.Empty(CustomersTests.placeholders(f)));
+            withScreen(menuRow, new List<string>(), f => Assert.Empty(placeholders(f)));
         }
     }
 }

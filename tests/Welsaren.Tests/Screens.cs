@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -133,6 +134,24 @@ namespace Welsaren.Tests
                 });
             }
             finally { CModule.beginFinYear = year; }
+        }
+
+        /// <summary>
+        /// The names of the controls under root that show a caption left by a layout ("Page ",
+        /// "Label", "Link Label", "Button", "Radio Button", "Group Box", "Check Box", labelN,
+        /// buttonN, groupBoxN, checkBoxN): a tab page's own caption, and each visible control with
+        /// its tab page selected in turn.
+        /// </summary>
+        public static List<string> placeholders(Control root)
+        {
+            List<string> found = new List<string>();
+            foreach (Control c in root.Controls)
+            {
+                if (c is TabPage) ((TabControl)root).SelectedTab = (TabPage)c;
+                if ((c.Visible || c is TabPage) && Regex.IsMatch(c.Text, @"^(Page ?|(Link )?Label|(Radio )?Button|Group Box|Check Box|(label|button|groupBox|checkBox)\d+)$")) found.Add(c.Name);
+                found.AddRange(placeholders(c));
+            }
+            return found;
         }
     }
 }
