@@ -145,13 +145,13 @@ namespace Welsaren
             // txtPatient
             //
             this.txtPatient.Name = "txtPatient";
-            this.txtPatient.Location = new System.Drawing.Point(6, 6);
+            this.txtPatient.Location = new System.Drawing.Point(162, 6);
             this.txtPatient.Size = new System.Drawing.Size(150, 24);
             //
             // lblPatient
             //
             this.lblPatient.Name = "lblPatient";
-            this.lblPatient.Location = new System.Drawing.Point(162, 6);
+            this.lblPatient.Location = new System.Drawing.Point(6, 6);
             this.lblPatient.Size = new System.Drawing.Size(150, 24);
             this.lblPatient.Text = "Patient";
             //
@@ -177,13 +177,13 @@ namespace Welsaren
             // txtPatientNo
             //
             this.txtPatientNo.Name = "txtPatientNo";
-            this.txtPatientNo.Location = new System.Drawing.Point(6, 240);
+            this.txtPatientNo.Location = new System.Drawing.Point(162, 240);
             this.txtPatientNo.Size = new System.Drawing.Size(150, 24);
             //
             // lblPatientNo
             //
             this.lblPatientNo.Name = "lblPatientNo";
-            this.lblPatientNo.Location = new System.Drawing.Point(162, 240);
+            this.lblPatientNo.Location = new System.Drawing.Point(6, 240);
             this.lblPatientNo.Size = new System.Drawing.Size(150, 24);
             this.lblPatientNo.Text = "Patient No";
             //
@@ -205,25 +205,25 @@ namespace Welsaren
             // dtpFromDate
             //
             this.dtpFromDate.Name = "dtpFromDate";
-            this.dtpFromDate.Location = new System.Drawing.Point(630, 240);
+            this.dtpFromDate.Location = new System.Drawing.Point(630, 380);
             this.dtpFromDate.Size = new System.Drawing.Size(150, 24);
             //
             // dtpToDate
             //
             this.dtpToDate.Name = "dtpToDate";
-            this.dtpToDate.Location = new System.Drawing.Point(786, 240);
+            this.dtpToDate.Location = new System.Drawing.Point(786, 380);
             this.dtpToDate.Size = new System.Drawing.Size(150, 24);
             //
             // cmbCategory
             //
             this.cmbCategory.Name = "cmbCategory";
-            this.cmbCategory.Location = new System.Drawing.Point(6, 268);
+            this.cmbCategory.Location = new System.Drawing.Point(162, 268);
             this.cmbCategory.Size = new System.Drawing.Size(150, 24);
             //
             // label16
             //
             this.label16.Name = "label16";
-            this.label16.Location = new System.Drawing.Point(162, 268);
+            this.label16.Location = new System.Drawing.Point(6, 268);
             this.label16.Size = new System.Drawing.Size(150, 24);
             this.label16.Text = "Category";
             //
@@ -237,13 +237,13 @@ namespace Welsaren
             // nudAgeTo
             //
             this.nudAgeTo.Name = "nudAgeTo";
-            this.nudAgeTo.Location = new System.Drawing.Point(474, 268);
+            this.nudAgeTo.Location = new System.Drawing.Point(630, 268);
             this.nudAgeTo.Size = new System.Drawing.Size(150, 24);
             //
             // nudAgeFrom
             //
             this.nudAgeFrom.Name = "nudAgeFrom";
-            this.nudAgeFrom.Location = new System.Drawing.Point(630, 268);
+            this.nudAgeFrom.Location = new System.Drawing.Point(474, 268);
             this.nudAgeFrom.Size = new System.Drawing.Size(150, 24);
             //
             // txtIpNo
@@ -276,13 +276,13 @@ namespace Welsaren
             // cmbModifiedBy
             //
             this.cmbModifiedBy.Name = "cmbModifiedBy";
-            this.cmbModifiedBy.Location = new System.Drawing.Point(474, 296);
+            this.cmbModifiedBy.Location = new System.Drawing.Point(630, 296);
             this.cmbModifiedBy.Size = new System.Drawing.Size(150, 24);
             //
             // label7
             //
             this.label7.Name = "label7";
-            this.label7.Location = new System.Drawing.Point(630, 296);
+            this.label7.Location = new System.Drawing.Point(474, 296);
             this.label7.Size = new System.Drawing.Size(150, 24);
             this.label7.Text = "Modified By";
             //
@@ -302,26 +302,26 @@ namespace Welsaren
             // cmbDoctor
             //
             this.cmbDoctor.Name = "cmbDoctor";
-            this.cmbDoctor.Location = new System.Drawing.Point(162, 324);
+            this.cmbDoctor.Location = new System.Drawing.Point(318, 324);
             this.cmbDoctor.Size = new System.Drawing.Size(150, 24);
             //
             // label5
             //
             this.label5.Name = "label5";
-            this.label5.Location = new System.Drawing.Point(318, 324);
+            this.label5.Location = new System.Drawing.Point(162, 324);
             this.label5.Size = new System.Drawing.Size(150, 24);
             this.label5.Text = "Doctor";
             //
             // cmbCity
             //
             this.cmbCity.Name = "cmbCity";
-            this.cmbCity.Location = new System.Drawing.Point(474, 324);
+            this.cmbCity.Location = new System.Drawing.Point(630, 324);
             this.cmbCity.Size = new System.Drawing.Size(150, 24);
             //
             // City
             //
             this.City.Name = "City";
-            this.City.Location = new System.Drawing.Point(630, 324);
+            this.City.Location = new System.Drawing.Point(474, 324);
             this.City.Size = new System.Drawing.Size(150, 24);
             this.City.Text = "City";
             //
@@ -342,13 +342,13 @@ namespace Welsaren
             // txtHeading
             //
             this.txtHeading.Name = "txtHeading";
-            this.txtHeading.Location = new System.Drawing.Point(162, 352);
+            this.txtHeading.Location = new System.Drawing.Point(318, 352);
             this.txtHeading.Size = new System.Drawing.Size(150, 24);
             //
             // lblHeading
             //
             this.lblHeading.Name = "lblHeading";
-            this.lblHeading.Location = new System.Drawing.Point(318, 352);
+            this.lblHeading.Location = new System.Drawing.Point(162, 352);
             this.lblHeading.Size = new System.Drawing.Size(150, 24);
             this.lblHeading.Text = "Heading";
             //
@@ -411,7 +411,7 @@ namespace Welsaren
             // button1
             //
             this.button1.Name = "button1";
-            this.button1.Location = new System.Drawing.Point(630, 380);
+            this.button1.Location = new System.Drawing.Point(630, 240);
             this.button1.Size = new System.Drawing.Size(150, 24);
             this.button1.Text = "Button";
             this.button1.Visible = false;
@@ -442,7 +442,7 @@ namespace Welsaren
             // tableLayoutPanel10
             //
             this.tableLayoutPanel10.Name = "tableLayoutPanel10";
-            this.tableLayoutPanel10.Location = new System.Drawing.Point(786, 380);
+            this.tableLayoutPanel10.Location = new System.Drawing.Point(786, 240);
             this.tableLayoutPanel10.Size = new System.Drawing.Size(150, 24);
             //
             // label12
@@ -455,13 +455,13 @@ namespace Welsaren
             // txtPatientNoFrom
             //
             this.txtPatientNoFrom.Name = "txtPatientNoFrom";
-            this.txtPatientNoFrom.Location = new System.Drawing.Point(162, 408);
+            this.txtPatientNoFrom.Location = new System.Drawing.Point(318, 408);
             this.txtPatientNoFrom.Size = new System.Drawing.Size(150, 24);
             //
             // label15
             //
             this.label15.Name = "label15";
-            this.label15.Location = new System.Drawing.Point(318, 408);
+            this.label15.Location = new System.Drawing.Point(162, 408);
             this.label15.Size = new System.Drawing.Size(150, 24);
             this.label15.Text = "From";
             //
@@ -564,13 +564,13 @@ namespace Welsaren
             // txtPatientNoTo
             //
             this.txtPatientNoTo.Name = "txtPatientNoTo";
-            this.txtPatientNoTo.Location = new System.Drawing.Point(630, 436);
+            this.txtPatientNoTo.Location = new System.Drawing.Point(786, 436);
             this.txtPatientNoTo.Size = new System.Drawing.Size(150, 24);
             //
             // label9
             //
             this.label9.Name = "label9";
-            this.label9.Location = new System.Drawing.Point(786, 436);
+            this.label9.Location = new System.Drawing.Point(630, 436);
             this.label9.Size = new System.Drawing.Size(150, 24);
             this.label9.Text = "To";
             //
@@ -849,13 +849,13 @@ namespace Welsaren
             // cmbState
             //
             this.cmbState.Name = "cmbState";
-            this.cmbState.Location = new System.Drawing.Point(630, 548);
+            this.cmbState.Location = new System.Drawing.Point(786, 548);
             this.cmbState.Size = new System.Drawing.Size(150, 24);
             //
             // lblState
             //
             this.lblState.Name = "lblState";
-            this.lblState.Location = new System.Drawing.Point(786, 548);
+            this.lblState.Location = new System.Drawing.Point(630, 548);
             this.lblState.Size = new System.Drawing.Size(150, 24);
             this.lblState.Text = "State";
             //

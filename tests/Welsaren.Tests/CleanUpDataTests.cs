@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 using static Welsaren.Tests.Screens;
@@ -51,6 +53,21 @@ namespace Welsaren.Tests
             });
             Assert.Equal("0", scalar("select count(*) from locationMaster where locationId=9"));
             Assert.Contains(boxes, b => b.StartsWith("CLEANUP BRANCH Removed Successfuly"));
+        }
+
+        /// <summary>
+        /// Issue 53: OK buttons read their own names ("Ok2", "MastersOk", "OK11"); each reads OK (the
+        /// stages' with the number their messages name: "Now Click OK [2]").
+        /// </summary>
+        [Fact]
+        public void EveryOkButtonReadsOk()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            withScreen("Clean Up Data Developers Only;CleanUpData;9;menu", new List<string>(), screen =>
+            {
+                foreach (FieldInfo f in screen.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => Regex.IsMatch(f.Name, "^btn.*(Ok|OK)[0-9]*$")))
+                    Assert.Matches(@"^OK( \[[0-9]\])?$", ((Button)f.GetValue(screen)).Text);
+            });
         }
 
         [Fact]

@@ -93,6 +93,31 @@ namespace Welsaren.Tests
             });
         }
 
+        /// <summary>
+        /// Issue 53: page 1's labels stood after their boxes ("Doctor" right before the City list,
+        /// "Modified By" before the phone box). Each, and the Age and Date ticks, stands right
+        /// before the box it names, in its row, read left to right.
+        /// </summary>
+        [Fact]
+        public void EachLabelStandsRightBeforeItsBox()
+        {
+            Assert.Equal("Y", start.startResult);
+            withScreen("Patient Search;PatientSearch;40;menu", new List<string>(), f =>
+            {
+                foreach (string row in new[] { "lblPatient txtPatient", "lblPatientNo txtPatientNo", "label16 cmbCategory", "chkAge nudAgeFrom nudAgeTo",
+                    "label7 cmbModifiedBy", "label5 cmbDoctor", "City cmbCity", "lblHeading txtHeading", "label1 txtAddress", "chkDate dtpFromDate dtpToDate",
+                    "label15 txtPatientNoFrom", "label9 txtPatientNoTo", "lblState cmbState" })
+                {
+                    string[] n = row.Split(' ');
+                    for (int i = 1; i < n.Length; i++)
+                    {
+                        Control a = get<Control>(f, n[i - 1]), b = get<Control>(f, n[i]);
+                        Assert.True(a.Top == b.Top && b.Left > a.Right && b.Left - a.Right <= 10, row);
+                    }
+                }
+            });
+        }
+
         [Fact]
         public void ARegistrationWithoutANameIsRefused()
         {

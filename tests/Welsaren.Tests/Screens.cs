@@ -140,16 +140,18 @@ namespace Welsaren.Tests
         /// The names of the controls under root that show a caption left by a layout ("Page ",
         /// "Label", "Link Label", "Button", "Radio Button", "Group Box", "Check Box", labelN,
         /// buttonN, groupBoxN, checkBoxN): a tab page's own caption, and each visible control with
-        /// its tab page selected in turn.
+        /// its tab page selected in turn. With named, also a caption that is the control's own name
+        /// on that screen ("gpb1", "tabPage1").
         /// </summary>
-        public static List<string> placeholders(Control root)
+        public static List<string> placeholders(Control root, Form named = null)
         {
             List<string> found = new List<string>();
             foreach (Control c in root.Controls)
             {
                 if (c is TabPage) ((TabControl)root).SelectedTab = (TabPage)c;
-                if ((c.Visible || c is TabPage) && Regex.IsMatch(c.Text, @"^(Page ?|(Link )?Label|(Radio )?Button|Group Box|Check Box|(label|button|groupBox|checkBox)\d+)$")) found.Add(c.Name);
-                found.AddRange(placeholders(c));
+                string name = named == null ? null : named.GetType().GetFields(members).Where(f => f.GetValue(named) == c).Select(f => f.Name).FirstOrDefault();
+                if ((c.Visible || c is TabPage) && (c.Text == name || Regex.IsMatch(c.Text, @"^(Page ?|(Link )?Label|(Radio )?Button|Group Box|Check Box|(label|button|groupBox|checkBox)\d+)$"))) found.Add(c.Name + name);
+                found.AddRange(placeholders(c, named));
             }
             return found;
         }
