@@ -141,7 +141,8 @@ namespace Welsaren.Tests
         /// "Label", "Link Label", "Button", "Radio Button", "Group Box", "Check Box", labelN,
         /// buttonN, groupBoxN, checkBoxN): a tab page's own caption, and each visible control with
         /// its tab page selected in turn. With named, also a caption that is the control's own name
-        /// on that screen ("gpb1", "tabPage1").
+        /// on that screen, with or without its lower-case prefix, where it reads as code: one word
+        /// with a digit or an inner capital ("gpb1", "tabPage1", "MastersOk"; not "City", "OK").
         /// </summary>
         public static List<string> placeholders(Control root, Form named = null)
         {
@@ -150,7 +151,7 @@ namespace Welsaren.Tests
             {
                 if (c is TabPage) ((TabControl)root).SelectedTab = (TabPage)c;
                 string name = named == null ? null : named.GetType().GetFields(members).Where(f => f.GetValue(named) == c).Select(f => f.Name).FirstOrDefault();
-                if ((c.Visible || c is TabPage) && (c.Text == name || Regex.IsMatch(c.Text, @"^(Page ?|(Link )?Label|(Radio )?Button|Group Box|Check Box|(label|button|groupBox|checkBox)\d+)$"))) found.Add(c.Name + name);
+                if ((c.Visible || c is TabPage) && ((name != null && Regex.IsMatch(name, "^[a-z]*" + Regex.Escape(c.Text) + "$") && Regex.IsMatch(c.Text, @"^\S*(\d|[a-z][A-Z])\S*$")) || Regex.IsMatch(c.Text, @"^(Page ?|(Link )?Label|(Radio )?Button|Group Box|Check Box|(label|button|groupBox|checkBox)\d+)$"))) found.Add(c.Name + name);
                 found.AddRange(placeholders(c, named));
             }
             return found;
