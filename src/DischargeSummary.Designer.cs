@@ -1236,10 +1236,12 @@ namespace Welsaren
             this.lvwMedicine.Location = new System.Drawing.Point(288, 46);
             this.lvwMedicine.Name = "lvwMedicine";
             this.lvwMedicine.Size = new System.Drawing.Size(200, 130);
+            this.lvwMedicine.View = System.Windows.Forms.View.Details;
             // lvwDose
             this.lvwDose.Location = new System.Drawing.Point(808, 46);
             this.lvwDose.Name = "lvwDose";
             this.lvwDose.Size = new System.Drawing.Size(120, 130);
+            this.lvwDose.View = System.Windows.Forms.View.Details;
             // g22
             this.g22.Location = new System.Drawing.Point(6, 182);
             this.g22.Name = "g22";
@@ -1533,6 +1535,7 @@ namespace Welsaren
             this.btnGraph.Click += new System.EventHandler(this.btnGraph_Click);
             this.txtScale.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtScale_KeyPress);
             this.txtScale.Leave += new System.EventHandler(this.txtScale_Leave);
+            this.txtExtra.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtExtra_KeyPress);
             this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
             this.button4.Click += new System.EventHandler(this.button4_Click);
             this.btnNursingHelp.Click += new System.EventHandler(this.btnNursingHelp_Click);

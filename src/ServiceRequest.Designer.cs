@@ -649,6 +649,7 @@ namespace Welsaren
             this.chkMyEntries.CheckedChanged += new System.EventHandler(this.cmbCategory_SelectedIndexChanged);
             this.chkMyEntries2.CheckedChanged += new System.EventHandler(this.cmbCategory_SelectedIndexChanged);
             this.cmbTestGroup.SelectedIndexChanged += new System.EventHandler(this.cmbTestGroup_SelectedIndexChanged);
+            this.cmbTestName.SelectedIndexChanged += new System.EventHandler(this.cmbTestGroup_SelectedIndexChanged);
             this.txtRemarks1.Leave += new System.EventHandler(this.txtRemarks1_Leave);
             this.txtRequest1.Leave += new System.EventHandler(this.txtRemarks1_Leave);
             this.btnAddRequest.Click += new System.EventHandler(this.btnAddRequest_Click);
@@ -673,6 +674,7 @@ namespace Welsaren
             this.dtpDate2.ValueChanged += new System.EventHandler(this.dtpVisitDate2_ValueChanged);
             this.pbDropBox.Click += new System.EventHandler(this.pbDropBox_Click);
             this.chkGroupTest.SelectedIndexChanged += new System.EventHandler(this.chkGroupTest_SelectedIndexChanged);
+            this.chkSingleTest.SelectedIndexChanged += new System.EventHandler(this.chkGroupTest_SelectedIndexChanged);
             this.lnkHelp.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkHelp_LinkClicked);
             this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
             this.cmbDoctor2.SelectedIndexChanged += new System.EventHandler(this.cmbDoctor2_SelectedIndexChanged);

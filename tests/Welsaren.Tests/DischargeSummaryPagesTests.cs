@@ -11,7 +11,8 @@ namespace Welsaren.Tests
     /// The discharge summary's nursing chart, staff and consultation pages (DischargeSummary): opened
     /// as the help centre opens it (Tag "inner", all pages), a day's vitals and a drug given are
     /// charted for an admitted patient, listed, edited and removed, and its Close closes it; the drug
-    /// chart's Medicine box lists the medicines beginning with the typed letters; from its
+    /// chart's Medicine box lists the medicines beginning with the typed letters, its and the dose
+    /// list's rows whole under their headings; Enter in Extra moves on to Extra 2; from its
     /// menu row two patients are put on a nurse's list and listed ticked, and a consultation of the
     /// stay is listed and shown.
     /// </summary>
@@ -82,6 +83,11 @@ namespace Welsaren.Tests
                 get<TextBox>(f, "txtTime").Text = "10";
                 get<TextBox>(f, "txtTempr").Text = "99";
                 get<TextBox>(f, "txtPulse").Text = "80";
+                // Enter in Extra moves on to Extra 2.
+                get<TabControl>(f, "tabControl1").SelectedTab = get<TabPage>(f, "tabPage2");
+                get<TextBox>(f, "txtExtra").Focus();
+                invoke(get<TextBox>(f, "txtExtra"), "OnKeyPress", new KeyPressEventArgs('\r'));
+                Assert.Same(get<TextBox>(f, "txtExtra2"), f.ActiveControl);
                 call(f, "btnNursingCareAdd_Click", add);
                 Assert.Equal("10|99|80", string.Join("|", get<DataGridView>(f, "g21").Rows[0].Cells.Cast<DataGridViewCell>().Skip(2).Where((c, i) => i != 1).Take(3).Select(c => c.Value.ToString())));
                 // A drug given at 10.
@@ -118,16 +124,24 @@ namespace Welsaren.Tests
         public void TheMedicineBoxListsTheMedicinesBeginningWithTheTypedLetters()
         {
             Assert.Equal("Y", start.startResult);
-            string t = (DateTime.Now.Ticks / 10000 % 10000000).ToString();
+            string t = seed();
             value("insert into itemsMaster(prodId,itemId,item,igId) select isnull(max(prodId),0)+1,isnull(max(prodId),0)+1,@p0,1 from itemsMaster", "PARACETAMOL " + t);
             value("insert into treatmentsCatDoc(prodId,catDocId,ftype) select prodId,categoryId,'C' from itemsMaster,categories where item=@p0", "PARACETAMOL " + t);
             answering(() =>
             {
                 DischargeSummary f = new DischargeSummary { Tag = "inner" };
                 f.Show();
+                get<TabControl>(f, "tabControl1").SelectedTab = get<TabPage>(f, "tabPage2");
                 get<CheckBox>(f, "chkShowList").Checked = true;
                 get<TextBox>(f, "txtMedicine").Text = "PARACETAMOL " + t.Substring(0, 3);
                 Assert.Equal(new[] { "PARACETAMOL " + t }, get<ListView>(f, "lvwMedicine").Items.Cast<ListViewItem>().Select(i => i.Text).Where(i => i.EndsWith(t)));
+                // Both lists show their rows under the heading, each row as wide as the heading's column.
+                call(f, "txtDose_KeyPress", get<TextBox>(f, "txtDose"), new KeyPressEventArgs('1'));
+                foreach (ListView l in new[] { get<ListView>(f, "lvwMedicine"), get<ListView>(f, "lvwDose") })
+                {
+                    ListViewItem i = l.Items.Cast<ListViewItem>().First(o => o.Text == "PARACETAMOL " + t || o.Text == "1 TAB");
+                    Assert.True(l.GetItemRect(i.Index).Width == l.Columns[0].Width && l.Columns[0].Width > TextRenderer.MeasureText(i.Text, l.Font).Width, l.Name);
+                }
                 f.Close();
             });
         }

@@ -10,7 +10,8 @@ namespace Welsaren.Tests
     /// <summary>
     /// Service requests (ServiceRequest), opened from its menu row: a doctor's two lab tests for a
     /// patient are saved as two requests and come back in the patient's request list when he is
-    /// searched again; a request with no requesting doctor is refused; a department chosen, and My
+    /// searched again; two picked from the lab lists (one ticked, one chosen) are saved as two
+    /// requests; a request with no requesting doctor is refused; a department chosen, and My
     /// Entries ticked, list the surgery types and the lab tests.
     /// </summary>
     [Collection("Start")]
@@ -68,6 +69,27 @@ namespace Welsaren.Tests
                 Assert.Contains("BLOOD SUGAR", tests);
             });
             Assert.Equal("2", scalar("select count(*) from serviceRequest sr join patients p on sr.patientId=p.patientId join serviceRequestType t on sr.typeId=t.typeId where p.patientNo=@p0 and t.ftype='LAB'", "R" + t));
+        }
+
+        [Fact]
+        public void TwoLabTestsPickedFromTheLabListsAreRequested()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            string[] names = LabMasterTests.tests().Select(c => scalar("select testName from labTests where testCode=@p0", c)).ToArray();
+            withScreen(row(), new List<string>(), f =>
+            {
+                search(f, t);
+                ComboBox doctor = get<ComboBox>(f, "cmbDoctor");
+                doctor.SelectedItem = doctor.Items.Cast<object>().First(i => i.ToString() == "DR " + t);
+                // One ticked in the single-test list, one chosen in the drop-down.
+                CheckedListBox single = get<CheckedListBox>(f, "chkSingleTest");
+                single.SetItemChecked(single.Items.IndexOf(names[1]), true);
+                single.SelectedIndex = single.Items.IndexOf(names[1]);
+                get<ComboBox>(f, "cmbTestName").SelectedItem = names[0];
+                call(f, "btnAddRequest_Click", get<Button>(f, "btnAddRequest"));
+            });
+            Assert.Equal("2", scalar("select count(*) from serviceRequest sr join patients p on sr.patientId=p.patientId where p.patientNo=@p0 and sr.request1 in (@p1,@p2)", "R" + t, names[0], names[1]));
         }
 
         [Fact]
