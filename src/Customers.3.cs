@@ -131,6 +131,8 @@ namespace Welsaren
                 txtDiscount.Text = r.Cells["discount"].Value.ToString();
                 txtLicNo.Text = r.Cells["licNo"].Value.ToString();
                 txtCreditLimit.Text = r.Cells["creditLimit"].Value.ToString();
+                txtBankAcNo.Text = r.Cells["bankAcNo"].Value.ToString(); txtBankName.Text = r.Cells["bankName"].Value.ToString();
+                txtIfsc.Text = r.Cells["bankIfsc"].Value.ToString(); txtStateCode.Text = r.Cells["stateCode"].Value.ToString();
                 if (!r.Cells["rateType"].Value.ToString().Equals("")) cmbRateType.Text = r.Cells["rateType"].Value.ToString();
                 string csb = r.Cells["CSB"].Value.ToString();
                 if (csb.Equals("B")) optBoth.Checked = true;
@@ -223,6 +225,10 @@ namespace Welsaren
                 cmdW.Parameters.Add("@pLicNo", SqlDbType.VarChar).Value = txtLicNo.Text.Trim().Equals("") ? "NA" : txtLicNo.Text.Trim();
                 cmdW.Parameters.Add("@pRoute", SqlDbType.VarChar).Value = cmbRoute.Text.StartsWith("-") || cmbRoute.Text.Equals("") ? "NA" : cmbRoute.Text;
                 cmdW.Parameters.Add("@pCreditLimit", SqlDbType.Float).Value = txtCreditLimit.Text.Trim().Equals("") ? "0" : txtCreditLimit.Text.Trim();
+                cmdW.Parameters.Add("@pBankAcNo", SqlDbType.VarChar).Value = txtBankAcNo.Text.Trim();
+                cmdW.Parameters.Add("@pBankName", SqlDbType.VarChar).Value = txtBankName.Text.Trim();
+                cmdW.Parameters.Add("@pBankIfsc", SqlDbType.VarChar).Value = txtIfsc.Text.Trim();
+                cmdW.Parameters.Add("@pStateCode", SqlDbType.VarChar).Value = txtStateCode.Text.Trim();
                 cmdW.Parameters.Add("@pAdd", SqlDbType.Char).Value = add ? "Y" : "N";
                 cmdW.ExecuteScalar();
                 if (add)
@@ -409,6 +415,7 @@ namespace Welsaren
             txtCustomer.Text = ""; txtCustomer.Tag = ""; txtAddress.Text = ""; txtPhone.Text = ""; txtMobile.Text = "";
             txtEmail.Text = ""; txtWebsite.Text = ""; txtCreditLimit.Text = "0"; txtContactName.Text = ""; txtRemarks.Text = "";
             txtCentralStNo.Text = ""; txtLocalStNo.Text = ""; txtDiscount.Text = "0"; txtLicNo.Text = "";
+            txtBankAcNo.Text = ""; txtBankName.Text = ""; txtIfsc.Text = ""; txtStateCode.Text = "";
             cmbPlace.Text = "-Select One-"; cmbState.Text = "-Select One-";
             if (txtCustNo.Tag != null) txtCustNo.Text = DbModule.getEntryNo(txtCustNo.Tag.ToString(), 1);
             btnAdd.Enabled = true; btnEdit.Enabled = false; btnRemove.Enabled = false;

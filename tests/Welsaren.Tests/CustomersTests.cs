@@ -52,15 +52,18 @@ namespace Welsaren.Tests
             string first = "ANIL TRADERS " + run, second = "BINU STORES " + run;
             withScreen(boxes, screen =>
             {
+                get<TextBox>(screen, "txtBankAcNo").Text = "SB 0101";
                 add(screen, first, "0484111");
                 add(screen, second, "0484222");
                 Assert.Equal("C", scalar("select csb from customers where customer=@p0", first));
                 Assert.StartsWith("C1", scalar("select custNo from customers where customer=@p0", first));
+                Assert.Equal("SB 0101", scalar("select bankAcNo from customers where customer=@p0", first));
                 DataGridView g1 = get<DataGridView>(screen, "g1");
                 Assert.Contains(g1.Rows.Cast<DataGridViewRow>(), r => r.Cells["Customer Name"].Value.ToString() == second);
 
                 click(screen, first);
                 Assert.Equal("0484111", get<TextBox>(screen, "txtPhone").Text);
+                Assert.Equal("SB 0101", get<TextBox>(screen, "txtBankAcNo").Text);
                 get<TextBox>(screen, "txtPhone").Text = "0484333";
                 call(screen, "btnEdit_Click", get<Button>(screen, "btnEdit"));
                 Assert.Equal("0484333", scalar("select phone from customers where customer=@p0", first));
@@ -131,6 +134,31 @@ namespace Welsaren.Tests
                 try { withScreen(new List<string>(), screen => Assert.Empty(placeholders(screen))); }
                 finally { value("update registryTable set entryValue='0' where fentry in('svcMgmnt','showInArabic')"); }
             }
+        }
+
+        /// <summary>
+        /// With service management off (the full layout: the remarks box shown) and on (the compact
+        /// one), Load runs to its end, which leaves Edit and Remove off, and each box shown on
+        /// Customer Details stands under its label.
+        /// </summary>
+        [Theory, InlineData("0"), InlineData("1")]
+        public void LoadLaysOutCustomerDetailsEachBoxUnderItsLabel(string svcMgmnt)
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            value("update registryTable set entryValue=@p0 where fentry='svcMgmnt'", svcMgmnt);
+            try
+            {
+                withScreen(new List<string>(), screen =>
+                {
+                    Assert.False(get<Button>(screen, "btnEdit").Enabled || get<Button>(screen, "btnRemove").Enabled);
+                    Assert.Equal(svcMgmnt == "0", get<TextBox>(screen, "txtRemarks").Visible);
+                    TableLayoutPanel top = get<TableLayoutPanel>(screen, "tabTop");
+                    List<Control> boxes = top.Controls.Cast<Control>().Where(c => c.Visible && (c is TextBox || c is ComboBox) && c.Name != "cmbRoute").ToList();
+                    Assert.True(boxes.Count > 10, boxes.Count.ToString());
+                    Assert.All(boxes, b => Assert.IsType<Label>(top.GetControlFromPosition(top.GetColumn(b), top.GetRow(b) - 1)));
+                });
+            }
+            finally { value("update registryTable set entryValue='0' where fentry='svcMgmnt'"); }
         }
 
         [Fact]
