@@ -283,8 +283,6 @@ namespace Welsaren
 
                 cmbPrintingMedia.Text = ConfigurationManager.AppSettings["printingMedia"];
                 str = ConfigurationManager.AppSettings["barCodePrice00"];
-                // AppSettings gives null for a missing key, so Equals throws here and the rest of
-                // loading is skipped.
                 chkPrice00.Checked = (str.Equals("1"));
                 str = ConfigurationManager.AppSettings["dos2Usb2"];
                 chkDos2Usb.Checked = (str.Equals("1"));

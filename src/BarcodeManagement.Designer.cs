@@ -1065,9 +1065,9 @@ namespace Welsaren
             this.lblDelay.Name = "lblDelay";
             this.lblDelay.Text = "Delay";
             this.opt3.Name = "opt3";
-            this.opt3.Text = "opt3";
+            this.opt3.Text = "3 Labels per Row";
             this.opt2.Name = "opt2";
-            this.opt2.Text = "opt2";
+            this.opt2.Text = "2 Labels per Row";
             this.txtLabels.Name = "txtLabels";
             this.txtRate.Name = "txtRate";
             this.txtNameInPrint.Name = "txtNameInPrint";
@@ -1104,7 +1104,7 @@ namespace Welsaren
             this.label9.Name = "label9";
             this.label9.Text = "Printing Media";
             this.opt1.Name = "opt1";
-            this.opt1.Text = "opt1";
+            this.opt1.Text = "1 Label per Row";
             this.btnSaveSettings.Name = "btnSaveSettings";
             this.btnSaveSettings.Text = "Save Settings";
             this.label4.Name = "label4";
@@ -1453,7 +1453,7 @@ namespace Welsaren
             this.txtAfterMrp.Name = "txtAfterMrp";
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
             this.opt4.Name = "opt4";
-            this.opt4.Text = "opt4";
+            this.opt4.Text = "4 Labels per Row";
             this.label45.Name = "label45";
             this.label45.Text = "Bar 2 Rate";
             this.txtBar2Rate.Name = "txtBar2Rate";

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 using static Welsaren.Tests.Screens;
@@ -12,7 +14,8 @@ namespace Welsaren.Tests
     /// <summary>
     /// The barcode screen (BarcodeManagement) opens from its menu row, reads its settings and lists
     /// its groups without an error, and a group chosen lists its brands; its print buttons have
-    /// no code in the first commit.
+    /// no code in the first commit. With its pictures where it reads them, it shows its printer
+    /// and label settings from the config and offers the products that have expiry days.
     /// </summary>
     public class BarcodeManagementTests : IClassFixture<StartFixture>
     {
@@ -49,6 +52,42 @@ namespace Welsaren.Tests
                     screen.Close();
                 }
             });
+            Assert.Empty(boxes);
+        }
+
+        [DllImport("libc")]
+        static extern int symlink(string target, string linkPath);
+        [DllImport("libc")]
+        static extern int unlink(string path);
+
+        [Fact]
+        public void TheBarcodeScreenShowsItsSettingsAndOffersProducts()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1,expdays) values(@p0,@p0,@p1,1,1,1,5,6,3)", 960000 + int.Parse(run), "MILK BREAD " + run);
+            // the built pictures under both the names that Mono checks and opens (Images/X, Images\X)
+            string built = Path.Combine(Path.GetDirectoryName(typeof(DbModule).Assembly.Location), "Images");
+            Directory.CreateDirectory(Application.StartupPath + "/Images");
+            string[] links = new[] { "frntlogo3.jpg", "veltenex2.jpg", "Barcode1.jpg", "bill6.jpg" }
+                .SelectMany(p => new[] { Application.StartupPath + "/Images/" + p, Application.StartupPath + "\\Images\\" + p }).ToArray();
+            try
+            {
+                foreach (string l in links) { unlink(l); symlink(Path.Combine(built, Path.GetFileName(l.Replace('\\', '/'))), l); }
+                withScreen("Barcode Printing;BarcodeManagement;6;menu", boxes, screen =>
+                {
+                    Assert.Equal("TVS/TSC", get<ComboBox>(screen, "cmbPrinterMfg").Text);
+                    Assert.Equal("LPT2", get<TextBox>(screen, "txtPrinterPort").Text);
+                    Assert.True(get<RadioButton>(screen, "opt2").Checked);
+                    // the label-count options read the count of labels across a row that barCodeLabels picks
+                    Assert.Equal(new[] { "1 Label per Row", "2 Labels per Row", "3 Labels per Row", "4 Labels per Row" }, new[] { "opt1", "opt2", "opt3", "opt4" }.Select(n => get<RadioButton>(screen, n).Text));
+                    Assert.False(get<Button>(screen, "btnRepairPrinter").Enabled);
+                    Assert.DoesNotContain(get<TabPage>(screen, "tabPage3"), get<TabControl>(screen, "tabControl1").TabPages.Cast<TabPage>());
+                    Assert.NotNull(get<PictureBox>(screen, "pictureBox1").Image);
+                    Assert.Contains("MILK BREAD " + run, get<TextBox>(screen, "txtItem").AutoCompleteCustomSource.Cast<string>());
+                });
+            }
+            finally { foreach (string l in links) unlink(l); }
             Assert.Empty(boxes);
         }
     }
