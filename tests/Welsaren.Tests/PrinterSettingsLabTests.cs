@@ -150,7 +150,7 @@ namespace Welsaren.Tests
         /// ("gpb1", "tabPage1", "MastersOk" for btnMastersOk).
         /// </summary>
         [Theory]
-        [InlineData("Lab Print Settings;PrinterSettingsLab;40;menu")]
+        [InlineData("Lab Print Settings;PrinterSettingsLab;40;menu", true)]
         [InlineData("Patient Search;PatientSearch;40;menu", true)]
         [InlineData("Clean Up Data Developers Only;CleanUpData;9;menu")]
         [InlineData("DRC Purchases [Latex];DrcPurchases;2;menu", true)]
