@@ -645,10 +645,9 @@ namespace Welsaren
                         {
                             cmdW.CommandText = "delete_serviceRegister_on_srId"; cmdW.Parameters.Clear();
                             cmdW.Parameters.Add("@pSrId", SqlDbType.Int).Value = srId;
-                            cmdW.Parameters.Add("@pTypeId", SqlDbType.SmallInt).Value = typeId;
                             cmdW.ExecuteNonQuery();
-                            dbTran.Commit();
                         }
+                        dbTran.Commit();
                         MessageBox.Show(cmbService.Text + " :" + txtEntryNo.Text + " Deleted");
                         clearControls(true, true, true, true, true, false);
                         fillGrid();

@@ -404,7 +404,7 @@ namespace Welsaren
                
                 cmdBhId.CommandText = "select_batchId_on_itemId_IgId_batchNo";
                 cmdBhId.Parameters.Clear();
-                cmdBhId.Parameters.Add("@ProdId", SqlDbType.Int);
+                cmdBhId.Parameters.Add("@pProdId", SqlDbType.Int);
                 cmdBhId.Parameters.Add("@pLocationId", SqlDbType.Int).Value = DbModule.loginLocationId ;
                 cmdBhId.Parameters.Add("@pBatchNo", SqlDbType.VarChar);
                 cmdBhId.Parameters.Add("@pDc", SqlDbType.TinyInt).Value = fmtStr == "{0:0.00}" ? 2 : 3;
@@ -431,7 +431,7 @@ namespace Welsaren
 
                 cmdBn.CommandText = "select_batchId_on_itemId_IgId_batchNo";
                 cmdBn.Parameters.Clear();
-                cmdBn.Parameters.Add("@ProdId", SqlDbType.Int);
+                cmdBn.Parameters.Add("@pProdId", SqlDbType.Int);
                 cmdBn.Parameters.Add("@pLocationId", SqlDbType.Int).Value = 1;
                 cmdBn.Parameters.Add("@pBatchNo", SqlDbType.Int);
 

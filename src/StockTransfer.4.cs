@@ -686,7 +686,7 @@ namespace Welsaren
                     {
                         cmdBhId.Parameters[0].Value = g1.CurrentRow.Cells[pih].Value.ToString();
                         cmdBhId.Parameters[2].Value = txtBh.Text.Trim();
-                        r = cmdBn.ExecuteReader();
+                        r = cmdBhId.ExecuteReader();
                         if (r.Read())
                         {
                             txtEy.Text = r["expiry"].ToString();
@@ -697,6 +697,7 @@ namespace Welsaren
                             g1.CurrentRow.Cells[bih].Value = r["batchId"].ToString();
                             txtEy.Focus();
                         }
+                        r.Close();
                     }
                     g1.CurrentRow.Cells[bhp].Value = txtBh.Text.Trim();
                 }

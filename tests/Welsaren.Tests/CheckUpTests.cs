@@ -13,7 +13,8 @@ namespace Welsaren.Tests
     /// view given its result, its report made as a PDF, billed and paid, and found in the check-up register; a bill with no
     /// sub-service marked refused. A radiology service made with its two views on Service Names
     /// (a repeated or fee-less view refused) is listed, billed for both, reopened by its bill
-    /// number and reported; a minor procedure of two lines is charged their sum.
+    /// number and reported; a minor procedure of two lines is charged their sum. A saved entry is
+    /// removed, and Remove of an unknown number leaves the screen working.
     /// </summary>
     [Collection("Start")]
     public class CheckUpTests
@@ -202,6 +203,34 @@ namespace Welsaren.Tests
                 }
             });
             Assert.Equal("2", scalar("select count(distinct sr.entryNo) from serviceRegister sr join services s on sr.serviceId=s.serviceId where s.serviceName=@p0", name));
+        }
+
+        /// <summary>Remove of an unknown number leaves the screen listing; a saved X-ray entry removed loses its rows.</summary>
+        [Fact]
+        public void AnEntryIsRemovedAndAnUnknownNumberLeavesTheScreenWorking()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("SINDHU " + DateTime.Now.Ticks, boxes);
+            string name = service();
+            withScreen("Radiology;CheckUp;40;InternalRadio", boxes, f =>
+            {
+                open(f, no, name);
+                mark(f, 0);
+                string entryNo = get<TextBox>(f, "txtEntryNo").Text;
+                call(f, "btAdd_Click", get<Button>(f, "btnAdd"));
+                int srId = int.Parse(scalar("select sr.srId from serviceRegister sr join services s on sr.serviceId=s.serviceId where s.serviceName=@p0 and sr.entryNo=@p1", name, entryNo));
+                foreach (string n in new[] { "X109", entryNo })
+                {
+                    boxes.Clear();
+                    get<TextBox>(f, "txtEntryNo").Text = n;
+                    call(f, "btnRemove_Click", get<Button>(f, "btnRemove"));
+                    Assert.Equal(name + " :" + n + " Deleted", boxes.Last());
+                    open(f, no, name);
+                    Assert.Equal("PA VIEW", get<DataGridView>(f, "g1").Rows[0].Cells[3].Value.ToString());
+                }
+                Assert.Equal("0|0", scalar("select count(*) from serviceRegister where srId=@p0", srId) + "|" + scalar("select count(*) from serviceSub where srId=@p0", srId));
+            });
         }
 
         [Fact]

@@ -148,6 +148,36 @@ namespace Welsaren.Tests
             Assert.Empty(boxes);
         }
 
+        /// <summary>With showBatchOnly 1, B2 typed over the first batch B1 and left fills B2's id and stock.</summary>
+        [Fact]
+        public void ATypedBatchNumberFillsThatBatchsStock()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string code = product('K', 15);
+            int prodId = 900000 + run * 10 + 10, b2 = 30000 + run * 10;
+            scalar("update itemsGroup set bhMust='Y' where igCode=@p0", code.TrimEnd('1'));
+            scalar("update itemsBatchStock set batchNo='B1',stockA=5,stock=5,mrp=7,mwp=7,expiryDate='2030-01-01' where prodId=@p0 and locationId=1", prodId);
+            scalar("insert into itemsBatchStock(batchId,batchNo,stockA,locationId,prodId,stock,opStock,opStockA,mrp,mwp,expiryDate) values(@p0,'B2',10,1,@p1,10,0,0,7,7,'2031-01-01')", b2, prodId);
+            string was = scalar("select entryValue from registryTable where fentry='showBatchOnly'");
+            scalar(was == null ? "insert into registryTable values('showBatchOnly','1')" : "update registryTable set entryValue='1' where fentry='showBatchOnly'");
+            try
+            {
+                withScreen("Stock Transfer;StockTransfer;5;transfer", new List<string>(), screen =>
+                {
+                    get<ComboBox>(screen, "cmbRateType").Text = "1";
+                    DataGridView g1 = get<DataGridView>(screen, "g1");
+                    g1.CurrentCell = g1.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                    get<TextBox>(screen, "txtIc").Text = code;
+                    call(screen, "txtIc_KeyPress", get<TextBox>(screen, "txtIc"), new KeyPressEventArgs('\r'));
+                    Assert.Equal("B1", g1.Rows[0].Cells[4].Value);
+                    get<TextBox>(screen, "txtBh").Text = "B2";
+                    call(screen, "txtBh_Leave", get<TextBox>(screen, "txtBh"));
+                    Assert.Equal(b2 + "|10", g1.Rows[0].Cells[17].Value + "|" + get<Label>(screen, "lblStock").Text);
+                });
+            }
+            finally { scalar(was == null ? "delete from registryTable where fentry='showBatchOnly'" : "update registryTable set entryValue=@p0 where fentry='showBatchOnly'", was ?? ""); }
+        }
+
         [Fact]
         public void AQuantityOverTheStockIsRefused()
         {

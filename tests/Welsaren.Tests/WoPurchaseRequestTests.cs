@@ -11,8 +11,8 @@ namespace Welsaren.Tests
 {
     /// <summary>
     /// The purchase request in general (WoPurchaseRequest, Tag gen), opened from its menu row: a
-    /// request of two products raised, then checked, over-checked, approved, passed and cleared by
-    /// the store, each stage with its notice, found again by its reference and printed (the quantity under Qty). A request
+    /// request of two products raised for a supplier picked from its category's list, then checked,
+    /// over-checked, approved, passed and cleared by the store, each stage with its notice, found again by its reference and printed (the quantity under Qty). A request
     /// with no preparer is refused. On a work order (Tag worder) a request's checking is undone.
     /// </summary>
     [Collection("Start")]
@@ -97,13 +97,21 @@ namespace Welsaren.Tests
             Assert.True(start.startResult.Equals("Y"), start.startResult);
             string emp = "PR" + run, supplier = "SUPPLIER " + run;
             scalar("insert into employees(employeeNo,employee) values(@p0,@p1)", emp, "BUYER " + run);
+            scalar("insert into accountCategories(fcategory,catId) values(@p0,@p1)", "VENDORS " + run, 1000 + run);
+            scalar("insert into accounts(account,mainHeadId,catId) values(@p0,1,1)", supplier);
+            scalar("insert into customers(accId,customer,custNo,csb,currencyId) select accId,@p0,@p1,'S',0 from accounts where account=@p0", supplier, "V" + run);
+            scalar("insert into accountVsCategory(accId,catId) select accId,@p1 from accounts where account=@p0", supplier, 1000 + run);
             List<string> boxes = new List<string>();
             withScreen(row, boxes, screen =>
             {
                 Assert.Equal("gen", screen.Tag.ToString());
                 get<ComboBox>(screen, "cmbEmpNo").Text = emp;
                 get<ComboBox>(screen, "cmbLocation").Text = "HEAD OFFICE";
-                get<ComboBox>(screen, "cmbSupplier").Text = supplier;
+                // the supplier picked from its category's list
+                get<ComboBox>(screen, "cmbCustomerType").Text = "VENDORS " + run;
+                call(screen, "cmbCustomerType_SelectedIndexChanged", get<ComboBox>(screen, "cmbCustomerType"));
+                Assert.Equal(new object[] { supplier, "-Select One-" }, get<ComboBox>(screen, "cmbSupplier").Items.Cast<object>());
+                get<ComboBox>(screen, "cmbSupplier").SelectedItem = supplier;
                 line(screen, 0, 'A', "3", "10");
                 line(screen, 1, 'B', "2", "25");
                 get<TextBox>(screen, "txtTotal").Text = "80.00";
