@@ -238,23 +238,22 @@ namespace Welsaren
         }
 
         /// <summary>
-        /// Puts each line's extra (second language) product name from itemsXtraNames in the xnh
-        /// column of the first rowCount lines; with names false the column is emptied instead.
+        /// Puts each line's extra (second language) product name from itemsXtraNames, found by the
+        /// line's product id (pih) as R/Sales finds it, in the xnh column of the first rowCount lines,
+        /// whatever names (Xtra Name) says: the print shows it for Arabic and Both too.
         /// </summary>
         private void fillXtraItemNames(int rowCount, bool names)
         {
-            SqlCommand cmd = new SqlCommand("select top 1 ix.XtraName from itemsXtraNames ix join itemsMaster im on ix.prodId=im.prodId where im.itemId=@pItemId and im.igId=@pIgId", DbModule.con);
-            cmd.Parameters.Add("@pItemId", SqlDbType.Int);
-            cmd.Parameters.Add("@pIgId", SqlDbType.Int);
+            SqlCommand cmd = new SqlCommand("get_XtraName_on_IgId_ItemId", DbModule.con);
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.Parameters.Add("@pProdId", SqlDbType.Int);
             for (int i = 0; i < rowCount && i < g1.Rows.Count; i++)
             {
                 DataGridViewRow r = g1.Rows[i];
                 r.Cells[xnh].Value = "";
-                if (!names) continue;
                 try
                 {
-                    cmd.Parameters[0].Value = int.Parse(r.Cells[ich].Value.ToString());
-                    cmd.Parameters[1].Value = int.Parse(r.Cells[igh].Value.ToString());
+                    cmd.Parameters[0].Value = int.Parse(r.Cells[pih].Value.ToString());
                     object o = cmd.ExecuteScalar();
                     r.Cells[xnh].Value = o == null || o == DBNull.Value ? "" : o.ToString();
                 }

@@ -371,6 +371,23 @@ namespace Welsaren.Tests
             });
         }
 
+        /// <summary>A reopened bill printed with Both (Xtra Name off, Show In Arabic on) takes its line's extra name.</summary>
+        [Fact]
+        public void AReopenedBillPrintedWithBothTakesItsLinesExtraName()
+        {
+            List<string> boxes = new List<string>();
+            string a = product('N'), no = bill(bills, boxes, a, product('O'));
+            scalar("insert into itemsXtraNames(prodId,xtraName,xtraName2) select prodId,@p1,'NA' from itemsMaster where item=@p0", "RING " + a.Substring(0, a.Length - 1), "KHATAM " + letters);
+            reopened(bills, no, boxes, screen =>
+            {
+                get<CheckBox>(screen, "optArabic").Tag = "1";
+                get<CheckBox>(screen, "optBoth").Checked = true;
+                get<CheckBox>(screen, "optXtraName").Checked = false;
+                call(screen, "btnPrintPdf_Click", get<Button>(screen, "btnPdfPrint"));
+                Assert.True(("KHATAM " + letters).Equals(get<DataGridView>(screen, "g1").Rows[0].Cells[get<int>(screen, "xnh")].Value), string.Join(" | ", boxes));
+            });
+        }
+
         /// <summary>A reopened bill shows each line's stone weight (gross less net) on its own line.</summary>
         [Fact]
         public void AReopenedBillKeepsEachLinesStoneWeight()
