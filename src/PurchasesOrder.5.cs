@@ -83,6 +83,12 @@ namespace Welsaren
         {
             SqlDataAdapter da = new SqlDataAdapter();
             DataSet ds1 = new DataSet();
+            // Under Mono, entering the new row (Return on the last product, a click) adds blank rows and keeps
+            // the new row's edit open through a new DataSource, which then gets no new row: its last product
+            // stood as that row, blank, and the save dropped its mark. The grid then holds more rows than its
+            // table and new row; that edit ends when the new row is left, as the DataSource's removal leaves
+            // the current cell, so the new row is made current first.
+            if (g21.DataSource != null && g21.RowCount > ((DataTable)g21.DataSource).Rows.Count + 1) g21.CurrentCell = g21[6, g21.NewRowIndex];
             g21.DataSource = null;
             if (!cmbItemGroup2.Text.Equals("-Select One-") && !cmbDoctor2.Text.Equals("-Select One-"))
             {

@@ -104,7 +104,8 @@ namespace Welsaren.Tests
 
         /// <summary>
         /// Order Vs Doctor (a medical store's page): two products of a category marked Y for a doctor
-        /// are listed Y when the category is chosen again; one unmarked leaves the other.
+        /// are listed Y when the category is chosen again (after Return on the last product); one unmarked
+        /// leaves the other.
         /// </summary>
         [Fact]
         public void ProductsMarkedForADoctorAreListedWithTheirMarkAgain()
@@ -122,7 +123,11 @@ namespace Welsaren.Tests
                 get<ComboBox>(screen, "cmbDoctor2").Text = doctor;
                 get<ComboBox>(screen, "cmbCommodity2").Text = "VS GROUP " + run + made;
                 get<ComboBox>(screen, "cmbItemGroup2").Text = "VS CATEGORY " + run + made;
-                job(get<DataGridView>(screen, "g21"));
+                DataGridView g21 = get<DataGridView>(screen, "g21");
+                g21.CurrentCell = g21.Rows[2].Cells[3];
+                invoke(g21, "ProcessDialogKey", Keys.Enter);
+                call(screen, "cmbItemGroup_SelectedIndexChanged", get<ComboBox>(screen, "cmbItemGroup2"));
+                job(g21);
                 call(screen, "btAddOrderVsEmployee_Click", get<Button>(screen, "btAddOrderVsEmployee"));
             });
             try
