@@ -131,7 +131,7 @@ namespace Welsaren.Tests
             foreach (string on in new[] { "0", "1" })
             {
                 value("update registryTable set entryValue=@p0 where fentry in('svcMgmnt','showInArabic')", on);
-                try { withScreen(new List<string>(), screen => Assert.Empty(placeholders(screen))); }
+                try { withScreen(new List<string>(), screen => Assert.Empty(placeholders(screen, screen))); }
                 finally { value("update registryTable set entryValue='0' where fentry in('svcMgmnt','showInArabic')"); }
             }
         }
@@ -139,7 +139,7 @@ namespace Welsaren.Tests
         /// <summary>
         /// With service management off (the full layout: the remarks box shown) and on (the compact
         /// one), Load runs to its end, which leaves Edit and Remove off, and each box shown on
-        /// Customer Details stands under its label.
+        /// Customer Details, and with service management on on Job Cards, stands under its label.
         /// </summary>
         [Theory, InlineData("0"), InlineData("1")]
         public void LoadLaysOutCustomerDetailsEachBoxUnderItsLabel(string svcMgmnt)
@@ -152,10 +152,14 @@ namespace Welsaren.Tests
                 {
                     Assert.False(get<Button>(screen, "btnEdit").Enabled || get<Button>(screen, "btnRemove").Enabled);
                     Assert.Equal(svcMgmnt == "0", get<TextBox>(screen, "txtRemarks").Visible);
-                    TableLayoutPanel top = get<TableLayoutPanel>(screen, "tabTop");
-                    List<Control> boxes = top.Controls.Cast<Control>().Where(c => c.Visible && (c is TextBox || c is ComboBox) && c.Name != "cmbRoute").ToList();
-                    Assert.True(boxes.Count > 10, boxes.Count.ToString());
-                    Assert.All(boxes, b => Assert.IsType<Label>(top.GetControlFromPosition(top.GetColumn(b), top.GetRow(b) - 1)));
+                    foreach (string page in svcMgmnt == "1" ? new[] { "1", "2" } : new[] { "1" })
+                    {
+                        get<TabControl>(screen, "tabControl1").SelectedTab = get<TabPage>(screen, "tabPage" + page);
+                        TableLayoutPanel top = get<TableLayoutPanel>(screen, page == "1" ? "tabTop" : "tabTop02");
+                        List<Control> boxes = top.Controls.Cast<Control>().Where(c => c.Visible && (c is TextBox || c is ComboBox || c is DateTimePicker) && c.Name != "cmbRoute").ToList();
+                        Assert.True(boxes.Count > 10, boxes.Count.ToString());
+                        Assert.All(boxes, b => Assert.NotEqual("", Assert.IsType<Label>(top.GetControlFromPosition(top.GetColumn(b), top.GetRow(b) - 1)).Text));
+                    }
                 });
             }
             finally { value("update registryTable set entryValue='0' where fentry='svcMgmnt'"); }
