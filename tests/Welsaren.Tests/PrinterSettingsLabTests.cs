@@ -154,7 +154,7 @@ namespace Welsaren.Tests
         [InlineData("Patient Search;PatientSearch;40;menu", true)]
         [InlineData("Clean Up Data Developers Only;CleanUpData;9;menu")]
         [InlineData("DRC Purchases [Latex];DrcPurchases;2;menu", true)]
-        [InlineData("Patient Bills and Payments;BillPreperation;47;menu")]
+        [InlineData("Patient Bills and Payments;BillPreperation;47;menu", true)]
         [InlineData("Barcode Printing;BarcodeManagement;6;menu")]
         [InlineData("Change/Remove Batch Details;ItemsManagementLocationBatch;6;manage", true)]
         public void NoPageShowsAPlaceholderCaption(string menuRow, bool names = false)
