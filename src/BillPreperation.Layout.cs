@@ -476,6 +476,7 @@ namespace Welsaren
             this.btnSearchEntriesFrom.Size = new System.Drawing.Size(140, 24);
             this.btnSearchEntriesFrom.Name = "btnSearchEntriesFrom";
             this.btnSearchEntriesFrom.Text = "Search";
+            this.btnSearchEntriesFrom.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.tabPage1.Controls.Add(this.btnSearchEntriesFrom);
             this.chkAuto.Location = new System.Drawing.Point(8, 132);
             this.chkAuto.Size = new System.Drawing.Size(140, 24);
@@ -486,6 +487,7 @@ namespace Welsaren
             this.btnSearchRecieptNo.Size = new System.Drawing.Size(140, 24);
             this.btnSearchRecieptNo.Name = "btnSearchRecieptNo";
             this.btnSearchRecieptNo.Text = "Search";
+            this.btnSearchRecieptNo.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.tabPage1.Controls.Add(this.btnSearchRecieptNo);
             this.lblStatus.Location = new System.Drawing.Point(8, 188);
             this.lblStatus.Size = new System.Drawing.Size(140, 20);
@@ -1036,7 +1038,7 @@ namespace Welsaren
             this.chkCashDeptWinPrintReport.Location = new System.Drawing.Point(8, 8);
             this.chkCashDeptWinPrintReport.Size = new System.Drawing.Size(140, 24);
             this.chkCashDeptWinPrintReport.Name = "chkCashDeptWinPrintReport";
-            this.chkCashDeptWinPrintReport.Text = "Windows Print Report";
+            this.chkCashDeptWinPrintReport.Text = "Print Report [W]";
             this.tabPage4.Controls.Add(this.chkCashDeptWinPrintReport);
             this.chkPrint4.Location = new System.Drawing.Point(8, 36);
             this.chkPrint4.Size = new System.Drawing.Size(140, 24);
