@@ -261,6 +261,8 @@ namespace Welsaren
                     orderNo = dr["patient"].ToString();
                     txtPatient.Text = orderNo;
                     txtPatient.Tag = orderNo;
+                    txtMrNo.Text = dr["patientNo"].ToString();
+                    txtMrNo.Tag = fitemid;
                     lblStatus.Text = dr["fstatus"].ToString();
                     lblDepartment.Text = dr["category"].ToString();
                     lblDob.Text = dr["age"].ToString();

@@ -701,6 +701,37 @@ namespace Welsaren.Tests
             }
         }
 
+        /// <summary>A pharmacy [I] bill paid in full, opened again by its number, saves with nothing received
+        /// and without its patient searched again: its receipt goes, its journal and its patient stay.</summary>
+        [Fact]
+        public void AnInPatientBillOpenedAgainSavesUnpaidWithItsPatient()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string row = "Pharmacy - Sales [I];RetailSales;3;hosIntSales", t = RoomAllotmentTests.seed(), code = product('U', 10, 0), no = "";
+            withScreen(row, boxes, screen =>
+            {
+                get<TextBox>(screen, "txtMrNo").Text = "PA" + t;
+                call(screen, "btnPatientSearch_Click", get<Button>(screen, "btnPatientSearch"));
+                ComboBox doctor = get<ComboBox>(screen, "cmbEmployee");
+                doctor.SelectedItem = doctor.Items.Cast<object>().First(i => i.ToString() == "DR " + t);
+                enter(screen, code, "4");
+                get<TextBox>(screen, "txtCurrency").Text = "40.00";
+                no = get<TextBox>(screen, "txtEntryNo").Text;
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            int srcId = int.Parse(scalar("select s.srcId from salesMaster s join patients p on s.patientId=p.patientId where s.entryNo=@p0 and p.patientNo=@p1", no, "PA" + t));
+            Assert.Equal("1", scalar("select count(*) from collectionRegister where crId=@p0", srcId));
+            reopened(row, no, boxes, screen =>
+            {
+                get<TextBox>(screen, "txtCurrency").Text = "0";
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            Assert.True("0" == scalar("select count(*) from collectionRegister where crId=@p0", srcId), string.Join(" | ", boxes));
+            Assert.NotEqual("0", scalar("select count(*) from journal where srcId=@p0", srcId));
+            Assert.Equal("PA" + t, scalar("select p.patientNo from salesMaster s join patients p on s.patientId=p.patientId where s.srcId=@p0", srcId));
+        }
+
         /// <summary>F5 on a returns page, whose Save is hidden, saves no bill from its lines.</summary>
         [Fact]
         public void F5OnAReturnsPageSavesNoBill()
