@@ -85,6 +85,13 @@ namespace Welsaren.Tests
                     Assert.DoesNotContain(get<TabPage>(screen, "tabPage3"), get<TabControl>(screen, "tabControl1").TabPages.Cast<TabPage>());
                     Assert.NotNull(get<PictureBox>(screen, "pictureBox1").Image);
                     Assert.Contains("MILK BREAD " + run, get<TextBox>(screen, "txtItem").AutoCompleteCustomSource.Cast<string>());
+                    // the label-count options tick one another off; only the chosen maker's print button shows
+                    Assert.Single(new[] { "opt1", "opt2", "opt3", "opt4" }.Select(n => get<RadioButton>(screen, n).Parent).Distinct());
+                    get<TabControl>(screen, "tabControl1").SelectedTab = get<TabPage>(screen, "tabPage2");
+                    Assert.Equal(new[] { false, true }, new[] { "btnPrintZebra", "btnPrintTvs" }.Select(n => get<Button>(screen, n).Visible));
+                    // each printer box stands right after its label, in the row of the printer settings
+                    Func<Control, Control> before = b => b.Parent.Controls.Cast<Control>().Where(c => Math.Abs(c.Top - b.Top) < 6 && c.Right <= b.Left).OrderBy(c => c.Left).LastOrDefault();
+                    Assert.Equal(new[] { "lblServer", "label43", "label2", "label9" }, new[] { "txtPrintServer", "txtPrintShare", "txtPrinterPort", "cmbPrintingMedia" }.Select(n => before(get<Control>(screen, n))?.Name));
                 });
             }
             finally { foreach (string l in links) unlink(l); }

@@ -155,7 +155,7 @@ namespace Welsaren.Tests
         [InlineData("Clean Up Data Developers Only;CleanUpData;9;menu")]
         [InlineData("DRC Purchases [Latex];DrcPurchases;2;menu", true)]
         [InlineData("Patient Bills and Payments;BillPreperation;47;menu", true)]
-        [InlineData("Barcode Printing;BarcodeManagement;6;menu")]
+        [InlineData("Barcode Printing;BarcodeManagement;6;menu", true)]
         [InlineData("Change/Remove Batch Details;ItemsManagementLocationBatch;6;manage", true)]
         public void NoPageShowsAPlaceholderCaption(string menuRow, bool names = false)
         {
