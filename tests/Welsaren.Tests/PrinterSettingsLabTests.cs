@@ -152,7 +152,7 @@ namespace Welsaren.Tests
         [Theory]
         [InlineData("Lab Print Settings;PrinterSettingsLab;40;menu", true)]
         [InlineData("Patient Search;PatientSearch;40;menu", true)]
-        [InlineData("Clean Up Data Developers Only;CleanUpData;9;menu")]
+        [InlineData("Clean Up Data Developers Only;CleanUpData;9;menu", true)]
         [InlineData("DRC Purchases [Latex];DrcPurchases;2;menu", true)]
         [InlineData("Patient Bills and Payments;BillPreperation;47;menu", true)]
         [InlineData("Barcode Printing;BarcodeManagement;6;menu", true)]
