@@ -145,22 +145,22 @@ namespace Welsaren.Tests
         /// <summary>
         /// Issue 49: the layouts written for the project gave labels, buttons, group boxes and check
         /// boxes their names ("label63", "button9", "groupBox1", "checkBox2") or a bare "Label" or
-        /// "Button" as captions. None is shown on any page of these screens; nor (issue 53), on the
-        /// screens marked, a caption that is the control's own name, with or without its prefix
-        /// ("gpb1", "tabPage1", "MastersOk" for btnMastersOk).
+        /// "Button" as captions. None is shown on any page of these screens; nor (issue 53) a caption
+        /// that is the control's own name, with or without its prefix ("gpb1", "tabPage1",
+        /// "MastersOk" for btnMastersOk).
         /// </summary>
         [Theory]
-        [InlineData("Lab Print Settings;PrinterSettingsLab;40;menu", true)]
-        [InlineData("Patient Search;PatientSearch;40;menu", true)]
-        [InlineData("Clean Up Data Developers Only;CleanUpData;9;menu", true)]
-        [InlineData("DRC Purchases [Latex];DrcPurchases;2;menu", true)]
-        [InlineData("Patient Bills and Payments;BillPreperation;47;menu", true)]
-        [InlineData("Barcode Printing;BarcodeManagement;6;menu", true)]
-        [InlineData("Change/Remove Batch Details;ItemsManagementLocationBatch;6;manage", true)]
-        public void NoPageShowsAPlaceholderCaption(string menuRow, bool names = false)
+        [InlineData("Lab Print Settings;PrinterSettingsLab;40;menu")]
+        [InlineData("Patient Search;PatientSearch;40;menu")]
+        [InlineData("Clean Up Data Developers Only;CleanUpData;9;menu")]
+        [InlineData("DRC Purchases [Latex];DrcPurchases;2;menu")]
+        [InlineData("Patient Bills and Payments;BillPreperation;47;menu")]
+        [InlineData("Barcode Printing;BarcodeManagement;6;menu")]
+        [InlineData("Change/Remove Batch Details;ItemsManagementLocationBatch;6;manage")]
+        public void NoPageShowsAPlaceholderCaption(string menuRow)
         {
             Assert.Equal("Y", start.startResult);
-            withScreen(menuRow, new List<string>(), f => Assert.Empty(placeholders(f, names ? f : null)));
+            withScreen(menuRow, new List<string>(), f => Assert.Empty(placeholders(f, f)));
         }
     }
 }
