@@ -71,6 +71,8 @@ namespace Welsaren.Tests
             Directory.CreateDirectory(Application.StartupPath + "/Images");
             string[] links = new[] { "frntlogo3.jpg", "veltenex2.jpg", "Barcode1.jpg", "bill6.jpg" }
                 .SelectMany(p => new[] { Application.StartupPath + "/Images/" + p, Application.StartupPath + "\\Images\\" + p }).ToArray();
+            // Load ticks Category (barCodeProductInPrint 0), Mrp With Co and Rate With Item
+            scalar("update registryTable set entryValue=case fentry when 'printMrpWithCoInBar' then 'C' else 'P' end where fentry in('printMrpWithCoInBar','printRateWithItem')");
             try
             {
                 foreach (string l in links) { unlink(l); symlink(Path.Combine(built, Path.GetFileName(l.Replace('\\', '/'))), l); }
@@ -87,6 +89,11 @@ namespace Welsaren.Tests
                     Assert.Contains("MILK BREAD " + run, get<TextBox>(screen, "txtItem").AutoCompleteCustomSource.Cast<string>());
                     // the label-count options tick one another off; only the chosen maker's print button shows
                     Assert.Single(new[] { "opt1", "opt2", "opt3", "opt4" }.Select(n => get<RadioButton>(screen, n).Parent).Distinct());
+                    // each set of options on Item Search/Settings ticks apart: Load's ticks stay, and a click on In Middle too
+                    get<TabControl>(screen, "tabControl1").SelectedTab = get<TabPage>(screen, "tabPage4");
+                    get<RadioButton>(screen, "optInMiddle6").PerformClick();
+                    Assert.Equal(new[] { "chkPrintCategory", "optMrpWithCo", "optRateWithItem", "optInMiddle6" }, new[] { "chkPrintProduct", "chkPrintCategory", "optMrpWithItem", "optMrpWithCo", "optMrpWithNone",
+                        "optRateWithMrp", "optRateWithItem", "optRateWithCo", "optInMiddle6", "optStartWith6" }.Where(n => get<RadioButton>(screen, n).Checked));
                     get<TabControl>(screen, "tabControl1").SelectedTab = get<TabPage>(screen, "tabPage2");
                     Assert.Equal(new[] { false, true }, new[] { "btnPrintZebra", "btnPrintTvs" }.Select(n => get<Button>(screen, n).Visible));
                     // each printer box stands right after its label, in the row of the printer settings
@@ -94,7 +101,7 @@ namespace Welsaren.Tests
                     Assert.Equal(new[] { "lblServer", "label43", "label2", "label9" }, new[] { "txtPrintServer", "txtPrintShare", "txtPrinterPort", "cmbPrintingMedia" }.Select(n => before(get<Control>(screen, n))?.Name));
                 });
             }
-            finally { foreach (string l in links) unlink(l); }
+            finally { foreach (string l in links) unlink(l); scalar("update registryTable set entryValue='0' where fentry in('printMrpWithCoInBar','printRateWithItem')"); }
             Assert.Empty(boxes);
         }
     }
