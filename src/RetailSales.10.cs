@@ -699,6 +699,7 @@ namespace Welsaren
             txtTx.Tag = row.Cells[txh].Value.ToString();
             txtCs.Tag = row.Cells[csh].Value.ToString();
             txtCc.Text = row.Cells[cc].Value.ToString();
+            lblStock.Text = row.Cells[skh].Value.ToString();
         }
 
         private void g1_Click(object sender, EventArgs e)
