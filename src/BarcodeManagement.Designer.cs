@@ -1368,7 +1368,7 @@ namespace Welsaren
             this.chkPrice00.Name = "chkPrice00";
             this.chkPrice00.Text = "Price";
             this.chkPrintCoIn1stLine.Name = "chkPrintCoIn1stLine";
-            this.chkPrintCoIn1stLine.Text = "Print Co In1st Line";
+            this.chkPrintCoIn1stLine.Text = "Print Company in 1st Line";
             this.tableLayoutPanel6.Name = "tableLayoutPanel6";
             this.optRateWithItem.Name = "optRateWithItem";
             this.optRateWithItem.Text = "Rate With Item";

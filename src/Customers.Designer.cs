@@ -1609,7 +1609,7 @@ namespace Welsaren
             this.lblMessage.Name = "lblMessage";
             this.lblMessage.Text = "Message";
             this.btnNewEntry2F.Name = "btnNewEntry2F";
-            this.btnNewEntry2F.Text = "New Entry2F";
+            this.btnNewEntry2F.Text = "New Entry";
             this.tabMain.Name = "tabMain";
             this.tableLayoutPanel2.Name = "tableLayoutPanel2";
             this.tableLayoutPanel3.Name = "tableLayoutPanel3";
@@ -1710,7 +1710,7 @@ namespace Welsaren
             this.dtpFromDate4.Name = "dtpFromDate4";
             this.tableLayoutPanel9.Name = "tableLayoutPanel9";
             this.btnExporttoExcel4.Name = "btnExporttoExcel4";
-            this.btnExporttoExcel4.Text = "Exportto Excel";
+            this.btnExporttoExcel4.Text = "Export to Excel";
             this.btnClose.Name = "btnClose";
             this.btnClose.Text = "Close";
             this.btnPdfMain4.Name = "btnPdfMain4";

@@ -574,7 +574,7 @@ namespace Welsaren
             this.lblFreshOsA.Text = "Fresh Stock";
             this.txtFreshOsA.Name = "txtFreshOsA";
             this.chkUpdateRate1FromRate2.Name = "chkUpdateRate1FromRate2";
-            this.chkUpdateRate1FromRate2.Text = "Update Rate1From Rate";
+            this.chkUpdateRate1FromRate2.Text = "Update Rate1 From Rate2";
             this.label4.Name = "label4";
             this.label4.Text = "";
             this.groupBox1.Name = "groupBox1";

@@ -635,7 +635,7 @@ namespace Welsaren
             this.btnExporttoExcel.Name = "btnExporttoExcel";
             this.btnExporttoExcel.Location = new System.Drawing.Point(162, 492);
             this.btnExporttoExcel.Size = new System.Drawing.Size(150, 24);
-            this.btnExporttoExcel.Text = "Exportto Excel";
+            this.btnExporttoExcel.Text = "Export to Excel";
             //
             // btnPrintPdf
             //

@@ -141,8 +141,9 @@ namespace Welsaren.Tests
         /// "Label", "Link Label", "Button", "Radio Button", "Group Box", "Check Box", labelN,
         /// buttonN, groupBoxN, checkBoxN): a tab page's own caption, and each visible control with
         /// its tab page selected in turn. With named, also a caption that is the control's own name
-        /// on that screen, with or without its lower-case prefix, where it reads as code: one word
-        /// with a digit or an inner capital ("gpb1", "tabPage1", "MastersOk"; not "City", "OK").
+        /// on that screen, with or without its lower-case prefix and trailing digits, or split into
+        /// words, where it reads as code: one word with a digit or an inner capital, or a word with
+        /// a digit inside it ("gpb1", "tabPage1", "MastersOk", "New Entry2F"; not "City", "Pdf Main").
         /// </summary>
         public static List<string> placeholders(Control root, Form named = null)
         {
@@ -151,7 +152,7 @@ namespace Welsaren.Tests
             {
                 if (c is TabPage) ((TabControl)root).SelectedTab = (TabPage)c;
                 string name = named == null ? null : named.GetType().GetFields(members).Where(f => f.GetValue(named) == c).Select(f => f.Name).FirstOrDefault();
-                if ((c.Visible || c is TabPage) && ((name != null && Regex.IsMatch(name, "^[a-z]*" + Regex.Escape(c.Text) + "$") && Regex.IsMatch(c.Text, @"^\S*(\d|[a-z][A-Z])\S*$")) || Regex.IsMatch(c.Text, @"^(Page ?|(Link )?Label|(Radio )?Button|Group Box|Check Box|(label|button|groupBox|checkBox)\d+)$"))) found.Add(c.Name + name);
+                if ((c.Visible || c is TabPage) && ((name != null && Regex.IsMatch(name, "^[a-z]*" + Regex.Escape(c.Text.Replace(" ", "")) + @"\d*$") && Regex.IsMatch(c.Text, @"^\S*(\d|[a-z][A-Z])\S*$|[A-Za-z]\d+[A-Za-z]")) || Regex.IsMatch(c.Text, @"^(Page ?|(Link )?Label|(Radio )?Button|Group Box|Check Box|(label|button|groupBox|checkBox)\d+)$"))) found.Add(c.Name + name);
                 found.AddRange(placeholders(c, named));
             }
             return found;
