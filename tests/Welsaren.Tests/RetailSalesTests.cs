@@ -732,6 +732,39 @@ namespace Welsaren.Tests
             Assert.Equal("PA" + t, scalar("select p.patientNo from salesMaster s join patients p on s.patientId=p.patientId where s.srcId=@p0", srcId));
         }
 
+        /// <summary>A pharmacy [I] bill of two lines opened again by its number, its second line picked, its
+        /// quantity changed with Enter and saved: the bill keeps the new quantity, amount and stock, and its patient.</summary>
+        [Fact]
+        public void AReopenedBillsLinePickedAndChangedIsSaved()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string row = "Pharmacy - Sales [I];RetailSales;3;hosIntSales", t = RoomAllotmentTests.seed(), a = product('X', 10, 0), b = product('Y', 10, 0), no = "";
+            withScreen(row, boxes, screen =>
+            {
+                get<TextBox>(screen, "txtMrNo").Text = "PA" + t;
+                call(screen, "btnPatientSearch_Click", get<Button>(screen, "btnPatientSearch"));
+                ComboBox doctor = get<ComboBox>(screen, "cmbEmployee");
+                doctor.SelectedItem = doctor.Items.Cast<object>().First(i => i.ToString() == "DR " + t);
+                enter(screen, a, "3");
+                enter(screen, b, "2");
+                no = get<TextBox>(screen, "txtEntryNo").Text;
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            reopened(row, no, boxes, screen =>
+            {
+                call(screen, "g1_CellClick", get<DataGridView>(screen, "g1"), new DataGridViewCellEventArgs(1, 1));
+                get<TextBox>(screen, "txtQy").Text = "5";
+                call(screen, "txtQy_KeyPress", get<TextBox>(screen, "txtQy"), new KeyPressEventArgs('\r'));
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            int srcId = int.Parse(scalar("select s.srcId from salesMaster s join patients p on s.patientId=p.patientId where s.entryNo=@p0 and p.patientNo=@p1", no, "PA" + t));
+            Assert.True("5" == scalar("select quantity from salesSub where srcId=@p0 and slNo=2", srcId), string.Join(" | ", boxes));
+            Assert.Equal("80", scalar("select amount from salesMaster where srcId=@p0", srcId));
+            Assert.Equal("7", stockOf(a));
+            Assert.Equal("5", stockOf(b));
+        }
+
         /// <summary>F5 on a returns page, whose Save is hidden, saves no bill from its lines.</summary>
         [Fact]
         public void F5OnAReturnsPageSavesNoBill()
