@@ -240,7 +240,8 @@ namespace Welsaren
         /// <summary>
         /// Puts each line's extra (second language) product name from itemsXtraNames, found by the
         /// line's product id (pih) as R/Sales finds it, in the xnh column of the first rowCount lines,
-        /// whatever names (Xtra Name) says: the print shows it for Arabic and Both too.
+        /// whatever names (Xtra Name) says: the print shows it for Arabic and Both too. "NA", as R/Sales
+        /// takes it, is no extra name.
         /// </summary>
         private void fillXtraItemNames(int rowCount, bool names)
         {
@@ -255,7 +256,7 @@ namespace Welsaren
                 {
                     cmd.Parameters[0].Value = int.Parse(r.Cells[pih].Value.ToString());
                     object o = cmd.ExecuteScalar();
-                    r.Cells[xnh].Value = o == null || o == DBNull.Value ? "" : o.ToString();
+                    r.Cells[xnh].Value = o == null || o == DBNull.Value || o.ToString().Equals("NA") ? "" : o.ToString();
                 }
                 catch (Exception) { }
             }

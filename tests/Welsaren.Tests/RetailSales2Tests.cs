@@ -371,13 +371,14 @@ namespace Welsaren.Tests
             });
         }
 
-        /// <summary>A reopened bill printed with Both (Xtra Name off, Show In Arabic on) takes its line's extra name.</summary>
+        /// <summary>A reopened bill printed with Both (Xtra Name off, Show In Arabic on) takes its line's extra name; one of "NA" is none.</summary>
         [Fact]
         public void AReopenedBillPrintedWithBothTakesItsLinesExtraName()
         {
             List<string> boxes = new List<string>();
-            string a = product('N'), no = bill(bills, boxes, a, product('O'));
+            string a = product('N'), b = product('O'), no = bill(bills, boxes, a, b);
             scalar("insert into itemsXtraNames(prodId,xtraName,xtraName2) select prodId,@p1,'NA' from itemsMaster where item=@p0", "RING " + a.Substring(0, a.Length - 1), "KHATAM " + letters);
+            scalar("insert into itemsXtraNames(prodId,xtraName,xtraName2) select prodId,'NA','NA' from itemsMaster where item=@p0", "RING " + b.Substring(0, b.Length - 1));
             reopened(bills, no, boxes, screen =>
             {
                 get<CheckBox>(screen, "optArabic").Tag = "1";
@@ -385,6 +386,7 @@ namespace Welsaren.Tests
                 get<CheckBox>(screen, "optXtraName").Checked = false;
                 call(screen, "btnPrintPdf_Click", get<Button>(screen, "btnPdfPrint"));
                 Assert.True(("KHATAM " + letters).Equals(get<DataGridView>(screen, "g1").Rows[0].Cells[get<int>(screen, "xnh")].Value), string.Join(" | ", boxes));
+                Assert.Equal("", get<DataGridView>(screen, "g1").Rows[1].Cells[get<int>(screen, "xnh")].Value);
             });
         }
 
