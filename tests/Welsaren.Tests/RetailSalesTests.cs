@@ -797,6 +797,27 @@ namespace Welsaren.Tests
             Assert.Equal(bills, scalar("select count(*) from salesMaster"));
         }
 
+        /// <summary>On a new bill, a line picked and raised past its product's stock is refused with that stock, not the last looked-up product's.</summary>
+        [Fact]
+        public void APickedLineIsCheckedAgainstItsOwnStock()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string small = product('V', 5, 0), large = product('W', 20, 0), bills = scalar("select count(*) from salesMaster");
+            withScreen(retail, boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
+                enter(screen, small, "2");
+                enter(screen, large, "3");
+                call(screen, "g1_CellClick", get<DataGridView>(screen, "g1"), new DataGridViewCellEventArgs(1, 0));
+                get<TextBox>(screen, "txtQy").Text = "10";
+                call(screen, "txtQy_KeyPress", get<TextBox>(screen, "txtQy"), new KeyPressEventArgs('\r'));
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            Assert.True(boxes.Any(b => b.StartsWith("Invalid Qty/Rate OR Base Rate/Stock at S#:1 [Stock:5 ")), string.Join(" | ", boxes));
+            Assert.Equal(bills, scalar("select count(*) from salesMaster"));
+        }
+
         /// <summary>
         /// The sector pages that Load lays out open without a message and finish their Load: the
         /// pharmacy's bills to in-patients (the day's prescriptions in the side list) and to outside
