@@ -349,6 +349,7 @@ namespace Welsaren
                 // The maximum is raised to cnt plus 100 so that setting Value to each row index
                 // stays in range.
                 mainPgbar.Maximum = cnt + 100;
+                string[] newIds = new string[cnt];
 
                 try
                 {
@@ -418,10 +419,9 @@ namespace Welsaren
                             cmdW.Parameters[21].Value = dgr.Cells[5].Value.ToString().Equals("") ? "0" : dgr.Cells[5].Value.ToString();
                             cmdW.Parameters[22].Value = dgr.Cells[6].Value.ToString().Equals("") ? "0" : dgr.Cells[6].Value.ToString();
 
-                            // Writing the returned id into the hidden tih cell is what makes a
-                            // later save skip this row.
-                            dgr.Cells[tih].Value = cmdW.ExecuteScalar().ToString();
-                            dgr.Cells[cdh].Value = "N";
+                            // The returned id is written into the hidden tih cell once the batch
+                            // commits; that is what makes a later save skip this row.
+                            newIds[i] = cmdW.ExecuteScalar().ToString();
                             recAdded=recAdded+1;
                         }
                     }
@@ -435,6 +435,11 @@ namespace Welsaren
                     for (int i = 0; i < cnt; i++)
                     {
                         dgr = g1.Rows[i];
+                        if (newIds[i] != null)
+                        {
+                            dgr.Cells[tih].Value = newIds[i];
+                            dgr.Cells[cdh].Value = "N";
+                        }
                         dgr.DefaultCellStyle.ForeColor = Color.DarkBlue;
                     }
 
