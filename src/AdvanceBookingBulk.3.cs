@@ -216,7 +216,7 @@ namespace Welsaren
                                 {
                                     // Each pending type is cut to its first three characters, so
                                     // ftype must have at least three. A shorter value throws, and
-                                    // the empty catch ends the handler.
+                                    // the catch closes the reader and ends the handler.
                                     dMsg += r1["ftype"].ToString().Substring(0, 3) + ":" + r1["entries"].ToString() + " ";
                                 }
                                 r1.Close();
@@ -239,8 +239,8 @@ namespace Welsaren
                             // must be cleared afterwards or later lookups are blocked.
                             patientNoLeaveActive = true;
                             // Moving to the next row assumes one exists below. If it does not, the
-                            // Rows indexer throws, the empty catch ends the handler, and
-                            // oldPatientNo/oldPhoneNo are not updated.
+                            // Rows indexer throws, the catch clears the flag and ends the handler,
+                            // and oldPatientNo/oldPhoneNo are not updated.
                             g1R++;
                             g1.CurrentCell = g1.Rows[g1R].Cells[1];
                             // The sender passed is the text box, not g1, so g1_CellClick skips its
@@ -259,6 +259,8 @@ namespace Welsaren
                 }
                 catch (Exception )
                 {
+                    if (r1 != null && !r1.IsClosed) r1.Close();
+                    patientNoLeaveActive = false;
                 }
             }
         }//PatientNoLeave
@@ -405,11 +407,17 @@ namespace Welsaren
 
                             SqlDataReader reader = cmdR.ExecuteReader();
                             mssg = "";
-                            while (reader.Read())
+                            try
                             {
-                                mssg += reader["ftype"].ToString().Substring(0, 3) + ":" + reader["entries"].ToString() + " ";
+                                while (reader.Read())
+                                {
+                                    mssg += reader["ftype"].ToString().Substring(0, 3) + ":" + reader["entries"].ToString() + " ";
+                                }
                             }
-                            reader.Close();
+                            finally
+                            {
+                                reader.Close();
+                            }
 
                             if ((mssg.Equals("")) == false)
                             {
@@ -541,6 +549,7 @@ namespace Welsaren
             string mediaPath = "";
             string mcompanyName = "", msecondLine = "";
             string pdfName = "OPlist.pdf";
+            FileStream pdfStream = null;
             string mheading = txtHeading.Text;
             string reportContentBold = "0";
             int reportContentSize = 0;
@@ -574,7 +583,8 @@ namespace Welsaren
                 {
                     // mediaPath is joined directly to the file name, so the setting must end with
                     // a path separator. FileMode.Create overwrites the previous list.
-                    writer = PdfWriter.GetInstance(document, new FileStream(mediaPath + pdfName, FileMode.Create));
+                    pdfStream = new FileStream(mediaPath + pdfName, FileMode.Create);
+                    writer = PdfWriter.GetInstance(document, pdfStream);
                     PageEventHandler = new TwoColumnHeaderFooter();
                     writer.PageEvent = PageEventHandler;
                     document.Open();
@@ -718,6 +728,7 @@ namespace Welsaren
 
             } catch(Exception e1) 
             {
+                if (pdfStream != null) pdfStream.Close();
                 // Errors are sorted by their text: a locked file asks the user to close the open
                 // PDF, and access errors point to the printing-media setting.
                 if(e1.ToString().Contains("used by another process")) MessageBox.Show("Close Open Document..", "Print Screen Error!",MessageBoxButtons.OK, MessageBoxIcon.Hand);
