@@ -287,15 +287,14 @@ namespace Welsaren
         private void nudAgeFrom9_ValueChanged(object sender, EventArgs e)
         {
             // The minimum age sets the latest birth date: age 5 puts it five years before the
-            // system date. The text round trip drops the time of day and needs the current culture
-            // to read dd-MM-yyyy.
-            dtpAgeTo.Value = DateTime.Parse(CModule.systemDate.AddYears(-1 * (int)nudAgeFrom9.Value).ToString("dd-MM-yyyy"));
+            // system date. The time of day is dropped.
+            dtpAgeTo.Value = CModule.systemDate.AddYears(-1 * (int)nudAgeFrom9.Value).Date;
         }
 
         private void nudAgeTo9_ValueChanged(object sender, EventArgs e)
         {
             // The maximum age sets the earliest birth date, in the same way.
-            dtpAgeFrom.Value = DateTime.Parse(CModule.systemDate.AddYears(-1 * (int)nudAgeTo9.Value).ToString("dd-MM-yyyy"));
+            dtpAgeFrom.Value = CModule.systemDate.AddYears(-1 * (int)nudAgeTo9.Value).Date;
         }
 
 
