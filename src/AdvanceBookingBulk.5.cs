@@ -25,10 +25,9 @@ namespace Welsaren
             int companyFontSize, titleFontSize, captionFontSize, contentFontSize, footerFontSize,paperWidth;
             int tokenX, patientNameX, signX, printDateX, amountStartX = 0;
 
-            // This parse runs before the try block, so the fee text must be a number in the
-            // current culture. Otherwise the exception leaves this handler uncaught by the message
-            // box below.
-            float amount = float.Parse(txtFee.Text);
+            // The fee text is parsed inside the try block below, so a value that is not a number
+            // in the current culture is reported by the message box there.
+            float amount = 0;
 
             System.Drawing.Color blackColor = Color.FromName("Black");
             SolidBrush blackBrush = new SolidBrush(blackColor);
@@ -36,6 +35,7 @@ namespace Welsaren
             // drawn so far.
             try
             {
+                amount = float.Parse(txtFee.Text);
                 #region GetPageSettings
                 #region PageSettings
                 fontNameLab = ConfigurationManager.AppSettings["winFontNameLab"];
