@@ -67,7 +67,7 @@ namespace Welsaren
             dtpFromDate.Format = DateTimePickerFormat.Custom;
             dtpFromDate.CustomFormat = "dd-MM-yyyy";
             // The report range starts one day before the system date.
-            dtpFromDate.Text = CModule.systemDate.AddDays(-1).ToString("dd-MM-yyyy");
+            dtpFromDate.Value = CModule.systemDate.AddDays(-1);
             dtpToDate.Format = DateTimePickerFormat.Custom;
             dtpToDate.CustomFormat = "dd-MM-yyyy";
             dtpToDate.Text = CModule.systemDate.ToLongDateString();
