@@ -53,8 +53,8 @@ namespace Welsaren
 											if(!cmbStatus.Text.Equals("Finished"))
 											{
 													 // float.Parse throws on empty or non-numeric text.
-													 // The outer catch then ends the click with no
-													 // message and leaves the progress bar showing.
+													 // The outer catch then shows the error and hides
+													 // the progress bar.
 													 if(float.Parse(txtFinQty.Text) == 0 || float.Parse(txtFinRate.Text) == 0)
                            {
                            MessageBox.Show("Error!!! Expected Finished Qty/Final Product Rate Missing..", "Check *Compulsory  Entries", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -400,7 +400,7 @@ namespace Welsaren
 											}//end catch
                 }
                 }
-								catch(Exception) { }
+								catch(Exception ex) { mainPgbar.Visible = false; MessageBox.Show(ex.Message.ToString()); }
 									}
 										
 								/// <summary>
@@ -620,7 +620,7 @@ namespace Welsaren
 				                
                   }//end if
 								}
-								catch(Exception) { }
+								catch(Exception) { if(sr != null && !sr.IsClosed) sr.Close(); }
 								}//end search btn
 								}
 							  				
