@@ -299,6 +299,7 @@ namespace Welsaren
             int i = 0, j = 0;
             DataGridViewRow r;
             string printingMedia = "", strC = "", strC1 = "", strC2 = "",  sTerms = "",bLn="0",fTag="";
+            FileStream pdfStream = null;
 
             // A4 with 50-point margins on the left, right and top and 35 at the bottom.
             Document doc = new Document(iTextSharp.text.PageSize.A4, 50f, 50f, 50f, 35f);
@@ -335,7 +336,7 @@ namespace Welsaren
                     // The output file name is fixed and printingMedia is used as a plain prefix,
                     // so it must end with a path separator. Each print overwrites the previous
                     // sheet.
-                    PdfWriter docWriter = PdfWriter.GetInstance(doc, new FileStream(printingMedia + "SalesSubDetails.pdf", FileMode.Create));
+                    PdfWriter docWriter = PdfWriter.GetInstance(doc, pdfStream = new FileStream(printingMedia + "SalesSubDetails.pdf", FileMode.Create));
                     TwoColumnHeaderFooter PageEventHandler = new TwoColumnHeaderFooter();
                     docWriter.PageEvent = PageEventHandler;
                     doc.Open();
@@ -533,6 +534,7 @@ namespace Welsaren
             }
             catch (Exception ex)
             {
+                if (pdfStream != null) pdfStream.Close();
                 // Errors are told apart by message text. A file still open in a viewer gives "used
                 // by another process".
                 if (ex.ToString().Contains("used by another process"))
@@ -662,7 +664,7 @@ namespace Welsaren
             }
             catch (Exception ex)
             {
-                myTrans.Rollback();
+                if (myTrans.Connection != null) myTrans.Rollback();
                 MessageBox.Show(ex.Message.ToString());
             }
         }
