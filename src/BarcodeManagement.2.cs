@@ -400,7 +400,7 @@ namespace Welsaren
             g6.DefaultCellStyle.SelectionBackColor = Color.Orange;
             g6.DefaultCellStyle.SelectionForeColor = Color.Yellow;
             g6.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            if (txtNameInPrint.Tag.ToString().Equals("0")) tabControl1.TabPages.Remove(tabPage6);
+            if (txtNameInPrint.Tag == null || txtNameInPrint.Tag.ToString().Equals("0")) tabControl1.TabPages.Remove(tabPage6);
                         
             label58.Text = "\nIf USB Connection is Used to Connect Printer,\n1. Share the Printer as  PRINTER2\n2. Type your PC Name && Share Name Correctly\n3. Put TICK against [USB Connection]\n4. Close this Page && Open, then Click [Repair Printer]\n 5. Restart Computer\n\nNote: If Your PC Name contains hiphen [-], Remove TICK against [Edit Share].\nThen, in the Application folder, Edit NetSet2 [R/Mouse Click File->Select Edit] File && and Manually type PCName\\ShareName";
             lblHelp2.Text = "[Your PC Name: "+Environment.MachineName+"]\n\n1. Ensure Vertical Gap between Labels in the format 3,0, is given\n\n2. Place Label edge && Cutting Blade edge at Equal Points\n\n3. Ensure LAN Adapter is Installed [Open Network && Sharing Centre, See One/More LAN Adapter is Listed]\n\n\n[TROUBLE SHOOTING?\n1. Open Command Prompt\n2. Type E: press EnterKey\n3. Type COPY baroutdoc.txt \\\\printpc.example\\PRINTER2 press EnterKey]\n\na. If File not Found Message comes, then Try with D:\nb. Network Location not Found, then Restart Computer";
