@@ -227,7 +227,7 @@ namespace Welsaren
                 MessageBox.Show("ERROR!! System Date is Incorrect", "Check Your Computer Date", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            bool saveOk = true; string str;
+            bool saveOk = true; string str; float payAmt;
             // A bill date different from the system date needs two Yes answers. Clearing
             // askB4SavingHr then skips the later confirm prompt, and since it is a field it stays
             // cleared for later saves on this form.
@@ -261,7 +261,7 @@ namespace Welsaren
             if (txtPatientNo.Text.Equals("")
                 || lblPatient.Text.Equals("")
                 || (chkAuto.Checked && txtEntryNo.Text.Trim().Equals(""))
-                || float.Parse(txtPayment.Text) == 0
+                || !float.TryParse(txtPayment.Text, out payAmt) || payAmt == 0
                 )
             {
                 MessageBox.Show("Invalid Patient/Receipt No/Payment Amount..", "Check *Compulsory  Entries!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -303,6 +303,8 @@ namespace Welsaren
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString());
+                return;
             }
             int tryCount = 1;
             SqlTransaction sqlTran;
@@ -361,6 +363,9 @@ namespace Welsaren
                             // to 4, which ends the loop.
                             if (MessageBox.Show(str+"\nContinue to Save?", "Duplicate Bill No!", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                                 tryCount = 3; //to jump the loop. 
+                            tryCount++;
+                            printWithSave = false;
+                            continue;
                         }
                         if (float.Parse(txtPayment.Text) > 0)
                         {
