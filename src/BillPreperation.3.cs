@@ -670,7 +670,6 @@ namespace Welsaren {
                     else {
                         txtAmount.Text = string.Format(fmtStr, (0));
                     }
-                    txtAmount.Text = txtPayment.Text;
                 }
                 if (sender == txtOwnCharges) {
                     if (txtOwnCharges.Text != "") {
