@@ -67,7 +67,7 @@ namespace Welsaren
                 strw.WriteLine(DbModule2.spc(strg.Length / 2, 60) + strg);
                 strg = "Patient No:" + txtPatientNo.Text.Trim() +
                     DbModule2.spc(txtPatientNo.Text.Length , 20) +
-                    "Patient:" + DbModule2.spc(lblPatient.Text.Length, 30);
+                    "Patient:" + DbModule2.spc(lblPatient.Text.Length, 30) + lblPatient.Text;
                 strw.WriteLine(DbModule2.spc(strg.Length / 2, 60) + strg);
 
                 strw.WriteLine();
