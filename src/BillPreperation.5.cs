@@ -511,8 +511,10 @@ namespace Welsaren
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                e.Cancel = true;
+                MessageBox.Show(ex.Message, "Print Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         /// <summary>
@@ -944,6 +946,7 @@ namespace Welsaren
 
                     // Reached only when every step above succeeded. The bare file name is looked
                     // up against the process's current directory.
+                    vp.Close();
                     System.Diagnostics.Process.Start("pbat.bat");
 
 
@@ -951,8 +954,9 @@ namespace Welsaren
                 }
 
 
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, "Print Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
                 {
