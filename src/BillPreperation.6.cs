@@ -962,8 +962,9 @@ namespace Welsaren
 				txtInsurance.Text="";
 		
 		 }
-		 catch(Exception) 
+		 catch(Exception ex) 
 		 {
+			 System.Windows.Forms.MessageBox.Show(ex.Message, "[Not Saved]", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 		 }
 		}
 
