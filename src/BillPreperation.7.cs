@@ -18,6 +18,7 @@ namespace Welsaren
 
             // Rows are written by index into these preallocated rows, then trimmed to the real
             // count below.
+            g2.Rows.Clear();
             g2.RowCount = 100; 
             SqlDataReader dr = null;
             DataGridViewRow gr;
@@ -47,12 +48,12 @@ namespace Welsaren
                     gr.Cells[4].Value = dr["discount"].ToString();
                     gr.Cells[5].Value = dr["cAmount"].ToString();
                     gr.Cells[6].Value = dr["typeId"].ToString();  
-                    // The per-row balance is amount minus discount plus cAmount, so 500, 50 and 20
-                    // give 470.
+                    // The per-row balance is amount minus discount minus cAmount, so 500, 50 and 20
+                    // give 430.
                     bal = (
                         float.Parse(gr.Cells[3].Value.ToString())
                              - float.Parse(gr.Cells[4].Value.ToString())
-                             + float.Parse(gr.Cells[5].Value.ToString())).ToString();
+                             - float.Parse(gr.Cells[5].Value.ToString())).ToString();
                     gr.Cells[7].Value = bal;
                     gr.Cells[8].Value = dr["drId"].ToString();
 
@@ -82,6 +83,11 @@ namespace Welsaren
                 gr.Cells[7].Value = string.Format(fmtStr, amt - (disc + cAmt));
             }
             catch (Exception) { }
+            finally
+            {
+                if (dr != null && !dr.IsClosed)
+                    dr.Close();
+            }
         }
         private void btnRemove_Click(object sender, EventArgs e)
         {
@@ -204,7 +210,7 @@ namespace Welsaren
                 // removal itself.
                 confYes = false;
                 confStr = (pageType != 3) ? "Remove Payment Entry?" : "Remove Discharge Entry?";
-                if (pageType == 3 && MessageBox.Show(confStr,
+                if (MessageBox.Show(confStr,
                     txtPatientNo.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question)
                     == DialogResult.Yes)
                 {
