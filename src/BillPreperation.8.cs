@@ -68,7 +68,8 @@ namespace Welsaren
             }
             // The entry number is only required when chkAuto3 is checked. A zero amount is
             // rejected here, and only a positive amount is written below.
-            if (txtGuestNo3.Text.Equals("") || lblGuestDetails3.Text.Equals("") || ((chkAuto3.Checked && txtEntryNo3.Text.Trim().Equals("")) || float.Parse(txtPayment3.Text) == 0))
+            float enteredPayment3;
+            if (txtGuestNo3.Text.Equals("") || lblGuestDetails3.Text.Equals("") || ((chkAuto3.Checked && txtEntryNo3.Text.Trim().Equals("")) || !float.TryParse(txtPayment3.Text, out enteredPayment3) || enteredPayment3 == 0))
             {
                 MessageBox.Show("Invalid Guest Details/Receipt No/Payment/Refund Amount..", "Check *Compulsory  Entries!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -102,6 +103,7 @@ namespace Welsaren
                 {
 
 
+                    srcId = "0";
                     if (chkAuto3.Checked)
                     {
                         // With auto numbering, the entry number is read from getEntryNo on every
@@ -111,9 +113,9 @@ namespace Welsaren
                 }
                 else
                 {
-                    // An edit reuses the source id from hidden column 8 of the selected row. A new
-                    // entry sends "0".
-                    srcId = g3.CurrentRow.Cells[8].Value.ToString();
+                    // An edit reuses the source id loaded from hidden column 8 when the row was
+                    // selected. A new entry sends "0".
+                    srcId = clickedId.ToString();
 
                 }
 
@@ -626,6 +628,7 @@ namespace Welsaren
                         streamWriter.WriteLine(IBM + new string(' ', leftMarginPymt) + CModule.acc(newArrival, 46));
                         streamWriter.WriteLine("");
                     }
+                    streamWriter.Close();
                     Process.Start("pbat.bat");//batch file is used for printeing
                 }
                 catch (Exception ex) { 
@@ -764,7 +767,7 @@ namespace Welsaren
                     + ";delete from sources where srcId=@pSrcId;";
                     cmdT.CommandText = cmdStr;
                     cmdT.Parameters.Clear();
-                    cmdT.Parameters.Add("@pSrcId", SqlDbType.Int).Value = g3.CurrentRow.Cells[8].Value.ToString();
+                    cmdT.Parameters.Add("@pSrcId", SqlDbType.Int).Value = clickedId;
                     cmdT.ExecuteNonQuery();
 
                     mainPgbar.Value = 175;
