@@ -552,9 +552,10 @@ namespace Welsaren
                 cmbMode3.Text = "CASH";
 
                 // Builds the font from the family name stored in the grandTotalFont Tag, so the
-                // registry loop must run first. If that row is absent the Tag is null and the rest
-                // of this try is skipped.
-                lblGrandTotal3.Font = new Font(lblGrandTotal3.Tag.ToString(), 16, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+                // registry loop must run first. If that row is absent the Tag is null and the label
+                // keeps its designer font.
+                if (lblGrandTotal3.Tag != null)
+                    lblGrandTotal3.Font = new Font(lblGrandTotal3.Tag.ToString(), 16, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 
                 // This copies the roomDeptPrintContinously setting to the other tabs' print boxes.
                 // It has to come after the registry loop.
