@@ -22,6 +22,7 @@ namespace Welsaren
             string strII = "";
             string srSourceId = "0";
             bool addedByAdd = false;
+            bool lookupsDone = false;
             int c = 0;
             int d = 0;
             System.Windows.Forms.DataGridViewRow dr;
@@ -106,9 +107,6 @@ namespace Welsaren
                 inIrId = DbModule.getSingleFieldT("registryTable",
                      "entryValue", "fentry='mainIncAccId'");
 
-                patientType = DbModule.getSingleFieldT("patients", "patientType",
-                "patientId=" + pId);
-
                 // scId is the highest serial number on the collection date. The journal entry
                 // later uses scId + 2, e.g. a highest serial of 40 gives 42.
                 cmdR.CommandText = "max_slNo_on_tranDate";
@@ -132,6 +130,7 @@ namespace Welsaren
                     cmdR.Parameters.Add("@pRefId", System.Data.SqlDbType.Int).Value = srId;
                     srSourceId = cmdR.ExecuteScalar().ToString();
                 }
+                lookupsDone = true;
                 if (!cmbDoctor.Text.Equals("SELF"))
                     empId = int.Parse(DbModule.getSingleFieldT("employees", "employeeId",
                         "employee='" + cmbDoctor.Text.Replace("'", "''") + "'"));
@@ -141,7 +140,17 @@ namespace Welsaren
                     pId = int.Parse(DbModule.getSingleFieldT("patients", "patientId",
                         "patientNo='" + txtPatientNo.Text.Trim().Replace("'", "''") + "'"));
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                if (!lookupsDone)
+                {
+                    System.Windows.Forms.MessageBox.Show(ex.Message.ToString(), "Incorrect Entries!",
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+            }
+            patientType = DbModule.getSingleFieldT("patients", "patientType",
+                "patientId=" + pId);
 
             if ((pId == 0 && !external) || (sender == btnEdit && srId == 0))
             {
@@ -197,6 +206,7 @@ namespace Welsaren
             System.Data.SqlClient.SqlTransaction tr;
 
             bool lmy_epsilon = false;
+            int lookedUpEmpId = empId;
 
             while (ix <= 3 && !lmy_epsilon)
             {
@@ -281,7 +291,7 @@ namespace Welsaren
 
                     cmdW.CommandText = "add_serviceSub";
                     cmdW.Parameters.Clear();
-                    cmdW.Parameters.Add("@pSrId", System.Data.SqlDbType.SmallInt).Value = srId;
+                    cmdW.Parameters.Add("@pSrId", System.Data.SqlDbType.Int).Value = srId;
                     cmdW.Parameters.Add("@pSsId", System.Data.SqlDbType.SmallInt);
                     cmdW.Parameters.Add("@pAdvise", System.Data.SqlDbType.VarChar, 200);
                     cmdW.Parameters.Add("@pResult", System.Data.SqlDbType.VarChar, 200);
@@ -326,7 +336,7 @@ namespace Welsaren
                         // non-zero. An edit always writes one. When no charge is written, drId
                         // stays 0 and is passed as is to the collection register.
                         if ((sender == btnAdd && (float.Parse(txtFee.Text) != 0 ||
-                            float.Parse(txtInsurance.Text) != 0))
+                            float.Parse(txtInsurance.Text.Equals("") ? "0" : txtInsurance.Text) != 0))
                             || sender == btnEdit)
                         {
                             cmdW.CommandText = "add_edit_delete_demandRegister";
@@ -487,6 +497,10 @@ namespace Welsaren
                     // After the third rolled-back attempt the loop ends and nothing is saved.
                     tr.Rollback();
                     ix++;
+                    empId = lookedUpEmpId;
+                    if (addedByAdd) { pId = 0; addedByAdd = false; }
+                    if (sender == btnAdd) srId = 0;
+                    drId = 0;
                     if (!refreshPatientListLabMints.Equals("0")) //start timer
                         timer1.Enabled = true;
                 }
@@ -603,7 +617,11 @@ namespace Welsaren
                     findTotals(true);
                 }
                 catch (Exception ev)
-                { MessageBox.Show(ev.Message.ToString()); }
+                {
+                    if (rdr != null && !rdr.IsClosed)
+                        rdr.Close();
+                    MessageBox.Show(ev.Message.ToString());
+                }
             }
         }
 
