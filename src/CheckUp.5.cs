@@ -341,7 +341,7 @@ namespace Welsaren
                             {
                                 if (float.Parse(txtDiscount.Text) > 0)
                                 {
-                                    tmpVal = balanceAmt-(float.Parse(txtPaid.Text)+float.Parse(txtDiscount.Text));
+                                    tmpVal = balanceAmt-(float.Parse(txtPaid.Text));
                                     dotStr = CModule.acc("Paid:" + DbModule.gCurrency + " " + string.Format(fmtStr, float.Parse(txtPaid.Text)) + "/-   Discount:" + DbModule.gCurrency + " " + txtDiscount.Text + "/-  Balance:" + DbModule.gCurrency + " " + string.Format(fmtStr, tmpVal) + "/-", leftMarginVal + paperWidthVal);
                                 }
                                 else
