@@ -199,8 +199,8 @@ namespace Welsaren
                     // When showSelfInSvc is not "1", a SELF referrer prints as an empty "Ref:".
                     put1 = isShowSelfInBill ? cmbDoctor.Text : cmbDoctor.Text.Equals("SELF")? "":cmbDoctor.Text;
                     topPosition += 30;
-                    mrementryvalue = colStartService;
-                    e.Graphics.DrawString("Ref:" + put1, addressBoldFont, System.Drawing.Brushes.Black, (float)(mrementryvalue - 100), (float)topPosition);
+                    mrementryvalue = leftPosSvcWin;
+                    e.Graphics.DrawString("Ref:" + put1, addressBoldFont, System.Drawing.Brushes.Black, (float)(mrementryvalue), (float)topPosition);
 
                     topPosition += 30;
                     e.Graphics.DrawString("Department:" + lblCategory.Text, addressBoldFont, System.Drawing.Brushes.Black, (float)(leftPosSvcWin), (float)topPosition);
@@ -445,7 +445,7 @@ namespace Welsaren
                 {
                     if (float.Parse(txtDiscount.Text) > 0)
                     {
-                        balance = netTotal - (float.Parse(txtPaid.Text) + float.Parse(txtDiscount.Text));
+                        balance = netTotal - float.Parse(txtPaid.Text);
                         put1 = "Paid:" + DbModule.gCurrency + " " + String.Format(fmtStr, float.Parse(txtPaid.Text)) + "/-" + "   Discount:" + DbModule.gCurrency + " " + String.Format(fmtStr, float.Parse(txtDiscount.Text)) + "/-" + "  Balance:" + DbModule.gCurrency + " " + String.Format(fmtStr, balance) + "/-";
                     }
                     else
