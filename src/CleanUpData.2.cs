@@ -287,7 +287,7 @@ namespace Welsaren
                     cmdT.CommandText = strTmp;
                     cmdT.ExecuteNonQuery();
 
-                    strTmp = "dbcc checkident('designations',reseed,20);dbcc checkident('qualifications',reseed,20);dbcc checkident('experiences', reseed, 1);dbcc checkident('countries', reseed, 1);dbcc checkident ('departments', reseed, 10);dbcc checkident('hrDivisions', reseed, 4);dbcc checkident('religions', reseed, 4);dbcc checkident ('specialisations', reseed, 1);dbcc checkident('sections', reseed, 1);dbcc checkident ('relations', reseed, 10)dbcc checkident('duties', reseed, 1);dbcc checkident ('session', reseed, 3);dbcc checkident ('degreeSpecifics', reseed, 3)";
+                    strTmp = "dbcc checkident('designations',reseed,20);dbcc checkident('qualifications',reseed,20);dbcc checkident('experiences', reseed, 1);dbcc checkident('cities', reseed, 1);dbcc checkident ('places', reseed, 1);dbcc checkident ('departments', reseed, 10);dbcc checkident('hrDivisions', reseed, 4);dbcc checkident('religions', reseed, 4);dbcc checkident ('specialisations', reseed, 1);dbcc checkident('sections', reseed, 1);dbcc checkident ('relations', reseed, 10)dbcc checkident('duties', reseed, 1);dbcc checkident ('session', reseed, 3);dbcc checkident ('degreeSpecifics', reseed, 3)";
                     cmdT.CommandText = strTmp;
                     cmdT.ExecuteNonQuery();
 
