@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.OleDb;
@@ -30,8 +31,8 @@ namespace Welsaren {
                 cmdU.CommandType = CommandType.StoredProcedure;
                 odCmd.Connection = accessConnection;
                 // Both tables are reseeded to 0 so the ids created below count up from 1. Items
-                // keep the old igId values, so they only find the right group when the new group
-                // ids land in the same order as the old ones. Errors here are swallowed and the
+                // are moved to the new group ids through the map filled while the groups are
+                // copied. Errors here are swallowed and the
                 // copy carries on.
                 cmdT.CommandText = "dbcc checkident('commodities', reseed, 0);dbcc checkident('itemsGroup', reseed, 0)";
                 cmdT.ExecuteNonQuery();
@@ -57,9 +58,8 @@ namespace Welsaren {
                 {
                     cmdTagle.Parameters[1].Value = odR["groupName"].ToString();
                     // The code is the first three characters, so "Tablets" gives "Tab". A group
-                    // name shorter than three characters throws, and every commodity inserted so
-                    // far is rolled back.
-                    cmdTagle.Parameters[2].Value = odR["groupName"].ToString().Substring(0, 3);
+                    // name shorter than three characters is used whole.
+                    cmdTagle.Parameters[2].Value = odR["groupName"].ToString().Substring(0, Math.Min(3, odR["groupName"].ToString().Length));
                     cmdTagle.ExecuteNonQuery();
                 }
                 odR.Close();
@@ -72,6 +72,7 @@ namespace Welsaren {
             }
             #endregion
             string igId = "0";
+            Dictionary<string, string> groupIds = new Dictionary<string, string>();
             tR = DbModule.con.BeginTransaction();
             cmdTagle.Transaction = tR;
             try
@@ -95,6 +96,7 @@ namespace Welsaren {
                     // The new group id returned here keys the schedulesWef row below. The command
                     // text changes inside the loop, so the parameter list is rebuilt for each row.
                     igId=cmdTagle.ExecuteScalar().ToString();
+                    groupIds[odR["igId"].ToString()] = igId;
 
                     cmdTagle.CommandText = "add_edit_schedulesWef";
                     cmdTagle.Parameters.Clear();
@@ -182,13 +184,13 @@ namespace Welsaren {
                     {
                         unit = "TIMES";
                     }
-                    // itemId and igId come straight from the old rows and are not remapped to the
-                    // ids made by add_edit_itemsGroup. If old group ids are 1, 2, 4, the new ones
-                    // are 1, 2, 3, so items of old group 4 point at no group and the orphan step
-                    // later deletes them.
+                    // itemId comes straight from the old row. igId is remapped to the id made by
+                    // add_edit_itemsGroup for the old group; an item whose old group was not
+                    // copied gets 0, points at no group, and the orphan step
+                    // later deletes it.
                     cmdTagle.Parameters[1].Value = odR["itemId"].ToString();
                     cmdTagle.Parameters[2].Value = odR["item"].ToString();
-                    cmdTagle.Parameters[3].Value = odR["igId"].ToString();
+                    cmdTagle.Parameters[3].Value = groupIds.ContainsKey(odR["igId"].ToString()) ? groupIds[odR["igId"].ToString()] : "0";
                     cmdTagle.Parameters[4].Value = unit;
                     cmdTagle.Parameters[5].Value = odR["ruRatio"].ToString();
                     cmdTagle.ExecuteNonQuery();
@@ -256,7 +258,7 @@ namespace Welsaren {
                         unit = "TIMES";
                     }
                     cmdTagle.Parameters[1].Value = odR["itemId"].ToString();
-                    cmdTagle.Parameters[2].Value = odR["igId"].ToString();
+                    cmdTagle.Parameters[2].Value = groupIds.ContainsKey(odR["igId"].ToString()) ? groupIds[odR["igId"].ToString()] : "0";
                     cmdTagle.Parameters[3].Value = unit;
                     cmdTagle.ExecuteNonQuery();
                 }
