@@ -538,9 +538,9 @@ namespace Welsaren
                 for (; i < g3.RowCount - 1; i++)
                 {
                     r = g3.Rows[i];
-                    if (r.Cells[3].Value.ToString().Equals("") || r.Cells[3].Value.ToString().Equals("N"))
+                    if (Convert.ToString(r.Cells[3].Value).Equals("") || Convert.ToString(r.Cells[3].Value).Equals("N"))
                     {
-                        if (r.Cells[5].Value.ToString().Equals("Y"))
+                        if (Convert.ToString(r.Cells[5].Value).Equals("Y"))
                         {
                             // Each delete gets its own numbered parameter so that all of them fit
                             // in one batch, e.g. three rows give @pFentry0, @pFentry1 and
@@ -571,7 +571,7 @@ namespace Welsaren
                 for (; i < g3.RowCount - 1; i++)
                 {
                     r = g3.Rows[i];
-                    if (r.Cells[3].Value.ToString().Equals("Y") && r.Cells[5].Value.ToString().Equals(""))
+                    if (Convert.ToString(r.Cells[3].Value).Equals("Y") && Convert.ToString(r.Cells[5].Value).Equals(""))
                     {
                         // Column 4 supplies the counter value and column 6 the type id, which is
                         // sent as a SmallInt.
