@@ -204,7 +204,7 @@ namespace Welsaren {
                             "dbcc checkident('findings', reseed, 0);" +
                             "dbcc checkident('histories', reseed, 0);" +
                             "dbcc checkident('surgeryNotes', reseed, 0);" +
-                            "dbcc checkident('serviceRequest', reseed, 0);" +
+                            (chkRemoveHospitalData.Checked ? "dbcc checkident('serviceRequest', reseed, 0);" : "") +
                             "dbcc checkident('surgeryTypes', reseed, 0);";
                         cmdT.CommandText = strsql;
                         cmdT.ExecuteNonQuery();
