@@ -677,11 +677,21 @@ namespace Welsaren {
   private void btnEdit_Click(object sender,EventArgs e) {
    // This is an exact, case-sensitive match. It works for typed names because txtCommodity
    // upper-cases input from Load onward.
-   if(txtCommodity.Text.Equals("MAN POWER") || txtCommodity.Text.Equals("EQUIPMENTS")) {
+   if(reservedSelected()) {
     MessageBox.Show("MAN POWER/EQUIPMENTS Cannot be Modified..","Reserved Entry!",MessageBoxButtons.OK,MessageBoxIcon.Error);
     return;
    }
    btnAdd_Click(sender,e);
+  }
+  private bool reservedSelected() {
+   string name=txtCommodity.Text;
+   if(clickedId>0) {
+    foreach(DataGridViewRow r in g1.Rows) {
+     if(!r.IsNewRow && Convert.ToString(r.Cells[1].Value)==clickedId.ToString())
+      name=Convert.ToString(r.Cells[3].Value);
+    }
+   }
+   return txtCommodity.Text.Equals("MAN POWER") || txtCommodity.Text.Equals("EQUIPMENTS") || name.Equals("MAN POWER") || name.Equals("EQUIPMENTS");
   }
   private void showItems() {
    SqlDataAdapter adapS=new SqlDataAdapter();
@@ -723,7 +733,7 @@ namespace Welsaren {
   }
   private void btnRemove_Click(object sender,EventArgs e) {
    string chk="N";
-   if(txtCommodity.Text.Equals("MAN POWER") || txtCommodity.Text.Equals("EQUIPMENTS")) {
+   if(reservedSelected()) {
     MessageBox.Show("MAN POWER/EQUIPMENTS Cannot be REMOVED....","Reserved Entry!",MessageBoxButtons.OK,MessageBoxIcon.Error);
     return;
    }
@@ -873,7 +883,7 @@ namespace Welsaren {
     // KeyPreview lets the form see F1 and F11 before the focused control does. F1 passes btnAdd,
     // so it acts as OK and skips the Edit-only selection check.
     if(e.KeyCode==Keys.F1)
-     btnAdd_Click(btnAdd,e);
+     if(clickedId!=0) btnEdit_Click(btnAdd,e); else btnAdd_Click(btnAdd,e);
     else if(e.KeyCode==Keys.F11)
      btnHelp_Click(sender,e);
    }
