@@ -146,7 +146,7 @@ namespace Welsaren
                                 if (pentry[1].Equals("LAB"))
                                 {
                                     patientName = pentry[2].Equals("NA") ? "" : pentry[2];
-                                    txtRemarks4.Text = pentry[3].Equals("NA") ? "" : pentry[3];
+                                    txtRemarks4.Text = pentry[4].Equals("NA") ? "" : pentry[4];
                                     gpbLab4.Tag = pentry[0];
                                     dtpLabDate4.Text = pentry[9];
                                     // "NA" in field 5 disables the group. The save code checks
@@ -185,7 +185,7 @@ namespace Welsaren
                                     cmbService46.Text = pentry[1].Equals("") ? "-Select One-" : pentry[1];
                                     txtRequest46.Text = pentry[2].Equals("NA") ? "" : pentry[2];
                                     txtRemarks46.Text = pentry[3].Equals("NA") ? "" : pentry[3];
-                                    gpb46.Tag = dr["extraId"].ToString();
+                                    gpb46.Tag = pentry[7];
                                     gpb46.Enabled = pentry[5].Equals("NA") ? false : true;
                                 }
 
@@ -305,8 +305,12 @@ namespace Welsaren
                     rowcount = 4;
                 }
                 else
+                {
+                    if (dr != null && !dr.IsClosed)
+                        dr.Close();
                     MessageBox.Show(ex.Message.ToString(), "[Error Occured!!]",
                        MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                }
             }
 
             // Reached on success and on a caught error alike, so the progress bar and timer always
@@ -609,7 +613,7 @@ namespace Welsaren
                         cmdW.Parameters.Add("@pRemarks", SqlDbType.VarChar).Value =
                             (txtRequest45.Text.Equals("") ? "NA" : txtRequest45.Text) + patientHistory;
                         cmdW.Parameters.Add("@pPatientType", SqlDbType.Char).Value = patientType;
-                        cmdW.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = pentry[2];
+                        cmdW.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = doctorId;
                         cmdW.Parameters.Add("@pLmyUserId", SqlDbType.SmallInt).Value = DbModule.loginUserId;
                         cmdW.Parameters.Add("@pLmyDateId", SqlDbType.Int).Value = dateId;
                         cmdW.ExecuteNonQuery();
@@ -639,7 +643,7 @@ namespace Welsaren
                         // CONSULT ENTRY
                         cmdW.CommandText = "add_edit_serviceRequest";
                         cmdW.Parameters.Clear();
-                        cmdW.Parameters.Add("@pRequestId", SqlDbType.SmallInt).Value = gpbRef45.Tag.ToString();
+                        cmdW.Parameters.Add("@pRequestId", SqlDbType.Int).Value = gpbRef45.Tag.ToString();
                         cmdW.Parameters.Add("@pDoctorId", SqlDbType.SmallInt).Value = doctorId;
                         cmdW.Parameters.Add("@pPatientId", SqlDbType.Int).Value = patientId;
                         cmdW.Parameters.Add("@pDate", SqlDbType.SmallDateTime).Value = dtpDate4.Value.ToLongDateString();
