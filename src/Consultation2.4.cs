@@ -568,13 +568,14 @@ namespace Welsaren
                     }
                     catch (Exception error)
                     {
+                        myTrans.Rollback();
                         // Only the last 50 characters of the exception text are shown.
                         msg = error.ToString().Substring(error.ToString().Length - 50, 50) ;
                         MessageBox.Show(msg, "[Error Occured!]", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
-            catch (Exception err) { }
+            catch (Exception err) { MessageBox.Show(err.Message, "[Document Uploading!]", MessageBoxButtons.OK, MessageBoxIcon.Error); }
         }
 
         private void btnBrowse_Click(object sender, EventArgs e)
