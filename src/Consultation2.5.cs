@@ -108,10 +108,10 @@ namespace Welsaren
 
             try
             {
-                // cmbDoctor5 must have a selected DataItem. With none, reading idField throws and
-                // the click only shows the exception text.
-                DataItem docItem = (DataItem)cmbDoctor5.SelectedItem;
-                string doctoridx = docItem.idField.ToString();
+                // cmbDoctor5 may have no selected DataItem, in which case the doctor id is left
+                // empty.
+                object docItem = cmbDoctor5.SelectedItem;
+                string doctoridx = docItem == null ? "" : ((DataItem)docItem).idField.ToString();
 
                 // This range check skips headers (index -1) and the last grid row, which is the
                 // trailing blank row left by the search.
@@ -325,7 +325,7 @@ namespace Welsaren
             try
             {
                 ConsultationEyeImage fr = new ConsultationEyeImage();
-                fr.Tag = fr.ShowDialog();
+                fr.ShowDialog();
 
                 if (clickedId == 0)
                 {
@@ -604,6 +604,7 @@ namespace Welsaren
                 else
                 {
                     MessageBox.Show(ex.Message.ToString(), "[Error Occured!!]", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    if (dr1 != null && !dr1.IsClosed) { dr1.Close(); }
                 }
             }
             finally { cmdT.Parameters.Clear(); }
