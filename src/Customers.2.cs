@@ -98,6 +98,7 @@ namespace Welsaren
                         else if (dr[0].ToString().Equals("customerFull")) { custFull = dr[1].ToString() == "1" ? true : false; }
                         else if (dr[0].ToString().Equals("supplierFull")) { supFull = dr[1].ToString() == "1" ? true : false; }
                         else if (dr[0].ToString().Equals("svcMgmnt")) { tabMain2.Tag = dr[1].ToString(); }
+                        else if (dr[0].ToString().Equals("svcVehicleMgmnt")) { tabMain02.Tag = dr[1].ToString(); }
                         else if (dr[0].ToString().Equals("dfCustomerLetter")) { dfCustLetter = dr[1].ToString(); }
                         else if (dr[0].ToString().Equals("dfNationalityId")) { cmbCountry.Tag = dr[1].ToString(); }
                         else if (dr[0].ToString().Equals("dfPlaceId")) { lblPlace.Tag = dr[1].ToString(); }
@@ -258,7 +259,7 @@ namespace Welsaren
 
                     cmbCurrency.Items.Add("[Same Currency]"); cmbCurrency.Text = "[Same Currency]";
                     
-                    if (tabMain02.Tag.ToString().Equals("1") || lblSms3.Tag.ToString().Equals("1"))
+                    if (tabMain2.Tag.ToString().Equals("1") || lblSms3.Tag.ToString().Equals("1"))
                     {                        
                         
                         if (originalTag.Contains("cust"))
@@ -270,7 +271,7 @@ namespace Welsaren
                             {
                                 cu3 = 5; mb3 = 6; snd3 = 7;
                             }
-                            if (tabMain02.Tag.ToString().Equals("1"))
+                            if (tabMain2.Tag.ToString().Equals("1"))
                             {
                                 cmbType2.Items.Add("-Select One-"); cmbType2.Text = "-Select One-";
                                 cmbType3.Items.Add("-Select One-"); cmbType3.Text = "-Select One-";
@@ -585,7 +586,7 @@ namespace Welsaren
             }
             finally
             {
-                dr.Close();
+                if (dr != null) dr.Close();
             }
             try
             {
@@ -600,8 +601,6 @@ namespace Welsaren
             }
             catch (System.Exception) { }
 
-            // Removing a page that is not in TabPages does nothing. So on the paths where tabPage4
-            // is removed twice, the second removal has no effect.
             if (tabMain2.Tag.ToString().Equals("0") || originalTag.Contains("sup") || originalTag.Contains("team"))
             {
                 if (tabMain02.Tag.ToString().Equals("0") || !originalTag.Contains("cust"))
@@ -616,7 +615,6 @@ namespace Welsaren
                 }
 
                 tabControl1.TabPages.Remove(tabPage3);
-                tabControl1.TabPages.Remove(tabPage4);
                 tabControl1.TabPages.Remove(tabPage5);
                 tabControl1.TabPages.Remove(tabPage6);
             }
