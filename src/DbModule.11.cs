@@ -769,9 +769,10 @@ namespace Welsaren
                 }
                 dr.Close();
                 cmdT.Parameters.Clear();
+                cmdT.Parameters.Add("@pFieldValue", SqlDbType.VarChar).Value = fieldValue;
                 for (i = 0; i < ids.Length; i++)
                 {
-                    cmdT.CommandText = "select count(*) from " + foreignTable[i] + " where " + ids[i] + "=" + fieldValue;
+                    cmdT.CommandText = "select count(*) from " + foreignTable[i] + " where " + ids[i] + "=@pFieldValue";
                     dr = cmdT.ExecuteReader();
                     if (dr.Read() && dr[0].ToString() != null)
                     {
@@ -946,6 +947,7 @@ namespace Welsaren
             string emailServer = "";
             string port = "0";
             string userName = "";
+            SqlDataReader drEmail = null;
 
             string n = "";
             System.Globalization.TextInfo ti = null;
@@ -980,7 +982,7 @@ namespace Welsaren
                 cmdT.Parameters.Clear();
                 cmdT.Parameters.Add("@pToMail", SqlDbType.VarChar).Value = toMail.Trim();
                 cmdT.Parameters.Add("@pRegNtry", SqlDbType.VarChar).Value = regNtry;
-                SqlDataReader drEmail = cmdT.ExecuteReader();
+                drEmail = cmdT.ExecuteReader();
 
                 prgsBar.Value = 100;
                 while (drEmail.Read())
@@ -1005,6 +1007,10 @@ namespace Welsaren
             }
             catch (Exception ex1)
             {
+                if (drEmail != null && !drEmail.IsClosed)
+                {
+                    drEmail.Close();
+                }
             }
             try
             {
