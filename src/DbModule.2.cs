@@ -905,10 +905,10 @@ namespace Welsaren
                             cmdT.ExecuteNonQuery();
 
                             //14may--nursing                          
-                            query = "CREATE proc " + dbo + "add_edit_serviceRequest(@pRequestId int,@pDoctorId smallint,@pPatientId smallint,@pDate smalldatetime, "
+                            query = "CREATE proc " + dbo + "add_edit_serviceRequest(@pRequestId int,@pDoctorId smallint,@pPatientId int,@pDate smalldatetime, "
                                                     + " @pType varchar(40),@pRequest1 varchar(200), @pRequest2 varchar(200),@pRemarks VARCHAR(200),"
-                                                    + " @pExtraId int=0, @pEmergency char(1)='N',@pProposedDate smalldatetime=@pDate,@pExtraId2 smallint=0,@pOp char(1)='Y')"
-                                                    + " as declare @pTypeId smallint;set @pTypeId=0; "
+                                                    + " @pExtraId int=0, @pEmergency char(1)='N',@pProposedDate smalldatetime=NULL,@pExtraId2 smallint=0,@pOp char(1)='Y')"
+                                                    + " as declare @pTypeId smallint;set @pTypeId=0; if @pProposedDate is null set @pProposedDate=@pDate; "
                                                     + " if @pRequestId=0 begin "
                                                     + " \t  if @pType<>'-Select One-'  "
                                                     + "       begin set @pTypeId=(SELECT typeId FROM serviceRequestType WHERE ftype=@pType) "
@@ -969,8 +969,8 @@ namespace Welsaren
                             cmdT.ExecuteNonQuery();
 
                             //{-------14may pm PLANNER/PLAY QUEUE-----OP--10may16-----------
-                            query = " create proc " + dbo + "select_serviceRequest_details_all_for_serviceRequest_page_on_patientId(@pDate smalldatetime, @pDate2 smalldatetime=@pDate,@pPatientId int) as "
-                            + " "
+                            query = " create proc " + dbo + "select_serviceRequest_details_all_for_serviceRequest_page_on_patientId(@pDate smalldatetime, @pDate2 smalldatetime=NULL,@pPatientId int) as "
+                            + " if @pDate2 is null set @pDate2=@pDate "
                             + " select 0 'S#',e.employee,ty.ftype 'Req Type',request1,convert(varchar,sr.fdate,103) 'request2', convert(varchar,sr.proposedDate,103) 'Test Date',closed+'/'+op 'closed',case when sr.Remarks='Remarks' then '' else sr.Remarks end 'Remarks',requestId "
                             + "\tfrom serviceRequest sr  "
                             + "\tjoin serviceRequestType ty on sr.typeId=ty.typeId "
