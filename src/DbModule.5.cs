@@ -551,8 +551,9 @@ namespace  Welsaren
                     return rv;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                rv = "Q" + ex.Message.ToString();
                 
             }
 
