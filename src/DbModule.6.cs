@@ -642,7 +642,7 @@ namespace Welsaren
                     cmdT.CommandText = cmdText;
                     cmdT.ExecuteNonQuery();
 
-                    cmdText = "update SALESMASTER set workSite='NA';"
+                    cmdText = "update SALESMASTER set workSite='NA' where workSite is null;"
                     + "INSERT INTO registrytable values('freightPaidAcId','77');"
                     + "INSERT INTO registrytable values('pdfFontName','TIMES_BOLD');"
                     + "INSERT INTO registryTable VALUES ('autoCalculatePurchasesTax','1')"
@@ -853,7 +853,8 @@ namespace Welsaren
                         + "closingBalance,parentAccId,formalName,akount,lmyUserId,lmyDate,catId) values ('RETURN EXP PAID',65,0,2,2,1,2,0, "
                         + "0,'Return Exp Paid',1,1,'01-04-13/07:43',1); "
                     +"declare @pAccId smallint;"
-                    +"set @pAccId = (select max(accId) from accounts)+1;"
+                    +"set @pAccId = (select max(accId) from accounts);"
+                    +"if @pAccId < 500 set @pAccId = 500;"
                     +"dbcc checkident('accounts', reseed, @pAccId);"
                     +"insert into accountVsCategory values(81,1,'N',81); "
                     +"insert into accountVsCategory values(82,1,'N',82);";
@@ -1056,7 +1057,16 @@ namespace Welsaren
                 }
             }
             }
-            catch (Exception ) { }
+            catch (Exception ex)
+            {
+                status = "Q" + ex.Message.ToString();
+                cmdText = "INSERT INTO configureDatabaseErrMsg values(1,@errMsg)";
+                cmdT.CommandText = cmdText;
+                cmdT.Parameters.Clear();
+                cmdT.Parameters.AddWithValue("@errMsg", ex.ToString().Replace("'", ""));
+                cmdT.ExecuteNonQuery();
+                cmdT.Parameters.Clear();
+            }
             return status;
         }
     }
