@@ -226,8 +226,10 @@ namespace Welsaren
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (result == "Y")
+                    result = "Q" + ex.Message.ToString();
             }
             return result;
         }
