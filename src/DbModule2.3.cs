@@ -438,13 +438,13 @@ namespace Welsaren
                         cmdstr =  "create PROC get_accounts_for_payment_all(@pCategory varchar(50)='GENERAL') AS declare @pCatId smallint;"
                             + "set @pCatId=(select catId from accountcategories where fcategory=@pCategory) "
                 +"SELECT 0 'S#',accId,account,subheadId,'Y' 'Type [Y/N]' FROM accounts "
-                +"where accId in(Select accId from account4payment) and accId in(select accId from accountvscategory where catId=@pCatId) UNION "
+                +"where accId in(Select accId from account4payment where catId=@pCatId) and accId in(select accId from accountvscategory where catId=@pCatId) UNION "
 
                 +"SELECT 0 'S#',accId,account,subheadId,'' 'Type [Y/N]'  FROM accounts "
                 +"where (mainheadId in(select headId from heads  where head in('DIRECT EXPENSES','INDIRECT EXPENSES')) OR "
                 +"subheadId in(select headId from heads  where head in('BANK WITH OVERDRAFT','CASH AT BANK') AND headtype='U'))  "
 
-                +"AND accId NOT in(Select accId from account4payment) and accId in(select accId from accountvscategory where catId=@pCatId) ORDER BY subheadId,account";
+                +"AND accId NOT in(Select accId from account4payment where catId=@pCatId) and accId in(select accId from accountvscategory where catId=@pCatId) ORDER BY subheadId,account";
 
 
                         cmdT.CommandText = cmdstr;
@@ -455,7 +455,7 @@ namespace Welsaren
                         // unknown category gives an empty list, as above.
                         cmdstr = "CREATE PROC get_accounts_for_payment_specific(@pCategory varchar(50)='GENERAL') AS declare @pCatId smallint;"
                             + "set @pCatId=(select catId from accountcategories where fcategory=@pCategory) "
-                            + "SELECT accId,account FROM accounts where accId in(Select accId from account4payment)  and accId in(select accId from accountvscategory where catId=@pCatId) ORDER BY subheadId,account";
+                            + "SELECT accId,account FROM accounts where accId in(Select accId from account4payment where catId=@pCatId)  and accId in(select accId from accountvscategory where catId=@pCatId) ORDER BY subheadId,account";
                         cmdT.CommandText = cmdstr;
                         cmdT.ExecuteNonQuery();
 
@@ -804,10 +804,13 @@ namespace Welsaren
                     }
                 }
             }
-            catch(Exception)
-            {}
+            catch(Exception ex)
+            {
+                if (msg == "Y")
+                    msg = "Q" + ex.Message.ToString();
+            }
             // Anything thrown outside the step transactions, including a failing log insert, ends
-            // up here, and msg is returned as it stands.
+            // up here. msg keeps an earlier "Q" text, and otherwise takes this error.
             return msg;
        }
 
