@@ -42,7 +42,7 @@ namespace Welsaren
                         // The default constraint on salesSub.igId is dropped first because SQL
                         // Server won't alter a column's type while a default depends on it. The
                         // ALTER COLUMN is in the next batch.
-                        codeStmt = "alter table salesSub drop constraint DF__salesSub__igId__648E923A;" + "alter table  employees add paidUpto smalldatetime default '2010-01-01';" + "INSERT INTO registrytable values('dailyAdvance','200')";
+                        codeStmt = "declare @pDfName nvarchar(128),@pDropStmt nvarchar(400); select @pDfName=dc.name from sys.default_constraints dc join sys.columns c on dc.parent_object_id=c.object_id and dc.parent_column_id=c.column_id where dc.parent_object_id=object_id('salesSub') and c.name='igId'; if @pDfName is not null begin set @pDropStmt='alter table salesSub drop constraint ' + quotename(@pDfName); exec(@pDropStmt) end;" + "alter table  employees add paidUpto smalldatetime default '2010-01-01';" + "INSERT INTO registrytable values('dailyAdvance','200')";
                         cmdT.CommandText = codeStmt;
                         cmdT.ExecuteNonQuery();
                         // The salarySlipMaster columns are added here but only filled in the next
@@ -523,12 +523,12 @@ namespace Welsaren
                     + "UNION select 4 'typeId',sb.slNo 'slNo',sb.salaryHead 'Particulars', case when @pDc=2 then convert(varchar,CAST(case when sb.amount is null then 0 else sb.amount end AS DECIMAL(12,2))) else convert(varchar,CAST(case when sb.amount is null then 0 else sb.amount end AS DECIMAL(12,3))) end 'Value/Amount' from employees e left join "
 	                    +"(select sb.employeeId,sh.salaryHead,sh.slNo, "
                         + "sum(amount) 'Amount'   "
-		                +" from salarySlipSub2 sb join salaryheads sh on sb.shId=sh.shId  where sh.payment='Y' "
+		                +" from salarySlipSub2 sb join salaryheads sh on sb.shId=sh.shId join salarySlipMaster sm on sb.srcId=sm.srcId where sh.payment='Y' and sm.fdate between @pFrom and @pTo "
                         + "             group by sb.employeeId,sh.salaryHead,sh.slNo)sb on e.employeeId=sb.employeeId  "
 	                    +"where e.employeeId=@pEmployeeId UNION "
 	                    +"select 5 'typeId',sb.slNo 'slNo',sb.salaryHead 'Particulars', case when @pDc=2 then convert(varchar,CAST(case when sb.amount is null then 0 else sb.amount end AS DECIMAL(12,2))) else convert(varchar,CAST(case when sb.amount is null then 0 else sb.amount end AS DECIMAL(12,3))) end 'Value/Amount' from employees e left join "
 	                    +"(select sb.employeeId,sh.salaryHead,sh.slNo,sum(amount) 'Amount'    "
-		                +"from salarySlipSub2 sb join salaryheads sh on sb.shId=sh.shId  where sh.payment='N' "
+		                +"from salarySlipSub2 sb join salaryheads sh on sb.shId=sh.shId join salarySlipMaster sm on sb.srcId=sm.srcId where sh.payment='N' and sm.fdate between @pFrom and @pTo "
 		                +"               group by sb.employeeId,sh.salaryHead,sh.slNo)sb on e.employeeId=sb.employeeId  where e.employeeId=@pEmployeeId order by typeId,slNo ";
                         checkAndRemoveProc("get_employee_duty_cum_payment_report_sub", schemaName);
                         cmdT.CommandText = codeStmt; cmdT.ExecuteNonQuery();
