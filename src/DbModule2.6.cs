@@ -476,12 +476,13 @@ namespace Welsaren
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                goodLuck = "Q" + ex.Message.ToString();
             }
 
             // An exception outside the per-step handlers is caught by the outer catch and not
-            // logged. The value of goodLuck at that moment is returned.
+            // logged. Its message is returned after a "Q" prefix.
             return goodLuck;
         }
     }
