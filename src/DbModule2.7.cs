@@ -15,8 +15,8 @@ namespace Welsaren
         /// </summary>
         public static string configureDatabase33()
         {
-            // msg stays "Y" unless a transactional step fails. An exception outside those handlers
-            // reaches the outer catch, writes no log row, and still returns "Y".
+            // msg stays "Y" unless a step fails. An exception outside those handlers reaches the
+            // outer catch, writes no log row, and returns "Q" plus its message.
             string msg = "Y", str = "";
             bool online = DbModule.online;
             cmdT = new SqlCommand(); 
@@ -469,11 +469,12 @@ namespace Welsaren
                 }
                 //----------sms in master sub
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                msg = "Q" + ex.Message.ToString();
             }
             // This is reached when every pending step ran, when none was pending, or after the
-            // outer catch swallowed an error.
+            // outer catch recorded an error in msg.
             return msg;
         }
     }
