@@ -454,15 +454,16 @@ namespace Welsaren
 
 
 
-            catch (Exception)
+            catch (Exception ex)
 
             {
+                if (s34 == "Y") s34 = "Q" + ex.Message.ToString();
             }
 
 
             // Exceptions outside a step's own try, such as a failing guard query or a failing log
-            // insert, are swallowed by the outer catch. In that case s34 keeps the value it
-            // already held.
+            // insert, are caught by the outer catch. In that case s34 starts with "Q", and an
+            // error a step already recorded is kept.
             return s34;
         }
 
