@@ -7,8 +7,8 @@ namespace Welsaren
     public static partial class DbModule2
     {
         /// <summary>
-        /// Applies each pending upgrade step in order and returns "Y" if no step's error handler
-        /// ran, or "Q" plus the error message from the first step that failed. Every step is
+        /// Applies each pending upgrade step in order and returns "Y" if no error occurred, or
+        /// "Q" plus the error message from the first step that failed. Every step is
         /// guarded by a marker row in registryTable. That marker is inserted inside the step's own
         /// transaction, so a rolled-back step leaves no marker and is retried on the next call.
         /// </summary>
@@ -395,10 +395,12 @@ namespace Welsaren
                     }
                 }
             }
-            catch (System.Exception )
+            catch (System.Exception err)
             {
+                if (retStr == "Y")
+                    retStr = "Q" + err.Message.ToString();
             }
-            // This is still "Y" when no step's error handler ran, including when every marker was
+            // This is still "Y" when no error occurred, including when every marker was
             // already present.
             return retStr;
         }
