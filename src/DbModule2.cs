@@ -28,7 +28,7 @@ namespace Welsaren
             catch (Exception ex) { }
             finally
             {
-                myReader.Close();
+                if (myReader != null) myReader.Close();
             }
             return retValue;
         }
@@ -56,7 +56,7 @@ namespace Welsaren
             catch (Exception ex) { }
             finally
             {
-                myReader.Close();
+                if (myReader != null) myReader.Close();
             }
             return retValue;
         }
@@ -70,7 +70,7 @@ namespace Welsaren
                 cmdT.CommandText = "update " + tableName + " set " + fieldName + "=" + fieldValue + " WHERE " + condition;
                 cmdT.ExecuteNonQuery();
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { throw; }
         }
 
         public static void deleteFromTable(string tableName, string condition)
@@ -194,7 +194,7 @@ namespace Welsaren
             catch (Exception ex) { }
             finally
             {
-                myReader.Close();
+                if (myReader != null) myReader.Close();
             }
             return retValue;
         }
@@ -286,7 +286,7 @@ namespace Welsaren
             catch (Exception ex) { }
             finally
             {
-                myReader.Close();
+                if (myReader != null) myReader.Close();
             }
             return retValue;
         }
@@ -322,7 +322,7 @@ namespace Welsaren
             catch (Exception ex) { }
             finally
             {
-                myReader.Close();
+                if (myReader != null) myReader.Close();
             }
             return retValue;
            }
@@ -358,7 +358,7 @@ namespace Welsaren
             catch (Exception ex) { }
             finally
             {
-                myReader.Close();
+                if (myReader != null) myReader.Close();
             }
             return retValue;
         }
@@ -391,7 +391,7 @@ namespace Welsaren
             catch (Exception ex) { }
             finally
             {
-                myReader.Close();
+                if (myReader != null) myReader.Close();
             }
             return retValue;
         }
@@ -564,6 +564,7 @@ namespace Welsaren
                     }
 
                 }
+                myReader.Close();
                 //checking for service coverage //
                 if (serviceId == 4 || serviceId == 6)
                 {
@@ -597,6 +598,7 @@ namespace Welsaren
                             insuranceAmt = primaryInsuranceAmt;
                         }
                     }
+                    myReader.Close();
                 }
 
                 //checking for testgroup, if it is coming from labtest
@@ -655,7 +657,7 @@ namespace Welsaren
                 }
             }
             catch (Exception ex) { }
-            finally { myReader.Close(); }
+            finally { if (myReader != null) myReader.Close(); }
             return retValue;
         }
         public static string currentRoomDetails(int ipId, string currentDate,string currentTime)
@@ -729,7 +731,7 @@ namespace Welsaren
             catch (Exception ex) { }
             finally
             {
-                myReader.Close();
+                if (myReader != null) myReader.Close();
             }
         }
 
