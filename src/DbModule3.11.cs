@@ -352,9 +352,9 @@ namespace Welsaren
                     "from itemsbatchstock sb join itemsMaster im on sb.prodid=im.prodId join " +
                     " (select igId,salesTax from schedulesWef wf join schedules sh on wf.scheduleId=sh.scheduleId " +
                     " WHERE convert(varchar,wf.IgId)+':'+convert(varchar,wef,103) in(select convert(varchar,IgId)+':'+convert(varchar,max(wef),103) from scheduleswef group by igId)) ig " +
-                    "on im.igId=ig.igId where im.prodId=@pProdId and sb.sp2>0 or sb.spw2>0 " +
+                    "on im.igId=ig.igId where im.prodId=@pProdId and (sb.sp2>0 or sb.spw2>0) " +
                     "END IF @pChangeRate3from4='Y' " +
-                    "BEGIN update im set im.sp2=(100*im.sp4)/(100+ig.salesTax+case when ig.salesTax>5 then 1 else 0 end) from itemsMaster im join " +
+                    "BEGIN update im set im.sp3=(100*im.sp4)/(100+ig.salesTax+case when ig.salesTax>5 then 1 else 0 end) from itemsMaster im join " +
                     " (select igId,salesTax from schedulesWef wf join schedules sh on wf.scheduleId=sh.scheduleId " +
                     "WHERE convert(varchar,wf.IgId)+':'+convert(varchar,wef,103) in (select convert(varchar,IgId)+':'+convert(varchar,max(wef),103) from scheduleswef group by igId))ig " +
                     "on im.igId=ig.igId where im.prodId=@pProdId and im.sp4>0; " +
@@ -368,7 +368,7 @@ namespace Welsaren
                     "from itemsbatchstock sb join itemsMaster im on sb.prodid=im.prodId join " +
                     " (select igId,salesTax from schedulesWef wf join schedules sh on wf.scheduleId=sh.scheduleId " +
                     " WHERE convert(varchar,wf.IgId)+':'+convert(varchar,wef,103) in(select convert(varchar,IgId)+':'+convert(varchar,max(wef),103) from scheduleswef group by igId)) ig " +
-                    "on im.igId=ig.igId where im.prodId=@pProdId and sb.sp4>0 or sb.spw4>0 " +
+                    "on im.igId=ig.igId where im.prodId=@pProdId and (sb.sp4>0 or sb.spw4>0) " +
                     "END";
 
 
