@@ -719,7 +719,7 @@ namespace Welsaren
                     "    LEFT JOIN itemsOpStock ok ON im.prodId=ok.prodId and ok.locationId=@pLocationId and ok.finyear=@pFinYear "+
                     "    LEFT JOIN itemsshelflocations sl ON ik.shelflocationId=sl.shelflocationId " +
                     "    WHERE ig.itemGroup=@pItemGroup ORDER BY im.itemId " +
-                    "ELSE IF @pOrderBy='N' sELECT 0 'S#', im.itemId,igCode+ CONVERT(varchar,im.itemId) 'Code',im.igId,item, " +
+                    "ELSE IF @pOrderBy='N' sELECT 0 'S#', im.prodId,igCode+ CONVERT(varchar,im.itemId) 'Code',im.igId,item, " +
                     "case when sl.shelfLocation IS NULL THEN '' ELSE sl.shelfLocation END 'shelfLocation', " +
                     "case WHEN case when ok.opStockA is null then 0 else ok.opStockA end is null THEN 0 ELSE " +
                     "case when im.ruRatio=1 then case when ok.opStockA is null then 0 else ok.opStockA end else convert(int,case when ok.opStockA is null then 0 else ok.opStockA end" +
