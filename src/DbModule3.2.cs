@@ -65,11 +65,11 @@ namespace Welsaren
                     try
                     {
                         // SQL Server will not drop a column while a default constraint is bound to
-                        // it, so the constraint on patients.vacant is dropped first. It is named
-                        // exactly, and if no constraint has that name the statement fails and the
-                        // whole block rolls back. Dropping roomcategories discards its rows, and
+                        // it, so the default constraint on patients.vacant is dropped first. Its
+                        // name is read from the catalog, since the server generates it for each
+                        // database. Dropping roomcategories discards its rows, and
                         // the recreated table has no identity, so ids come from the caller.
-                        rString = "DROP TABLE roomcategories;alter table patients drop constraint DF__patients__vacant__02E830D1; CREATE TABLE roomcategories(categoryId smallint PRIMARY KEY,category varchar(50) UNIQUE,rent float,treatment char(1)); alter table demandRegister add taxRate float,taxRs float,ast float default 0;";
+                        rString = "DROP TABLE roomcategories;declare @pVacantDf sysname;set @pVacantDf=(select name from sys.default_constraints where parent_object_id=object_id('patients') and parent_column_id=(select column_id from sys.columns where object_id=object_id('patients') and name='vacant'));if @pVacantDf is not null exec('alter table patients drop constraint ['+@pVacantDf+']'); CREATE TABLE roomcategories(categoryId smallint PRIMARY KEY,category varchar(50) UNIQUE,rent float,treatment char(1)); alter table demandRegister add taxRate float,taxRs float,ast float default 0;";
                         cmdT.CommandText = rString; cmdT.ExecuteNonQuery();
 
                         // Rows that already exist get NULL in the re-added vacant column. They are
@@ -335,8 +335,8 @@ namespace Welsaren
                         + "@pPhoneNo VARCHAR(15)='NA',@pPatientNo varchar(25),@pPatient VARCHAR(50),@pDob SMALLDATETIME, @pSex VARCHAR(1),@pDoctorId SMALLINT,@pGuardian varchar(50)='NA',"
                         +"@pAdress varchar(200)='NA',@pMobileNo VARCHAR(15)='NA',@pUserId smallint,@pEntry varchar(15)='NA',@pLocationId smallint=1,@pCountry VARCHAR(50)='NA',"
                         +"@pState VARCHAR(50)='NA',@pAge smallint=0,@pCompany varchar(100)='NA',@pPurpose varchar(50)='NA',@pFrom varchar(50)='NA',@pTo vaRCHAR(50)='NA',@pRcNo varchar(25)='NA',"
-                        +"@pBookedby varchar(50)='NA',@pDepdate smalldatetime=@pRegDate,@pMode varchar(50)='CASH',@pForin char(1)='N',@pFromHotel char(1)='N')"
-                        +" as declare @pCountryId smallint,@pStateId smallint,@pModeId smallint,@pPurposeId smallint;set @pCountryId=0;set @pStateId=0;set @pModeId=1; "
+                        +"@pBookedby varchar(50)='NA',@pDepdate smalldatetime=NULL,@pMode varchar(50)='CASH',@pForin char(1)='N',@pFromHotel char(1)='N')"
+                        +" as declare @pCountryId smallint,@pStateId smallint,@pModeId smallint,@pPurposeId smallint;set @pCountryId=0;set @pStateId=0;set @pModeId=1; if @pDepdate is null set @pDepdate=@pRegDate; "
                         +"if @pCountry<>'NA' set @pCountryId=(select countryId from countries where country=@pCountry); "
                         +"if @pState<>'NA' set @pStateId=(select stateId from states where fstate=@pState); "
                         +"if @pPurpose<>'NA' set @pPurposeId=(select purposeId from purposes where purpose=@pPurpose); "
@@ -438,7 +438,7 @@ namespace Welsaren
                         // account 0 count. Otherwise the range @pOpDate to @pDate is inclusive.
                         // Missing sums count as 0, so debits of 5000 and credits of 1200 give
                         // 3800.
-                        rString = "create proc " + onl + "get_openingbalance_bank(@pBankSubHead varchar(50),@pDate smalldatetime,@pOpDate smalldatetime=@pDate,@pOpEntry char(1)='N',@pCatId smallint=0) as "
+                        rString = "create proc " + onl + "get_openingbalance_bank(@pBankSubHead varchar(50),@pDate smalldatetime,@pOpDate smalldatetime=NULL,@pOpEntry char(1)='N',@pCatId smallint=0) as if @pOpDate is null set @pOpDate=@pDate; "
                         +"declare @pDebitBalance float,@pCreditBalance float; set @pCreditBalance=0;set @pDebitBalance=0;  declare @pCashAtBankSubheadId smallint;set @pCashAtBankSubheadId=(select headId from heads where head=@pBankSubHead AND headType='U') "
                         +"IF @pOpEntry='Y'   BEGIN   set @pDebitBalance=(select sum(amount) from journal j join sources s on j.srcId=s.srcId where debitAccId in(select accId from accounts where subHeadId=@pCashAtBankSubheadId) and   creditAccId=0 and firmId=@pCatId and fdate=@pOpDate) "
                         +" set @pCreditBalance=(select sum(amount) from journal j join sources s on j.srcId=s.srcId where debitAccId=0 and   creditAccId in(select accId from accounts where subHeadId=@pCashAtBankSubheadId) and firmId=@pCatId and fdate=@pOpDate)   END   ELSE  BEGIN "
