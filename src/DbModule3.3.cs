@@ -560,6 +560,8 @@ cmdT.ExecuteNonQuery();
                 // This also catches a failure while logging an error. In that case the "Q" result
                 // already set is still returned.
                 MessageBox.Show(ex.Message.ToString());
+                if (retvalue == "Y")
+                    retvalue = "Q" + ex.Message.ToString();
             }
             return retvalue;
         }
