@@ -628,8 +628,8 @@ namespace Welsaren
                         + "@pDoctorId SMALLINT,@pGuardian varchar(50)='NA',@pAdress varchar(200)='NA',@pMobileNo VARCHAR(15)='NA',@pUserId smallint,"
                         + "@pEntry varchar(15)='NA',@pLocationId smallint=1,@pCountry VARCHAR(50)='NA',@pState VARCHAR(50)='NA',@pAge smallint=0,"
                         + "@pCompany varchar(100)='NA',@pPurpose varchar(50)='NA',@pFrom varchar(50)='NA',@pTo vaRCHAR(50)='NA',@pRcNo varchar(25)='NA',"
-                        + "@pBookedby varchar(50)='NA',@pDepdate smalldatetime=@pRegDate,@pMode varchar(50)='CASH',@pForin char(1)='N',@pFromHotel char(1)='N') "
-                        + "as declare @pCountryId smallint,@pStateId smallint,@pModeId smallint,@pPurposeId smallint;set @pCountryId=0;set @pStateId=0;set @pModeId=1;"
+                        + "@pBookedby varchar(50)='NA',@pDepdate smalldatetime=NULL,@pMode varchar(50)='CASH',@pForin char(1)='N',@pFromHotel char(1)='N') "
+                        + "as declare @pCountryId smallint,@pStateId smallint,@pModeId smallint,@pPurposeId smallint;if @pDepdate is null set @pDepdate=@pRegDate;set @pCountryId=0;set @pStateId=0;set @pModeId=1;"
                         + "if @pCountry<>'NA' set @pCountryId=(select countryId from countries where country=@pCountry); "
                         + "if @pState<>'NA' set @pStateId=(select stateId from states where fstate=@pState);"
                         + "if @pPurpose<>'NA' set @pPurposeId=(select purposeId from purposes where purpose=@pPurpose);"
@@ -692,7 +692,7 @@ namespace Welsaren
                     }
                 }
             }
-            catch (Exception e) { MessageBox.Show(e.Message.ToString()); }
+            catch (Exception e) { MessageBox.Show(e.Message.ToString()); if (retStr.Equals("Y")) { retStr = "Q" + e.Message.ToString(); } }
 
             return retStr;
 
