@@ -428,7 +428,7 @@ namespace Welsaren
                     " if @pEntries=0 begin insert into itemsbatchOpstock values(@pFinYear,@pBatchId,@pOpStockA); end " +
                     " END ELSE IF @pAdd='N' and @pFromPage='BF' BEGIN" +
                     " SET @pOpStockA2=(select opStockA from itemsbatchOpstock WHERE finyear=@pFinYear and batchId=@pBatchId); " +
-                    " UPDATE itemsBatchStock SET stockA=stockA-@pOpStockA2+@pOpStockA,stock=stock-opStock+@pOpStock,expiryDate=@pExpiry," +
+                    " UPDATE itemsBatchStock SET stockA=stockA-isnull(@pOpStockA2,0)+@pOpStockA,stock=stock-opStock+@pOpStock,expiryDate=@pExpiry," +
                     "batchNo=@pBatchNo,mrp=@pMrp,sp1=@pSp1, " +
                     " makerId=@pMakerId,discountR=@pDiscountR,discountW=@pDiscountW,mwp=@pMwp,spw1=@pSpw1,sp2=@pSp2,sp3=@pSp3,sp4=@pSp4,spw2=@pSpw2, " +
                     "spw3=@pSpw3,spw4=@pSpw4, " +
@@ -731,7 +731,7 @@ namespace Welsaren
                 // Returns 0 when no batch matches the product, location and batch number.
                 qry = "create proc "+xtraDb+"get_batchId_on_batchNo" +
                 "(@pProdId INT,@pLocationId SMALLINT,@pBatchNo VARCHAR(20))as" +
-                " declare @pBatchId smallint;set @pBatchId=(select batchId FROM itemsBatchStock where prodId=@pProdId and locationId=@pLocationId AND " +
+                " declare @pBatchId int;set @pBatchId=(select batchId FROM itemsBatchStock where prodId=@pProdId and locationId=@pLocationId AND " +
                 " batchNo=@pBatchNo) if @pBatchId is null begin set @pBatchId=0 end select @pBatchId";
 
                 checkAndRemoveProc("get_batchId_on_batchNo", xtraDb);
