@@ -226,7 +226,7 @@ namespace Welsaren
                     // Products with several itemsSub rows are collapsed to one. Each price column
                     // takes its own max, so the kept values may come from different source rows.
                     executableString = "create table itemsSubTemp(prodId int,unitid smallint,sp1 float,sp2 float,sp3 float,sp4 float,mrp float);"
-                    + "insert into itemsSubTemp select prodId,max(unitId),max(sp1),max(sp2),max(sp2),max(sp4),max(mrp) from itemsSub where prodId in(select prodId from itemsSub group by prodId having count(*)>1)group by prodId;"
+                    + "insert into itemsSubTemp select prodId,max(unitId),max(sp1),max(sp2),max(sp3),max(sp4),max(mrp) from itemsSub where prodId in(select prodId from itemsSub group by prodId having count(*)>1)group by prodId;"
                     + "delete from itemsSub where prodId in(select prodId from itemsSub group by prodId having count(*)>1);"
                     + "insert into itemsSub(prodId,unitid,sp1,sp2,sp3,sp4,mrp) select * from itemsSubTemp;drop table itemsSubTemp;";
                     cmdT.CommandText = executableString; cmdT.ExecuteNonQuery();
