@@ -317,7 +317,7 @@ namespace Welsaren
                 // It is 0 when none do. The filter on pm.grn decides whether orders, GRNs or both
                 // are matched.
                 tcmd = "CREATE proc " + schemaName + "select_pOrderMasterDetails_on_entryNo(@pEntryNo VARCHAR(15),@pGrn char(1)='N',"
-                    + "@pGrn2 char(1)=@pGrn) AS SELECT pm.srcId,pm.amount AS total,convert(varchar,pm.fdate,103) 'fdate',s.custNo,s.customer 'supplier',s.emailId,e.employeeNo, "
+                    + "@pGrn2 char(1)=null) AS SELECT pm.srcId,pm.amount AS total,convert(varchar,pm.fdate,103) 'fdate',s.custNo,s.customer 'supplier',s.emailId,e.employeeNo, "
                     + "e.employee,pm.interState,pm.expenses,pm.advance,pm.locationId,pr.entryNo 'requestEntryo',s.currencyId,"
                     + "c.abvr,c.exgrate,s.interState, pm.accId,pm.grn,case when gr2.viaSrcIds is null then 0 else "
                     + "gr2.viaSrcIds end 'viaSrcIds',pm.remarks,pm.deliveryNo,pb2.remarks1, pb2.remarks2,pb2.remarks3,pb2.remarks4,"
@@ -327,12 +327,12 @@ namespace Welsaren
                     + "pm.srcId=pb2.srcId left join (select viaSrcId,count(*) 'viaSrcIds' from pOrderMaster "
                     + "group by viaSrcId)gr2 on pm.srcId=gr2.viaSrcId LEFT JOIN currencies c ON s.currencyId=c.currencyId "
                     + "LEFT JOIN pOrderMaster pm2 on pm.viaSrcId=pm2.srcId "
-                    + "WHERE pm.entryNo=@pEntryNo and pm.grn in(@pGrn,@pGrn2)";
+                    + "WHERE pm.entryNo=@pEntryNo and pm.grn in(@pGrn,isnull(@pGrn2,@pGrn))";
                 checkAndRemoveProc("select_pOrderMasterDetails_on_entryNo", schemaName);
                 cmdT.CommandText = tcmd;
                 cmdT.ExecuteNonQuery();
 
-                // A @pSrcId of 0 inserts a new order and takes max(srcId) as its id. Any other
+                // A @pSrcId of 0 inserts a new order and takes the identity value it generated as its id. Any other
                 // value deletes that order's pOrderSub and pordersub2 rows, so the caller must add
                 // the lines again. An edit never changes entryNo, locationId, requestSrcId, grn or
                 // viaSrcId. A pordersub2 row is written only when at least one remark differs from
@@ -349,7 +349,7 @@ namespace Welsaren
                     + " grn,viaSrcId,remarks,deliveryNo) VALUES(@pEntryNo,@pAmount,@pfdate,@pAccId,@pEmployeeId,@pInterState,@pExpenses,"
                     + "@pAdvance,@pLocationId, "
                     + " @plmyuserId,@plmydateId,@pRequestSrcId,@pGrn,@pViaSrcId,@pRemarks,@pDeliveryNo) "
-                    + " set @pSrcId=(select max(srcId) from pOrderMaster) "
+                    + " set @pSrcId=SCOPE_IDENTITY() "
                     + " end "
                     + " else "
                     + " begin "
