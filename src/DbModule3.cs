@@ -333,8 +333,8 @@ namespace Welsaren
                         // @pType picks which table @pEntry is looked up in: E means employees by
                         // number, T departments, V divisions and D designations. Any other type
                         // leaves fId as 0. With @pSrcId 0 a new slip is inserted, with creator and
-                        // modifier both set to @pLmyUserId, and its id is taken as the highest
-                        // srcId in the table. Otherwise the slip is updated and its sub rows are
+                        // modifier both set to @pLmyUserId, and its id is the identity value made
+                        // by that insert. Otherwise the slip is updated and its sub rows are
                         // deleted. In both cases the sub rows are then copied from the temp-table
                         // rows of @pLmyUserId, and those temp rows are left in place.
                         qry = "CREATE proc " + ol + "add_edit_salarySlipMaster(@pSrcId int, @pEntryNo varchar(25),@pdate smalldatetime," +
@@ -372,7 +372,7 @@ namespace Welsaren
 
                             " @pEmployeeId,@pRemarks,@pStatusId,@pLmyUserId,@pLmyUserId,@pLmyDateId,@pMonthYear,@pId,@pType,@pBillType,@pDwm,@pStaff,@pFirmId,@pWoCyId)" +
 
-                            " set @pSrcId=(select max(srcId) from salarySlipMaster)" +
+                            " set @pSrcId=SCOPE_IDENTITY()" +
                             "END " +
                             "ELSE " +
                             "BEGIN" +
@@ -536,7 +536,7 @@ namespace Welsaren
                     }
                     catch (Exception Ex)
                     {
-                        objTran.Rollback();
+                        if (objTran.Connection != null) objTran.Rollback();
                         res = "Q" + Ex.Message.ToString();
                         qry = "INSERT INTO configureDatabaseErrMsg values(1,@pErrMsg)";
                         cmdT.Parameters.Clear(); cmdT.Parameters.AddWithValue("@pErrMsg", Ex.ToString().Replace("'", ""));
@@ -738,6 +738,7 @@ namespace Welsaren
             }
             catch(Exception Ex)
             {
+                res = "Q" + Ex.Message.ToString();
                 MessageBox.Show(Ex.Message.ToString());
             }
 
