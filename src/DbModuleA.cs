@@ -112,6 +112,8 @@ namespace Welsaren
             }
             catch (Exception ex)
             {
+                functReturn = "N";
+                MessageBox.Show(ex.Message + "\n" + xx);
             }
             return functReturn;
 
