@@ -64,8 +64,8 @@ namespace Welsaren
             DataItem item;
             String sEmpId;
             // Everything in this try is one unit. The first exception, such as a missing setting,
-            // a null scalar or an unparsable id, jumps to the empty catch. The lists, room lock
-            // and grid styling after that point are then skipped without notice, while the code
+            // a null scalar or an unparsable id, jumps to the catch, which shows the error. The
+            // lists, room lock and grid styling after that point are then skipped, while the code
             // below the catch still runs.
             try
             {
@@ -348,7 +348,7 @@ namespace Welsaren
                 g7.DefaultCellStyle.Font = new Font("Arial", 9, FontStyle.Regular);
             }
 
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error); }
             // This is outside the try, so upper-case entry applies even when the loading above
             // failed.
             txtLabInv.CharacterCasing = CharacterCasing.Upper;
