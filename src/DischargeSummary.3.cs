@@ -341,6 +341,10 @@ namespace Welsaren
             }
             catch (Exception)
             {
+                if (dr != null && !dr.IsClosed)
+                {
+                    dr.Close();
+                }
             }
         }
 
@@ -543,12 +547,13 @@ namespace Welsaren
             }
             // Times are hours in 24-hour form from 0 to 24 inclusive, and fractions are allowed,
             // as in 13.5.
-            if (float.Parse(txtTime.Text) < 0 || float.Parse(txtTime.Text) > 24)
+            float t1, t2;
+            if (!float.TryParse(txtTime.Text, out t1) || t1 < 0 || t1 > 24)
             {
                 MessageBox.Show("ERROR!!!Time is Incorrect [Use 24 Hr Format, Ex: 13 for 1:00 PM]", "Check Time Format", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            if (float.Parse(txtTime2.Text) < 0 || float.Parse(txtTime2.Text) > 24)
+            if (!float.TryParse(txtTime2.Text, out t2) || t2 < 0 || t2 > 24)
             {
                 MessageBox.Show("ERROR!!!Time is Incorrect [Use 24 Hr Format, Ex: 13 for 1:00 PM]", "Check Time Format", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
@@ -714,7 +719,7 @@ namespace Welsaren
             catch (Exception ex)
             {
                 tr.Rollback();
-                ex.Message.ToString();
+                MessageBox.Show(ex.Message, "Error");
             }
 
         }
