@@ -183,6 +183,7 @@ namespace Welsaren
 
             #region temp
 
+            SqlDataReader sqldr = null;
             try
             {
                 cmdR.CommandText = "select_nursingCareSub";
@@ -193,7 +194,7 @@ namespace Welsaren
                 // in g31.
                 cmdR.Parameters.Add("@pDate", SqlDbType.SmallDateTime).Value = DateTime.Parse(g31.CurrentRow.Cells[dt31].Value.ToString()).ToLongDateString();
 
-                SqlDataReader sqldr = cmdR.ExecuteReader();
+                sqldr = cmdR.ExecuteReader();
              
                 while (sqldr.Read())
                 {
@@ -278,7 +279,7 @@ namespace Welsaren
                 }
                 sqldr.Close();
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { if (sqldr != null) { sqldr.Close(); } }
 
             #endregion
 
