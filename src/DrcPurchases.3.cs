@@ -698,6 +698,10 @@ namespace Welsaren
                 catch (Exception ex)
                 {
                     cmdT.Parameters.Clear();
+                    if (sdr != null && !sdr.IsClosed)
+                        sdr.Close();
+                    if (retVal.Equals(""))
+                        return;
                 }
                 decimal osAmt;
                 // i stays -1 when only the customer row came back, so a customer with no open
