@@ -16,9 +16,9 @@ namespace Welsaren
         private void btnAdd8_Click(object sender, EventArgs e)
         {
             mainPgbar.Maximum = 200; mainPgbar.Visible = true; mainPgbar.Value = 25; string sts = "", dt = CModule.yyyymmdd(dtpDate8.Text), dtId = CModule.dateTimeId(), isd2 = "", firmId = "1";
-            DataGridViewRow r = null; int i = 0, slNo = 0; string accId = txtEntryNo8.Tag.ToString(), am = g3.Tag.ToString();
+            DataGridViewRow r = null; int i = 0, slNo = 0; float pay8 = 0; string accId = txtEntryNo8.Tag.ToString(), am = g3.Tag.ToString();
             if (dtId.Equals("0")) { MessageBox.Show("ERROR!! System Date is Incorrect", "Check Your Computer Date", MessageBoxButtons.OK, MessageBoxIcon.Stop); return; }
-            else if (float.Parse(txtPayment8.Text) == 0) { isd2 = "Amount Missing [Atleast " + DbModule.gCurrency + " 1 must have Paid as Amount under Payment].."; MessageBox.Show(isd2, "[Invalid Data Entry]", MessageBoxButtons.OK, MessageBoxIcon.Stop); return; }
+            else if (!float.TryParse(txtPayment8.Text, out pay8) || pay8 == 0) { isd2 = "Amount Missing [Atleast " + DbModule.gCurrency + " 1 must have Paid as Amount under Payment].."; MessageBox.Show(isd2, "[Invalid Data Entry]", MessageBoxButtons.OK, MessageBoxIcon.Stop); return; }
             else if (am.Equals("0")) { MessageBox.Show("Refer to Voucher Entries->A/c Settings->Select Correct A/c Name..", "Incorrect Purchases A/c", MessageBoxButtons.OK, MessageBoxIcon.Stop); return; }
             else if (askB4SavingIm) { if (MessageBox.Show("Continue with Saving?", "[Payment towards DRC Purchases!]", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) { return; } }
             try
@@ -40,7 +40,7 @@ namespace Welsaren
                 {
                     isd2 = String.Compare(txtParticulars8.Text, "") == 0 ? "NA" : txtParticulars8.Text;
                     sts = sts + "INSERT INTO sources(entryNo,fdate,locationId,entryNo2,tt,cb) values('Vr#:'+@pEntryNo,'" + dt + "'," + DbModule.loginLocationId + ",@pParticulars,'B','C');set @pSrcId=@pSrcId+1;";
-                    sts = sts + "INSERT INTO journal(debitAccId,creditAccId,srcId,amount,slNo,usarId,locationId,otherAccId,lmyDateId,firmId,subFirmId) values(" + am + "," + cmbAcName8.Tag.ToString() + ",@pSrcId," + float.Parse(g32.Columns[am3].HeaderText) + "," + (slNo + 1) + "," + DbModule.loginUserId + "," + DbModule.loginLocationId + ",1," + dtId + "," + firmId + ",0);";
+                    sts = sts + "INSERT INTO journal(debitAccId,creditAccId,srcId,amount,slNo,usarId,locationId,otherAccId,lmyDateId,firmId,subFirmId) values(" + am + "," + cmbAcName8.Tag.ToString() + ",@pSrcId," + decimal.Parse(g32.Columns[am3].HeaderText) + "," + (slNo + 1) + "," + DbModule.loginUserId + "," + DbModule.loginLocationId + ",1," + dtId + "," + firmId + ",0);";
                     sts = sts + "INSERT INTO journal(debitAccId,creditAccId,srcId,amount,slNo,usarId,locationId,otherAccId,lmyDateId,firmId,subFirmId) values(" + cmbAcName8.Tag.ToString() + ",1,@pSrcId,@pPayment," + (slNo + 2) + "," + DbModule.loginUserId + "," + DbModule.loginLocationId + "," + cmbAcName8.Tag.ToString() + "," + dtId + "," + firmId + ",0);"; 
                     for (i = 0; i < g3.Rows.Count - 1; i++)
                     {
@@ -58,7 +58,7 @@ namespace Welsaren
                 }
                 if ((sender == btnAdd8) && (chkAuto8.Checked)) { sts = sts + "update locations set entryValue=@pEntryValue where fentry='VoucherNo' and locationId=" + DbModule.loginLocationId; }
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message.ToString(), "[Invalid Data Entry]", MessageBoxButtons.OK, MessageBoxIcon.Stop); mainPgbar.Visible = false; return; }
             SqlTransaction tr = DbModule.con.BeginTransaction();
             cmdT.Transaction = tr;
             try
