@@ -105,7 +105,7 @@ namespace Welsaren
                         cmdT.Parameters.Clear();
                     }
                 }
-                catch (Exception) { }
+                catch (Exception) { if (dr != null && !dr.IsClosed) dr.Close(); }
                 decimal balance;
                 // j moves past -1 only for purchase rows, never for the customer row. So the
                 // balance and the edit and remove buttons are set up only when at least one
@@ -175,7 +175,11 @@ namespace Welsaren
                             // Reset so the Tag no longer points at the deleted voucher.
                             txtEntryNo8.Tag = "0";
                         }
-                        catch (Exception) { }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.Message, "[DRC Payment & Settlement]",
+                                MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        }
                     }
                 }
             }
