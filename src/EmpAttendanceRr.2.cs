@@ -48,7 +48,7 @@ namespace Welsaren
                 // The row prefix is added only when the message text contains "Input string was".
                 // Any other exception is shown with its own message alone.
                 s = ex.Message.ToString().Contains("Input string was") ? "Wrong Present/Overtime Value at S#:" + p + "\n" : "";
-                MessageBox.Show(s + ex.Message.ToString(), "[Incorrect Data Entry]", MessageBoxButtons.OK, MessageBoxIcon.Stop); 
+                MessageBox.Show(s + ex.Message.ToString(), "[Incorrect Data Entry]", MessageBoxButtons.OK, MessageBoxIcon.Stop); return;
             }
             if (sender == btnOk)
             {
@@ -143,7 +143,7 @@ namespace Welsaren
                         s = "Entry exists for " + cmbDesignation.Text + " on this Date " + dtpDate.Text;
                         MessageBox.Show(s, "[Duplicate Entry]", MessageBoxButtons.OK, MessageBoxIcon.Stop); return;
                     }
-                    MessageBox.Show(ex.Message.ToString());
+                    MessageBox.Show(ex.Message.ToString()); return;
                 }
             }
             else
@@ -197,7 +197,7 @@ namespace Welsaren
                     // s now carries the row's serial number for the success message.
                     s = r.Cells[sl].Value.ToString(); mainPgbar.Value = 199;
                 }
-                catch (Exception ex) { }
+                catch (Exception ex) { MessageBox.Show(ex.Message.ToString()); return; }
             }
             s = sender == btnOk ? "OK [" + I.ToString() + " Entries..]" : "OK, S#:" + s + " Edited..";
             MessageBox.Show(s, "[Daily/Monthly Attendance]", MessageBoxButtons.OK, MessageBoxIcon.Information);
