@@ -30,6 +30,7 @@ namespace Welsaren
             string wd = "A";
             string nm = "NA";
             DataGridViewRow row = null;
+            SqlDataReader dr = null;
             DateTime from = CModule.systemDate;
             DateTime to = CModule.systemDate;
             try
@@ -38,9 +39,9 @@ namespace Welsaren
                 {
                     DataItem item = (DataItem)cmbMonth3.SelectedItem;
                     string month = item.idField.ToString();
-                    // The month id from the combo goes into a day-month-year string, so parsing
-                    // follows the current culture's date order.
-                    frmDt = DateTime.Parse("01-" + month + "-" + nudYear3.Value.ToString());
+                    // The month id from the combo and the year build the first day of the month
+                    // directly, whatever the culture's date order.
+                    frmDt = new DateTime((int)nudYear3.Value, Int32.Parse(month), 1);
                     from = frmDt;
                     // Last day of the chosen month: 1 Feb 2024 plus one month is 1 Mar 2024, minus
                     // one day gives 29 Feb 2024.
@@ -89,7 +90,7 @@ namespace Welsaren
                     cmdR.Parameters.Add("@pFrom", SqlDbType.SmallDateTime).Value = from.ToLongDateString();
                     cmdR.Parameters.Add("@pTo", SqlDbType.SmallDateTime).Value = to.ToLongDateString();
                     cmdR.Parameters.Add("@pToDay", SqlDbType.SmallDateTime).Value = CModule.systemDate.ToLongDateString();
-                    SqlDataReader dr = cmdR.ExecuteReader();
+                    dr = cmdR.ExecuteReader();
                     mainPgbar.Value = 175;
                     while (dr.Read())
                     {
@@ -180,6 +181,7 @@ namespace Welsaren
             }
             catch (Exception)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
             }
             mainPgbar.Visible = false;
         }
@@ -322,6 +324,7 @@ namespace Welsaren
             // the catch stops filling.
             g43.RowCount = 20;
             DataGridViewRow row = null;
+            SqlDataReader dr = null;
             try
             {
                 if (e.RowIndex >= 0 && e.RowIndex < g4.RowCount)
@@ -332,7 +335,7 @@ namespace Welsaren
                     cmdR.Parameters.Add("@pFrom", SqlDbType.SmallDateTime).Value = dtpFrom4.Value.ToLongDateString();
                     cmdR.Parameters.Add("@pTo", SqlDbType.SmallDateTime).Value = dtpTo4.Value.ToLongDateString();
                     cmdR.Parameters.Add("@pDc", SqlDbType.TinyInt).Value = fmtStr == "{0:0.00}" ? 2 : 3;
-                    SqlDataReader dr = cmdR.ExecuteReader();
+                    dr = cmdR.ExecuteReader();
                     mainPgbar.Value = 125;
                     int totCt = -1, ct = 0;
                     while (dr.Read())
@@ -355,6 +358,7 @@ namespace Welsaren
             }
             catch (Exception)
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
             }
             mainPgbar.Visible = false;
         }
