@@ -319,6 +319,10 @@ namespace Welsaren
                 cmbWcompany5.SelectedIndex=cmbWcompany.SelectedIndex;
             }
             catch (Exception) { }
+            finally
+            {
+                if (rdr != null && !rdr.IsClosed) rdr.Close();
+            }
             toolTip1.SetToolTip(btnPresent, "Click on any Row under UserId  & Cick here..");
             toolTip1.SetToolTip(btnAbsent, "Click on any Row under UserId  & Cick here..");
             try
