@@ -464,6 +464,7 @@ namespace Welsaren
             {
                 // false keeps the typed employee number, because the lookups below read it.
                 clearControls(false);
+                clickedId = 0;
                 txtConsultingFee.Enabled = false;
                 txtReConsultingFee.Enabled = false;
                 txtVisitFee.Enabled = false;
@@ -538,7 +539,10 @@ namespace Welsaren
                 }
 
             }
-            catch (Exception ex) { }
+            catch (Exception ex)
+            {
+                if (drd != null && !drd.IsClosed) drd.Close();
+            }
         }
         /// <summary>
         /// Resets the detail fields and returns the buttons to add mode: Add on, Edit and Remove
