@@ -317,9 +317,13 @@ namespace Welsaren
         private void btnRemove_Click(object sender, EventArgs e)
         {
             mainPgbar.Maximum = 200; mainPgbar.Visible = true; mainPgbar.Value = 25;
-            // txtEntryNo.Tag is read as the srcId of the request to delete. An empty Ref# or a
-            // srcId of "0" returns without asking.
-            String srcId = txtEntryNo.Tag.ToString();
+            // The srcId of the request to delete is looked up from the typed Ref#. An empty Ref#
+            // or a Ref# with no request (srcId "0") returns without asking.
+            String srcId = "0";
+            cmdT.CommandText = "select srcId from employeeQuitRegister where entryNo=@pEntryNo";
+            cmdT.Parameters.Clear();
+            cmdT.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
+            try { srcId = cmdT.ExecuteScalar().ToString(); } catch (Exception) { }
             String sb = "";
             String s = "";
             if (txtEntryNo.Text.Equals("") || srcId.Equals("0")) { mainPgbar.Visible = false; return; }
