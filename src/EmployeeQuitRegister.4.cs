@@ -57,8 +57,10 @@ namespace Welsaren
                             return;
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message.ToString(), "Auto Generation Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        return;
                     }
                     
                     // The command must be attached to the transaction before it runs on the shared
@@ -355,6 +357,10 @@ namespace Welsaren
                 }
                 catch (Exception)
                 {
+                    if ((reader != null) && !reader.IsClosed)
+                    {
+                        reader.Close();
+                    }
                 }
             }
         }
@@ -469,6 +475,10 @@ namespace Welsaren
             }
             catch (Exception)
             {
+                if ((reader != null) && !reader.IsClosed)
+                {
+                    reader.Close();
+                }
             }
         }
 
@@ -509,9 +519,9 @@ namespace Welsaren
             }
             // Whole-day gap between the WEF date and the availed date. For example, WEF on the
             // 10th and availed on the 9th gives 1, which is blocked. The same day gives 0, and is
-            // blocked only when WEF is PM and availed is AM. Only the availed side is cut to
-            // midnight, so any time of day on the WEF value is dropped by the truncation in Days.
-            TimeSpan span = (TimeSpan)(this.dtpWefDate.Value - this.dtpAvailedDate.Value.Date);
+            // blocked only when WEF is PM and availed is AM. Both sides are cut to midnight, so
+            // any time of day on either value is ignored.
+            TimeSpan span = (TimeSpan)(this.dtpWefDate.Value.Date - this.dtpAvailedDate.Value.Date);
             int num = span.Days;
             if ((num > 0) || (((num == 0) && this.optWefPm.Checked) && this.optAvailedAm.Checked))
             {
@@ -533,8 +543,10 @@ namespace Welsaren
                     }
                     pEmployeeId = DbModule.getSingleFieldT("employeeQuitRegister", "employeeId", "entryNo='" + safeEntryNo + "'");
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message.ToString());
+                    return;
                 }
                 // The employee status and the quit record status are committed or rolled back
                 // together.
