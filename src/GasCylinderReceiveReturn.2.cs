@@ -483,7 +483,12 @@ namespace Welsaren
                 slNoOfJournal = int.Parse(cmdR.ExecuteScalar().ToString()) + 1;
                 mainPgbar.Value = 90;
             }
-            catch (Exception) { }
+            catch (Exception exc)
+            {
+                mainPgbar.Visible = false;
+                MessageBox.Show(exc.Message.ToString());
+                return;
+            }
             SqlTransaction trans;
             // All writes from here to Commit run in one transaction, so any failure rolls back the
             // source, the receipt, its lines, the journals and the entry number together.
@@ -538,7 +543,7 @@ namespace Welsaren
                 for (int i = 0; i < g1.Rows.Count - 1; i++)
                 {
                     row = g1.Rows[i];
-                    mainPgbar.Value = (i * 2) + 10;
+                    mainPgbar.Value = Math.Min((i * 2) + 10, mainPgbar.Maximum);
                     entries++;
                     if (row.Cells[5].Value.ToString().Equals("Y"))
                     {
@@ -646,7 +651,7 @@ namespace Welsaren
                     cmdW.Parameters.Clear();
                     cmdW.Parameters.Add("@pFEntry", SqlDbType.VarChar).Value = "cylReceiptNo";
                     cmdW.Parameters.Add("@pEntryValue", SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
-                    cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = 1;
+                    cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = DbModule.loginLocationId;
                     cmdW.ExecuteNonQuery();
                 }
                 trans.Commit();
@@ -778,7 +783,10 @@ namespace Welsaren
                     }
                 }
                 catch (Exception ex)
-                { ex.ToString(); }
+                {
+                    if (rdr != null && !rdr.IsClosed) rdr.Close();
+                    MessageBox.Show(ex.Message.ToString());
+                }
             }
         }
     }
