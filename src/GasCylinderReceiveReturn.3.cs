@@ -261,8 +261,8 @@ namespace Welsaren
             try
             {
 
-                // These lookups run before the transaction begins. If one fails, the later values
-                // keep their starting value of 0.
+                // These lookups run before the transaction begins. If one fails, the save stops
+                // without any database write.
                 supAccId = int.Parse(DbModule.getSingleFieldT("accounts", "accId",
                     "account='" + cmbCustomer2.Text.Replace("'", "''") + "'"));
                 // k is the existing srcId when editing and stays 0 for a new return. It goes to
@@ -301,7 +301,12 @@ namespace Welsaren
 
                 mainPgbar.Value = 90;
             }
-            catch (Exception ert) { }
+            catch (Exception ert)
+            {
+                mainPgbar.Visible = false;
+                MessageBox.Show(ert.Message.ToString());
+                return;
+            }
 
 
             // Sources, master, lines, journal and the entry-number update form one unit. Any
@@ -365,7 +370,7 @@ namespace Welsaren
                 for (i = 0; i < g3.Rows.Count - 1; i++)
                 {
                     row = g3.Rows[i];
-                    mainPgbar.Value = 2 * i + 10;
+                    mainPgbar.Value = Math.Min(2 * i + 10, mainPgbar.Maximum);
                     j++;
 
                     if (row.Cells[5].Value.ToString().Equals("Y"))
@@ -465,7 +470,7 @@ namespace Welsaren
                     cmdW.Parameters.Clear();
                     cmdW.Parameters.Add("@pFEntry", SqlDbType.VarChar).Value = "cylReturnNo";
                     cmdW.Parameters.Add("@pEntryValue", SqlDbType.VarChar).Value = txtEntryNo2.Text.Trim();
-                    cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = 1;
+                    cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = DbModule.loginLocationId;
                     cmdW.ExecuteNonQuery();
                 }
 
