@@ -55,6 +55,7 @@ namespace Welsaren
                 
 
 
+            FileStream pdfStream = null;
             try
             {
                 // UNION needs both selects to return the same number of columns, so registryTable
@@ -96,7 +97,8 @@ namespace Welsaren
                     // FileMode.Create replaces any earlier Ecr1.pdf. Failures while creating the
                     // file are handled by this inner catch, which returns, so the outer handler
                     // only sees failures from later steps.
-                    writer = PdfWriter.GetInstance(doc, new FileStream(pdfFolder + "Ecr1.pdf", FileMode.Create));
+                    pdfStream = new FileStream(pdfFolder + "Ecr1.pdf", FileMode.Create);
+                    writer = PdfWriter.GetInstance(doc, pdfStream);
                     TwoColumnHeaderFooter footer = new TwoColumnHeaderFooter();
                     // The page event is set before doc.Open so the header and footer handler is
                     // already attached when the first page starts.
@@ -351,6 +353,7 @@ namespace Welsaren
             }
             catch (Exception e1)
             {
+                if (pdfStream != null) pdfStream.Close();
                 // These checks match on exception text, so they only work when the system messages
                 // are in English. Any other text falls through to the plain message.
                 if (e1.ToString().Contains("used by another process"))
@@ -412,6 +415,7 @@ namespace Welsaren
 
 
 
+            FileStream pdfStream = null;
             try
             {
                 // Same query as the receipt, with the same two-column requirement on registryTable
@@ -448,7 +452,8 @@ namespace Welsaren
                 {
                     // Errors from opening or replacing the file are caught just below and end the
                     // method.
-                    writer = PdfWriter.GetInstance(doc, new FileStream(pdfFolder + "Ecr1.pdf", FileMode.Create));
+                    pdfStream = new FileStream(pdfFolder + "Ecr1.pdf", FileMode.Create);
+                    writer = PdfWriter.GetInstance(doc, pdfStream);
                     TwoColumnHeaderFooter footer = new TwoColumnHeaderFooter();
                     writer.PageEvent = footer;
                     doc.Open();
@@ -649,6 +654,7 @@ namespace Welsaren
             }
             catch (Exception e1)
             {
+                if (pdfStream != null) pdfStream.Close();
                 if (e1.ToString().Contains("used by another process"))
                 {
                     MessageBox.Show("Close Open Document..", "Print Screen Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
