@@ -608,6 +608,8 @@ namespace Welsaren
             }
             catch (Exception ex)
             {
+                if (sd != null && !sd.IsClosed) sd.Close();
+                MessageBox.Show(ex.Message);
             }
         }
 
