@@ -107,12 +107,12 @@ namespace Welsaren
             dtpFromDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             dtpFromDate.CustomFormat = "dd-MM-yyyy";
             // The validity period defaults to the whole calendar year of CModule.systemDate. The
-            // day-first string is parsed with the current culture.
-            dtpFromDate.Value = DateTime.Parse("01-01-" + CModule.systemDate.Year.ToString());
+            // dates are built from year, month and day, so the current culture does not matter.
+            dtpFromDate.Value = new DateTime(CModule.systemDate.Year, 1, 1);
 
             dtpToDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             dtpToDate.CustomFormat = "dd-MM-yyyy";
-            dtpToDate.Value = DateTime.Parse("31-12-" + CModule.systemDate.Year.ToString());
+            dtpToDate.Value = new DateTime(CModule.systemDate.Year, 12, 31);
 
             SqlDataReader rr = null;
 
