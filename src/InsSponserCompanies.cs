@@ -106,6 +106,7 @@ namespace Welsaren
         private void btnClear_Click(object sender, EventArgs e)
         {
             this.clearControls();
+            this.showItems();
         }
 
         private void btnExit_Click(object sender, EventArgs e)
@@ -145,7 +146,7 @@ namespace Welsaren
                         this.cmdW.Parameters.Add("@pCompanyId", SqlDbType.SmallInt).Value = this.clickedId;
                         this.cmdW.ExecuteNonQuery();
                         MessageBox.Show("OK, Removed..");
-                        // Clearing also unbinds the grid, so it stays empty until the next save.
+                        // Clearing also unbinds the grid and then binds a fresh result.
                         this.btnClear_Click(sender, e);
                     }
                     else
@@ -154,8 +155,9 @@ namespace Welsaren
                         MessageBox.Show(text1, this.txtCompanyName.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
-                catch (Exception)
+                catch (Exception exception)
                 {
+                    MessageBox.Show(exception.Message.ToString());
                 }
             }
         }
