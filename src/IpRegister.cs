@@ -229,6 +229,8 @@ namespace Welsaren
             this.dtpDischargedTo.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtpDischargedTo.CustomFormat = "dd-MM-yyyy";
             this.dtpDischargedTo.Text = Welsaren.CModule.systemDate.ToLongDateString();
+            this.nudAgeFrom_ValueChanged(sender, e);
+            this.nudAgeTo_ValueChanged(sender, e);
             try {
                 // The logo file depends on DbModule.rensalin. If the file is missing, the form has
                 // no background image.
@@ -452,7 +454,9 @@ namespace Welsaren
                     } catch (System.Exception) {
                     }
                 } finally {
-                    sqlDataReader.Close();
+                    if (sqlDataReader != null) {
+                        sqlDataReader.Close();
+                    }
                     // This is recorded even when the lookup failed, so leaving again with
                     // unchanged text does not retry.
                     this.oldIpNo = this.txtIpNo.Text;
@@ -567,16 +571,16 @@ namespace Welsaren
             // A higher age means an earlier birth date, so the lower age bound sets the latest
             // birth date. With a system date of 15-06-2024 and ages 1 to 20, this handler sets
             // dtpAgeTo to 15-06-2023 and the other sets dtpAgeFrom to 15-06-2004. The search then
-            // sends p.dob BETWEEN '2004-6-15' AND '2023-6-15'. The text round trip drops the time
-            // of day, and Parse must read dd-MM-yyyy under the current culture.
-            this.dtpAgeTo.Value = System.DateTime.Parse(Welsaren.CModule.systemDate.AddYears(-1 * ((int)this.nudAgeFrom.Value)).ToString("dd-MM-yyyy"));
+            // sends p.dob BETWEEN '2004-6-15' AND '2023-6-15'. Taking the Date part drops the
+            // time of day.
+            this.dtpAgeTo.Value = Welsaren.CModule.systemDate.AddYears(-1 * ((int)this.nudAgeFrom.Value)).Date;
         }
 
         private void nudAgeTo_ValueChanged(object sender, System.EventArgs e)
         {
             // This mirrors nudAgeFrom_ValueChanged: the upper age bound sets the earliest birth
             // date, dtpAgeFrom.
-            this.dtpAgeFrom.Value = System.DateTime.Parse(Welsaren.CModule.systemDate.AddYears(-1 * ((int)this.nudAgeTo.Value)).ToString("dd-MM-yyyy"));
+            this.dtpAgeFrom.Value = Welsaren.CModule.systemDate.AddYears(-1 * ((int)this.nudAgeTo.Value)).Date;
         }
 
         private void txtPatientNo_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
