@@ -31,11 +31,14 @@ namespace Welsaren
                         entriesChanged++;
                     }
                 }
-                cmdT.CommandText = commodityUpdateScript;
-                cmdT.ExecuteNonQuery();
+                if (entriesChanged > 0)
+                {
+                    cmdT.CommandText = commodityUpdateScript;
+                    cmdT.ExecuteNonQuery();
+                }
                 MessageBox.Show("OK.." + "[" + entriesChanged.ToString() + " Entries]");
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
 
         private void cmbCommodity62_SelectedIndexChanged(object sender, EventArgs e)
