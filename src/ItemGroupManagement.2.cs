@@ -310,7 +310,12 @@ namespace Welsaren
                 txtRackNo5.AutoCompleteSource = AutoCompleteSource.CustomSource;
                 txtRackNo5.AutoCompleteCustomSource = rackList;
 			}
-			catch (Exception) { }
+			catch (Exception ex)
+			{
+				if (dr1 != null && !dr1.IsClosed) dr1.Close();
+				cmdT.Parameters.Clear();
+				MessageBox.Show(ex.Message, "Item Group Management", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 
 			if (!taxesFirm) //NOT TAXES FIRM, Hide and Adjust Controls
 			{
