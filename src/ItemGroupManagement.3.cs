@@ -217,7 +217,10 @@ namespace Welsaren
             }
             catch (Exception ex)
             {
-                trans.Rollback();
+                if (trans.Connection != null)
+                {
+                    trans.Rollback();
+                }
                 mainPgbar.Visible = false;
                 // The error type is found by text search in the exception. "UQ" is tested first
                 // and means a duplicate name, "igcode" means a duplicate code. The match is
