@@ -166,7 +166,7 @@ namespace Welsaren
         /// Writes each row's e2bRate through update_itemsgroup_e2bRate. The two parameters are
         /// declared once and refilled per row, and their string values are converted to Int and
         /// Float on execution. Each row runs on its own. A bad value stops the loop with earlier
-        /// rows already saved and no message shown.
+        /// rows already saved and the error is shown.
         /// </summary>
         private void button4_Click(object sender, EventArgs e)
         {
@@ -197,6 +197,7 @@ namespace Welsaren
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -397,8 +398,8 @@ namespace Welsaren
 
         /// <summary>
         /// Every change is built into one SQL batch that runs once, at the end. Any exception while
-        /// building, such as a null cell or a non-numeric igId, is swallowed before ExecuteNonQuery
-        /// runs. Nothing from that attempt is written, and no message appears.
+        /// building, such as a null cell or a non-numeric igId, is caught before ExecuteNonQuery
+        /// runs. Nothing from that attempt is written, and the error is shown.
         /// </summary>
         private void btnOk5_Click(object sender, EventArgs e)
         {
@@ -604,6 +605,7 @@ namespace Welsaren
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "[HSN & Rack No]", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
