@@ -288,7 +288,7 @@ namespace Welsaren
                 for (ci = 0; ci < g1.RowCount - 1; ci++)
                 {
                     gridRow = g1.Rows[ci];
-                    if (gridRow.Cells[1].Value == null) { break; }
+                    if (gridRow.Cells[1].Value == null || gridRow.Cells[1].Value == DBNull.Value) { break; }
                     // The serial is recomputed from the loop index rather than taken from column
                     // 0.
                     cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase((ci + 1).ToString(), rptCntFnt));
