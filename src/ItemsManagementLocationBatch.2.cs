@@ -277,7 +277,7 @@ namespace Welsaren
                 }
                 catch (Exception) { }
             }
-            finally { dr.Close(); }
+            finally { if (dr != null) dr.Close(); }
             // opStock mode edits opening stock. manage mode swaps OK for Change and locks stock
             // and rack. rateChange mode locks stock, batch number and expiry.
             if (this.Tag.ToString().Contains("opStock")) { btnOK.Visible = true; btnBatchMaster.Visible = false; }
