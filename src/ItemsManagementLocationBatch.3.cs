@@ -78,7 +78,7 @@ namespace Welsaren
                             rw = g2.Rows[i];
                             if (!rw.Cells[bh].Value.ToString().Equals(""))
                             {
-                                if (float.Parse(rw.Cells[os2].Value.ToString()) == 0 && float.Parse(rw.Cells[osf].Value.ToString()) == 0)
+                                if ((rw.Cells[os2].Value.ToString().Equals("") ? 0 : float.Parse(rw.Cells[os2].Value.ToString())) == 0 && (rw.Cells[osf].Value.ToString().Equals("") ? 0 : float.Parse(rw.Cells[osf].Value.ToString())) == 0)
                                 {
                                     if (MessageBox.Show("Stock Not given at S#:" + (i + 1).ToString() + ",  Continue?", "Stock Missing!!!", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                                     {
@@ -118,7 +118,7 @@ namespace Welsaren
                     }
 
                 }
-                catch (Exception eex) { }
+                catch (Exception eex) { mainPgbar.Visible = false; MessageBox.Show(eex.Message); return; }
 
             // All batch rows and the opening-stock total are written in a single transaction. Any
             // exception rolls back every row written so far.
