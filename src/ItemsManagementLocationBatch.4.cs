@@ -174,7 +174,10 @@ namespace Welsaren
                 }
             }
             catch (Exception ex)
-            { }
+            {
+                if (srTmp != null && !srTmp.IsClosed)
+                    srTmp.Close();
+            }
             g1Clicked = false;
             mainPgbar.Visible = false;
         }
@@ -425,12 +428,13 @@ namespace Welsaren
                     // A slash is inserted when none was typed. "08" becomes "08/", and "082"
                     // becomes "08/2". The cell was written before this, so it holds the text
                     // without the slash until the next key-up.
-                    if (!txtEy.Text.Contains(@"/"))
+                    if (!txtEy.Text.Contains(@"/") && txtEy.Text.Length >= 2 && e.KeyCode != Keys.Back && e.KeyCode != Keys.Delete)
                     {
                         if (txtEy.Text.Length < 3)
                             txtEy.Text = txtEy.Text.Substring(0) + @"/";
                         else
                             txtEy.Text = txtEy.Text.Substring(0, 2) + @"/" + txtEy.Text.Substring(2);
+                        txtEy.Select(txtEy.Text.Length, 0);
                     }
                 }
                 else if (sender == txtOpStockA)
