@@ -209,7 +209,7 @@ namespace Welsaren
                         {
                             cmdW.CommandText = "delete_BatchDetails_on_BatchId";
                             cmdW.Parameters.Clear();
-                            cmdW.Parameters.Add("@pBatchId", SqlDbType.SmallInt).Value = y;
+                            cmdW.Parameters.Add("@pBatchId", SqlDbType.Int).Value = y;
                             cmdW.ExecuteNonQuery();
                             MessageBox.Show(txtBh.Text+" Removed..", "[Remove Batch No]", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             clearControls(false, false);
@@ -281,6 +281,7 @@ namespace Welsaren
                 }
                 else
                 {
+                    g2.CurrentRow.Cells[ey].Value = txtEy.Text;
                     string[] xStr=txtEy.Text.Split('/');
                     xStr[1]="20"+xStr[1];
                     // This only warns. An expiry more than five years past CModule.systemDate is
@@ -402,10 +403,10 @@ namespace Welsaren
                   // Tag "1" also copies MRP into the wholesale MRP and wholesale Rate2 boxes.
                   if (txtSp2W.Tag.ToString().Equals("1"))
                   {
-                    txtSp2W.Text = txtMrp.Text;
-                    txtMwp.Text = txtMrp.Text;
+                    txtSp2W.Text = txtMrp.Text; g2.CurrentRow.Cells[spw2].Value = txtSp2W.Text;
+                    txtMwp.Text = txtMrp.Text; g2.CurrentRow.Cells[mwp].Value = txtMwp.Text;
                     if (chkUpdateRate1FromRate2.Checked) 
-                    { txtSp1W.Text = string.Format(fmtStr, (100 * (float.Parse(txtSp2W.Text) / (100 + float.Parse(igTax))))); }
+                    { txtSp1W.Text = string.Format(fmtStr, (100 * (float.Parse(txtSp2W.Text) / (100 + float.Parse(igTax))))); g2.CurrentRow.Cells[spw].Value = txtSp1W.Text; }
                   }
                 }
               }
