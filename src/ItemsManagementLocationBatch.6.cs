@@ -147,7 +147,7 @@ namespace Welsaren
                         // The pre-tax value of price 2 is written into price 1. That raises this
                         // handler again for price 1, which only shows a rate, so the chain stops
                         // there.
-                        txtSp1W.Text = itemRate;
+                        if (!itemRate.Equals("0")) txtSp1W.Text = itemRate;
                     }
                     else if (sender == txtSp3W)
                     {
@@ -161,7 +161,7 @@ namespace Welsaren
                     else if (sender == txtSp2)
                     {
                         itemRate = showRateB4Tax(txtSp2.Text, true);
-                        txtSp1.Text = itemRate;
+                        if (!itemRate.Equals("0")) txtSp1.Text = itemRate;
                     }
                     else if (sender == txtSp3)
                     {
