@@ -59,12 +59,18 @@ namespace Welsaren
                     cmdR.Parameters.Add("@pRefId", SqlDbType.Int).Value = patientId;
                     cmdR.Parameters.Add("@pTypeId", SqlDbType.Int).Value = demandTypes.osBalance;
                     dr1 = cmdR.ExecuteReader();
-                    if (dr1.Read())
+                    try
                     {
-                        txtOsBalance.Text = string.Format(fmtStr, float.Parse(dr1["amount"].ToString()));
-                        txtOsBalance.Tag = dr1["drId"].ToString();
+                        if (dr1.Read())
+                        {
+                            txtOsBalance.Text = string.Format(fmtStr, float.Parse(dr1["amount"].ToString()));
+                            txtOsBalance.Tag = dr1["drId"].ToString();
+                        }
                     }
-                    dr1.Close();
+                    finally
+                    {
+                        dr1.Close();
+                    }
                     string today = DbModule.getSingleFieldT("registryTable", "entryValue", "fentry='cashCounterEntriesFrom'");
 
                     cmdR.CommandText = "get_demand_Collection_Details_on_after_givenDate";
@@ -182,6 +188,7 @@ namespace Welsaren
             SqlTransaction tn;
             int slNo = 0, n = 1;
             bool b, dateOk = true;
+            float pay, os;
 
             // dateTimeId returns "0" when the system date is not usable, and nothing is saved
             // then.
@@ -210,9 +217,9 @@ namespace Welsaren
                 return;
             }
 
-            // float.Parse throws on an empty box. The Leave handler turns an emptied box back into
+            // A box that does not hold a number is rejected here. The Leave handler turns an emptied box back into
             // a formatted zero.
-            if (txtPatientNo8.Text.Equals("") || lblPatient8.Text.Equals("") || (chkAuto8.Checked && txtEntryNo8.Text.Equals("")) || ((float.Parse(txtPayment8.Text) == 0) && float.Parse(txtOsBalance.Text) == 0))
+            if (txtPatientNo8.Text.Equals("") || lblPatient8.Text.Equals("") || (chkAuto8.Checked && txtEntryNo8.Text.Equals("")) || !float.TryParse(txtPayment8.Text, out pay) || ((pay == 0) && (!float.TryParse(txtOsBalance.Text, out os) || os == 0)))
             {
                 MessageBox.Show("Invalid Patient/Receipt No/Payment Amount..", "Check *Compulsory  Entries!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
@@ -245,8 +252,10 @@ namespace Welsaren
                     }
                 }
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                MessageBox.Show(ex.Message);
+                return;
             }
             // Up to three attempts. An attempt ends the loop by setting b, and setting n to 3
             // makes the n++ push it past 3, so the user's "No" on a duplicate stops further tries.
@@ -323,6 +332,7 @@ namespace Welsaren
                             s = "Duplicate Ref#:" + txtEntryNo8.Text.Trim() + "\n [To Change this Sequence, Settings->Bill/Receipt No]\n [Also Ensure Logged into Office]";
                             if (MessageBox.Show(s + "\nContinue to Save?", "Duplicate Bill No!", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                                 n = 3;
+                            continue;
                         }
                         if (float.Parse(txtPayment8.Text) > 0f)
                         {
@@ -427,6 +437,8 @@ namespace Welsaren
                 }
                 catch (System.Exception ex)
                 {
+                    if (dr != null)
+                        dr.Close();
                 }
             }
         }
