@@ -100,7 +100,7 @@ namespace Welsaren
                         // Dropping that last character before the split avoids an empty id, so
                         // "12;13;" closes 12 and 13. A group row holds one id with no ';' and is
                         // sent unchanged.
-                        if (requestId.Contains(";"))
+                        if (requestId.EndsWith(";"))
                         { requestId = requestId.Substring(0, requestId.Length - 1); }
                         string[] parts = requestId.Split(';');
                         // Each id is closed by its own call, so an error partway leaves the
@@ -442,10 +442,10 @@ namespace Welsaren
         #endregion Search Patient
 
         private void nudAgeFrom9_ValueChanged(object sender, EventArgs e)
-        { dtpAgeTo.Value = DateTime.Parse((CModule.systemDate.AddYears(-1 * (int)nudAgeFrom9.Value)).ToString("dd-MM-yyyy")); }
+        { dtpAgeTo.Value = DateTime.ParseExact((CModule.systemDate.AddYears(-1 * (int)nudAgeFrom9.Value)).ToString("dd-MM-yyyy", CultureInfo.InvariantCulture), "dd-MM-yyyy", CultureInfo.InvariantCulture); }
 
         private void nudAgeTo9_ValueChanged(object sender, EventArgs e)
-        { dtpAgeFrom.Value = DateTime.Parse((CModule.systemDate.AddYears(-1 * (int)nudAgeTo9.Value)).ToString("dd-MM-yyyy")); }
+        { dtpAgeFrom.Value = DateTime.ParseExact((CModule.systemDate.AddYears(-1 * (int)nudAgeTo9.Value)).ToString("dd-MM-yyyy", CultureInfo.InvariantCulture), "dd-MM-yyyy", CultureInfo.InvariantCulture); }
 
         /// <summary>
         /// Typed characters are upper-cased before the combo box receives them.
