@@ -364,8 +364,8 @@ namespace Welsaren
             {
                 if (!oldEntryNo.Equals(txtEntryNo.Text.Trim()) || sender == btnSearchBill)
                 {
-                    // The grid and the entry number are not cleared here.
-                    clearControls(true, true, true, false, false, false, false);
+                    // The entry number is not cleared here.
+                    clearControls(true, true, true, true, false, false, false);
                     try
                     {
                         formLoaded = false;
@@ -434,6 +434,7 @@ namespace Welsaren
                                 printed = int.Parse(drL1["printed"].ToString());
                             }//if (drL1.Read())
                             drL1.Close();
+                            txtAmount.Tag = txtAmount.Text;
                             cmdR.CommandText = "demandRegister_Amount_isPaid";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pRefId", SqlDbType.Int).Value = labId;
@@ -509,6 +510,7 @@ namespace Welsaren
                     }
                     catch (Exception ex)
                     {
+                        if (drL1 != null && !drL1.IsClosed) drL1.Close();
                     }
                 }//if(!oldEntryNo.Equals(txtEntryNo.Text.Trim()) 
             }//if (!(txtEntryNo.Text.Trim().Equals("")))            
@@ -945,6 +947,7 @@ namespace Welsaren
             }//try
             catch (Exception ex)
             {
+                if (drL1 != null && !drL1.IsClosed) drL1.Close();
             }
         }//btnSearchPatientNo_Click
         private void timer1_Tick(object sender, EventArgs e)
