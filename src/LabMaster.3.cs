@@ -118,7 +118,7 @@ namespace Welsaren
                 {
                     this.clearControls(false, false, false, true, false, true, false);
                 }
-                if (!cmbTestGroup.Text.Equals("-Select One-") && !this.txtTestGroup.Text.Contains(this.cmbTestGroup.Text))
+                if (!cmbTestGroup.Text.Equals("-Select One-") && !("," + this.txtTestGroup.Text + ",").Contains("," + this.cmbTestGroup.Text + ","))
                 {
                     try
                     {
@@ -167,7 +167,12 @@ namespace Welsaren
                         // g1R keeps the index of the last row filled.
                         this.g1R = j;
                     }
-                    catch (Exception excp) { }
+                    catch (Exception excp) { MessageBox.Show(excp.Message); return; }
+                    finally
+                    {
+                        if (dr != null)
+                            dr.Close();
+                    }
                     qry = this.txtTestGroup.Text;
                     // txtTestGroup holds the chosen groups as a comma list, and the Contains test
                     // above reads it to skip a group that is already listed.
@@ -470,6 +475,12 @@ namespace Welsaren
                     }
                     catch (Exception excp)
                     {
+                        MessageBox.Show(excp.Message);
+                    }
+                    finally
+                    {
+                        if (dr != null)
+                            dr.Close();
                     }
                 }
             }
