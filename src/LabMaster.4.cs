@@ -558,7 +558,7 @@ namespace Welsaren
                 catch (Exception)
                 {
                 }
-                finally { dr.Close(); }
+                finally { if (dr != null) dr.Close(); }
                 SqlTransaction myT = DbModule.con.BeginTransaction();
                 cmdW.Transaction = myT;
                 try
