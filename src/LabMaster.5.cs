@@ -325,6 +325,10 @@ private void btnPrintBillDos_Click(object sender, EventArgs e)
                                     }
                                     else { strSpace = CModule.rjj((i + 1).ToString(), 2) + " " + CModule.Ljj(service, descriptionWidth); }
                                 }
+                                else
+                                {
+                                    strSpace = CModule.rjj((i + 1).ToString(), 2) + " " + CModule.Ljj(service, descriptionWidth) + (seperateRateInBillPrint.Equals("1") ? CModule.rjj(servicepatientNo, amountWidth) : "");
+                                }
                                 prnDos.WriteLine(cancel + new string(' ', leftMargin) + strSpace);
 
                             }
@@ -348,7 +352,7 @@ private void btnPrintBillDos_Click(object sender, EventArgs e)
                     {
                         if (float.Parse(txtDiscount.Text) > 0)
                         {
-                            balance = amt - (float.Parse(txtPaid.Text) + float.Parse(txtDiscount.Text));
+                            balance = amt - float.Parse(txtPaid.Text);
 
                             strSpace = CModule.acc("Paid:" + DbModule.gCurrency + " " + (string.Format(fmtStr, float.Parse(txtPaid.Text))) + "/-   Discount:" + DbModule.gCurrency + " " + txtDiscount.Text + "/-  Balance:" + DbModule.gCurrency + " " + (string.Format(fmtStr, balance)) + "/-", (leftMargin + paperWidth));
                         }
@@ -381,11 +385,13 @@ private void btnPrintBillDos_Click(object sender, EventArgs e)
                 {
                     prnDos.WriteLine(bold + new string(' ', leftMargin / 2) + CModule.acc(greetings, paperWidth / 2));
                 }
+                prnDos.Close();
+                prnFile.Close();
                 System.Diagnostics.Process.Start("pbat.bat");
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message.ToString());
             }
             finally
             {
