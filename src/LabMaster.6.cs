@@ -222,7 +222,7 @@ namespace Welsaren{
 				// The first character is the vertical-lines flag. Text from index 2 is prefixed to
 				// each result unless it starts with "NA". The appended ";NA" makes a setting of
 				// "1" read as "1;NA", so there is no prefix.
-				string showLabReportVerticalLinesWdth=showLabReportVerticalLines.Substring(2,2).Equals("NA") ? "" : showLabReportVerticalLines.Substring(2)+"  ";
+				string showLabReportVerticalLinesWdth=showLabReportVerticalLines.Split(Convert.ToChar(";"))[1].StartsWith("NA") ? "" : showLabReportVerticalLines.Split(Convert.ToChar(";"))[1]+"  ";
 				// When vertical lines are drawn (flag "1"), results get no prefix.
 				string showLabReportVerticalLinesWdth1=showLabReportVerticalLines.Substring(0,1).Equals("1") ? "" : showLabReportVerticalLinesWdth;
 				// The column settings are widths, and these are the running edges. For example,
