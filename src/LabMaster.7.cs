@@ -463,9 +463,19 @@ namespace Welsaren
                     e.Graphics.DrawString(txtAmount.Text, f2, System.Drawing.Brushes.Black, rjj - 10, yPrnM);
                     if (exData == "adib")
                     {
-                        rjj = prnAmount;
+                        rjj = prnDiscount;
                         rjj = rjj + CModule.rjjw(txtDiscount.Text, xDiscount, f2, e.Graphics);
                         e.Graphics.DrawString(txtDiscount.Text, f2, System.Drawing.Brushes.Black, rjj, yPrnM);
+                        rjj = prnIns;
+                        rjj = rjj + CModule.rjjw(txtInsurance.Text, xDiscount, f2, e.Graphics);
+                        e.Graphics.DrawString(txtInsurance.Text, f2, System.Drawing.Brushes.Black, rjj, yPrnM);
+                        sMsg = string.Format(fmtStr, gValue);
+                        rjj = prnBal;
+                        rjj = rjj + CModule.rjjw(sMsg, xDiscount, f2, e.Graphics);
+                        e.Graphics.DrawString(sMsg, f2, System.Drawing.Brushes.Black, rjj, yPrnM);
+                    }
+                    else if (exData == "aib")
+                    {
                         rjj = prnDiscount;
                         rjj = rjj + CModule.rjjw(txtInsurance.Text, xDiscount, f2, e.Graphics);
                         e.Graphics.DrawString(txtInsurance.Text, f2, System.Drawing.Brushes.Black, rjj, yPrnM);
@@ -474,23 +484,13 @@ namespace Welsaren
                         rjj = rjj + CModule.rjjw(sMsg, xDiscount, f2, e.Graphics);
                         e.Graphics.DrawString(sMsg, f2, System.Drawing.Brushes.Black, rjj, yPrnM);
                     }
-                    else if (exData == "aib")
-                    {
-                        rjj = prnAmount;
-                        rjj = rjj + CModule.rjjw(txtInsurance.Text, xDiscount, f2, e.Graphics);
-                        e.Graphics.DrawString(txtInsurance.Text, f2, System.Drawing.Brushes.Black, rjj, yPrnM);
-                        sMsg = string.Format(fmtStr, gValue);
-                        rjj = prnDiscount;
-                        rjj = rjj + CModule.rjjw(sMsg, xDiscount, f2, e.Graphics);
-                        e.Graphics.DrawString(sMsg, f2, System.Drawing.Brushes.Black, rjj, yPrnM);
-                    }
                     else if (exData == "adb")
                     {
-                        rjj = prnAmount;
+                        rjj = prnDiscount;
                         rjj = rjj + CModule.rjjw(txtDiscount.Text, xDiscount, f2, e.Graphics);
                         e.Graphics.DrawString(txtDiscount.Text, f2, System.Drawing.Brushes.Black, rjj, yPrnM);
                         sMsg = string.Format(fmtStr, gValue);
-                        rjj = prnDiscount;
+                        rjj = prnIns;
                         rjj = rjj + CModule.rjjw(sMsg, xDiscount, f2, e.Graphics);
                         e.Graphics.DrawString(sMsg, f2, System.Drawing.Brushes.Black, rjj, yPrnM);
                     }
