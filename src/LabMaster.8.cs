@@ -36,7 +36,7 @@ namespace Welsaren
 
             DataRow drI = null;
 
-            // The grid stays disabled during the load. The empty catch means it is always
+            // The grid stays disabled during the load. The catch means it is always
             // re-enabled and the bar hidden afterwards.
             g2.Enabled = false;
 
@@ -220,9 +220,17 @@ namespace Welsaren
 
             }
 
-            catch (Exception)
+            catch (Exception ex)
 
-            { }
+            {
+
+                if (cR != null && !cR.IsClosed) cR.Close();
+
+                requestId = "0";
+
+                MessageBox.Show(ex.Message);
+
+            }
 
             g2.Enabled = true;
 
