@@ -94,7 +94,7 @@ namespace Welsaren
                 // becomes "1;NA", which gives no margin text. The first character alone decides
                 // the vertical rules in the results table.
                 verticalLines = ConfigurationManager.AppSettings["showLabReportVerticalLines"] + ";NA";
-                leftMarginPatientPdf = verticalLines.Substring(2, 2).Equals("NA") ? "" : verticalLines.Substring(2) + "  ";
+                leftMarginPatientPdf = verticalLines.Substring(2, 2).Equals("NA") ? "" : verticalLines.Substring(2, verticalLines.Length - 5) + "  ";
                 // With a first character other than "1", each result is prefixed by the margin
                 // text taken from the setting after its first two characters.
                 resultPrefix = verticalLines.Substring(0, 1).Equals("1") ? "" : leftMarginPatientPdf;
@@ -421,7 +421,7 @@ namespace Welsaren
                 cell.BorderWidth = 0f;
                 tableHeader.AddCell(cell);
                 cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase((":" + leftMarginPatientPdf), CONTENTFONT));
-                cell.Colspan = printLabSampleTime.Equals("1") ? 0 : 3;
+                cell.Colspan = 0;
                 cell.BorderWidth = 0f;
                 tableHeader.AddCell(cell);
 
@@ -430,6 +430,7 @@ namespace Welsaren
                 tableHeader.AddCell(cell);
 
                 cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase((":" + dtpResultDate.Text + ", Time:" + dtpResultTime.Text), CONTENTFONT));
+                cell.Colspan = printLabSampleTime.Equals("1") ? 0 : 3;
                 cell.BorderWidth = 0f;
                 tableHeader.AddCell(cell);
 
@@ -629,9 +630,10 @@ namespace Welsaren
                             table.AddCell(cell);
                         }
                     }
-                    // Recorded for every row, printed or not, so each row's group change is judged
-                    // against the grid row just above it.
-                    reportSeperateTestName = row.Cells[9].Value.ToString();
+                    // Recorded for printed rows only, so each row's group change is judged
+                    // against the last printed row.
+                    if ((printResultItemOnly.Equals("0") || (!resultText.Equals("NA") && !resultText.Equals(""))) && row.Cells[2].Value.ToString() != "")
+                        reportSeperateTestName = row.Cells[9].Value.ToString();
                 }
                 // Pads with blank rows up to fixedLinesLab: with 15 fixed lines and 9 printed
                 // rows, 6 blank rows are added, and none when the printed rows reach the limit.
