@@ -618,9 +618,8 @@ namespace Welsaren
                     }
                     for (rowIndex = 0; rowIndex < dataSet.Tables[0].Rows.Count; rowIndex++)
                     {
-                        // Every result read here must carry Fee, Discount, Paid and Insurance
-                        // columns. A missing one throws, and the catch at the end stops the search
-                        // silently.
+                        // Every result read here carries Fee. Discount, Paid and Insurance are
+                        // summed only when the result has those columns.
                         DataRow row = dataSet.Tables[0].Rows[rowIndex];
                         if (row["Fee"] != DBNull.Value)
                         {
@@ -629,15 +628,15 @@ namespace Welsaren
                             // decimal separator round-trips.
                             num3 += float.Parse(row["Fee"].ToString());
                         }
-                        if (row["Discount"] != DBNull.Value)
+                        if (row.Table.Columns.Contains("Discount") && (row["Discount"] != DBNull.Value))
                         {
                             num4 += float.Parse(row["Discount"].ToString());
                         }
-                        if (row["Paid"] != DBNull.Value)
+                        if (row.Table.Columns.Contains("Paid") && (row["Paid"] != DBNull.Value))
                         {
                             num5 += float.Parse(row["Paid"].ToString());
                         }
-                        if (row["Insurance"] != DBNull.Value)
+                        if (row.Table.Columns.Contains("Insurance") && (row["Insurance"] != DBNull.Value))
                         {
                             num6 += float.Parse(row["Insurance"].ToString());
                         }
@@ -687,12 +686,18 @@ namespace Welsaren
                         this.g1.Columns[rowIndex].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                     }
                     // With a patient number, rows are sorted on column 5 descending, and the last
-                    // data row is loaded into the test grid. RowCount - 2 skips the new-row line.
+                    // data row is loaded into the test grid. RowCount - 2 skips the new-row line,
+                    // and the totals row is stepped over when it sorts last.
                     // Otherwise the first row is loaded.
                     if (!this.txtPatientNo.Text.Equals(""))
                     {
                         this.g1.Sort(this.g1.Columns[5], ListSortDirection.Descending);
-                        this.g1_CellClick(sender, new DataGridViewCellEventArgs(0, this.g1.RowCount - 2));
+                        rowIndex = this.g1.RowCount - 2;
+                        if ((rowIndex > 0) && "T O T A L".Equals(Convert.ToString(this.g1.Rows[rowIndex].Cells[2].Value)))
+                        {
+                            rowIndex--;
+                        }
+                        this.g1_CellClick(sender, new DataGridViewCellEventArgs(0, rowIndex));
                     }
                     else
                     {
@@ -700,8 +705,9 @@ namespace Welsaren
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                MessageBox.Show(exception.Message.ToString());
             }
             this.mainPgbar.Visible = false;
         }
@@ -1309,13 +1315,13 @@ namespace Welsaren
             SqlDataReader reader = null;
             string text = "";
             this.dtpFromDate.Format = DateTimePickerFormat.Custom;
-            // The format is switched before Text is set so the dd-MM-yyyy strings below parse into
-            // the pickers. From starts three months before the system date.
+            // The format is switched to dd-MM-yyyy and the dates are set through Value.
+            // From starts three months before the system date.
             this.dtpFromDate.CustomFormat = "dd-MM-yyyy";
-            this.dtpFromDate.Text = CModule.systemDate.AddMonths(-3).ToString("dd-MM-yyyy");
+            this.dtpFromDate.Value = CModule.systemDate.AddMonths(-3);
             this.dtpToDate.Format = DateTimePickerFormat.Custom;
             this.dtpToDate.CustomFormat = "dd-MM-yyyy";
-            this.dtpToDate.Text = CModule.systemDate.ToLongDateString();
+            this.dtpToDate.Value = CModule.systemDate;
             this.txtPatientNo.CharacterCasing = CharacterCasing.Upper;
             this.g1.EditMode = DataGridViewEditMode.EditProgrammatically;
             this.g2.EditMode = DataGridViewEditMode.EditProgrammatically;
