@@ -263,6 +263,7 @@ namespace Welsaren
                 }
                 catch (Exception)
                 {
+                    if (dr != null && !dr.IsClosed) { dr.Close(); }
                 }
                 showItems();
                 btnAdd.Enabled = true; btnEdit.Enabled = false; btnRemove.Enabled = false;
@@ -453,8 +454,11 @@ namespace Welsaren
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message.ToString(), cmbDescription.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    mainPgbar.Visible = false;
+                    return;
                     
                 }
 
