@@ -290,7 +290,7 @@ namespace Welsaren
                 }
                 finally
                 {
-                    reader.Close();
+                    if (reader != null) reader.Close();
                 }
 
 				showItems();
@@ -418,7 +418,7 @@ namespace Welsaren
                 // When the Tag's second part is an integer, the first matching slot in
                 // CModule.displayorder is set to 0. Close runs whether or not the Tag could be
                 // read.
-                string[] MN = this.Tag.ToString().Split(';');
+                string[] MN = (this.Tag ?? "").ToString().Split(';');
                 int n = 0;
                 
                 if (MN.Length > 1 && Int32.TryParse(MN[1], out n))
@@ -480,8 +480,10 @@ namespace Welsaren
                             }
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
+                        return;
                     }
 
                     try
