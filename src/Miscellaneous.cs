@@ -192,6 +192,9 @@ namespace Welsaren
             System.Data.SqlClient.SqlDataReader dr = null;
             lblFieldValue.Text = cmbDescription.Text;
             g1.DataSource = null;
+            btnAdd.Enabled = true;
+            btnEdit.Enabled = false;
+            btnRemove.Enabled = false;
             if (!cmbDescription.Text.Equals("-Select One-"))
             {
                 try
@@ -404,7 +407,12 @@ namespace Welsaren
                             }
                         }
                     }
-                    catch (Exception) { }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message.ToString());
+                        mainPgbar.Visible = false;
+                        return;
+                    }
                     try
                     {
 
