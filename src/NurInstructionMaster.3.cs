@@ -37,6 +37,10 @@ namespace Welsaren
                     lblPatient8.Text = sqlDR["patient"].ToString() + " [" + sqlDR["sex"].ToString() + " " + sqlDR["age"] + "] " + sqlDR["fstatus"];
                     dtpRegDate.Text = sqlDR["regDate"].ToString();
                 }
+                else
+                {
+                    lblPatient8.Text = "";
+                }
                 sqlDR.Close();
 
                 if (!patientId.Equals("0"))//single patient billdet
@@ -51,6 +55,11 @@ namespace Welsaren
                         txtOsBalance.Text = String.Format(fmtStr, float.Parse(sqlDR["amount"].ToString()));
                         // The Tag carries the demand row id that the save passes as @pDrId.
                         txtOsBalance.Tag = sqlDR["drId"].ToString();
+                    }
+                    else
+                    {
+                        txtOsBalance.Text = String.Format(fmtStr, 0f);
+                        txtOsBalance.Tag = "0";
                     }
                     sqlDR.Close();
 
@@ -196,6 +205,7 @@ namespace Welsaren
             string fAcId = "0";
             string dateTimeId = CModule.dateTimeId();
             int SlNo = 0;
+            float pPay = 0, pOsb = 0;
             // A dateTimeId of "0" signals that the system date could not be used.
             if (dateTimeId.Equals("0"))
             {
@@ -230,7 +240,7 @@ namespace Welsaren
             // outstanding balance are both zero.
             if (txtPatientNo8.Text.Equals("") || lblPatient8.Text.Equals("") ||
             (((chkAuto8.Checked) && (txtEntryNo8.Text.Equals(""))) ||
-            ((float.Parse(txtPayment8.Text)==0))&&(float.Parse(txtOsBalance.Text)==0)))
+            (!float.TryParse(txtPayment8.Text, out pPay)) || (!float.TryParse(txtOsBalance.Text, out pOsb)) || ((pPay==0)&&(pOsb==0))))
             {
                 MessageBox.Show("Invalid Patient/Receipt No/Payment Amount..", "Check *Compulsory  Entries!",
                          MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -257,7 +267,8 @@ namespace Welsaren
 
                 // SlNo starts at the highest serial for the bill date, and each journal line takes
                 // the next one.
-                SlNo = int.Parse(cmdR.ExecuteScalar().ToString());
+                object pMaxSl = cmdR.ExecuteScalar();
+                SlNo = (pMaxSl == null || pMaxSl == DBNull.Value) ? 0 : int.Parse(pMaxSl.ToString());
                 if (sender == btnEdit8)
                 {                    
                     // Edit finds the existing collection only by the text "Paid#: <receipt>", the
@@ -272,8 +283,10 @@ namespace Welsaren
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
+                return;
             }
 
 
@@ -354,6 +367,7 @@ namespace Welsaren
                                 // Setting rtc to 3 makes this pass the last one.
                                 rtc = 3;//no rectry
                             }
+                            continue;
                         }//dupllicate
 
 
