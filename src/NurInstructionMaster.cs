@@ -79,7 +79,7 @@ namespace Welsaren
             int r=-1; string log="0";
             // Built from parts with no zero padding, e.g. month 3 stays "3", and sent as the @day
             // string.
-            string day = dtpDate.Value.Year+"-"+dtpDate.Value.Month+"-"+dtpDate.Value.Day;
+            string day = CModule.systemDate.Year+"-"+CModule.systemDate.Month+"-"+CModule.systemDate.Day;
             try
             {
                 // A missing key throws and is ignored. File.Delete does not throw when the file is
@@ -234,6 +234,10 @@ namespace Welsaren
                 }
             }
             catch (Exception ) { }
+            if (rdr != null && !rdr.IsClosed)
+            {
+                rdr.Close();
+            }
             try
             {
                 if (!this.Tag.ToString().Contains("settings"))
