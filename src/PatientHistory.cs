@@ -290,6 +290,7 @@ namespace Welsaren
                 }
                 catch (Exception ex) 
                 {
+                    if (rdr != null && !rdr.IsClosed) rdr.Close();
                     MessageBox.Show(ex.Message.ToString());
                 }
             }
@@ -1052,6 +1053,7 @@ namespace Welsaren
             }
             catch (Exception ex)
             {
+                if (rdr != null && !rdr.IsClosed) rdr.Close();
             }
         }
     }
