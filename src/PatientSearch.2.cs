@@ -619,7 +619,7 @@ namespace Welsaren
                 }
                 finally
                 {
-                    RD.Close();
+                    if (RD != null) RD.Close();
                     oldIpNo = txtIpNo.Text;
                 }
             }
@@ -811,12 +811,12 @@ namespace Welsaren
         private void nudAgeFrom_ValueChanged(object sender, EventArgs e)
         {
             // The upper birth date follows the lower age bound, mirroring the setup done in Load.
-            dtpAgeTo.Value = DateTime.Parse(CModule.systemDate.AddYears(-1 * (int)nudAgeFrom.Value).ToString("dd-MM-yyyy"));
+            dtpAgeTo.Value = DateTime.ParseExact(CModule.systemDate.AddYears(-1 * (int)nudAgeFrom.Value).ToString("dd-MM-yyyy"), "dd-MM-yyyy", CultureInfo.InvariantCulture);
         }
 
         private void nudAgeTo_ValueChanged(object sender, EventArgs e)
         {
-            dtpAgeFrom.Value = DateTime.Parse(CModule.systemDate.AddYears(-1 * (int)nudAgeTo.Value).ToString("dd-MM-yyyy"));
+            dtpAgeFrom.Value = DateTime.ParseExact(CModule.systemDate.AddYears(-1 * (int)nudAgeTo.Value).ToString("dd-MM-yyyy"), "dd-MM-yyyy", CultureInfo.InvariantCulture);
         }
 
         private void txtPatientNo_KeyPress(object sender, KeyPressEventArgs e)
