@@ -436,18 +436,22 @@ namespace Welsaren
         private void bgWorker_DoWork(object sender, DoWorkEventArgs bgLoadLabReports)
         {
             
-            string fromDate = dtpFromDate.Value.Year + "-" + dtpFromDate.Value.Month + "-" + dtpFromDate.Value.Day;
-            string toDate = dtpToDate.Value.Year + "-" + dtpToDate.Value.Month + "-" + dtpToDate.Value.Day;
-            string ageFrom = dtpAgeFrom.Value.Year + "-" + dtpAgeFrom.Value.Month + "-" + dtpAgeFrom.Value.Day;
-            string ageTo = dtpAgeTo.Value.Year + "-" + dtpAgeTo.Value.Month + "-" + dtpAgeTo.Value.Day;
+            string fromDate = "", toDate = "", ageFrom = "", ageTo = "";
             string patient = "", searchCriteria = "";
 
             string[] criteria;
-            string doctorA, categoryA, placeA, cityA, stateA, nation, usar;
+            string doctorA = "", categoryA = "", placeA = "", cityA = "", stateA = "", nation = "", usar = "";
+            this.Invoke((MethodInvoker)delegate
+            {
+            fromDate = dtpFromDate.Value.Year + "-" + dtpFromDate.Value.Month + "-" + dtpFromDate.Value.Day;
+            toDate = dtpToDate.Value.Year + "-" + dtpToDate.Value.Month + "-" + dtpToDate.Value.Day;
+            ageFrom = dtpAgeFrom.Value.Year + "-" + dtpAgeFrom.Value.Month + "-" + dtpAgeFrom.Value.Day;
+            ageTo = dtpAgeTo.Value.Year + "-" + dtpAgeTo.Value.Month + "-" + dtpAgeTo.Value.Day;
             criteria = btnSearch.Tag.ToString().Split(':');
 
             doctorA = criteria[0]; categoryA = criteria[1]; placeA = criteria[2]; cityA = criteria[3]; stateA = criteria[4];
             nation = criteria[5]; usar = criteria[6];
+            });
             try
             {
                 bgWorker.ReportProgress(25);
@@ -489,6 +493,8 @@ namespace Welsaren
                     "WHERE p.patientId>0";
 
 
+                this.Invoke((MethodInvoker)delegate
+                {
                 if (!txtPatientNo.Text.Equals("") || !txtIpNo.Text.Equals("") || txtPhoneNo.Text != "")
                 {
                     if (!txtPatientNo.Text.Equals("")) { searchCriteria = searchCriteria + " and p.patientNo='" + txtPatientNo.Text.Trim().Replace("'", "''") + "'"; }
@@ -527,6 +533,7 @@ namespace Welsaren
 
 
                 patient = optName.Checked ? "p.patient" : "convert(int,substring(patientNo,4,len(patientNo)-3))";
+                });
                
                 cmdT.CommandText = searchCriteria + " ORDER BY " + patient;
                 adp.SelectCommand = cmdT;
