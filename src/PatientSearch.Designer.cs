@@ -78,7 +78,7 @@ namespace Welsaren
                     ds4.Clear();
                     adp4.Dispose();
                     timer4.Enabled = true;
-                    bgWorker4.RunWorkerAsync();
+                    bgWorker4.RunWorkerAsync(btnSearch4.Tag);
                     btnSearch4.Enabled = false;
                 }
                 catch (Exception ex)
@@ -141,8 +141,8 @@ namespace Welsaren
             string commandText = "";
             string topClause = "";
             string condition = "";
-            string[] searchParts = btnSearch4.Tag.ToString().Split(':');
-            dtpDays.Value = DateTime.Parse(CModule.systemDate.AddDays(-1 * (int.Parse(searchParts[1]) * 30)).ToString("dd-MM-yyyy"));
+            string[] searchParts = e.Argument.ToString().Split(':');
+            Invoke((MethodInvoker)delegate { dtpDays.Value = CModule.systemDate.AddDays(-1 * (int.Parse(searchParts[1]) * 30)).Date; });
             try
             {
                 topClause = int.Parse(searchParts[2]) == 0 ? "" : "top " + searchParts[2] + " ";
@@ -156,6 +156,7 @@ namespace Welsaren
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
 
@@ -165,6 +166,13 @@ namespace Welsaren
             {
                 timer4.Enabled = false;
                 btnSearch4.Enabled = true;
+                if (e.Error != null)
+                {
+                    mainPgbar.Visible = false;
+                    MessageBox.Show(e.Error.Message, "[INACTIVE CASES]", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
+                }
+
                 btnSearch4_Click(sender, e: new EventArgs());
             }
             catch (Exception ex)
@@ -186,6 +194,7 @@ namespace Welsaren
                 try
                 {
                     tabRemove4.Enabled = false;
+                    cmdT.Transaction = cmdT.Connection.BeginTransaction();
                     for (rowIndex = 0; rowIndex < g4.RowCount - 1; ++rowIndex)
                     {
                         dataGridViewRow = g4.Rows[rowIndex];
@@ -212,6 +221,8 @@ namespace Welsaren
                     sql = "DELETE from clinicalFindingsStages where consultId not in(select consultId FROM consultRegister);DELETE from clinicalFindingsEye where consultId not in(select consultId FROM consultRegister);DELETE from clinicalFindingsVital where consultId not in(select consultId FROM consultRegister);DELETE from nursingInstructionMaster where consultId not in(select consultId FROM consultRegister);DELETE from nursingInstructionSub where consultId not in(select consultId FROM consultRegister);DELETE from admissionInstructionSub where consultId not in(select consultId FROM consultRegister);DELETE from consultImage where consultId not in(select consultId FROM consultRegister);";
                     cmdT.CommandText = sql;
                     cmdT.ExecuteNonQuery();
+                    cmdT.Transaction.Commit();
+                    cmdT.Transaction = null;
                     mainPgbar.Value = 199;
                     MessageBox.Show("OK, [" + rowIndex + " Entries Removed..]", "[INACTIVE CASES]", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     g4.DataSource = null;
@@ -221,6 +232,16 @@ namespace Welsaren
                 }
                 catch (Exception ex)
                 {
+                    if (cmdT.Transaction != null)
+                    {
+                        if (cmdT.Transaction.Connection != null)
+                            cmdT.Transaction.Rollback();
+                        cmdT.Transaction = null;
+                    }
+
+                    tabRemove4.Enabled = true;
+                    mainPgbar.Visible = false;
+                    MessageBox.Show(ex.Message, "[INACTIVE CASES]", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
         }
