@@ -461,12 +461,27 @@ namespace Welsaren
 
             SqlDataReader R = null;
 
-            // Format and CustomFormat are set before Text so that the dd-MM-yyyy string is read in
-            // that format. This overrides the designer's dd-MMM-yyyy.
+            // The 12 bar buttons and month labels are created once and reused by every search.
+            // They are built before the queries, so a failing query below does not leave the
+            // arrays null.
+            btnBed = new Button[buttonCount];
+            lblBed = new Label[buttonCount];
+            for (int i = 0; i < buttonCount; i++)
+            {
+                btnBed[i] = new Button();
+                gb2.Controls.Add(btnBed[i]);
+                btnBed[i].Visible = false;
+                lblBed[i] = new Label();
+                gb2.Controls.Add(lblBed[i]);
+                lblBed[i].Visible = false;
+            }
+
+            // Format and CustomFormat are set so the pickers display dd-MM-yyyy. This overrides
+            // the designer's dd-MMM-yyyy.
             dtpFromDate.Format = DateTimePickerFormat.Custom;
             dtpFromDate.CustomFormat = "dd-MM-yyyy";
             // The default range runs from one month before CModule.systemDate up to that date.
-            dtpFromDate.Text = CModule.systemDate.AddMonths(-1).ToString("dd-MM-yyyy");
+            dtpFromDate.Value = CModule.systemDate.AddMonths(-1).Date;
             dtpToDate.Format = DateTimePickerFormat.Custom;
             dtpToDate.CustomFormat = "dd-MM-yyyy";
             dtpToDate.Text = CModule.systemDate.ToString("dd-MM-yyyy");
@@ -513,21 +528,6 @@ namespace Welsaren
                 // placeholder selected.
                 string str1 = DbModule.getSingleFieldT("categories", "category", "categoryId=" + str);
                 if (str1 == "0") cmbCategory.Text = "-Select One-"; else cmbCategory.Text = str1;
-
-                // The 12 bar buttons and month labels are created once and reused by every search.
-                // They are built inside the try, so if an earlier query here fails the arrays stay
-                // null, and every chart search then fails in its hiding loop.
-                btnBed = new Button[buttonCount];
-                lblBed = new Label[buttonCount];
-                for (int i = 0; i < buttonCount; i++)
-                {
-                    btnBed[i] = new Button();
-                    gb2.Controls.Add(btnBed[i]);
-                    btnBed[i].Visible = false;
-                    lblBed[i] = new Label();
-                    gb2.Controls.Add(lblBed[i]);
-                    lblBed[i].Visible = false;
-                }
             }
             catch (Exception) { }
 
@@ -591,51 +591,50 @@ namespace Welsaren
                             cmdR.CommandText = "select_all_demandAmount_on_doctor";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pDoctor", SqlDbType.VarChar).Value = cmbDoctor.Text;
-                            // Dates are passed as the pickers' display text, which is in the
-                            // dd-MM-yyyy format set in Load. Changing CustomFormat there changes
-                            // the strings sent to the procedures.
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            // Dates are passed as the pickers' values with the time part dropped,
+                            // so the display format does not affect them.
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                         }
                         else if (cmbServices.Text.Equals("LABORATORY"))
                         {
                             cmdR.CommandText = "select_labAmount_on_doctor";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pDoctor", SqlDbType.VarChar).Value = cmbDoctor.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                         }
                         else if (cmbServices.Text.Equals("SERVICES"))
                         {
                             cmdR.CommandText = "select_serviceAmount_on_doctor";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pDoctor", SqlDbType.VarChar).Value = cmbDoctor.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                         }
                         else if (cmbServices.Text.Equals("OP ROOM"))
                         {
                             cmdR.CommandText = "select_consultAmount_on_doctor";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pDoctor", SqlDbType.VarChar).Value = cmbDoctor.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                         }
                         else if (cmbServices.Text.Equals("IP ROOM"))
                         {
                             cmdR.CommandText = "select_roomVisitAmount_on_doctor";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pDoctor", SqlDbType.VarChar).Value = cmbDoctor.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                         }
                         else if (cmbServices.Text.Equals("OPERATIONS"))
                         {
                             cmdR.CommandText = "select_surgeryAmount_on_doctor";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pDoctor", SqlDbType.VarChar).Value = cmbDoctor.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                         }
                     }
                     else
@@ -647,48 +646,48 @@ namespace Welsaren
                             cmdR.CommandText = "select_all_demandAmount_on_department";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = cmbCategory.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                         }
                         else if (cmbServices.Text.Equals("LABORATORY"))
                         {
                             cmdR.CommandText = "select_labAmount_on_department";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = cmbCategory.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                         }
                         else if (cmbServices.Text.Equals("SERVICES"))
                         {
                             cmdR.CommandText = "select_serviceAmount_on_department";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = cmbCategory.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                         }
                         else if (cmbServices.Text.Equals("OP ROOM"))
                         {
                             cmdR.CommandText = "select_consultAmount_on_department";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = cmbCategory.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                         }
                         else if (cmbServices.Text.Equals("IP ROOM"))
                         {
                             cmdR.CommandText = "select_roomVisitAmount_on_department";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = cmbCategory.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                         }
                         else if (cmbServices.Text.Equals("OPERATIONS"))
                         {
                             cmdR.CommandText = "select_surgeryAmount_on_department";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = cmbCategory.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                         }
                     }
 
@@ -724,8 +723,8 @@ namespace Welsaren
                             cmdR.CommandText = "select_all_demandAmount_on_doctor";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pDoctor", SqlDbType.VarChar).Value = cmbDoctor.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                             R = cmdR.ExecuteReader();
                         }
                         else if (cmbServices.Text.Equals("LABORATORY"))
@@ -733,8 +732,8 @@ namespace Welsaren
                             cmdR.CommandText = "select_labAmount_on_doctor";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pDoctor", SqlDbType.VarChar).Value = cmbDoctor.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                             R = cmdR.ExecuteReader();
                         }
                         else if (cmbServices.Text.Equals("SERVICES"))
@@ -742,8 +741,8 @@ namespace Welsaren
                             cmdR.CommandText = "select_serviceAmount_on_doctor";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pDoctor", SqlDbType.VarChar).Value = cmbDoctor.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                             R = cmdR.ExecuteReader();
                         }
                         else if (cmbServices.Text.Equals("OP ROOM"))
@@ -751,8 +750,8 @@ namespace Welsaren
                             cmdR.CommandText = "select_consultAmount_on_doctor";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pDoctor", SqlDbType.VarChar).Value = cmbDoctor.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                             R = cmdR.ExecuteReader();
                         }
                         else if (cmbServices.Text.Equals("IP ROOM"))
@@ -760,8 +759,8 @@ namespace Welsaren
                             cmdR.CommandText = "select_roomVisitAmount_on_doctor";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pDoctor", SqlDbType.VarChar).Value = cmbDoctor.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                             R = cmdR.ExecuteReader();
                         }
                         else if (cmbServices.Text.Equals("OPERATIONS"))
@@ -769,8 +768,8 @@ namespace Welsaren
                             cmdR.CommandText = "select_surgeryAmount_on_doctor";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pDoctor", SqlDbType.VarChar).Value = cmbDoctor.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                             R = cmdR.ExecuteReader();
                         }
                     }
@@ -781,8 +780,8 @@ namespace Welsaren
                             cmdR.CommandText = "select_all_demandAmount_on_department";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = cmbCategory.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                             R = cmdR.ExecuteReader();
                         }
                         else if (cmbServices.Text.Equals("LABORATORY"))
@@ -790,8 +789,8 @@ namespace Welsaren
                             cmdR.CommandText = "select_labAmount_on_department";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = cmbCategory.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                             R = cmdR.ExecuteReader();
                         }
                         else if (cmbServices.Text.Equals("SERVICES"))
@@ -799,8 +798,8 @@ namespace Welsaren
                             cmdR.CommandText = "select_serviceAmount_on_department";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = cmbCategory.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                             R = cmdR.ExecuteReader();
                         }
                         else if (cmbServices.Text.Equals("OP ROOM"))
@@ -808,8 +807,8 @@ namespace Welsaren
                             cmdR.CommandText = "select_consultAmount_on_department";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = cmbCategory.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                             R = cmdR.ExecuteReader();
                         }
                         else if (cmbServices.Text.Equals("IP ROOM"))
@@ -817,8 +816,8 @@ namespace Welsaren
                             cmdR.CommandText = "select_roomVisitAmount_on_department";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = cmbCategory.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                             R = cmdR.ExecuteReader();
                         }
                         else if (cmbServices.Text.Equals("OPERATIONS"))
@@ -826,8 +825,8 @@ namespace Welsaren
                             cmdR.CommandText = "select_surgeryAmount_on_department";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = cmbCategory.Text;
-                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Text;
-                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                             R = cmdR.ExecuteReader();
                         }
                     }
@@ -876,6 +875,7 @@ namespace Welsaren
                 }
             }
             catch (Exception) { }
+            finally { if (R != null && !R.IsClosed) R.Close(); }
         }
 
         private void btnClose_Click(object sender, EventArgs e)
