@@ -269,8 +269,8 @@ namespace Welsaren
                 data = chkDos2Usb.Checked ? "1" : "0";
                 DbModule.UpdateAppSettings("dos2Usb", data);
 
-                DbModule.UpdateAppSettings("pullPaperDown", txtPullPaperDown.Text);
-                DbModule.UpdateAppSettings("pushPaperUp", txtPushPaperUp.Text);
+                DbModule.UpdateAppSettings("pullPaperDown", txtPullPaperDown.Text.Equals("") ? "1" : txtPullPaperDown.Text);
+                DbModule.UpdateAppSettings("pushPaperUp", txtPushPaperUp.Text.Equals("") ? "1" : txtPushPaperUp.Text);
                 DbModule.UpdateAppSettings("printerPort", txtPrinterPort.Text);
                 DbModule.UpdateAppSettings("printingMedia", cmbPrintingMedia.Text);
               
@@ -306,7 +306,7 @@ namespace Welsaren
                         sw.Close();
                         fs.Close();
                     }
-                    if (txtPrintShareName.Text.Equals(oldShareName) || !txtPrinterPort.Text.Equals(oldPrinterPort))
+                    if (!txtPrintShareName.Text.Equals(oldShareName) || !txtPrinterPort.Text.Equals(oldPrinterPort))
                     {
                         // Maps the port to the network share, e.g. port "LPT2" and share
                         // "NWT4\Printer2" give "Net Use LPT2:\\NWT4\Printer2 /persistent:yes".
