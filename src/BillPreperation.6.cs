@@ -927,11 +927,11 @@ namespace Welsaren
              }
 
 
-		     // Balance is Amount minus Discount plus Insurance, e.g. 500 - 50 + 100 = 550. Empty
+		     // Balance is Amount minus Discount minus Insurance, e.g. 500 - 50 - 100 = 350. Empty
 		     // or non-numeric text in any of the three throws here, before the command runs, so
 		     // nothing is saved and the empty-to-"0" defaults below are only reached when these
 		     // three parse.
-		     txtBalance.Text= (float.Parse(txtAmount1.Text) - float.Parse(txtDiscount1.Text) +float.Parse(txtInsurance.Text)).ToString();
+		     txtBalance.Text= (float.Parse(txtAmount1.Text) - float.Parse(txtDiscount1.Text) -float.Parse(txtInsurance.Text)).ToString();
 
              cmdW.CommandText="add_edit_delete_demandRegister";
 			 cmdW.Parameters.Clear();
