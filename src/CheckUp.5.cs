@@ -386,6 +386,7 @@ namespace Welsaren
                             }
                             // pbat.bat is looked up relative to the working directory and is what
                             // sends the .prn file to the printer.
+                            w.Close();
                             Process.Start("pbat.bat");
                             }
                             catch (Exception)
