@@ -92,6 +92,32 @@ namespace Welsaren.Tests
             }));
         }
 
+        /// <summary>A payment saved and then removed by its receipt number, both prompts answered Yes, keeps its row with amount 0.</summary>
+        [Fact]
+        public void APaymentIsRemovedByItsReceiptNo()
+        {
+            Assert.Equal("Y", start.startResult);
+            string no = admitted();
+            List<string> boxes = new List<string>();
+            string sum = "select sum(c.amount) from collectionRegister c join patients p on c.patientId=p.patientId where p.patientNo=@p0 and c.entryNo=@p1";
+            thisYear(() => withScreen(row, boxes, f =>
+            {
+                get<TextBox>(f, "txtPatientNo").Text = no;
+                call(f, "btnSearchPatientNo_Click", get<Button>(f, "btnSearchPatientNo"));
+                get<TextBox>(f, "txtPayment").Text = "100";
+                get<TextBox>(f, "txtDiscount").Text = "0";
+                string entryNo = get<TextBox>(f, "txtEntryNo").Text.Trim();
+                call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
+                Assert.Equal("100", scalar(sum, no, entryNo));
+                get<TextBox>(f, "txtPatientNo").Text = no;
+                call(f, "btnSearchPatientNo_Click", get<Button>(f, "btnSearchPatientNo"));
+                get<TextBox>(f, "txtEntryNo").Text = entryNo;
+                call(f, "btnRemove_Click", get<Button>(f, "btnRemove"));
+                Assert.Contains("Remove Payment Entry?", boxes);
+                Assert.Equal("0", scalar(sum, no, entryNo));
+            }));
+        }
+
         [Fact]
         public void APaymentOfNothingIsRefused()
         {
