@@ -185,6 +185,23 @@ namespace Welsaren.Tests
             Assert.Equal("250", scalar("select d.amount from demandRegister d join serviceRegister sr on d.refId=sr.srId join services s on sr.serviceId=s.serviceId and d.typeId=s.serviceId where s.serviceName=@p0", name));
         }
 
+        /// <summary>An X-ray bill of a registered patient is stored with that patient's type.</summary>
+        [Fact]
+        public void AnXrayBillKeepsThePatientsType()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("REMA " + DateTime.Now.Ticks, boxes);
+            string name = service();
+            withScreen("Radiology;CheckUp;40;InternalRadio", boxes, f =>
+            {
+                open(f, no, name);
+                mark(f, 0);
+                call(f, "btAdd_Click", get<Button>(f, "btnAdd"));
+            });
+            Assert.Equal(scalar("select patientType from patients where patientNo=@p0", no), scalar("select sr.patientType from serviceRegister sr join services s on sr.serviceId=s.serviceId where s.serviceName=@p0", name));
+        }
+
         /// <summary>Two X-ray bills in a row get two numbers, the screen opened with Auto ticked.</summary>
         [Fact]
         public void TwoXrayBillsGetTwoNumbers()
