@@ -1266,6 +1266,7 @@ namespace Welsaren
                         }
                         // pbat.bat is a relative name, so it is found from the process's working
                         // directory.
+                        sOut.Close();
                         System.Diagnostics.Process.Start("pbat.bat");
                         mainPgbar.Value = 199;
                     }
