@@ -825,6 +825,7 @@ namespace Welsaren {
 							srdos.WriteLine(nctrlChar + new string(' ', printLeft) + expense);
 						}
 						for(int blank = 0; blank < pushPaperUp; blank++){srdos.WriteLine("");}
+						srdos.Close();
 						System.Diagnostics.Process.Start("pbat.bat");
 						mainPgbar.Value = 199;
 					}catch(Exception errDos){
