@@ -157,7 +157,7 @@ namespace Welsaren
                                 {
                                     cmbService42.Text = pentry[1];
                                     txtRequest42.Text = pentry[2].Equals("NA") ? "" : pentry[2];
-                                    txtRemarks42.Text = pentry[3].Equals("NA") ? "" : pentry[3];
+                                    txtRemarks42.Text = pentry[4].Equals("NA") ? "" : pentry[4];
                                     gpbSvc42.Tag = pentry[0];
                                     dtpSvcDate42.Text = pentry[9];
                                     cmbService42.Enabled = pentry[5].Equals("NA") ? false : true;
@@ -166,7 +166,7 @@ namespace Welsaren
                                 {
                                     cmbService43.Text = pentry[1];
                                     txtRequest43.Text = pentry[2].Equals("NA") ? "" : pentry[2];
-                                    txtRemarks43.Text = pentry[3].Equals("NA") ? "" : pentry[3];
+                                    txtRemarks43.Text = pentry[4].Equals("NA") ? "" : pentry[4];
                                     gpbSvc43.Tag = pentry[0];
                                     dtpSvcDate43.Text = pentry[9];
                                     cmbService43.Enabled = pentry[5].Equals("NA") ? false : true;
@@ -175,7 +175,7 @@ namespace Welsaren
                                 {
                                     cmbService44.Text = pentry[1];
                                     txtRequest44.Text = pentry[2].Equals("NA") ? "" : pentry[2];
-                                    txtRemarks44.Text = pentry[3].Equals("NA") ? "" : pentry[3];
+                                    txtRemarks44.Text = pentry[4].Equals("NA") ? "" : pentry[4];
                                     gpbSvc44.Tag = pentry[0];
                                     dtpSvcDate44.Text = pentry[9];
                                     cmbService44.Enabled = pentry[5].Equals("NA") ? false : true;
