@@ -103,7 +103,7 @@ namespace Welsaren
                     //delete previous data
                     cmdW.CommandText = "delete_serviceRequest_on_requestId";
                     cmdW.Parameters.Clear();
-                    cmdW.Parameters.Add("@pRequestId", SqlDbType.SmallInt).Value = clickedId;
+                    cmdW.Parameters.Add("@pRequestId", SqlDbType.Int).Value = clickedId;
                     cmdW.ExecuteNonQuery();
                 }
                 // Parameter positions are fixed by the order of these Add calls, and the sections
@@ -112,7 +112,7 @@ namespace Welsaren
                 // parameter shifts every index used below.
                 cmdW.CommandText = "add_serviceRequest";
                 cmdW.Parameters.Clear();
-                cmdW.Parameters.Add("@pRequestId", SqlDbType.SmallInt).Value = 0;
+                cmdW.Parameters.Add("@pRequestId", SqlDbType.Int).Value = 0;
                 cmdW.Parameters.Add("@pDoctorId", SqlDbType.SmallInt).Value = doctorId;
                 cmdW.Parameters.Add("@pPatientId", SqlDbType.Int).Value = patientId;
                 cmdW.Parameters.Add("@pDate", SqlDbType.SmallDateTime).Value = dtpDate.Value.ToLongDateString();
@@ -316,7 +316,7 @@ namespace Welsaren
                         // This uses add_edit_serviceRequest, unlike the other sections. Request2
                         // holds the consultation doctor id and ExtraId holds the token id returned
                         // above.
-                        cmdW.Parameters.Add("@pRequestId", SqlDbType.SmallInt).Value = gpb6.Tag.ToString();
+                        cmdW.Parameters.Add("@pRequestId", SqlDbType.Int).Value = gpb6.Tag.ToString();
                         cmdW.Parameters.Add("@pDoctorId", SqlDbType.SmallInt).Value = doctorId;
                         cmdW.Parameters.Add("@pPatientId", SqlDbType.Int).Value = patientId;
                         cmdW.Parameters.Add("@pDate", SqlDbType.SmallDateTime).Value = dtpDate.Value.ToLongDateString();
