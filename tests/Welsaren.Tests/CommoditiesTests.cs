@@ -83,5 +83,32 @@ namespace Welsaren.Tests
             Assert.Equal("1", scalar("select count(*) from commodities where commodity=@p0", "SACHETS " + run));
             Assert.Contains("Category Name/Code Already Exists..", boxes);
         }
+
+        /// <summary>
+        /// Issue 59: the reserved group MAN POWER, clicked in the list, keeps its name and its row
+        /// when another name is typed and Edit or Remove is clicked.
+        /// </summary>
+        [Fact]
+        public void AReservedGroupClickedIsNeitherRenamedNorRemoved()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            withScreen(boxes, screen =>
+            {
+                if (scalar("select count(*) from commodities where commodity='MAN POWER'") == "0")
+                    add(screen, "MP" + run.Substring(0, 1), "MAN POWER");
+                string id = scalar("select cyId from commodities where commodity='MAN POWER'");
+                DataGridView g1 = get<DataGridView>(screen, "g1");
+                foreach (string button in new[] { "btnEdit", "btnRemove" })
+                {
+                    click(screen, g1, g1.Rows.Cast<DataGridViewRow>().First(r => r.Cells["cyId"].Value.ToString() == id).Index);
+                    get<TextBox>(screen, "txtCommodity").Text = "LABOUR " + run;
+                    call(screen, button + "_Click", get<Button>(screen, button));
+                    Assert.Equal("MAN POWER", scalar("select commodity from commodities where cyId=@p0", id));
+                }
+            });
+            Assert.Contains("MAN POWER/EQUIPMENTS Cannot be Modified..", boxes);
+            Assert.Contains("MAN POWER/EQUIPMENTS Cannot be REMOVED....", boxes);
+        }
     }
 }
