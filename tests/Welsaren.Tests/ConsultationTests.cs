@@ -175,6 +175,28 @@ namespace Welsaren.Tests
             Assert.Equal("1", scalar("select count(*) from consultImage ci join consultRegister cr on ci.consultId=cr.consultId where cr.patientId=@p0", patientId(no)));
         }
 
+        /// <summary>
+        /// Issue 59: the remarks of a test request come back in their box when the patient is opened
+        /// again.
+        /// </summary>
+        [Fact]
+        public void ATestRequestsRemarksAreShownWhenThePatientIsOpenedAgain()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = DateTime.Now.Ticks.ToString();
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("GOPI " + t, boxes);
+            string dr = doctor("DR HARI " + t);
+            withPatient(no, dr, boxes, f =>
+            {
+                get<TextBox>(f, "txtRequest4").Text = "HAEMOGLOBIN";
+                get<TextBox>(f, "txtRemarks4").Text = "FASTING SAMPLE";
+                call(f, "btnAddRequest4_Click", get<Button>(f, "btnRequest4"));
+            });
+            Assert.Contains("1 Request[s] Generated/Modified..", boxes);
+            withPatient(no, dr, boxes, f => Assert.Equal("FASTING SAMPLE", get<TextBox>(f, "txtRemarks4").Text));
+        }
+
         #region Save (i13b)
 
         static void openFor(Form f, string no, string dr)
