@@ -293,7 +293,7 @@ namespace Welsaren
                 {
                     // The range runs from the 1st to the last day of the selected month. For a day
                     // in a 30-day month, that is the 1st to the 30th.
-                    sttDate = DateTime.Parse("01-"+dtpDate.Value.Month.ToString()+"-"+dtpDate.Value.Year.ToString());endDate = sttDate.AddMonths(1).AddDays(-1);
+                    sttDate = new DateTime(dtpDate.Value.Year, dtpDate.Value.Month, 1);endDate = sttDate.AddMonths(1).AddDays(-1);
                     DataItem dtwco = (DataItem)cmbWcompany.SelectedItem;
                     if (!cmbDesignation.Text.Contains("-Select One-")) { ch = cmbDesignation.Text.Contains("[") ? cmbDesignation.Text.Substring(1, 1) : "D"; s = cmbDesignation.Text;}
                     else if (!cmbSupervisor.Text.Contains("-Select One-")){ ch = "E"; s = cmbSupervisor.Text;}
@@ -415,7 +415,7 @@ namespace Welsaren
                     // designation combo.
                     if (g2.CurrentRow.Cells[tph2].Value.ToString().Equals("E")) { cmbSupervisor.Text = g2.CurrentRow.Cells[cs2].Value.ToString(); cmbDesignation.Text="-Select One-";s=cmbSupervisor.Text; }
                     else { cmbDesignation.Text = g2.CurrentRow.Cells[cs2].Value.ToString();cmbSupervisor.Text="-Select One-"; s = cmbDesignation.Text; }
-                    sttDate = DateTime.Parse("01-" + dtpDate.Value.Month.ToString() + "-" + dtpDate.Value.Year.ToString()); endDate = sttDate.AddMonths(1).AddDays(-1);
+                    sttDate = new DateTime(dtpDate.Value.Year, dtpDate.Value.Month, 1); endDate = sttDate.AddMonths(1).AddDays(-1);
                     cmdR.CommandText = "get_employees_list_on_amId"; cmdR.Parameters.Clear();
                     cmdR.Parameters.Add("@pAmId", SqlDbType.Int).Value = g2.Tag.ToString();
                     cmdR.Parameters.Add("@pEntry", SqlDbType.VarChar).Value = s;
