@@ -592,10 +592,10 @@ namespace Welsaren
                             li.ForeColor = Color.Black;
                             strExp = r["expiry"].ToString().Split('/');
                             // Expiry is "MM/YY", and day 28 exists in every month, so "07/25"
-                            // becomes "28/07/2025". DateTime.Parse uses the current culture, which
-                            // must read the day first. A batch turns red when that date falls
-                            // before the system date plus expiryAlertDays.
-                            ts = DateTime.Parse("28/" + strExp[0] + "/20" + strExp[1]) - CModule.systemDate.AddDays(expiryAlertDays);
+                            // becomes 28 July 2025, whatever the culture's date order. A batch
+                            // turns red when that date falls before the system date plus
+                            // expiryAlertDays.
+                            ts = new DateTime(int.Parse("20" + strExp[1]), int.Parse(strExp[0]), 28) - CModule.systemDate.AddDays(expiryAlertDays);
 
                             if (ts.Days < 0)
                             {
