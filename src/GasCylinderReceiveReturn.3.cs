@@ -679,7 +679,7 @@ namespace Welsaren
                         }
                     }
                 }
-                catch (Exception ert) { }
+                catch (Exception ert) { if (dr != null && !dr.IsClosed) dr.Close(); }
             }
         }
         private void btnEntryNo2_Click(object sender, EventArgs e)
