@@ -161,6 +161,51 @@ namespace Welsaren.Tests
             Assert.Equal(empNos[1], scalar("select e.employeeNo from EmployeeQuitCheckingSub c join employeeQuitRegister q on c.srcId=q.srcId join employees e on q.employeeId=e.employeeId where q.entryNo=@p0", termination));
         }
 
+        /// <summary>
+        /// A saved request found by its Ref#, then a mistyped Ref# searched and not found: Remove
+        /// deletes nothing. Found again, it is removed and the employee's status restored.
+        /// </summary>
+        [Fact]
+        public void RemoveAfterARefNotFoundDeletesNothing()
+        {
+            Assert.Equal("Y", start.startResult);
+            string empNo = "QD" + run, entryNo = "EQ" + run;
+            scalar("insert into employees(employee,employeeNo,designationId,slNo,statusId,lastName,payroll,joiningDate) values(@p0,@p0,1,1,2,'NA','Y',@p1)", empNo, new DateTime(2020, 6, 1));
+            List<string> boxes = new List<string>();
+            string menu = "Manage Employee Resignations;EmployeeQuitRegister;71;rsgn";
+            Screens.withScreen(menu, boxes, register =>
+            {
+                get<TextBox>(register, "txtEmpNo").Text = empNo;
+                call(register, "cmdSearchEmpNo_Click", get<Button>(register, "cmdEmpNoSearch"));
+                get<CheckBox>(register, "chkAuto").Checked = false;
+                get<TextBox>(register, "txtEntryNo").Text = entryNo;
+                ComboBox cmbReason = get<ComboBox>(register, "cmbReason");
+                cmbReason.Text = cmbReason.Items.Cast<string>().First(r => r != "-Select One-");
+                call(register, "btnAdd_Click", get<Button>(register, "btnAdd"));
+            });
+            Assert.Equal("1", scalar("select count(*) from employeeQuitRegister where entryNo=@p0", entryNo));
+            Screens.withScreen(menu, boxes, register =>
+            {
+                TextBox txtEntryNo = get<TextBox>(register, "txtEntryNo");
+                Button btnRemove = get<Button>(register, "btnRemove");
+                txtEntryNo.Text = entryNo;
+                call(register, "cmdEntryNoSearch_Click", get<Button>(register, "cmdEntryNoSearch"));
+                txtEntryNo.Text = "EQX" + run;
+                call(register, "cmdEntryNoSearch_Click", get<Button>(register, "cmdEntryNoSearch"));
+                Assert.Contains("Type a Valid Request Ref No & Try again..", boxes);
+                Assert.True(btnRemove.Enabled);
+                call(register, "btnRemove_Click", btnRemove);
+                Assert.Equal("1", scalar("select count(*) from employeeQuitRegister where entryNo=@p0", entryNo));
+
+                txtEntryNo.Text = entryNo;
+                call(register, "cmdEntryNoSearch_Click", get<Button>(register, "cmdEntryNoSearch"));
+                Assert.True(btnRemove.Enabled);
+                call(register, "btnRemove_Click", btnRemove);
+            });
+            Assert.Equal("0", scalar("select count(*) from employeeQuitRegister where entryNo=@p0", entryNo));
+            Assert.Equal("2", scalar("select statusId from employees where employeeNo=@p0", empNo));
+        }
+
         [Fact]
         public void AnApprovalOfAnUnknownRequestIsRefused()
         {
