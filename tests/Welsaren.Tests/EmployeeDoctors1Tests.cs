@@ -75,6 +75,39 @@ namespace Welsaren.Tests
             });
         }
 
+        /// <summary>
+        /// After a doctor with terms, a doctor without any is searched: Add is offered again and
+        /// his terms are saved as his own, the first doctor's fee untouched.
+        /// </summary>
+        [Fact]
+        public void ASecondDoctorsTermsAreAddedAfterOneWithTerms()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            System.Threading.Thread.Sleep(5);
+            string t2 = seed();
+            List<string> boxes = new List<string>();
+            withScreen(scalar("select formName from menubar where formName like '%;EmployeeDoctors1;%;menu'"), boxes, f =>
+            {
+                search(f, t);
+                get<ComboBox>(f, "cmbCategory").Text = "ENT " + t;
+                get<TextBox>(f, "txtConsultingFee").Text = "300";
+                call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
+                Assert.Equal("300", fee(t));
+
+                search(f, t);
+                Assert.True(get<Button>(f, "btnEdit").Enabled);
+                search(f, t2);
+                Assert.True(get<Button>(f, "btnAdd").Enabled);
+                Assert.False(get<Button>(f, "btnRemove").Enabled);
+                get<ComboBox>(f, "cmbCategory").Text = "ENT " + t2;
+                get<TextBox>(f, "txtConsultingFee").Text = "500";
+                call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
+            });
+            Assert.Equal("500", fee(t2));
+            Assert.Equal("300", fee(t));
+        }
+
         [Fact]
         public void OpenedWithoutTagItLoadsAndTermsWithoutDepartmentAreRefused()
         {
