@@ -156,7 +156,7 @@ namespace Welsaren
                     else if (sender == txtSp4W)
                     {
                         itemRate = showRateB4Tax(txtSp4W.Text, false);
-                        txtSp3W.Text = itemRate;
+                        if (!itemRate.Equals("0")) txtSp3W.Text = itemRate;
                     }
                     else if (sender == txtSp2)
                     {
@@ -170,7 +170,7 @@ namespace Welsaren
                     else if (sender == txtSp4)
                     {
                         itemRate = showRateB4Tax(txtSp4.Text, true);
-                        txtSp3.Text = itemRate;
+                        if (!itemRate.Equals("0")) txtSp3.Text = itemRate;
                     }
                 }
                 catch (Exception) { }
