@@ -200,5 +200,42 @@ namespace Welsaren.Tests
             });
             Assert.Equal("28.5", scalar("select sp1 from itemsBatchStock where prodId=@p0 and batchNo=@p1", prodId, b1));
         }
+
+        /// <summary>
+        /// Opening stock: a batch saved with no stock, shown again with the product and not clicked
+        /// (its fresh-stock cell empty, that column hidden as set up), is asked about at the next save,
+        /// and on Yes the new batch is saved with the maker typed in its line.
+        /// </summary>
+        [Fact]
+        public void ABatchWithNoOpeningStockShownAgainIsAskedForAndTheNextSaved()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            categoryAndUnit();
+            scalar("insert into makers(code,maker) values(@p0,@p1)", "ZA" + run, "OTHER MAKER " + run);
+            scalar("insert into makers(code,maker) values(@p0,@p1)", "ZB" + run, "ZERO MAKER " + run);
+            List<string> boxes = new List<string>();
+            string product = "DOLO ZERO " + run, b1 = "Z1" + run, b2 = "Z2" + run, b3 = "Z3" + run;
+            withScreen("Add/Edit Product Names;ItemsManagementLocation;6;menu", boxes, screen =>
+            {
+                pick(screen, category);
+                addProduct(screen, "8", product, "30");
+            });
+            withScreen("Opening Stock [Batch/Location];ItemsManagementLocationBatch;6;opStock", boxes, screen =>
+            {
+                for (int i = 0; i < 3; i++)
+                {
+                    if (i == 2) call(screen, "btAdd_Click", get<Button>(screen, "btnOK"));
+                    batchRow(screen, i != 1 ? product : null, i);
+                    type(screen, "txtBh", new[] { b1, b2, b3 }[i]);
+                    type(screen, "txtEy", new[] { "06/28", "12/30", "06/29" }[i]);
+                    type(screen, "txtOpStockA", i == 1 ? "0" : "5");
+                    type(screen, "txtMfg", "ZB" + run);
+                    type(screen, "txtMrp", "30");
+                }
+                call(screen, "btAdd_Click", get<Button>(screen, "btnOK"));
+            });
+            Assert.Equal(2, boxes.Count(b => b == "Stock Not given at S#:2,  Continue?"));
+            Assert.Equal("ZB" + run, scalar("select m.code from itemsBatchStock b join makers m on b.makerId=m.makerId where b.batchNo=@p0", b3));
+        }
     }
 }
