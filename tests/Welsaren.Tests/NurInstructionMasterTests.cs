@@ -81,5 +81,32 @@ namespace Welsaren.Tests
             Assert.Contains("Amount given, Particulars Missing!", boxes);
             Assert.Equal("0", scalar("select count(*) from nursingInstructionMaster m join patients p on m.patientId=p.patientId where p.patientNo=@p0", "W" + t));
         }
+
+        /// <summary>
+        /// The payment page: a second payment given the receipt number of the first is refused as a
+        /// duplicate (each retry answered Yes) and the screen goes on; the first stays the only one.
+        /// </summary>
+        [Fact]
+        public void APaymentWithAReceiptNumberAlreadyUsedIsRefused()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            List<string> boxes = new List<string>();
+            withScreen(row(), boxes, f =>
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    get<TextBox>(f, "txtPatientNo8").Text = "W" + t;
+                    call(f, "btnSearchPtNo8_Click", get<Button>(f, "btnSearchPtNo8"));
+                    get<CheckBox>(f, "chkAuto8").Checked = false;
+                    get<TextBox>(f, "txtEntryNo8").Text = "R" + t;
+                    get<TextBox>(f, "txtPayment8").Text = "100";
+                    call(f, "btnAdd8_Click", get<Button>(f, "btnAdd8"));
+                }
+            });
+            Assert.Contains("OK..", boxes);
+            Assert.Contains(boxes, b => b.StartsWith("Duplicate Ref#: R" + t));
+            Assert.Equal("1", scalar("select count(*) from collectionRegister where entryNo=@p0", "R" + t));
+        }
     }
 }
