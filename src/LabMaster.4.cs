@@ -457,7 +457,7 @@ namespace Welsaren
                         {
                             // One trailing separator is removed before splitting: "12;15;" becomes
                             // "12;15", and two requests are updated. The field itself is changed.
-                            if (requestId.Contains(";"))
+                            if (requestId.EndsWith(";"))
                             {
                                 requestId = requestId.Substring(0, requestId.Length - 1);
                             }
