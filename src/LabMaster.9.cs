@@ -90,11 +90,11 @@ namespace Welsaren
             {
                 linesb4SignedBy = ConfigurationManager.AppSettings["labLinesb4Signedby"];
 
-                // ";NA" is appended so Substring(2, 2) still works on a one-character setting: "1"
+                // ";NA" is appended so a second part exists even for a one-character setting: "1"
                 // becomes "1;NA", which gives no margin text. The first character alone decides
                 // the vertical rules in the results table.
                 verticalLines = ConfigurationManager.AppSettings["showLabReportVerticalLines"] + ";NA";
-                leftMarginPatientPdf = verticalLines.Substring(2, 2).Equals("NA") ? "" : verticalLines.Substring(2, verticalLines.Length - 5) + "  ";
+                leftMarginPatientPdf = verticalLines.Split(';')[1].StartsWith("NA") ? "" : verticalLines.Split(';')[1] + "  ";
                 // With a first character other than "1", each result is prefixed by the margin
                 // text taken from the setting after its first two characters.
                 resultPrefix = verticalLines.Substring(0, 1).Equals("1") ? "" : leftMarginPatientPdf;
