@@ -273,5 +273,36 @@ namespace Welsaren.Tests
             Assert.Equal("1", scalar("select count(*) from labSub s join labMaster m on s.labId=m.labId join patients p on m.patientId=p.patientId where p.patientNo=@p0", no));
             Assert.Equal("Y", scalar("select closed from serviceRequest sr join patients p on sr.patientId=p.patientId where p.patientNo=@p0", no));
         }
+
+        /// <summary>A bill of two tests opened, then a bill of one test: only its own test is listed.</summary>
+        [Fact]
+        public void ABillOpenedAfterALongerOneListsOnlyItsOwnTests()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("LEENA " + DateTime.Now.Ticks, boxes);
+            string[] codes = tests();
+            withScreen("Lab Billing;LabMaster;40;Internal", boxes, f =>
+            {
+                string[] bills = new string[2];
+                for (int b = 0; b < 2; b++)
+                {
+                    patient(f, no);
+                    test(f, 0, codes[0]);
+                    if (b == 0) test(f, 1, codes[1]);
+                    get<TextBox>(f, "txtPaid").Text = get<TextBox>(f, "txtAmount").Text;
+                    bills[b] = get<TextBox>(f, "txtEntryNo").Text;
+                    call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
+                }
+                foreach (string bill in bills)
+                {
+                    get<TextBox>(f, "txtEntryNo").Text = bill;
+                    call(f, "btnSearchBill_Click", get<Button>(f, "btnSearchBill"));
+                }
+                DataGridView g1 = get<DataGridView>(f, "g1");
+                Assert.Equal(codes[0] + "|", g1.Rows[0].Cells[1].Value + "|" + g1.Rows[1].Cells[1].Value);
+                Assert.Equal("100.00", get<TextBox>(f, "txtAmount").Text);
+            });
+        }
     }
 }
