@@ -304,5 +304,29 @@ namespace Welsaren.Tests
                 Assert.Equal("100.00", get<TextBox>(f, "txtAmount").Text);
             });
         }
+
+        /// <summary>A receipt number typed again at the cash counter is refused as a duplicate.</summary>
+        [Fact]
+        public void AReceiptNoTypedAgainIsRefusedAsADuplicate()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("MEERA " + DateTime.Now.Ticks, boxes);
+            string receipt = "TD" + (DateTime.Now.Ticks % 1000000);
+            withScreen("Lab Billing;LabMaster;40;Internal", boxes, f =>
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    get<TextBox>(f, "txtPatientNo8").Text = no;
+                    call(f, "btnSearchPtNo8_Click", get<Button>(f, "btnSearchPtNo8"));
+                    get<CheckBox>(f, "chkAuto8").Checked = false;
+                    get<TextBox>(f, "txtEntryNo8").Text = receipt;
+                    get<TextBox>(f, "txtPayment8").Text = "75.00";
+                    call(f, "btnAdd8_Click", get<Button>(f, "btnAdd8"));
+                }
+            });
+            Assert.Contains(boxes, b => b.StartsWith("Duplicate Ref#:" + receipt));
+            Assert.Equal("1", scalar("select count(*) from collectionRegister c join patients p on c.patientId=p.patientId where p.patientNo=@p0 and c.particulars=@p1", no, "Paid#:" + receipt));
+        }
     }
 }
