@@ -300,8 +300,8 @@ namespace Welsaren
             // Age bounds become birth dates, with the upper age setting the earlier date. Ages 10
             // to 30 give dtpAgeFrom 30 years before the system date and dtpAgeTo 10 years before
             // it.
-            dtpAgeFrom.Text = CModule.systemDate.AddYears(-1 * (int)nudAgeTo.Value).ToString("dd-MM-yyyy");
-            dtpAgeTo.Text = CModule.systemDate.AddYears(-1 * (int)nudAgeFrom.Value).ToString("dd-MM-yyyy");
+            dtpAgeFrom.Value = CModule.systemDate.AddYears(-1 * (int)nudAgeTo.Value).Date;
+            dtpAgeTo.Value = CModule.systemDate.AddYears(-1 * (int)nudAgeFrom.Value).Date;
 
 
 
