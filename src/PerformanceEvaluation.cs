@@ -484,7 +484,7 @@ namespace Welsaren
             dtpFromDate.Value = CModule.systemDate.AddMonths(-1).Date;
             dtpToDate.Format = DateTimePickerFormat.Custom;
             dtpToDate.CustomFormat = "dd-MM-yyyy";
-            dtpToDate.Text = CModule.systemDate.ToString("dd-MM-yyyy");
+            dtpToDate.Value = CModule.systemDate.Date;
             try
             {
                 cmdR.CommandText = "select_employees_on_designation";
