@@ -82,5 +82,35 @@ namespace Welsaren.Tests
             });
             Assert.Empty(boxes);
         }
+
+        /// <summary>
+        /// A database without the default-department row: the screen still opens whole, and the
+        /// chart shows the doctor's bar.
+        /// </summary>
+        [Fact]
+        public void TheChartIsDrawnWithoutADefaultDepartmentRow()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            seed();
+            string old = scalar("select entryValue from registryTable where fentry='dfMedicalDeptId'");
+            scalar("delete from registryTable where fentry='dfMedicalDeptId'");
+            List<string> boxes = new List<string>();
+            try
+            {
+                withScreen(boxes, screen =>
+                {
+                    search(screen, doctor, "-Select One-");
+                    get<RadioButton>(screen, "optVisual").Checked = true;
+                    call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
+                    Assert.NotNull(get<Button[]>(screen, "btnBed"));
+                    Assert.Equal("500", get<Button[]>(screen, "btnBed")[0].Text);
+                });
+            }
+            finally
+            {
+                if (old != null) scalar("insert into registryTable(fentry,entryValue) values('dfMedicalDeptId',@p0)", old);
+            }
+            Assert.Empty(boxes);
+        }
     }
 }
