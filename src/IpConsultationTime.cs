@@ -85,7 +85,7 @@ namespace Welsaren
             dtpFrom.Text = CModule.systemDate.ToLongDateString();
             dtpTo.Format = DateTimePickerFormat.Custom;
             dtpTo.CustomFormat = "dd-MM-yyyy";
-            dtpTo.Text = CModule.systemDate.AddMonths(1).ToString("dd-MM-yyyy");
+            dtpTo.Value = CModule.systemDate.AddMonths(1).Date;
             
             btnRemove0.Enabled = true;
             try
