@@ -70,7 +70,7 @@ namespace Welsaren
             dtpBookingDate.Text = CModule.systemDate.ToLongDateString();
             dtpSampleDate.Text = CModule.systemDate.ToLongDateString();
             dtpCollectionDate.Text = CModule.systemDate.ToLongDateString();
-            dtpDOB.Text = CModule.systemDate.AddYears(-10).ToString("dd-MM-yyyy");
+            dtpDOB.Value = CModule.systemDate.AddYears(-10).Date;
 
             dtpAgeFrom.Top = tabMain6.Top + 50;
             dtpAgeTo.Top = dtpAgeFrom.Top;
