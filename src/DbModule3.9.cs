@@ -78,7 +78,7 @@ namespace Welsaren
                     + "alter table purchaseMaster add currencyId smallint,exgrate float;"
                     + "alter table customers add currencyId smallint;"
                     + "alter table sources add currencyId smallint default 0;"
-                    + "alter table purchaseMaster drop constraint DF__purchaseM__inter__2B5614DE;"
+                    + "declare @pDf sysname;set @pDf=(select name from sys.default_constraints where parent_object_id=object_id('purchaseMaster') and parent_column_id=(select column_id from sys.columns where object_id=object_id('purchaseMaster') and name='interState'));if @pDf is not null exec('alter table purchaseMaster drop constraint ['+@pDf+']');"
                     + "alter table purchaseMaster alter column interstate tinyint;"
                     + "CREATE TABLE purchaseMaster2(srcId int primary key,amount float,discount float,expenses float,"
                     + "ast float,paid float,taxesAsSum float,expenses2 float,tcs float,rounded float);"
@@ -125,7 +125,7 @@ namespace Welsaren
                 {
                     // The default constraint on purSrcId is dropped before the column, since SQL
                     // Server refuses to drop a column that still has a default bound to it.
-                    tcmd = "alter table pOrderMaster drop constraint DF__pOrderMas__purSr__5AE52C6F;"
+                    tcmd = "declare @pDf sysname;set @pDf=(select name from sys.default_constraints where parent_object_id=object_id('pOrderMaster') and parent_column_id=(select column_id from sys.columns where object_id=object_id('pOrderMaster') and name='purSrcId'));if @pDf is not null exec('alter table pOrderMaster drop constraint ['+@pDf+']');"
                     + "alter table pOrderMaster drop column purSrcId;"
                     + "alter table pOrderMaster drop column deliverydate;"
                     + "alter table purchaseMaster add viaSrcId int default 0;"
