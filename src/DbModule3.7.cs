@@ -233,9 +233,10 @@ namespace Welsaren
                 cmdT.ExecuteNonQuery();
                 // These default and primary-key constraints have to go before igId and prodId2 can
                 // be dropped, because SQL Server refuses to drop a column that a constraint still
-                // uses. The names are exact, generated constraint names. If any one of them is not
-                // present in the target database, the whole transaction rolls back.
-                qry = "alter table itemsStock drop constraint DF__itemsStock__igId__79E8D67C;alter table itemsBatchStock drop constraint PK__itemsBatchStock__42EDA74D;alter table itemsVsSupplier drop constraint PK__itemsVsSupplier__7DF95E82;alter table bundleSub drop constraint PK__bundleSub__16E507DD;alter table itemsRemarks drop constraint pqr;alter table prescriptionSub drop constraint PK__prescriptionSub__26074FDC;alter table salesReturnSub drop constraint DF__salesRetur__igId__36DCD623;";
+                // uses. The defaults are found by their columns in the catalog; the primary keys are
+                // named exactly, and if one of them is not present in the target database, the
+                // whole transaction rolls back.
+                qry = "declare @pDf sysname;set @pDf=(select name from sys.default_constraints where parent_object_id=object_id('itemsStock') and parent_column_id=(select column_id from sys.columns where object_id=object_id('itemsStock') and name='igId'));if @pDf is not null exec('alter table itemsStock drop constraint ['+@pDf+']');alter table itemsBatchStock drop constraint PK__itemsBatchStock__42EDA74D;alter table itemsVsSupplier drop constraint PK__itemsVsSupplier__7DF95E82;alter table bundleSub drop constraint PK__bundleSub__16E507DD;alter table itemsRemarks drop constraint pqr;alter table prescriptionSub drop constraint PK__prescriptionSub__26074FDC;declare @pDf2 sysname;set @pDf2=(select name from sys.default_constraints where parent_object_id=object_id('salesReturnSub') and parent_column_id=(select column_id from sys.columns where object_id=object_id('salesReturnSub') and name='igId'));if @pDf2 is not null exec('alter table salesReturnSub drop constraint ['+@pDf2+']');";
                 cmdT.CommandText = qry;
                 cmdT.ExecuteNonQuery();
                 // After this step, prodId is the only item link left in each child table.
