@@ -415,10 +415,8 @@ namespace Welsaren
                     if (enableSaleReportCs.Equals(""))
                     {
                         // SQL Server refuses to drop a column while a default constraint depends
-                        // on it, so the constraint goes first. Its name must match the database
-                        // exactly. Otherwise this statement throws and the whole transaction rolls
-                        // back.
-                        cmdText = "alter table salesSub drop constraint DF__salesSub__coComm__6D23D83B;"
+                        // on it, so the constraint goes first, by the name the catalog gives it.
+                        cmdText = "declare @pDf sysname;set @pDf=(select name from sys.default_constraints where parent_object_id=object_id('salesSub') and parent_column_id=(select column_id from sys.columns where object_id=object_id('salesSub') and name='cocommissionRs'));if @pDf is not null exec('alter table salesSub drop constraint ['+@pDf+']');"
 
                             +"alter table salesSub drop column cocommissionRs;";
 
