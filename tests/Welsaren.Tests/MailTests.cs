@@ -200,5 +200,47 @@ namespace Welsaren.Tests
                 Assert.Contains(Convert.ToBase64String(report), smtp.data.Replace("\n", ""));
             }
         }
+
+        /// <summary>
+        /// With the sender password still the placeholder that the upgrade steps store (no
+        /// encrypted text), sendMail2 cannot read it; the shared connection stays usable.
+        /// </summary>
+        [Fact]
+        public void AnUnreadableStoredPasswordLeavesTheConnectionUsable()
+        {
+            if (DbModule.con == null || DbModule.con.State != ConnectionState.Open)
+            {
+                Program.setCulture();
+                Program.start();
+            }
+            Assert.Equal(ConnectionState.Open, DbModule.con.State);
+            string lastMailId = DbModule.getSingleFieldT("registryTable", "entryValue", "fentry='dfVatReportMailId'");
+            using (SmtpServer smtp = new SmtpServer())
+            {
+                setEmailSetting("emailSenderId", "reports@clinic.test");
+                setEmailSetting("emailSenderPwd", "EMAIL_SENDER_PASSWORD");
+                setEmailSetting("emailServer", "localhost");
+                setEmailSetting("emailPort", smtp.Port.ToString());
+                System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (f.Modal) f.Close();
+                    }
+                };
+                closer.Start();
+                using (MainForm main = new MainForm())
+                {
+                    main.Show();
+                    DbModule.sendMail2("accounts@customer.test", "vat report", "/none.xls", "dfVatReportMailId");
+                    main.Close();
+                }
+                closer.Stop();
+            }
+            SqlCommand cmd = new SqlCommand("update registryTable set entryValue=@pValue where fentry='dfVatReportMailId'", DbModule.con);
+            cmd.Parameters.Add("@pValue", SqlDbType.NVarChar).Value = lastMailId;
+            Assert.Equal(1, cmd.ExecuteNonQuery());
+        }
     }
 }
