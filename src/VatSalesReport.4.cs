@@ -557,6 +557,7 @@ namespace Welsaren
             String host = "", user = "", pwd = "", mailserver = "";
             String sqlstr = "";
             String portno = "0";
+            SqlDataReader drT = null;
 
             String savepath = "";
 
@@ -581,7 +582,7 @@ namespace Welsaren
                 cmdT.Parameters.Clear();
                 cmdT.Parameters.AddWithValue("@mailId", toMail.Trim());
 
-                SqlDataReader drT = cmdT.ExecuteReader();
+                drT = cmdT.ExecuteReader();
                 cmdT.Parameters.Clear();
 
                 mainPgbar.Value = 100;
@@ -616,6 +617,7 @@ namespace Welsaren
             }
             catch (Exception e1)
             {
+                if (drT != null && !drT.IsClosed) drT.Close();
                 // A failure while reading settings is shown but does not stop the send. The send
                 // then runs with whatever values were read, and portno stays "0" if none was read.
                 MessageBox.Show(e1.Message.ToString());
@@ -721,6 +723,7 @@ namespace Welsaren
             String host = "", pwd = "", user = "", mailserver = "";
             String sqlstr = "";
             String portno = "0";
+            SqlDataReader drT = null;
             String mailUser = "";
 
             String savepath = "";
@@ -740,7 +743,7 @@ namespace Welsaren
                 cmdT.Parameters.Clear();
                 cmdT.Parameters.AddWithValue("@mailId", toMail.Trim());
 
-                SqlDataReader drT = cmdT.ExecuteReader();
+                drT = cmdT.ExecuteReader();
                 cmdT.Parameters.Clear();
 
                 mainPgbar.Value = 100;
@@ -774,6 +777,7 @@ namespace Welsaren
             }
             catch (Exception e1)
             {
+                if (drT != null && !drT.IsClosed) drT.Close();
                 MessageBox.Show(e1.Message.ToString());
             }
 
