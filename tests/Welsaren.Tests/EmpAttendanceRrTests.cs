@@ -210,6 +210,42 @@ namespace Welsaren.Tests
             Assert.Equal("0", scalar("select count(*) from attendanceSub sb join employees e on sb.employeeId=e.employeeId where e.employeeNo=@p0 and sb.amId not in(select amId from attendanceMaster)", "PA" + run));
         }
 
+        /// <summary>
+        /// A porter paid in January and in February: the duty-cum-payment detail for February
+        /// lists February's pay alone, as the master row does.
+        /// </summary>
+        [Fact]
+        public void ThePaymentDetailOfAMonthHoldsThatMonthsPayAlone()
+        {
+            Assert.Equal("Y", start.startResult);
+            porters();
+            string head = "BASIC D" + run, empNo = "PB" + run;
+            value("insert into salaryHeads(salaryHead,payment,slNo,frequencyId) values(@p0,'Y',1,1)", head);
+            string shId = scalar("select shId from salaryHeads where salaryHead=@p0", head);
+            string empId = scalar("select employeeId from employees where employeeNo=@p0", empNo);
+            int[] months = { 1, 2 }, pay = { 1000, 1200 };
+            for (int i = 0; i < 2; i++)
+            {
+                string srcId = scalar("insert into salarySlipMaster(entryNo,fdate,employeeId) values(@p0,@p1,@p2); select @@IDENTITY", "SD" + months[i] + run, new DateTime(year, months[i], 15), empId);
+                value("insert into salarySlipSub2(srcId,employeeId,shId,amount) values(@p0,@p1,@p2,@p3)", srcId, empId, shId, pay[i]);
+            }
+            List<string> boxes = new List<string>();
+            string detail = null;
+            withRegister(boxes, register =>
+            {
+                get<TextBox>(register, "txtEmpNo4").Text = empNo;
+                get<DateTextPicker>(register, "dtpFrom4").Value = new DateTime(year, 2, 1);
+                get<DateTextPicker>(register, "dtpTo4").Value = new DateTime(year, 2, 28);
+                call(register, "btnSearch4_Click", get<Button>(register, "btnSearch4"));
+                DataGridView g4 = get<DataGridView>(register, "g4");
+                g4.CurrentCell = g4.Rows[0].Cells[1];
+                call(register, "g4_CellClick", g4, new DataGridViewCellEventArgs(1, 0));
+                DataGridView g43 = get<DataGridView>(register, "g43");
+                detail = g43.Rows.Cast<DataGridViewRow>().Where(r => head.Equals(r.Cells[1].Value)).Select(r => r.Cells[2].Value.ToString()).Single();
+            });
+            Assert.Equal(1200f, float.Parse(detail));
+        }
+
         [Fact]
         public void ADayWithNothingMarkedIsRefused()
         {
