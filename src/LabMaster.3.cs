@@ -42,7 +42,7 @@ namespace Welsaren
             else
             {
                 if (!txtAge.Text.Equals(""))
-                    dtpDOB.Text = CModule.systemDate.AddYears(int.Parse(txtAge.Text) * -1).ToString("dd-MM-yyyy");
+                    dtpDOB.Value = CModule.systemDate.AddYears(int.Parse(txtAge.Text) * -1).Date;
             }
         }
 
