@@ -442,10 +442,10 @@ namespace Welsaren
         #endregion Search Patient
 
         private void nudAgeFrom9_ValueChanged(object sender, EventArgs e)
-        { dtpAgeTo.Value = DateTime.ParseExact((CModule.systemDate.AddYears(-1 * (int)nudAgeFrom9.Value)).ToString("dd-MM-yyyy", CultureInfo.InvariantCulture), "dd-MM-yyyy", CultureInfo.InvariantCulture); }
+        { dtpAgeTo.Value = CModule.systemDate.AddYears(-1 * (int)nudAgeFrom9.Value).Date; }
 
         private void nudAgeTo9_ValueChanged(object sender, EventArgs e)
-        { dtpAgeFrom.Value = DateTime.ParseExact((CModule.systemDate.AddYears(-1 * (int)nudAgeTo9.Value)).ToString("dd-MM-yyyy", CultureInfo.InvariantCulture), "dd-MM-yyyy", CultureInfo.InvariantCulture); }
+        { dtpAgeFrom.Value = CModule.systemDate.AddYears(-1 * (int)nudAgeTo9.Value).Date; }
 
         /// <summary>
         /// Typed characters are upper-cased before the combo box receives them.

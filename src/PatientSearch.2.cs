@@ -811,12 +811,12 @@ namespace Welsaren
         private void nudAgeFrom_ValueChanged(object sender, EventArgs e)
         {
             // The upper birth date follows the lower age bound, mirroring the setup done in Load.
-            dtpAgeTo.Value = DateTime.ParseExact(CModule.systemDate.AddYears(-1 * (int)nudAgeFrom.Value).ToString("dd-MM-yyyy"), "dd-MM-yyyy", CultureInfo.InvariantCulture);
+            dtpAgeTo.Value = CModule.systemDate.AddYears(-1 * (int)nudAgeFrom.Value).Date;
         }
 
         private void nudAgeTo_ValueChanged(object sender, EventArgs e)
         {
-            dtpAgeFrom.Value = DateTime.ParseExact(CModule.systemDate.AddYears(-1 * (int)nudAgeTo.Value).ToString("dd-MM-yyyy"), "dd-MM-yyyy", CultureInfo.InvariantCulture);
+            dtpAgeFrom.Value = CModule.systemDate.AddYears(-1 * (int)nudAgeTo.Value).Date;
         }
 
         private void txtPatientNo_KeyPress(object sender, KeyPressEventArgs e)
