@@ -82,10 +82,10 @@ namespace Welsaren
             {
                 if (this.Tag != null)
                 {
-                    // The Tag is expected as "entryNo:inner". Without a colon, tag[1] throws, and
-                    // the catch then also skips the location check below.
+                    // The Tag is expected as "entryNo:inner". A Tag without a colon is not
+                    // treated as inner.
                     string[] tag = this.Tag.ToString().Split(':');
-                    if (tag[1].Equals("inner"))
+                    if (tag.Length > 1 && tag[1].Equals("inner"))
                     {
                         txtEntryNo.Text = tag[0];
                         fromInner = true;
@@ -751,9 +751,8 @@ namespace Welsaren
                 //*****Account Number StartS
                 string sSql1="+';'+convert(varchar,0)+';'+@pCurrency+';'+convert(varchar,1.00)";
                 // For customers, currency 0 falls back to the base code and 1.00. Otherwise the
-                // customer's currency code and rate are used, the rate cast to DECIMAL(6,3). A
-                // rate of 1000 or more does not fit that type and fails the query.
-                sales = "+';'+convert(varchar,c.currencyId)+';'+case when c.currencyId=0 then @pCurrency else cy.abvr end+';'+case when c.currencyId=0 then convert(varchar,1.00) else convert(varchar,CAST(cy.exgrate AS DECIMAL(6,3))) end";
+                // customer's currency code and rate are used, the rate cast to DECIMAL(15,3).
+                sales = "+';'+convert(varchar,c.currencyId)+';'+case when c.currencyId=0 then @pCurrency else cy.abvr end+';'+case when c.currencyId=0 then convert(varchar,1.00) else convert(varchar,CAST(cy.exgrate AS DECIMAL(15,3))) end";
 
                 // The first column encodes "accId;code;type;0.00;currencyId;code;rate" and the
                 // second is the name. For example, expense account 12 gives
