@@ -83,7 +83,7 @@ namespace Welsaren{
                 // The number is fetched before the transaction. The stored counter only advances
                 // later, inside it.
                 if (!Tag.ToString().Contains("grn") && sender==btnAdd && chkAuto.Checked) { txtOrderNo.Text = DbModule.getEntryNoWithYear("purOrderNo", DbModule.loginLocationId); }
-            } catch (Exception) {}
+            } catch (Exception exc) { mainPgbar.Visible = false; MessageBox.Show(exc.Message); return; }
             // The header, all lines and the order-number counter update share this transaction.
             // Any exception rolls back all of them, so a half-saved order is never committed.
             SqlTransaction tnx = DbModule.con.BeginTransaction(); cmdW.Transaction = tnx;
@@ -191,7 +191,8 @@ namespace Welsaren{
             // half-loaded rows.
             formLoaded = false;
             // The lookup runs only when the order number differs from the last one handled.
-            // oldOrderNo is updated even when the lookup fails.
+            // oldOrderNo is updated after a load or an exception, but not on the invalid-number
+            // return, so that number can be retried.
             if (txtOrderNo.Text.Trim().Equals("") == false && oldOrderNo.Equals(txtOrderNo.Text.Trim()) == false){
                 try{
                     cmdR.CommandText = "select_pOrderMasterDetails_on_entryNo";
@@ -273,6 +274,7 @@ namespace Welsaren{
                         findTotals(true);
                     }else {
                         MessageBox.Show("Type a Valid Order No & Try Again..", "Invalid Order No "+txtOrderNo.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        formLoaded = true;
                         return;
                     }
                     if (!Tag.ToString().Contains("grn")) {
@@ -282,7 +284,7 @@ namespace Welsaren{
                     }
                 }catch (Exception){
                 }finally{
-                    dr.Close();
+                    if (dr != null) { dr.Close(); }
                 }
             }
             oldOrderNo = txtOrderNo.Text.Trim();
