@@ -414,7 +414,7 @@ namespace Welsaren
                     catch (Exception) { }
                     finally
                     {
-                        dr.Close();
+                        if (dr != null) dr.Close();
                     }
                     mainPgbar.Value = 100;
 
@@ -577,6 +577,7 @@ namespace Welsaren
         {
             string ss = "";
             string srcId = "0";
+            SqlDataReader dr = null;
             try
             {
                 // The form is cleared first. Add and PDF are enabled again only when the request
@@ -586,7 +587,7 @@ namespace Welsaren
                 cmdR.CommandText = "select_WoPurchaseRequestMaster_on_entryNo";
                 cmdR.Parameters.Clear();
                 cmdR.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = txtApprovalNo.Text.Trim();
-                SqlDataReader dr = cmdR.ExecuteReader();
+                dr = cmdR.ExecuteReader();
                 DataGridViewRow dr1;
                 if (dr.Read())
                 {
@@ -640,7 +641,7 @@ namespace Welsaren
                 dr = cmdR.ExecuteReader();
                 igid = -1;
                 // Result rows fill grid rows from 0. More items than grid rows ends the loop with
-                // an out-of-range error in the empty catch, leaving the rows already filled.
+                // an out-of-range error; the catch closes the reader, leaving the rows already filled.
                 while (dr.Read())
                 {
                     igid++;
@@ -673,7 +674,7 @@ namespace Welsaren
                 }
                 dr.Close();
             }
-            catch (Exception) { }
+            catch (Exception) { if (dr != null) dr.Close(); }
         }
 
         private void lblSupplier_Click(object sender, EventArgs e)
@@ -987,7 +988,7 @@ namespace Welsaren
                         return;
                     }
                 }
-                catch (Exception) { }
+                catch (Exception) { if (dr != null) dr.Close(); }
             }
         }
 
