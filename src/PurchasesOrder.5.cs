@@ -89,6 +89,16 @@ namespace Welsaren
             // table and new row; that edit ends when the new row is left, as the DataSource's removal leaves
             // the current cell, so the new row is made current first.
             if (g21.DataSource != null && g21.RowCount > ((DataTable)g21.DataSource).Rows.Count + 1) g21.CurrentCell = g21[6, g21.NewRowIndex];
+            if (lnk != null)
+            {
+                foreach (LinkLabel oldLnk in lnk)
+                {
+                    if (oldLnk == null) continue;
+                    g21.Controls.Remove(oldLnk);
+                    if (oldLnk.Image != null) oldLnk.Image.Dispose();
+                    oldLnk.Dispose();
+                }
+            }
             g21.DataSource = null;
             if (!cmbItemGroup2.Text.Equals("-Select One-") && !cmbDoctor2.Text.Equals("-Select One-"))
             {
