@@ -233,10 +233,10 @@ var k = FontFactory.GetFont(DbModule.pdfFontName, cnt, rowSpan.Equals("1") ? iTe
                 r1 = new PdfPCell(new Phrase("Email:" + (email.Equals("NA") ? "" : email), fs4)) { BorderWidth = 0f };
                 r1.Colspan = 2; tbl.AddCell(r1);
                 // Column count is five fixed columns (S#, Code, Description, Qty, Unit), plus Rate
-                // and Amount when rates are shown, plus one tax column when the tax total in g2's
+                // and Amount when rates are shown, and with them one tax column when the tax total in g2's
                 // header parses above zero. For example, rates shown with a tax total of 12.5
                 // gives 8 columns.
-                f = (chkShowRateInPorderPrint.Checked ? 7 : 5) + (float.Parse(g2.Columns[tx].HeaderText) > 0 ? 1 : 0);
+                f = chkShowRateInPorderPrint.Checked ? 7 + (float.Parse(g2.Columns[tx].HeaderText) > 0 ? 1 : 0) : 5;
                 var hed = new string[f];
                 var headerwidths = new float[f];
                 c = 0; hed[c] = "S#"; headerwidths[c] = 1f; c = 1; hed[c] = "Code"; headerwidths[c] = 2f; c = 2; hed[c] = "Description"; headerwidths[c] = 7.5f;
