@@ -221,7 +221,7 @@ namespace Welsaren
                 // UNION needs both sides to return the same number of columns, so registryTable is
                 // read as two columns in the order fentry, entryValue; the loop below relies on
                 // that order through dr1[0] and dr1[1].
-                string sqlCommand = "select fentry,entryvalue from companyTable where fentry in('companyName','secondLine','thirdLine') UNION select * from registryTable where fentry in('printingMedia','reportContentBold','reportContentSize','showBorderInLogoPdf','showSalesPages','coExperienceLabel')";
+                string sqlCommand = "select fentry,entryvalue from companyTable where fentry in('companyName','secondLine','thirdLine') UNION select * from registryTable where fentry in('printingMedia','reportContentBold','reportContentSize','showBorderInLogoPdf','showSalesPages','coExperienceLabel','approvalsInPurOrder')";
                 cmdT.CommandText = sqlCommand;
                 dr1 = cmdT.ExecuteReader();
                 while (dr1.Read())
