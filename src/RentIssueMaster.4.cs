@@ -357,7 +357,7 @@ namespace Welsaren
 
 
 
-                cellB0 = new iTextSharp.text.pdf.PdfPCell(new Phrase(address0, font8));
+                cellB0 = new iTextSharp.text.pdf.PdfPCell(new Phrase(thirdLine, font8));
                 cellB0.BorderWidth = 0;
                 cellB0.Colspan = 5;
                 cellB0.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
