@@ -231,7 +231,7 @@ namespace Welsaren
                     }
 
                 }
-                catch (Exception) { }
+                catch (Exception) { searchActive = false; }
             }
             mainPgbar.Visible = false;
         }
@@ -536,11 +536,11 @@ namespace Welsaren
                             // from the two dates.
                             duration = float.Parse(dgr.Cells[tm2].Value.ToString()) - float.Parse(txtTime2.Text);
                             spnDays = (DateTime.Parse(dgr.Cells[dt2].Value.ToString()) - DateTime.Parse(dtpDate2.Text));
-                            // Hourly rent counts 24 per whole day plus the hour gap taken as a
-                            // positive number. Issued at 10 and returned two days later at 14
-                            // gives 2*24+4 = 52; returned two days later at 8 gives 48+2 = 50.
+                            // Hourly rent counts 24 per whole day plus the signed hour gap.
+                            // Issued at 10 and returned two days later at 14
+                            // gives 2*24+4 = 52; returned two days later at 8 gives 48-2 = 46.
                             if (dgr.Cells[rf2].Value.ToString().Substring(0,1).Equals("H"))
-                            { rent = spnDays.Days * 24 + (duration > 0 ? duration : -1 * duration); }
+                            { rent = spnDays.Days * 24 + duration; }
                             else
                             {
                                 // Other rent types count days, adding one only when the return
@@ -643,7 +643,7 @@ namespace Welsaren
                     float duration = float.Parse(txtTime22.Text) - float.Parse(txtTime2.Text);
                     TimeSpan spnDays = (DateTime.Parse(dtpDate22.Text) - DateTime.Parse(dtpDate2.Text));
                     if (g2.CurrentRow.Cells[rf2].Value.ToString().Substring(0, 1).Equals("H"))
-                    { rent = spnDays.Days * 24 + (duration > 0 ? duration : -1 * duration); }
+                    { rent = spnDays.Days * 24 + duration; }
                     else
                     {
                         rent = duration > 0 ? spnDays.Days + 1 : spnDays.Days;
