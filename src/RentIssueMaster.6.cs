@@ -93,7 +93,7 @@ namespace Welsaren
                         // Only adjacent rows are compared. Two rows for one stock id must together
                         // return at least the pending quantity: pending 5 with 2 + 2 is refused,
                         // while 2 + 3 passes.
-                        if (dRow.Cells[skh2].Value.ToString().Equals(nRow.Cells[skh2].Value.ToString()))
+                        if (dRow.Cells[skh2].Value.ToString().Equals(nRow.Cells[skh2].Value))
                         {
                             //check if the same item is returned in one goal
                             currTotRetQty = int.Parse(dRow.Cells[qy2].Value.ToString()) +
@@ -149,8 +149,12 @@ namespace Welsaren
                     return;
                 }
             }
-            catch (Exception)
-            { }
+            catch (Exception err)
+            {
+                MessageBox.Show(err.Message, "[Incorrect Data Entry!]", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                mainPgbar.Visible = false;
+                return;
+            }
             //ask for saving based on auto flag
             if (askB4SavingIm && MessageBox.Show("Continue with Saving?", "[Return of Rented Items]",
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
@@ -228,13 +232,14 @@ namespace Welsaren
                     //master srcid
                     acType += "set @pSrcId=(SELECT IDENT_CURRENT('sources'));";
                     // A sources row is added only when a net payment, a discount or a registered
-                    // customer's final payment is posted. Its id is taken before the insert as the
-                    // current identity value plus one, and the journal rows below use @pSrcId as
+                    // customer's final payment is posted. Its id is read after the insert from
+                    // SCOPE_IDENTITY(), and the journal rows below use @pSrcId as
                     // their srcId.
                     acType += "set @pSrcId=@pSrcId+1;";
                     acType += "INSERT INTO sources(entryNo,fdate,locationId,entryNo2,tt,cb)" +
                                " values(@rcptNo,'" + selDate +
                                "'," + DbModule.loginLocationId + ",@pymntNote,'T','N');";
+                    acType += "set @pSrcId=SCOPE_IDENTITY();";
                     // From here a code of 0 is posted against account 1, the account kept for a
                     // customer named CASH.
                     custCod = custCod.Equals("0") ? "1" : custCod;
@@ -329,8 +334,12 @@ namespace Welsaren
                     acType += "update locations set entryvalue=@entryValue where fentry='receiptNo' and locationId=" + DbModule.loginLocationId + ";";
                 }
             }
-            catch (Exception)
-            { }
+            catch (Exception err)
+            {
+                MessageBox.Show(err.Message, "[Incorrect Data Entry!]", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                mainPgbar.Visible = false;
+                return;
+            }
             //insert to issue master and sub in the transaction
             SqlTransaction sTran = DbModule.con.BeginTransaction();
             cmdT.Transaction = sTran;
@@ -561,7 +570,7 @@ namespace Welsaren
                         {
                             // Hourly items count whole days times 24 plus the time difference: 2
                             // days with times 10.30 and 14.30 gives 48 + 4 = 52.
-                            netDays = (diff.Days) * 24 + (totalTime > 0 ? totalTime : -1 * totalTime);
+                            netDays = (diff.Days) * 24 + totalTime;
                         }
                         else
                         {
