@@ -369,10 +369,10 @@ namespace Welsaren
                             // is counted in days.
                             if (((row.Cells[rf4].Value.ToString()).Substring(0, 1)).Equals("H"))
                             {
-                                // Hourly rent: whole days times 24, plus the absolute gap between
+                                // Hourly rent: whole days times 24, plus the signed gap between
                                 // the two time values. Issue on day 1 at 10 and return on day 2 at
                                 // 14 gives 1*24 + 4 = 28.
-                                fl2 = (dur2.Days * 24) + (fl > 0 ? fl : -1 * fl);
+                                fl2 = (dur2.Days * 24) + fl;
                             }
                             else
                             {
