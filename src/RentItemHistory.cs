@@ -447,7 +447,7 @@ namespace Welsaren
                     "case when sb2.stockId is null then 'NA' else convert(varchar,sb2.returndate,103) end 'Return Date'," +
                     "case when sb2.stockId is null then 0 else sb2.returntime end 'R/Time'," +
                     "case when @pDc=2 then convert(varchar,CAST(case when sb2.stockId is null then 0 else sb2.rent end AS DECIMAL(12,2))) else convert(varchar,CAST(case when sb2.stockId is null then 0 else sb2.rent end AS DECIMAL(12,3))) end 'Rent'," +
-                    "case when sb2.rtnEmpId is null then 'NA' else e.employee end 'Received by' "+
+                    "case when sb2.rtnEmpId is null then 'NA' else e2.employee end 'Received by' "+
                     "from rentIssueSub sb join rentitemsStock s on sb.stockId=s.stockId "+
                     "join rentIssueMaster rm on sb.srcId=rm.SrcId "+
                     "left join customers c on rm.accId=c.accId "+
