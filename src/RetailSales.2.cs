@@ -1208,7 +1208,7 @@ namespace Welsaren
                     " UNION " +
                     "SELECT 'fc' 'ftype',companyName 'fentry' from financeCo " +
                      " UNION " +
-                    "select 'pn4' 'ftype', employeeNo 'fentry' from employees where employeeId in(" +
+                    "select 'en4' 'ftype', employeeNo 'fentry' from employees where employeeId in(" +
                      "select accId from users where userId in (select userId from userPermissions where permissionId=" +
                       "(select permissionid from permissionss where permission='VEHICLE FINAL CHECKING') and userid>1))";
                 }
@@ -1383,7 +1383,7 @@ namespace Welsaren
                         {
                             cmbFinCo42.Items.Add(res[1].ToString());
                         }
-                        else if (res[0].ToString().Equals("pn4"))
+                        else if (res[0].ToString().Equals("en4"))
                         {
                             cmbEmpNo42.Items.Add(res[1].ToString());
                         }
@@ -1954,6 +1954,10 @@ namespace Welsaren
             }
             catch (Exception)
             {
+                if (res != null && !res.IsClosed)
+                {
+                    res.Close();
+                }
             }
 
             try
