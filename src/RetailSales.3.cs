@@ -271,9 +271,10 @@ namespace Welsaren
                         cellValue = drow.Cells[bg].Value.ToString().Equals("") ? "0" : drow.Cells[bg].Value.ToString();
                         // Bags must equal quantity divided by the per-bag count. Example: quantity
                         // 100 at 50 per bag needs 2 bags. The comparison is an exact float
-                        // equality. Returns, LOOSE items and rows with no bags are exempt.
+                        // equality. Returns, LOOSE items and rows with no bags or no per-bag count
+                        // are exempt.
                         if (!Tag.ToString().ToLower().Contains("returns") && lblBag.Tag.ToString().Equals("2") &&
-                            float.Parse(cellValue) > 0.0f && !drow.Cells[it].Value.ToString().Contains("LOOSE"))
+                            float.Parse(cellValue) > 0.0f && !drow.Cells[it].Value.ToString().Contains("LOOSE") && !drow.Cells[bgr].Value.ToString().Equals(""))
                         {
                             trPr = float.Parse(drow.Cells[qy].Value.ToString()) / float.Parse(drow.Cells[bgr].Value.ToString());
                             if (float.Parse(cellValue) == trPr)
@@ -303,6 +304,9 @@ namespace Welsaren
             }
             catch (Exception er)
             {
+                MessageBox.Show(er.Message.ToString(), "[DATA ENTRY ERROR!]",
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             try
             {
@@ -591,11 +595,11 @@ namespace Welsaren
                                 cmdR.CommandText = "get_cylinder_status_on_cylNo";
                                 cmdR.Parameters.Clear();
                                 cmdR.Parameters.Add("@pCylNo", SqlDbType.VarChar);
-                                rowNo = 0;
-                                for (; rowNo < itemCount; rowNo++)
+                                nextRow = 0;
+                                for (; nextRow < itemCount; nextRow++)
                                 {
-                                    drow = g1.Rows[rowNo];
-                                    mainPgbar.Value = rowNo * 2 + 100;
+                                    drow = g1.Rows[nextRow];
+                                    mainPgbar.Value = nextRow * 2 + 100;
                                     if (!drow.Cells[cn].Value.ToString().Trim().Equals(""))
                                     {
                                         cmdR.Parameters[0].Value = drow.Cells[cn].Value.ToString().Trim();
@@ -604,7 +608,7 @@ namespace Welsaren
                                         if (parts[0].Equals("0"))
                                         {
                                             msg = " [If, it is a Customer Cylinder, via Cylinder Master, Add/Enter it]";
-                                            MessageBox.Show("Invalid Cylinder No at S#:" + (rowNo + 1).ToString() + msg, "[Cylinder?]", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                            MessageBox.Show("Invalid Cylinder No at S#:" + (nextRow + 1).ToString() + msg, "[Cylinder?]", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                             return;
                                         }
                                         else if (!changes && stockAffected.Equals("1"))
@@ -615,7 +619,7 @@ namespace Welsaren
                                                 case 5:
                                                     continue;
                                                 default:
-                                                    msg = "Cylinder No at S#:" + (rowNo + 1).ToString() + " is not Deliverable";
+                                                    msg = "Cylinder No at S#:" + (nextRow + 1).ToString() + " is not Deliverable";
                                                     MessageBox.Show(msg, "Cylinder Status:" + parts[3], MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                     return;
                                             }
@@ -628,7 +632,7 @@ namespace Welsaren
                                                 case 5:
                                                     continue;
                                                 default:
-                                                    msg = "Cylinder No at S#:" + (rowNo + 1).ToString() + " is not Deliverable";
+                                                    msg = "Cylinder No at S#:" + (nextRow + 1).ToString() + " is not Deliverable";
                                                     MessageBox.Show(msg, "Cylinder Status:" + parts[3], MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                     return;
                                             }
@@ -728,6 +732,9 @@ namespace Welsaren
                     }
                     catch (Exception er)
                     {
+                        MessageBox.Show(er.Message.ToString(), "[DATA ENTRY ERROR!]",
+                            MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
                 }
                 entryNoKey = getEntryNoKey();
@@ -1567,7 +1574,10 @@ namespace Welsaren
                 }
             }
             catch (Exception er)
-            { }
+            {
+                MessageBox.Show(er.Message.ToString(), "[DATA ENTRY ERROR!]",
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             mainPgbar.Visible = false;
         }
         #endregion Method(s)
