@@ -44,7 +44,7 @@ namespace Welsaren
             string grandTotalInWords = "";
             string secondLine = "";
             string thirdLine = "";
-            string greetings = "NA";
+            string greetings = "NA;12";
             string qtyText = "";
             string discText = "";
             string taxText = "";
