@@ -631,7 +631,7 @@ namespace Welsaren
 					columnCount++;
 				if (showMrp)
 					columnCount++;
-				if (printUnitColumn)
+				if (showUnit)
 					columnCount++;
 				if (printBillType.Equals("1") && this.spgType != 2)
 					columnCount++;
@@ -1435,6 +1435,13 @@ namespace Welsaren
 								pdfPCell.HorizontalAlignment = (!bagInUnitColumn ? 0 : 1);
 								pdfPTable2.AddCell(pdfPCell);
 							}
+							if (printBillType.Equals("1") && this.spgType != 2)
+							{
+								pdfPCell = new PdfPCell(new Phrase("", contentFont));
+								pdfPCell.BorderWidth = 0.1f;
+								pdfPCell.BorderWidthRight = 0f;
+								pdfPTable2.AddCell(pdfPCell);
+							}
 							if (showTaxRateColumn)
 							{
 								pdfPCell = new PdfPCell(new Phrase("", contentFont));
@@ -1540,6 +1547,8 @@ namespace Welsaren
 						}
 					}
 					row = this.g1.Rows[i];
+					batch = " ";
+					expiry = " ";
 					if (row.Cells[bh].Value.ToString() != "")
 					{
 						if (row.Cells[bh].Value.ToString() != "" && row.Cells[bh].Value.ToString() != "NA")
@@ -1732,6 +1741,18 @@ namespace Welsaren
 						// Bags are summed only while the unit column prints, and the bg cell must
 						// hold an integer.
 						totalBags += int.Parse(text);
+					}
+					if (printBillType.Equals("1") && this.spgType != 2)
+					{
+						pdfPCell = new PdfPCell(new Phrase(row.Cells[btp].Value.ToString(), contentFont));
+						pdfPCell.BorderWidth = 0.1f;
+						pdfPCell.BorderWidthRight = 0f;
+						if (!horizontalLines)
+						{
+							pdfPCell.BorderWidthTop = 0f;
+							pdfPCell.BorderWidthBottom = 0f;
+						}
+						pdfPTable2.AddCell(pdfPCell);
 					}
 					if (showTaxRateColumn)
 					{
