@@ -745,7 +745,7 @@ namespace Welsaren
                     UNION select 'st' 'ftype',fstate 'fentry' from states where countryId=@pCountryId
                     UNION SELECT 'md' 'ftype',model 'fentry' from vehicleModels UNION SELECT 'ss2' 'ftype',fstatus 'fentry' from serviceStatus
                     UNION SELECT 'ic' 'ftype',companyName 'fentry' from sponserCompanies UNION SELECT 'fc' 'ftype',companyName 'fentry' from financeCo
-                    UNION select 'pn4' 'ftype', employeeNo 'fentry' from employees where employeeId in(select accId from users where userId in
+                    UNION select 'fs' 'ftype', employeeNo 'fentry' from employees where employeeId in(select accId from users where userId in
                     (select userId from userPermissions where permissionId=(select permissionid from permissionss
                     where permission='VEHICLE FINAL CHECKING') and userid>1))";
                 }
@@ -870,7 +870,7 @@ namespace Welsaren
                         cmbInsCo42.Items.Add(dr[1].ToString());
                     else if (dr["ftype"].ToString().Equals("fc"))
                         cmbFinCo42.Items.Add(dr[1].ToString());
-                    else if (dr[0].ToString().Equals("pn4"))
+                    else if (dr[0].ToString().Equals("fs"))
                         cmbEmpNo42.Items.Add(dr[1].ToString());
                     else if (dr["ftype"].ToString().Equals("br"))
                     {
@@ -1327,7 +1327,11 @@ namespace Welsaren
                 }
                 catch (Exception excp) { MessageBox.Show(excp.Message.ToString()); }
             }
-            catch (Exception excp) { MessageBox.Show(excp.Message.ToString()); }
+            catch (Exception excp)
+            {
+                if (dr != null && !dr.IsClosed) dr.Close();
+                MessageBox.Show(excp.Message.ToString());
+            }
 
             try
             {
@@ -1366,9 +1370,10 @@ namespace Welsaren
                 // The token counter carries on only when the stored todaySalesDay equals today's
                 // short date; numbering then starts one past the stored todayTokenNo. On any other
                 // day txtTokenNo7 keeps its current text. Only the first 10 characters of the
-                // short date are compared, so that form must be at least 10 characters long and
-                // todaySalesDay must be stored the same way.
-                if (CModule.systemDate.ToShortDateString().Substring(0, 10).Equals(txtTokenNo7.Tag.ToString()))
+                // short date (all of it when shorter) are compared, and todaySalesDay must be
+                // stored the same way.
+                string shortDate = CModule.systemDate.ToShortDateString();
+                if (shortDate.Substring(0, Math.Min(10, shortDate.Length)).Equals(txtTokenNo7.Tag.ToString()))
                     txtTokenNo7.Text = (int.Parse(txtTokenNo72.Tag.ToString()) + 1).ToString();
                 // The second box closes a block of 50 tokens: a start of 38 gives 87. txtTokenNo7
                 // must hold an integer here.
