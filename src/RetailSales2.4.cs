@@ -114,7 +114,7 @@ try{//recheck rows; clear the rows which are empty in-between
 	for(r=0;r<m;r++){
 		dgr=g1.Rows[r];
 		if(dgr.Cells[ic].Value.ToString().Trim().Equals("") || dgr.Cells[it].Value.ToString().Trim().Equals("")) {
-			g1.Rows.Remove(dgr);
+			g1.Rows.Remove(dgr);r--;
 			rowsRemoved=true;
 		}
  	}
@@ -184,7 +184,7 @@ try{//recheck rows; clear the rows which are empty in-between
 		}
 	}
 }
-catch(Exception){}
+catch(Exception ex){MessageBox.Show(ex.ToString());return;}
 try {
 	if(!this.Tag.ToString().Contains("hosIntSales") && (cmbSaleTo.Text.Equals("") || cmbSaleTo.Text.Equals("-Select One-"))){
 		MessageBox.Show("Customer/Buyer Details Missing..","Check *Compulsory  Entries!",MessageBoxButtons.OK,MessageBoxIcon.Error);
@@ -374,9 +374,9 @@ try {
 					cmdR.CommandText="get_cylinder_status_on_cylNo";
 					cmdR.Parameters.Clear();
 					cmdR.Parameters.Add("@pCylNo",SqlDbType.VarChar);
-					for(r=0;r<m;r++){
-						dgr=g1.Rows[r];
-						mainPgbar.Value=(r*2)+100;
+					for(s=0;s<m;s++){
+						dgr=g1.Rows[s];
+						mainPgbar.Value=(s*2)+100;
 						if(!dgr.Cells[cn].Value.ToString().Trim().Equals("")){
 							cmdR.Parameters[0].Value=dgr.Cells[cn].Value.ToString().Trim();
 							pKey=cmdR.ExecuteScalar().ToString();
@@ -386,14 +386,14 @@ try {
 							// means the cylinder is unknown.
 							if(ss[0].Equals("0")){
 								pKey=" [If, it is a Customer Cylinder, via Cylinder Master, Add/Enter it]";
-								MessageBox.Show("Invalid Cylinder No at S#:"+(r+1).ToString()+pKey,"[Cylinder?]",MessageBoxButtons.OK,MessageBoxIcon.Error);
+								MessageBox.Show("Invalid Cylinder No at S#:"+(s+1).ToString()+pKey,"[Cylinder?]",MessageBoxButtons.OK,MessageBoxIcon.Error);
 								return;
 							}
 							// On a new bill, only status 2 or 5 can be delivered.
 							if(!changes && stockAffected.Equals("1")){//2 empty;5 customer
 								cylStatus=int.Parse(ss[1]);
 								if(cylStatus!=2 && cylStatus!=5){
-									pKey="Cylinder No at S#:"+(r+1).ToString()+" is not Deliverable";
+									pKey="Cylinder No at S#:"+(s+1).ToString()+" is not Deliverable";
 									MessageBox.Show(pKey,"Cylinder Status:"+ss[3],MessageBoxButtons.OK,MessageBoxIcon.Error);
 									return;
 								}
@@ -404,7 +404,7 @@ try {
 							if(changes && stockAffected.Equals("1") && !ent.Equals(ss[2])){
 								cylStatus=int.Parse(ss[1]);
 								if(cylStatus!=2 && cylStatus!=5){
-									pKey="Cylinder No at S#:"+(r+1).ToString()+" is not Deliverable";
+									pKey="Cylinder No at S#:"+(s+1).ToString()+" is not Deliverable";
 									MessageBox.Show(pKey,"Cylinder Status:"+ss[3],MessageBoxButtons.OK,MessageBoxIcon.Error);
 									return;
 								}
@@ -644,7 +644,7 @@ try {
 		// Sixteen eye-finding fields are joined with ';'. Each empty field is stored as NA. The
 		// result is saved in the stamped column when no stamped text was typed.
 		if(tabEyeFindings.Tag.ToString().Equals("1")){
-			pKey=txtSph11.Text.Equals("")?"NA":txtSph11.Text+";";
+			pKey=(txtSph11.Text.Equals("")?"NA":txtSph11.Text)+";";
 			pKey=pKey+(txtCyL11.Text.Equals("")?"NA":txtCyL11.Text)+";";
 			pKey=pKey+(txtAxis11.Text.Equals("")?"NA":txtAxis11.Text)+";";
 			pKey=pKey+(txtVa11.Text.Equals("")?"NA":txtVa11.Text)+";";
@@ -1057,8 +1057,8 @@ try {
 		attempt=attempt+1;
 	}
 }
-catch(Exception){}
-// The progress bar is hidden on every exit that reaches the end, including swallowed errors.
+catch(Exception ex){MessageBox.Show(ex.ToString());}
+// The progress bar is hidden on every exit that reaches the end, including caught errors.
 mainPgbar.Visible=false;
 }
 }
