@@ -181,7 +181,7 @@ namespace Welsaren
             // This parse and the page-size parse below run before the try, so a non-numeric tab
             // tag or page size escapes this handler instead of ending the page quietly. A page
             // size of zero passes here but makes the page-count division throw inside the try,
-            // which leaves the page blank.
+            // which cancels the print and reports the error.
             float customerBalance = float.Parse(this.tabPage8.Tag.ToString());
             int pageSize = int.Parse(this.txtBillPageSize.Text);
             int pageCount = 1;
@@ -198,7 +198,7 @@ namespace Welsaren
             int slotIndex = 0;
             string showHsnWise = "0";
             string showRateWise = "0";
-            // Any exception below ends the page with whatever has been drawn so far. HasMorePages
+            // Any exception below cancels the print job and reports the error. HasMorePages
             // is set to true only just before the return at a page break, so after a failure it is
             // false and no further page is requested.
             try
@@ -1039,6 +1039,7 @@ namespace Welsaren
                         netTotal = 0.0f;
                         printTotals = false;
                     }
+                    startRow = "0";
                 }
                 // Filler lines pad the table to fixedLines rows, counted against all items rather
                 // than the rows on this page. Example: fixedLines 12 with 8 items adds 4 *
@@ -1933,9 +1934,8 @@ namespace Welsaren
                             e.Graphics.DrawLine(Pens.Black, new Point(x, y), new Point(leftMargin + paperWidth, y));
                             y += 5;
                         }
-                        // The bill amount here comes from netTotal, while the balance uses
-                        // lblGrandTotal.
-                        text = billAmountCaption + " " + DbModule.gCurrency + ". " + netTotal.ToString("#,##0.00") + "/-";
+                        // The bill amount here and the balance both use lblGrandTotal.
+                        text = billAmountCaption + " " + DbModule.gCurrency + ". " + float.Parse(this.lblGrandTotal.Text).ToString("#,##0.00") + "/-";
                         y += 5;
                         x = startX;
                         x += CModule.rjjw(text, halfWidth, smallFont, e.Graphics);
@@ -1962,8 +1962,10 @@ namespace Welsaren
                     ++this.pageNumber;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                e.Cancel = true;
+                MessageBox.Show(ex.Message);
             }
         }
     }
