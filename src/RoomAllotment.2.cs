@@ -419,7 +419,12 @@ namespace Welsaren
 							dr1.Close();
 						}
 						catch(Exception)
-						{}
+						{
+							if (dr1 != null)
+							{
+								dr1.Close();
+							}
+						}
 					}
 				}
 				catch (Exception erf)
@@ -603,10 +608,9 @@ namespace Welsaren
 					cmdR.Parameters.Clear();
 					cmdR.Parameters.Add("@pPatientId", SqlDbType.Int).Value = patientId;
 					dr1 = cmdR.ExecuteReader();
-					if (dr1.Read())
+					if (dr1.Read() && dr1["photofile"] is byte[] && ((byte[])dr1["photofile"]).Length > 0)
 					{
-						// The photo column must hold bytes. A DBNull would fail the cast and end
-						// the search at the catch.
+						// A photo column without bytes is skipped and the picture stays empty.
 						MemoryStream ms = new MemoryStream((byte[])dr1["photofile"]);
 						picPhoto.Image = Image.FromStream(ms);
 						picPhoto.SizeMode = PictureBoxSizeMode.StretchImage;
