@@ -473,6 +473,7 @@ namespace Welsaren
                 }
                 catch (Exception)
                 {
+                    checkDateValidity = true;
                 }
                 // Placed outside the try so rent is recalculated even when an adjustment above
                 // throws.
@@ -508,7 +509,7 @@ namespace Welsaren
             }
             // Checked with ipId "0", so only a bed reported free shows as not allotted.
             string status = getAllotmentStatus("0");
-            if (status != "")
+            if (status != "" && !this.Tag.ToString().Contains("Inner"))
             {
                 if (status == "Y")
                 {
