@@ -95,7 +95,8 @@ namespace Welsaren
 
             // The dates are compared as displayed text, and the prompt appears only when a payment
             // is being made.
-            if (!dtpCollectionDate.Text.Equals(dtpBookingDate.Text) && float.Parse(txtPaid.Text.ToString()) > 0)
+            float paidNow = 0f;
+            if (!dtpCollectionDate.Text.Equals(dtpBookingDate.Text) && float.TryParse(txtPaid.Text.ToString(), out paidNow) && paidNow > 0)
             {
                 if (MessageBox.Show("Different Booking & Payment Dates. Continue?", txtPatientNo.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                     return;
@@ -212,7 +213,8 @@ namespace Welsaren
                     cmdR.Parameters.Clear();
                     cmdR.Parameters.Add("@pBrId", SqlDbType.Int).Value = clickedId;
                     dR = cmdR.ExecuteReader();
-                    if (dR.Read())
+                    bool nextFound = dR.Read();
+                    if (nextFound)
                     {
                         this.dtpNextAllottedDate.Text = (dR["fromDate"]).ToString();
                         nextAllottedT = float.Parse(dR["fromTime"].ToString());
@@ -230,7 +232,7 @@ namespace Welsaren
                     // booking's start date.
                     DifferTS = this.dtpToDate.Value - dtpNextAllottedDate.Value;
                     DiffDays = DifferTS.Days;
-                    if (DiffDays > 0 || (DiffDays == 0 && LastVactedT > float.Parse(nudToTime.Value.ToString())))
+                    if (DiffDays > 0 || (DiffDays == 0 && nextFound && float.Parse(nudToTime.Value.ToString()) > nextAllottedT))
                     {
                         errors = "Room/Bed Alloted to another Patient on " + this.dtpNextAllottedDate.Value.ToLongDateString() + " at " + nextAllottedT + " hours.";
                         MessageBox.Show(errors, "[Allotment To] Non-Vacant Time!", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -284,12 +286,14 @@ namespace Welsaren
             }
             #endregion Get Ids Before Save-Update
             MPStatus = 4;
+            int ipIdBeforeSave = IdIP;
             int k1 = 1;
             bool bSuccess = false;
             // Each attempt runs in its own transaction and either commits everything or rolls
             // everything back. The loop ends on the first success or after three failed attempts.
             while (k1 <= 3 && bSuccess == false)
             {
+                IdIP = ipIdBeforeSave;
                 // For a patient who is not currently admitted, a new IP number is fetched on every
                 // attempt, so a retry does not simply resend the number that just failed.
                 if (MStatus < 14 || MStatus >= 49)
