@@ -220,14 +220,17 @@ namespace Welsaren
                         }
                         
                     }
-                    catch (Exception) { }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message.ToString()); return;
+                    }
                     // The three writes below share one transaction on cmdW, so a failure in any of
                     // them rolls back the bed, IP register and vacate updates together.
                     SqlTransaction trans = DbModule.con.BeginTransaction();
                     cmdW.Transaction = trans;
 
                     // Check if any more beds are filled in that room
-                    if (sTreatment.Equals("Y"))
+                    if (sTreatment.Equals(CModule.Y) || sTreatment.Equals(CModule.N))
                     {
                         // Each row's tm and vd cells must be non-null. The last grid row is
                         // skipped. Because of the break, nFilledBeds only ever ends as 0 or 1, so
@@ -336,6 +339,8 @@ namespace Welsaren
                         // patientId comes from the patients table first, so the photo and details
                         // still load when the patient has no current room.
                         patientId = DbModule.getSingleFieldT("patients", "patientId", "patientNo='" + txtPatientNo2.Text.Replace("'", "''") + "'");
+                        txtIpNo2.Text = ""; lblAlloted2.Text = ""; lblDoctor2.Text = ""; lblCategory2.Text = "";
+                        lblRemarks2.Text = ""; lblRoomCategory2.Text = ""; lblTreatment2.Text = "";
                         
                         cmdR.CommandText = "get_current_roomDetails_on_patientNo";
                         cmdR.Parameters.Clear();
@@ -495,7 +500,11 @@ namespace Welsaren
                 }
                
             }
-            catch (Exception ee) { }
+            catch (Exception ee)
+            {
+                MessageBox.Show("Invalid Patient No/IP No..");
+                return;
+            }
             if (txtPatientNo2.Text.Equals(oldPatientNo2))
             {
             }
