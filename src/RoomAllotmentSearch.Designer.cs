@@ -226,7 +226,7 @@ namespace Welsaren
                     }
                     finally
                     {
-                        rdr.Close();
+                        if (rdr != null) rdr.Close();
                     }
                 }
             }
@@ -806,7 +806,7 @@ namespace Welsaren
             string patientNo = "0";
             try
             {
-                patientNo = g1.CurrentRow.Cells[1].Value.ToString();
+                patientNo = g1.Rows[int.Parse(((LinkLabel)sender).Tag.ToString())].Cells[1].Value.ToString();
                 IpRegister IpRegisterForm1 = new IpRegister();
                 IpRegisterForm1.Tag = "roomSearch" + ";" + patientNo;
                 IpRegisterForm1.ShowDialog();
