@@ -287,6 +287,13 @@ namespace Welsaren
                         // stays hidden.
                         buttonTotal = int.Parse(cmdR.ExecuteScalar().ToString()) + 1;
                     }
+                    if (btnBed != null)
+                    {
+                        foreach (Button oldBed in btnBed)
+                        {
+                            if (oldBed != null) oldBed.Dispose();
+                        }
+                    }
                     gpb2.Controls.Clear();
                     gpb3.Controls.Clear();
                     gpb4.Controls.Clear();
@@ -296,6 +303,7 @@ namespace Welsaren
                     gpb8.Controls.Clear();
                     gpb9.Controls.Clear();
                     gpb10.Controls.Clear();
+                    gpb11.Controls.Clear();
                     
                     // Each page's group box takes 40 buttons. Indices 0-39 go to the first tab,
                     // 40-79 to the second, and so on up to 399 on Page X.
