@@ -124,6 +124,9 @@ namespace Welsaren
             }
             catch (Exception exp1)
             {
+                MessageBox.Show(exp1.Message, "Auto Generation Error!",
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
 
 
@@ -796,6 +799,9 @@ namespace Welsaren
             }
             catch (Exception exp)
             {
+                MessageBox.Show(exp.Message, txtEntryNo.Text,
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
 
 
