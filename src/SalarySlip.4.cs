@@ -55,11 +55,11 @@ namespace Welsaren
                     return;
                 }
 
-                // If this lookup throws, the catch below lets the method go on and employeeId
-                // keeps its starting value "0".
+                // If this lookup throws, the catch below reports the error and the method returns
+                // before the transaction starts.
                 employeeId = DbModule2.getSingleFieldP("select_employeeId_on_employeeNo", "@pEmployeeNo", cmbEmpNo3.Text);
             }
-            catch (Exception) { }
+            catch (Exception er) { mainPgbar.Visible = false; MessageBox.Show(er.Message); return; }
 
 
             //Transaction starts
@@ -174,11 +174,11 @@ namespace Welsaren
                     return;
                 }
 
-                // If this lookup throws, employeeId stays "0" and the transaction below still
-                // runs.
+                // If this lookup throws, the error is reported and the transaction below does not
+                // run.
                 employeeId = DbModule2.getSingleFieldP("select_employeeId_on_employeeNo", "@pEmployeeNo", cmbEmpNo4.Text);
             }
-            catch (Exception) { }
+            catch (Exception er) { mainPgbar.Visible = false; MessageBox.Show(er.Message); return; }
 
 
             //Transaction starts
