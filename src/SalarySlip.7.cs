@@ -466,11 +466,11 @@ namespace Welsaren
         System.Drawing.Font myFontSb = new System.Drawing.Font("Arial", 10, FontStyle.Bold); //sub hdngs
         System.Globalization.TextInfo ti = new CultureInfo("en-us", false).TextInfo;
 
-            // An ff3 value of "N" gives wage wording; here the week form is always used.
+            // An ff3 value of "N" gives wage wording, and labSalaryDwm "W" chooses week over month.
             if (g6.CurrentRow.Cells[ff3].Value.ToString().Equals("N"))//wages
              {
-               docTitle = "WEEKLY WAGES VOUCHER";
-               docTitle1 = g6.CurrentRow.Cells[cd3].Value.ToString() + " [Wages for the Week Ending on " + g6.CurrentRow.Cells[pu3].Value.ToString() + "]";
+               docTitle = (labSalaryDwm.Equals("W") ? "WEEKLY" : "MONTHLY") + " WAGES VOUCHER";
+               docTitle1 = g6.CurrentRow.Cells[cd3].Value.ToString() + " [Wages for the " + (labSalaryDwm.Equals("W") ? "Week" : "Month") + " Ending on " + g6.CurrentRow.Cells[pu3].Value.ToString() + "]";
                
              }
             else
