@@ -60,6 +60,7 @@ namespace Welsaren
             // Heads are lowered before ToTitleCase because it leaves all-capital words unchanged.
             // For example, "BASIC PAY" becomes "Basic Pay".
             TextInfo textInfo = new CultureInfo("en-us", false).TextInfo;
+            FileStream slipStream = null;
 
 
             try
@@ -128,7 +129,8 @@ namespace Welsaren
                 // printingMedia is prefixed directly, so it must end with a path separator.
                 // FileMode.Create overwrites the previous slip file, and it fails if a viewer
                 // still holds that file open.
-                PdfWriter writer = PdfWriter.GetInstance(salarySlippPdfDoc, new FileStream(printingMedia + "paySlip.pdf", FileMode.Create));
+                slipStream = new FileStream(printingMedia + "paySlip.pdf", FileMode.Create);
+                PdfWriter writer = PdfWriter.GetInstance(salarySlippPdfDoc, slipStream);
                 TwoColumnHeaderFooter PageEventHandler = new TwoColumnHeaderFooter();
                 writer.PageEvent = PageEventHandler;
 
@@ -374,6 +376,14 @@ namespace Welsaren
             }
             catch (Exception er)
             {
+                try
+                {
+                    if (salarySlippPdfDoc.IsOpen())
+                        salarySlippPdfDoc.Close();
+                }
+                catch (Exception) { }
+                if (slipStream != null)
+                    slipStream.Close();
                 // Errors are told apart by their text. A file locked by a viewer asks the user to
                 // close it, and access denied points the user to the printer settings.
                 if (er.ToString().Contains("used by another process"))
