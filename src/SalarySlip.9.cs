@@ -30,7 +30,7 @@ namespace Welsaren
             DataSet salList = new DataSet();
             DataRow dr = null;
 
-            float totGross = 0, totDeduc = 0;
+            double totGross = 0, totDeduc = 0;
             String empLastStr = "";
             int maxRow = 0, payRow = 0, dedRow = 0;
             int gsStartCell = 0, dedStartCell = 0;
@@ -176,6 +176,13 @@ namespace Welsaren
                     }
                 }
                 cdr.Close();
+                if (!thisLoop)
+                {
+                    rw++;
+                    myWorkbook[srhIndex, rw].Value = "Gross Salary";
+                    gsStartCell = rw;
+                    dedStartCell = rw + 1;
+                }
                 myWorkbook[srhIndex, dedStartCell].Value = "Total Deductions";
                 myWorkbook[srhIndex, dedStartCell + 1].Value = "Net Salary";
                 myWorkbook[srhIndex, dedStartCell + 2].Value = "Cash/Bank";
@@ -237,7 +244,7 @@ namespace Welsaren
                             myWorkbook[srwIndex, dedStartCell].Value = String.Format(fmtStr, totDeduc);
                             // totGross is reused here to hold the net amount written in the next
                             // column.
-                            totGross = totGross > totDeduc ? totGross - totDeduc : totDeduc - totGross;
+                            totGross = totGross - totDeduc;
                             myWorkbook[srwIndex, dedStartCell + 1].Value = String.Format(fmtStr, totGross);
                         }
                         srwIndex += 1;
@@ -270,14 +277,14 @@ namespace Welsaren
                         payRow++;
                         salPayDedn[payRow, 0] = myTI.ToTitleCase(myTI.ToLower(dr["salaryHead"].ToString()));
                         salPayDedn[payRow, 1] = String.Format(fmtStr, float.Parse(dr["amount"].ToString()));
-                        totGross += float.Parse(dr["amount"].ToString());                        
+                        totGross += double.Parse(dr["amount"].ToString());                        
                     }
                     else if (dr["payment"].ToString().Equals("N"))
                     {
                         dedRow++;
                         salPayDedn[dedRow, 2] = myTI.ToTitleCase(myTI.ToLower(dr["salaryHead"].ToString()));
                         salPayDedn[dedRow, 3] = String.Format(fmtStr, float.Parse(dr["amount"].ToString()));
-                        totDeduc += float.Parse(dr["amount"].ToString());
+                        totDeduc += double.Parse(dr["amount"].ToString());
                     }
                     empLastStr = dr["employeeId"].ToString();
                 }
@@ -307,7 +314,7 @@ namespace Welsaren
                     }
                     myWorkbook[srwIndex, gsStartCell].Value = String.Format(fmtStr, totGross);
                     myWorkbook[srwIndex, dedStartCell].Value = String.Format(fmtStr, totDeduc);
-                    totGross = totGross > totDeduc ? totGross - totDeduc : totDeduc - totGross;
+                    totGross = totGross - totDeduc;
                     myWorkbook[srwIndex, dedStartCell + 1].Value = String.Format(fmtStr, totGross);
                 }
 
@@ -329,7 +336,7 @@ namespace Welsaren
                     totGross = 0;
                     for (rw = srhIndex+1; rw <= srwIndex; rw++)
                     {
-                        totGross = totGross + float.Parse(myWorkbook[rw, cw].Value.ToString());
+                        totGross = totGross + double.Parse(myWorkbook[rw, cw].Value.ToString());
                     }
                     myWorkbook[srwIndex + 1, cw].Value = totGross.ToString("#,##0.00");
                     myWorkbook[srwIndex + 1, cw].Font = fntA2;
