@@ -600,10 +600,11 @@ namespace Welsaren
                 // tendered exactly.
                 cashBillOnSettlement = cashBillOnSettlement && float.Parse(lblGrandTotal.Text) == float.Parse(txtCurrency.Text);
 
-                // Paging state arrives here as ten colon-separated fields: start row, pass, serial
-                // number, page number, then the running net value, net amount, tax, CGST, gross
-                // amount and quantity totals. The page break further down writes the same layout
-                // back, so the field order must match in both places.
+                // Paging state arrives here as ten or eleven colon-separated fields: start row,
+                // pass, serial number, page number, then the running net value, net amount, tax,
+                // CGST, gross amount and quantity totals, and the pass-1 net total (not in the
+                // first page's state). The page break further down writes the same layout back,
+                // so the field order must match in both places.
                 ip = btnWinPrint.Tag.ToString().Split(new char[] { ':' });
                 startRow = ip[0];
                 startPass = ip[1];
@@ -615,6 +616,7 @@ namespace Welsaren
                 currCGSTtotal1 = float.Parse(ip[7]);
                 currGrossAmountTotal = float.Parse(ip[8]);
                 currPartsCount = float.Parse(ip[9]);
+                overallNetTotal = ip.Length > 10 ? float.Parse(ip[10]) : 0;
 
                 // The page label is right-aligned across the paper and printed only for bills of
                 // more than one page.
@@ -907,7 +909,8 @@ namespace Welsaren
                             // number, the next page number and the running totals. The next call
                             // starts from these and prints the totals on its B/F row.
                             btnWinPrint.Tag = rowIdx + ":" + pass + ":" + packetSNo + ":" + (lastPage + 1) + ":" + netValueTotal
-                                + ":" + currNetTotal + ":" + currTaxTotal1 + ":" + currCGSTtotal1 + ":" + currGrossAmountTotal + ":" + currPartsCount;
+                                + ":" + currNetTotal + ":" + currTaxTotal1 + ":" + currCGSTtotal1 + ":" + currGrossAmountTotal + ":" + currPartsCount
+                                + ":" + overallNetTotal;
                             e.HasMorePages = true;
                             return;
                         }
@@ -1226,6 +1229,7 @@ namespace Welsaren
                             }
                         }
                     }
+                    startRow = "0";
                     // End of pass 1 under packet separation. Prints the subtotal with " Kg" and
                     // draws a rule. It then moves the net total into overallNetTotal and clears
                     // the quantity and net totals, so pass 2 sums only the "pcs" rows.
@@ -1912,7 +1916,7 @@ namespace Welsaren
                                     summaryRow = 999;
                                     for (x = 0; x < 10; x++)
                                     {
-                                        if (float.Parse(currRow.Cells[txh].Value.ToString()) == taxSummary[x, 0])
+                                        if (float.Parse(currRow.Cells[txh].Value.ToString().Equals("") ? "0" : currRow.Cells[txh].Value.ToString()) == taxSummary[x, 0])
                                         {
                                             summaryRow = x;
                                             break;
@@ -1929,7 +1933,7 @@ namespace Welsaren
                                             }
                                         }
                                     }
-                                    taxSummary[summaryRow, 0] = float.Parse(currRow.Cells[txh].Value.ToString());
+                                    taxSummary[summaryRow, 0] = float.Parse(currRow.Cells[txh].Value.ToString().Equals("") ? "0" : currRow.Cells[txh].Value.ToString());
                                     taxSummary[summaryRow, 1] += float.Parse(currRow.Cells[rt].Value.ToString()) * float.Parse(currRow.Cells[qy].Value.ToString()) - float.Parse(currRow.Cells[dc].Value.ToString());
                                 }
                                 // Bubble sort of the ten slots by rate, carrying the amount with
@@ -2033,7 +2037,7 @@ namespace Welsaren
                                         }
                                     }
                                     hsnCodes[summaryRow] = currRow.Cells[hs].Value.ToString();
-                                    taxSummary[summaryRow, 0] = float.Parse(currRow.Cells[txh].Value.ToString());
+                                    taxSummary[summaryRow, 0] = float.Parse(currRow.Cells[txh].Value.ToString().Equals("") ? "0" : currRow.Cells[txh].Value.ToString());
                                     taxSummary[summaryRow, 1] += float.Parse(currRow.Cells[rt].Value.ToString()) * float.Parse(currRow.Cells[qy].Value.ToString()) - float.Parse(currRow.Cells[dc].Value.ToString());
                                 }
                                 detailTop += 20;
@@ -2268,7 +2272,7 @@ namespace Welsaren
                             detailTop += 5;
                         }
 
-                        text = billAmountCaption + " " + DbModule.gCurrency + ". " + currNetTotal.ToString("#,##0.00") + "/-";
+                        text = billAmountCaption + " " + DbModule.gCurrency + ". " + float.Parse(lblGrandTotal.Text).ToString("#,##0.00") + "/-";
 
                         detailTop += 5;
                         detailLeft = leftMargin;
@@ -2304,8 +2308,9 @@ namespace Welsaren
                     pageNumber++;
                 }
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 	}
