@@ -38,6 +38,7 @@ namespace Welsaren
             cmdT.Connection = DbModule.con;
             
 
+            SqlDataReader myReader = null;
             // One try covers all data loading. The first exception anywhere stops everything after
             // it, and controls already set keep their values.
             try
@@ -115,7 +116,7 @@ namespace Welsaren
                 cmdT.CommandText = cText;
                 // A connection without multiple active result sets allows only one open reader at
                 // a time. That is why each reader is closed before the next ExecuteReader on cmdT.
-                SqlDataReader myReader = cmdT.ExecuteReader();
+                myReader = cmdT.ExecuteReader();
                 mainPgbar.Value = 75;
                 while (myReader.Read())
                 {
@@ -884,6 +885,8 @@ namespace Welsaren
             }
             catch (Exception) { }
 
+            if (myReader != null && !myReader.IsClosed)
+                myReader.Close();
             try
             {
                 // DbModule.rensalin picks which of two images under the Images folder is loaded.
