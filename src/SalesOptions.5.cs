@@ -185,10 +185,10 @@ namespace Welsaren
                 cmdT.Parameters.AddWithValue("@finYear", cmbFinYear.Text);
                 cmdT.Parameters.AddWithValue("@showCustomerListOnLetter", chkShowCustomerListOnLetter.Tag.ToString());
                 cmdT.Parameters.AddWithValue("@saleEmpCaption", txtSaleEmpCaption.Tag.ToString());
-                cmdT.Parameters.AddWithValue("@sizeCaption", txtSizeCaption.Text.Trim());
-                cmdT.Parameters.AddWithValue("@batchCaption", txtBatchCaption.Text.Trim());
-                cmdT.Parameters.AddWithValue("@xtraProdNoCap", txtXtraProdNoCap.Text.Trim());
-                cmdT.Parameters.AddWithValue("@xtraProdNoShort", txtXtraProdNoShort.Text.Trim());
+                cmdT.Parameters.AddWithValue("@sizeCaption", txtSizeCaption.Tag.ToString().Trim());
+                cmdT.Parameters.AddWithValue("@batchCaption", txtBatchCaption.Tag.ToString().Trim());
+                cmdT.Parameters.AddWithValue("@xtraProdNoCap", txtXtraProdNoCap.Tag.ToString().Trim());
+                cmdT.Parameters.AddWithValue("@xtraProdNoShort", txtXtraProdNoShort.Tag.ToString().Trim());
                 cmdT.Parameters.AddWithValue("@logIn2Caption", txtLogIn2Caption.Tag.ToString());
                 cmdT.Parameters.AddWithValue("@productName", txtProductName.Tag.ToString());
                 cmdT.Parameters.AddWithValue("@catalogCodeName", txtPartNo.Tag.ToString());
@@ -211,8 +211,8 @@ namespace Welsaren
                 cmdT.Parameters.AddWithValue("@xtraWidthNcursor", txtXtraWidth.Tag.ToString());
                 cmdT.Parameters.AddWithValue("@prStockRateCapion", txtPrStockRateCapion.Tag.ToString());
                 cmdT.Parameters.AddWithValue("@dfNationalityId", dfNationalityId);
-                // No Tag is used for any of the four values above it: their trimmed Text is saved,
-                // and a blank box stores an empty string.
+                // The size, batch and extra product number captions save their trimmed Tag, so a
+                // blank box stores its default.
                 cmdT.ExecuteNonQuery();
                 cmdT.Parameters.Clear();
                 tnx.Commit();
@@ -235,7 +235,7 @@ namespace Welsaren
                 // Clearing first keeps the shared cmdT free of this batch's parameters for later
                 // commands.
                 cmdT.Parameters.Clear();
-                tnx.Rollback();
+                if (tnx.Connection != null) tnx.Rollback();
                 MessageBox.Show(ex.Message.ToString());
 
             }
