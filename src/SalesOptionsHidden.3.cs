@@ -193,7 +193,8 @@ namespace Welsaren
                             cmdT.ExecuteNonQuery();
                             // Country 1 is renamed and kept. With countries reseeded to 1, UAE
                             // gets 2 and KSA gets 3, which is why the states inserted here refer
-                            // to countryId 1, 2 and 3.
+                            // to countryId 1, 2 and 3. Likewise states reseeded to 4 give KERALA 5
+                            // (the dfStateId the start sets) and DUBAI 6 for the places and cities.
                             q = "update experiences set experience= '3 Years India' where experienceId=1;"+
 								"update countries set country= 'INDIA' where countryId=1;"+
 								"insert into countries(country) values('UAE');"+
@@ -201,10 +202,10 @@ namespace Welsaren
 								"insert into states(fstate,countryId) values('KERALA',1);"+
 								"insert into states(fstate,countryId) values('DUBAI',2);"+
 								"insert into states(fstate,countryId) values('RIYADH',3);"+
-								"insert into places(place,stateId) values('KOCHI',1);"+
-								"insert into places(place,stateId) values('DUBAI',2);"+
-								"insert into cities(city,stateId) values('KOCHI',1);"+
-								"insert into cities(city,stateId) values('DUBAI',2);"+
+								"insert into places(place,stateId) values('KOCHI',5);"+
+								"insert into places(place,stateId) values('DUBAI',6);"+
+								"insert into cities(city,stateId) values('KOCHI',5);"+
+								"insert into cities(city,stateId) values('DUBAI',6);"+
 								"update pobs set pob='OTHERS' where pobId=1";
                             cmdT.CommandText = q;
                             cmdT.ExecuteNonQuery();
