@@ -41,15 +41,15 @@ namespace Welsaren
                         " update MENUBAR set mainmenu='Batch Master',displayorder=11149 where displayorder=12710;" +
                         "update itemsgroup set bhmust='Y' where itemgroup not in('VEGETABLE','FISH');" +
                         " update registrytable set entryvalue='1' where fentry='showBatchWithStoc';" +
-                        "alter table itemsBatchStock drop constraint no_duplicate_key_bk;" +
-                        " alter table itemsBatchStock add constraint no_duplicate_batch_in_item primary key(prodId,locationId,batchNo);" +
+                        "if object_id('no_duplicate_key_bk') is not null alter table itemsBatchStock drop constraint no_duplicate_key_bk;" +
+                        " if object_id('no_duplicate_batch_in_item') is null alter table itemsBatchStock add constraint no_duplicate_batch_in_item primary key(prodId,locationId,batchNo);" +
                         " end " +
                         " delete from  itemsbatchOpstock;" +
                         " insert into itemsbatchOpstock" +
                         " select os.finyear,ib.batchId,os.opstocka from itemsBatchstock ib join itemsopstock os on ib.prodId=os.prodId;" +
                         " update ib set ib.batchNo='MRP'+convert(varchar,case when sb.mrp>0 then sb.mrp else mwp end),ib.expirydate='2025-03-31' " +
                         " from itemsBatchStock ib join itemsSub sb on ib.prodId=sb.prodId where ib.locationid=1 and ib.prodId not in" +
-                        " (select prodId from itemsMaster where igId not in(select igId from itemsgroup where itemgroup not in('VEGETABLE','FISH'))));" +
+                        " (select prodId from itemsMaster where igId not in(select igId from itemsgroup where itemgroup not in('VEGETABLE','FISH')));" +
                         "update sb set sb.batchId=ib.batchId from salesSub sb join itemsBatchStock ib on sb.prodId=ib.prodId where sb.batchId=0;" +
                         " update sb set sb.batchId=ib.batchId from purchaseSub sb join itemsBatchStock ib on sb.prodId=ib.prodId where sb.batchId=0;" +
                         " update sb set sb.batchId=ib.batchId from transferSub sb join itemsBatchStock ib on sb.prodId=ib.prodId where sb.batchId=0;" +
@@ -61,7 +61,7 @@ namespace Welsaren
                 {
                     // Only these menu rows and the group flags are reverted. Batch stock rows and
                     // their key stay as they are.
-                    strSql = "delete from menubar where displayorder in(11140,11143,11145,11147);" +
+                    strSql = "delete from menubar where displayorder in(11140,11143,11145,11147,11149);" +
                         "update itemsgroup set bhmust='N';";
                 }
 
@@ -154,8 +154,11 @@ namespace Welsaren
             {
                 if (MessageBox.Show(strCapt + "\nAre you Absolutely sure? [Once Changed, Reversion not Possible]", "[Full Batch based Sales/Purchases!]", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
+                    SqlTransaction trn = null;
                     try
                     {
+                        trn = DbModule.con.BeginTransaction();
+                        cmdT.Transaction = trn;
                         strSql = "update sb set sb.batchId=ibk.batchId from itemsbatchstock ibk join salesSub sb on ibk.igId=sb.igId and ibk.itemId=sb.itemId where ibk.batchNo='NA';" +//1
                             "update ibk set ibk.stocka=sb.stocka from itemsbatchstock ibk join itemsStock sb on ibk.igId=sb.igId and ibk.itemId=sb.itemId where ibk.batchNo='NA';" +//2
                             "insert into itemsbatchOpstock" +
@@ -169,16 +172,17 @@ namespace Welsaren
                         // Must run after the first command. Steps 1, 2 and 4 find rows by
                         // batchNo='NA', and this renames them, so swapping the order would make
                         // them match nothing. CAST to DECIMAL(12,2) gives an mrp of 45 the batchNo
-                        // 'MRP45.00'. The two commands run separately, so a failure here leaves
-                        // the first command's changes in place.
+                        // 'MRP45.00'. Both commands share one transaction, so a failure here
+                        // also undoes the first command's changes.
                         strSql = "update ibk set ibk.batchNo='MRP'+convert(varchar,CAST(ib.mrp AS DECIMAL(12,2))),ibk.pr=im.pr "+
                         "from itemsbatchstock ibk join itemsmaster im on ibk.igId=im.igId and ibk.itemId=im.itemId join itemsSub ib on ibk.igId=ib.igId and ibk.itemId=ib.itemId where ibk.batchNo='NA';" +
                         "update itemsGroup set bhMust='Y';";
                         cmdT.CommandText = strSql; cmdT.ExecuteNonQuery();
 
+                        trn.Commit();
                         MessageBox.Show("OK..[Now Add 4 Batch Management Pages]", "[Batch for All Category]", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
-                    catch (Exception) { }
+                    catch (Exception ex) { if (trn != null) trn.Rollback(); MessageBox.Show(ex.Message.ToString()); }
                 }
                  
             }
