@@ -581,7 +581,7 @@ namespace Welsaren
                     }
                     else if (dr[0].ToString().Equals("setLessFromMRP"))
                     {
-                        chkSetLessFromMRP.Enabled = dr[1].ToString().Equals("1") ? true : false;
+                        chkSetLessFromMRP.Checked = dr[1].ToString().Equals("1") ? true : false;
                     }
                     else if (dr[0].ToString().Equals("showBatchOnly"))
                     {
