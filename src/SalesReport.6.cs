@@ -299,8 +299,8 @@ namespace Welsaren
                 // everything from the first digit on is converted to int. For example "SB/12-5"
                 // becomes "SB125"; its first digit is at position 3, so the right 5-2=3 characters
                 // "125" give 125. A bill number with no digit, or with a letter after its first
-                // digit, fails the conversion, and the search ends silently in the empty catch
-                // below.
+                // digit, fails the conversion, and the catch below clears the grid and shows the
+                // error.
                 string orderby = (chkSortEntryNo2.Checked) ? "convert(int,right(replace(replace(sm.entryNo,'/',''),'-',''),len(replace(replace(sm.entryNo,'/',''),'-',''))-(patindex('%[0-9]%',replace(replace(sm.entryNo,'/',''),'-',''))-1)))" :
                 "sm.dpNo";
                 cmdT.CommandText = sql + " ORDER BY sm.salesDate," + orderby
@@ -356,8 +356,12 @@ namespace Welsaren
                 }
 
             }
-            catch (Exception)
+            catch (Exception e1)
             {
+                g3.DataSource = null;
+                btnRemoveAll.Enabled = false;
+                btnRecovery.Enabled = false;
+                MessageBox.Show(e1.Message.ToString());
             }
             mainPgbar.Visible = false;
         }
@@ -473,7 +477,7 @@ namespace Welsaren
             string sql = "";
             string fType = "S";
             DataGridViewRow dr = null;
-            int os = 0, file = 0;
+            int os = 0, file = 0, removed = g3.RowCount - 1;
             SqlTransaction trW = null;
 
             if (MessageBox.Show("Delete Selected Sales Details?", "[BULK SALES REMOVAL!]", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -489,9 +493,10 @@ namespace Welsaren
                         if (!chkAdjustStock2.Checked && !hospital && !DbModule.gasAgency)
                         {
                             // Four passes run (4000, 8000, 12000, 16000), each in its own
-                            // transaction that is committed. Every pass ends by emptying
-                            // tempSrcIds, so after the first pass the table is empty. A failure in
+                            // transaction that is committed. Every pass ends by removing its bills
+                            // from tempSrcIds. A failure in
                             // a later pass rolls back only that pass, not an earlier commit.
+                            cmdT.CommandText = "select count(*) from tempSrcIds"; removed = Convert.ToInt32(cmdT.ExecuteScalar());
                             for (file = 4000; file < 20000; file = file + 4000)
                             {
 
@@ -501,16 +506,17 @@ namespace Welsaren
                                 // The dependent rows (items, sources, cash names, journal, edit
                                 // history) are deleted before salesMaster, which goes last in the
                                 // batch.
-                                sql = "DELETE FROM salesSub WHERE srcId in(select top " + file + " srcId from tempSrcIds);" +
-                                    "DELETE FROM sources WHERE srcId in(select top " + file + " srcId from tempSrcIds);" +
-                                    "DELETE FROM cashNames WHERE srcId in(select top " + file + " srcId from tempSrcIds);" +
-                                    "DELETE FROM journal WHERE srcId in(select top " + file + " srcId from tempSrcIds);" +
-                                    "DELETE FROM transeditHistory WHERE srcId in(select top " + file + " srcId from tempSrcIds);" +
-                                    "DELETE FROM salesMaster WHERE srcId in(select top " + file + " srcId from tempSrcIds);";
-                                cmdT.CommandText = sql + "delete from tempSrcIds;"; cmdT.ExecuteNonQuery();
+                                sql = "DELETE FROM salesSub WHERE srcId in(select top " + file + " srcId from tempSrcIds order by srcId);" +
+                                    "DELETE FROM sources WHERE srcId in(select top " + file + " srcId from tempSrcIds order by srcId);" +
+                                    "DELETE FROM cashNames WHERE srcId in(select top " + file + " srcId from tempSrcIds order by srcId);" +
+                                    "DELETE FROM journal WHERE srcId in(select top " + file + " srcId from tempSrcIds order by srcId);" +
+                                    "DELETE FROM transeditHistory WHERE srcId in(select top " + file + " srcId from tempSrcIds order by srcId);" +
+                                    "DELETE FROM salesMaster WHERE srcId in(select top " + file + " srcId from tempSrcIds order by srcId);";
+                                cmdT.CommandText = sql + "delete from tempSrcIds where srcId in(select top " + file + " srcId from tempSrcIds order by srcId);"; cmdT.ExecuteNonQuery();
                                 trW.Commit();
                                 mainPgbar.Value = 200;
                             }
+                            cmdT.CommandText = "select count(*) from tempSrcIds"; removed -= Convert.ToInt32(cmdT.ExecuteScalar());
                         }
 
                         else
@@ -566,9 +572,9 @@ namespace Welsaren
                             }
                             trW.Commit();
                         }
-                        // The count is the grid row count less the last row, so it includes any
-                        // rows skipped above.
-                        MessageBox.Show("OK, Deleted [" + (g3.RowCount - 1).ToString() + " Entries..]", "[REMOVAL!]", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        // On the per-row path the count is the grid row count less the last row, so
+                        // it includes any rows skipped above.
+                        MessageBox.Show("OK, Deleted [" + removed.ToString() + " Entries..]", "[REMOVAL!]", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         g3.DataSource = null;
                     }
                     catch (Exception e1)
