@@ -133,8 +133,10 @@ namespace Welsaren
                 g5.Rows[i].DefaultCellStyle.ForeColor = System.Drawing.Color.Red;
                 g5.Rows[i].DefaultCellStyle.Font = new Font("Arial", 9f, FontStyle.Bold);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                mainPgbar.Visible = false;
+                MessageBox.Show("Error: " + ex.Message, "Error");
             }
         }
         /// <summary>
@@ -252,8 +254,8 @@ namespace Welsaren
                         for (j = 3; j <= 10; j++)
                         {
                             xlDoc[i, j].Alignment = Alignment.TopRight;
-                            xlDoc[i, j].Value = float.Parse(xlDoc[i, j].Value.ToString());
-                            xlDoc[i, j].Format = "0.00";
+                            xlDoc[i, j].Value = double.Parse(xlDoc[i, j].Value.ToString());
+                            xlDoc[i, j].Format = fmtStr == "{0:0.00}" ? "0.00" : "0.000";
                         }
                     }
                 }
