@@ -24,12 +24,13 @@ namespace Welsaren {
             bool sameState = false;
             float txn = 0;
             string fnm = "";
+            System.IO.FileStream fs = null; System.IO.StreamWriter sw = null; System.Data.SqlClient.SqlDataReader rd2 = null;
             try {
                 // Returns name/value pairs. The union adds the seller's state name under the key
                 // 'st'. Any key not returned leaves its variable empty.
                 string sql = "select fentry,entryvalue from companyTable where fentry in('gstTinNo','stateCode','pinCode') UNION select 'st' 'fentry', fstate from states where stateId=(select entryvalue from companyTable where fentry='stateId')";
                 cmdT.CommandText = sql;
-                System.Data.SqlClient.SqlDataReader rd2 = cmdT.ExecuteReader();
+                rd2 = cmdT.ExecuteReader();
                 mainPgbar.Value = 125;
                 while (rd2.Read()) {
                     if (rd2[0].ToString().Equals("gstTinNo")) { gst = rd2[1].ToString(); } else if (rd2[0].ToString().Equals("stateCode")) { sc = rd2[1].ToString(); } else if (rd2[0].ToString().Equals("pinCode")) { pn = rd2[1].ToString(); } else if (rd2[0].ToString().Equals("st")) { st = rd2[1].ToString(); }
@@ -52,8 +53,8 @@ namespace Welsaren {
                 fnm = printingMedia + "E-INVOICEfile";
                 if (!System.IO.Directory.Exists(fnm)) { System.IO.Directory.CreateDirectory(fnm); }
                 // FileMode.Create replaces the previous export on every run.
-                System.IO.FileStream fs = new System.IO.FileStream(fnm + "\\E-INVOICE_V2_JSON.json", System.IO.FileMode.Create);
-                System.IO.StreamWriter sw = new System.IO.StreamWriter(fs);
+                fs = new System.IO.FileStream(fnm + "\\E-INVOICE_V2_JSON.json", System.IO.FileMode.Create);
+                sw = new System.IO.StreamWriter(fs);
                 sw.WriteLine("[");
                 // mainRecs
                 for (ctr = 0; ctr < g1.RowCount - 2; ctr++) {
@@ -294,7 +295,14 @@ namespace Welsaren {
                 sw.Close(); fs.Close(); mainPgbar.Visible = false;
                 str = "1. Logon to GST Portal\n\n2. Browse to " + fnm + "\\E-INVOICE_V2_JSON.json" + "\n\n3. Click Upload & Check Your Downloads Folder\n\n4. Extract the File Received from GST Portal and Take Printout";
                 MessageBox.Show(str, "OK, E-INVOICE File Created..", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            } catch (Exception) { }
+            } catch (Exception ex1) {
+                try {
+                    if (rd2 != null && !rd2.IsClosed) { rd2.Close(); }
+                    if (sw != null) { sw.Close(); } else if (fs != null) { fs.Close(); }
+                } catch (Exception) { }
+                mainPgbar.Visible = false;
+                MessageBox.Show(ex1.Message.ToString());
+            }
         }
         /// <summary>
         /// Routes keystrokes from the grid's editing control to g1_KeyPress.
@@ -403,7 +411,11 @@ namespace Welsaren {
                         sql = "SET IDENTITY_INSERT sources Off;"; cmdT.CommandText = sql; cmdT.ExecuteNonQuery();
                         mySqlTrans.Commit(); mes = "If Still not Fully Recovered, Click Search and [RUN RECOVERY] again";
                         MessageBox.Show("OK, " + J + " Recovered...[Run Payment from/to Party OR Trail Balances again..]\n" + mes, "[RECOVERY MODE!]", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    } catch (Exception ex1) { mySqlTrans.Rollback(); cmdT.Parameters.Clear(); MessageBox.Show(ex1.Message.ToString()); }
+                    } catch (Exception ex1) {
+                        mySqlTrans.Rollback(); cmdT.Parameters.Clear();
+                        try { cmdT.CommandText = "SET IDENTITY_INSERT sources Off;"; cmdT.ExecuteNonQuery(); } catch (Exception) { }
+                        MessageBox.Show(ex1.Message.ToString());
+                    }
                 }
             }
             mainPgbar.Visible = false;
