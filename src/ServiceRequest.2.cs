@@ -176,6 +176,7 @@ namespace Welsaren
                 }
                 catch (Exception ex)
                 {
+                    searchActive = false;
                 }
             }
         }
@@ -449,6 +450,11 @@ namespace Welsaren
                         cmdR.CommandText = "select_surgeryTypes_on_doctor_specific";
                         cmdR.Parameters.Clear();
                         cmdR.Parameters.Add("@pSurgery", SqlDbType.VarChar).Value = "NA";
+                        object selDoctor = cmbDoctor.SelectedItem;
+                        if (selDoctor != null)
+                        {
+                            doctorId = ((DataItem)selDoctor).idField.ToString();
+                        }
                         cmdR.Parameters.Add("@pDoctorId", SqlDbType.SmallInt).Value = doctorId;
                     }
                     dr = cmdR.ExecuteReader();
