@@ -45,8 +45,8 @@ namespace Welsaren
             }
 
            
-            // If any lookup here throws, the values keep their defaults ("0" or empty) and the
-            // save below still goes ahead with them.
+            // If any lookup here throws, the error is shown and the save stops before anything
+            // is written.
             try
             {
                 DataItem doctorItem;
@@ -83,7 +83,9 @@ namespace Welsaren
 
                 }
             }
-            catch (Exception) {
+            catch (Exception ex) {
+                MessageBox.Show(ex.Message, "Request Missing!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             #endregion
             #region Start Transaction
