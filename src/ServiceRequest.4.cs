@@ -156,6 +156,13 @@ namespace Welsaren
 					catch(Exception)
 					{
 					}
+					finally
+					{
+						if(dr!=null && !dr.IsClosed)
+						{
+							dr.Close();
+						}
+					}
 				}
 			}
 		}			
