@@ -157,7 +157,6 @@ namespace Welsaren
                 {
                     tab.TabPages.Remove(tabPage4);
                 }
-                tab.TabPages.Remove(tabPage4);
 
                 cmdR.Parameters[0].Value = "dfMedicalDeptId";
                 // This entry holds a category id, which is then turned into its category name.
