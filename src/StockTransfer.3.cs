@@ -214,7 +214,7 @@ namespace Welsaren
 
                 chkAutoCalculateTax.Checked = chkAutoCalculateTax.Tag.ToString().Equals("1") ? true : false;
                 // Repack forms get no party list at all.
-                if (!this.Tag.ToString().Contains("repack"))
+                if (!this.Tag.ToString().Contains("repack") && (gc.Contains("transfer") || gc.Contains("receipt") || gc.Contains("issue") || gc.Contains("return") || gc.Contains("request")))
                 {
                     // This lists the other locations plus any destination name already used in
                     // transfermaster. UNION drops repeated names.
@@ -226,8 +226,8 @@ namespace Welsaren
                         gq = "select 'wo' 'ftype',entryNo 'fentry' from workorders where statusId<100";
                         cmbParty.Items.Add("-Select One-");
                     }
-                    // If the Tag holds none of the mode words, gq still holds the settings query
-                    // from above.
+                    // This block runs only when the Tag holds one of the mode words, so gq
+                    // holds a party query here.
                     cmdT.CommandText = gq;
                     dr = cmdT.ExecuteReader();
                     mainPgbar.Value = 150;
@@ -263,7 +263,7 @@ namespace Welsaren
                     cmbParty.Text = lblParty.Tag.ToString();
                     txtEntryNo.Text = DbModule.getEntryNo(tempEntryNo);
             }
-            catch (Exception) { }
+            catch (Exception) { if (dr != null && !dr.IsClosed) dr.Close(); }
             // The bar drops back from 150 to 100 here.
             mainPgbar.Value = 100;
             lvwBatchNos.Tag = "Help?  Red indicates Batch Expiring in " + expiryAlertDays + " Days";
@@ -432,8 +432,8 @@ namespace Welsaren
                 cmdBn.CommandText = "select_batchId_on_itemId_IgId_batchNo";
                 cmdBn.Parameters.Clear();
                 cmdBn.Parameters.Add("@pProdId", SqlDbType.Int);
-                cmdBn.Parameters.Add("@pLocationId", SqlDbType.Int).Value = 1;
-                cmdBn.Parameters.Add("@pBatchNo", SqlDbType.Int);
+                cmdBn.Parameters.Add("@pLocationId", SqlDbType.Int).Value = DbModule.loginLocationId;
+                cmdBn.Parameters.Add("@pBatchNo", SqlDbType.VarChar);
 
                 cmdTx.CommandText = "get_taxRate_on_igId_tranDate";
                 cmdTx.Parameters.Clear();
