@@ -53,7 +53,6 @@ namespace Welsaren
                             txtEy.Text = g1.CurrentRow.Cells[ey].Value.ToString();
                             txtAm.Text = g1.CurrentRow.Cells[am].Value.ToString();
                             txtIt.Text = g1.CurrentRow.Cells[it].Value.ToString();
-                            txtCc.Text = g1.CurrentRow.Cells[cc].Value.ToString();
 
                             txtTx.Text = g1.CurrentRow.Cells[tx].Value.ToString();
                             txtUt.Text = g1.CurrentRow.Cells[ut].Value.ToString();
