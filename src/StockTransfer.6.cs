@@ -162,6 +162,7 @@ namespace Welsaren
                             tis[0] = "Inv# " + txtInvNo.Text + " already Consumed as per " + dr["tt"].ToString() + " No " + dr["entryNo"].ToString()
                                                 + " dtd " + dr["dtd"].ToString();
                             MessageBox.Show(tis[0], "[Invalid Data Entry!]", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            dr.Close();
                             return;
                         }
                         else
@@ -191,7 +192,11 @@ namespace Welsaren
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message.ToString(), "Error Occured!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             int attempt = 1;
             bool bsaved = false;
@@ -290,7 +295,7 @@ namespace Welsaren
                             r = g1.Rows[i];
                             c++;
                             rr = int.Parse(r.Cells[pih].Value.ToString());//rr is intNow as prodId
-                            ru = r.Cells[ruh].Value.ToString().Equals("") ? "0" : r.Cells[ruh].Value.ToString();
+                            ru = r.Cells[ruh].Value.ToString().Equals("") ? "1" : r.Cells[ruh].Value.ToString();
                             qty = (float.Parse(r.Cells[qy].Value.ToString()) * float.Parse(ru)).ToString();
 
                             // The parameter indexes follow the order of the Add calls above. Index
@@ -391,6 +396,8 @@ namespace Welsaren
                         bsaved = false;
 
                         st.Rollback();
+                        srcId = btnSearchTransfer.Tag.ToString();
+                        pp = lblNewQty.Tag.ToString();
                         attempt = attempt + 1;
                         // Nothing is shown after the first failure. The message comes after the
                         // second failure, and a third failure ends the loop silently.
@@ -663,6 +670,7 @@ namespace Welsaren
                             lblNewQty.Tag = dr["srcId"].ToString();
                             txtNewQty.Text = dr["quantity"].ToString();
                         }
+                        dr.Close();
                     }
                 }
                 catch (Exception)
