@@ -120,7 +120,8 @@ namespace Welsaren
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message, "[Error Occured]", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             finally
             {
@@ -214,9 +215,9 @@ namespace Welsaren
                         // product is flagged bhm "Y".
                         if (lblBh.Tag.ToString().Equals("1"))
                         {
-                            for (i = 0; i < noOfRowsWithSomeData; i++)
+                            for (int j = 0; j < noOfRowsWithSomeData; j++)
                             {
-                                row = g1.Rows[i];
+                                row = g1.Rows[j];
                                 if (row.Cells[bhm].Value.ToString().Equals("Y"))
                                 {
                                     if (row.Cells[bh].Value.ToString().Equals("") || row.Cells[bh].Value.ToString().Equals("NA"))
@@ -226,7 +227,7 @@ namespace Welsaren
                                         if (float.Parse(row.Cells[rt].Value.ToString()) == 0)
                                         {
                                             tagStr = "\n[Batch Enabled for this Product in Category Page.  If Batch not given MRP must be Given, to make Batch like MRP100]";
-                                            MessageBox.Show("Invalid Batch/MRP at S#" + (i + 1) + tagStr, "[Incorrect Data Entry!]", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                            MessageBox.Show("Invalid Batch/MRP at S#" + (j + 1) + tagStr, "[Incorrect Data Entry!]", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                             return;
                                         }
                                         // Builds the batch name from the rate: "100.50" becomes
@@ -255,7 +256,8 @@ namespace Welsaren
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message, "[Error Occured]", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             // Confirmation is asked only when askB4SavingIm is set.
             if (askB4SavingIm && MessageBox.Show("Continue with Saving?", "[" + txtHeading.Text + "]", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
