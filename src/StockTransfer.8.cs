@@ -84,11 +84,9 @@ namespace Welsaren{
 					j++;workBook[ExcelRow,j].Value=row.Cells[am].Value.ToString();
 					for(j=0;j<7;j++) {
 						if(j==0 || j==3) {	//sl, qty
-							// S# and Qty are parsed back to int so the sheet stores numbers. A
-							// quantity with a decimal part makes int.Parse throw, which ends the
-							// export in the outer catch before any file is saved.
-							workBook[ExcelRow,j].Value=int.Parse(workBook[ExcelRow,j].Value.ToString());
-							workBook[ExcelRow,j].Format="0";
+							// S# is parsed back to int and Qty to float so the sheet stores numbers.
+							workBook[ExcelRow,j].Value=(j==0) ? (object)int.Parse(workBook[ExcelRow,j].Value.ToString()) : float.Parse(workBook[ExcelRow,j].Value.ToString());
+							workBook[ExcelRow,j].Format=(j==0) ? "0" : "0.###";
 							workBook[ExcelRow,j].Alignment=ExcelLibrary.Alignment.Centered;
 						} else if(j==5 || j==6) {	//rate, amt
 							workBook[ExcelRow,j].Value=float.Parse(workBook[ExcelRow,j].Value.ToString());
@@ -111,7 +109,7 @@ namespace Welsaren{
 				// Uses the page name that getPageType stored in btnExcel.Tag, giving for example
 				// "Stock Transfer_15.xls". printingMedia is concatenated as is, so it must end
 				// with a path separator.
-				string fileName=btnExcel.Tag.ToString()+"_" + txtEntryNo.Text.Trim() +".xls";
+				string fileName=btnExcel.Tag.ToString().Replace("/","-")+"_" + txtEntryNo.Text.Trim() +".xls";
 				
 				//save
 				try {
@@ -221,7 +219,7 @@ namespace Welsaren{
 					g1.Rows[i].Cells[sl].Value=(i+1).ToString();
 				}
 				for(i=0;i<(g1.RowCount-1);i++) {	//sl counter
-					g1.Rows[i].Cells[sl].Value=(g1.Rows[i].Cells[ic].Value.ToString().Equals(""))? "" :  g1.Rows[i].Cells[ic].Value.ToString();
+					g1.Rows[i].Cells[sl].Value=(g1.Rows[i].Cells[ic].Value.ToString().Equals(""))? "" :  g1.Rows[i].Cells[sl].Value.ToString();
 				}
 				findTotals();
 	 		} catch (Exception er) {
@@ -406,7 +404,10 @@ namespace Welsaren{
 						MessageBox.Show("Invalid Inv No "+txtInvNo.Text,"[Invalid Entry]");
 						return;
 					}
-				} catch(Exception er){}
+				} catch(Exception er){
+					if(dreader!=null && !dreader.IsClosed) dreader.Close();
+					MessageBox.Show("Error: "+er.Message,"Error");
+				}
 				oldEntryNo=txtEntryNo.Text.Trim();
 			} else if(this.Tag.ToString().Contains("repack") && !txtInvNo.Text.Trim().Equals("")) {	//packet product code
 				var itemCode=txtInvNo.Text.Trim();
