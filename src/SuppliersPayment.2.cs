@@ -52,6 +52,7 @@ namespace Welsaren
             int reportContentSize = 0;
             // A4 with margins in points: left 50, right 50, top 50, bottom 35.
             Document doc = new Document(PageSize.A4, 50, 50, 50, 35);
+            FileStream fs = null;
             try{
                     // The colour setting must be an integer. A missing or non-numeric value throws
                     // before any file is created, and the outer catch reports it.
@@ -108,7 +109,7 @@ namespace Welsaren
                 try{
                     // FileMode.Create overwrites the previous voucher every time. Only one
                     // Voucher.pdf exists per printing media folder.
-                    wri = PdfWriter.GetInstance(doc, new FileStream(
+                    wri = PdfWriter.GetInstance(doc, fs = new FileStream(
                     printingMedia+"Voucher.pdf", FileMode.Create));
                     ev = new TwoColumnHeaderFooter();
                     // The page event must be attached before doc.Open() so it runs for the first
@@ -116,6 +117,7 @@ namespace Welsaren
                     wri.PageEvent = ev;
                     doc.Open();                    
                 }catch(Exception ex){
+                    if(fs!=null) fs.Close();
                     s="Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]";
                     MessageBox.Show(ex.ToString().Contains("privilege") ? s : 
                                     ex.ToString() + " " + printingMedia + 
@@ -474,6 +476,11 @@ namespace Welsaren
                 myProc.Start();
                 DbModule.showPageNoPdf=true;
             }catch(Exception a){
+                try{
+                    if(doc.IsOpen()) doc.Close();
+                }catch(Exception){
+                }
+                if(fs!=null) fs.Close();
                 // The branch is picked by matching exception text, which relies on the English
                 // wording of the system messages. Unmatched errors fall through to the plain
                 // message.
