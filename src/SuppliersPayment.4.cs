@@ -274,9 +274,9 @@ namespace Welsaren
                                 // that remain.
                                 btnSearch8_Click(sender,e);
                             }
-                            catch (Exception)
+                            catch (Exception x)
                             {
-                                
+                                MessageBox.Show("Error: " + x.Message, "Error");
                             }
                         }
             }
@@ -452,8 +452,10 @@ namespace Welsaren
                         g82.Columns[5].HeaderText = Math.Abs(bal2).ToString(fmtStr2);
                         
                     }
-                    catch (Exception)
+                    catch (Exception x)
                     {
+                        g8.Rows.Clear();
+                        MessageBox.Show("Error: " + x.Message, "Error");
                     }
                 }
                 mainPgbar.Visible = false;
