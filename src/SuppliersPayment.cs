@@ -100,6 +100,7 @@ namespace Welsaren
             string pdfHeading = "Work In Progress & Amount Payable [From:"+dtpFrom.Text+"]";
 
             Document pdfDoc = new Document(PageSize.A4, 50f, 50f, 50.0f, 35.0f);
+            FileStream pdfStream = null;
             try
             {
                 // The color setting must parse as an int; a missing or non-numeric value throws
@@ -151,7 +152,8 @@ namespace Welsaren
                     // "E:\Reports\WorkInProgress.pdf", but "E:\Reports" gives
                     // "E:\ReportsWorkInProgress.pdf". FileMode.Create overwrites the previous
                     // report on each run.
-                    writer = PdfWriter.GetInstance(pdfDoc, new FileStream(fnStr + "WorkInProgress.pdf", FileMode.Create));
+                    pdfStream = new FileStream(fnStr + "WorkInProgress.pdf", FileMode.Create);
+                    writer = PdfWriter.GetInstance(pdfDoc, pdfStream);
                     // The page event handler is attached before Open so it takes part from the
                     // first page.
                     TwoColumnHeaderFooter PageEventHandler = new TwoColumnHeaderFooter();
@@ -286,6 +288,9 @@ namespace Welsaren
             }
             catch (Exception pe)
             {
+                try { if (pdfDoc.IsOpen()) pdfDoc.Close(); }
+                catch (Exception) { }
+                if (pdfStream != null) pdfStream.Close();
                 // Errors are sorted by the exception text. A locked file gets a hint to close the
                 // document, access denial gets a hint to change drive, and anything else shows its
                 // plain message.
