@@ -245,7 +245,7 @@ namespace Welsaren
             {
                 // Each row is a setting name in column 0 and its value in column 1. Settings are
                 // parked in control Tags and fields for use further down this method.
-                String progSql = "select * from registryTable where fentry in('paisaHas2DigitsOnly','dfA/cCatId','hospital','charity','paymentOnApprovalOnly','orderAdvReceived','jewellery','askB4SavingIm','tranSummaryProdCost','reportContentBold','reportContentSize','showBorderInLogoPdf','todaysOpCashBalance')";
+                String progSql = "select * from registryTable where fentry in('paisaHas2DigitsOnly','dfA/cCatId','hospital','charity','paymentOnApprovalOnly','orderAdvReceived','jewellery','askB4SavingIm','tranSummaryProdCost','reportContentBold','reportContentSize','showBorderInLogoPdf','todaysOpCashBalance','runningCashBalanceMethod')";
                 cmdT.CommandText = progSql;
                 dr = cmdT.ExecuteReader();
                 mainPgbar.Value = 100;
