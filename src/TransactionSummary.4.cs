@@ -570,6 +570,8 @@ namespace Welsaren
                         // rwNo is raised before use, so the first result lands on row 1 below the
                         // opening balance.
                         rwNo++;
+                        if (rwNo >= g2.RowCount - 1)
+                            g2.RowCount = rwNo + 2;
                         dGRw = g2.Rows[rwNo];
                         dr1 = ds1.Tables[0].Rows[ndx];
                         dGRw.Cells[sL2].Value = (rwNo + 1).ToString();
@@ -655,14 +657,16 @@ namespace Welsaren
                     if (g2.RowCount > 2)
                     {
                         g2.CurrentCell = g2.Rows[1].Cells[2];
-                        g2_CellClick(sender, new DataGridViewCellEventArgs(1, 2));
+                        g2_CellClick(sender, new DataGridViewCellEventArgs(2, 1));
                     }
                 }
 
                 mainPgbar.Visible = false;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                mainPgbar.Visible = false;
+                MessageBox.Show(ex.Message);
             }
         }
         #endregion btnSearch2
