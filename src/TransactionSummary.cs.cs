@@ -221,7 +221,7 @@ using iTextSharp.text.pdf;
                         // then srcId.
                         sqlLedger = "select 0 'S#',sm.entryNo+'-'+convert(varchar,s.fdate,3) 'Ref No & Date',"
                             + "s.entryNo2 'Particulars', convert(varchar,CAST(paid AS DECIMAL(12," + dc + ")))  'Payment',"
-                            + "convert(varchar,CAST(amount-expenses+fittings+rounded+discount AS DECIMAL(12," + dc + ")))  'Credit Amount', convert(varchar,CAST(amount AS DECIMAL(12," + dc + ")))  'Prod Cost',"
+                            + "convert(varchar,CAST(amount-expenses+fittings+rounded-discount AS DECIMAL(12," + dc + ")))  'Credit Amount', convert(varchar,CAST(amount AS DECIMAL(12," + dc + ")))  'Prod Cost',"
                             + "convert(varchar,CAST(+discount AS DECIMAL(12," + dc + ")))  'Discount',convert(varchar,CAST(expenses AS DECIMAL(12," + dc + ")))  'Expense1', "
                             + "convert(varchar,CAST(fittings AS DECIMAL(12," + dc + ")))  'Expense2', convert(varchar,CAST(rounded AS DECIMAL(12," + dc + ")))  'Rounded' "
                             + "from salesreturnMaster sm join sources s on sm.srcId=s.srcId where accId<2 and returndate between "
