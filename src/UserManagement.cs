@@ -699,8 +699,13 @@ namespace Welsaren
                 cmbLocation.Text = "-Admin-";
                 mainPgbar.Value = 150;
             }
-            catch (Exception) { }
-            finally { objRdr.Close(); }
+            catch (Exception)
+            {
+                gpbNewUser.Enabled = false;
+                gpbEditUser.Enabled = false;
+                gpbResetPwd.Enabled = false;
+            }
+            finally { if (objRdr != null) objRdr.Close(); }
 
             if (this.Tag.Equals("fresh") || this.Tag.Equals("empno"))
             {
