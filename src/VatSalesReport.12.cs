@@ -229,7 +229,7 @@ namespace Welsaren
                 cmdR.Parameters.Add("@pRwa", SqlDbType.Char).Value = Rwa;
                 cmdR.Parameters.Add("@pSortOnEntryNo", SqlDbType.Char).Value = sortOnEntryNo ? "Y" : "N";
                 da.SelectCommand = cmdR; da.Fill(dataSet); da.Dispose();
-                g7.RowCount = dataSet.Tables[0].Rows.Count + 5;
+                g7.RowCount = Math.Max(g7.RowCount, dataSet.Tables[0].Rows.Count + 5);
                 // From here the progress value is the master row index, so the Maximum is set from
                 // the row count.
                 mainPgbar.Maximum = g7.RowCount + 50;
