@@ -42,6 +42,8 @@ namespace Welsaren
 
             string caption = txtCaption.Text;
 
+            FileStream fs = null;
+
             iTextSharp.text.Document doc = new iTextSharp.text.Document(iTextSharp.text.PageSize.A3, 50f, 50f, 50f, 35f);
             iTextSharp.text.Font fnt4 = FontFactory.GetFont(DbModule.pdfFontName, 20, iTextSharp.text.Font.BOLD);
             iTextSharp.text.Font fnt3 = FontFactory.GetFont(DbModule.pdfFontName, 15, iTextSharp.text.Font.BOLD);
@@ -84,7 +86,7 @@ namespace Welsaren
                     // The writer must be attached before doc.Open(). The page event must also be
                     // set before Open so the first page gets the header and footer.
                     // FileMode.Create overwrites an existing report of the same name.
-                    writer = PdfWriter.GetInstance(doc, new FileStream(str + fname, FileMode.Create));
+                    writer = PdfWriter.GetInstance(doc, fs = new FileStream(str + fname, FileMode.Create));
                     TwoColumnHF = new TwoColumnHeaderFooter();
                     writer.PageEvent = TwoColumnHF;
 
@@ -507,6 +509,15 @@ namespace Welsaren
                 }
 
             }
+            finally
+            {
+                try
+                {
+                    if (doc.IsOpen()) doc.Close();
+                }
+                catch (Exception) { }
+                if (fs != null) fs.Dispose();
+            }
 
         }
 
@@ -623,9 +634,11 @@ namespace Welsaren
                 MessageBox.Show(e1.Message.ToString());
             }
 
+            MailMessage mail1 = null;
+            System.Net.Mail.SmtpClient client = null;
             try
             {
-                MailMessage mail1 = new MailMessage();
+                mail1 = new MailMessage();
 
                 bool blnOk = false;
 
@@ -674,7 +687,7 @@ namespace Welsaren
 
                 // int.Parse throws on a non-numeric emailPort value. The error is reported by the
                 // catch below.
-                System.Net.Mail.SmtpClient client = new System.Net.Mail.SmtpClient(mailserver, int.Parse(portno));
+                client = new System.Net.Mail.SmtpClient(mailserver, int.Parse(portno));
 
                 // This is a process-wide static setting, so it affects every later ServicePoint in
                 // the application and not only this mail.
@@ -710,6 +723,11 @@ namespace Welsaren
                     MessageBox.Show(e1.ToString().Substring(0, 120) + "\nCheck your Net Connection\nRead Help given in Company Details->Email TAB..",
                                   "[Mail Sending Failed!]", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
+            }
+            finally
+            {
+                if (client != null) client.Dispose();
+                if (mail1 != null) mail1.Dispose();
             }
         }
 
@@ -784,11 +802,12 @@ namespace Welsaren
 
             /* Start Of Mail Message By using CDO.Message */
 
+            MailMessage mail1 = null;
             try
             {
                 // The System.Net MailMessage is built to check the recipient and to open the
                 // attachment early. The message actually sent is the CDO.Message below.
-                MailMessage mail1 = new MailMessage();
+                mail1 = new MailMessage();
 
                 bool blnOk = false;
 
@@ -906,6 +925,10 @@ namespace Welsaren
                     MessageBox.Show(e1.ToString().Substring(0, 120) + "\nCheck your Net Connection\nRead Help given in Company Details->Email TAB..",
                                   "[Mail Sending Failed!]", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
+            }
+            finally
+            {
+                if (mail1 != null) mail1.Dispose();
             }
 
             /* End Of Mail Message= By using CDO.Message */
