@@ -380,6 +380,11 @@ namespace Welsaren
                                 r.Cells[m].Value = txt[0, m].ToString(fmtStr2);
                                 r.Cells[m + 1].Value = txt[0, m + 1].ToString(fmtStr2);
                             }
+                            else
+                            {
+                                r.Cells[m].Value = "";
+                                r.Cells[m + 1].Value = "";
+                            }
                         }
                         r.Cells[rss].Value = sAmt.ToString(fmtStr2); r.Cells[rss + 1].Value = sTax.ToString(fmtStr2); r.Cells[rss + 2].Value = (sAmt + sTax).ToString(fmtStr2);
 
@@ -440,6 +445,11 @@ namespace Welsaren
                             r.Cells[m].Value = txt[0, m].ToString(fmtStr2);
                             r.Cells[m + 1].Value = txt[0, m + 1].ToString(fmtStr2);
                         }
+                        else
+                        {
+                            r.Cells[m].Value = "";
+                            r.Cells[m + 1].Value = "";
+                        }
                     }
                     r.Cells[rss].Value = sAmt.ToString(fmtStr2); r.Cells[rss + 1].Value = sTax.ToString(fmtStr2); r.Cells[rss + 2].Value = (sAmt + sTax).ToString(fmtStr2);
                 }
@@ -461,7 +471,7 @@ namespace Welsaren
                         k++;
                         // subTot has 16 slots. With at most 7 rates, columns 6..rss-1 use at most
                         // 14 of them. Cells holding an empty string are skipped.
-                        if (!r.Cells[j].Value.ToString().Equals(""))  subTot[k] += decimal.Parse(r.Cells[j].Value.ToString());
+                        if (r.Cells[j].Value != null && !r.Cells[j].Value.ToString().Equals(""))  subTot[k] += decimal.Parse(r.Cells[j].Value.ToString());
                     }
                     
                     ind++;
