@@ -618,6 +618,9 @@ namespace Welsaren {
                 } catch (Exception ex) {
                     string errStr = "Avoid C Drive as Printing Media..[See Printer Settings->Printing Media]";
                     MessageBox.Show((ex.ToString()).Contains("privilege") ? errStr : (ex.Message.ToString() + " " + pdfPath + " [To Change this, See Printer Settings->Printing Media]"), "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    timer3XL.Enabled = false;
+                    btnExcel3.Enabled = true;
+                    mainPgbar.Visible = false;
                     return;
                 }
             } catch (Exception ex) {
