@@ -305,9 +305,9 @@ namespace Welsaren
                     }
                 }
 
-                if (itemp < y1)
+                if (i < y1)
                 {
-                    for (i = itemp + 1, x = itemp + 8; i < y1; i++, x++)
+                    for (i = itemp + 1, x = itemp + 9; i < y1; i++, x++)
                     {
                         row = g4.Rows[i];
                         mainPgbar.Value = i;
@@ -323,9 +323,9 @@ namespace Welsaren
                     }
                 }
 
-                if (itemp < y1)
+                if (i < y1)
                 {
-                    for (i = itemp + 1, x = itemp + 8; i < y1; i++, x++)
+                    for (i = itemp + 1, x = itemp + 9; i < y1; i++, x++)
                     {
                         row = g4.Rows[i];
                         mainPgbar.Value = i;
@@ -341,9 +341,9 @@ namespace Welsaren
                     }
                 }
 
-                if (itemp < y1)
+                if (i < y1)
                 {
-                    for (i = itemp + 1, x = itemp + 8; i < y1; i++, x++)
+                    for (i = itemp + 1, x = itemp + 9; i < y1; i++, x++)
                     {
                         row = g4.Rows[i];
                         mainPgbar.Value = i;
@@ -359,9 +359,9 @@ namespace Welsaren
                     }
                 }
 
-                if (itemp < y1)
+                if (i < y1)
                 {
-                    for (i = itemp + 1, x = itemp + 8; i < y1; i++, x++)
+                    for (i = itemp + 1, x = itemp + 9; i < y1; i++, x++)
                     {
                         row = g4.Rows[i];
                         mainPgbar.Value = i;
@@ -377,9 +377,9 @@ namespace Welsaren
                     }
                 }
 
-                if (itemp < y1)
+                if (i < y1)
                 {
-                    for (i = itemp + 1, x = itemp + 8; i < y1; i++, x++)
+                    for (i = itemp + 1, x = itemp + 9; i < y1; i++, x++)
                     {
                         row = g4.Rows[i];
                         mainPgbar.Value = i;
@@ -395,9 +395,9 @@ namespace Welsaren
                     }
                 }
 
-                if (itemp < y1)
+                if (i < y1)
                 {
-                    for (i = itemp + 1, x = itemp + 8; i < y1; i++, x++)
+                    for (i = itemp + 1, x = itemp + 9; i < y1; i++, x++)
                     {
                         row = g4.Rows[i];
                         mainPgbar.Value = i;
@@ -413,9 +413,9 @@ namespace Welsaren
                     }
                 }
 
-                if (itemp < y1)
+                if (i < y1)
                 {
-                    for (i = itemp + 1, x = itemp + 8; i < y1; i++, x++)
+                    for (i = itemp + 1, x = itemp + 9; i < y1; i++, x++)
                     {
                         row = g4.Rows[i];
                         mainPgbar.Value = i;
