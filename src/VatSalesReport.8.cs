@@ -134,7 +134,7 @@ namespace Welsaren
                 // INV12, patindex is 4, right(5-3) gives 12. Every character from the first digit
                 // on must be numeric, or the convert fails the whole query.
                 storeEntries = sortOnEntryNo ? "convert(int,right(replace(replace(sm.entryNo,'/',''),'-',''),len(replace(replace(sm.entryNo,'/',''),'-',''))-(patindex('%[0-9]%',replace(replace(sm.entryNo,'/',''),'-',''))-1)))" : "sm.dpNo";
-                // Each result row is one invoice at one tax rate, split further by utt. The rate
+                // Each result row is one invoice at one tax rate. The rate
                 // is shown halved, and cgst and sgst are each half of taxRs. @pDc chooses two or
                 // three decimals to match fmtStr.
                 cmdT.CommandText = "declare @pDc tinyint,@pInvry1 char(1),@pInvry2 char(1);set @pDc=" + fDecString + ";set @pInvry1=" + (chkGoods5.Checked ? "'Y'" : "'N'") + ";set @pInvry2=" +
@@ -155,12 +155,12 @@ namespace Welsaren
                     "from salesMaster sm left join customers c on sm.accId=c.accId " +
                     "LEFT JOIN cashnames cn ON sm.srcId=cn.srcId " +
                     "left join patients p on sm.patientId=p.patientId " +
-                    "JOIN (select sb.srcId,taxRate, case when sb.utt='W' then sum(sb.quantity/im.ruratio) else sum(sb.quantity/im.ruratio) end 'qty', sum(sb.taxRs) 'taxRs',sum(sb.cessRs) 'cessRs'," +
-                    "case when sb.utt='W' then sum((sb.quantity/im.ruratio)*sb.rate-sb.discountRs) else sum(sb.quantity*sb.rate-sb.discountRs) end 'amount' " +
+                    "JOIN (select sb.srcId,taxRate, sum(sb.quantity/im.ruratio) 'qty', sum(sb.taxRs) 'taxRs',sum(sb.cessRs) 'cessRs'," +
+                    "sum(case when sb.utt='W' then (sb.quantity/im.ruratio)*sb.rate-sb.discountRs else sb.quantity*sb.rate-sb.discountRs end) 'amount' " +
                     "from salessub sb join itemsMaster im on sb.prodId=im.prodId JOIN itemsGroup ig ON im.igId=ig.igId where ig.cyId in" +
                     "(select cyId from commodities where inventory in(@pInvry1,@pInvry2)) " + vegChar +
                     " and sb.taxRate>@pGstRate" +
-                    " group by sb.srcId,sb.taxRate,sb.utt)sb on sb.srcId=sm.srcId " +
+                    " group by sb.srcId,sb.taxRate)sb on sb.srcId=sm.srcId " +
                     "where sm.account=1 " + strToStr +
                     " and sm.salesDate BETWEEN '" + fromDate + "' AND '" + toDate + "' and sm.cancel=0 " +
                     "ORDER BY sm.salesDate," + storeEntries + ",sm.srcId,sb.taxRate";
@@ -627,12 +627,10 @@ namespace Welsaren
                     r.Cells[tv3].Value = dr["taxValue"].ToString();
                     r.Cells[cg3].Value = dr["cgst"].ToString();
                     r.Cells[sg3].Value = dr["sgst"].ToString();
-                    r.Cells[cs3].Value = dr["ast"].ToString();
                     taxValueTotal += decimal.Parse(dr["invValue"].ToString());
                     taxAmountTotal += decimal.Parse(dr["taxValue"].ToString());
                     cgstTotal += decimal.Parse(dr["cgst"].ToString());
-                    ast += decimal.Parse(dr["ast"].ToString());
-                    // Invoice-level figures (grand total, tcs, expenses, discount, rounded) are
+                    // Invoice-level figures (grand total, ast, tcs, expenses, discount, rounded) are
                     // written and summed only on the first row of each entry number. An invoice
                     // split over three tax rates therefore adds its tcs once, not three times.
                     // This relies on the ORDER BY keeping all rows of one invoice next to each
@@ -641,6 +639,8 @@ namespace Welsaren
                     {
                         r.Cells[gt3].Value = dr["grandTotal"].ToString();
                         grandTotal += decimal.Parse(dr["grandTotal"].ToString());
+                        r.Cells[cs3].Value = dr["ast"].ToString();
+                        ast += decimal.Parse(dr["ast"].ToString());
                         r.Cells[ts3].Value = dr["tcs"].ToString();
                         ftcs += float.Parse(dr["tcs"].ToString());
                         r.Cells[ex3].Value = dr["expenses"].ToString();
