@@ -253,6 +253,10 @@ namespace Welsaren
 					// Columns after Grand Total are hidden up to 22. With 7 rates the totals sit
 					// at 20, 21 and 22 and nothing is hidden, so the grid needs at least 23
 					// columns.
+					for (num4 = 6; num4 < num3 + 3; num4++)
+					{
+						this.g2.Columns[num4].Visible = true;
+					}
 					for (num4 = num3 + 3; num4 <= 22; num4++)
 					{
 						this.g2.Columns[num4].Visible = false;
@@ -265,6 +269,7 @@ namespace Welsaren
 					this.mainPgbar.Value = 175;
 					// The day rows never outnumber the master rows, so five spare rows leave room
 					// for the grand total.
+					this.g2.Rows.Clear();
 					this.g2.RowCount = dataSet.Tables[0].Rows.Count + 5;
 					this.mainPgbar.Maximum = this.g2.RowCount + 500;
 					text = (base.Tag.ToString().Contains("return") ? "get_purReturn_Sub_for_tax_report_on_srcId" : "get_purchase_Sub_for_tax_report_on_srcId");
