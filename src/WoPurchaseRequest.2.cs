@@ -545,7 +545,7 @@ namespace Welsaren {
                 txtIt.Text = lvwDetails.SelectedItems[0].SubItems[4].Text; 
                 txtRt.Text = lvwDetails.SelectedItems[0].SubItems[7].Text;
                 txtUt.Text = lvwDetails.SelectedItems[0].SubItems[8].Text;
-                txtCc.Text = lvwDetails.SelectedItems[0].SubItems[9].Text;
+                txtCc.Text = lvwDetails.SelectedItems[0].SubItems[10].Text;
 
                 g1.CurrentRow.Cells[2].Value = txtIc.Text.Trim();
                 g1.CurrentRow.Cells[ich].Value = txtIc.Text.Trim();
