@@ -15,6 +15,7 @@ namespace Welsaren
         {
             int i, nr = 0;
             SqlDataReader DR = null;
+            DataGridViewRow cr = g1.CurrentRow;
 
             string alfabet = "";
             string numeric = "0";
@@ -197,7 +198,10 @@ namespace Welsaren
             }
             // Records the code now in column 2 as looked up, so the next call skips the database
             // for it.
-            g1.CurrentRow.Cells[ich].Value = g1.CurrentRow.Cells[2].Value.ToString();
+            if (cr != null && cr.Index >= 0 && cr.Cells[2].Value != null)
+            {
+                cr.Cells[ich].Value = cr.Cells[2].Value.ToString();
+            }
         }
 
         private void findTotals()
