@@ -660,6 +660,10 @@ namespace Welsaren
                 }
                 catch (Exception)
                 {
+                    if (DR != null && !DR.IsClosed)
+                    {
+                        DR.Close();
+                    }
                 }
                 findTotals();
             }
@@ -746,9 +750,17 @@ namespace Welsaren
                     }
                 }
 
-                for (r = 0; r < sl; r++)
+                for (r = 0; r < g1.Rows.Count - 1; r++)
                 {
                     var wRow = g1.Rows[r];
+                    if (wRow.Cells[2].Value.ToString().Equals(""))
+                    {
+                        break;
+                    }
+                    if (wRow.Cells[3].Value.ToString().Equals("") || wRow.Cells[4].Value.ToString().Equals("") || wRow.Cells[9].Value.ToString().Equals(""))
+                    {
+                        continue;
+                    }
                     if (!wRow.Cells[2].Value.ToString().Equals(""))
                     {
                         // A zero quantity or an item name under three characters rejects the whole
@@ -875,12 +887,20 @@ namespace Welsaren
                 cmdW.Parameters.Add("@pBatchId", SqlDbType.Int);
                 cmdW.Parameters.Add("@pDuration", SqlDbType.Float);
 
-                for (r = 0; r < sl; r++)
+                for (r = 0; r < g1.Rows.Count - 1; r++)
                 {
                     var wRow = g1.Rows[r];
+                    if (wRow.Cells[2].Value.ToString().Equals(""))
+                    {
+                        break;
+                    }
+                    if (wRow.Cells[3].Value.ToString().Equals("") || wRow.Cells[4].Value.ToString().Equals("") || wRow.Cells[9].Value.ToString().Equals(""))
+                    {
+                        continue;
+                    }
 
                     slNo++;
-                    // Empty id, quantity and rate cells are saved as 0.
+                    // Empty id cells are saved as 0.
                     itemId = (wRow.Cells[16].Value.ToString().Equals("")) ? "0" : wRow.Cells[16].Value.ToString();
                     cmdW.Parameters[2].Value = itemId;
 
