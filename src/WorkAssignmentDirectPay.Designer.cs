@@ -78,6 +78,7 @@ namespace Welsaren
                 
                 if (sender == btnAddPlus0)
                 {
+                    stsr0 = g0.Rows.Count - 1;
                     for (k = 0; k < g0.Rows.Count - 1; k++)
                     {
                         dgr = g0.Rows[k];
@@ -115,7 +116,11 @@ namespace Welsaren
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception e1)
+            {
+                System.Windows.Forms.MessageBox.Show(e1.Message, "[Invalid Data Entry]", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             if (askB4SavingIm)
             {
@@ -124,7 +129,7 @@ namespace Welsaren
             }
             try
             {
-                if (sender == btnAdd0)
+                if (sender == btnAdd0 || sender == btnAddPlus0)
                 {
                     sql = "select 'sl' 'fentry',convert(varchar,case when max(slNo) is null then 1 else max(slNo)+1 end) 'entryValue' " +
                         "from journal j left join sources s on j.srcid=s.srcId  WHERE fdate='" + cDate + "' UNION  " +
@@ -175,7 +180,11 @@ namespace Welsaren
                     return;
                 }
             }
-            catch (Exception) { }
+            catch (Exception e1)
+            {
+                System.Windows.Forms.MessageBox.Show(e1.Message, "[Receipt/Payment Bulk Entry]", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             try
             {
                 sql = "declare @pSrcId int;set @pSrcId=(SELECT IDENT_CURRENT('sources'));";
@@ -196,7 +205,7 @@ namespace Welsaren
                             cmdT.Parameters.AddWithValue("@pCredit" + k, dgr.Cells[ach0].Value.ToString());
                             cmdT.Parameters.AddWithValue("@pAmount" + k, dgr.Cells[am0].Value.ToString());
                             sql = sql + "INSERT INTO sources(entryno,fdate,locationId,entryno2) values(@pEntry" + k + ",'" + cDate + "'," +
-                                DbModule.loginLocationId + ",@pName" + k + ");set @pSrcId=@pSrcId+1;" +
+                                DbModule.loginLocationId + ",@pName" + k + ");set @pSrcId=SCOPE_IDENTITY();" +
                                 "INSERT INTO journal(debitAccId,creditAccId,srcId,amount,slNo,usarId,locationId,otherAccId,lmyDateId,firmId,subFirmId) " +
                                 "values(" + accNoForExpenses + ",@pCredit" + k + ",@pSrcId,@pAmount" + k + "," + slNo + "," +
                                 DbModule.loginUserId + "," + DbModule.loginLocationId + ",1," + moduleId + "," + firmId + ",0);";
@@ -228,7 +237,12 @@ namespace Welsaren
                     sql = sql + "update locations set entryValue=@pVoucherNo where fentry='subWorkDueNo' and locationId=" + DbModule.loginLocationId;
                 }
             }
-            catch (Exception) { }
+            catch (Exception e1)
+            {
+                System.Windows.Forms.MessageBox.Show(e1.Message, "[Receipt/Payment Bulk Entry]", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                cmdT.Parameters.Clear();
+                return;
+            }
 
             //TRANSACTIONS BEGINS
             System.Data.SqlClient.SqlTransaction transaction;
