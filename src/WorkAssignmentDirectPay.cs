@@ -390,7 +390,7 @@ namespace Welsaren
                     voucherEntryNo = this.Tag.ToString() + "VrNo";
                 }
                 txtEntryNo0.Tag = txtSl0Tag;
-                txtEntryNo0.Text = DbModule.getEntryNoWithYear2(txtEntryNo7Tag, txtEntryNo0.Text.ToString());
+                txtEntryNo0.Text = DbModule.getEntryNoWithYear2(txtEntryNo7Tag, txtSl0Tag);
 
                 // Each branch tags its rows with a two-letter ftype so that one reader pass can
                 // route them to labels. ORDER BY ftype,fentry makes the cc captions arrive in
