@@ -103,14 +103,14 @@ namespace Welsaren
             mainPgbar.Value = 25;
             // Unbinds the old result first, so a failed search leaves the grid empty.
             g7.DataSource = null;
-            string q = "", message = "";
+            string q = "", message = "", locId = "0";
             string frD = "", toD = "";
 
             using (SqlDataAdapter sda = new SqlDataAdapter())
             {
                 DataSet ds = new DataSet();//data resides here
                 try
-                { DbModule.getSingleFieldT("locationMaster", "locationId", "location='" + cmbLocation7.Text.Replace("'", "''") + "'"); }
+                { locId = DbModule.getSingleFieldT("locationMaster", "locationId", "location='" + cmbLocation7.Text.Replace("'", "''") + "'"); }
                 catch (Exception ex) { }
 
                 try
@@ -124,8 +124,10 @@ namespace Welsaren
                     // Per row, Net Amt is gross minus discount plus tax, where gross is quantity
                     // divided by ruratio times rate. Every amount comes back as varchar and is
                     // parsed as float below.
-                    q = "select 0 'S#'," + catSel + "convert(varchar,sum((sb.quantity/im.ruratio)*sb.rate)) 'Gross Amt',convert(varchar,sum(sb.discountRs)) 'Discount', convert(varchar,sum(sb.taxrs)) 'Taxes',convert(varchar,sum((sb.quantity/im.ruratio)*sb.rate -sb.discountRs +sb.taxrs)) 'Net Amt' from salesSub sb join itemsmaster im on sb.prodId=im.prodId join itemsGroup ig on im.igId=ig.igId join commodities cy on ig.cyId=cy.cyId join salesMaster sm on sb.srcId=sm.srcId where sm.salesdate between '" + frD + "' and '" + toD + "' group by " + (optItemGroup7.Checked ? "ig.itemGroup" : "cy.commodity");
+                    q = "select 0 'S#'," + catSel + "convert(varchar,sum((sb.quantity/im.ruratio)*sb.rate)) 'Gross Amt',convert(varchar,sum(sb.discountRs)) 'Discount', convert(varchar,sum(sb.taxrs)) 'Taxes',convert(varchar,sum((sb.quantity/im.ruratio)*sb.rate -sb.discountRs +sb.taxrs)) 'Net Amt' from salesSub sb join itemsmaster im on sb.prodId=im.prodId join itemsGroup ig on im.igId=ig.igId join commodities cy on ig.cyId=cy.cyId join salesMaster sm on sb.srcId=sm.srcId where sm.salesdate between '" + frD + "' and '" + toD + "' and sm.locationId=@locationId group by " + (optItemGroup7.Checked ? "ig.itemGroup" : "cy.commodity");
                     cmdT.CommandText = q;
+                    cmdT.Parameters.Clear();
+                    cmdT.Parameters.Add("@locationId", SqlDbType.SmallInt).Value = locId;
                     sda.SelectCommand = cmdT;
                     sda.Fill(ds);//filling table 0
                     mainPgbar.Value = 150;
