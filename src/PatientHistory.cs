@@ -505,6 +505,16 @@ namespace Welsaren
                 lblGender.Text = "";
                 lblGuardian.Text = "";
                 lblPatient.Text = "";
+                if (lnk != null)
+                {
+                    foreach (LinkLabel oldLnk in lnk)
+                    {
+                        if (oldLnk == null) continue;
+                        g1.Controls.Remove(oldLnk);
+                        if (oldLnk.Image != null) oldLnk.Image.Dispose();
+                        oldLnk.Dispose();
+                    }
+                }
                 g1.DataSource = null;
                 // Setting RowCount to 1 leaves the single blank row that the search removes after
                 // loading.
