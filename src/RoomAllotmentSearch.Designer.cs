@@ -510,6 +510,16 @@ namespace Welsaren
                     g1.Columns[3].HeaderText = lblPatient.Text;
                 }
 
+                if (lnk != null)
+                {
+                    foreach (LinkLabel oldLnk in lnk)
+                    {
+                        if (oldLnk == null) continue;
+                        g1.Controls.Remove(oldLnk);
+                        if (oldLnk.Image != null) oldLnk.Image.Dispose();
+                        oldLnk.Dispose();
+                    }
+                }
                 lnk = new LinkLabel[g1.RowCount + 1];
                 for (int j = 0; j < g1.RowCount - 1; j++)
                 {
