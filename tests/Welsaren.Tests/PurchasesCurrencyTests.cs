@@ -12,8 +12,9 @@ namespace Welsaren.Tests
 {
     /// <summary>
     /// The purchase invoice screen (Purchases) from its menu row, its other tabs: a currency added
-    /// and an invoice of a supplier in it saved with its rate; an invoice with an expense booked to
-    /// an expense head, listed, written to Excel and given another number.
+    /// and an invoice of a supplier in it saved with its rate; a supplier in a currency of rate 1250
+    /// shown with it; an invoice with an expense booked to an expense head, listed, written to
+    /// Excel and given another number.
     /// </summary>
     [Collection("Start")]
     public class PurchasesCurrencyTests
@@ -83,6 +84,19 @@ namespace Welsaren.Tests
             string srcId = scalar("select srcId from purchaseMaster where entryNo=@p0", "FC" + letters);
             Assert.Equal(currencyId + ";0.125;160.00", scalar("select convert(varchar,currencyId)+';'+convert(varchar,cast(exgRate as decimal(6,3)))+';'+convert(varchar,cast(amount as decimal(12,2))) from purchaseMaster where srcId=@p0", int.Parse(srcId)));
             Assert.Equal("20.00", scalar("select convert(varchar,cast(amount as decimal(12,2))) from purchaseMaster2 where srcId=@p0", int.Parse(srcId)));
+        }
+
+        [Fact]
+        public void ASupplierInACurrencyOfRateAThousandShowsItsRate()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            scalar("insert into currencies(currency,abvr,exgrate) values(@p0,@p1,1250)", "DINAR " + letters, "D" + letters.Substring(1));
+            string name = supplier('C', scalar("select currencyId from currencies where currency=@p0", "DINAR " + letters));
+            withScreen(menuRow, new List<string>(), screen =>
+            {
+                get<ComboBox>(screen, "cmbCustomer").Text = name;
+                Assert.Equal("D" + letters.Substring(1) + ": 1250.000", get<Label>(screen, "lblCurrency").Text);
+            });
         }
 
         [Fact]

@@ -10,7 +10,8 @@ namespace Welsaren.Tests
     /// <summary>
     /// Purchase orders and goods received (PurchasesOrder), opened from their menu rows: an order
     /// of three products saved, reopened, received against as a GRN and both printed; a GRN whose
-    /// quantities are typed keeps the order's tax; a supplier that is not on the list is refused.
+    /// quantities are typed keeps the order's tax; after an order number that is not found, a
+    /// clicked line is still taken up; a supplier that is not on the list is refused.
     /// </summary>
     [Collection("Start")]
     public class PurchasesOrderTests
@@ -153,6 +154,25 @@ namespace Welsaren.Tests
                 call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
             });
             Assert.Equal("48", scalar("select sum(s.taxRs) from pOrderSub s join pOrderMaster m on s.srcId=m.srcId where m.entryNo=@p0 and m.grn='Y'", orderNo + "-1"));
+        }
+
+        [Fact]
+        public void AfterAnOrderNoNotFoundAClickedLineIsTakenUp()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            int p = product(6);
+            List<string> boxes = new List<string>();
+            withScreen("Purchase Order;PurchasesOrder;2;menu", boxes, screen =>
+            {
+                line(screen, 0, p, "4", "10");
+                get<TextBox>(screen, "txtOrderNo").Text = "NONE" + run;
+                call(screen, "btnOrderNo_Click", get<Button>(screen, "btnOrderNo"));
+                DataGridView g1 = get<DataGridView>(screen, "g1");
+                g1.CurrentCell = g1.Rows[0].Cells[get<int>(screen, "qy")];
+                call(screen, "g1_CellClick", g1, new DataGridViewCellEventArgs(get<int>(screen, "qy"), 0));
+                Assert.Equal("PRODUCT " + p, get<TextBox>(screen, "txtIt").Text);
+            });
+            Assert.Equal(new List<string> { "Type a Valid Order No & Try Again.." }, boxes);
         }
 
         [Fact]
