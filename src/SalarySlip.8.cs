@@ -204,10 +204,10 @@ namespace Welsaren
                             cell.HorizontalAlignment = Element.ALIGN_RIGHT; pdfTabl.AddCell(cell);
                             cell = new PdfPCell(new Phrase("Net Salary " + DbModule.gCurrency, npStatusFnt));
                             cell.BorderWidth = 0; cell.Colspan = 2; pdfTabl.AddCell(cell);
-                            // salaryTotAmt is reused to hold the net, which is the size of the
-                            // difference. Earnings 1000 and deductions 1200 print 200 with no
-                            // sign. Totals are zeroed again when the next header is written.
-                            salaryTotAmt = salaryTotAmt > deductTotAmt ? salaryTotAmt - deductTotAmt : deductTotAmt - salaryTotAmt;
+                            // salaryTotAmt is reused to hold the net: earnings 1000 and
+                            // deductions 1200 print -200. Totals are zeroed again when the next
+                            // header is written.
+                            salaryTotAmt = salaryTotAmt - deductTotAmt;
 
                             cell = new PdfPCell(new Phrase(string.Format(fmtStr, salaryTotAmt), npStatusFnt));
                             cell.BorderWidth = 0; cell.HorizontalAlignment = Element.ALIGN_RIGHT; pdfTabl.AddCell(cell);
@@ -344,7 +344,7 @@ namespace Welsaren
                     cell.HorizontalAlignment = Element.ALIGN_RIGHT; pdfTabl.AddCell(cell);
                     cell = new PdfPCell(new Phrase("Net Salary " + DbModule.gCurrency, npStatusFnt));
                     cell.BorderWidth = 0; cell.Colspan = 2; pdfTabl.AddCell(cell);
-                    salaryTotAmt = salaryTotAmt > deductTotAmt ? salaryTotAmt - deductTotAmt : deductTotAmt - salaryTotAmt;
+                    salaryTotAmt = salaryTotAmt - deductTotAmt;
 
                     cell = new PdfPCell(new Phrase(string.Format(fmtStr, salaryTotAmt), npStatusFnt));
                     cell.BorderWidth = 0; cell.HorizontalAlignment = Element.ALIGN_RIGHT; pdfTabl.AddCell(cell);
