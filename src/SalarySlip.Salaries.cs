@@ -200,7 +200,7 @@ namespace Welsaren
         /// </summary>
         private void findTotals()
         {
-            float gross = 0, deduction = 0, net = 0; int count = 0;
+            double gross = 0, deduction = 0, net = 0; int count = 0;
             for (int i = 0; i < g1.RowCount - 1; i++)
             {
                 DataGridViewRow dgr = g1.Rows[i];
@@ -209,9 +209,9 @@ namespace Welsaren
                 {
                     continue;
                 }
-                gross += float.Parse(dgr.Cells[gs].Value.ToString());
-                deduction += float.Parse(dgr.Cells[td].Value.ToString());
-                net += float.Parse(dgr.Cells[ns].Value.ToString());
+                gross += double.Parse(dgr.Cells[gs].Value.ToString());
+                deduction += double.Parse(dgr.Cells[td].Value.ToString());
+                net += double.Parse(dgr.Cells[ns].Value.ToString());
                 count++;
             }
             g2.Columns[yn].HeaderText = count.ToString();
@@ -250,13 +250,13 @@ namespace Welsaren
         /// </summary>
         private void sumColumns(DataGridView list, DataGridView totals, int c1, int c2, int c3)
         {
-            float t1 = 0, t2 = 0, t3 = 0, v;
+            double t1 = 0, t2 = 0, t3 = 0, v;
             for (int i = 0; i < list.RowCount - 1; i++)
             {
                 DataGridViewRow dgr = list.Rows[i];
-                if (dgr.Cells[c1].Value != null && float.TryParse(dgr.Cells[c1].Value.ToString(), out v)) t1 += v;
-                if (dgr.Cells[c2].Value != null && float.TryParse(dgr.Cells[c2].Value.ToString(), out v)) t2 += v;
-                if (dgr.Cells[c3].Value != null && float.TryParse(dgr.Cells[c3].Value.ToString(), out v)) t3 += v;
+                if (dgr.Cells[c1].Value != null && double.TryParse(dgr.Cells[c1].Value.ToString(), out v)) t1 += v;
+                if (dgr.Cells[c2].Value != null && double.TryParse(dgr.Cells[c2].Value.ToString(), out v)) t2 += v;
+                if (dgr.Cells[c3].Value != null && double.TryParse(dgr.Cells[c3].Value.ToString(), out v)) t3 += v;
             }
             totals.Columns[c1].HeaderText = string.Format(fmtStr, t1);
             totals.Columns[c2].HeaderText = string.Format(fmtStr, t2);
