@@ -62,7 +62,7 @@ namespace Welsaren
             try
             {
                 // Gets the highest slNo already used on the chosen date. If this block throws,
-                // lMaxSlNo stays 0 and numbering starts at 1.
+                // the error is shown and nothing is saved.
                 cmdR.CommandText = "max_slNo_on_tranDate"; cmdR.Parameters.Clear(); cmdR.Parameters.Add("@pDate", SqlDbType.SmallDateTime).Value = dtpDate7.Value.ToLongDateString();
                 lMaxSlNo = int.Parse(cmdR.ExecuteScalar().ToString()); mainPgbar.Value = 100;
                 // A new voucher number is drawn only for the Add button with Auto ticked.
@@ -74,14 +74,13 @@ namespace Welsaren
                     if (txtEntryNo7.Text.Trim().Equals("")) { MessageBox.Show("Voucher Ref# not generated.. [Solution: Type a Ref#, then Remove Tick against Auto]", "Auto Generation Error!", MessageBoxButtons.OK, MessageBoxIcon.Error); return; }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Payment towards Expenses!", MessageBoxButtons.OK, MessageBoxIcon.Error); return;
             }
             try
             {
                 cmdT.Parameters.Clear(); cmdT.Parameters.AddWithValue("@pTranDate", lTranDate ?? "");
-                // @pSrcId is read before any insert in the batch, so the first "+1" lands on the
-                // first new sources row.
                 lSqlStr = "declare @pSrcId int;set @pSrcId=(SELECT IDENT_CURRENT('sources'));";
                 i = 0; while (i < g7.Rows.Count - 1)
                 {
@@ -106,13 +105,12 @@ namespace Welsaren
                         cmdT.Parameters.AddWithValue("@pSr" + iRow.ToString(), gRow.Cells[srh2].Value.ToString()); cmdT.Parameters.AddWithValue("@pSl" + iRow.ToString(), gRow.Cells[slh2].Value.ToString());
 
                         // Each approved row adds three statements to one batch. It inserts a
-                        // sources row, then raises @pSrcId by one so the journal entry points at
-                        // that new row. Then it marks the request line (srcId, slNo) as status 8.
-                        // The link holds only while sources identities grow by exactly one per
-                        // insert in this batch. The journal entry debits the hidden account id in
+                        // sources row, then sets @pSrcId to its identity so the journal entry
+                        // points at that new row. Then it marks the request line (srcId, slNo) as
+                        // status 8. The journal entry debits the hidden account id in
                         // ach2 and credits account 1. Its slNo continues from the day's maximum:
                         // with a maximum of 40, rows get 41, 42, and so on.
-                        lSqlStr = lSqlStr + "INSERT INTO sources values(@pWo" + iRow.ToString() + ",@pTranDate," + DbModule.loginLocationId + ",@pPa" + iRow.ToString() + ",'P','C',0);set @pSrcId=@pSrcId+1;INSERT INTO journal(debitAccId,creditAccId,srcId,amount,slNo,usarId,locationId,otherAccId,lmyDateId,firmId,subFirmId) values(@pDr" + iRow.ToString() + ",1,@pSrcId,@pAm" + iRow.ToString() + "," + (lMaxSlNo + iRow).ToString() + "," + DbModule.loginUserId + "," + DbModule.loginLocationId + ",1," + lDateId + "," + workerSlNo + ",0);update paymentRequestSub set statusId=8,statusDate=@pTranDate where srcId=@pSr" + iRow.ToString() + " and slNo=@pSl" + iRow.ToString() + ";";
+                        lSqlStr = lSqlStr + "INSERT INTO sources values(@pWo" + iRow.ToString() + ",@pTranDate," + DbModule.loginLocationId + ",@pPa" + iRow.ToString() + ",'P','C',0);set @pSrcId=SCOPE_IDENTITY();INSERT INTO journal(debitAccId,creditAccId,srcId,amount,slNo,usarId,locationId,otherAccId,lmyDateId,firmId,subFirmId) values(@pDr" + iRow.ToString() + ",1,@pSrcId,@pAm" + iRow.ToString() + "," + (lMaxSlNo + iRow).ToString() + "," + DbModule.loginUserId + "," + DbModule.loginLocationId + ",1," + lDateId + "," + workerSlNo + ",0);update paymentRequestSub set statusId=8,statusDate=@pTranDate where srcId=@pSr" + iRow.ToString() + " and slNo=@pSl" + iRow.ToString() + ";";
                     }
                     i++;
                 }
@@ -121,8 +119,9 @@ namespace Welsaren
                 if (sender == btnAdd7 && chkAuto7.Checked)
                 { cmdT.Parameters.AddWithValue("@pEntryNo", txtEntryNo7.Text); lSqlStr = lSqlStr + "update locations set entryValue=@pEntryNo where fentry='VoucherNo' and locationId=" + DbModule.loginLocationId; }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Payment towards Expenses!", MessageBoxButtons.OK, MessageBoxIcon.Error); cmdT.Parameters.Clear(); return;
             }
             // The whole batch runs in one transaction. A failure rolls back every sources, journal
             // and status change, plus the voucher counter update.
