@@ -31,7 +31,7 @@ namespace Welsaren
                     if (txtEntryNo8.Text.Trim().Equals("")) { MessageBox.Show("Voucher Ref# not generated.. [Solution: Type a Ref#, then Remove Tick against Auto]", "Auto Generation Error!", MessageBoxButtons.OK, MessageBoxIcon.Stop); return; }
                 }
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message.ToString(), "[Payment towards DRC Purchases!]", MessageBoxButtons.OK, MessageBoxIcon.Stop); mainPgbar.Visible = false; return; }
             /************************SOURCES-AUIT MEMO*******************************/
             try
             {
@@ -39,7 +39,7 @@ namespace Welsaren
                 if (sender == btnAdd8)
                 {
                     isd2 = String.Compare(txtParticulars8.Text, "") == 0 ? "NA" : txtParticulars8.Text;
-                    sts = sts + "INSERT INTO sources(entryNo,fdate,locationId,entryNo2,tt,cb) values('Vr#:'+@pEntryNo,'" + dt + "'," + DbModule.loginLocationId + ",@pParticulars,'B','C');set @pSrcId=@pSrcId+1;";
+                    sts = sts + "INSERT INTO sources(entryNo,fdate,locationId,entryNo2,tt,cb) values('Vr#:'+@pEntryNo,'" + dt + "'," + DbModule.loginLocationId + ",@pParticulars,'B','C');set @pSrcId=SCOPE_IDENTITY();";
                     sts = sts + "INSERT INTO journal(debitAccId,creditAccId,srcId,amount,slNo,usarId,locationId,otherAccId,lmyDateId,firmId,subFirmId) values(" + am + "," + cmbAcName8.Tag.ToString() + ",@pSrcId," + decimal.Parse(g32.Columns[am3].HeaderText) + "," + (slNo + 1) + "," + DbModule.loginUserId + "," + DbModule.loginLocationId + ",1," + dtId + "," + firmId + ",0);";
                     sts = sts + "INSERT INTO journal(debitAccId,creditAccId,srcId,amount,slNo,usarId,locationId,otherAccId,lmyDateId,firmId,subFirmId) values(" + cmbAcName8.Tag.ToString() + ",1,@pSrcId,@pPayment," + (slNo + 2) + "," + DbModule.loginUserId + "," + DbModule.loginLocationId + "," + cmbAcName8.Tag.ToString() + "," + dtId + "," + firmId + ",0);"; 
                     for (i = 0; i < g3.Rows.Count - 1; i++)
