@@ -47,7 +47,7 @@ namespace Welsaren.Tests
         }
 
         /// <summary>The same for any designation, its type (S staff, L labourer) and employees, heads named with the suffix.</summary>
-        static void withJanuaryAttendance(string designation, string ftype, string[] empNos, string suffix)
+        static void withJanuaryAttendance(string designation, string ftype, string[] empNos, string suffix, int basicPay = 15000)
         {
             if (scalar("select count(*) from designations where designation=@p0", designation) != "0") return;
             exec("insert into designations(designation,acronym,ftype) values(@p0,'CL',@p1)", designation, ftype);
@@ -63,7 +63,7 @@ namespace Welsaren.Tests
                 string eId = scalar("select employeeId from employees where employeeNo=@p0", empNos[i]);
                 exec("insert into salaryMaster(wef,employeeId,cyUserId,lmyUserId,lmydateId) values(@p0,@p1,1,1,0)", new DateTime(year - 1, 12, 1), eId);
                 string smId = scalar("select max(smId) from salaryMaster where employeeId=@p0", eId);
-                exec("insert into salarySub(smId,shId,amount) values(@p0,@p1,15000)", smId, basic);
+                exec("insert into salarySub(smId,shId,amount) values(@p0,@p1,@p2)", smId, basic, basicPay);
                 exec("insert into salarySub(smId,shId,amount) values(@p0,@p1,1200)", smId, pf);
             }
             for (int day = 1; day <= 31; day++)
@@ -316,6 +316,23 @@ namespace Welsaren.Tests
                 call(bill, "btnAdd_Click", get<Button>(bill, "btnAdd"));
             }, "Prepare Salary to Staff;SalarySlip;705;staf", typist);
             Assert.Equal("19838.71 17438.71", scalar("select convert(varchar,cast(grossBill as decimal(12,2)))+' '+convert(varchar,cast(netBill as decimal(12,2))) from salarySlipMaster where entryNo=@p0", entryNo));
+        }
+
+        /// <summary>
+        /// Three managers on Basic 150001 (the same days as the clerks): the bill's totals keep their
+        /// cents, 150001 + 75000.50 + 48387.42 gross and that less 3 x 1200 net.
+        /// </summary>
+        [Fact]
+        public void ABillOfSeveralHundredThousandTotalsToTheCent()
+        {
+            Assert.Equal("Y", start.startResult);
+            string manager = "Manager " + run;
+            withJanuaryAttendance(manager, "S", new[] { "MA" + run, "MB" + run, "MC" + run }, "M", 150001);
+            withBill(0, new List<string>(), bill =>
+            {
+                Assert.Equal("273388.92", get<DataGridView>(bill, "g2").Columns[8].HeaderText);
+                Assert.Equal("269788.92", get<DataGridView>(bill, "g2").Columns[10].HeaderText);
+            }, "Prepare Salary to Staff;SalarySlip;705;staf", manager);
         }
 
         [Fact]

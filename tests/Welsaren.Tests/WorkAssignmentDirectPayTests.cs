@@ -79,6 +79,35 @@ namespace Welsaren.Tests
             Assert.StartsWith("%PDF", File.ReadAllText(media + "PersonalLedger.pdf"));
         }
 
+        /// <summary>A due saved with Add Plus takes a journal serial after the day's last (one saved with Add just before), not 1.</summary>
+        [Fact]
+        public void ADueSavedWithAddPlusTakesTheDaysNextSerial()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string name = "SUBCON P" + run;
+            value("insert into accounts(account,mainHeadId,catId) values(@p0,1,1)", name);
+            object accId = value("select accId from accounts where account=@p0", name);
+            value("insert into customers(accId,customer,custNo,csb) values(@p0,@p1,@p2,'T')", accId, name, "P" + run);
+            List<string> boxes = new List<string>();
+            foreach (string button in new[] { "btnAdd0", "btnAddPlus0" })
+                withScreen(menuRow, boxes, screen =>
+                {
+                    DataGridViewRow due = get<DataGridView>(screen, "g0").Rows[0];
+                    due.Cells[1].Value = accId.ToString();
+                    due.Cells[2].Value = "P" + run;
+                    due.Cells[3].Value = name;
+                    due.Cells[6].Value = "100";
+                    invoke(screen, "findTotals0");
+                    get<CheckBox>(screen, "chkAuto0").Checked = false;
+                    get<TextBox>(screen, "txtEntryNo0").Text = button + run;
+                    call(screen, "btnAdd0_Click", get<Button>(screen, button));
+                });
+            Assert.Equal(2, boxes.Count(b => b == "OK..[1 Entries]"));
+            string first = scalar("select slNo from journal where srcId=(select min(srcId) from journal where creditAccId=@p0)", accId);
+            string next = scalar("select slNo from journal where srcId=(select max(srcId) from journal where creditAccId=@p0)", accId);
+            Assert.True(int.Parse(next) > int.Parse(first), first + " then " + next);
+        }
+
         /// <summary>Enter as a user presses it: the box's KeyPress, then KeyUp on the box that has the keys by then.</summary>
         static void pressEnter(Form screen)
         {
