@@ -459,6 +459,7 @@ namespace Welsaren
                         // master row.
                         looping = false; ////try again
                         mtr.Rollback(); ///CANCEL OPERATION!
+                        srcId = btnSearchReceipt.Tag.ToString();
                         attempt++; ////try again
                         // Only the second failure prompts. Text containing "UQ" is treated as a
                         // duplicate reference. Answering No sets attempt to 4 and ends the loop,
