@@ -281,6 +281,80 @@ namespace Welsaren.Tests
             Assert.Equal("10", stockAt(packet, 1));
         }
 
+        /// <summary>With batch checks on (showBatchOnly 1), a receipt's second line with quantity 0 is refused.</summary>
+        [Fact]
+        public void AReceiptsLaterLineIsCheckedToo()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string[] p = { product('L', 0), product('M', 0) };
+            string was = scalar("select entryValue from registryTable where fentry='showBatchOnly'");
+            scalar(was == null ? "insert into registryTable values('showBatchOnly','1')" : "update registryTable set entryValue='1' where fentry='showBatchOnly'");
+            try
+            {
+                withScreen("Receipts of Stock;StockTransfer;4;receipt", boxes, screen =>
+                {
+                    get<ComboBox>(screen, "cmbParty").Text = "BRANCH 1";
+                    enter(screen, 0, p[0], "2");
+                    enter(screen, 1, p[1], "0");
+                    call(screen, "btnAddReceipt_Click", get<Button>(screen, "btnAddReceipt"));
+                });
+            }
+            finally { scalar(was == null ? "delete from registryTable where fentry='showBatchOnly'" : "update registryTable set entryValue=@p0 where fentry='showBatchOnly'", was ?? ""); }
+            Assert.Contains("Invalid Code/Quantity at S#2", boxes);
+            Assert.Equal("0", scalar("select count(*) from receiptSub s join itemsMaster im on s.prodId=im.prodId where im.item=@p0", "PRODUCT " + p[1].TrimEnd('1')));
+        }
+
+        /// <summary>A material issue of 2.5 units found again by its number goes to Excel.</summary>
+        [Fact]
+        public void AnIssueOfAPartUnitIsExported()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string code = product('N', 10), wo = "WX" + run;
+            scalar("insert into workOrders(entryNo,srcId,statusId) values(@p0,@p1,1)", wo, run + 1000);
+            withScreen("Material Issue to Work Order;StockTransfer;5;issue:1", boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbParty").Text = wo;
+                enter(screen, 0, code, "2.5");
+                call(screen, "btnAddTransfer_Click", get<Button>(screen, "btnAddTransfer"));
+                Assert.Equal("7.5", stockAt(code, 1));
+                string entryNo = scalar("select m.entryNo from transferMaster m join transferSub s on s.srcId=m.srcId join itemsMaster im on s.prodId=im.prodId where im.item=@p0", "PRODUCT " + code.TrimEnd('1'));
+                get<TextBox>(screen, "txtEntryNo").Text = entryNo;
+                call(screen, "btnTransferSearch_Click", get<Button>(screen, "btnSearchTransfer"));
+                string xls = System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "Material-Service Issue_" + entryNo + ".xls";
+                System.IO.File.Delete(xls);
+                call(screen, "btnExcel_Click", get<Button>(screen, "btnExcel"));
+                Assert.True(System.IO.File.Exists(xls), xls + " " + string.Join("|", boxes));
+            });
+        }
+
+        /// <summary>A repack found again by its number is removed: both products' stock goes back.</summary>
+        [Fact]
+        public void ARepackFoundByItsNumberIsRemoved()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string bulk = product('O', 5), packet = product('P', 0);
+            withScreen("Bulk Product to Repacking;StockTransfer;4;repack:4", boxes, screen =>
+            {
+                get<TextBox>(screen, "txtInvNo").Text = packet;
+                call(screen, "btnInvNo_Click", get<Button>(screen, "btnInvNo"));
+                get<TextBox>(screen, "txtNewQty").Text = "10";
+                enter(screen, 0, bulk, "1");
+                call(screen, "btnAddTransfer_Click", get<Button>(screen, "btnAddTransfer"));
+                string entryNo = scalar("select m.entryNo from transferMaster m join transferSub s on s.srcId=m.srcId join itemsMaster im on s.prodId=im.prodId where im.item=@p0", "PRODUCT " + bulk.TrimEnd('1'));
+                get<TextBox>(screen, "txtEntryNo").Text = entryNo;
+                call(screen, "btnTransferSearch_Click", get<Button>(screen, "btnSearchTransfer"));
+                Assert.Equal("10", get<TextBox>(screen, "txtNewQty").Text);
+                boxes.Clear();
+                call(screen, "btnRemoveTransfer_Click", get<Button>(screen, "btnRemoveTransfer"));
+                Assert.Contains("OK, Ref No: " + entryNo + " Deleted, Stock Adjusted..", boxes);
+            });
+            Assert.Equal("5", stockAt(bulk, 1));
+            Assert.Equal("0", stockAt(packet, 1));
+        }
+
         [Fact]
         public void AWorkOrderIssueAndReturnMoveStockAndARequestMovesNone()
         {
