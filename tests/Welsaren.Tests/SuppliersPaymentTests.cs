@@ -110,6 +110,26 @@ namespace Welsaren.Tests
             Assert.All(boxes, b => Assert.StartsWith("Access denied", b));
         }
 
+        /// <summary>A voucher printed with Less Rs left blank is refused; printed again with Less Rs 0, it is written.</summary>
+        [Fact]
+        public void AVoucherRefusedForABlankBoxPrintsOnceTheBoxIsFilled()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string pdf = ConfigurationManager.AppSettings["printingMedia"] + "Voucher.pdf";
+            List<string> boxes = new List<string>();
+            withScreen("Payment to Suppliers/Creditors;SuppliersPayment;12;sup", boxes, screen =>
+            {
+                get<TextBox>(screen, "txtLessRs").Text = "";
+                call(screen, "btnPrintVoucher_Click", get<Button>(screen, "btnPrintVoucher"));
+                Assert.Contains("Input string was not in a correct format.", boxes);
+                boxes.Clear();
+                get<TextBox>(screen, "txtLessRs").Text = "0";
+                call(screen, "btnPrintVoucher_Click", get<Button>(screen, "btnPrintVoucher"));
+            });
+            Assert.All(boxes, b => Assert.StartsWith("Access denied", b));
+            Assert.EndsWith("%%EOF", File.ReadAllText(pdf).TrimEnd());
+        }
+
         /// <summary>The payment voucher printed twice with Less Rs and Bank Charges as the screen opens them.</summary>
         [Fact]
         public void AVoucherPrintsTwiceWithItsChargesUntouched()
