@@ -25,6 +25,7 @@ namespace Welsaren
                 string reportContentBold = "0";
                 int reportContentSize = 0;
                 Document doc = new Document(PageSize.A4, 50f, 50f, 50f, 35f);
+                FileStream fs = null;
                 try
                 {
                     // A missing or non-numeric color setting throws here and is reported by the
@@ -70,7 +71,7 @@ namespace Welsaren
                         // each print replaces the previous PDF. If the file is locked or cannot be
                         // created, the failure is raised here and reported by the handler just
                         // below, not by the outer handler's "used by another process" branch.
-                        writer = PdfWriter.GetInstance(doc, new FileStream(printingMedia + "PersonalLedger.pdf", FileMode.Create));
+                        writer = PdfWriter.GetInstance(doc, fs = new FileStream(printingMedia + "PersonalLedger.pdf", FileMode.Create));
                         headerFooter = new TwoColumnHeaderFooter();
                         writer.PageEvent = headerFooter;
                         doc.Open();
@@ -190,6 +191,9 @@ namespace Welsaren
                 }
                 catch (Exception ex)
                 {
+                    try { if (doc.IsOpen()) doc.Close(); }
+                    catch (Exception) { }
+                    if (fs != null) fs.Close();
                     // These branches match the English exception text, so they depend on that
                     // wording.
                     if (ex.ToString().Contains("used by another process"))
@@ -371,6 +375,7 @@ namespace Welsaren
                 string reportContentBold = "0";
                 int reportContentSize = 0;
                 Document doc = new Document(PageSize.A4, 50f, 50f, 50f, 35f);
+                FileStream fs = null;
                 try
                 {
                     BaseColor foreColor = CModule.getForeColor(int.Parse(ConfigurationManager.AppSettings["pdfReportContentColor"]));
@@ -402,7 +407,7 @@ namespace Welsaren
                     TwoColumnHeaderFooter headerFooter;
                     try
                     {
-                        writer = PdfWriter.GetInstance(doc, new FileStream(printingMedia + "PersonalLedger.pdf", FileMode.Create));
+                        writer = PdfWriter.GetInstance(doc, fs = new FileStream(printingMedia + "PersonalLedger.pdf", FileMode.Create));
                         headerFooter = new TwoColumnHeaderFooter();
                         writer.PageEvent = headerFooter;
                         doc.Open();
@@ -508,6 +513,9 @@ namespace Welsaren
                 }
                 catch (Exception ex)
                 {
+                    try { if (doc.IsOpen()) doc.Close(); }
+                    catch (Exception) { }
+                    if (fs != null) fs.Close();
                     if (ex.ToString().Contains("used by another process"))
                     {
                         MessageBox.Show("Close Open Document..", "Print Screen Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
