@@ -673,8 +673,10 @@ namespace Welsaren
                         dr.Close();
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    if (dr != null && !dr.IsClosed) dr.Close();
+                    MessageBox.Show(ex.Message.ToString(), "Error Occured!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
 
