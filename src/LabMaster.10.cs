@@ -261,6 +261,7 @@ namespace Welsaren
             // makes the n++ push it past 3, so the user's "No" on a duplicate stops further tries.
             for (b = false; n <= 3 && !b; n++)
             {
+                if (sender == btnAdd8) srcId = "0";
                 // A fresh automatic receipt number is fetched on every attempt, so a retry after a
                 // duplicate uses the next number in the sequence.
                 if (sender == btnAdd8 && chkAuto8.Checked)
