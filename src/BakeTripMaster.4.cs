@@ -379,6 +379,7 @@ namespace Welsaren
                      		{
                      		done=false;
                         transaction.Rollback();
+                        if(sender == btnAddCon) srcId="0";
                         tries++;
                         // The counter reaches 3 only after the second failed attempt, so that is
                         // the only failure that shows a message.
