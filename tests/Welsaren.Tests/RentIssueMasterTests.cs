@@ -57,13 +57,13 @@ namespace Welsaren.Tests
         }
 
         /// <summary>
-        /// A daily rent category with two tools in stock (codes prefixed by tag), a salesman and a
-        /// registered customer.
+        /// A rent category (daily unless given) with two tools in stock (codes prefixed by tag), a
+        /// salesman and a registered customer.
         /// </summary>
-        static string seed()
+        static string seed(string rentFor = "D")
         {
             string tag = (DateTime.Now.Ticks / 10000 % 10000000).ToString();
-            value("insert into rentcategory(fcategory,rentfor) values(@p0,'D')", "TOOLS " + tag);
+            value("insert into rentcategory(fcategory,rentfor) values(@p0,@p1)", "TOOLS " + tag, rentFor);
             object catId = value("select catId from rentcategory where fcategory=@p0", "TOOLS " + tag);
             value("insert into rentitems(fitem,rent,remarks,catId) values(@p0,50,'NA',@p1)", "LADDER " + tag, catId);
             value("insert into rentitems(fitem,rent,remarks,catId) values(@p0,120,'NA',@p1)", "SCAFFOLD " + tag, catId);
@@ -186,6 +186,38 @@ namespace Welsaren.Tests
                 Assert.Equal("510.00", g52.Columns[4].HeaderText);
                 using (System.Drawing.Bitmap shot = new System.Drawing.Bitmap(g52.Width, g52.Height))
                     g52.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, shot.Width, shot.Height));
+                f.Close();
+                main.Close();
+            }
+        }
+
+        /// <summary>
+        /// A ladder hired by the hour, issued yesterday at 10.00 and back today at 8.00: 22 hours.
+        /// </summary>
+        [Fact]
+        public void AnHourlyToolBackAtAnEarlierHourCountsTheHoursBetween()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed("H");
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                Form f = openFromMenu(main);
+                chooseCustomer(f, "BUILDERS " + t);
+                get<DateTimePicker>(f, "dtpDate").Value = CModule.systemDate.AddDays(-1);
+                get<TextBox>(f, "txtTime").Text = "10.0";
+                typeIssueRow(f, "L" + t, "1", "E" + t);
+                string issueNo = get<TextBox>(f, "txtEntryNo").Text;
+                Assert.Contains(answeringYes(() => invoke(f, "btnAdd_Click", get<Button>(f, "btnAdd"), EventArgs.Empty)), b => b.Contains("1 Entries Issued"));
+                get<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                get<TextBox>(f, "txtIssueNo2").Text = issueNo;
+                invoke(f, "btnSearch2_Click", get<Button>(f, "btnSearch2"), EventArgs.Empty);
+                DataGridView g2 = get<DataGridView>(f, "g2");
+                g2.CurrentCell = g2.Rows[0].Cells[(int)get<object>(f, "tm2")];
+                invoke(f, "g2_CellClick", g2, new DataGridViewCellEventArgs((int)get<object>(f, "tm2"), 0));
+                get<TextBox>(f, "txtTime22").Text = "8.0";
+                invoke(f, "txtTime22_Leave", get<TextBox>(f, "txtTime22"), EventArgs.Empty);
+                Assert.Equal("22", g2.Rows[0].Cells[(int)get<object>(f, "du02")].Value.ToString());
                 f.Close();
                 main.Close();
             }

@@ -253,6 +253,29 @@ namespace Welsaren.Tests
             });
         }
 
+        /// <summary>
+        /// A line left without its quantity above a full one: the full one is the request's line.
+        /// </summary>
+        [Fact]
+        public void ALineWithoutQuantityLeavesTheNextOneSaved()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string emp = "PQ" + run, supplier = "PARTLY " + run;
+            scalar("insert into employees(employeeNo,employee) values(@p0,@p1)", emp, "ASKER " + run);
+            List<string> boxes = new List<string>();
+            withScreen(row, boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbEmpNo").Text = emp;
+                get<ComboBox>(screen, "cmbLocation").Text = "HEAD OFFICE";
+                get<ComboBox>(screen, "cmbSupplier").Text = supplier;
+                line(screen, 0, 'F', "1", "5");
+                get<DataGridView>(screen, "g1").Rows[0].Cells[3].Value = "";
+                line(screen, 1, 'G', "2", "10");
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+                Assert.Equal("PRODUCT Y" + letters + "G", scalar("select i.item from woPurchaseRequestSub s join WoPurchaseRequestMaster m on s.srcId=m.srcId join itemsMaster i on s.prodId=i.prodId where m.supplier=@p0", supplier));
+            });
+        }
+
         [Fact]
         public void ARequestWithNoPreparerIsRefused()
         {
