@@ -654,7 +654,6 @@ namespace Welsaren
                         // disables checking, over-checking and approval, leaving passing editable.
                         disableControlPanel(chkStage);
 
-                        // searchActive is cleared only when the whole load succeeds.
                         searchActive = false;
                     }
                 }
@@ -664,6 +663,7 @@ namespace Welsaren
                     {
                         DR.Close();
                     }
+                    searchActive = false;
                 }
                 findTotals();
             }
