@@ -240,7 +240,7 @@ namespace Welsaren {
 
                 lblHover.Visible = true; oldEntryNo = txtEntryNo.Text.Trim();
             }
-            catch (Exception) { }
+            catch (Exception) { searchActive = false; }
 
             // The loops below stop at RowCount - 1, so the last of the 51 rows is not initialised
             // and gets no link label.
