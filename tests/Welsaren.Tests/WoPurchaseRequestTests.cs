@@ -276,6 +276,25 @@ namespace Welsaren.Tests
             });
         }
 
+        /// <summary>
+        /// The last line's code cleared again: the line goes and the screen goes on.
+        /// </summary>
+        [Fact]
+        public void TheLastLineWhoseCodeIsClearedGoes()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            withScreen(row, boxes, screen =>
+            {
+                DataGridView g1 = get<DataGridView>(screen, "g1");
+                int last = g1.RowCount - 2;
+                line(screen, last, 'H', "1", "5");
+                get<TextBox>(screen, "txtIc").Text = "";
+                call(screen, "txtIc_Leave", get<TextBox>(screen, "txtIc"));
+                Assert.Equal(last, g1.RowCount - 1);
+            });
+        }
+
         [Fact]
         public void ARequestWithNoPreparerIsRefused()
         {
