@@ -425,7 +425,7 @@ namespace Welsaren
                 cell.Colspan = 5;
                 cell.HorizontalAlignment = 1;
                 table.AddCell(cell);
-                cell = new PdfPCell(new Phrase("", fFont));
+                cell = new PdfPCell(new Phrase(thirdLn, fFont));
                 cell.BorderWidth = 0f;
                 cell.Colspan = 5;
                 cell.HorizontalAlignment = 1;
