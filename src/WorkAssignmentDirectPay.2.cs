@@ -247,7 +247,7 @@ namespace Welsaren
 
                 cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(lcompanyName, lP13)); cell.BorderWidth = 0; cell.Colspan = 5; cell.HorizontalAlignment = 1; table.AddCell(cell);
                 cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(lsecondLine, lP10B)); cell.BorderWidth = 0; cell.Colspan = 5; cell.HorizontalAlignment = 1; table.AddCell(cell);
-                cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(lAreaName, lP13)); cell.BorderWidth = 0; cell.Colspan = 5; cell.HorizontalAlignment = 1; table.AddCell(cell);
+                cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(lthirdLine, lP13)); cell.BorderWidth = 0; cell.Colspan = 5; cell.HorizontalAlignment = 1; table.AddCell(cell);
 
                 // Two empty full-width cells with rowspan 2 act as vertical spacing.
                 for (i = 0; i < 2; i++) { cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("", lP10B)); cell.BorderWidth = 0; cell.Colspan = 5; cell.Rowspan = 2; cell.HorizontalAlignment = 1; table.AddCell(cell); }
