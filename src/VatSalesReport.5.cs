@@ -316,7 +316,7 @@ namespace Welsaren
                 g2.Columns[rss + 2].HeaderText = "Grand Total";
                 // Rate columns that this period does not use are hidden, from just after Grand
                 // Total up to tx.
-                for (z = (rss + 3); z <= tx; z++) g2.Columns[z].Visible = false;
+                for (z = 6; z <= tx; z++) g2.Columns[z].Visible = z < rss + 3;
 
                 r1 = (this.Tag.ToString().Contains("return")) ? "_return" : "";
                 cmdR.CommandText = "get_sales" + r1 + "_Master_for_tax_report_between_dates";
