@@ -125,7 +125,7 @@ namespace Welsaren
                 g1.Columns[tRsum + 2].HeaderText = "Grand Total";     //Grand Total
                 // Columns after Grand Total up to index ia are hidden, so unused rate columns do
                 // not show.
-                for (pos = tRsum + 3; pos <= ia; pos++) { g1.Columns[pos].Visible = false; }
+                for (pos = 6; pos <= ia; pos++) { g1.Columns[pos].Visible = pos < tRsum + 3; }
 
 
                 if (retFlag)
@@ -403,7 +403,7 @@ namespace Welsaren
                 g1.Columns[tRsum + 2].HeaderText = "Grand Total";     //Grand Total
                 // When the button's Tag is "1", one more column after Grand Total stays visible to
                 // show the cess total.
-                for (pos = tRsum + 3 + ((btnPurchaseSearch.Tag.ToString().Equals("1")) ? 1 : 0); pos <= ia; pos++) { g1.Columns[pos].Visible = false; }
+                for (pos = 6; pos <= ia; pos++) { g1.Columns[pos].Visible = pos < tRsum + 3 + ((btnPurchaseSearch.Tag.ToString().Equals("1")) ? 1 : 0); }
                 if (btnPurchaseSearch.Tag.ToString().Equals("1")) { g1.Columns[tRsum + 3].HeaderText = "Total-Cess"; }
 
                 // The parameters are not cleared here, so the master query runs with the date and
