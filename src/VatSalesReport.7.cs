@@ -725,6 +725,8 @@ namespace Welsaren
                     // Other errors show their message with the configured path.
                     str = "Avoid C Drive as Printing Media..[See Printer Settings->Printing Media]";
                     MessageBox.Show(err.ToString().Contains("privilege") ? str : err.Message.ToString() + " " + prinmedia + " [To Change this, See Printer Settings->Printing Media]", "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    timer4XL.Enabled = false;
+                    btnExcel4.Enabled = true;
                     return;
                 }
 
