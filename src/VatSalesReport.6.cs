@@ -29,6 +29,7 @@ namespace Welsaren {
             string caption = txtCaption.Text;
 
             iTextSharp.text.Document doc = new iTextSharp.text.Document(iTextSharp.text.PageSize.A3, 50, 50, 50, 35);
+            FileStream fs = null;
             iTextSharp.text.Font companyFont = iTextSharp.text.FontFactory.GetFont(DbModule.pdfFontName, 20, iTextSharp.text.Font.BOLD);
             iTextSharp.text.Font impactFont = iTextSharp.text.FontFactory.GetFont(DbModule.pdfFontName, 15, iTextSharp.text.Font.BOLD);
             iTextSharp.text.Font tothFont = iTextSharp.text.FontFactory.GetFont(DbModule.pdfFontName, 10, iTextSharp.text.Font.BOLD);
@@ -50,7 +51,7 @@ namespace Welsaren {
                     // The configured folder is joined directly to the file name, so the setting
                     // must end with a path separator. FileMode.Create overwrites an earlier
                     // report.
-                    pw = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, new FileStream(pdfPath + xlfile, FileMode.Create));
+                    pw = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs = new FileStream(pdfPath + xlfile, FileMode.Create));
                     TwoColumnHeaderFooter PageEventHandler = new TwoColumnHeaderFooter();
                     pw.PageEvent = PageEventHandler;
                     doc.Open();
@@ -264,6 +265,9 @@ namespace Welsaren {
                     MessageBox.Show("Change Printing Media to E/F Drive..\n[Settings->Printer Settings]", "Drive Access Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 else
                     MessageBox.Show(ex.Message.ToString());
+            } finally {
+                try { if (doc.IsOpen()) doc.Close(); } catch (Exception) { }
+                if (fs != null) fs.Dispose();
             }
         }
 
