@@ -458,6 +458,7 @@ namespace Welsaren
 			string text = (this.Tag.ToString().Contains("sale") ? "Sales" : "Purchases") + " Gst Report.pdf";
 			string str2 = this.txtCaption3.Text;
 			Document document = new Document(PageSize.A3, 50f, 50f, 50f, 35f);
+			FileStream fs = null;
 			iTextSharp.text.Font font = FontFactory.GetFont(DbModule.pdfFontName, 20f, 1);
 			iTextSharp.text.Font font2 = FontFactory.GetFont(DbModule.pdfFontName, 15f, 1);
 			iTextSharp.text.Font font3 = FontFactory.GetFont(DbModule.pdfFontName, 10f, 1);
@@ -489,7 +490,7 @@ namespace Welsaren
 					// printingMedia is joined to the file name with no separator, so the setting
 					// must end with one. FileMode.Create replaces an earlier report of the same
 					// name.
-					instance = PdfWriter.GetInstance(document, new FileStream(text2 + text, FileMode.Create));
+					instance = PdfWriter.GetInstance(document, fs = new FileStream(text2 + text, FileMode.Create));
 					pageEvent = new TwoColumnHeaderFooter();
 					instance.PageEvent = pageEvent;
 					document.Open();
@@ -623,6 +624,11 @@ namespace Welsaren
 				{
 					MessageBox.Show(ex2.Message.ToString());
 				}
+			}
+			finally
+			{
+				try { if (document.IsOpen()) document.Close(); } catch (Exception) { }
+				if (fs != null) fs.Dispose();
 			}
 		}
 	}
