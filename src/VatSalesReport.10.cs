@@ -59,6 +59,7 @@ namespace Welsaren
             // A3 page with 50-point margins on the left, right and top and 35 points at the
             // bottom.
             Document doc = new Document(PageSize.A3, 50f, 50f, 50f, 35f);
+            FileStream fs = null;
             Font fontH1 = FontFactory.GetFont(DbModule.pdfFontName, 20, iTextSharp.text.Font.BOLD);
             Font fontH2 = FontFactory.GetFont(DbModule.pdfFontName, 15, iTextSharp.text.Font.BOLD);
             Font font3 = FontFactory.GetFont(DbModule.pdfFontName, 10, iTextSharp.text.Font.BOLD);
@@ -87,7 +88,7 @@ namespace Welsaren
                     // with a separator: "E:\Reports\" gives "E:\Reports\Sales HSNwise Report.pdf".
                     // If the setting is missing, null joins as empty and the file goes to the
                     // working directory. FileMode.Create overwrites a report of the same name.
-                    wr = PdfWriter.GetInstance(doc, new FileStream(savepath + fileName, FileMode.Create));
+                    wr = PdfWriter.GetInstance(doc, fs = new FileStream(savepath + fileName, FileMode.Create));
                     TwoColumnHeaderFooter PageEventHandler = new TwoColumnHeaderFooter();
                     wr.PageEvent = PageEventHandler;
                     doc.Open();
@@ -216,6 +217,11 @@ namespace Welsaren
                 else if (e1.ToString().Contains("required privilege") || e1.ToString().Contains("UnauthorizedAccess"))MessageBox.Show("Change Printing Media to E/F Drive..\n[Settings->Printer Settings]", "Drive Access Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 else MessageBox.Show(e1.Message.ToString());
             }
+            finally
+            {
+                try { if (doc.IsOpen()) doc.Close(); } catch (Exception) { }
+                if (fs != null) fs.Dispose();
+            }
         }
 
         /// <summary>
@@ -233,6 +239,7 @@ namespace Welsaren
             string fileName = (Tag.ToString().Contains("sale") ? "Sales " : "Purchases ") + "Cess Report.pdf";
             string captionString = txtCaption5.Text;
             Document doc = new Document(PageSize.A3, 50f, 50f, 50f, 35f);
+            FileStream fs = null;
             Font fontH1 = FontFactory.GetFont(DbModule.pdfFontName, 20, iTextSharp.text.Font.BOLD);
             Font fontH2 = FontFactory.GetFont(DbModule.pdfFontName, 15, iTextSharp.text.Font.BOLD);
             Font font3 = FontFactory.GetFont(DbModule.pdfFontName, 10, iTextSharp.text.Font.BOLD);
@@ -253,7 +260,7 @@ namespace Welsaren
                 PdfWriter wr;
                 try
                 {
-                    wr = PdfWriter.GetInstance(doc, new FileStream(savepath + fileName, FileMode.Create));
+                    wr = PdfWriter.GetInstance(doc, fs = new FileStream(savepath + fileName, FileMode.Create));
                     TwoColumnHeaderFooter PageEventHandler = new TwoColumnHeaderFooter();
                     wr.PageEvent = PageEventHandler;
                     doc.Open();
@@ -367,6 +374,11 @@ namespace Welsaren
                 if (e1.ToString().Contains("used by another process")) MessageBox.Show("Close Open Document..", "Print Screen Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 else if (e1.ToString().Contains("required privilege") || e1.ToString().Contains("UnauthorizedAccess")) MessageBox.Show("Change Printing Media to E/F Drive..\n[Settings->Printer Settings]", "Drive Access Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 else MessageBox.Show(e1.Message.ToString());
+            }
+            finally
+            {
+                try { if (doc.IsOpen()) doc.Close(); } catch (Exception) { }
+                if (fs != null) fs.Dispose();
             }
         }
 
@@ -522,6 +534,7 @@ namespace Welsaren
             string fileName = sender == btnPdf7 ? "SummarySales Report.pdf" : "WorkInvoice Report.pdf";
             string captionString = (sender == btnPdf7 ? txtCaption7 : txtCaption6).Text;
             Document doc = new Document(PageSize.A3, 50f, 50f, 50f, 35f);
+            FileStream fs = null;
             Font fontH1 = FontFactory.GetFont(DbModule.pdfFontName, 20, iTextSharp.text.Font.BOLD);
             Font fontH2 = FontFactory.GetFont(DbModule.pdfFontName, 15, iTextSharp.text.Font.BOLD);
             Font font3 = FontFactory.GetFont(DbModule.pdfFontName, 10, iTextSharp.text.Font.BOLD);
@@ -542,7 +555,7 @@ namespace Welsaren
                 PdfWriter wr;
                 try
                 {
-                    wr = PdfWriter.GetInstance(doc, new FileStream(savepath + fileName, FileMode.Create));
+                    wr = PdfWriter.GetInstance(doc, fs = new FileStream(savepath + fileName, FileMode.Create));
                     TwoColumnHeaderFooter PageEventHandler = new TwoColumnHeaderFooter();
                     wr.PageEvent = PageEventHandler;
                     doc.Open();
@@ -657,6 +670,11 @@ namespace Welsaren
                 if (e1.ToString().Contains("used by another process")) MessageBox.Show("Close Open Document..", "Print Screen Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 else if (e1.ToString().Contains("required privilege") || e1.ToString().Contains("UnauthorizedAccess")) MessageBox.Show("Change Printing Media to E/F Drive..\n[Settings->Printer Settings]", "Drive Access Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 else MessageBox.Show(e1.Message.ToString());
+            }
+            finally
+            {
+                try { if (doc.IsOpen()) doc.Close(); } catch (Exception) { }
+                if (fs != null) fs.Dispose();
             }
         }
     }
