@@ -96,5 +96,29 @@ namespace Welsaren.Tests
             Assert.Equal("Select Same Invoice No Sequence under both Inv No Boxes [Ex., A101 to A125]..", boxes.First());
             Assert.Equal(new[] { item + ";5;525.00", "T O T A L;5;525.00" }, rows);
         }
+
+        /// <summary>The sales-by-group tab sums the bills of the chosen location only (a bill of location 2 is left out).</summary>
+        [Fact]
+        public void TheSalesByGroupTabSumsTheChosenLocationsBillsOnly()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            DateTime day = new DateTime(2013, 1 + run % 12, 26);
+            twoSales(day, 'O');
+            int srcId = run * 10 + 700012, prodId = run * 10 + 700010;
+            scalar("insert into salesMaster(srcId,accId,entryNo,cancel,salesdate,account,locationId,patientId,amount,wSale,dpNo) values(@p0,1,@p1,0,@p2,1,2,0,105,'N',@p0)", srcId, "OX" + run + "2", day);
+            scalar("insert into salesSub(srcId,prodId,quantity,rate,discountRs,taxRs,taxRate,utt,account,locationId) values(@p0,@p1,1,100,0,5,5,'R',1,2)", srcId, prodId);
+            List<string> rows = new List<string>();
+            withScreen("Sales [Multi Item Quantity Wise Report];ItemMultiWiseReport;3;sales", new List<string>(), screen =>
+            {
+                get<TabControl>(screen, "tabControl1").SelectedTab = get<TabPage>(screen, "tabPage7");
+                get<DateTimePicker>(screen, "dtpFrom7").Value = day;
+                get<DateTimePicker>(screen, "dtpTo7").Value = day.AddDays(1);
+                get<RadioButton>(screen, "optItemGroup7").Checked = true;
+                call(screen, "btnSearch7_Click", get<Button>(screen, "btnSearch7"));
+                foreach (DataGridViewRow r in get<DataGridView>(screen, "g7").Rows)
+                    if (!r.IsNewRow) rows.Add(string.Join(";", r.Cells[1].Value, r.Cells[2].Value));
+            });
+            Assert.Contains("MULTI O" + run + ";500.00", rows);
+        }
     }
 }

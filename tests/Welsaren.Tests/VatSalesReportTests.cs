@@ -45,12 +45,12 @@ namespace Welsaren.Tests
             {
                 scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p2,0)", int.Parse(cyId), "GROUP " + code + (k == 0 ? "A" : "B"), code + k);
                 string igId = scalar("select igId from itemsGroup where igCode=@p0", code + k);
-                prod[k] = run * 10 + k + (tag == "V" ? 1100000 : tag == "H" ? 400000 : 100000);
+                prod[k] = run * 10 + k + (tag == "V" ? 1100000 : tag == "H" ? 400000 : tag == "E" ? 1200000 : tag == "F" ? 1300000 : 100000);
                 scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1) values(@p0,1,@p1,@p2,1,1,5,6)", prod[k], "TAXED " + code + (k == 0 ? "A" : "B"), int.Parse(igId));
             }
             for (int b = 0; b < 2; b++)
             {
-                int srcId = run * 10 + b + (tag == "V" ? 1100000 : tag == "H" ? 400000 : 100000);
+                int srcId = run * 10 + b + (tag == "V" ? 1100000 : tag == "H" ? 400000 : tag == "E" ? 1200000 : tag == "F" ? 1300000 : 100000);
                 scalar("insert into salesMaster(srcId,accId,entryNo,cancel,salesdate,account,locationId,patientId,amount,wSale,dpNo) values(@p0,1,@p1,0,@p2,1,1,0,@p3,'N',@p0)",
                     srcId, tag + "X" + run + b, day.AddDays(b * 10), b == 0 ? 269 : 105);
                 scalar("insert into salesSub(srcId,prodId,quantity,rate,discountRs,taxRs,taxRate,utt,account,locationId) values(@p0,@p1,@p2,100,0,@p3,5,'R',1,1)",
@@ -506,6 +506,57 @@ namespace Welsaren.Tests
             string pdf = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"" + System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "SummarySales Report.pdf\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
             Assert.Matches(@"Tax % of Sale +18 +50\.00 +4\.50 +4\.50 +9\.00 +59\.00", pdf);
             Assert.Matches(@"GRAND TOTAL.* 350\.00 +12\.00 +12\.00 +24\.00 +374\.00", pdf);
+        }
+
+        /// <summary>The HSN register's Excel file holds the grid's rows in order from its first data row, each once.</summary>
+        [Fact]
+        public void TheHsnRegistersExcelFileHoldsEachRowOnce()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            DateTime day = new DateTime(1998, 2 + run % 9, 3);
+            twoBills(day, "E");
+            for (int k = 0; k < 2; k++)
+                value("insert into itemsSub(prodId,unitId,mrp,sp1,sp4) values(@p0,1,0,0,0)", run * 10 + k + 1200000);
+            datesAllowed();
+            List<string> grid = new List<string>();
+            withScreen("Sales Tax Register;VatSalesReport;3;sale", new List<string>(), screen =>
+            {
+                get<TabControl>(screen, "tabControl1").SelectedTab = get<TabPage>(screen, "tabPage4");
+                get<DateTimePicker>(screen, "dtpFrom4").Value = day.AddDays(-2);
+                get<DateTimePicker>(screen, "dtpTo4").Value = day.AddDays(20);
+                call(screen, "btnSalesSearch4_Click", get<Button>(screen, "btnSalesSearch4"));
+                finishWork(screen);
+                DataGridView g4 = get<DataGridView>(screen, "g4");
+                for (int r = 0; r < g4.RowCount - 1; r++) grid.Add((g4.Rows[r].Cells[0].Value ?? "").ToString());
+                call(screen, "btnToExcel4_Click", get<Button>(screen, "btnExcel4"));
+            });
+            NPOI.SS.UserModel.ISheet sheet;
+            using (FileStream xls = File.OpenRead("/tmp/Sales HSNwise Report.xls")) sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(xls).GetSheetAt(0);
+            Assert.Equal(new[] { "1", "2", "3", "" }, grid);
+            Assert.Equal(grid, grid.Select((s, r) => sheet.GetRow(r + 8)?.GetCell(0)?.ToString() ?? ""));
+        }
+
+        /// <summary>The rate summary of two bills with six tax rates in all has every rate and the grand total.</summary>
+        [Fact]
+        public void TheRateSummaryOfTwoBillsAtSixRatesHasItsGrandTotal()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            DateTime day = new DateTime(1999, 2 + run % 9, 3);
+            twoBills(day, "F");
+            foreach (int rate in new[] { 0, 3, 12, 28 })
+                scalar("insert into salesSub(srcId,prodId,quantity,rate,discountRs,taxRs,taxRate,utt,account,locationId) values(@p0,@p0,1,100,0,@p1,@p1,'R',1,1)", run * 10 + 1300000, rate);
+            datesAllowed();
+            List<string> rows = new List<string>();
+            withSetting("summaryTaxReport", "1", () => withScreen("Sales Tax Register;VatSalesReport;3;sale", new List<string>(), screen =>
+            {
+                get<DateTimePicker>(screen, "dtpFrom7").Value = day.AddDays(-2);
+                get<DateTimePicker>(screen, "dtpTo7").Value = day.AddDays(20);
+                call(screen, "btnSaleSearch7_Click", get<Button>(screen, "btnSaleSearch7"));
+                foreach (DataGridViewRow r in get<DataGridView>(screen, "g7").Rows)
+                    rows.Add(string.Join(";", new[] { 1, 3, 4, 5, 6, 7 }.Select(c => r.Cells[c].Value)));
+            }));
+            Assert.Equal(6, rows.Count(r => r.StartsWith("Tax % of Sale;")));
+            Assert.Contains("GRAND TOTAL;750.00;33.50;33.50;67.00;817.00", rows);
         }
     }
 }
