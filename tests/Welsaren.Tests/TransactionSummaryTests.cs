@@ -96,5 +96,25 @@ namespace Welsaren.Tests
             Assert.Equal(new[] { "E" + run + "A;120.00;100.00;Edit;AUDITED " + run + ";" + day.ToString("dd/MM/yy") + "@09:30" }, listed);
             Assert.DoesNotContain(audit(day.AddDays(4), day), s => s.Contains("E" + run));
         }
+
+        /// <summary>With more types chosen than the grid's 24 preset rows, the summary lists each of them, the last too.</summary>
+        [Fact]
+        public void WithMoreTypesChosenThanPresetRowsTheSummaryListsEach()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> rows = new List<string>(), boxes = new List<string>();
+            withScreen("Transaction Summary;TransactionSummary;12;menu", boxes, screen =>
+            {
+                get<TabControl>(screen, "tabControl1").SelectedTab = get<TabPage>(screen, "tabPage2");
+                get<ComboBox>(screen, "cmbCategory2").SelectedItem = "GENERAL";
+                get<DataGridView>(screen, "g23").Tag = ";2;3;" + string.Join(";", Enumerable.Range(22, 18)) + ";41;44;45;91;92;";
+                call(screen, "btnSearch2_Click", get<Button>(screen, "btnSearch2"));
+                foreach (DataGridViewRow r in get<DataGridView>(screen, "g2").Rows)
+                    rows.Add(string.Join(";", r.Cells[1].Value, r.Cells[2].Value));
+            });
+            Assert.Empty(boxes);
+            Assert.Equal(26, rows.Count(r => r != ";"));
+            Assert.Contains("92;Transactions Edited/Removed [Purchases/Payment]", rows);
+        }
     }
 }
