@@ -373,7 +373,7 @@ namespace Welsaren
                     cmdR.Parameters.Clear();
                     cmdR.Parameters.Add("@pPatientId", SqlDbType.Int).Value = patientId;
                     rdr = cmdR.ExecuteReader();
-                    if (rdr.Read())
+                    if (rdr.Read() && rdr["photofile"] is byte[] && ((byte[])rdr["photofile"]).Length > 0)
                     {
                         MemoryStream mStream = new MemoryStream((byte[])rdr["photofile"]);
                         picPhoto2.Image = Image.FromStream(mStream);
