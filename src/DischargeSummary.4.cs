@@ -349,7 +349,7 @@ namespace Welsaren
 						cmdR.Parameters.Clear();
 						cmdR.Parameters.Add("@pPatientId",SqlDbType.Int).Value = patientId;
 						sdr = cmdR.ExecuteReader();
-						if(sdr.Read()) {
+						if(sdr.Read() && sdr["photofile"] is byte[] && ((byte[])sdr["photofile"]).Length > 0) {
 							MemoryStream ms = new MemoryStream((byte[])sdr["photofile"]);
 							picPhoto.Image = Image.FromStream(ms);
 							picPhoto.SizeMode = PictureBoxSizeMode.StretchImage;
