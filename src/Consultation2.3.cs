@@ -273,7 +273,7 @@ namespace Welsaren
                         cmdR.Parameters.Clear();
                         cmdR.Parameters.Add("@pPatientId", SqlDbType.Int).Value = txtPatientNo4.Tag.ToString();
                         dr = cmdR.ExecuteReader();
-                        if (dr.Read())
+                        if (dr.Read() && dr["photofile"] is byte[] && ((byte[])dr["photofile"]).Length > 0)
                         {
                             byte[] data = (byte[])dr["photofile"];
                             // The stream is left open because an image made by Image.FromStream
