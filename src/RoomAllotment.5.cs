@@ -436,7 +436,7 @@ namespace Welsaren
                     
                 }
                 catch (Exception ex){}
-                finally { rdr.Close(); }
+                finally { if (rdr != null) rdr.Close(); }
                 // This records the searched number, and btnChangeStatus_Click refuses to save if
                 // the box was edited afterwards.
                 oldPatientNo2 = txtPatientNo2.Text;
