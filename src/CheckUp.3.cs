@@ -794,7 +794,7 @@ namespace Welsaren
                 dr.Close();
                }
                 catch (Exception) { }
-                finally { dr.Close(); }
+                finally { if (dr != null) dr.Close(); }
             return sd;
         }
      }
