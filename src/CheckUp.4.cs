@@ -527,7 +527,7 @@ namespace Welsaren
 			}
 			finally
 			{
-				dr.Close();
+				if(dr!=null) dr.Close();
 			}//end try catch
 			// Reached after the catch swallows an exception, so formLoaded is set back even if the
 			// refill stopped midway. An early return skips this line.
