@@ -711,6 +711,7 @@ namespace Welsaren
 				}
 				catch (Exception)
 				{
+					searchActive = false;
 				}
 				finally
 				{
