@@ -11,7 +11,8 @@ namespace Welsaren.Tests
     /// <summary>
     /// Room allotment (RoomAllotment), opened from its menu row: two patients admitted to the two
     /// beds of a ward room, one moved to a single room after his bed is vacated and the other's bed
-    /// vacated; a bed that another desk allots meanwhile is refused.
+    /// vacated; a bed that another desk allots meanwhile is refused; a patient whose photo row holds
+    /// no photo is found; a stay edited past the next stay on its bed is refused.
     /// </summary>
     [Collection("Start")]
     public class RoomAllotmentTests
@@ -145,6 +146,45 @@ namespace Welsaren.Tests
                 Assert.Contains(boxes, b => b.StartsWith("Room/Bed 2-1 alloted upto "));
             });
             Assert.Equal("", stays(t, "PB" + t));
+        }
+
+        [Fact]
+        public void APatientWhosePhotoRowHoldsNoPhotoIsFoundOnBothPages()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            value("insert into patientPhotoSub(patientId) select patientId from patients where patientNo=@p0", "PA" + t);
+            withScreen(row(), new List<string>(), f =>
+            {
+                search(f, "PA" + t);
+                Assert.Equal("PA NAME " + t, get<Label>(f, "lblPatient").Text);
+                get<TextBox>(f, "txtPatientNo2").Text = "PA" + t;
+                call(f, "btnSearchPatientNo2_Click", get<Button>(f, "btnSearchPatientNo2"));
+                Assert.Equal("PA NAME " + t, get<Label>(f, "lblPatient2").Text);
+            });
+        }
+
+        [Fact]
+        public void AStayEditedPastTheNextStayOnItsBedIsRefused()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            List<string> boxes = new List<string>();
+            withScreen(row(), boxes, f =>
+            {
+                choose(f, t, "PA" + t, "2", null);
+                call(f, "btAdd_Click", get<Button>(f, "btnAdd"));
+                value("insert into bedRegister(bedId,ipId,Vacated,fromDate,fromtime,toDate,toTime) select d.bedId,0,'N',@p1,8,@p2,8 from beds d join rooms r on d.roomId=r.roomId join blocks b on r.blockId=b.blockId where b.block=@p0 and r.roomNo='2'",
+                    "BLK " + t, CModule.systemDate.Date, CModule.systemDate.Date.AddDays(1));
+                search(f, "PA" + t);
+                DataGridView g1 = get<DataGridView>(f, "g1");
+                g1.CurrentCell = g1.Rows[0].Cells[0];
+                call(f, "g1_CellClick", g1, new DataGridViewCellEventArgs(0, 0));
+                get<NumericUpDown>(f, "nudToTime").Value = 12;
+                call(f, "btAdd_Click", get<Button>(f, "btnEdit"));
+            });
+            Assert.Contains(boxes, b => b.StartsWith("Room/Bed Alloted to another Patient on "));
+            Assert.Equal("0", scalar("select br.toTime from bedRegister br join ipRegister ir on br.ipId=ir.ipId join patients p on ir.patientId=p.patientId where p.patientNo=@p0", "PA" + t));
         }
     }
 }
