@@ -39,7 +39,7 @@ namespace Welsaren
 			string companyName = "";
 			string secondLine = "";
 			string thirdLine = "";
-			string greetings = "NA";
+			string greetings = "NA;12";
 			string showTaxRatewise = "0";
 			string printingMedia = "";
 			string cstText = "";
