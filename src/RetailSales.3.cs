@@ -153,6 +153,7 @@ namespace Welsaren
                     if (drow.Cells[ic].Value.ToString().Trim().Equals("") || drow.Cells[it].Value.ToString().Trim().Equals(""))
                     {
                         g1.Rows.Remove(drow);
+                        rowNo--;
                         rowsRemoved = true;
                     }
                 }
