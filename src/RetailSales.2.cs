@@ -1995,10 +1995,10 @@ namespace Welsaren
                 dtpAdvDate42.CustomFormat = "dd-MM-yyyy";
                 dtpAdvDate42.Text = CModule.systemDate.ToLongDateString();
                 // Tokens carry on from today's last number only when the stored sales day equals
-                // today's short date string. The first ten characters of the short date are
-                // compared, so the short date pattern must be at least ten characters long.
-                // Otherwise Substring throws and the rest of this block is skipped.
-                if (CModule.systemDate.ToShortDateString().Substring(0, 10).Equals(txtTokenNo7.Tag.ToString()))
+                // today's short date string. The first ten characters of the short date (all of
+                // it when shorter) are compared.
+                string shortDate = CModule.systemDate.ToShortDateString();
+                if (shortDate.Substring(0, Math.Min(10, shortDate.Length)).Equals(txtTokenNo7.Tag.ToString()))
                 {
                     txtTokenNo7.Text = (int.Parse(txtTokenNo72.Tag.ToString()) + 1).ToString();
                 }
