@@ -610,7 +610,7 @@ namespace Welsaren
                                         + (showTaxSeperately.Equals("C") && chkCess.Checked ? CModule.rjj(cess, totalWidth - 2) : "")
                                         + CModule.rjj(amount, totalWidth);
                                 }
-                                else if (mrpBefRate.Equals("1") && batchAfterParticular)
+                                else if (mrpBefRate.Equals("1"))
                                 {
                                     // In vertical-line layouts every cell starts with "|" and is
                                     // followed by vs. The split second tax column comes before the
