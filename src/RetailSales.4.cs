@@ -840,7 +840,7 @@ namespace Welsaren
                                 int slot = 999;
                                 for (i = 0; i < 10; i++)
                                 {
-                                    if (float.Parse(row.Cells[txh].Value.ToString()) == taxSlabs[i, 0])
+                                    if (float.Parse(row.Cells[txh].Value.ToString().Equals("") ? "0" : row.Cells[txh].Value.ToString()) == taxSlabs[i, 0])
                                     {
                                         slot = i;
                                         break;
@@ -857,8 +857,8 @@ namespace Welsaren
                                         }
                                     }
                                 }
-                                taxSlabs[slot, 0] = float.Parse(row.Cells[txh].Value.ToString());
-                                taxSlabs[slot, 1] = taxSlabs[slot, 1] + float.Parse(row.Cells[rt].Value.ToString()) * float.Parse(row.Cells[qy].Value.ToString()) - float.Parse(row.Cells[dc].Value.ToString());
+                                taxSlabs[slot, 0] = float.Parse(row.Cells[txh].Value.ToString().Equals("") ? "0" : row.Cells[txh].Value.ToString());
+                                taxSlabs[slot, 1] = taxSlabs[slot, 1] + float.Parse(row.Cells[rt].Value.ToString()) * float.Parse(row.Cells[qy].Value.ToString()) - float.Parse(row.Cells[dc].Value.ToString().Equals("") ? "0" : row.Cells[dc].Value.ToString());
                             }
                             // This is a bubble sort by rate that moves each rate together with its
                             // taxable value. Empty -1 slots sort to the front, which is why the
