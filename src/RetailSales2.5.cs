@@ -422,7 +422,7 @@ namespace Welsaren {
 										+ (showDisc ? CModule.rjj(discRs, totalWidth - 2) : "") + (showNetValue ? CModule.rjj(netValue, totalWidth) : "")
 										+ (sepC ? CModule.rjj(taxRs, totalWidth - 2) : "") + (cessC ? CModule.rjj(cessRs, totalWidth - 2) : "") + CModule.rjj(amount, totalWidth);
 								}else if(mrpB4Rate.Equals("1")){
-									if(batchAfterParticulars){
+									if(batchAfterParticulars || vertLines){
 										if(vertLines){
 											line = "| " + slNo + sp + (showCodeCol ? "|" + CModule.Ljj(itemCode, codeWidth) + sp : "") + "|" + CModule.Ljj(particulars, itemWidth) + sp
 												+ "|" + CModule.rjj(qtyStr, qtyWidth) + sp + (medicalStore && showMfg ? "|" + CModule.Ljj(mfg, mfgWidth) + sp : "")
