@@ -537,25 +537,25 @@ namespace Welsaren {
 						itemWidth = itemWidth + (showCodeCol ? codeWidth : 0) + (showMrp ? rateWidth + 1 : 0);
 						int slot = 0;float swap = 0f;
 						// Groups taxable value (rate × qty − discount) by tax rate into at most 10
-						// slabs, with -1 marking an empty slot. The txh, gm and dc cells must all
-						// hold numbers here; unlike the row loop, an empty tax rate is not turned
-						// into 0. An 11th distinct rate leaves slot at 999, and the array access
-						// throws into the catch below.
+						// slabs, with -1 marking an empty slot. The gm cell must hold a number here;
+						// as in the row loop, an empty tax rate or discount counts as 0. An 11th
+						// distinct rate leaves slot at 999, and the array access throws into the
+						// catch below.
 						if(taxRatewise.Equals("1")){
 							for(ctr = 0; ctr < 10; ctr++){taxSlabs[ctr, 0] = -1f;taxSlabs[ctr, 1] = 0f;}
 							for(int row = 0; row < dosRowCount; row++){
 								gr3 = g1.Rows[row];
 								slot = 999;
 								for(ctr = 0; ctr < 10; ctr++){
-									if(float.Parse(gr3.Cells[txh].Value.ToString()) == taxSlabs[ctr, 0]){slot = ctr;break;}
+									if(float.Parse(gr3.Cells[txh].Value.ToString().Equals("") ? "0" : gr3.Cells[txh].Value.ToString()) == taxSlabs[ctr, 0]){slot = ctr;break;}
 								}
 								if(slot == 999){
 									for(ctr = 0; ctr < 10; ctr++){
 										if(taxSlabs[ctr, 0] == -1f){slot = ctr;break;}
 									}
 								}
-								taxSlabs[slot, 0] = float.Parse(gr3.Cells[txh].Value.ToString());
-								taxSlabs[slot, 1] = taxSlabs[slot, 1] + float.Parse(gr3.Cells[gm].Value.ToString()) * float.Parse(gr3.Cells[qy].Value.ToString()) - float.Parse(gr3.Cells[dc].Value.ToString());
+								taxSlabs[slot, 0] = float.Parse(gr3.Cells[txh].Value.ToString().Equals("") ? "0" : gr3.Cells[txh].Value.ToString());
+								taxSlabs[slot, 1] = taxSlabs[slot, 1] + float.Parse(gr3.Cells[gm].Value.ToString()) * float.Parse(gr3.Cells[qy].Value.ToString()) - float.Parse(gr3.Cells[dc].Value.ToString().Equals("") ? "0" : gr3.Cells[dc].Value.ToString());
 							}
 							// Bubble sort by rate. Unused -1 slots sort to the front and are
 							// skipped when printing because of the > -1 test.
