@@ -634,7 +634,8 @@ namespace Welsaren
                 }
 
                 // txtAst is astRate percent of the tx total, so 200 at astRate 1 gives 2.00.
-                txtAst.Text = String.Format(fmtStr, tottax * astRate / 100);
+                txtAst.Text = String.Format(fmtStr, (full ? tottax : float.Parse(g2.Columns[tx].HeaderText.Equals("") ?
+                    "0" : g2.Columns[tx].HeaderText)) * astRate / 100);
 
                 grandTotal1 = float.Parse(g2.Columns[am].HeaderText.Equals("") ?
                     "0" : g2.Columns[am].HeaderText) + float.Parse(txtAst.Text) + float.Parse(txtExpense.Text);
