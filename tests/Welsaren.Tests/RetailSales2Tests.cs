@@ -206,6 +206,28 @@ namespace Welsaren.Tests
             }
         }
 
+        /// <summary>With a surcharge rate set, a charge typed after the lines keeps the surcharge on the gold bill's tax.</summary>
+        [Fact]
+        public void AChargeTypedAfterTheLinesKeepsTheSurcharge()
+        {
+            string a = product('P');
+            scalar("update registryTable set entryValue='1' where fentry='astRate'");
+            try
+            {
+                withScreen(bills, new List<string>(), screen =>
+                {
+                    get<TextBox>(screen, "txtGmRateG").Text = "5000";
+                    line(screen, a, "10", "0", "10", "10");
+                    get<TextBox>(screen, "txtExpense").Text = "20";
+                    invoke(get<TextBox>(screen, "txtExpense"), "OnLeave", EventArgs.Empty);
+                    // 55000 * 1.03, 1% of the tax 1650, load/unload 20
+                    Assert.Equal("16.50", get<TextBox>(screen, "txtAst").Text);
+                    Assert.Equal("56686.50", get<Label>(screen, "lblGrandTotal").Text);
+                });
+            }
+            finally { scalar("update registryTable set entryValue='0' where fentry='astRate'"); }
+        }
+
         /// <summary>A discount typed last in the Less box (left for OK) comes off the gold bill's total.</summary>
         [Fact]
         public void ALessAmountTypedLastComesOffTheGoldBill()
