@@ -312,7 +312,8 @@ namespace Welsaren
 
                     // Country 1 is kept and renamed, and countries was reseeded to 1, so UAE
                     // becomes 2 and KSA 3. These match the countryId values given to the states.
-                    strTmp = "update countries set country= 'INDIA' where countryId=1;insert into countries(country) values('UAE');insert into countries(country) values('KSA');insert into states(fstate,countryId) values('KERALA',1);insert into states(fstate,countryId) values('DUBAI',2);insert into states(fstate,countryId) values('RIYADH',3);insert into places(place,stateId) values('KOCHI',1);insert into places(place,stateId) values('DUBAI',2);insert into cities(city,stateId) values('KOCHI',1);insert into cities(city,stateId) values('DUBAI',2);update pobs set pob='OTHERS' where pobId=1;";
+                    // States, reseeded to 1 too, give KERALA 2 and DUBAI 3 for the places and cities.
+                    strTmp = "update countries set country= 'INDIA' where countryId=1;insert into countries(country) values('UAE');insert into countries(country) values('KSA');insert into states(fstate,countryId) values('KERALA',1);insert into states(fstate,countryId) values('DUBAI',2);insert into states(fstate,countryId) values('RIYADH',3);insert into places(place,stateId) values('KOCHI',2);insert into places(place,stateId) values('DUBAI',3);insert into cities(city,stateId) values('KOCHI',2);insert into cities(city,stateId) values('DUBAI',3);update pobs set pob='OTHERS' where pobId=1;";
                     cmdT.CommandText = strTmp;
                     cmdT.ExecuteNonQuery();
                     strTmp = "";
