@@ -664,8 +664,8 @@ namespace Welsaren
                             }
                             else if (j >= am)
                             {
-                                workbook[locationX, j - 1].Value = float.Parse(workbook[locationX, j - 1].Value.ToString());
-                                workbook[locationX, j - 1].Format = "0.00";
+                                workbook[locationX, j - 1].Value = double.Parse(workbook[locationX, j - 1].Value.ToString());
+                                workbook[locationX, j - 1].Format = fmtStr == "{0:0.00}" ? "0.00" : "0.000";
                                 workbook[locationX, j - 1].Alignment = ExcelLibrary.Alignment.Right;
                             }
                         }
@@ -675,8 +675,8 @@ namespace Welsaren
                         workbook[locationX, j - cR - 1].Value = (row.Cells[j].Value != null) ? row.Cells[j].Value.ToString() : "";
                         if (!workbook[locationX, j - cR - 1].Value.ToString().Equals(""))
                         {
-                            workbook[locationX, j - cR - 1].Value = float.Parse(workbook[locationX, j - cR - 1].Value.ToString());
-                            workbook[locationX, j - cR - 1].Format = "0.00";
+                            workbook[locationX, j - cR - 1].Value = double.Parse(workbook[locationX, j - cR - 1].Value.ToString());
+                            workbook[locationX, j - cR - 1].Format = fmtStr == "{0:0.00}" ? "0.00" : "0.000";
                             workbook[locationX, j - cR - 1].Alignment = ExcelLibrary.Alignment.Right;
                         }
                     }
