@@ -547,7 +547,7 @@ namespace Welsaren
                                 // stays text. Every later non-empty cell must parse as a number,
                                 // or the export stops in the outer catch.
                                 if (k == 0) { workBook[rs, k].Value = (i + 1); workBook[rs, k].Format = "0"; workBook[rs, k].Alignment = Alignment.CenterAligned; }
-                                else if (k > 1) { workBook[rs, k].Value = float.Parse(workBook[rs, k].Value.ToString()); workBook[rs, k].Format = "0.00"; workBook[rs, k].Alignment = Alignment.CenterRight; }
+                                else if (k > 1) { workBook[rs, k].Value = double.Parse(workBook[rs, k].Value.ToString()); workBook[rs, k].Format = fmtStr == "{0:0.00}" ? "0.00" : "0.000"; workBook[rs, k].Alignment = Alignment.CenterRight; }
                             }
                         }
                     }
