@@ -516,8 +516,9 @@ namespace Welsaren
                 cashBillOnSettlement = cashBillOnSettlement && float.Parse(this.lblGrandTotal.Text) == float.Parse(this.txtCurrency.Text);
                 // Page state holds ten colon-separated fields: start row, pass, serial number,
                 // page number, then the running taxable, net, SGST, CGST, gross and quantity
-                // totals. The caller must seed it with row 0 and page 1 before the first page. The
-                // page break below writes the same fields in the same order.
+                // totals; a page break adds an eleventh, the pass-1 net kept in billTotal. The
+                // caller must seed it with row 0 and page 1 before the first page. The page break
+                // below writes the same fields in the same order.
                 parts = this.btnWinPrint.Tag.ToString().Split(':');
                 string startRow = parts[0];
                 string startPass = parts[1];
@@ -529,6 +530,7 @@ namespace Welsaren
                 cgstTotal = float.Parse(parts[7]);
                 grossTotal = float.Parse(parts[8]);
                 totalQty = float.Parse(parts[9]);
+                billTotal = parts.Length > 10 ? float.Parse(parts[10]) : 0.0f;
                 if (pageCount > 1)
                 {
                     x = startX;
@@ -740,7 +742,7 @@ namespace Welsaren
                             // stored already incremented. The field order must match the parse of
                             // the page state above. Values go through default ToString and
                             // float.Parse, both in the current culture.
-                            this.btnWinPrint.Tag = (object)string.Concat(new object[] { rowIndex, ":", pass, ":", serialNo, ":", pageNo + 1, ":", taxableTotal, ":", netTotal, ":", sgstTotal, ":", cgstTotal, ":", grossTotal, ":", totalQty });
+                            this.btnWinPrint.Tag = (object)string.Concat(new object[] { rowIndex, ":", pass, ":", serialNo, ":", pageNo + 1, ":", taxableTotal, ":", netTotal, ":", sgstTotal, ":", cgstTotal, ":", grossTotal, ":", totalQty, ":", billTotal });
                             // Returning here skips the footer, so tax lines, summaries and
                             // balances print only on the last page.
                             e.HasMorePages = true;
