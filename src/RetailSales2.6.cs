@@ -1603,9 +1603,9 @@ namespace Welsaren
                             if (showRateWise.Equals("1"))
                             {
                                 // -1 marks a free slot. At most 10 distinct tax rates fit; an
-                                // eleventh leaves slot at 999 and the array index throws. Unlike
-                                // the row loop, empty txh, gm, qy or dc cells are not defaulted to
-                                // "0" here, so they must parse.
+                                // eleventh leaves slot at 999 and the array index throws. An empty
+                                // txh counts as 0, as in the row loop, but empty gm, qy or dc cells
+                                // are not defaulted to "0" here, so they must parse.
                                 for (slotIndex = 0; slotIndex < 10; ++slotIndex)
                                 {
                                     rateTotals[slotIndex, 0] = -1f;
@@ -1617,7 +1617,7 @@ namespace Welsaren
                                     slot = 999;
                                     for (slotIndex = 0; slotIndex < 10; ++slotIndex)
                                     {
-                                        if (float.Parse(row.Cells[this.txh].Value.ToString()) == rateTotals[slotIndex, 0])
+                                        if (float.Parse(row.Cells[this.txh].Value.ToString().Equals("") ? "0" : row.Cells[this.txh].Value.ToString()) == rateTotals[slotIndex, 0])
                                         {
                                             slot = slotIndex;
                                             break;
@@ -1634,7 +1634,7 @@ namespace Welsaren
                                             }
                                         }
                                     }
-                                    rateTotals[slot, 0] = float.Parse(row.Cells[this.txh].Value.ToString());
+                                    rateTotals[slot, 0] = float.Parse(row.Cells[this.txh].Value.ToString().Equals("") ? "0" : row.Cells[this.txh].Value.ToString());
                                     // The amount before tax per row is rate * quantity - discount,
                                     // using the gm rate without the tax-inclusive adjustment.
                                     // Rates are matched by exact float equality.
@@ -1740,7 +1740,7 @@ namespace Welsaren
                                         }
                                     }
                                     hsnCodes[slot] = row.Cells[this.hs].Value.ToString();
-                                    rateTotals[slot, 0] = float.Parse(row.Cells[this.txh].Value.ToString());
+                                    rateTotals[slot, 0] = float.Parse(row.Cells[this.txh].Value.ToString().Equals("") ? "0" : row.Cells[this.txh].Value.ToString());
                                     rateTotals[slot, 1] = rateTotals[slot, 1] + float.Parse(row.Cells[this.gm].Value.ToString()) * float.Parse(row.Cells[this.qy].Value.ToString()) - float.Parse(row.Cells[this.dc].Value.ToString());
                                 }
                                 y += 20;
