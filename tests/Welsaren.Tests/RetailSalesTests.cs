@@ -191,6 +191,36 @@ namespace Welsaren.Tests
             return false;
         }
 
+        /// <summary>With kg and pcs lines printed apart (packet separation) on pages of two lines, the pcs
+        /// lines above the first page break still print after the kg line, and the page they break on
+        /// carries the kg line's net forward.</summary>
+        [Fact]
+        public void PacketsPrintedApartKeepEveryLineAcrossPages()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string[] p = { product('^', 10, 0), product('`', 10, 0), product('~', 10, 0) };
+            withScreen(retail, new List<string>(), screen =>
+            {
+                get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
+                enter(screen, p[0], "1");
+                enter(screen, p[1], "1");
+                enter(screen, p[2], "2");
+                DataGridView g1 = get<DataGridView>(screen, "g1");
+                int ut = get<int>(screen, "ut");
+                for (int r = 0; r < 3; r++) g1.Rows[r].Cells[ut].Value = r < 2 ? "Pcs" : "Kg";
+                screen.GetType().GetField("packetSeperate", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(screen, true);
+                get<TextBox>(screen, "txtBillPageSize").Tag = "2";
+                System.Drawing.Printing.PreviewPrintController preview = new System.Drawing.Printing.PreviewPrintController();
+                get<System.Drawing.Printing.PrintDocument>(screen, "winPrint").PrintController = preview;
+                get<CheckBox>(screen, "chkWinPreview").Checked = false;
+                call(screen, "btnPrintWin_Click", get<Button>(screen, "btnWinPrint"));
+                string[] state = get<Button>(screen, "btnWinPrint").Tag.ToString().Split(':');
+                Assert.Equal(3, preview.GetPreviewPageInfo().Length);
+                // the last break: row 2 of pass 2, three lines numbered, the kg line's net 20
+                Assert.Equal(new[] { "2", "2", "3", "20" }, new[] { state[0], state[1], state[2], state.Length > 10 ? state[10] : "" });
+            });
+        }
+
         /// <summary>After a bill is saved, the open screen takes the next bill: Save is enabled again and the
         /// next bill is saved as a bill of its own (its own source), the first one left as it was.</summary>
         [Fact]

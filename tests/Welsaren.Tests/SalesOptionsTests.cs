@@ -67,6 +67,28 @@ namespace Welsaren.Tests
             withScreen(row, boxes, screen => Assert.Equal("24", get<TextBox>(screen, "txtSalesRowCount").Text));
         }
 
+        /// <summary>A financial year box left blank is saved and then reported; the screen does not fail.</summary>
+        [Fact]
+        public void ABlankYearIsReportedAfterTheSave()
+        {
+            List<string> boxes = new List<string>();
+            string year = scalar("select entryValue from registryTable where fentry='finYear'") ?? "", caption = DbModule.mainCaption;
+            try
+            {
+                withScreen(row, boxes, screen =>
+                {
+                    get<ComboBox>(screen, "cmbFinYear").Text = "";
+                    call(screen, "btnOk3_Click", get<Button>(screen, "btnOk3"));
+                });
+                Assert.Contains("OK..", boxes);
+            }
+            finally
+            {
+                scalar("update registryTable set entryValue=@p0 where fentry='finYear'", year);
+                DbModule.mainCaption = caption;
+            }
+        }
+
         [Fact]
         public void TheRateTypeBoxTakesWholeNumbersAndTheTaxRateBoxDecimals()
         {

@@ -220,6 +220,41 @@ namespace Welsaren.Tests
         }
 
         /// <summary>
+        /// A date-wise search that fails (sorted on the bill number, one with a letter after its
+        /// digits) says so and leaves none of the earlier search's bills up for bulk removal.
+        /// </summary>
+        [Fact]
+        public void AFailedDateWiseSearchLeavesNoBillsToRemove()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            value("insert into userPermissions(userId,permissionId) select 1,permissionId from permissionss where permission='SALES/PURCHASE BULK REMOVAL' and permissionId not in(select permissionId from userPermissions where userId=1)");
+            DateTime day = new DateTime(2004, 1 + run % 12, 1 + run % 28);
+            for (int b = 0; b < 2; b++)
+                value("insert into salesMaster(srcId,accId,entryNo,cancel,salesdate,account,locationId,patientId,amount,wSale,dpNo,sa,ja) values(@p0,1,@p1,0,@p2,1,1,0,50,'N',@p0,1,1)", run * 10 + 550000 + b, "SF" + run + (b == 0 ? "" : "A"), day);
+            List<string> boxes = new List<string>();
+            int user = DbModule.loginUserId;
+            DbModule.loginUserId = 1;
+            try
+            {
+                withScreen("Sales Report;SalesReport;3;menuNormalSales", boxes, screen =>
+                {
+                    get<DateTimePicker>(screen, "dtpFromDate2").Value = day;
+                    get<DateTimePicker>(screen, "dtpToDate2").Value = day;
+                    get<CheckBox>(screen, "chkSortEntryNo2").Checked = false;
+                    call(screen, "btnSearchDate_Click", get<Button>(screen, "btnSearchDate"));
+                    Assert.True(get<Button>(screen, "btnRemoveAll").Enabled);
+                    boxes.Clear();
+                    get<CheckBox>(screen, "chkSortEntryNo2").Checked = true;
+                    call(screen, "btnSearchDate_Click", get<Button>(screen, "btnSearchDate"));
+                    Assert.False(get<Button>(screen, "btnRemoveAll").Enabled);
+                    Assert.Equal(0, get<DataGridView>(screen, "g3").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+                });
+            }
+            finally { DbModule.loginUserId = user; }
+            Assert.NotEmpty(boxes);
+        }
+
+        /// <summary>
         /// The date-wise tab's renumbering: of the day's two bills, the one given a new number in its
         /// row is saved under it (its order number the number's digits, its source "Bill#:" and the
         /// number); the other is left as it was.
