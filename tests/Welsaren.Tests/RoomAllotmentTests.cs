@@ -12,7 +12,8 @@ namespace Welsaren.Tests
     /// Room allotment (RoomAllotment), opened from its menu row: two patients admitted to the two
     /// beds of a ward room, one moved to a single room after his bed is vacated and the other's bed
     /// vacated; a bed that another desk allots meanwhile is refused; a patient whose photo row holds
-    /// no photo is found; a stay edited past the next stay on its bed is refused.
+    /// no photo is found; a stay edited past the next stay on its bed is refused; a room vacated beside
+    /// an occupied treatment bed leaves the treatment stay as the admission's default room.
     /// </summary>
     [Collection("Start")]
     public class RoomAllotmentTests
@@ -185,6 +186,33 @@ namespace Welsaren.Tests
             });
             Assert.Contains(boxes, b => b.StartsWith("Room/Bed Alloted to another Patient on "));
             Assert.Equal("0", scalar("select br.toTime from bedRegister br join ipRegister ir on br.ipId=ir.ipId join patients p on ir.patientId=p.patientId where p.patientNo=@p0", "PA" + t));
+        }
+
+        [Fact]
+        public void VacatingTheRoomBesideAnOccupiedTreatmentBedKeepsTheTreatmentStayAsDefault()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            value("insert into itemsGroup(itemGroup,igCode) values(@p0,@p0)", "ROOM " + t);
+            value("insert into roomcategories(categoryId,category,rent,treatment) select igId,itemGroup,300,'N' from itemsGroup where itemGroup=@p0", "ROOM " + t);
+            value("insert into rooms(roomNo,blockId,categoryId) select '3',b.blockId,c.categoryId from blocks b,roomcategories c where b.block=@p0 and c.category=@p1", "BLK " + t, "ROOM " + t);
+            value("insert into beds(roomId,bedNo,vacant) select roomId,'1','Y' from rooms r join blocks b on r.blockId=b.blockId where b.block=@p0 and r.roomNo='3'", "BLK " + t);
+            List<string> boxes = new List<string>();
+            withScreen(row(), boxes, f =>
+            {
+                choose(f, t, "PA" + t, "1", "1");
+                call(f, "btAdd_Click", get<Button>(f, "btnAdd"));
+                choose(f, t, "PA" + t, "2", null);
+                get<ComboBox>(f, "cmbStatus").Text = "Admitted";
+                get<ComboBox>(f, "cmbRoomCategory").SelectedItem = "ROOM " + t;
+                get<ComboBox>(f, "cmbRoomNo").SelectedItem = "3";
+                call(f, "btAdd_Click", get<Button>(f, "btnAdd"));
+                search(f, "PA" + t);
+                vacate(f, "PA" + t, get<DataGridView>(f, "g1").Rows.Cast<DataGridViewRow>().First(r => r.Cells["Treatment"].Value.ToString() == "N").Index);
+                Assert.Equal(3, boxes.Count(b => b == "OK.."));
+            });
+            Assert.Equal("1-1:N:N,3-1:Y:C", stays(t, "PA" + t));
+            Assert.Equal("1-1", scalar("select r.roomNo + '-' + d.bedNo from ipRegister ir join patients p on ir.patientId=p.patientId join bedRegister br on CONVERT(varchar,br.brId)=ir.roomDetails join beds d on br.bedId=d.bedId join rooms r on d.roomId=r.roomId where p.patientNo=@p0", "PA" + t));
         }
     }
 }
