@@ -56,7 +56,7 @@ namespace Welsaren.Tests
         }
 
         /// <summary>
-        /// Issue 53: OK buttons read their own names ("Ok2", "MastersOk", "OK11"); each reads OK (the
+        /// The OK buttons named "Ok2", "MastersOk" and "OK11" each read OK, not their name (the
         /// stages' with the number their messages name: "Now Click OK [2]").
         /// </summary>
         [Fact]

@@ -85,7 +85,7 @@ namespace Welsaren.Tests
         }
 
         /// <summary>
-        /// Issue 59: the reserved group MAN POWER, clicked in the list, keeps its name and its row
+        /// The reserved group MAN POWER, clicked in the list, keeps its name and its row
         /// when another name is typed and Edit or Remove is clicked.
         /// </summary>
         [Fact]

@@ -176,7 +176,7 @@ namespace Welsaren.Tests
         }
 
         /// <summary>
-        /// Issue 59: the remarks of a test request come back in their box when the patient is opened
+        /// The remarks of a test request come back in their box when the patient is opened
         /// again.
         /// </summary>
         [Fact]

@@ -94,7 +94,7 @@ namespace Welsaren.Tests
         }
 
         /// <summary>
-        /// Issue 53: page 1's labels stood after their boxes ("Doctor" right before the City list,
+        /// Page 1's labels, which once stood after their boxes ("Doctor" right before the City list,
         /// "Modified By" before the phone box). Each, and the Age and Date ticks, stands right
         /// before the box it names, in its row, read left to right.
         /// </summary>

@@ -143,9 +143,9 @@ namespace Welsaren.Tests
         }
 
         /// <summary>
-        /// Issue 49: the layouts written for the project gave labels, buttons, group boxes and check
+        /// The layouts written for the project gave labels, buttons, group boxes and check
         /// boxes their names ("label63", "button9", "groupBox1", "checkBox2") or a bare "Label" or
-        /// "Button" as captions. None is shown on any page of these screens; nor (issue 53) a caption
+        /// "Button" as captions. None is shown on any page of these screens; nor a caption
         /// that is the control's own name, with or without its prefix ("gpb1", "tabPage1",
         /// "MastersOk" for btnMastersOk).
         /// </summary>
