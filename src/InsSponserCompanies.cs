@@ -116,16 +116,16 @@ namespace Welsaren
 
         private void btnHelp_Click(object sender, EventArgs e)
         {
-            string text1 = "1. How to add an Insurance Company?\n\n(i) Type Insurance Company Name/Address/Email etc. and Click OK\n\n\n" +
+            string msg = "1. How to add an Insurance Company?\n\n(i) Type Insurance Company Name/Address/Email etc. and Click OK\n\n\n" +
                            "2. How to change the existing details of an Insurance Company?\n\n(i) Click on S# of the corresponding Insurance Company\n\n(ii) Make Changes and finally Click Edit\n\n\n" +
                            "3. How to remove an Insurance Company?\n\n(i) Click on S# of the corresponding Insurance Company\n(ii)Then Click Remove ";
-            MessageBox.Show(text1, this.Text + "-Help?");
+            MessageBox.Show(msg, this.Text + "-Help?");
         }
 
         private void btnRemove_Click(object sender, EventArgs e)
         {
-            string str1 = "Y";
-            string text1 = "";
+            string delStatus = "Y";
+            string msg = "";
             // Nothing happens unless a row is selected and both questions are answered Yes.
             // Short-circuiting skips the dialogs when no id is set.
             if (((this.clickedId > 0) &&
@@ -138,8 +138,8 @@ namespace Welsaren
                 {
                     // "Y" means nothing refers to this company. Any other value is shown to the
                     // user as the kind of entry still referring to it.
-                    str1 = DbModule.check4Deletion("sponserCompanies", this.clickedId.ToString());
-                    if (str1 == "Y")
+                    delStatus = DbModule.check4Deletion("sponserCompanies", this.clickedId.ToString());
+                    if (delStatus == "Y")
                     {
                         this.cmdW.CommandText = "delete_sponsorCompany ";
                         this.cmdW.Parameters.Clear();
@@ -151,8 +151,8 @@ namespace Welsaren
                     }
                     else
                     {
-                        text1 = "One/more " + str1 + " Entries exist[s], Cannot be REMOVED....";
-                        MessageBox.Show(text1, this.txtCompanyName.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        msg = "One/more " + delStatus + " Entries exist[s], Cannot be REMOVED....";
+                        MessageBox.Show(msg, this.txtCompanyName.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
                 catch (Exception exception)

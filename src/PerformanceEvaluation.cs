@@ -523,11 +523,11 @@ namespace Welsaren
                 // This relies on the Clear before select_categories_all. Because that call added
                 // nothing, the parameter added here is Parameters[0].
                 cmdR.Parameters.Add("@pFEntry", SqlDbType.VarChar); cmdR.Parameters[0].Value = "dfMedicalDeptId";
-                string str = cmdR.ExecuteScalar().ToString();
+                string categoryId = cmdR.ExecuteScalar().ToString();
                 // A result of "0" is taken to mean no default department, which leaves the
                 // placeholder selected.
-                string str1 = DbModule.getSingleFieldT("categories", "category", "categoryId=" + str);
-                if (str1 == "0") cmbCategory.Text = "-Select One-"; else cmbCategory.Text = str1;
+                string category = DbModule.getSingleFieldT("categories", "category", "categoryId=" + categoryId);
+                if (category == "0") cmbCategory.Text = "-Select One-"; else cmbCategory.Text = category;
             }
             catch (Exception) { }
 
