@@ -271,36 +271,36 @@ namespace Welsaren {
                 tR.Rollback();
                 MessageBox.Show(ex.Message.ToString());
             }
-            string s1, s2;
-            int s;
+            string startYy, endYy;
+            int finYear;
             // Financial-year key from two-digit years. A start year ending in 24 gives "24" and
             // "25", so finyear is "2425". Substring(2, 2) needs a four-digit year.
-            s = CModule.beginFinYear.Year; s1 = s.ToString().Substring(2, 2); 
-            s2=CModule.beginFinYear.AddYears(1).Year.ToString().Substring(2, 2); 
-            string str1,str2;
+            finYear = CModule.beginFinYear.Year; startYy = finYear.ToString().Substring(2, 2); 
+            endYy=CModule.beginFinYear.AddYears(1).Year.ToString().Substring(2, 2); 
+            string strFinYear,sqlQry;
 
-            str1 = s1 + s2; 
+            strFinYear = startYy + endYy; 
             // Seeds one zero-quantity stock row, one opening-stock row and one batch row per item,
             // all at location 1. The last statement copies every row of itemsbatchstock into
             // itemsbatchOpstock, not only the rows just added. This runs before the orphan delete,
             // so rows seeded for groupless items are removed again.
-            str2 = "insert into itemsStock select itemId,igId,1,0,0,0,0,0,0,0,0 from itemsMaster;" +
-                     "insert into itemsopstock(finyear,itemId,igId,locationId,opstocka) select " + str1 + ",itemId,igId,1,0 from itemsMaster;" +
+            sqlQry = "insert into itemsStock select itemId,igId,1,0,0,0,0,0,0,0,0 from itemsMaster;" +
+                     "insert into itemsopstock(finyear,itemId,igId,locationId,opstocka) select " + strFinYear + ",itemId,igId,1,0 from itemsMaster;" +
                      "insert into itemsbatchStock(itemId,igId,locationid,opstocka,opstock,stock,stocka,damageA,damage, batchNo,expirydate,mrp,sp1,discountR,makerId,discountW,remotebatchId,origin,srcId,mwp,spw1) select itemId,igId,1,0,0,0,0,0,0,'NA','2031-12-31',0,0,0,0,0,0,'O',0,0,0 from itemsMaster;" +
-                     "insert into itemsbatchOpstock select " + str1 + ",batchId,opstocka from itemsbatchstock;";
-             cmdT.CommandText = str2;
+                     "insert into itemsbatchOpstock select " + strFinYear + ",batchId,opstocka from itemsbatchstock;";
+             cmdT.CommandText = sqlQry;
              cmdT.ExecuteNonQuery();
              MessageBox.Show("Items Location/Batch/VsLocation, OK..");
              // Statement order matters. Items without a group go first, then every dependent table
              // is trimmed against what is left in itemsMaster. The itemId and igId pair is
              // compared as one "itemId:igId" string. The colon keeps pairs like (12, 3) and (1,
              // 23) apart, as "12:3" and "1:23".
-             str2 = "DELETE from itemsMaster WHERE igId not in(select igId from itemsgROUP);" +
+             sqlQry = "DELETE from itemsMaster WHERE igId not in(select igId from itemsgROUP);" +
                     "DELETE from itemsSub where  convert(varchar,itemId)+':'+convert(varchar,igId) NOT in (select convert(varchar,itemId)+':'+convert(varchar,igId) from itemsMaster);" +
                     "DELETE from itemsStock where  convert(varchar,itemId)+':'+convert(varchar,igId) NOT in (select convert(varchar,itemId)+':'+convert(varchar,igId) from itemsMaster);" +
                     "DELETE from itemsopStock where  convert(varchar,itemId)+':'+convert(varchar,igId) NOT in (select convert(varchar,itemId)+':'+convert(varchar,igId) from itemsMaster);" +
                     "DELETE from itemsbatchStock where  convert(varchar,itemId)+':'+convert(varchar,igId) NOT in (select convert(varchar,itemId)+':'+convert(varchar,igId) from itemsMaster);";
-             cmdT.CommandText = str2;
+             cmdT.CommandText = sqlQry;
              cmdT.ExecuteNonQuery();
              MessageBox.Show("Orphan data from Master/sub.Items Location/Batch/VsLocation, removed OK..");
              cmdT.CommandText = "delete from units where unitId not in (select unitId from itemsMaster union select unitId from itemsSub)";
