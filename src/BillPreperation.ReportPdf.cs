@@ -210,7 +210,7 @@ namespace Welsaren {
                 }
                 string[] headerValues = new string[colCount];
                 float[] widths = new float[colCount];
-                float w2 = 0;
+                float paidTotal = 0;
                 headerValues[0] = "S#";
                 headerValues[1] = "Date";
                 headerValues[2] = "Particulars";
@@ -304,9 +304,9 @@ namespace Welsaren {
                         cWat.HorizontalAlignment = 2;
                         table.AddCell(cWat);
                         if (dr.Cells[2].Value.ToString().Contains("*")) {
-                            // Only printed remittance rows add to w2. With remittances unticked it
+                            // Only printed remittance rows add to paidTotal. With remittances unticked it
                             // stays 0, and it later feeds both the Grand Total and the Paid line.
-                            w2 += float.Parse(dr.Cells[3].Value.ToString());
+                            paidTotal += float.Parse(dr.Cells[3].Value.ToString());
                         }
                         if (colLayout == "adb") {
                             cWat = new PdfPCell(new Phrase(dr.Cells[4].Value.ToString(), mainFont));
@@ -338,8 +338,8 @@ namespace Welsaren {
                         i++;
                     }
                 }
-                String w1 = g12.Columns[3].HeaderText;
-                String b1 = g12.Columns[6].HeaderText;
+                String amountTotal = g12.Columns[3].HeaderText;
+                String balanceTotal = g12.Columns[6].HeaderText;
                 q = g12.Columns[2].HeaderText;
                 // When only one kind of row is printed, the label becomes "Grand Total". For
                 // remittances only, the amount is the sum of the printed payments and the balance
@@ -347,8 +347,8 @@ namespace Welsaren {
                 if (!chkPrintCharges.Checked || !chkPrintRemittances.Checked) {
                     q = "Grand Total";
                     if (chkPrintRemittances.Checked) {
-                        w1 = string.Format(fmtStr, w2);
-                        b1 = string.Format(fmtStr, 0);
+                        amountTotal = string.Format(fmtStr, paidTotal);
+                        balanceTotal = string.Format(fmtStr, 0);
                     }
                 }
                 cWat = new PdfPCell(new Phrase(q, winFont));
@@ -359,7 +359,7 @@ namespace Welsaren {
                 cWat.Colspan = 3;
                 cWat.HorizontalAlignment = 1;
                 table.AddCell(cWat);
-                cWat = new PdfPCell(new Phrase(w1, winFont));
+                cWat = new PdfPCell(new Phrase(amountTotal, winFont));
                 cWat.BackgroundColor = new BaseColor(204, 204, 204);
                 cWat.HorizontalAlignment = 2;
                 cWat.Colspan = 1;
@@ -370,7 +370,7 @@ namespace Welsaren {
                     cWat.HorizontalAlignment = 2;
                     cWat.Colspan = 1;
                     table.AddCell(cWat);
-                    cWat = new PdfPCell(new Phrase(b1, winFont));
+                    cWat = new PdfPCell(new Phrase(balanceTotal, winFont));
                     cWat.BackgroundColor = new BaseColor(204, 204, 204);
                     cWat.HorizontalAlignment = 2;
                     cWat.Colspan = 1;
@@ -387,7 +387,7 @@ namespace Welsaren {
                     cWat.HorizontalAlignment = 2;
                     cWat.Colspan = 1;
                     table.AddCell(cWat);
-                    cWat = new PdfPCell(new Phrase(b1, winFont));
+                    cWat = new PdfPCell(new Phrase(balanceTotal, winFont));
                     cWat.BackgroundColor = new BaseColor(204, 204, 204);
                     cWat.HorizontalAlignment = 2;
                     cWat.Colspan = 1;
@@ -399,7 +399,7 @@ namespace Welsaren {
                     cWat.HorizontalAlignment = 2;
                     cWat.Colspan = 1;
                     table.AddCell(cWat);
-                    cWat = new PdfPCell(new Phrase(b1, winFont));
+                    cWat = new PdfPCell(new Phrase(balanceTotal, winFont));
                     cWat.BackgroundColor = new BaseColor(204, 204, 204);
                     cWat.HorizontalAlignment = 2;
                     cWat.Colspan = 1;
@@ -414,10 +414,10 @@ namespace Welsaren {
                     table.AddCell(cWat);
                 }
                 // The Paid/Balance line appears only when both charges and remittances are
-                // printed, because only then is w2 the full amount paid.
+                // printed, because only then is paidTotal the full amount paid.
                 if (chkPrintCharges.Checked && chkPrintRemittances.Checked) {
-                    q = "Paid:" + DbModule.gCurrency + " " + string.Format(fmtStr, float.Parse(w2.ToString())) + "/-  Balance to be Paid as on:" + CModule.ddmmyy(dtpDate.Text) + ":" + DbModule.gCurrency + " " + lblBalanceTotal.Text + "/-";
-                    cWat = new PdfPCell(new Phrase(q.ToString(), sansFontH));
+                    q = "Paid:" + DbModule.gCurrency + " " + string.Format(fmtStr, float.Parse(paidTotal.ToString())) + "/-  Balance to be Paid as on:" + CModule.ddmmyy(dtpDate.Text) + ":" + DbModule.gCurrency + " " + lblBalanceTotal.Text + "/-";
+                    cWat = new PdfPCell(new Phrase(q, sansFontH));
                     cWat.BorderWidth = 0;
                     cWat.Colspan = colCount;
                     cWat.HorizontalAlignment = 1;

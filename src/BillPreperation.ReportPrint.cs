@@ -855,8 +855,8 @@ namespace Welsaren
 		
 		private void btnPrinterSettings_Click(object sender, System.EventArgs e)
 		{
-			PrinterSettingsRegCashOfc obj=new PrinterSettingsRegCashOfc();
-			obj.ShowDialog();
+			PrinterSettingsRegCashOfc printerSettings=new PrinterSettingsRegCashOfc();
+			printerSettings.ShowDialog();
 		}
 
 		/// <summary>
