@@ -411,7 +411,7 @@ namespace Welsaren
             // inserted below, not each row's own wef cell.
             string wef = CModule.yyyymmdd(dtpWef5.Text);
 
-            int r1 = 0; int r2 = 0; int r3 = 0;
+            int hsnCount = 0; int rackCount = 0; int cessCount = 0;
 
             try
             {
@@ -445,7 +445,7 @@ namespace Welsaren
                             if (!Row1.Cells[hs52].Value.ToString().Equals("0")) // record found
                             {
                                 strCmd1 = strCmd1 + "update itemsGroup set hsnId=" + Row1.Cells[hs52].Value.ToString() + " where igId=" + Row1.Cells[igh5].Value.ToString() + ";";
-                                r1++;
+                                hsnCount++;
                             }
                             else if (Row1.Cells[hs52].Value.ToString().Equals("0") && Row1.Cells[hs5].Value.ToString().Trim().Length > 3)
                             {
@@ -456,12 +456,12 @@ namespace Welsaren
                                     "set @pHsnId=(select max(hsnId) from hsnCodes); " +
                                     "end " +
                                     " update itemsGroup set hsnId=@pHsnId where igId=" + Row1.Cells[igh5].Value.ToString() + ";";
-                                r1++;
+                                hsnCount++;
                             }
                             else if (!Row1.Cells[hsh5].Value.ToString().Equals("0") && Row1.Cells[hs5].Value.ToString().Trim().Equals("")) // delete via updation
                             {
                                 strCmd1 = strCmd1 + "update itemsGroup set hsnId=0 where igId=" + Row1.Cells[igh5].Value.ToString() + ";";
-                                r1++;
+                                hsnCount++;
                             }
                         }
 
@@ -475,13 +475,13 @@ namespace Welsaren
                             if (Row1.Cells[wfh5].Value.ToString().Equals(Row1.Cells[wf5].Value.ToString()))
                             {
                                 strCmd1 = strCmd1 + "update itemCessRate set rate=@cess" + RwNum + " where igId=" + Row1.Cells[igh5].Value.ToString() + ";";
-                                r3++;
+                                cessCount++;
                             }
 
                             if (!Row1.Cells[wfh5].Value.ToString().Equals(Row1.Cells[wf5].Value.ToString()))
                             {
                                 strCmd1 = strCmd1 + "insert into itemCessRate values(" + Row1.Cells[igh5].Value.ToString() + ",@cess" + RwNum + ",@wef)";
-                                r3++;
+                                cessCount++;
                             }
                         }
                     }
@@ -500,7 +500,7 @@ namespace Welsaren
                     if (!Row1.Cells[rk52].Value.ToString().Equals("0")) // record found
                     {
                         strCmd2 = strCmd2 + "update ik SET shelflocationId=" + Row1.Cells[rk52].Value.ToString() + " from itemsStock ik join itemsMaster im on ik.prodId=im.prodId where igId=" + Row1.Cells[igh5].Value.ToString() + ";";
-                        r2++;
+                        rackCount++;
                     }
                     else if (Row1.Cells[rk52].Value.ToString().Equals("0") && Row1.Cells[rk5].Value.ToString().Trim().Length > 1)
                     {
@@ -511,12 +511,12 @@ namespace Welsaren
                             "set @pRackId=(select max(shelflocationId) from itemsshelflocations); " +
                             "end " +
                             " update ik SET shelflocationId=@pRackId from itemsStock ik join itemsMaster im on ik.prodId=im.prodId where igId=" + Row1.Cells[igh5].Value.ToString() + ";";
-                        r2++;
+                        rackCount++;
                     }
                     else if (!Row1.Cells[rkh5].Value.ToString().Equals("0") && Row1.Cells[rk5].Value.ToString().Trim().Equals("")) // delete via updation
                     {
                         strCmd2 = strCmd2 + "update ik SET shelflocationId=0 from itemsStock ik join itemsMaster im on ik.prodId=im.prodId where igId=" + Row1.Cells[igh5].Value.ToString() + ";";
-                        r2++;
+                        rackCount++;
                     }
                 }
             }
@@ -524,7 +524,8 @@ namespace Welsaren
                 else
                 {
                     // In product-list mode, updates are keyed on prodId and only HSN and rack are
-                    // saved. Profit and cess edits in this grid are never written, so r3 stays 0.
+                    // saved. Profit and cess edits in this grid are never written, so cessCount
+                    // stays 0.
                     for (int RwNum = 0; RwNum < g5.RowCount - 1; RwNum++)
                     {
                         Row1 = g5.Rows[RwNum];
@@ -535,7 +536,7 @@ namespace Welsaren
                             if (!Row1.Cells[hs52].Value.ToString().Equals("0")) // record found
                             {
                                 strCmd1 = strCmd1 + "update itemsMaster set hsncode='" + Row1.Cells[hs52].Value.ToString() + "' where prodId=" + Row1.Cells[pih5].Value.ToString() + ";";
-                                r1++;
+                                hsnCount++;
                             }
                             else if (Row1.Cells[hs52].Value.ToString().Equals("0") && Row1.Cells[hs5].Value.ToString().Trim().Length > 3)
                             {
@@ -546,12 +547,12 @@ namespace Welsaren
                                     "set @pHsnId=(select max(hsnId) from hsnCodes); " +
                                     "end " +
                                     " update itemsMaster set hsnId=@pHsnId where prodId=" + Row1.Cells[pih5].Value.ToString() + ";";
-                                r1++;
+                                hsnCount++;
                             }
                             else if (!Row1.Cells[hsh5].Value.ToString().Equals("0") && Row1.Cells[hs5].Value.ToString().Trim().Equals("")) // delete via updation
                             {
                                 strCmd1 = strCmd1 + "update itemsMaster set hsncode='NA' where prodId=" + Row1.Cells[pih5].Value.ToString() + ";";
-                                r1++;
+                                hsnCount++;
                             }
                         }
                     }
@@ -566,7 +567,7 @@ namespace Welsaren
                             if (!Row1.Cells[rk52].Value.ToString().Equals("0")) // record found
                             {
                                 strCmd2 = strCmd2 + "update itemsStock SET shelflocationId=" + Row1.Cells[rk52].Value.ToString() + " where prodId=" + Row1.Cells[pih5].Value.ToString() + ";";
-                                r2++;
+                                rackCount++;
                             }
                             else if (Row1.Cells[rk52].Value.ToString().Equals("0") && Row1.Cells[rk5].Value.ToString().Trim().Length > 1)
                             {
@@ -577,12 +578,12 @@ namespace Welsaren
                                     "set @pRackId=(select max(shelflocationId) from itemsshelflocations); " +
                                     "end " +
                                     " update itemsStock SET shelflocationId=@pRackId where prodId=" + Row1.Cells[pih5].Value.ToString() + ";";
-                                r2++;
+                                rackCount++;
                             }
                             else if (!Row1.Cells[rkh5].Value.ToString().Equals("0") && Row1.Cells[rk5].Value.ToString().Trim().Equals("")) // delete via updation
                             {
                                 strCmd2 = strCmd2 + "update itemsStock SET shelflocationId=0 where prodId=" + Row1.Cells[pih5].Value.ToString() + ";";
-                                r2++;
+                                rackCount++;
                             }
                         }
                     }
@@ -595,9 +596,9 @@ namespace Welsaren
                     // would use a variable before its declare in the batch.
                     cmdT.CommandText = strCmd1 + strCmd2; cmdT.ExecuteNonQuery();
                     
-                    // r1, r2 and r3 count the HSN, rack and cess statements added. Profit updates
-                    // are not counted.
-                    Sfx = "OK, Saved.." + "[" + r1.ToString() + " HSN Entries, " + r2.ToString() + " Rack Entries, " + r3.ToString() + " Cess Entries]";
+                    // hsnCount, rackCount and cessCount count the HSN, rack and cess statements
+                    // added. Profit updates are not counted.
+                    Sfx = "OK, Saved.." + "[" + hsnCount.ToString() + " HSN Entries, " + rackCount.ToString() + " Rack Entries, " + cessCount.ToString() + " Cess Entries]";
                     btnOk5.Enabled = false;
                 }
 

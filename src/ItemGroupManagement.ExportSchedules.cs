@@ -212,7 +212,7 @@ namespace Welsaren
             string bold = "0";
             int reportContentSize = 0;
             DataGridViewRow dgvRow;
-            string s1, s2, s3, s4 = "";
+            string driveMsg;
             int g1Cols = 3;
             DataSet dsPrint = new DataSet();
             CultureInfo enUS = new CultureInfo("en-us", false);
@@ -258,8 +258,8 @@ namespace Welsaren
                 }
                 catch (Exception exp1)
                 {
-                    s1 = "Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]";
-                    MessageBox.Show(exp1.ToString().Contains("privilege") ? s1 : exp1.Message.ToString() + " " + printingMedia + " [To Change this, See Printer Settings->Printing Media]", "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    driveMsg = "Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]";
+                    MessageBox.Show(exp1.ToString().Contains("privilege") ? driveMsg : exp1.Message.ToString() + " " + printingMedia + " [To Change this, See Printer Settings->Printing Media]", "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
                 PdfPTable table8 = new PdfPTable(5);
