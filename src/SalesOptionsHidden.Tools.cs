@@ -259,12 +259,12 @@ namespace Welsaren
         {
             mainPgbar.Maximum = 200; mainPgbar.Visible = true; mainPgbar.Value = 5;
             string strSql = "";
-            string dt1, yy;
-            DateTime dtt;
+            string dayAfterText, yy;
+            DateTime dayAfter;
             // The day after the picked date is used with "<", so the whole picked day is included
             // whatever its time. Picking the 31st gives the 1st of the next month. Month and day
             // are not zero-padded.
-            dtt = dtpDate.Value.AddDays(1); dt1 = dtt.Year + "-" + dtt.Month + "-" + dtt.Day;
+            dayAfter = dtpDate.Value.AddDays(1); dayAfterText = dayAfter.Year + "-" + dayAfter.Month + "-" + dayAfter.Day;
 
             // The previous year and the picked year joined, so a date in 2024 gives "2324".
             yy = (dtpDate.Value.AddYears(-1).Year.ToString().Substring(2, 2) + dtpDate.Value.Year.ToString().Substring(2, 2));
@@ -273,7 +273,7 @@ namespace Welsaren
             {
                 try
                 {
-                    strSql = "DELETE FROM salesMaster where salesdate<'" + dt1 + "';";
+                    strSql = "DELETE FROM salesMaster where salesdate<'" + dayAfterText + "';";
                     cmdT.CommandText = strSql; cmdT.ExecuteNonQuery(); mainPgbar.Value = 25;
                     // Child rows are removed by orphan check, so this must follow its master
                     // delete. The masters are deleted first by date, then each sub table drops
@@ -284,9 +284,9 @@ namespace Welsaren
                     cmdT.CommandText = strSql; cmdT.ExecuteNonQuery(); mainPgbar.Value = 75;
                     // Journal rows are picked through sources.fdate, so they must go before
                     // sources; deleting sources first would leave these journal rows unmatched.
-                    strSql = "DELETE FROM journal where srcId in(select srcId from sources where fdate<'" + dt1 + "');";
+                    strSql = "DELETE FROM journal where srcId in(select srcId from sources where fdate<'" + dayAfterText + "');";
                     cmdT.CommandText = strSql; cmdT.ExecuteNonQuery(); mainPgbar.Value = 100;
-                    strSql = "DELETE FROM sources where fdate<'" + dt1 + "';";
+                    strSql = "DELETE FROM sources where fdate<'" + dayAfterText + "';";
                     cmdT.CommandText = strSql; cmdT.ExecuteNonQuery(); mainPgbar.Value =125;
                     // journal2 and journal3 are cleaned by journalId after journal, so they must
                     // run after the journal delete.
@@ -300,19 +300,19 @@ namespace Welsaren
                     strSql = "DELETE FROM transEditHistory where srcId not in(select srcId from sources);";
                     cmdT.CommandText = strSql; cmdT.ExecuteNonQuery(); mainPgbar.Value = 25;
 
-                    strSql = "DELETE FROM purchaseMaster where purchasedate<'"+dt1+"';";
+                    strSql = "DELETE FROM purchaseMaster where purchasedate<'"+dayAfterText+"';";
                     cmdT.CommandText = strSql; cmdT.ExecuteNonQuery(); mainPgbar.Value = 50;
                     strSql = "DELETE FROM purchaseSub where srcId not in(select srcId from purchaseMaster);";
                     cmdT.CommandText = strSql; cmdT.ExecuteNonQuery(); mainPgbar.Value = 75;
                     strSql = "DELETE FROM purchaseFile where srcId not in(select srcId from purchaseMaster);";
                     cmdT.CommandText = strSql; cmdT.ExecuteNonQuery(); mainPgbar.Value = 100;
 
-                    strSql = "DELETE FROM salesReturnMaster where returndate<'" + dt1 + "';";
+                    strSql = "DELETE FROM salesReturnMaster where returndate<'" + dayAfterText + "';";
                     cmdT.CommandText = strSql; cmdT.ExecuteNonQuery(); mainPgbar.Value = 125;
                     strSql = "DELETE FROM salesReturnSub where srcId not in(select srcId from salesReturnMaster);";
                     cmdT.CommandText = strSql; cmdT.ExecuteNonQuery(); mainPgbar.Value = 150;
 
-                    strSql = "DELETE FROM purReturnMaster where returndate<'"+dt1+"';";
+                    strSql = "DELETE FROM purReturnMaster where returndate<'"+dayAfterText+"';";
                     cmdT.CommandText = strSql; cmdT.ExecuteNonQuery(); mainPgbar.Value = 175;
                     strSql = "DELETE FROM purReturnSub where srcId not in(select srcId from purReturnMaster);";
                     cmdT.CommandText = strSql; cmdT.ExecuteNonQuery(); mainPgbar.Value = 199;
