@@ -15,7 +15,7 @@ namespace Welsaren
 		/// </summary>
 		private void lnk_Click(object sender, EventArgs e)
 		{
-			int s = 0;
+			int permissionCount = 0;
 			// Starts as denied; each branch clears it only after its permission check passes. A
 			// zero count therefore ends in the access-denied message, and so does a sender that
 			// matches no link in either chain.
@@ -38,8 +38,8 @@ namespace Welsaren
 					// opens the form. A null result or non-numeric text throws, and the empty
 					// catch below swallows it, so the click then does nothing and shows no denial
 					// message.
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						EmployeeMaster f = new EmployeeMaster();
 						notAuthorised = false;
@@ -50,8 +50,8 @@ namespace Welsaren
 				else if(sender == lnkConsultation)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "HR MANAGEMENT";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						EmployeeDoctors1 f = new EmployeeDoctors1();
 						notAuthorised = false;
@@ -61,8 +61,8 @@ namespace Welsaren
 				else if(sender == lnkAccount)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "USERS";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						UserManagement f = new UserManagement();
 						notAuthorised = false; 
@@ -73,8 +73,8 @@ namespace Welsaren
 				else if(sender == lnkPermission)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "PERMISSION SETTINGS";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						EmpAttendanceRr f = new EmpAttendanceRr();
 						notAuthorised = false;
@@ -84,8 +84,8 @@ namespace Welsaren
 				else if(sender == lnkDuty)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "ADVANCE BOOKING";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						DutyRegisterBulk f = new DutyRegisterBulk();
 						notAuthorised = false;
@@ -95,8 +95,8 @@ namespace Welsaren
 				else if(sender == lnkRegistration)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "REGISTRATION";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						PatientRegistration f = new PatientRegistration();
 						f.Tag = "newregn";
@@ -107,8 +107,8 @@ namespace Welsaren
 				else if(sender == lnkDoctorCosltn)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "CONSULTING ROOM";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						Consultation f = new Consultation();
 						notAuthorised = false;
@@ -119,8 +119,8 @@ namespace Welsaren
 				else if(sender == lnkNewComplaint)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "COMPLAINT MANAGEMENT";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						ComplaintsCatDoc f = new ComplaintsCatDoc();
 						notAuthorised = false;
@@ -133,8 +133,8 @@ namespace Welsaren
 				else if(sender == lnkClinicalFindings)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "COMPLAINT MANAGEMENT";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						ComplaintsCatDoc f = new ComplaintsCatDoc();
 						notAuthorised = false;
@@ -145,8 +145,8 @@ namespace Welsaren
 				else if(sender == lnkPatientHistory)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "COMPLAINT MANAGEMENT";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						ComplaintsCatDoc f = new ComplaintsCatDoc();
 						notAuthorised = false;
@@ -157,8 +157,8 @@ namespace Welsaren
 				else if(sender == lnkDiagnosis)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "COMPLAINT MANAGEMENT";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						ComplaintsCatDoc f = new ComplaintsCatDoc();
 						notAuthorised = false;
@@ -169,8 +169,8 @@ namespace Welsaren
 				else if(sender == lnkComplaintInDept)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "COMPLAINT MANAGEMENT";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						ComplaintsCatDoc f = new ComplaintsCatDoc();
 						notAuthorised = false;
@@ -181,8 +181,8 @@ namespace Welsaren
 				else if(sender == lnkFindingsInDept)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "COMPLAINT MANAGEMENT";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						ComplaintsCatDoc f = new ComplaintsCatDoc();
 						notAuthorised = false;
@@ -193,8 +193,8 @@ namespace Welsaren
 				else if(sender == lnkHistoryInDept)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "COMPLAINT MANAGEMENT";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						ComplaintsCatDoc f = new ComplaintsCatDoc();
 						notAuthorised = false; 
@@ -205,8 +205,8 @@ namespace Welsaren
 				else if(sender == lnkDiagnosisInDept)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "COMPLAINT MANAGEMENT";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						ComplaintsCatDoc f = new ComplaintsCatDoc();
 						notAuthorised = false;
@@ -217,8 +217,8 @@ namespace Welsaren
 				else if(sender == lnkServiceName)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "SERVICE DETAILS";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						ServiceNames f = new ServiceNames();
 						notAuthorised = false;
@@ -228,8 +228,8 @@ namespace Welsaren
 				else if(sender == lnkTestNames)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "LAB MANAGEMENT";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						LabTestManagement f = new LabTestManagement();
 						notAuthorised = false;
@@ -239,8 +239,8 @@ namespace Welsaren
 				else if(sender == lnkTestGroup)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "LAB MANAGEMENT";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						GasCylinderReceiveReturn f = new GasCylinderReceiveReturn();
 						notAuthorised = false;
@@ -250,8 +250,8 @@ namespace Welsaren
 				else if(sender == lnkPrescription)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "MEDICINE LIST";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						ComplaintsCatDoc f = new ComplaintsCatDoc();
 						notAuthorised = false;
@@ -262,8 +262,8 @@ namespace Welsaren
 				else if(sender == lnkGroupNames)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "INVENTORY MANAGEMENT";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						ItemGroupManagement f = new ItemGroupManagement();
 						notAuthorised = false;
@@ -273,8 +273,8 @@ namespace Welsaren
 				else if(sender == lnkCategories)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "INVENTORY MANAGEMENT";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)	
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)	
 					{
 						ItemGroupManagement f = new ItemGroupManagement();
 						notAuthorised = false;
@@ -284,8 +284,8 @@ namespace Welsaren
 				else if(sender == lnkProductNames)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "INVENTORY MANAGEMENT";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						ItemsManagementLocation f = new ItemsManagementLocation();
 						notAuthorised = false; 
@@ -296,8 +296,8 @@ namespace Welsaren
 				else if(sender == lnkNewRoom)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "ROOM MANAGEMENT";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						RoomManagement f = new RoomManagement();
 						notAuthorised = false;
@@ -307,8 +307,8 @@ namespace Welsaren
 				else if(sender == lnkAllotment)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "ROOM MANAGEMENT";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						RoomAllotment f = new RoomAllotment();
 						notAuthorised = false;
@@ -319,8 +319,8 @@ namespace Welsaren
 				else if(sender == lnkPayment)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "BILL PREPERATION";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						BillPreperation f = new BillPreperation();
 						notAuthorised = false;
@@ -331,8 +331,8 @@ namespace Welsaren
 				else if(sender == lnkDischarge)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "CONSULATATION DETAILS";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						DischargeSummary f = new DischargeSummary();
 						notAuthorised = false;
@@ -343,8 +343,8 @@ namespace Welsaren
 				else if(sender == lnkHistory)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "REPORTS - PATIENTS";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						PatientHistory f = new PatientHistory();
 						notAuthorised = false;
@@ -354,8 +354,8 @@ namespace Welsaren
 				else if(sender == lnkLabRepot)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "LAB DETAILS";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						LabSearches f = new LabSearches();
 						f.Tag = "menu";
@@ -366,8 +366,8 @@ namespace Welsaren
 				else if(sender == lnkServiceRepot)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "CHECKUP DETAILS";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						CheckupSearches f = new CheckupSearches();
 						f.Tag = "menu";
@@ -378,8 +378,8 @@ namespace Welsaren
 				else if(sender == lnkNewRegistration)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "REGISTRATION";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						PatientRegistration f = new PatientRegistration();
 						f.Tag = "newregn";
@@ -390,8 +390,8 @@ namespace Welsaren
 				else if(sender == lnkUserConsultation)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "CONSULTING ROOM";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						Consultation f = new Consultation(); 
 						f.Tag = "doctorConsultInner";
@@ -402,8 +402,8 @@ namespace Welsaren
 				else if(sender == lnkPharmacy)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "SALES";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						NurInstructionMaster f = new NurInstructionMaster();
 						notAuthorised = false;
@@ -414,8 +414,8 @@ namespace Welsaren
 				else if(sender == lnkLaboratory)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "LAB DETAILS";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						LabMaster f = new LabMaster();
 						f.Tag = "Internal";
@@ -426,8 +426,8 @@ namespace Welsaren
 				else if(sender == lnkXrayLab)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "CHECKUP DETAILS";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						CheckUp f = new CheckUp();
 						f.Tag = "InternalRadio";
@@ -438,8 +438,8 @@ namespace Welsaren
 				else if(sender == lnkPayment2)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "BILL PREPERATION";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						notAuthorised = false;
 						// This link opens no form; it switches this screen to the fifth tab (index
@@ -450,8 +450,8 @@ namespace Welsaren
 				else if(sender == lnkCourseHospital)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "REPORTS - PATIENTS";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						PatientHistory f = new PatientHistory();
 						notAuthorised = false;
@@ -461,8 +461,8 @@ namespace Welsaren
 				else if(sender == lnkLabReport)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "LAB DETAILS";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						LabSearches f = new LabSearches();
 						f.Tag = "menu";
@@ -473,8 +473,8 @@ namespace Welsaren
 				else if(sender == lnkTestReport)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "CHECKUP DETAILS";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						CheckupSearches f = new CheckupSearches();
 						f.Tag = "menu";
@@ -485,8 +485,8 @@ namespace Welsaren
 				else if(sender == lnkConsultRep)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "CONSULATATION DETAILS";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						ConsultationSearch f = new ConsultationSearch();
 						f.Tag = "menu";
@@ -497,8 +497,8 @@ namespace Welsaren
 				else if(sender == lnkInsuranceDtl)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "ROOM ALLOTMENT";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						InsSponserCompanies f = new InsSponserCompanies();
 						notAuthorised = false;
@@ -508,8 +508,8 @@ namespace Welsaren
 				else if(sender == lnkInsuranceRate)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "ROOM ALLOTMENT";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						InsPolicyRates f = new InsPolicyRates();
 						notAuthorised = false;
@@ -519,8 +519,8 @@ namespace Welsaren
 				else if(sender == lnkInsuranceCov)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "ROOM ALLOTMENT";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						InsPatientCoverage f = new InsPatientCoverage();
 						notAuthorised = false;
@@ -530,8 +530,8 @@ namespace Welsaren
 				else if(sender == lnkInsuranceUtilize)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "ROOM ALLOTMENT";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						InsPatientSearch f = new InsPatientSearch();
 						notAuthorised = false;
@@ -541,8 +541,8 @@ namespace Welsaren
 				else if(sender == lnkAdmit)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "ROOM ALLOTMENT";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						RoomAllotment f = new RoomAllotment();
 						notAuthorised = false;
@@ -555,8 +555,8 @@ namespace Welsaren
 				if(sender == lnkMasters)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "ADVANCE BOOKING";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						Miscellaneous f = new Miscellaneous();
 						notAuthorised =false;
@@ -567,8 +567,8 @@ namespace Welsaren
 				else if(sender == lnkBill)
 				{
 					cmdR.Parameters.Add("@pPermission", SqlDbType.VarChar).Value = "USERS";
-					s = int.Parse(cmdR.ExecuteScalar().ToString());
-					if(s > 0)
+					permissionCount = int.Parse(cmdR.ExecuteScalar().ToString());
+					if(permissionCount > 0)
 					{
 						MasterEntryNos f = new MasterEntryNos();
 						notAuthorised = false;
@@ -603,17 +603,17 @@ namespace Welsaren
 					// blank line always comes before the first step. A null cell throws and is
 					// swallowed, and nothing is shown.
 					string[] data = g1.CurrentRow.Cells[3].Value.ToString().Split(';');
-					string s="\n";
+					string solution="\n";
 					for(int i = 0 ; i < data.Length ; i++)
 					{
-						s = s + "\n" + data[i];
+						solution = solution + "\n" + data[i];
 					}
 					lblError.Visible = true;
 					lblSolution.Visible = true;
 					this.lblMainHelp.Visible = true;
 				
 					lblError.Text = "Error:"+g1.CurrentRow.Cells[1].Value.ToString();
-					lblSolution.Text = "Solution:"+g1.CurrentRow.Cells[2].Value.ToString()+s;
+					lblSolution.Text = "Solution:"+g1.CurrentRow.Cells[2].Value.ToString()+solution;
 					// A new X button is created and added to lblMainHelp on every qualifying
 					// click.
 					ok = new Button();
