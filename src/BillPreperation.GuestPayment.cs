@@ -276,7 +276,7 @@ namespace Welsaren
         /// </summary>
         private void btnOk4_Click(object sender, EventArgs e)
         {
-            string g = "";
+            string flagValue = "";
             try
             {
                 cmdW.CommandText = "update_entryValue";
@@ -286,20 +286,20 @@ namespace Welsaren
                 cmdW.Parameters.Add("@pFEntry", SqlDbType.VarChar, 50);
                 cmdW.Parameters.Add("@pEntryValue", SqlDbType.VarChar, 100);
                 cmdW.Parameters[0].Value = "roomDeptPrintContinously";
-                g = (chkPrint4.Checked ? "1" : "0");
-                cmdW.Parameters[1].Value = g;
+                flagValue = (chkPrint4.Checked ? "1" : "0");
+                cmdW.Parameters[1].Value = flagValue;
                 cmdW.ExecuteNonQuery();
 
                 cmdW.Parameters[0].Value = "roomDeptWinPrintBill";
-                g = (chkWinPrintBill4.Checked ? "1" : "0");
-                cmdW.Parameters[1].Value = g;
+                flagValue = (chkWinPrintBill4.Checked ? "1" : "0");
+                cmdW.Parameters[1].Value = flagValue;
                 cmdW.ExecuteNonQuery();
 
-                g = (chkWinPrintBill4.Checked ? "1" : "0");
-                DbModule.UpdateAppSettings("roomDeptWinPrintBill", g);
+                flagValue = (chkWinPrintBill4.Checked ? "1" : "0");
+                DbModule.UpdateAppSettings("roomDeptWinPrintBill", flagValue);
 
-                g = (chkPrint4.Checked ? "1" : "0");
-                DbModule.UpdateAppSettings("roomDeptPrintContinously", g);
+                flagValue = (chkPrint4.Checked ? "1" : "0");
+                DbModule.UpdateAppSettings("roomDeptPrintContinously", flagValue);
                 
                 MessageBox.Show("OK..");
             }

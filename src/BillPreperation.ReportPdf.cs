@@ -245,16 +245,15 @@ namespace Welsaren {
                     headerValues[5] = "Balance";
                     widths[5] = 2f;
                 }
-                float tw = 0;
+                float widthSum = 0;
                 for (j = 0; j < colCount; j++) {
-                    tw += widths[j];
+                    widthSum += widths[j];
                 }
                 // Particulars takes whatever remains of 15.75 relative units, so the table always
                 // fills the page width. For layout "a" the other columns sum to 0.6+2+2 = 4.6,
                 // leaving 11.15. For "adb" and "aib" they sum to 8.6, leaving 7.15. For "adib"
                 // they sum to 10.6, leaving 5.15.
-                float r2 = 15.75f - tw;
-                widths[2] = r2;
+                widths[2] = 15.75f - widthSum;
                 PdfPTable table = new PdfPTable(colCount);
                 table.WidthPercentage = 100;
                 table.SetWidths(widths);

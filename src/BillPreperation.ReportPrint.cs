@@ -211,7 +211,7 @@ namespace Welsaren
 					int columnWidth=0;
 					int maiUt=0;
 					int maiPt=0;
-					int uh=0;
+					int rowIndex=0;
 					int topMargin=0;
 					string showDo="a";
 					string showSexAge="0";
@@ -506,21 +506,21 @@ namespace Welsaren
 					e.Graphics.DrawLine(Pens.Red, new Point(leftMargin, topMargin), new Point(leftMargin+paperWidth, topMargin));
 
 
-					 int g=1;
+					 int serialNo=1;
 					 topMargin+=5;
 					 string dpString="";
 
 					 // The loop stops at RowCount-1, so the last row of g1 is never printed.
-					 for(uh=0; uh< g1.RowCount-1; uh++)
+					 for(rowIndex=0; rowIndex< g1.RowCount-1; rowIndex++)
 					 {
-						   drow=g1.Rows[uh];
+						   drow=g1.Rows[rowIndex];
 						  // A "*" in cell 2 marks a remittance row and its absence a charge row. A
-						  // row prints only when the box for its kind is checked. The serial g
+						  // row prints only when the box for its kind is checked. The serial number
 						  // counts printed rows only.
 						  if((chkPrintCharges.Checked && !drow.Cells[2].Value.ToString().Contains("*")) || (chkPrintRemittances.Checked && drow.Cells[2].Value.ToString().Contains("*")))
 						  {
 
-							e.Graphics.DrawString(g.ToString(), pfCommonAdreesReg, Brushes.Black, sCol, topMargin);
+							e.Graphics.DrawString(serialNo.ToString(), pfCommonAdreesReg, Brushes.Black, sCol, topMargin);
 
 							if(!chkSummary.Checked)
 							{
@@ -628,7 +628,7 @@ namespace Welsaren
 
 							}
 
-							g++;
+							serialNo++;
 							topMargin+=40;
 						}
 					 }
