@@ -55,7 +55,7 @@ namespace Welsaren
                 txtCompany.Text = cmdR.ExecuteScalar().ToString();
 
                 cmdR.Parameters[0].Value = "dfCommodityId";
-                String co = cmdR.ExecuteScalar().ToString();
+                String dfCommodityId = cmdR.ExecuteScalar().ToString();
 
                 cmdR.Parameters[0].Value = "barProdHeight";
                 txtProdHeight.Text = cmdR.ExecuteScalar().ToString();
@@ -255,9 +255,9 @@ namespace Welsaren
                 // "-Select One-" is added after the commodities, so it is the last item.
                 cmbCommodity.Items.Add("-Select One-");
                 cmbCommodity6.Items.Add("-Select One-");
-                // co is joined straight into the condition. A result of "0" is shown as "-Select
-                // One-".
-                str = DbModule.getSingleFieldT("commodities", "commodity", "cyId=" + co);
+                // dfCommodityId is joined straight into the condition. A result of "0" is shown as
+                // "-Select One-".
+                str = DbModule.getSingleFieldT("commodities", "commodity", "cyId=" + dfCommodityId);
                 // The combo handler runs only while formLoaded is true. This window lets it fill
                 // the item groups for the default commodity. It is then reset so later loading
                 // steps do not trigger it, until the flag is set for good at the end.
