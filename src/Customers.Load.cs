@@ -356,7 +356,7 @@ namespace Welsaren
 
                     mainPgbar.Value = 180;
 
-                    string cm = "N";
+                    string compactMode = "N";
 
                     // Only customers use the configured default letter; every other party type
                     // gets "*".
@@ -398,7 +398,7 @@ namespace Welsaren
                     {
                         lblCustomer.Text = "*Name of Customer/Building Owner [Do not Use \" OR ' in Name]";
                         txtCustNo.Tag = "custNo";
-                        cm = "Y";
+                        compactMode = "Y";
                     }
                     else if (originalTag.Contains("cust"))
                     {
@@ -418,21 +418,21 @@ namespace Welsaren
                     else if (originalTag.Contains("team"))
                     {
                         lblCustomer.Text = "*Name of Sub Contractor [Min 10 Chars, Do not Use \" OR ' in Name]";
-                        cm = "Y";
+                        compactMode = "Y";
                         txtCustNo.Tag = "teamNo";
                         tabPage1.Text = "Sub Contractor Details";
                     }
                     else if (originalTag.Contains("loan"))
                     {
                         lblCustomer.Text = "*Name of Loan Creditor [Min 10 Chars, Do not Use \" OR ' in Name]";
-                        cm = "Y";
+                        compactMode = "Y";
                         txtCustNo.Tag = "creditorNo";
                         tabPage1.Text = "Loan Creditor Details";
                     }
                     else if (originalTag.Contains("adv"))
                     {
                         lblCustomer.Text = "*Name of Loan Debtor [Min 10 Chars, Do not Use \" OR ' in Name]";
-                        cm = "Y";
+                        compactMode = "Y";
                         txtCustNo.Tag = "debtorNo";
                         tabPage1.Text = "Loan Debtor Details";
                     }
@@ -464,10 +464,10 @@ namespace Welsaren
 
 
                     // The compact layout is used for customers without customerFull and for
-                    // suppliers without supplierFull. It is also used whenever cm is "Y", whatever
-                    // the full-mode settings: service-management customers, subcontractors, and
-                    // loan creditors and debtors.
-                    if ((!custFull && originalTag.Contains("cust")) || (!supFull && originalTag.Contains("sup")) || cm.Equals("Y"))
+                    // suppliers without supplierFull. It is also used whenever compactMode is "Y",
+                    // whatever the full-mode settings: service-management customers, subcontractors,
+                    // and loan creditors and debtors.
+                    if ((!custFull && originalTag.Contains("cust")) || (!supFull && originalTag.Contains("sup")) || compactMode.Equals("Y"))
                     {
                         lblPhone.Text = "Phone/Mobile";
                         cmbSms5.Tag = "";
