@@ -239,7 +239,7 @@ namespace Welsaren
                     // number is recorded in the particulars.
                     cmdW.Parameters.Add("@pAmount", SqlDbType.Float).Value = 0;
                     cmdW.Parameters.Add("@pParticulars", SqlDbType.VarChar).Value = txtTypeCaption + " No:" + txtEntryNo.Text.Trim();
-                    cmdW.Parameters.Add("@pPaymentModeId", SqlDbType.SmallInt).Value = 1;
+                    cmdW.Parameters.Add("@pPaymentModeId", SqlDbType.SmallInt).Value = (int)paymentModes.cash;
                     cmdW.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
                     cmdW.Parameters.Add("@pTypeId", SqlDbType.SmallInt).Value = demandTypes.billPage;
                     // The procedure's scalar result replaces the crId read earlier. A null result
