@@ -340,9 +340,9 @@ namespace Welsaren
                     while (rd3.Read())
                     {
                         i = i + 1;
-                        r = g3.Rows[i]; r.Cells[0].Value = (i + 1).ToString(); r.Cells[1].Value = rd3["fentry"].ToString();
-                        r.Cells[2].Value = rd3["particulars"].ToString(); r.Cells[3].Value = ""; r.Cells[4].Value = rd3["entryValue"].ToString();
-                        r.Cells[5].Value = rd3["yn"].ToString(); r.Cells[6].Value = rd3["typeId"].ToString();
+                        r = g3.Rows[i]; r.Cells[sl3].Value = (i + 1).ToString(); r.Cells[en3].Value = rd3["fentry"].ToString();
+                        r.Cells[pr3].Value = rd3["particulars"].ToString(); r.Cells[yn3].Value = ""; r.Cells[ev3].Value = rd3["entryValue"].ToString();
+                        r.Cells[ynh3].Value = rd3["yn"].ToString(); r.Cells[tph3].Value = rd3["typeId"].ToString();
 
                     }
                     // i is the last filled index, so i + 2 leaves one spare row after the data.
@@ -538,15 +538,15 @@ namespace Welsaren
                 for (; i < g3.RowCount - 1; i++)
                 {
                     r = g3.Rows[i];
-                    if (Convert.ToString(r.Cells[3].Value).Equals("") || Convert.ToString(r.Cells[3].Value).Equals("N"))
+                    if (Convert.ToString(r.Cells[yn3].Value).Equals("") || Convert.ToString(r.Cells[yn3].Value).Equals("N"))
                     {
-                        if (Convert.ToString(r.Cells[5].Value).Equals("Y"))
+                        if (Convert.ToString(r.Cells[ynh3].Value).Equals("Y"))
                         {
                             // Each delete gets its own numbered parameter so that all of them fit
                             // in one batch, e.g. three rows give @pFentry0, @pFentry1 and
                             // @pFentry2.
                             qry = qry + "delete from locations where fentry=@pFentry" + pIdx.ToString() + ";";
-                            cmdT.Parameters.AddWithValue("@pFentry" + pIdx.ToString(), r.Cells[1].Value.ToString());
+                            cmdT.Parameters.AddWithValue("@pFentry" + pIdx.ToString(), r.Cells[en3].Value.ToString());
                             pIdx = pIdx + 1;
                         }
                     }
@@ -571,12 +571,12 @@ namespace Welsaren
                 for (; i < g3.RowCount - 1; i++)
                 {
                     r = g3.Rows[i];
-                    if (Convert.ToString(r.Cells[3].Value).Equals("Y") && Convert.ToString(r.Cells[5].Value).Equals(""))
+                    if (Convert.ToString(r.Cells[yn3].Value).Equals("Y") && Convert.ToString(r.Cells[ynh3].Value).Equals(""))
                     {
                         // Column 4 supplies the counter value and column 6 the type id, which is
                         // sent as a SmallInt.
-                        cmdW.Parameters[0].Value = r.Cells[1].Value.ToString(); cmdW.Parameters[1].Value = r.Cells[4].Value.ToString();
-                        cmdW.Parameters[2].Value = r.Cells[2].Value.ToString(); cmdW.Parameters[3].Value = r.Cells[6].Value.ToString();
+                        cmdW.Parameters[0].Value = r.Cells[en3].Value.ToString(); cmdW.Parameters[1].Value = r.Cells[ev3].Value.ToString();
+                        cmdW.Parameters[2].Value = r.Cells[pr3].Value.ToString(); cmdW.Parameters[3].Value = r.Cells[tph3].Value.ToString();
 
                         cmdW.ExecuteNonQuery();
                     }
@@ -603,7 +603,7 @@ namespace Welsaren
                 e.KeyChar = (Char.Parse(e.KeyChar.ToString().ToUpper()));
 
                 // For g3 only column 3 accepts input, and only Y, N or backspace.
-                if (e.KeyChar != 78 && e.KeyChar != 89 && e.KeyChar != 8 || g3.CurrentCell.Value.ToString().Length > 1 || (g3.CurrentCell.ColumnIndex != 3))
+                if (e.KeyChar != 78 && e.KeyChar != 89 && e.KeyChar != 8 || g3.CurrentCell.Value.ToString().Length > 1 || (g3.CurrentCell.ColumnIndex != yn3))
                 {
                     e.Handled = true;
                 }

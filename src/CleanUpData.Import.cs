@@ -351,13 +351,13 @@ namespace Welsaren {
     			cmdW.Parameters.Clear();
     			cmdW.Parameters.Add("@pDisplayOrder", SqlDbType.Int);
 				// Stops one row short of RowCount, so the last grid row is never read. Rows with
-				// the ynh column set to Y and column 4 set to N or blank are removed by display
-				// order (column 3).
+				// the ynh column set to Y and the yn column set to N or blank are removed by
+				// display order (the dy column).
 				for (i=0; i<g2.RowCount-1; i++) {
 	    			r = g2.Rows[i];
-	    			if(r.Cells[4].Value!=null && r.Cells[ynh].Value.ToString().Equals("Y")) {
-		    			if(r.Cells[4].Value.ToString().Equals("N") || r.Cells[4].Value.ToString().Equals("")) {
-			    			cmdW.Parameters[0].Value = r.Cells[3].Value.ToString();
+	    			if(r.Cells[yn].Value!=null && r.Cells[ynh].Value.ToString().Equals("Y")) {
+		    			if(r.Cells[yn].Value.ToString().Equals("N") || r.Cells[yn].Value.ToString().Equals("")) {
+			    			cmdW.Parameters[0].Value = r.Cells[dy].Value.ToString();
 							cmdW.ExecuteNonQuery(); 
 				}	}	}
 				cmdW.CommandText = "insert_menubar";
@@ -369,25 +369,25 @@ namespace Welsaren {
 				cmdW.Parameters.Add("@pToolBarId", SqlDbType.Int);
 				cmdW.Parameters.Add("@pMenuBarId", SqlDbType.Int);
 				cmdW.Parameters.Add("@pPermissionId", SqlDbType.SmallInt);
-				// Adds ticked rows (column 4 is Y) whose ynh column is N or blank. Cell positions
-				// map to the parameter order. A null in any cell read here throws and rolls back
-				// the whole build, including the deletions above.
+				// Adds ticked rows (the yn column is Y) whose ynh column is N or blank. Cell
+				// positions map to the parameter order. A null in any cell read here throws and
+				// rolls back the whole build, including the deletions above.
 				for (i=0; i<g2.RowCount-1; i++) {
 	    			r = g2.Rows[i];
-	    			if(r.Cells[4].Value!=null && r.Cells[4].Value.ToString().Equals("Y")) {
+	    			if(r.Cells[yn].Value!=null && r.Cells[yn].Value.ToString().Equals("Y")) {
 		    			if(r.Cells[ynh].Value.ToString().Equals("N") || r.Cells[ynh].Value.ToString().Equals("")) {
-			    			cmdW.Parameters[0].Value = r.Cells[1].Value.ToString();
-			    			cmdW.Parameters[1].Value = r.Cells[2].Value.ToString();
-			    			cmdW.Parameters[2].Value = r.Cells[3].Value.ToString();
-			    			cmdW.Parameters[3].Value = r.Cells[5].Value.ToString();
-			    			cmdW.Parameters[4].Value = r.Cells[7].Value.ToString();
-			    			cmdW.Parameters[5].Value = r.Cells[8].Value.ToString();
+			    			cmdW.Parameters[0].Value = r.Cells[mm].Value.ToString();
+			    			cmdW.Parameters[1].Value = r.Cells[sm].Value.ToString();
+			    			cmdW.Parameters[2].Value = r.Cells[dy].Value.ToString();
+			    			cmdW.Parameters[3].Value = r.Cells[fn].Value.ToString();
+			    			cmdW.Parameters[4].Value = r.Cells[tbh].Value.ToString();
+			    			cmdW.Parameters[5].Value = r.Cells[mbh].Value.ToString();
 			    			cmdW.Parameters[6].Value = r.Cells[pih].Value.ToString();
 							cmdW.ExecuteNonQuery(); 
 							upd++;
                             // Display order 10415 marks that the BillNoWs location rows must be
                             // copied after the transaction.
-                            if (r.Cells[3].Value.ToString() == "10415")
+                            if (r.Cells[dy].Value.ToString() == "10415")
                                 isBillWsReq = true;
 				}	}	}
 				
@@ -398,10 +398,10 @@ namespace Welsaren {
     			cmdW.Parameters.Add("@pRemarks", SqlDbType.VarChar);
 			for (i=0; i<g2.RowCount-1; i++) {
     			r = g2.Rows[i];
-    			// Only ticked rows with a non-empty permission text (column 6) are written.
-    			if(r.Cells[4].Value!=null && r.Cells[4].Value.ToString().Equals("Y") && !r.Cells[6].Value.ToString().Equals("")) {
+    			// Only ticked rows with a non-empty permission text (the pn column) are written.
+    			if(r.Cells[yn].Value!=null && r.Cells[yn].Value.ToString().Equals("Y") && !r.Cells[pn].Value.ToString().Equals("")) {
     			    			cmdW.Parameters[0].Value = r.Cells[pih].Value.ToString();
-    			    			cmdW.Parameters[1].Value = r.Cells[6].Value.ToString();
+    			    			cmdW.Parameters[1].Value = r.Cells[pn].Value.ToString();
 			    			cmdW.Parameters[2].Value = r.Cells[rmh].Value.ToString();
 							cmdW.ExecuteNonQuery(); 
 			}	}

@@ -99,9 +99,9 @@ namespace Welsaren
                 while (rd3.Read())
                 {
                     k = k + 1;
-                    DataGridViewRow r = g3.Rows[k]; r.Cells[0].Value = (k + 1).ToString(); r.Cells[1].Value = rd3["fentry"].ToString();
-                    r.Cells[2].Value = rd3["particulars"].ToString(); r.Cells[3].Value = rd3["yn"].ToString(); r.Cells[4].Value = rd3["entryValue"].ToString();
-                    r.Cells[5].Value = rd3["yn"].ToString(); r.Cells[6].Value = rd3["typeId"].ToString();
+                    DataGridViewRow r = g3.Rows[k]; r.Cells[sl3].Value = (k + 1).ToString(); r.Cells[en3].Value = rd3["fentry"].ToString();
+                    r.Cells[pr3].Value = rd3["particulars"].ToString(); r.Cells[yn3].Value = rd3["yn"].ToString(); r.Cells[ev3].Value = rd3["entryValue"].ToString();
+                    r.Cells[ynh3].Value = rd3["yn"].ToString(); r.Cells[tph3].Value = rd3["typeId"].ToString();
                 }
                 rd3.Close(); g3.RowCount = k + 2;
 
