@@ -16,14 +16,14 @@ namespace Welsaren
             // The bar runs to 200, starting at 25 and moving to 120 after the save.
             this.mainPgbar.Maximum = 200;
             this.mainPgbar.Visible = true;
-            this.mainPgbar.Value = 0x19;
+            this.mainPgbar.Value = 25;
             // "0" is sent as @pSrcId when adding. An edit sends the srcId that the entry-number
             // search put in txtEntryNo.Tag.
-            string text = (sender == this.btnAdd) ? "0" : this.txtEntryNo.Tag.ToString();
+            string srcId = (sender == this.btnAdd) ? "0" : this.txtEntryNo.Tag.ToString();
             // A return of "0" means the system date was rejected. The same value is later sent as
             // @pLmyDateId.
-            string str2 = CModule.dateTimeId();
-            if (str2.Equals("0"))
+            string dateId = CModule.dateTimeId();
+            if (dateId.Equals("0"))
             {
                 MessageBox.Show("ERROR!! System Date is Incorrect", "Check Your Computer Date", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
@@ -33,10 +33,10 @@ namespace Welsaren
             }
             else
             {
-                string text3 = "1. This Employee's Serivice is being Terminated.\n2. He/She will be removed from Payroll, Attendance Register Etc.\n3. Employee Current Status will be Changed to Resignation/Termination";
+                string notice = "1. This Employee's Serivice is being Terminated.\n2. He/She will be removed from Payroll, Attendance Register Etc.\n3. Employee Current Status will be Changed to Resignation/Termination";
                 // Two confirmations are needed. The second continues on any result other than No,
                 // which for YesNo means Yes.
-                if ((MessageBox.Show(text3 + "\n\n[Continue with Saving?]", "[Resignation/Termination]", MessageBoxButtons.YesNo) == DialogResult.Yes) && (MessageBox.Show(text3 + "\n\n[Are You Absolutely Sure to Continue with Saving?]", "[Resignation/Termination]", MessageBoxButtons.YesNo) != DialogResult.No))
+                if ((MessageBox.Show(notice + "\n\n[Continue with Saving?]", "[Resignation/Termination]", MessageBoxButtons.YesNo) == DialogResult.Yes) && (MessageBox.Show(notice + "\n\n[Are You Absolutely Sure to Continue with Saving?]", "[Resignation/Termination]", MessageBoxButtons.YesNo) != DialogResult.No))
                 {
                     try
                     {
@@ -51,7 +51,7 @@ namespace Welsaren
                         }
                         // Editing needs a srcId loaded by an entry-number search first. "0" means
                         // none was loaded.
-                        if ((sender == this.btnEdit) && text.Equals("0"))
+                        if ((sender == this.btnEdit) && srcId.Equals("0"))
                         {
                             MessageBox.Show("Internal Reference Id not generated.. [Solution: Call for Administrator Help]", "Auto Generation Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return;
@@ -71,7 +71,7 @@ namespace Welsaren
                     {
                         cmdW.CommandText = "add_edit_employeeQuitRegister";
                         cmdW.Parameters.Clear();
-                        cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = text;
+                        cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
                         cmdW.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = this.txtEntryNo.Text.Trim();
                         cmdW.Parameters.Add("@pDate", SqlDbType.SmallDateTime).Value = this.dtpDate.Value.ToLongDateString();
                         cmdW.Parameters.Add("@pEmployeeNo", SqlDbType.VarChar).Value = this.txtEmpNo.Text.Trim();
@@ -83,7 +83,7 @@ namespace Welsaren
                         // "Y" marks a WEF from the morning and "N" from the afternoon.
                         cmdW.Parameters.Add("@pWefAm", SqlDbType.VarChar).Value = this.optWefAm.Checked ? "Y" : "N";
                         cmdW.Parameters.Add("@pLmyUserId", SqlDbType.SmallInt).Value = DbModule.loginUserId;
-                        cmdW.Parameters.Add("@pLmyDateId", SqlDbType.Int).Value = str2;
+                        cmdW.Parameters.Add("@pLmyDateId", SqlDbType.Int).Value = dateId;
                         // An empty remark is stored as "NA", and the entry search turns it back
                         // into blank.
                         cmdW.Parameters.Add("@pRemarks", SqlDbType.VarChar).Value = this.txtRemarks.Text.Equals("") ? "NA" : this.txtRemarks.Text;
@@ -96,31 +96,31 @@ namespace Welsaren
                         cmdW.Parameters.Add("@pReqStatus", SqlDbType.VarChar).Value = "Availed";
                         cmdW.ExecuteNonQuery();
                         this.mainPgbar.Value = 120;
-                        text3 = "Once Terminated/Removed, again He/She could be Re-accommadated via Emplyees->JOINING DUTY Tab.\n1. Type Emp No and Click Search\n2. Select Re-joined under Status \n3. Type Status Date & Salary w.e.f Date correctly and accurately  \n4. Type Reasons etc under Remarks";
+                        notice = "Once Terminated/Removed, again He/She could be Re-accommadated via Emplyees->JOINING DUTY Tab.\n1. Type Emp No and Click Search\n2. Select Re-joined under Status \n3. Type Status Date & Salary w.e.f Date correctly and accurately  \n4. Type Reasons etc under Remarks";
 
                         transaction.Commit();
-                        MessageBox.Show("OK, " + ((sender == this.btnAdd) ? "Finished" : "Edited") + ".. [Read the Help Given below]\n\n" + text3, "[Resignation/Termination]", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show("OK, " + ((sender == this.btnAdd) ? "Finished" : "Edited") + ".. [Read the Help Given below]\n\n" + notice, "[Resignation/Termination]", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         // Blocks a second add of the same request. A new employee-number search
                         // enables it again.
                         this.btnAdd.Enabled = false;
                     }
-                    catch (Exception exception1)
+                    catch (Exception ex)
                     {
                         transaction.Rollback();
                         // Errors are told apart by text in the exception. A message containing
                         // "UQ" is reported as a duplicate reference number before the same-day
                         // check is tried.
-                        if (exception1.ToString().Contains("UQ"))
+                        if (ex.ToString().Contains("UQ"))
                         {
                             MessageBox.Show("Duplicate Request Ref No " + this.txtEntryNo.Text, "Duplicate Entry..", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         }
-                        else if (exception1.ToString().Contains("employee_same_day_duplicate_entry"))
+                        else if (ex.ToString().Contains("employee_same_day_duplicate_entry"))
                         {
                             MessageBox.Show("Duplicate Entry [Another Request is Pending on this Date]  " + this.txtEmpNo.Text, "Duplicate Entry..", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         }
                         else
                         {
-                            MessageBox.Show(exception1.Message.ToString());
+                            MessageBox.Show(ex.Message.ToString());
                         }
                     }
                     this.mainPgbar.Visible = false;
@@ -159,12 +159,12 @@ namespace Welsaren
             // Clears the grid, loads the employee, photo and leave history, then works out leave
             // credit up to the WEF date. Nothing runs during an entry-number search or when the
             // employee number is empty.
-            float num = 0f;
+            float leaveInCredit = 0f;
             DataGridViewRow row = null;
             int r = -1;
             SqlDataReader reader = null;
             string pEmployeeId = "0";
-            string str2 = lblBaseFrom.Tag.ToString();
+            string baseFrom = lblBaseFrom.Tag.ToString();
             SqlDataAdapter adapter = new SqlDataAdapter();
             DataSet dataSet = new DataSet();
             int statusId = 0;
@@ -242,16 +242,16 @@ namespace Welsaren
                     {
                         int pMonths = 0;
                         float pLeaveDays = 0f;
-                        DataRow row2 = null;
-                        DateTime time = DateTime.Now;
-                        DateTime time2 = DateTime.Now;
-                        float num4 = 0f;
+                        DataRow availedRow = null;
+                        DateTime availedDate = DateTime.Now;
+                        DateTime rejoinDate = DateTime.Now;
+                        float availedDays = 0f;
                         string pAvailedAm = "";
                         string pRejoinAm = "";
                         // The closing-balance row is added only when the lblBaseFrom.Tag date
                         // falls in the current system year. Otherwise counting starts from the
                         // joining or financial-year date alone.
-                        if (DateTime.Parse(str2).Year.ToString().Equals(CModule.systemDate.Year.ToString()))
+                        if (DateTime.Parse(baseFrom).Year.ToString().Equals(CModule.systemDate.Year.ToString()))
                         {
                             this.cmdR.CommandText = "get_outStanding_leave_on_employeeid_leaveName";
                             this.cmdR.Parameters.Clear();
@@ -261,15 +261,15 @@ namespace Welsaren
                             if (reader.Read())
                             {
                                 r++;
-                                // fillGridRows returns the balance of that one row, so num ends up
-                                // as the last row's balance rather than a running sum. The accrual
-                                // below adds to that value.
-                                num = this.fillGridRows("0", (r + 1).ToString(), "Closing Balance on " + str2, float.Parse(reader["inCredit"].ToString()), float.Parse(reader["availed"].ToString()), r);
+                                // fillGridRows returns the balance of that one row, so
+                                // leaveInCredit ends up as the last row's balance rather than a
+                                // running sum. The accrual below adds to that value.
+                                leaveInCredit = this.fillGridRows("0", (r + 1).ToString(), "Closing Balance on " + baseFrom, float.Parse(reader["inCredit"].ToString()), float.Parse(reader["availed"].ToString()), r);
                                 // A non-zero carried credit means earlier periods are already
                                 // counted, so accrual resumes the day after that closing date.
                                 if (!reader["inCredit"].ToString().Equals("0"))
                                 {
-                                    this.baseDate4NextCalc = DateTime.Parse(str2).AddDays(1.0);
+                                    this.baseDate4NextCalc = DateTime.Parse(baseFrom).AddDays(1.0);
                                 }
                             }
                             reader.Close();
@@ -298,56 +298,56 @@ namespace Welsaren
                         // there is one.
                         for (int i = 0; i < dataSet.Tables[0].Rows.Count; i++)
                         {
-                            row2 = dataSet.Tables[0].Rows[i];
-                            time = DateTime.Parse(row2["availedDate"].ToString());
-                            time2 = DateTime.Parse(row2["rejoinDate"].ToString());
-                            pAvailedAm = row2["availedAm"].ToString();
-                            pRejoinAm = row2["rejoinAm"].ToString();
+                            availedRow = dataSet.Tables[0].Rows[i];
+                            availedDate = DateTime.Parse(availedRow["availedDate"].ToString());
+                            rejoinDate = DateTime.Parse(availedRow["rejoinDate"].ToString());
+                            pAvailedAm = availedRow["availedAm"].ToString();
+                            pRejoinAm = availedRow["rejoinAm"].ToString();
                             // Each availed row overwrites the base date, so the last row in the
                             // result order decides where accrual resumes.
-                            this.baseDate4NextCalc = DateTime.Parse(row2["baseDate4NextCalc"].ToString());
+                            this.baseDate4NextCalc = DateTime.Parse(availedRow["baseDate4NextCalc"].ToString());
                             // Days between availing and rejoining, adjusted for half days. Availed
                             // AM (Y) and rejoin PM (N) over 1st to 5th gives 4 + 0.5 = 4.5.
                             // Availed PM and rejoin AM gives 3.5. Matching halves leave the
                             // whole-day count.
-                            TimeSpan span = time2.Subtract(time);
-                            num4 = span.Days;
+                            TimeSpan span = rejoinDate.Subtract(availedDate);
+                            availedDays = span.Days;
                             if (!pAvailedAm.Equals(pRejoinAm))
                             {
                                 if (pAvailedAm.Equals("Y") && pRejoinAm.Equals("N"))
                                 {
-                                    num4 += 0.5f;
+                                    availedDays += 0.5f;
                                 }
                                 else if (pAvailedAm.Equals("N") && pRejoinAm.Equals("Y"))
                                 {
-                                    num4 -= 0.5f;
+                                    availedDays -= 0.5f;
                                 }
                             }
-                            string pPr = "[Ref# " + row2["entryNo"].ToString() + "] " + row2["availedDate"].ToString() + " [" + (pAvailedAm.Equals("Y") ? "AM" : "PM") + "]  -  " + row2["rejoinDate"].ToString() + " [" + (pRejoinAm.Equals("Y") ? "AM" : "PM") + "]";
+                            string pPr = "[Ref# " + availedRow["entryNo"].ToString() + "] " + availedRow["availedDate"].ToString() + " [" + (pAvailedAm.Equals("Y") ? "AM" : "PM") + "]  -  " + availedRow["rejoinDate"].ToString() + " [" + (pRejoinAm.Equals("Y") ? "AM" : "PM") + "]";
                             r++;
-                            num = this.fillGridRows("0", (r + 1).ToString(), pPr, float.Parse( row2["leaveInCredit"].ToString()), num4, r);
+                            leaveInCredit = this.fillGridRows("0", (r + 1).ToString(), pPr, float.Parse( availedRow["leaveInCredit"].ToString()), availedDays, r);
                         }
                         this.lblBaseFrom.Text = "[Wef " + this.baseDate4NextCalc.ToShortDateString() + "]";
-                        DateTime time3 = DateTime.Now;
+                        DateTime creditDate = DateTime.Now;
                         // Accrual adds pLeaveDays for each full pMonths period that ends on or
                         // before the WEF date. For example, base 1 Jan, pMonths 3, leaveDays 7.5
-                        // and WEF 15 Aug add 15 (1 Apr and 1 Jul), leaving time3 at 1 Oct. A
+                        // and WEF 15 Aug add 15 (1 Apr and 1 Jul), leaving creditDate at 1 Oct. A
                         // pMonths of zero or less skips accrual, so no credit is added beyond the
                         // rows already shown.
                         if (pMonths > 0)
                         {
-                            time3 = this.baseDate4NextCalc.AddMonths(pMonths);
-                            while (time3 <= this.dtpWefDate.Value)
+                            creditDate = this.baseDate4NextCalc.AddMonths(pMonths);
+                            while (creditDate <= this.dtpWefDate.Value)
                             {
-                                num += pLeaveDays;
-                                time3 = time3.AddMonths(pMonths);
+                                leaveInCredit += pLeaveDays;
+                                creditDate = creditDate.AddMonths(pMonths);
                             }
                             // Steps back one period so the base becomes the last credited date. In
                             // the example above that is 1 Jul. AddMonths clamps to month end (31
                             // Jan + 1 month = 28/29 Feb), and later periods keep the clamped day.
-                            this.baseDate4NextCalc = time3.AddMonths(-1 * pMonths);
+                            this.baseDate4NextCalc = creditDate.AddMonths(-1 * pMonths);
                         }
-                        this.txtLeaveInCredit.Text = num.ToString();
+                        this.txtLeaveInCredit.Text = leaveInCredit.ToString();
                     }
                     // Reached with "0" only when no employee row was read.
                     if (pEmployeeId.Equals("0"))
@@ -390,8 +390,8 @@ namespace Welsaren
         private void cmdEntryNoSearch_Click(object sender, EventArgs e)
         {
             SqlDataReader reader = null;
-            string text = "0";
-            string text2 = "";
+            string srcId = "0";
+            string statusText = "";
             SqlDataAdapter adapter = new SqlDataAdapter();
             DataSet dataSet = new DataSet();
             try
@@ -404,10 +404,10 @@ namespace Welsaren
                 reader = this.cmdR.ExecuteReader();
                 if (reader.Read())
                 {
-                    text = reader["srcId"].ToString();
+                    srcId = reader["srcId"].ToString();
                     // The srcId kept in the Tag is what btnAdd_Click sends as @pSrcId when
                     // editing.
-                    this.txtEntryNo.Tag = text;
+                    this.txtEntryNo.Tag = srcId;
                     this.dtpDate.Text = reader["fdate"].ToString();
                     this.txtEmpNo.Text =  reader["employeeNo"].ToString();
                     this.lblEmpDetails.Text = reader["employee"].ToString();
@@ -434,20 +434,20 @@ namespace Welsaren
                     reader["rte"].ToString();
                     if (reader["fstatus"].ToString().Equals("Availed"))
                     {
-                        text2 = "Availed, Wef:" + reader["availedDate"].ToString() + " " + (this.optAvailedAm.Checked ? "AM" : "PM");
+                        statusText = "Availed, Wef:" + reader["availedDate"].ToString() + " " + (this.optAvailedAm.Checked ? "AM" : "PM");
                     }
                     else
                     {
-                        text2 = "Status:" + reader["fstatus"].ToString() + " on " + reader["statusDate"].ToString();
+                        statusText = "Status:" + reader["fstatus"].ToString() + " on " + reader["statusDate"].ToString();
                         // Removal from roll is offered only for requests in "GM Approved" status.
                         if (reader["fstatus"].ToString().Equals("GM Approved"))
                         {
                             this.btnRemoveFromRoll.Enabled = true;
                         }
                     }
-                    this.lblRequestDetails.Text = text2;
-                    text2 = "[Employee Status] Before this Quit:" + reader["preEmpStatus"].ToString() + " Dated:" + reader["preDate"].ToString() + "  After this Quit:" + reader["postEmpStatus"].ToString() + " Dated:" + reader["postDate"].ToString() + "  Current Status:" + reader["currEmpStatus"].ToString() + " Dated:" + reader["currDate"].ToString() + "  [CAUTION! Status after Quit && Current Status must be Same and in the same Date for Edit/Remove this Quit]";
-                    this.lblEmpStatus.Text = text2;
+                    this.lblRequestDetails.Text = statusText;
+                    statusText = "[Employee Status] Before this Quit:" + reader["preEmpStatus"].ToString() + " Dated:" + reader["preDate"].ToString() + "  After this Quit:" + reader["postEmpStatus"].ToString() + " Dated:" + reader["postDate"].ToString() + "  Current Status:" + reader["currEmpStatus"].ToString() + " Dated:" + reader["currDate"].ToString() + "  [CAUTION! Status after Quit && Current Status must be Same and in the same Date for Edit/Remove this Quit]";
+                    this.lblEmpStatus.Text = statusText;
                     this.btnAdd.Enabled = false;
                     this.btnEdit.Enabled = false;
                     this.btnRemove.Enabled = false;
@@ -462,7 +462,7 @@ namespace Welsaren
                     this.btnRemove.Enabled = true;
                 }
                 reader.Close();
-                if (!text.Equals("0"))
+                if (!srcId.Equals("0"))
                 {
                     // Reuses the employee lookup to fill photo and leave details. The sender is
                     // not cmdEmpNoSearch here, so btnAdd and lblEmpStatus set above are kept.
@@ -507,23 +507,23 @@ namespace Welsaren
         {
             this.mainPgbar.Maximum = 200;
             this.mainPgbar.Visible = true;
-            this.mainPgbar.Value = 0x19;
-            string text = "0";
+            this.mainPgbar.Value = 25;
+            string srcId = "0";
             string pEmployeeId = "0";
             // Resignation forms always set "Resigned". Other forms set "Terminated" or "Expired"
             // from the termination option.
-            string text3 = "Resigned";
+            string newStatus = "Resigned";
             if (!(this.Tag.ToString().Contains("rsgn")))
             {
-                text3 = this.optTermination.Checked ? "Terminated" : "Expired";
+                newStatus = this.optTermination.Checked ? "Terminated" : "Expired";
             }
             // Whole-day gap between the WEF date and the availed date. For example, WEF on the
             // 10th and availed on the 9th gives 1, which is blocked. The same day gives 0, and is
             // blocked only when WEF is PM and availed is AM. Both sides are cut to midnight, so
             // any time of day on either value is ignored.
-            TimeSpan span = (TimeSpan)(this.dtpWefDate.Value.Date - this.dtpAvailedDate.Value.Date);
-            int num = span.Days;
-            if ((num > 0) || (((num == 0) && this.optWefPm.Checked) && this.optAvailedAm.Checked))
+            TimeSpan span = this.dtpWefDate.Value.Date - this.dtpAvailedDate.Value.Date;
+            int dayGap = span.Days;
+            if ((dayGap > 0) || (((dayGap == 0) && this.optWefPm.Checked) && this.optAvailedAm.Checked))
             {
                 MessageBox.Show("Leave cannot be Availed before Sanctioned Wef Date..");
             }
@@ -534,9 +534,9 @@ namespace Welsaren
                     // Single quotes are doubled because the entry number is placed inside a quoted
                     // literal in the filter string.
                     string safeEntryNo = this.txtEntryNo.Text.Replace("'", "''");
-                    text = DbModule.getSingleFieldT("employeeQuitRegister", "srcId", "entryNo='" + safeEntryNo + "'");
+                    srcId = DbModule.getSingleFieldT("employeeQuitRegister", "srcId", "entryNo='" + safeEntryNo + "'");
                     // "0" is taken as no quit record for that reference, and nothing is updated.
-                    if (text.Equals("0"))
+                    if (srcId.Equals("0"))
                     {
                         MessageBox.Show("Type Valid Request Ref#");
                         return;
@@ -559,12 +559,12 @@ namespace Welsaren
                     this.cmdW.Parameters.Add("@pEmployeeId", SqlDbType.Int).Value = pEmployeeId;
                     this.cmdW.Parameters.Add("@pLmyUserId", SqlDbType.SmallInt).Value = DbModule.loginUserId;
                     this.cmdW.Parameters.Add("@pLmyDate", SqlDbType.VarChar).Value = CModule.dateTime();
-                    this.cmdW.Parameters.Add("@pStatus", SqlDbType.VarChar).Value = text3;
+                    this.cmdW.Parameters.Add("@pStatus", SqlDbType.VarChar).Value = newStatus;
                     this.cmdW.Parameters.Add("@pStatusDate", SqlDbType.SmallDateTime).Value = this.dtpAvailedDate.Value.ToLongDateString();
                     this.cmdW.ExecuteNonQuery();
                     this.cmdW.CommandText = "update_employeeQuitRegister_status_on_srcId_locaionId";
                     this.cmdW.Parameters.Clear();
-                    this.cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = text;
+                    this.cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
                     this.cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = 1;
                     this.cmdW.Parameters.Add("@pStatus", SqlDbType.Char).Value = "Availed";
                     this.cmdW.Parameters.Add("@pStatusDate", SqlDbType.SmallDateTime).Value = this.dtpAvailedDate.Value.ToLongDateString();
@@ -573,18 +573,18 @@ namespace Welsaren
                     transaction.Commit();
                     MessageBox.Show("OK..");
                 }
-                catch (Exception exception1)
+                catch (Exception ex)
                 {
                     transaction.Rollback();
                     // A message containing "PK" is reported as a duplicate for this reference.
                     // Anything else shows the raw message.
-                    if (exception1.ToString().Contains("PK"))
+                    if (ex.ToString().Contains("PK"))
                     {
                         MessageBox.Show("Duplicate Entry for Ref# " + this.txtEntryNo.Text, "Duplicate Entry..", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                     else
                     {
-                        MessageBox.Show(exception1.Message.ToString());
+                        MessageBox.Show(ex.Message.ToString());
                     }
                 }
                 this.mainPgbar.Visible = false;
@@ -629,35 +629,35 @@ namespace Welsaren
         {
             SqlDataAdapter adapter = new SqlDataAdapter();
             DataSet dataSet = new DataSet();
-            string str = "";
+            string sql = "";
             // Dates are sent as unpadded year-month-day text, for example 2024-3-5, and are
             // converted by the server. BETWEEN includes both ends.
-            string str2 = "" + this.dtpFrom7.Value.Year + "-" + this.dtpFrom7.Value.Month + "-" + this.dtpFrom7.Value.Day;
-            string str3 = "" + this.dtpTo7.Value.Year + "-" + this.dtpTo7.Value.Month + "-" + this.dtpTo7.Value.Day;
+            string fromDate = "" + this.dtpFrom7.Value.Year + "-" + this.dtpFrom7.Value.Month + "-" + this.dtpFrom7.Value.Day;
+            string toDate = "" + this.dtpTo7.Value.Year + "-" + this.dtpTo7.Value.Month + "-" + this.dtpTo7.Value.Day;
             try
             {
-                str = "select 0 'S#', qr.srcId,qr.entryno + ' ' +convert(varchar,fdate,103) 'Ref# & Date',employeeNo + ',' +  employee+ case when lastName='NA' then '' Else ''+ lastName End 'Employee', Reason,convert(varchar,wefdate,103) + ' ' + case when wefAm='Y' then 'AM' else 'PM' end 'Wef Date', case when rte='R' then 'Resignation' else 'Termination' end 'Quit Via',st.fstatus 'Request Status', convert(varchar,availeddate,103) + ' ' + case when availedAm='Y' then 'AM' else 'PM' end 'Status Date',qr.Remarks from employeeQuitRegister qr join employees e on qr.employeeId=e.employeeId join quitReasons r on qr.reasonId=r.reasonId join leaveStatus st on qr.statusId=st.statusid WHERE qr.fdate BETWEEN @pFrom7 and @pTo7";
-                this.cmdT.CommandText = str + " ORDER BY qr.fdate,qr.srcId";
+                sql = "select 0 'S#', qr.srcId,qr.entryno + ' ' +convert(varchar,fdate,103) 'Ref# & Date',employeeNo + ',' +  employee+ case when lastName='NA' then '' Else ''+ lastName End 'Employee', Reason,convert(varchar,wefdate,103) + ' ' + case when wefAm='Y' then 'AM' else 'PM' end 'Wef Date', case when rte='R' then 'Resignation' else 'Termination' end 'Quit Via',st.fstatus 'Request Status', convert(varchar,availeddate,103) + ' ' + case when availedAm='Y' then 'AM' else 'PM' end 'Status Date',qr.Remarks from employeeQuitRegister qr join employees e on qr.employeeId=e.employeeId join quitReasons r on qr.reasonId=r.reasonId join leaveStatus st on qr.statusId=st.statusid WHERE qr.fdate BETWEEN @pFrom7 and @pTo7";
+                this.cmdT.CommandText = sql + " ORDER BY qr.fdate,qr.srcId";
                 this.cmdT.Parameters.Clear();
-                this.cmdT.Parameters.Add("@pFrom7", SqlDbType.VarChar).Value = str2;
-                this.cmdT.Parameters.Add("@pTo7", SqlDbType.VarChar).Value = str3;
+                this.cmdT.Parameters.Add("@pFrom7", SqlDbType.VarChar).Value = fromDate;
+                this.cmdT.Parameters.Add("@pTo7", SqlDbType.VarChar).Value = toDate;
                 adapter.SelectCommand = this.cmdT;
                 adapter.Fill(dataSet);
                 this.g7.DataSource = dataSet.Tables[0];
-                float num = this.tabMain7.Width;
-                this.mainPgbar.Value = 0x7d;
+                float tabWidth = this.tabMain7.Width;
+                this.mainPgbar.Value = 125;
                 // Column widths are percentages of the tab width. With a width of 1000, the serial
                 // column gets 50 and the employee column gets 200.
-                this.g7.Columns[this.sl7].Width = (int)Convert.ToInt16((float)((num * 5f) / 100f));
+                this.g7.Columns[this.sl7].Width = (int)Convert.ToInt16((float)((tabWidth * 5f) / 100f));
                 this.g7.Columns[this.srh7].Visible = false;
-                this.g7.Columns[this.en7].Width = (int)Convert.ToInt16((float)((num * 15f) / 100f));
-                this.g7.Columns[this.ee7].Width = (int)Convert.ToInt16((float)((num * 20f) / 100f));
-                this.g7.Columns[this.rn7].Width = (int)Convert.ToInt16((float)((num * 15f) / 100f));
-                this.g7.Columns[this.wf7].Width = (int)Convert.ToInt16((float)((num * 10f) / 100f));
-                this.g7.Columns[this.rt7].Width = (int)Convert.ToInt16((float)((num * 8f) / 100f));
-                this.g7.Columns[this.st7].Width = (int)Convert.ToInt16((float)((num * 10f) / 100f));
-                this.g7.Columns[this.sd7].Width = (int)Convert.ToInt16((float)((num * 10f) / 100f));
-                this.g7.Columns[this.rk7].Width = (int)Convert.ToInt16((float)((num * 20f) / 100f));
+                this.g7.Columns[this.en7].Width = (int)Convert.ToInt16((float)((tabWidth * 15f) / 100f));
+                this.g7.Columns[this.ee7].Width = (int)Convert.ToInt16((float)((tabWidth * 20f) / 100f));
+                this.g7.Columns[this.rn7].Width = (int)Convert.ToInt16((float)((tabWidth * 15f) / 100f));
+                this.g7.Columns[this.wf7].Width = (int)Convert.ToInt16((float)((tabWidth * 10f) / 100f));
+                this.g7.Columns[this.rt7].Width = (int)Convert.ToInt16((float)((tabWidth * 8f) / 100f));
+                this.g7.Columns[this.st7].Width = (int)Convert.ToInt16((float)((tabWidth * 10f) / 100f));
+                this.g7.Columns[this.sd7].Width = (int)Convert.ToInt16((float)((tabWidth * 10f) / 100f));
+                this.g7.Columns[this.rk7].Width = (int)Convert.ToInt16((float)((tabWidth * 20f) / 100f));
                 this.g7.Columns[this.sl7].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 // The last grid row is left unnumbered.
                 for (int i = 0; i < (this.g7.RowCount - 1); i++)
