@@ -20,12 +20,12 @@ namespace Welsaren
             mainPgbar.Visible = true;
             mainPgbar.Value = 25;
             DataGridViewRow r=null;
-            int I=0;
+            int entryCount=0;
             // g2.Tag holds the amId copied in g2_CellClick. btnClear resets it to "0", and that
             // value is passed as @pAmId to add_edit_attendanceMaster.
             string ids = g2.Tag.ToString();
             char ch = 'c';  string dateId = CModule.dateTimeId();
-            string s = "", s1 = "", w = "", w1 = "";
+            string s = "", s1 = "", entryName = "", sql = "";
             int p = 0;
             if (dateId.Equals("0")) { MessageBox.Show("ERROR!! System Date is Incorrect", "Check Your Computer Date", MessageBoxButtons.OK, MessageBoxIcon.Stop); return; }
             try
@@ -35,13 +35,13 @@ namespace Welsaren
                 p = 0; for (; p < g1.Rows.Count-1; p++)
                 {
                     r = g1.Rows[p];
-                    if (!r.Cells[pa].Value.ToString().Equals("")) { I++;}
+                    if (!r.Cells[pa].Value.ToString().Equals("")) { entryCount++;}
                     // The parsed value is discarded. The call only makes a non-numeric overtime
                     // raise an exception, which the catch below reports with the row index p.
                     if (!r.Cells[ot].Value.ToString().Equals("")) { float.Parse(r.Cells[ot].Value.ToString()); }
                 }
                 // At least one row needs a P/A value. Otherwise nothing is saved.
-                if (I == 0) { MessageBox.Show("Type P/A/M/N against atleast one Entry..", "[Attendance Cart is Empty!]", MessageBoxButtons.OK, MessageBoxIcon.Stop);return ; }
+                if (entryCount == 0) { MessageBox.Show("Type P/A/M/N against atleast one Entry..", "[Attendance Cart is Empty!]", MessageBoxButtons.OK, MessageBoxIcon.Stop);return ; }
             }
             catch (Exception ex)
             {
@@ -78,7 +78,7 @@ namespace Welsaren
                     // saved against that amId.
                     ids = cmdW.ExecuteScalar().ToString();
                     mainPgbar.Value = 150;
-                    I = 0;
+                    entryCount = 0;
                     cmdW.CommandText = "add_edit_attendanceSub";
                     cmdW.Parameters.Clear();
                     cmdW.Parameters.Add("@pAmId", SqlDbType.Int).Value = ids;
@@ -98,7 +98,7 @@ namespace Welsaren
                         r = g1.Rows[p];
                         mainPgbar.Value = 100 + p;
                         // Rows with a blank P/A cell or a blank wc cell are skipped without a
-                        // message and are not counted in I.
+                        // message and are not counted in entryCount.
                         if (!r.Cells[pa].Value.ToString().Equals("") && !r.Cells[wc].Value.ToString().Trim().Equals(""))
                         {
                             ch = Convert.ToChar(r.Cells[pa].Value.ToString().Substring(0, 1));
@@ -120,7 +120,7 @@ namespace Welsaren
                             // the master record and earlier rows. S# is p+1, matching the serial
                             // numbers written to the sl column.
                             s = cmdW.ExecuteScalar().ToString();                            
-                            I++;
+                            entryCount++;
                             if(s.Equals("N"))
                             {
                                 trans.Rollback();
@@ -157,13 +157,13 @@ namespace Welsaren
                     // inserts one. Otherwise the second batch updates the existing detail row.
                     if (r.Cells[amh].Value==null || r.Cells[amh].Value.ToString().Equals(""))
                     {
-                        if (!cmbDesignation.Text.Contains("-Select One-")) { s1 = cmbDesignation.Text.Contains("[") ? cmbDesignation.Text.Substring(1, 1) : "D"; w = cmbDesignation.Text; }
-                        else if (!cmbSupervisor.Text.Contains("-Select One-")) { s1 = "E"; w = cmbSupervisor.Text; }
+                        if (!cmbDesignation.Text.Contains("-Select One-")) { s1 = cmbDesignation.Text.Contains("[") ? cmbDesignation.Text.Substring(1, 1) : "D"; entryName = cmbDesignation.Text; }
+                        else if (!cmbSupervisor.Text.Contains("-Select One-")) { s1 = "E"; entryName = cmbSupervisor.Text; }
                         // The batch finds the master amId from the date, the type and the
                         // looked-up id. Only "D" and "E" look up an id; any other type keeps @pId
                         // at 0. When @pWcompanyId is 0, the id is looked up by company name or
                         // work order entry number.
-                        w1 = "declare @pId smallint,@pAmId int,@pType varchar(50),@pWcompanyId int,@pWcompany varchar(50);set @pId=0;set @pType=@vType;set @pWcompany=@vWcompany;"
+                        sql = "declare @pId smallint,@pAmId int,@pType varchar(50),@pWcompanyId int,@pWcompany varchar(50);set @pId=0;set @pType=@vType;set @pWcompany=@vWcompany;"
                          +"set @pWcompanyId=@vWcompanyId; " 
                          +"if @pWcompanyId=0 begin set @pWcompanyId=(select wcompanyId from woCompanies where company=@pWcompany union select srcId from workOrders where entryNo=@pWcompany) end "
                          +"if @pType='D' or @pType='E' begin if @pType='D' set @pId=(select designationId from designations where designation=@vEntry) else set @pId=(select employeeId from employees where employee=@vEntry) end "
@@ -172,12 +172,12 @@ namespace Welsaren
                          +"update employees set wcompanyId=@pWcompanyId where employeeId=@vEmployeeId";
                         cmdT.Parameters.Clear();
                         cmdT.Parameters.Add("@vType", SqlDbType.VarChar).Value = s1;
-                        cmdT.Parameters.Add("@vEntry", SqlDbType.VarChar).Value = w;
+                        cmdT.Parameters.Add("@vEntry", SqlDbType.VarChar).Value = entryName;
                         cmdT.Parameters.Add("@vDate", SqlDbType.VarChar).Value = CModule.yyyymmdd(dtpDate.Text);
                     }
                     else
                     {
-                        w1 = "declare @pWcompanyId int,@pWcompany varchar(50);set @pWcompany=@vWcompany;"
+                        sql = "declare @pWcompanyId int,@pWcompany varchar(50);set @pWcompany=@vWcompany;"
                          + "set @pWcompanyId=@vWcompanyId; "
                          + "if @pWcompanyId=0 begin set @pWcompanyId=(select wcompanyId from woCompanies where company=@pWcompany union select srcId from workOrders where entryNo=@pWcompany) end " 
                          + "update attendanceSub set present=@vPresent,overtime=@vOverTime,present2=@vPresent2,wcompanyId=@pWcompanyId where amId=@vAmId and employeeId=@vEmployeeId; "
@@ -192,14 +192,14 @@ namespace Welsaren
                     cmdT.Parameters.Add("@vOverTime", SqlDbType.VarChar).Value = r.Cells[ot].Value.ToString().Equals("") ? "0" : r.Cells[ot].Value.ToString();
                     cmdT.Parameters.Add("@vPresent2", SqlDbType.VarChar).Value = s;
 
-                    cmdT.CommandText = w1;
+                    cmdT.CommandText = sql;
                     cmdT.ExecuteNonQuery();
                     // s now carries the row's serial number for the success message.
                     s = r.Cells[sl].Value.ToString(); mainPgbar.Value = 199;
                 }
                 catch (Exception ex) { MessageBox.Show(ex.Message.ToString()); return; }
             }
-            s = sender == btnOk ? "OK [" + I.ToString() + " Entries..]" : "OK, S#:" + s + " Edited..";
+            s = sender == btnOk ? "OK [" + entryCount.ToString() + " Entries..]" : "OK, S#:" + s + " Edited..";
             MessageBox.Show(s, "[Daily/Monthly Attendance]", MessageBoxButtons.OK, MessageBoxIcon.Information);
             // Save and edit stay disabled until btnClear or a reload enables them again.
             btnOk.Enabled = false; btnEdit.Enabled = false;

@@ -261,13 +261,13 @@ namespace Welsaren
                 g42.Columns[eih4].Visible = false;
                 // Widths are integer percentages of the tab width, 96% in all. With a 1000 px tab
                 // the name column gets 350 px and each money column 120 px.
-                g4.Columns[sl4].Width = (int)(tabWidth * 5 / 100);
-                g4.Columns[ee4].Width = (int)(tabWidth * 35 / 100);
-                g4.Columns[dy4].Width = (int)(tabWidth * 10 / 100);
-                g4.Columns[ot4].Width = (int)(tabWidth * 10 / 100);
-                g4.Columns[ad4].Width = (int)(tabWidth * 12 / 100);
-                g4.Columns[sy4].Width = (int)(tabWidth * 12 / 100);
-                g4.Columns[dd4].Width = (int)(tabWidth * 12 / 100);
+                g4.Columns[sl4].Width = tabWidth * 5 / 100;
+                g4.Columns[ee4].Width = tabWidth * 35 / 100;
+                g4.Columns[dy4].Width = tabWidth * 10 / 100;
+                g4.Columns[ot4].Width = tabWidth * 10 / 100;
+                g4.Columns[ad4].Width = tabWidth * 12 / 100;
+                g4.Columns[sy4].Width = tabWidth * 12 / 100;
+                g4.Columns[dd4].Width = tabWidth * 12 / 100;
                 g4.Columns[sl4].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 g4.Columns[ad4].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 g4.Columns[sy4].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -573,43 +573,43 @@ namespace Welsaren
         {
             SqlDataAdapter dataadapter = new SqlDataAdapter();
             DataSet dataset = new DataSet();
-            string str1 = "";
+            string sql = "";
             try
             {
                 cmdT.Parameters.Clear();
                 // The working company id is selected twice: wcompanyId keeps the loaded value and
                 // wcompanyId2 takes the user's choice. btnOk5 updates only rows where the two
                 // differ.
-                str1 = "select e.slNo 'S#',e.employeeId,employeeNo 'Emp#',employee 'Name',d.Designation,st.statuse 'Status',c.company 'Working Company',e.wcompanyId,e.wcompanyId 'wcompanyId2' from employees e join empStatus st on e.statusId=st.statusId join designations d on e.designationId=d.designationId JOIN woCompanies c on e.wcompanyId=c.wcompanyId where e.firmId=@pFirmId and e.payroll='Y'";
+                sql = "select e.slNo 'S#',e.employeeId,employeeNo 'Emp#',employee 'Name',d.Designation,st.statuse 'Status',c.company 'Working Company',e.wcompanyId,e.wcompanyId 'wcompanyId2' from employees e join empStatus st on e.statusId=st.statusId join designations d on e.designationId=d.designationId JOIN woCompanies c on e.wcompanyId=c.wcompanyId where e.firmId=@pFirmId and e.payroll='Y'";
                 cmdT.Parameters.AddWithValue("@pFirmId", DbModule.firmId);
                 // Each chosen filter is added as a parameter and narrows the list. With neither
                 // chosen, all payroll employees of the firm are listed.
                 if (!cmbDesignation5.Text.Equals("-Select One-"))
                 {
-                    str1 = str1 + " and e.designationId=(select designationId from designations where designation=@pDesignation)";
+                    sql = sql + " and e.designationId=(select designationId from designations where designation=@pDesignation)";
                     cmdT.Parameters.AddWithValue("@pDesignation", cmbDesignation5.Text);
                 }
                 if (!cmbSupervisor5.Text.Equals("-Select One-"))
                 {
-                    str1 = str1 + " and e.superVisorId=(select employeeId from employees where employee=@pSupervisor)";
+                    sql = sql + " and e.superVisorId=(select employeeId from employees where employee=@pSupervisor)";
                     cmdT.Parameters.AddWithValue("@pSupervisor", cmbSupervisor5.Text);
                 }
-                cmdT.CommandText = str1 + " ORDER BY d.dpNo,e.slNo";
+                cmdT.CommandText = sql + " ORDER BY d.dpNo,e.slNo";
                 dataadapter.SelectCommand = cmdT;
                 dataadapter.Fill(dataset);
                 g5.DataSource = dataset.Tables[0];
-                float f = tabMain.Width;
+                float tabWidth = tabMain.Width;
                 mainPgbar.Value = 125;
                 // Widths total 95% of the tab width. Convert.ToInt16 rounds rather than truncates.
-                g5.Columns[sl5].Width = (Int16)Convert.ToInt16(f * 5 / 100);
+                g5.Columns[sl5].Width = Convert.ToInt16(tabWidth * 5 / 100);
                 g5.Columns[eih5].Visible = false;
-                g5.Columns[en5].Width = (Int16)Convert.ToInt16(f * 7 / 100);
+                g5.Columns[en5].Width = Convert.ToInt16(tabWidth * 7 / 100);
                 g5.Columns[wch5].Visible = false;
-                g5.Columns[ee5].Width = (Int16)Convert.ToInt16(f * 28 / 100);
+                g5.Columns[ee5].Width = Convert.ToInt16(tabWidth * 28 / 100);
                 g5.Columns[wch52].Visible = false;
-                g5.Columns[dn5].Width = (Int16)Convert.ToInt16(f * 15 / 100);
-                g5.Columns[st5].Width = (Int16)Convert.ToInt16(f * 15 / 100);
-                g5.Columns[wc5].Width = (Int16)Convert.ToInt16(f * 25 / 100);
+                g5.Columns[dn5].Width = Convert.ToInt16(tabWidth * 15 / 100);
+                g5.Columns[st5].Width = Convert.ToInt16(tabWidth * 15 / 100);
+                g5.Columns[wc5].Width = Convert.ToInt16(tabWidth * 25 / 100);
                 g5.Columns[sl5].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 for (int i = 0; i < g5.RowCount - 1; i++)
                 {
@@ -646,7 +646,7 @@ namespace Welsaren
             mainPgbar.Maximum = 200;
             mainPgbar.Visible = true;
             mainPgbar.Value = 25;
-            string q1 = "";
+            string sql = "";
             int i, c = 0;
             DataGridViewRow row = null;
             try
@@ -663,7 +663,7 @@ namespace Welsaren
                         // parameters, @w0/@e0, @w1/@e1 and so on, all sent as one batch. SQL
                         // Server takes at most 2100 parameters per request, so one batch covers up
                         // to 1050 changes.
-                        q1 = q1 + "update employees set wcompanyId=@w" + c.ToString() + " where employeeId=@e" + c.ToString() + ";";
+                        sql = sql + "update employees set wcompanyId=@w" + c.ToString() + " where employeeId=@e" + c.ToString() + ";";
                         cmdT.Parameters.AddWithValue("@w" + c.ToString(), row.Cells[wch52].Value.ToString());
                         cmdT.Parameters.AddWithValue("@e" + c.ToString(), row.Cells[eih5].Value.ToString());
                         c++;
@@ -684,7 +684,7 @@ namespace Welsaren
             cmdT.Transaction = tr;
             try
             {
-                cmdT.CommandText = q1;
+                cmdT.CommandText = sql;
                 cmdT.ExecuteNonQuery();
                 mainPgbar.Value = 195;
                 tr.Commit();

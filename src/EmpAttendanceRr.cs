@@ -166,9 +166,9 @@ namespace Welsaren
                 // The progress bar is item 3 of the status strip on the open form named
                 // "MainForm". The lines after this catch use mainPgbar directly, so loading needs
                 // that main form and strip layout to be present.
-                Form f1 = Application.OpenForms["MainForm"];
-                StatusStrip sn = (StatusStrip)f1.Controls["statusStrip"];
-                mainPgbar = (ToolStripProgressBar)sn.Items[3];
+                Form mainForm = Application.OpenForms["MainForm"];
+                StatusStrip strip = (StatusStrip)mainForm.Controls["statusStrip"];
+                mainPgbar = (ToolStripProgressBar)strip.Items[3];
             }
             catch (Exception) { }
             mainPgbar.Maximum = 200;
@@ -362,18 +362,18 @@ namespace Welsaren
                 // Widths are percentages of tabMain3's width: 5 + 25 + 8 + 31 × 4 = 162 percent,
                 // so the grid scrolls sideways. With a width of 1000, S# is 50, name 250, total 80
                 // and each day 40.
-                float ww = tabMain3.Width;
-                g3.Columns[sl3].Width = (int)(Convert.ToInt16((ww * 5) / 100));
+                float tabWidth = tabMain3.Width;
+                g3.Columns[sl3].Width = (int)(Convert.ToInt16((tabWidth * 5) / 100));
                 g3.Columns[sl3].HeaderText = "S#";
-                g3.Columns[ee3].Width = (int)(Convert.ToInt16((ww * 25) / 100));
+                g3.Columns[ee3].Width = (int)(Convert.ToInt16((tabWidth * 25) / 100));
                 g3.Columns[ee3].HeaderText = "Name";
-                g3.Columns[tt3].Width = (int)(Convert.ToInt16((ww * 8) / 100));
+                g3.Columns[tt3].Width = (int)(Convert.ToInt16((tabWidth * 8) / 100));
                 g3.Columns[tt3].HeaderText = "Total";
                 g3.Columns[sl3].DefaultCellStyle.Alignment =DataGridViewContentAlignment.MiddleCenter;
                 g3.Columns[tt3].DefaultCellStyle.Alignment=DataGridViewContentAlignment.MiddleCenter;
                 for (int i = tt3 + 1; i < g3.ColumnCount; i++)
                 {
-                    g3.Columns[i].Width = (int)(Convert.ToInt16((ww * 4) / 100));
+                    g3.Columns[i].Width = (int)(Convert.ToInt16((tabWidth * 4) / 100));
                     g3.Columns[i].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 }
                 g3.ColumnHeadersDefaultCellStyle.WrapMode = DataGridViewTriState.True;
