@@ -69,11 +69,9 @@ namespace Welsaren
 
             if (this.Tag.ToString().Contains("lab") && labSalaryDwm.Equals("W"))
             {
-                DateTime d1 = dtpSalaryUpto.Value;
-
                 // Compares the enum name of the weekday with dtpSalaryUpto.Tag, so the Tag must
                 // hold a DayOfWeek name such as "Sunday".
-                if (!d1.DayOfWeek.ToString().Equals(dtpSalaryUpto.Tag.ToString()))
+                if (!dtpSalaryUpto.Value.DayOfWeek.ToString().Equals(dtpSalaryUpto.Tag.ToString()))
                 {
                     MessageBox.Show("Select Weekend Day [" + dtpSalaryUpto.Tag.ToString() + "]..",
                         "[Invalid Weekend Day Selection!]", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -457,8 +455,6 @@ namespace Welsaren
             SqlDataReader dr = null;
             SqlDataAdapter daT = new SqlDataAdapter();
             DataSet dsT = new DataSet();
-
-            DateTime d2 = DateTime.Now;
 
             if (!txtEmpNo.Text.Equals(""))
             {

@@ -57,12 +57,12 @@ namespace Welsaren
                 // works while registryTable's "select *" yields exactly two columns compatible
                 // with fentry and entryValue. Only the voucherNo and SalaryBillNo rows depend on
                 // the login location.
-                string str11 = "select * from registryTable where fentry in" +
+                string sql = "select * from registryTable where fentry in" +
                     "('paisaHas2DigitsOnly','askB4SavingHr','wcompanyMust4Salary','absentCutShId','salaryBankId','salaryPaymentModeId',"+
                     "'absentCutRateFlat','salaryAcId','absentCutRateRate','Salary4sameMonthbyDF','hrFull','cutOffDate','showAbsetCutSeperately','bankChargesPaidId','endDow'," +
                     "'labSalaryDwm','detailedPayroll') " +
                     "UNION SELECT fentry,entryValue FROM locations WHERE fentry in('voucherNo','SalaryBillNo') AND locationId=@locationId";
-                cmdT.CommandText = str11;
+                cmdT.CommandText = sql;
                 cmdT.Parameters.Clear();
                 cmdT.Parameters.AddWithValue("@locationId", DbModule.loginLocationId);
                 SqlDataReader rdrg0 = cmdT.ExecuteReader();
@@ -238,7 +238,7 @@ namespace Welsaren
                 // ORDER BY ftype, fentry makes each list alphabetical. A permission row appears
                 // only if the user holds that permission, so its presence alone sets the flag. The
                 // single @userId parameter serves all three permission selects.
-                str11 = "select 'wc' 'ftype',convert(varchar,wcompanyId)+';'+company 'fentry' from woCompanies UNION " +
+                sql = "select 'wc' 'ftype',convert(varchar,wcompanyId)+';'+company 'fentry' from woCompanies UNION " +
                 "select 'dp' 'ftype',department 'fentry' from departments UNION " +
                 "select 'dv' 'ftype',division 'fentry' from divisions UNION " +
                 "select 'pm' 'ftype',paymentmode 'fentry' from paymentmodes UNION " +
@@ -255,7 +255,7 @@ namespace Welsaren
                 "select 'wa' 'ftype','ok' 'fentry' from userPermissions ur join permissionss p on ur.permissionId=p.permissionId join users u on ur.userId=u.userId join employees e on u.accId=e.employeeId where ur.permissionId in " +
                 "(SELECT permissionId FROM permissionss WHERE permission in('Issue Salary without Approval')) and ur.userId=@userId" + 
                  " ORDER BY ftype,fentry";
-                cmdT.CommandText = str11;
+                cmdT.CommandText = sql;
                 cmdT.Parameters.Clear();
                 cmdT.Parameters.AddWithValue("@userId", DbModule.loginUserId);
                 rdrg0 = cmdT.ExecuteReader();

@@ -370,9 +370,9 @@ namespace Welsaren
             // example, 1234.5 is shown as "1234.50" or "1234.500".
             string dc=fmtStr=="{0:0.00}" ? "2" : "3";
             DataGridViewRow dr = null;
-            string f="", t="";
-            f= dtpFrom7.Value.Year+"-"+dtpFrom7.Value.Month+"-"+dtpFrom7.Value.Day;
-            t=dtpTo7.Value.Year+"-"+dtpTo7.Value.Month+"-"+dtpTo7.Value.Day;
+            string fromDate="", toDate="";
+            fromDate= dtpFrom7.Value.Year+"-"+dtpFrom7.Value.Month+"-"+dtpFrom7.Value.Day;
+            toDate=dtpTo7.Value.Year+"-"+dtpTo7.Value.Month+"-"+dtpTo7.Value.Day;
             TextInfo tc = new CultureInfo("en-us", false).TextInfo;
             try
             {
@@ -399,7 +399,7 @@ namespace Welsaren
                 "join users u on sm.cyUserId=u.userId join users u2 on sm.lmyUserId=u2.userId  " +
                 "left join designations d on sm.fId=d.designationId " +
                 "where st.fstatus=@pStatus"+
-                " AND sm.paidupto BETWEEN '" + f + "' AND '" + t + "'";
+                " AND sm.paidupto BETWEEN '" + fromDate + "' AND '" + toDate + "'";
                 cmdT.Parameters.Add("@pStatus", SqlDbType.VarChar).Value = cmbStatus7.Text;
                 // An employee number takes precedence. The cadre filter applies only when no
                 // number is typed.
