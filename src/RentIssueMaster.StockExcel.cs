@@ -14,8 +14,8 @@ namespace Welsaren
 
         private void btnExcel6_Click(object sender, EventArgs e)
         {
-            int ic = 0, jc = 0, pc = 0, g = 0, h = 0, m = 0;
-            String cna = "", pr = "", c = "", s = "", cs = "", h21 = "";
+            int ic = 0, jc = 0, pc = 0, rowCount = 0, columnCount = 0, m = 0;
+            String companyName = "", printingMedia = "", c = "", thirdLine = "", secondLine = "", heading = "";
             ExcelLibrary.ExcelDocument book = new ExcelLibrary.ExcelDocument();
             DataGridViewRow dgvr;
             System.Drawing.Font fh = new System.Drawing.Font("Verdana", 14, System.Drawing.FontStyle.Bold);
@@ -24,25 +24,25 @@ namespace Welsaren
 
             try
             {
-                h21 = txtHeading6.Text;
+                heading = txtHeading6.Text;
                 //Company Name
                 String sqlstr = "select fentry,entryvalue from companyTable where fentry in('companyName','secondLine','thirdLine') UNION select * from registryTable where fentry in('printingMedia','reportContentBold','reportContentSize')";
                 cmdT.CommandText = sqlstr;
-                SqlDataReader dr99 = cmdT.ExecuteReader();
-                while (dr99.Read())
+                SqlDataReader dr = cmdT.ExecuteReader();
+                while (dr.Read())
                 {
-                    if (dr99[0].ToString().Equals("companyName"))
-                    { cna = dr99[1].ToString(); }
-                    else if (dr99[0].ToString().Equals("secondLine"))
-                    { cs = dr99[1].ToString(); }
-                    else if (dr99[0].ToString().Equals("thirdLine"))
-                    { s = dr99[1].ToString(); }
+                    if (dr[0].ToString().Equals("companyName"))
+                    { companyName = dr[1].ToString(); }
+                    else if (dr[0].ToString().Equals("secondLine"))
+                    { secondLine = dr[1].ToString(); }
+                    else if (dr[0].ToString().Equals("thirdLine"))
+                    { thirdLine = dr[1].ToString(); }
                 }
-                dr99.Close();
+                dr.Close();
 
-                pr = ConfigurationManager.AppSettings["printingMedia"];
-                // The last grid row is never exported; g counts only the rows before it.
-                g = g6.RowCount - 1; h = g6.ColumnCount;
+                printingMedia = ConfigurationManager.AppSettings["printingMedia"];
+                // The last grid row is never exported; rowCount counts only the rows before it.
+                rowCount = g6.RowCount - 1; columnCount = g6.ColumnCount;
 
                 // The cast needs the form's parent to be a MainForm.
                 book.UserName = ((MainForm)this.ParentForm).statusStrip.Items[0].Text;
@@ -58,7 +58,7 @@ namespace Welsaren
 
                 for (ic = 1; ic <= 5; ic++)
                 {
-                    for (jc = 0; jc < h; jc++)
+                    for (jc = 0; jc < columnCount; jc++)
                     {
                         // Rows 1 and 5 get the larger font and rows 2 to 4 the smaller one.
                         book[ic, jc].Font = ic == 1 || ic == 5 ? fh : fn;
@@ -67,17 +67,17 @@ namespace Welsaren
                     }
                 }
 
-                book[1, 2].Value = cna;
-                book[2, 2].Value = cs;
-                book[3, 2].Value = s;
+                book[1, 2].Value = companyName;
+                book[2, 2].Value = secondLine;
+                book[3, 2].Value = thirdLine;
                 book.WriteCell(4, 2, "");
                 // Replaces the large font the loop gave this cell, so the heading prints at 12
                 // point.
                 book[5, 2].Font = fn;
-                book.WriteCell(5, 2, h21 + " [" + mainSstip.Items[2].Text + "]");
+                book.WriteCell(5, 2, heading + " [" + mainSstip.Items[2].Text + "]");
 
                 m = -1;
-                for (jc = 0; jc < h; jc++)
+                for (jc = 0; jc < columnCount; jc++)
                 {
                     if (g6.Rows[0].Cells[jc].Visible == true)
                     {
@@ -90,11 +90,11 @@ namespace Welsaren
                 ic = 0;
                 // Sheet row 7 holds the titles, so data starts at row 8; row 6 stays blank.
                 pc = 8;
-                for (; ic < g; ic++)
+                for (; ic < rowCount; ic++)
                 {
                     dgvr = g6.Rows[ic];
                     m = -1;
-                    for (jc = 0; jc < h; jc++)
+                    for (jc = 0; jc < columnCount; jc++)
                     {
                         // Visibility is read from row 0 for every row, so a column is shown or
                         // skipped as a whole and kept columns pack left into sheet columns 0, 1,
@@ -125,9 +125,9 @@ namespace Welsaren
                 try
                 {
                     Stream st;
-                    // pr is joined with no separator, so it must end in one; FileMode.Create
-                    // overwrites the previous report.
-                    st = new System.IO.FileStream(pr + "Issue_Report.xls", System.IO.FileMode.Create);
+                    // printingMedia is joined with no separator, so it must end in one;
+                    // FileMode.Create overwrites the previous report.
+                    st = new System.IO.FileStream(printingMedia + "Issue_Report.xls", System.IO.FileMode.Create);
 
                     book.Save(st);
 
@@ -136,7 +136,7 @@ namespace Welsaren
 
                     //open the excel sheet;
                     System.Diagnostics.Process proc = new System.Diagnostics.Process();
-                    System.Diagnostics.ProcessStartInfo ps = new System.Diagnostics.ProcessStartInfo(pr + "Issue_Report.xls");
+                    System.Diagnostics.ProcessStartInfo ps = new System.Diagnostics.ProcessStartInfo(printingMedia + "Issue_Report.xls");
                     proc.StartInfo = ps;
                     proc.Start();
                 }
@@ -145,7 +145,7 @@ namespace Welsaren
                     c = "Avoid C Drive as Printing Media..[See Printer Settings->Printing Media]";
                     // Errors whose text mentions "privilege" get the drive advice; others show
                     // their message and the folder.
-                    MessageBox.Show(e1.ToString().Contains("privilege") ? c : e1.Message.ToString() + " " + pr + " [To Change this, See Printer Settings->Printing Media]", "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(e1.ToString().Contains("privilege") ? c : e1.Message.ToString() + " " + printingMedia + " [To Change this, See Printer Settings->Printing Media]", "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
             }
