@@ -153,8 +153,7 @@ namespace Welsaren
                 //Checking complete
                 if (sender == btnAdd0 && chkAuto0.Checked == true)
                 {
-                    String s = (DbModule.getEntryNoWithYear2(paidTo, lmEntryNo));
-                    txtEntryNo0.Text = s;
+                    txtEntryNo0.Text = DbModule.getEntryNoWithYear2(paidTo, lmEntryNo);
                     if (txtEntryNo0.Text.Trim().Equals(""))//Auto not generated
                     {
                         System.Windows.Forms.MessageBox.Show("Voucher Ref# not generated.. [Solution: Type a Ref#, then Remove Tick against Auto]", "Auto Generation Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
