@@ -428,23 +428,23 @@ namespace Welsaren
                 g1.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 g1.DefaultCellStyle.ForeColor = Color.Black;
                 g1.DefaultCellStyle.Font = new Font("Microsoft Sans Serif", 9, FontStyle.Bold);
-                int tx = tabMain.Width;
+                int tabWidth = tabMain.Width;
                 g1.Columns[smh].Visible = false;
                 g1.Columns[eih].Visible = false;
                 g1.Columns[tph].Visible = false;
                
                 // Widths are whole-number percentages of tabMain. For a width of 1000, S# is 40
                 // and Name is 200. The listed columns total 96 percent.
-                g1.Columns[sl].Width = 4 * tx / 100;
-                g1.Columns[yn].Width = 6 * tx / 100;
-                g1.Columns[rwf].Width = 8 * tx / 100;
-                g1.Columns[en].Width = 6 * tx / 100;
-                g1.Columns[wf].Width = 10 * tx / 100;
-                g1.Columns[ee].Width = 20 * tx / 100;
-                g1.Columns[gs].Width = 12 * tx / 100;
-                g1.Columns[td].Width = 12 * tx / 100;
-                g1.Columns[ns].Width = 12 * tx / 100;
-                g1.Columns[dy].Width = 6 * tx / 100;
+                g1.Columns[sl].Width = 4 * tabWidth / 100;
+                g1.Columns[yn].Width = 6 * tabWidth / 100;
+                g1.Columns[rwf].Width = 8 * tabWidth / 100;
+                g1.Columns[en].Width = 6 * tabWidth / 100;
+                g1.Columns[wf].Width = 10 * tabWidth / 100;
+                g1.Columns[ee].Width = 20 * tabWidth / 100;
+                g1.Columns[gs].Width = 12 * tabWidth / 100;
+                g1.Columns[td].Width = 12 * tabWidth / 100;
+                g1.Columns[ns].Width = 12 * tabWidth / 100;
+                g1.Columns[dy].Width = 6 * tabWidth / 100;
 
                 g1.Columns[sl].HeaderText = "S#";
                 g1.Columns[yn].HeaderText = "[Y/N]";

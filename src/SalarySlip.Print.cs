@@ -72,9 +72,9 @@ namespace Welsaren
                 // columns matching fentry and entryvalue for the UNION to run. Rows are told apart
                 // only by the name in column 0. The printingMedia row matches no branch; the
                 // folder is read from the application settings instead.
-                string my = "select fentry,entryvalue from companyTable where fentry in('companyName','secondLine','thirdLine') " +
+                string sql = "select fentry,entryvalue from companyTable where fentry in('companyName','secondLine','thirdLine') " +
                     "UNION select * from registryTable where fentry in('printingMedia','reportContentBold','reportContentSize')";
-                  cmdT.CommandText = my;
+                  cmdT.CommandText = sql;
                 SqlDataReader  dr = cmdT.ExecuteReader();               
                 while (dr.Read())
                   {
@@ -288,9 +288,9 @@ namespace Welsaren
          System.Globalization.TextInfo ti = new CultureInfo("en-us", false).TextInfo;
             try
             {
-               string my = "select fentry,entryvalue from companyTable where fentry in('companyName','secondLine','thirdLine') " +
+               string sql = "select fentry,entryvalue from companyTable where fentry in('companyName','secondLine','thirdLine') " +
                    "UNION select * from registryTable where fentry in('printingMedia','reportContentBold','reportContentSize')";
-                  cmdT.CommandText = my;
+                  cmdT.CommandText = sql;
                 SqlDataReader  dr = cmdT.ExecuteReader();               
                 while (dr.Read())
                   {
@@ -481,9 +481,9 @@ namespace Welsaren
             try
             {
                 // Only the three company lines are taken from this query.
-                string my = "select fentry,entryvalue from companyTable where fentry in('companyName','secondLine','thirdLine') " +
+                string sql = "select fentry,entryvalue from companyTable where fentry in('companyName','secondLine','thirdLine') " +
                     "UNION select * from registryTable where fentry in('printingMedia','reportContentBold','reportContentSize')";
-                cmdT.CommandText = my;
+                cmdT.CommandText = sql;
                 SqlDataReader dr = cmdT.ExecuteReader();
                 while (dr.Read())
                 {
