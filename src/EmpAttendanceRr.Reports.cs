@@ -28,7 +28,7 @@ namespace Welsaren
             int i = -1;
             float present;
             string wd = "A";
-            string nm = "NA";
+            string entryName = "NA";
             DataGridViewRow row = null;
             SqlDataReader dr = null;
             DateTime from = CModule.systemDate;
@@ -75,17 +75,17 @@ namespace Welsaren
                         // other designation sends "D". With neither chosen, the type stays "A"
                         // with entry "NA".
                         wd = (cmbDesignation3.Text.Contains("[") ? cmbDesignation3.Text.Substring(1, 1) : "D");
-                        nm = cmbDesignation3.Text;
+                        entryName = cmbDesignation3.Text;
                     }
                     else if (!cmbSupervisor3.Text.Contains("-Select One-"))
                     {
                         wd = "E";
-                        nm = cmbSupervisor3.Text;
+                        entryName = cmbSupervisor3.Text;
                     }
                     cmdR.CommandText = "get_employees_list_for_attendance";
                     cmdR.Parameters.Clear();
                     cmdR.Parameters.Add("@pType", SqlDbType.Char).Value = wd;
-                    cmdR.Parameters.Add("@pEntry", SqlDbType.VarChar).Value = nm;
+                    cmdR.Parameters.Add("@pEntry", SqlDbType.VarChar).Value = entryName;
                     cmdR.Parameters.Add("@pWoCyId1", SqlDbType.Int).Value = item2.idField.ToString();
                     cmdR.Parameters.Add("@pFrom", SqlDbType.SmallDateTime).Value = from.ToLongDateString();
                     cmdR.Parameters.Add("@pTo", SqlDbType.SmallDateTime).Value = to.ToLongDateString();
