@@ -283,8 +283,8 @@ namespace Welsaren
             String fromDt = dtpFrom7.Value.Year + "-" + dtpFrom7.Value.Month + "-" + dtpFrom7.Value.Day;
             String toDt = dtpTo7.Value.Year + "-" + dtpTo7.Value.Month + "-" + dtpTo7.Value.Day;
             float sum = 0;
-            float fl = 0;
-            float fl2 = 0;
+            float timeGap = 0;
+            float duration = 0;
             TimeSpan dur2 = DateTime.Now - DateTime.Now;
             String[] toDate = null;
             String[] fromDate = null;
@@ -362,7 +362,7 @@ namespace Welsaren
                             // must parse as a float.
                             fromDate = (row.Cells[id4].Value.ToString()).Split('-');
                             toDate = (row.Cells[rd4].Value.ToString()).Split('-');
-                            fl = float.Parse(toDate[1]) - float.Parse(fromDate[1]);
+                            timeGap = float.Parse(toDate[1]) - float.Parse(fromDate[1]);
                             dur2 = DateTime.Parse(toDate[0]) - DateTime.Parse(fromDate[0]);
 
                             // Rent-for text starting with "H" is counted in hours; any other text
@@ -372,16 +372,16 @@ namespace Welsaren
                                 // Hourly rent: whole days times 24, plus the signed gap between
                                 // the two time values. Issue on day 1 at 10 and return on day 2 at
                                 // 14 gives 1*24 + 4 = 28.
-                                fl2 = (dur2.Days * 24) + fl;
+                                duration = (dur2.Days * 24) + timeGap;
                             }
                             else
                             {
                                 // Daily rent: whole days, plus one when the return time is later
                                 // than the issue time. Issue on day 1 at 10 and return on day 3 at
                                 // 11 gives 3; a return at 9 gives 2.
-                                fl2 = fl > 0 ? dur2.Days + 1 : dur2.Days;
+                                duration = timeGap > 0 ? dur2.Days + 1 : dur2.Days;
                             }
-                            row.Cells[du4].Value = fl2.ToString();
+                            row.Cells[du4].Value = duration.ToString();
                         }
                     }
                 }
