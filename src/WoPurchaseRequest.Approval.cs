@@ -110,17 +110,17 @@ namespace Welsaren
                 {
                     // messages
                     messageX = "Local Purchases - Request Checked, ";
-                    string extra1 = "";
+                    string formName = "";
 
                     if (this.Tag.ToString().Contains("worder"))
                     {
                         messageX = messageX + "Work Order#:" + txtEntryNo.Text + ", Supplier:" + cmbSupplier.Text;
-                        extra1 = "Purchase Request on Work Order;WoPurchaseRequest;worder";
+                        formName = "Purchase Request on Work Order;WoPurchaseRequest;worder";
                     }
                     else
                     {
                         messageX = messageX + "Supplier:" + cmbSupplier.Text;
-                        extra1 = "Purchase Request for General Purpose [Not Related to Workorder];WoPurchaseRequest;gen";
+                        formName = "Purchase Request for General Purpose [Not Related to Workorder];WoPurchaseRequest;gen";
                     }           
 
                     cmdW.CommandText = "add_messageMaster_for_serviceMessage";
@@ -137,7 +137,7 @@ namespace Welsaren
                     // The value is a semicolon-separated list: title, form name, mode and
                     // reference number. For example, a work-order form with reference 17 gives
                     // "Purchase Request on Work Order;WoPurchaseRequest;worder;17".
-                    cmdW.Parameters.Add("@pFormName", SqlDbType.VarChar).Value = extra1 + ";" + txtReqRefNo.Text;
+                    cmdW.Parameters.Add("@pFormName", SqlDbType.VarChar).Value = formName + ";" + txtReqRefNo.Text;
                     cmdW.ExecuteNonQuery();
                 }               
                 tn1.Commit();
@@ -276,17 +276,17 @@ namespace Welsaren
                 {
                     // messages
                     messageX = "Local Purchases - Request OverChecked, ";
-                    string extra1 = "";
+                    string formName = "";
 
                     if (this.Tag.ToString().Contains("worder"))
                     {
                         messageX = messageX + "Work Order#:" + txtEntryNo.Text + ", Supplier:" + cmbSupplier.Text;
-                        extra1 = "Purchase Request on Work Order;WoPurchaseRequest;worder";
+                        formName = "Purchase Request on Work Order;WoPurchaseRequest;worder";
                     }
                     else
                     {
                         messageX = messageX + "Supplier:" + cmbSupplier.Text;
-                        extra1 = "Purchase Request for General Purpose [Not Related to Workorder];WoPurchaseRequest;gen";
+                        formName = "Purchase Request for General Purpose [Not Related to Workorder];WoPurchaseRequest;gen";
                     }           
 
                     cmdW.CommandText = "add_messageMaster_for_serviceMessage";
@@ -300,7 +300,7 @@ namespace Welsaren
                     cmdW.Parameters.Add("@pStage", SqlDbType.SmallInt).Value = 2;
                     cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
                     cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = 1;
-                    cmdW.Parameters.Add("@pFormName", SqlDbType.VarChar).Value = extra1 + ";" + txtReqRefNo.Text;
+                    cmdW.Parameters.Add("@pFormName", SqlDbType.VarChar).Value = formName + ";" + txtReqRefNo.Text;
                     cmdW.ExecuteNonQuery();
                 }
                 tn1.Commit();
@@ -425,17 +425,17 @@ namespace Welsaren
                 {
                     // messages
                     messageX = "Local Purchases - Request Approved, ";
-                    string extra1 = "";
+                    string formName = "";
 
                     if (this.Tag.ToString().Contains("worder"))
                     {
                         messageX = messageX + "Work Order#:" + txtEntryNo.Text + ", Supplier:" + cmbSupplier.Text;
-                        extra1 = "Purchase Request on Work Order;WoPurchaseRequest;worder";
+                        formName = "Purchase Request on Work Order;WoPurchaseRequest;worder";
                     }
                     else
                     {
                         messageX = messageX + "Supplier:" + cmbSupplier.Text;
-                        extra1 = "Purchase Request for General Purpose [Not Related to Workorder];WoPurchaseRequest;gen";
+                        formName = "Purchase Request for General Purpose [Not Related to Workorder];WoPurchaseRequest;gen";
                     }           
 
                     cmdW.CommandText = "add_messageMaster_for_serviceMessage";
@@ -451,7 +451,7 @@ namespace Welsaren
                     cmdW.Parameters.Add("@pStage", SqlDbType.SmallInt).Value = 3;
                     cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
                     cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = 1;
-                    cmdW.Parameters.Add("@pFormName", SqlDbType.VarChar).Value = extra1 + ";" + txtReqRefNo.Text;
+                    cmdW.Parameters.Add("@pFormName", SqlDbType.VarChar).Value = formName + ";" + txtReqRefNo.Text;
                     cmdW.ExecuteNonQuery();
                 }
                 tn1.Commit();
@@ -578,17 +578,17 @@ namespace Welsaren
                 {
                     // messages
                     messageX = "Local Purchases - Request Passed, ";
-                    string extra1 = "";
+                    string formName = "";
 
                     if (this.Tag.ToString().Contains("worder"))
                     {
                         messageX = messageX + "Work Order#:" + txtEntryNo.Text + ", Supplier:" + cmbSupplier.Text;
-                        extra1 = "Purchase Request on Work Order;WoPurchaseRequest;worder";
+                        formName = "Purchase Request on Work Order;WoPurchaseRequest;worder";
                     }
                     else
                     {
                         messageX = messageX + "Supplier:" + cmbSupplier.Text;
-                        extra1 = "Purchase Request for General Purpose [Not Related to Workorder];WoPurchaseRequest;gen";
+                        formName = "Purchase Request for General Purpose [Not Related to Workorder];WoPurchaseRequest;gen";
                     }           
 
                     cmdW.CommandText = "add_messageMaster_for_serviceMessage";
@@ -602,7 +602,7 @@ namespace Welsaren
                     cmdW.Parameters.Add("@pStage", SqlDbType.SmallInt).Value = 4;
                     cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
                     cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = 1;
-                    cmdW.Parameters.Add("@pFormName", SqlDbType.VarChar).Value = extra1 + ";" + txtReqRefNo.Text;
+                    cmdW.Parameters.Add("@pFormName", SqlDbType.VarChar).Value = formName + ";" + txtReqRefNo.Text;
                     cmdW.ExecuteNonQuery();
                     // In this handler the progress bar is hidden only on the path that posts a
                     // notice.
