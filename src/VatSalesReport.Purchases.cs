@@ -24,36 +24,36 @@ namespace Welsaren
 			DataRow dataRow = null;
 			DataGridViewRow dataGridViewRow = null;
 			SqlDataReader sqlDataReader = null;
-			string text3 = "";
+			string countSql = "";
 			// The interstate value is the combo item's position, so the item order must match the
 			// stored interstate codes.
-			string text4 = (!this.cmbInterState4.Text.Equals("-All Purchases-")) ? (" and sm.interstate=" + this.cmbInterState4.SelectedIndex) : "";
-			int num = 0;
+			string interStateFilter = (!this.cmbInterState4.Text.Equals("-All Purchases-")) ? (" and sm.interstate=" + this.cmbInterState4.SelectedIndex) : "";
+			int n = 0;
 			int i = 0;
-			string text5 = "0";
-			decimal d = 0m;
-			decimal d2 = 0m;
-			decimal d3 = 0m;
+			string noOfRows = "0";
+			decimal invValueTotal = 0m;
+			decimal taxValueTotal = 0m;
+			decimal igstTotal = 0m;
 			// A single-digit month or day stays one digit, so the string runs 8 to 10 characters,
 			// within the parameter size of 10.
-			string text6 = this.dtpFrom4.Value.Year + "-" + this.dtpFrom4.Value.Month + "-" + this.dtpFrom4.Value.Day;
-			string text7 = this.dtpTo4.Value.Year + "-" + this.dtpTo4.Value.Month + "-" + this.dtpTo4.Value.Day;
+			string fromDate = this.dtpFrom4.Value.Year + "-" + this.dtpFrom4.Value.Month + "-" + this.dtpFrom4.Value.Day;
+			string toDate = this.dtpTo4.Value.Year + "-" + this.dtpTo4.Value.Month + "-" + this.dtpTo4.Value.Day;
 			try
 			{
-				string text8;
-				string text9;
-				string text10;
+				string masterTable;
+				string subTable;
+				string dateColumn;
 				if (base.Tag.ToString().Contains("return"))
 				{
-					text8 = "purReturnMaster";
-					text9 = "purReturnSub";
-					text10 = "returndate";
+					masterTable = "purReturnMaster";
+					subTable = "purReturnSub";
+					dateColumn = "returndate";
 				}
 				else
 				{
-					text8 = "purchasemaster";
-					text9 = "purchaseSub";
-					text10 = "purchasedate";
+					masterTable = "purchasemaster";
+					subTable = "purchaseSub";
+					dateColumn = "purchasedate";
 				}
 				// Blanks every row but the last before the grid is resized.
 				i = 0;
@@ -69,40 +69,40 @@ namespace Welsaren
 				}
 				// Goods maps to inventory 'Y' and Service to 'N'. With both boxes clear the pair
 				// is ('N','Y'), which matches both kinds, the same as with both ticked.
-				text3 = "declare @pInvry1 char(1),@pInvry2 char(1);set @pInvry1=" + (this.chkGoods4.Checked ? "'Y'" : "'N'") + ";set @pInvry2=" + (this.chkService4.Checked ? "'N'" : "'Y'") + "; select count(*) 'entries' FROM " + text9 + " sb join itemsMaster im on sb.prodId=im.prodId join itemsSub ib on sb.prodId=ib.prodId JOIN itemsGroup ig ON im.igId=ig.igId join " + text8 + " sm on sm.srcId=sb.srcId LEFT JOIN units wu on im.unitId=wu.unitId LEFT JOIN units ru on ib.unitId=ru.unitId LEFT JOIN hsnCodes hs ON ig.hsnId=hs.hsnId where sm.account=1" + text4 + " and sm." + text10 + " BETWEEN @pFromDate AND @pToDate and ig.cyId in(select cyId from commodities where inventory in(@pInvry1,@pInvry2))";
-				this.cmdT.CommandText = text3;
+				countSql = "declare @pInvry1 char(1),@pInvry2 char(1);set @pInvry1=" + (this.chkGoods4.Checked ? "'Y'" : "'N'") + ";set @pInvry2=" + (this.chkService4.Checked ? "'N'" : "'Y'") + "; select count(*) 'entries' FROM " + subTable + " sb join itemsMaster im on sb.prodId=im.prodId join itemsSub ib on sb.prodId=ib.prodId JOIN itemsGroup ig ON im.igId=ig.igId join " + masterTable + " sm on sm.srcId=sb.srcId LEFT JOIN units wu on im.unitId=wu.unitId LEFT JOIN units ru on ib.unitId=ru.unitId LEFT JOIN hsnCodes hs ON ig.hsnId=hs.hsnId where sm.account=1" + interStateFilter + " and sm." + dateColumn + " BETWEEN @pFromDate AND @pToDate and ig.cyId in(select cyId from commodities where inventory in(@pInvry1,@pInvry2))";
+				this.cmdT.CommandText = countSql;
 				this.cmdT.Parameters.Clear();
-				this.cmdT.Parameters.Add("@pFromDate", SqlDbType.VarChar, 10).Value = text6;
-				this.cmdT.Parameters.Add("@pToDate", SqlDbType.VarChar, 10).Value = text7;
+				this.cmdT.Parameters.Add("@pFromDate", SqlDbType.VarChar, 10).Value = fromDate;
+				this.cmdT.Parameters.Add("@pToDate", SqlDbType.VarChar, 10).Value = toDate;
 				sqlDataReader = this.cmdT.ExecuteReader();
 				this.mainPgbar.Value = 75;
 				if (sqlDataReader.Read())
 				{
-					text5 = (sqlDataReader[0] == null) ? "0" : sqlDataReader[0].ToString();
+					noOfRows = (sqlDataReader[0] == null) ? "0" : sqlDataReader[0].ToString();
 				}
 				sqlDataReader.Close();
 				// The detail loop writes one row per result and then the grand total, so the grid
 				// gets this count plus two rows.
-				this.g4.RowCount = int.Parse(text5) + 2;
+				this.g4.RowCount = int.Parse(noOfRows) + 2;
 				// @pDc is fixed at 2, so every amount takes the two-decimal branch. Example:
 				// quantity 10, ruratio 2, rate 50, discount 20 and tax 41.40 give qty 5.00,
 				// taxValue 230.00, invValue 271.40, igst 41.40, and cgst and sgst of 20.70 each.
 				// The HSN is the item's own code unless it is 'NA'; then it is the group's code,
 				// or empty.
-				this.cmdT.CommandText = "declare @pDc tinyint,@pInvry1 char(1),@pInvry2 char(1);set @pDc=2;set @pInvry1=" + (this.chkGoods4.Checked ? "'Y'" : "'N'") + ";set @pInvry2=" + (this.chkService4.Checked ? "'N'" : "'Y'") + "; select 0 'S#',sb.srcId,CASE WHEN im.hsnCode='NA' THEN case when hs.hsnCode is null then '' else hs.hsnCode end ELSE im.hsnCode END 'hsn', im.item 'Description',wu.unit 'UQC',convert(varchar,CAST(sb.quantity/im.ruratio AS DECIMAL(12,2))) 'qty', case when @pDc=2 then convert(varchar,CAST((sb.quantity/im.ruratio*sb.rate)-sb.discountRs+sb.taxRs AS DECIMAL(12,2))) else convert(varchar,CAST((sb.quantity/im.ruratio*sb.rate)-sb.discountRs+sb.taxRs AS DECIMAL(12,3))) end 'invValue', case when @pDc=2 then convert(varchar,CAST((sb.quantity/im.ruratio*sb.rate)-sb.discountRs AS DECIMAL(12,2))) else convert(varchar,CAST((sb.quantity/im.ruratio*sb.rate)-sb.discountRs AS DECIMAL(12,3))) end 'taxValue', case when @pDc=2 then convert(varchar,CAST(sb.taxRs AS DECIMAL(12,2))) else convert(varchar,CAST(sb.taxRs AS DECIMAL(12,3))) end 'igst', case when @pDc=2 then convert(varchar,CAST(sb.taxRs/2 AS DECIMAL(12,2))) else convert(varchar,CAST(sb.taxRs/2 AS DECIMAL(12,3))) end 'cgst', case when @pDc=2 then convert(varchar,CAST(sb.taxRs/2 AS DECIMAL(12,2))) else convert(varchar,CAST(sb.taxRs/2 AS DECIMAL(12,3))) end 'sgst', case when @pDc=2 then convert(varchar,CAST(0 AS DECIMAL(12,2))) else convert(varchar,CAST(0 AS DECIMAL(12,3))) end 'cess' FROM " + text9 + " sb join itemsMaster im on sb.prodId=im.prodId JOIN itemsGroup ig ON im.igId=ig.igId join " + text8 + " sm on sm.srcId=sb.srcId JOIN units wu on im.unitId=wu.unitId LEFT JOIN hsnCodes hs ON ig.hsnId=hs.hsnId where sm.account=1" + this.vegChar + text4 + " and sm." + text10 + " BETWEEN @pFromDate AND @pToDate and ig.cyId in(select cyId from commodities where inventory in(@pInvry1,@pInvry2)) ORDER BY sm." + text10 + ",sb.srcId,sb.taxRate";
+				this.cmdT.CommandText = "declare @pDc tinyint,@pInvry1 char(1),@pInvry2 char(1);set @pDc=2;set @pInvry1=" + (this.chkGoods4.Checked ? "'Y'" : "'N'") + ";set @pInvry2=" + (this.chkService4.Checked ? "'N'" : "'Y'") + "; select 0 'S#',sb.srcId,CASE WHEN im.hsnCode='NA' THEN case when hs.hsnCode is null then '' else hs.hsnCode end ELSE im.hsnCode END 'hsn', im.item 'Description',wu.unit 'UQC',convert(varchar,CAST(sb.quantity/im.ruratio AS DECIMAL(12,2))) 'qty', case when @pDc=2 then convert(varchar,CAST((sb.quantity/im.ruratio*sb.rate)-sb.discountRs+sb.taxRs AS DECIMAL(12,2))) else convert(varchar,CAST((sb.quantity/im.ruratio*sb.rate)-sb.discountRs+sb.taxRs AS DECIMAL(12,3))) end 'invValue', case when @pDc=2 then convert(varchar,CAST((sb.quantity/im.ruratio*sb.rate)-sb.discountRs AS DECIMAL(12,2))) else convert(varchar,CAST((sb.quantity/im.ruratio*sb.rate)-sb.discountRs AS DECIMAL(12,3))) end 'taxValue', case when @pDc=2 then convert(varchar,CAST(sb.taxRs AS DECIMAL(12,2))) else convert(varchar,CAST(sb.taxRs AS DECIMAL(12,3))) end 'igst', case when @pDc=2 then convert(varchar,CAST(sb.taxRs/2 AS DECIMAL(12,2))) else convert(varchar,CAST(sb.taxRs/2 AS DECIMAL(12,3))) end 'cgst', case when @pDc=2 then convert(varchar,CAST(sb.taxRs/2 AS DECIMAL(12,2))) else convert(varchar,CAST(sb.taxRs/2 AS DECIMAL(12,3))) end 'sgst', case when @pDc=2 then convert(varchar,CAST(0 AS DECIMAL(12,2))) else convert(varchar,CAST(0 AS DECIMAL(12,3))) end 'cess' FROM " + subTable + " sb join itemsMaster im on sb.prodId=im.prodId JOIN itemsGroup ig ON im.igId=ig.igId join " + masterTable + " sm on sm.srcId=sb.srcId JOIN units wu on im.unitId=wu.unitId LEFT JOIN hsnCodes hs ON ig.hsnId=hs.hsnId where sm.account=1" + this.vegChar + interStateFilter + " and sm." + dateColumn + " BETWEEN @pFromDate AND @pToDate and ig.cyId in(select cyId from commodities where inventory in(@pInvry1,@pInvry2)) ORDER BY sm." + dateColumn + ",sb.srcId,sb.taxRate";
 				sqlDataAdapter.SelectCommand = this.cmdT;
 				sqlDataAdapter.Fill(dataSet);
 				this.cmdT.Parameters.Clear();
 				this.mainPgbar.Value = 175;
 				i = -1;
-				num = 0;
-				while (num < dataSet.Tables[0].Rows.Count)
+				n = 0;
+				while (n < dataSet.Tables[0].Rows.Count)
 				{
-					dataRow = dataSet.Tables[0].Rows[num];
+					dataRow = dataSet.Tables[0].Rows[n];
 					i++;
 					dataGridViewRow = this.g4.Rows[i];
 					// Serial numbers come from the row index, not from the query's S# column.
-					dataGridViewRow.Cells[this.sl4].Value = (num + 1).ToString();
+					dataGridViewRow.Cells[this.sl4].Value = (n + 1).ToString();
 					dataGridViewRow.Cells[this.nv4].Value = dataRow["invValue"].ToString();
 					dataGridViewRow.Cells[this.hs4].Value = dataRow["hsn"].ToString();
 					dataGridViewRow.Cells[this.pr4].Value = dataRow["Description"].ToString();
@@ -111,21 +111,21 @@ namespace Welsaren
 					dataGridViewRow.Cells[this.ig4].Value = dataRow["igst"].ToString();
 					dataGridViewRow.Cells[this.cg4].Value = dataRow["cgst"].ToString();
 					dataGridViewRow.Cells[this.sg4].Value = dataRow["sgst"].ToString();
-					d += decimal.Parse(dataRow["invValue"].ToString());
-					d2 += decimal.Parse(dataRow["taxValue"].ToString());
-					d3 += decimal.Parse(dataRow["igst"].ToString());
-					num++;
+					invValueTotal += decimal.Parse(dataRow["invValue"].ToString());
+					taxValueTotal += decimal.Parse(dataRow["taxValue"].ToString());
+					igstTotal += decimal.Parse(dataRow["igst"].ToString());
+					n++;
 				}
 				i++;
 				dataGridViewRow = this.g4.Rows[i];
 				dataGridViewRow.Cells[this.hs4].Value = "GRAND TOTAL";
-				dataGridViewRow.Cells[this.nv4].Value = d.ToString(this.fmtStr2);
-				dataGridViewRow.Cells[this.tv4].Value = d2.ToString(this.fmtStr2);
-				dataGridViewRow.Cells[this.ig4].Value = d3.ToString(this.fmtStr2);
+				dataGridViewRow.Cells[this.nv4].Value = invValueTotal.ToString(this.fmtStr2);
+				dataGridViewRow.Cells[this.tv4].Value = taxValueTotal.ToString(this.fmtStr2);
+				dataGridViewRow.Cells[this.ig4].Value = igstTotal.ToString(this.fmtStr2);
 				// The CGST and SGST totals are each half the IGST total, matching the per-row
 				// split in the query.
-				dataGridViewRow.Cells[this.cg4].Value = (d3 / 2m).ToString(this.fmtStr2);
-				dataGridViewRow.Cells[this.sg4].Value = (d3 / 2m).ToString(this.fmtStr2);
+				dataGridViewRow.Cells[this.cg4].Value = (igstTotal / 2m).ToString(this.fmtStr2);
+				dataGridViewRow.Cells[this.sg4].Value = (igstTotal / 2m).ToString(this.fmtStr2);
 				dataGridViewRow.MinimumHeight = 30;
 				dataGridViewRow.DefaultCellStyle.ForeColor = Color.Red;
 				dataGridViewRow.DefaultCellStyle.Font = new System.Drawing.Font("Arial", 9f, FontStyle.Bold);
@@ -148,32 +148,32 @@ namespace Welsaren
 			DataRow dataRow = null;
 			DataGridViewRow dataGridViewRow = null;
 			SqlDataReader sqlDataReader = null;
-			decimal d = 0m;
-			decimal d2 = 0m;
+			decimal dayAmount = 0m;
+			decimal dayTax = 0m;
 			string text = "A";
-			string text2 = "";
-			string text3 = "0";
+			string rateList = "";
+			string srcId = "0";
 			int num = 0;
 			int i = 0;
-			int num2 = 0;
-			int num3 = 0;
-			int num4 = 0;
+			int rateColumn = 0;
+			int totalsColumn = 0;
+			int j = 0;
 			// Each used row pairs a tax rate string with the grid column for its purchases. The
 			// tax column is the next one.
-			string[,] array = new string[40, 2];
-			decimal[] array2 = new decimal[16];
-			decimal d3 = 0m;
-			decimal d4 = 0m;
-			decimal[,] array3 = new decimal[1, this.g2.ColumnCount];
-			string text4 = "NA";
-			string text5 = "";
+			string[,] taxRates = new string[40, 2];
+			decimal[] columnTotals = new decimal[16];
+			decimal grandAmount = 0m;
+			decimal grandTax = 0m;
+			decimal[,] dayAmounts = new decimal[1, this.g2.ColumnCount];
+			string prevDate = "NA";
+			string entryNos = "";
 			try
 			{
 				num = 0;
 				while (num < 40)
 				{
-					array[num, 0] = "";
-					array[num, 1] = "";
+					taxRates[num, 0] = "";
+					taxRates[num, 1] = "";
 					num++;
 				}
 				text = (base.Tag.ToString().Contains("return") ? "get_dealing_purReturn_taxRate_for_tax_report_between_dates" : "get_dealing_purchases_taxRate_for_tax_report_between_dates");
@@ -188,48 +188,48 @@ namespace Welsaren
 				while (sqlDataReader.Read())
 				{
 					num++;
-					array[num, 0] = sqlDataReader["taxRate"].ToString();
-					text2 = text2 + sqlDataReader["taxRate"].ToString() + "-";
+					taxRates[num, 0] = sqlDataReader["taxRate"].ToString();
+					rateList = rateList + sqlDataReader["taxRate"].ToString() + "-";
 					if (num == 0)
 					{
-						array[num, 1] = (6).ToString();
-						this.g2.Columns[6].HeaderText = array[num, 0] + "% Purch";
+						taxRates[num, 1] = (6).ToString();
+						this.g2.Columns[6].HeaderText = taxRates[num, 0] + "% Purch";
 						this.g2.Columns[7].HeaderText = "Taxes";
 					}
 					else if (num == 1)
 					{
-						array[num, 1] = (8).ToString();
-						this.g2.Columns[8].HeaderText = array[num, 0] + "% Purch";
+						taxRates[num, 1] = (8).ToString();
+						this.g2.Columns[8].HeaderText = taxRates[num, 0] + "% Purch";
 						this.g2.Columns[9].HeaderText = "Taxes";
 					}
 					else if (num == 2)
 					{
-						array[num, 1] = (10).ToString();
-						this.g2.Columns[10].HeaderText = array[num, 0] + "% Purch";
+						taxRates[num, 1] = (10).ToString();
+						this.g2.Columns[10].HeaderText = taxRates[num, 0] + "% Purch";
 						this.g2.Columns[11].HeaderText = "Taxes";
 					}
 					else if (num == 3)
 					{
-						array[num, 1] = (12).ToString();
-						this.g2.Columns[12].HeaderText = array[num, 0] + "% Purch";
+						taxRates[num, 1] = (12).ToString();
+						this.g2.Columns[12].HeaderText = taxRates[num, 0] + "% Purch";
 						this.g2.Columns[13].HeaderText = "Taxes";
 					}
 					else if (num == 4)
 					{
-						array[num, 1] = (14).ToString();
-						this.g2.Columns[14].HeaderText = array[num, 0] + "% Purch";
+						taxRates[num, 1] = (14).ToString();
+						this.g2.Columns[14].HeaderText = taxRates[num, 0] + "% Purch";
 						this.g2.Columns[15].HeaderText = "Taxes";
 					}
 					else if (num == 5)
 					{
-						array[num, 1] = (16).ToString();
-						this.g2.Columns[16].HeaderText = array[num, 0] + "% Purch";
+						taxRates[num, 1] = (16).ToString();
+						this.g2.Columns[16].HeaderText = taxRates[num, 0] + "% Purch";
 						this.g2.Columns[17].HeaderText = "Taxes";
 					}
 					else if (num == 6)
 					{
-						array[num, 1] = (18).ToString();
-						this.g2.Columns[18].HeaderText = array[num, 0] + "% Purch";
+						taxRates[num, 1] = (18).ToString();
+						this.g2.Columns[18].HeaderText = taxRates[num, 0] + "% Purch";
 						this.g2.Columns[19].HeaderText = "Taxes";
 					}
 				}
@@ -237,29 +237,29 @@ namespace Welsaren
 				// This is the first column after the rate pairs. Each rate takes a purchase column
 				// and a tax column from 6 on. With 3 rates (num 2) the pairs fill 6 to 11, and the
 				// totals go to 12, 13 and 14.
-				num3 = 5 + (num + 1) * 2 + 1;
+				totalsColumn = 5 + (num + 1) * 2 + 1;
 				// num is the last rate index, so this rejects eight or more rates. Rates past the
 				// seventh get no column above.
 				if (num > 6)
 				{
-					text = "System Prepares TAX REPORT for a Maximum of 7 Tax Rates including 0%.  You have made Purchases in " + num.ToString() + " Tax Rates during the selected Period [" + text2.Substring(0, text2.Length - 1) + "]";
+					text = "System Prepares TAX REPORT for a Maximum of 7 Tax Rates including 0%.  You have made Purchases in " + num.ToString() + " Tax Rates during the selected Period [" + rateList.Substring(0, rateList.Length - 1) + "]";
 					MessageBox.Show(text, "[PURCHASES BEYOND PERMISSIBLE RATES!]", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 				else
 				{
-					this.g2.Columns[num3].HeaderText = "Total-Purchase";
-					this.g2.Columns[num3 + 1].HeaderText = "Total-Tax";
-					this.g2.Columns[num3 + 2].HeaderText = "Grand Total";
+					this.g2.Columns[totalsColumn].HeaderText = "Total-Purchase";
+					this.g2.Columns[totalsColumn + 1].HeaderText = "Total-Tax";
+					this.g2.Columns[totalsColumn + 2].HeaderText = "Grand Total";
 					// Columns after Grand Total are hidden up to 22. With 7 rates the totals sit
 					// at 20, 21 and 22 and nothing is hidden, so the grid needs at least 23
 					// columns.
-					for (num4 = 6; num4 < num3 + 3; num4++)
+					for (j = 6; j < totalsColumn + 3; j++)
 					{
-						this.g2.Columns[num4].Visible = true;
+						this.g2.Columns[j].Visible = true;
 					}
-					for (num4 = num3 + 3; num4 <= 22; num4++)
+					for (j = totalsColumn + 3; j <= 22; j++)
 					{
-						this.g2.Columns[num4].Visible = false;
+						this.g2.Columns[j].Visible = false;
 					}
 					text = (base.Tag.ToString().Contains("return") ? "get_purReturn_Master_for_tax_report_between_dates" : "get_purchases_Master_for_tax_report_between_dates");
 					this.cmdR.CommandText = text;
@@ -283,7 +283,7 @@ namespace Welsaren
 					this.cmdR.Parameters.Add("@pDc", SqlDbType.TinyInt).Value = ((this.fmtStr == "{0:0.00}") ? 2 : 3);
 					this.cmdR.Parameters.Add("@pSrcId", SqlDbType.Int);
 					i = -1;
-					text5 = "";
+					entryNos = "";
 					// This is "NA" when vegChar is empty. Otherwise it is "%" followed by the
 					// character before vegChar's last one, two characters to fit Char(2).
 					this.cmdR.Parameters.Add("@pVegChar", SqlDbType.Char, 2).Value = (this.vegChar.Equals("") ? "NA" : ("%" + this.vegChar.Substring(this.vegChar.Length - 2, 1)));
@@ -291,94 +291,94 @@ namespace Welsaren
 					while (num < dataSet.Tables[0].Rows.Count)
 					{
 						dataRow = dataSet.Tables[0].Rows[num];
-						text3 = dataRow["srcId"].ToString();
+						srcId = dataRow["srcId"].ToString();
 						// "NA" means no date has been seen yet. Master rows of one date must
 						// arrive together, because a day row is written whenever the date differs
 						// from the previous row's.
-						if (!text4.Equals("NA") && !text4.Equals(dataRow["date"].ToString()))
+						if (!prevDate.Equals("NA") && !prevDate.Equals(dataRow["date"].ToString()))
 						{
 							i++;
 							dataGridViewRow = this.g2.Rows[i];
 							dataGridViewRow.Cells[0].Value = (i + 1).ToString();
-							dataGridViewRow.Cells[this.dt2].Value = text4;
-							// text5 holds entry numbers, each led by a comma. Substring(1) drops
+							dataGridViewRow.Cells[this.dt2].Value = prevDate;
+							// entryNos holds entry numbers, each led by a comma. Substring(1) drops
 							// the first comma, so ",12,13" shows as "12,13".
-							dataGridViewRow.Cells[this.en2].Value = text5.Substring(1);
-							num4 = 6;
-							while (num4 <= 18)
+							dataGridViewRow.Cells[this.en2].Value = entryNos.Substring(1);
+							j = 6;
+							while (j <= 18)
 							{
 								// A rate pair is written only when its purchase amount is above
 								// zero, so zero or negative amounts leave both cells blank. The
 								// step of 2 walks the purchase columns 6 to 18.
-								if (array3[0, num4] > 0m)
+								if (dayAmounts[0, j] > 0m)
 								{
-									dataGridViewRow.Cells[num4].Value = array3[0, num4].ToString(this.fmtStr2);
-									dataGridViewRow.Cells[num4 + 1].Value = array3[0, num4 + 1].ToString(this.fmtStr2);
+									dataGridViewRow.Cells[j].Value = dayAmounts[0, j].ToString(this.fmtStr2);
+									dataGridViewRow.Cells[j + 1].Value = dayAmounts[0, j + 1].ToString(this.fmtStr2);
 								}
-								num4 += 2;
+								j += 2;
 							}
-							dataGridViewRow.Cells[num3].Value = d.ToString(this.fmtStr2);
-							dataGridViewRow.Cells[num3 + 1].Value = d2.ToString(this.fmtStr2);
-							dataGridViewRow.Cells[num3 + 2].Value = (d + d2).ToString(this.fmtStr2);
-							d = 0m;
-							d2 = 0m;
-							text5 = "";
+							dataGridViewRow.Cells[totalsColumn].Value = dayAmount.ToString(this.fmtStr2);
+							dataGridViewRow.Cells[totalsColumn + 1].Value = dayTax.ToString(this.fmtStr2);
+							dataGridViewRow.Cells[totalsColumn + 2].Value = (dayAmount + dayTax).ToString(this.fmtStr2);
+							dayAmount = 0m;
+							dayTax = 0m;
+							entryNos = "";
 							// The reset runs through 19 so the seventh rate's tax column is also
 							// cleared before the next day.
-							for (num4 = 6; num4 <= 19; num4++)
+							for (j = 6; j <= 19; j++)
 							{
-								array3[0, num4] = 0m;
+								dayAmounts[0, j] = 0m;
 							}
 						}
 						// Index 1 is @pSrcId because the parameters were added as @pDc, @pSrcId,
 						// @pVegChar. Changing that order breaks this line.
-						this.cmdR.Parameters[1].Value = text3;
+						this.cmdR.Parameters[1].Value = srcId;
 						sqlDataReader = this.cmdR.ExecuteReader();
 						// This comes after the flush above, so the entry belongs to the new day.
-						text5 = text5 + "," + dataRow["entryNo"].ToString();
+						entryNos = entryNos + "," + dataRow["entryNo"].ToString();
 						while (sqlDataReader.Read())
 						{
-							for (num4 = 0; num4 < 40; num4++)
+							for (j = 0; j < 40; j++)
 							{
-								if (array[num4, 0].Equals(sqlDataReader["taxRate"].ToString()))
+								if (taxRates[j, 0].Equals(sqlDataReader["taxRate"].ToString()))
 								{
-									num2 = int.Parse(array[num4, 1]);
+									rateColumn = int.Parse(taxRates[j, 1]);
 									break;
 								}
 							}
-							array3[0, num2] = array3[0, num2] + decimal.Parse(sqlDataReader["amount"].ToString());
-							array3[0, num2 + 1] = array3[0, num2 + 1] + decimal.Parse(sqlDataReader["taxes"].ToString());
-							d += decimal.Parse(sqlDataReader["amount"].ToString());
-							d2 += decimal.Parse(sqlDataReader["taxes"].ToString());
+							dayAmounts[0, rateColumn] = dayAmounts[0, rateColumn] + decimal.Parse(sqlDataReader["amount"].ToString());
+							dayAmounts[0, rateColumn + 1] = dayAmounts[0, rateColumn + 1] + decimal.Parse(sqlDataReader["taxes"].ToString());
+							dayAmount += decimal.Parse(sqlDataReader["amount"].ToString());
+							dayTax += decimal.Parse(sqlDataReader["taxes"].ToString());
 						}
 						sqlDataReader.Close();
-						text4 = dataRow["date"].ToString();
+						prevDate = dataRow["date"].ToString();
 						// num stays below the row count, which is under the maximum set above.
 						this.mainPgbar.Value = num;
 						num++;
 					}
 					// Writes the last day, which no later date change flushes. With no master rows
 					// nothing is written.
-					if (!text4.Equals("NA"))
+					if (!prevDate.Equals("NA"))
 					{
 						i++;
 						dataGridViewRow = this.g2.Rows[i];
 						dataGridViewRow.Cells[0].Value = (i + 1).ToString();
-						dataGridViewRow.Cells[this.dt2].Value = text4;
-						dataGridViewRow.Cells[this.en2].Value = text5.Substring(1);
-						num4 = 6;
-						while (num4 <= 18)
+						dataGridViewRow.Cells[this.dt2].Value = prevDate;
+						dataGridViewRow.Cells[this.en2].Value = entryNos.Substring(1);
+						j = 6;
+						while (j <= 18)
 						{
-							if (array3[0, num4] > 0m)
+							if (dayAmounts[0, j] > 0m)
 							{
-								dataGridViewRow.Cells[num4].Value = array3[0, num4].ToString(this.fmtStr2);
-								dataGridViewRow.Cells[num4 + 1].Value = array3[0, num4 + 1].ToString(this.fmtStr2);
+								dataGridViewRow.Cells[j].Value = dayAmounts[0, j].ToString(this.fmtStr2);
+								dataGridViewRow.Cells[j + 1].Value = dayAmounts[0, j + 1].ToString(this.fmtStr2);
 							}
-							num4 += 2;
+							j += 2;
 						}
-						dataGridViewRow.Cells[num3].Value = d.ToString(this.fmtStr2);
-						dataGridViewRow.Cells[num3 + 1].Value = d2.ToString(this.fmtStr2);
-						dataGridViewRow.Cells[num3 + 2].Value = (d + d2).ToString(this.fmtStr2);
+						dataGridViewRow.Cells[totalsColumn].Value = dayAmount.ToString(this.fmtStr2);
+						dataGridViewRow.Cells[totalsColumn + 1].Value = dayTax.ToString(this.fmtStr2);
+						dataGridViewRow.Cells[totalsColumn + 2].Value = (dayAmount + dayTax).ToString(this.fmtStr2);
 					}
 					num = 0;
 					// Day rows fill 0 to i. The grand total goes in the next row, with one more
@@ -389,17 +389,17 @@ namespace Welsaren
 					{
 						dataGridViewRow = this.g2.Rows[i];
 						num = -1;
-						num4 = 6;
-						while (num4 < num3)
+						j = 6;
+						while (j < totalsColumn)
 						{
 							num++;
-							// Blank cells are skipped. Slot num of array2 is column num+6, and the
+							// Blank cells are skipped. Slot num of columnTotals is column num+6, and the
 							// at most 14 rate columns fit in its 16 slots.
-							if (dataGridViewRow.Cells[num4].Value != null && !dataGridViewRow.Cells[num4].Value.ToString().Equals(""))
+							if (dataGridViewRow.Cells[j].Value != null && !dataGridViewRow.Cells[j].Value.ToString().Equals(""))
 							{
-								array2[num] = array2[num] + decimal.Parse(dataGridViewRow.Cells[num4].Value.ToString());
+								columnTotals[num] = columnTotals[num] + decimal.Parse(dataGridViewRow.Cells[j].Value.ToString());
 							}
-							num4++;
+							j++;
 						}
 						i++;
 					}
@@ -407,10 +407,10 @@ namespace Welsaren
 					while (i < this.g2.RowCount - 2)
 					{
 						dataGridViewRow = this.g2.Rows[i];
-						if (!dataGridViewRow.Cells[num3].Value.ToString().Equals(""))
+						if (!dataGridViewRow.Cells[totalsColumn].Value.ToString().Equals(""))
 						{
-							d3 += decimal.Parse(dataGridViewRow.Cells[num3].Value.ToString());
-							d4 += decimal.Parse(dataGridViewRow.Cells[num3 + 1].Value.ToString());
+							grandAmount += decimal.Parse(dataGridViewRow.Cells[totalsColumn].Value.ToString());
+							grandTax += decimal.Parse(dataGridViewRow.Cells[totalsColumn + 1].Value.ToString());
 						}
 						i++;
 					}
@@ -419,16 +419,16 @@ namespace Welsaren
 					dataGridViewRow = this.g2.Rows[i];
 					num = -1;
 					dataGridViewRow.Cells[this.en2].Value = "GRAND TOTAL";
-					num4 = 6;
-					while (num4 < num3)
+					j = 6;
+					while (j < totalsColumn)
 					{
 						num++;
-						dataGridViewRow.Cells[num4].Value = array2[num].ToString(this.fmtStr2);
-						num4++;
+						dataGridViewRow.Cells[j].Value = columnTotals[num].ToString(this.fmtStr2);
+						j++;
 					}
-					dataGridViewRow.Cells[num3].Value = d3.ToString(this.fmtStr2);
-					dataGridViewRow.Cells[num3 + 1].Value = d4.ToString(this.fmtStr2);
-					dataGridViewRow.Cells[num3 + 2].Value = (d3 + d4).ToString(this.fmtStr2);
+					dataGridViewRow.Cells[totalsColumn].Value = grandAmount.ToString(this.fmtStr2);
+					dataGridViewRow.Cells[totalsColumn + 1].Value = grandTax.ToString(this.fmtStr2);
+					dataGridViewRow.Cells[totalsColumn + 2].Value = (grandAmount + grandTax).ToString(this.fmtStr2);
 					this.g2.Rows[i].MinimumHeight = 30;
 					this.g2.Rows[i].DefaultCellStyle.ForeColor = Color.Red;
 					this.g2.Rows[i].DefaultCellStyle.Font = new System.Drawing.Font("Arial", 9f, FontStyle.Bold);
@@ -452,11 +452,11 @@ namespace Welsaren
 			int k = this.Tag.ToString().Contains("sale") ? (this.gt3 + 1) : (this.rd3 + 1);
 			DataGridViewRow dataGridViewRow = null;
 			string value = "";
-			string value2 = "";
-			string str = "0";
-			int num = 0;
-			string text = (this.Tag.ToString().Contains("sale") ? "Sales" : "Purchases") + " Gst Report.pdf";
-			string str2 = this.txtCaption3.Text;
+			string driveMsg = "";
+			string contentBold = "0";
+			int contentSize = 0;
+			string fileName = (this.Tag.ToString().Contains("sale") ? "Sales" : "Purchases") + " Gst Report.pdf";
+			string caption = this.txtCaption3.Text;
 			Document document = new Document(PageSize.A3, 50f, 50f, 50f, 35f);
 			FileStream fs = null;
 			iTextSharp.text.Font font = FontFactory.GetFont(DbModule.pdfFontName, 20f, 1);
@@ -471,18 +471,18 @@ namespace Welsaren
 				{
 					if (sqlDataReader[0].ToString().Equals("reportContentBold"))
 					{
-						str = sqlDataReader[1].ToString();
+						contentBold = sqlDataReader[1].ToString();
 					}
 					else if (sqlDataReader[0].ToString().Equals("reportContentSize"))
 					{
-						num = int.Parse(sqlDataReader[1].ToString());
+						contentSize = int.Parse(sqlDataReader[1].ToString());
 					}
 				}
 				sqlDataReader.Close();
-				string text2 = ConfigurationManager.AppSettings["printingMedia"];
+				string mediaPath = ConfigurationManager.AppSettings["printingMedia"];
 				// Style 1 is bold in iTextSharp. The size stays 0 if registryTable has no
 				// reportContentSize entry.
-				iTextSharp.text.Font font4 = FontFactory.GetFont(DbModule.pdfFontName, (float)num, str.Equals("1") ? 1 : 0);
+				iTextSharp.text.Font font4 = FontFactory.GetFont(DbModule.pdfFontName, (float)contentSize, contentBold.Equals("1") ? 1 : 0);
 				PdfWriter instance;
 				TwoColumnHeaderFooter pageEvent;
 				try
@@ -490,18 +490,18 @@ namespace Welsaren
 					// printingMedia is joined to the file name with no separator, so the setting
 					// must end with one. FileMode.Create replaces an earlier report of the same
 					// name.
-					instance = PdfWriter.GetInstance(document, fs = new FileStream(text2 + text, FileMode.Create));
+					instance = PdfWriter.GetInstance(document, fs = new FileStream(mediaPath + fileName, FileMode.Create));
 					pageEvent = new TwoColumnHeaderFooter();
 					instance.PageEvent = pageEvent;
 					document.Open();
 					// Keeps only the file name, without the printingMedia folder.
-					this.btnSendMail.Tag = text;
+					this.btnSendMail.Tag = fileName;
 					this.btnSendMail.Enabled = true;
 				}
 				catch (Exception ex)
 				{
-					value2 = "Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]";
-					MessageBox.Show((ex.ToString().Contains("privilege") ? value2 : (ex.Message.ToString() + " " + text2 + " [To Change this, See Printer Settings->Printing Media]")), "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					driveMsg = "Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]";
+					MessageBox.Show((ex.ToString().Contains("privilege") ? driveMsg : (ex.Message.ToString() + " " + mediaPath + " [To Change this, See Printer Settings->Printing Media]")), "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					// Returns before the document is opened, so nothing is written when the file
 					// cannot be created.
 					return;
@@ -523,34 +523,34 @@ namespace Welsaren
 				pdfPCell.BorderWidth = 0f;
 				pdfPCell.Colspan = 5;
 				pdfPTable.AddCell(pdfPCell);
-				pdfPCell = new PdfPCell(new Phrase(str2, font2));
+				pdfPCell = new PdfPCell(new Phrase(caption, font2));
 				pdfPCell.BorderWidth = 0f;
 				pdfPCell.Colspan = 5;
 				pdfPCell.HorizontalAlignment = 1;
 				pdfPTable.AddCell(pdfPCell);
-				string[] array = new string[k];
-				float[] array2 = new float[k];
+				string[] headers = new string[k];
+				float[] colWidths = new float[k];
 				j = 0;
 				while (j < k)
 				{
-					array[j] = this.g3.Columns[j].HeaderText;
-					array2[j] = 0.75f;
+					headers[j] = this.g3.Columns[j].HeaderText;
+					colWidths[j] = 0.75f;
 					j++;
 				}
 				// These are relative widths. Columns default to 0.75, and column 3 is the widest
 				// at 2.5.
-				array2[0] = 0.5f;
-				array2[1] = 1f;
-				array2[3] = 2.5f;
-				array2[4] = 1.25f;
+				colWidths[0] = 0.5f;
+				colWidths[1] = 1f;
+				colWidths[3] = 2.5f;
+				colWidths[4] = 1.25f;
 				PdfPTable pdfPTable2 = new PdfPTable(k);
 				pdfPTable2.WidthPercentage = 100f;
 				pdfPTable2.SpacingBefore = 4f;
-				pdfPTable2.SetWidths(array2);
+				pdfPTable2.SetWidths(colWidths);
 				j = 0;
 				while (j < k)
 				{
-					pdfPCell = new PdfPCell(new Phrase(array[j]));
+					pdfPCell = new PdfPCell(new Phrase(headers[j]));
 					pdfPCell.BackgroundColor = new BaseColor(204, 204, 204);
 					pdfPCell.HorizontalAlignment = 1;
 					pdfPTable2.AddCell(pdfPCell);
@@ -604,8 +604,8 @@ namespace Welsaren
 				// Closing writes out the file, so it must come before the viewer is started.
 				document.Close();
 				Process process = new Process();
-				this.lblFile.Text = text2 + text;
-				ProcessStartInfo startInfo = new ProcessStartInfo(text2 + text);
+				this.lblFile.Text = mediaPath + fileName;
+				ProcessStartInfo startInfo = new ProcessStartInfo(mediaPath + fileName);
 				process.StartInfo = startInfo;
 				// Opens the finished PDF with the program Windows associates with the file.
 				process.Start();
