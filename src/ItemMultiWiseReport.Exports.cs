@@ -19,17 +19,17 @@ namespace Welsaren
     {
         private void btnExcel4_Click(object sender, EventArgs e)
         {
-            int num = 0;
-            int num2 = 0;
-            int num3 = 0;
-            int num4 = 0;
-            int num5 = 0;
-            string str = "";
-            string str2 = "";
-            string str3 = "";
-            string str4 = "";
-            string str5 = "";
-            string str6 = "";
+            int rowIndex = 0;
+            int col = 0;
+            int sheetRow = 0;
+            int colCount = 0;
+            int rowCount = 0;
+            string driveMsg = "";
+            string mediaPath = "";
+            string firmName = "";
+            string secondLine = "";
+            string thirdLine = "";
+            string heading = "";
             ExcelLibrary.ExcelDocument document = new ExcelLibrary.ExcelDocument();
             DataGridViewRow dgvr = null;
             System.Drawing.Font font = new System.Drawing.Font("Verdana", 14f, FontStyle.Bold);
@@ -37,7 +37,7 @@ namespace Welsaren
             System.Drawing.Font font3 = new System.Drawing.Font("Arial", 10f, FontStyle.Bold);
             try
             {
-                str6 = txtHeading4.Text;
+                heading = txtHeading4.Text;
                 string cmdText = "select fentry,entryvalue from companyTable where fentry in('companyName','secondLine','thirdLine') UNION select * from registryTable where fentry in('printingMedia','reportContentBold','reportContentSize')";
                 this.cmdT.CommandText = cmdText;
                 SqlDataReader reader = this.cmdT.ExecuteReader();
@@ -45,26 +45,26 @@ namespace Welsaren
                 {
                     if (reader[0].ToString().Equals("companyName"))
                     {
-                        str3 = reader[1].ToString();
+                        firmName = reader[1].ToString();
                         continue;
                     }
                     if (reader[0].ToString().Equals("secondLine"))
                     {
-                        str4 = reader[1].ToString();
+                        secondLine = reader[1].ToString();
                         continue;
                     }
                     if (reader[0].ToString().Equals("thirdLine"))
                     {
-                        str5 = reader[1].ToString();
+                        thirdLine = reader[1].ToString();
                     }
                 }
                 reader.Close();
                 // The setting is used as a plain prefix, so it must end with a path separator. For
                 // example, "E:\" gives "E:\Sales_Report.xls".
-                str2 = ConfigurationManager.AppSettings["printingMedia"];
+                mediaPath = ConfigurationManager.AppSettings["printingMedia"];
                 // The grid's last row is not exported.
-                num5 = this.g4.RowCount - 1;
-                num4 = this.g4.ColumnCount;
+                rowCount = this.g4.RowCount - 1;
+                colCount = this.g4.ColumnCount;
                 // The form must be hosted by MainForm. Otherwise the cast or null access throws
                 // into the outer catch.
                 document.UserName = ((MainForm) base.ParentForm).statusStrip.Items[0].Text;
@@ -77,106 +77,106 @@ namespace Welsaren
                 document.ColumnWidth(5, 120.0);
                 // Rows 1 to 5 are styled across every grid column. Rows 1 and 5 get the larger
                 // Verdana font.
-                num = 1;
-                while (num <= 5)
+                rowIndex = 1;
+                while (rowIndex <= 5)
                 {
-                    num2 = 0;
-                    while (num2 < num4)
+                    col = 0;
+                    while (col < colCount)
                     {
-                        document[num, num2].Font = ((num == 1) || (num == 5)) ? font : font2;
-                        document[num, num2].ForeColor = ExcelLibrary.ExcelColor.DarkRed;
-                        document[num, num2].Alignment = ExcelLibrary.Alignment.Centered;
-                        num2++;
+                        document[rowIndex, col].Font = ((rowIndex == 1) || (rowIndex == 5)) ? font : font2;
+                        document[rowIndex, col].ForeColor = ExcelLibrary.ExcelColor.DarkRed;
+                        document[rowIndex, col].Alignment = ExcelLibrary.Alignment.Centered;
+                        col++;
                     }
-                    num++;
+                    rowIndex++;
                 }
                 // The title lines go in column 2, the widest column.
-                document[1, 2].Value = str3;
-                document[2, 2].Value = str4;
-                document[3, 2].Value = str5;
+                document[1, 2].Value = firmName;
+                document[2, 2].Value = secondLine;
+                document[3, 2].Value = thirdLine;
                 document.WriteCell(4, 2, "");
                 document[5, 2].Font = font2;
-                document.WriteCell(5, 2, str6);
-                num2 = 0;
-                while (num2 < num4)
+                document.WriteCell(5, 2, heading);
+                col = 0;
+                while (col < colCount)
                 {
-                    document[7, num2].Font = font3;
-                    document[7, num2].Value = this.g4.Columns[num2].HeaderText;
-                    num2++;
+                    document[7, col].Font = font3;
+                    document[7, col].Value = this.g4.Columns[col].HeaderText;
+                    col++;
                 }
-                num = 0;
-                // Sheet row 6 is left blank, and data starts at row 8. When the loop ends, num3 is
+                rowIndex = 0;
+                // Sheet row 6 is left blank, and data starts at row 8. When the loop ends, sheetRow is
                 // one past the last written row.
-                num3 = 8;
-                while (num < num5)
+                sheetRow = 8;
+                while (rowIndex < rowCount)
                 {
-                    dgvr = this.g4.Rows[num];
-                    num2 = 0;
-                    while (num2 < num4)
+                    dgvr = this.g4.Rows[rowIndex];
+                    col = 0;
+                    while (col < colCount)
                     {
-                        document[num3, num2].Value = (dgvr.Cells[num2].Value != null) ? dgvr.Cells[num2].Value.ToString() : "";
-                        num2++;
+                        document[sheetRow, col].Value = (dgvr.Cells[col].Value != null) ? dgvr.Cells[col].Value.ToString() : "";
+                        col++;
                     }
-                    num++;
-                    num3++;
+                    rowIndex++;
+                    sheetRow++;
                 }
-                num = 0;
+                rowIndex = 0;
                 // Only sheet rows 8 and up are converted. Columns 3 and 5 (step 2) become numbers:
                 // quantity with format "0", amount right-aligned with "0.00". An empty or
                 // non-numeric cell makes float.Parse throw, and no file is written.
-                while (num < num3)
+                while (rowIndex < sheetRow)
                 {
-                    if ((num >= 8) && (num < num3))
+                    if ((rowIndex >= 8) && (rowIndex < sheetRow))
                     {
-                        num2 = 3;
-                        while (num2 <= 5)
+                        col = 3;
+                        while (col <= 5)
                         {
-                            document[num, num2].Alignment = (num2 == 5) ? ExcelLibrary.Alignment.Right : ExcelLibrary.Alignment.Centered;
-                            document[num, num2].Value = float.Parse(document[num, num2].Value.ToString());
-                            document[num, num2].Format = (num2 == 5) ? "0.00" : "0";
-                            num2 += 2;
+                            document[rowIndex, col].Alignment = (col == 5) ? ExcelLibrary.Alignment.Right : ExcelLibrary.Alignment.Centered;
+                            document[rowIndex, col].Value = float.Parse(document[rowIndex, col].Value.ToString());
+                            document[rowIndex, col].Format = (col == 5) ? "0.00" : "0";
+                            col += 2;
                         }
                     }
-                    num++;
+                    rowIndex++;
                 }
-                num2 = 0;
-                // num now equals num3, so num - 1 is the last written row. With no data rows it is
+                col = 0;
+                // rowIndex now equals sheetRow, so rowIndex - 1 is the last written row. With no data rows it is
                 // 7, and the header row is restyled.
-                while (num2 <= num4)
+                while (col <= colCount)
                 {
-                    document[num - 1, num2].Font = font2;
-                    document[num - 1, num2].ForeColor = ExcelLibrary.ExcelColor.DarkRed;
-                    num2++;
+                    document[rowIndex - 1, col].Font = font2;
+                    document[rowIndex - 1, col].ForeColor = ExcelLibrary.ExcelColor.DarkRed;
+                    col++;
                 }
                 try
                 {
                     // FileMode.Create overwrites the file. btnExcel_Click writes the same file
                     // name.
-                    FileStream stream = new FileStream(str2 + @"Sales_Report.xls", FileMode.Create);
+                    FileStream stream = new FileStream(mediaPath + @"Sales_Report.xls", FileMode.Create);
                     document.Save(stream);
                     stream.Close();
                     Process process = new Process();
-                    ProcessStartInfo info = new ProcessStartInfo(str2 + @"Sales_Report.xls");
+                    ProcessStartInfo info = new ProcessStartInfo(mediaPath + @"Sales_Report.xls");
                     process.StartInfo = info;
                     process.Start();
                     return;
                 }
                 catch (Exception exception)
                 {
-                    str = "Avoid C Drive as Printing Media..[See Printer Settings->Printing Media]";
+                    driveMsg = "Avoid C Drive as Printing Media..[See Printer Settings->Printing Media]";
                     // Text containing "privilege" gets the drive hint. Any other error shows its
                     // message with the folder.
-                    MessageBox.Show(exception.ToString().Contains("privilege") ? str : (exception.Message.ToString() + " " + str2 + " [To Change this, See Printer Settings->Printing Media]"), "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(exception.ToString().Contains("privilege") ? driveMsg : (exception.Message.ToString() + " " + mediaPath + " [To Change this, See Printer Settings->Printing Media]"), "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
             }
             catch (Exception exception2)
             {
-                string str9 = "Error: ";
-                str9 = str9 + exception2.Message;
-                str9 = str9 + " Line: ";
-                str9 = str9 + exception2.Source;
-                MessageBox.Show(str9, "Error");
+                string errMsg = "Error: ";
+                errMsg = errMsg + exception2.Message;
+                errMsg = errMsg + " Line: ";
+                errMsg = errMsg + exception2.Source;
+                MessageBox.Show(errMsg, "Error");
             }
         }
 
@@ -185,19 +185,19 @@ namespace Welsaren
             mainPgbar.Maximum = 200;
             mainPgbar.Visible = true;
             mainPgbar.Value = 25;
-            int num = 0;
-            int num2 = 0;
+            int i = 0;
+            int j = 0;
             int num3 = 0;
             DataGridViewRow row = null;
-            float num4 = 0f;
-            string str = "";
-            string str2 = "";
-            string str3 = "";
+            float amountTotal = 0f;
+            string mediaPath = "";
+            string firmName = "";
+            string secondLine = "";
             string str4 = "";
             string str5 = "";
             string s = "";
-            string cellvalue = "0";
-            int num5 = 0;
+            string contentBold = "0";
+            int contentSize = 0;
             Document document = new Document(PageSize.A4, 50f, 50f, 50f, 35f);
             iTextSharp.text.Font font = FontFactory.GetFont(DbModule.pdfFontName, 20f, 1);
             FontFactory.GetFont(DbModule.pdfFontName, 0f);
@@ -225,11 +225,11 @@ namespace Welsaren
                 {
                     if (reader[0].ToString().Equals("companyName"))
                     {
-                        str2 = reader[1].ToString();
+                        firmName = reader[1].ToString();
                     }
                     else if (reader[0].ToString().Equals("secondLine"))
                     {
-                        str3 = reader[1].ToString();
+                        secondLine = reader[1].ToString();
                     }
                     else if (reader[0].ToString().Equals("thirdLine"))
                     {
@@ -237,39 +237,39 @@ namespace Welsaren
                     }
                     else if (reader[0].ToString().Equals("reportContentBold"))
                     {
-                        cellvalue = reader[1].ToString();
+                        contentBold = reader[1].ToString();
                     }
                     else if (reader[0].ToString().Equals("reportContentSize"))
                     {
-                        num5 = int.Parse(reader[1].ToString());
+                        contentSize = int.Parse(reader[1].ToString());
                     }
                 }
                 reader.Close();
-                str = ConfigurationManager.AppSettings["printingMedia"];
-                iTextSharp.text.Font fontObject = FontFactory.GetFont(DbModule.pdfFontName, (float) num5, cellvalue.Equals("1") ? 1 : 0);
+                mediaPath = ConfigurationManager.AppSettings["printingMedia"];
+                iTextSharp.text.Font fontObject = FontFactory.GetFont(DbModule.pdfFontName, (float) contentSize, contentBold.Equals("1") ? 1 : 0);
                 try
                 {
                     // FileMode.Create overwrites SalesReport.pdf. If the file is open in a viewer,
                     // this throws and the user sees the drive message.
-                    PdfWriter.GetInstance(document, new FileStream(str + @"SalesReport.pdf", FileMode.Create)).PageEvent = new TwoColumnHeaderFooter();
+                    PdfWriter.GetInstance(document, new FileStream(mediaPath + @"SalesReport.pdf", FileMode.Create)).PageEvent = new TwoColumnHeaderFooter();
                     document.Open();
                 }
                 catch (Exception exception)
                 {
                     str5 = "Avoid C Drive as Printing Media..[See Printer Settings->Printing Media]";
-                    MessageBox.Show(exception.ToString().Contains("privilege") ? str5 : (exception.Message.ToString() + " " + str + " [To Change this, See Printer Settings->Printing Media]"), "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(exception.ToString().Contains("privilege") ? str5 : (exception.Message.ToString() + " " + mediaPath + " [To Change this, See Printer Settings->Printing Media]"), "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
                 string text = this.txtHeading4.Text;
                 PdfPTable table = new PdfPTable(6);
                 table.WidthPercentage = 100f;
                 PdfPCell cell = new PdfPCell();
-                cell = new PdfPCell(new Phrase(str2, font));
+                cell = new PdfPCell(new Phrase(firmName, font));
                 cell.BorderWidth = 0f;
                 cell.Colspan = 6;
                 cell.HorizontalAlignment = 1;
                 table.AddCell(cell);
-                cell = new PdfPCell(new Phrase(str3, font3));
+                cell = new PdfPCell(new Phrase(secondLine, font3));
                 cell.BorderWidth = 0f;
                 cell.Colspan = 6;
                 cell.HorizontalAlignment = 1;
@@ -305,10 +305,10 @@ namespace Welsaren
                 TextInfo info = null;
                 info = new CultureInfo("en-us", false).TextInfo;
                 str5 = info.ToTitleCase(info.ToLower(""));
-                num2 = 0;
+                j = 0;
                 // Runs once. It adds an empty full-width cell spanning two rows as a gap before
                 // the item table.
-                while (num2 < 1)
+                while (j < 1)
                 {
                     cell = new PdfPCell(new Phrase("", font3));
                     cell.BorderWidth = 0f;
@@ -316,10 +316,10 @@ namespace Welsaren
                     cell.Rowspan = 2;
                     cell.HorizontalAlignment = 1;
                     table.AddCell(cell);
-                    num2++;
+                    j++;
                 }
-                int num7 = 6;
-                PdfPTable table2 = new PdfPTable(num7);
+                int colCount = 6;
+                PdfPTable table2 = new PdfPTable(colCount);
                 table2.WidthPercentage = 100f;
                 // Relative widths that sum to 15.75. Product Name gets 6 / 15.75, about 38% of the
                 // page width.
@@ -327,28 +327,28 @@ namespace Welsaren
                 table2.SpacingBefore = 4f;
                 // Headers are fixed text, so grid columns 0 to 5 must keep this order.
                 string[] strArray = new string[] { "S#", "Code", "Product Name", "Qty", "Unit", "Amount" };
-                num2 = 0;
-                while (num2 < num7)
+                j = 0;
+                while (j < colCount)
                 {
-                    cell = new PdfPCell(new Phrase(strArray[num2]));
+                    cell = new PdfPCell(new Phrase(strArray[j]));
                     cell.BackgroundColor = new BaseColor(0xcc, 0xcc, 0xcc);
-                    cell.HorizontalAlignment = (num2 == 5) ? 2 : 1;
+                    cell.HorizontalAlignment = (j == 5) ? 2 : 1;
                     table2.AddCell(cell);
-                    num2++;
+                    j++;
                 }
                 // The first row repeats as a header on every page.
                 table2.HeaderRows = 1;
-                num = 0;
+                i = 0;
                 // The last two grid rows are not printed. The TOTAL below is summed again from the
                 // printed rows only.
-                while (num < (this.g4.RowCount - 2))
+                while (i < (this.g4.RowCount - 2))
                 {
-                    row = this.g4.Rows[num];
+                    row = this.g4.Rows[i];
                     // Rows with an empty Code are skipped and left out of the total. Cells 0 to 5
                     // must be non-null, or ToString throws and the outer catch shows the message.
                     if (!row.Cells[1].Value.ToString().Equals(""))
                     {
-                        num4 += float.Parse(row.Cells[5].Value.ToString());
+                        amountTotal += float.Parse(row.Cells[5].Value.ToString());
                         cell = new PdfPCell(new Phrase(row.Cells[0].Value.ToString(), fontObject));
                         cell.HorizontalAlignment = 1;
                         table2.AddCell(cell);
@@ -365,7 +365,7 @@ namespace Welsaren
                         cell.HorizontalAlignment = 2;
                         table2.AddCell(cell);
                     }
-                    num++;
+                    i++;
                 }
                 cell = new PdfPCell(new Phrase("TOTAL", font3));
                 cell.Colspan = 3;
@@ -373,7 +373,7 @@ namespace Welsaren
                 table2.AddCell(cell);
                 // For example, 1234567.5 prints as 1,234,567.50, with separators taken from the
                 // current culture.
-                cell = new PdfPCell(new Phrase(num4.ToString("#,##0.00"), font3));
+                cell = new PdfPCell(new Phrase(amountTotal.ToString("#,##0.00"), font3));
                 cell.Colspan = 3;
                 cell.HorizontalAlignment = 2;
                 table2.AddCell(cell);
@@ -383,7 +383,7 @@ namespace Welsaren
                 document.Add(table2);
                 document.Close();
                 Process process = new Process();
-                ProcessStartInfo info2 = new ProcessStartInfo(str + @"SalesReport.pdf");
+                ProcessStartInfo info2 = new ProcessStartInfo(mediaPath + @"SalesReport.pdf");
                 process.StartInfo = info2;
                 process.Start();
                 mainPgbar.Visible = false;
@@ -451,17 +451,17 @@ namespace Welsaren
 
         private void btnExcel_Click(object sender, EventArgs e)
         {
-            int num = 0;
-            int num2 = 0;
-            int num3 = 0;
-            int num4 = 0;
-            int num5 = 0;
-            string str = "";
-            string str2 = "";
-            string str3 = "";
-            string str4 = "";
-            string str5 = "";
-            string str6 = "";
+            int rowIndex = 0;
+            int col = 0;
+            int sheetRow = 0;
+            int colCount = 0;
+            int rowCount = 0;
+            string driveMsg = "";
+            string mediaPath = "";
+            string firmName = "";
+            string secondLine = "";
+            string thirdLine = "";
+            string heading = "";
             ExcelLibrary.ExcelDocument document = new ExcelLibrary.ExcelDocument();
             DataGridViewRow dgvr = null;
             System.Drawing.Font font = new System.Drawing.Font("Verdana", 14f, FontStyle.Bold);
@@ -469,7 +469,7 @@ namespace Welsaren
             System.Drawing.Font font3 = new System.Drawing.Font("Arial", 10f, FontStyle.Bold);
             try
             {
-                str6 = txtHeading.Text;
+                heading = txtHeading.Text;
                 string cmdText = "select fentry,entryvalue from companyTable where fentry in('companyName','secondLine','thirdLine') UNION select * from registryTable where fentry in('printingMedia','reportContentBold','reportContentSize')";
                 this.cmdT.CommandText = cmdText;
                 SqlDataReader reader = this.cmdT.ExecuteReader();
@@ -477,23 +477,23 @@ namespace Welsaren
                 {
                     if (reader[0].ToString().Equals("companyName"))
                     {
-                        str3 = reader[1].ToString();
+                        firmName = reader[1].ToString();
                         continue;
                     }
                     if (reader[0].ToString().Equals("secondLine"))
                     {
-                        str4 = reader[1].ToString();
+                        secondLine = reader[1].ToString();
                         continue;
                     }
                     if (reader[0].ToString().Equals("thirdLine"))
                     {
-                        str5 = reader[1].ToString();
+                        thirdLine = reader[1].ToString();
                     }
                 }
                 reader.Close();
-                str2 = ConfigurationManager.AppSettings["printingMedia"];
-                num5 = this.g1.RowCount - 1;
-                num4 = this.g1.ColumnCount;
+                mediaPath = ConfigurationManager.AppSettings["printingMedia"];
+                rowCount = this.g1.RowCount - 1;
+                colCount = this.g1.ColumnCount;
                 document.UserName = ((MainForm) base.ParentForm).statusStrip.Items[0].Text;
                 document.CodePage = CultureInfo.CurrentCulture.TextInfo.ANSICodePage;
                 document.ColumnWidth(0, 60.0);
@@ -502,105 +502,105 @@ namespace Welsaren
                 document.ColumnWidth(3, 120.0);
                 document.ColumnWidth(4, 120.0);
                 document.ColumnWidth(5, 150.0);
-                num = 1;
-                while (num <= 5)
+                rowIndex = 1;
+                while (rowIndex <= 5)
                 {
-                    num2 = 0;
-                    while (num2 < num4)
+                    col = 0;
+                    while (col < colCount)
                     {
-                        document[num, num2].Font = ((num == 1) || (num == 5)) ? font : font2;
-                        document[num, num2].ForeColor = ExcelLibrary.ExcelColor.DarkRed;
-                        document[num, num2].Alignment = ExcelLibrary.Alignment.Centered;
-                        num2++;
+                        document[rowIndex, col].Font = ((rowIndex == 1) || (rowIndex == 5)) ? font : font2;
+                        document[rowIndex, col].ForeColor = ExcelLibrary.ExcelColor.DarkRed;
+                        document[rowIndex, col].Alignment = ExcelLibrary.Alignment.Centered;
+                        col++;
                     }
-                    num++;
+                    rowIndex++;
                 }
-                document[1, 2].Value = str3;
-                document[2, 2].Value = str4;
-                document[3, 2].Value = str5;
+                document[1, 2].Value = firmName;
+                document[2, 2].Value = secondLine;
+                document[3, 2].Value = thirdLine;
                 document.WriteCell(4, 2, "");
                 document[5, 2].Font = font2;
                 // The heading is followed by "[from - to]", using the date pickers' display text.
-                document.WriteCell(5, 2, str6 + "[" + this.dtpFrom.Text + " - " + this.dtpTo.Text + "]");
+                document.WriteCell(5, 2, heading + "[" + this.dtpFrom.Text + " - " + this.dtpTo.Text + "]");
                 // Starts at 1, so grid column 0 is not exported. Grid column n goes to sheet
                 // column n-1.
-                num2 = 1;
-                while (num2 < num4)
+                col = 1;
+                while (col < colCount)
                 {
-                    document[7, num2 - 1].Font = font3;
-                    document[7, num2 - 1].Alignment = ExcelLibrary.Alignment.Centered;
-                    document[7, num2 - 1].Value = this.g1.Columns[num2].HeaderText;
-                    num2++;
+                    document[7, col - 1].Font = font3;
+                    document[7, col - 1].Alignment = ExcelLibrary.Alignment.Centered;
+                    document[7, col - 1].Value = this.g1.Columns[col].HeaderText;
+                    col++;
                 }
-                num = 0;
-                num3 = 8;
-                while (num < num5)
+                rowIndex = 0;
+                sheetRow = 8;
+                while (rowIndex < rowCount)
                 {
-                    dgvr = this.g1.Rows[num];
-                    num2 = 1;
-                    while (num2 < num4)
+                    dgvr = this.g1.Rows[rowIndex];
+                    col = 1;
+                    while (col < colCount)
                     {
-                        document[num3, num2 - 1].Value = (dgvr.Cells[num2].Value != null) ? dgvr.Cells[num2].Value.ToString() : "";
-                        num2++;
+                        document[sheetRow, col - 1].Value = (dgvr.Cells[col].Value != null) ? dgvr.Cells[col].Value.ToString() : "";
+                        col++;
                     }
-                    num++;
-                    num3++;
+                    rowIndex++;
+                    sheetRow++;
                 }
                 // Sheet columns 2 and 4 hold grid columns 3 and 5 (Qty and Amount), shifted left
                 // by one. The last written row keeps the amount as formatted text, so 1234.5
                 // becomes "1,234.50" and is not numeric in the sheet.
-                num = 8;
-                while (num < num3)
+                rowIndex = 8;
+                while (rowIndex < sheetRow)
                 {
-                    document[num, 2].Alignment = ExcelLibrary.Alignment.Right;
-                    document[num, 4].Alignment = ExcelLibrary.Alignment.Right;
-                    document[num, 2].Value = float.Parse(document[num, 2].Value.ToString());
-                    document[num, 2].Format = "0.00";
-                    if (num < (num3 - 1))
+                    document[rowIndex, 2].Alignment = ExcelLibrary.Alignment.Right;
+                    document[rowIndex, 4].Alignment = ExcelLibrary.Alignment.Right;
+                    document[rowIndex, 2].Value = float.Parse(document[rowIndex, 2].Value.ToString());
+                    document[rowIndex, 2].Format = "0.00";
+                    if (rowIndex < (sheetRow - 1))
                     {
-                        document[num, 4].Value = float.Parse(document[num, 4].Value.ToString());
-                        document[num, 4].Format = "0.00";
+                        document[rowIndex, 4].Value = float.Parse(document[rowIndex, 4].Value.ToString());
+                        document[rowIndex, 4].Format = "0.00";
                     }
                     else
                     {
-                        document[num, 4].Value = float.Parse(document[num, 4].Value.ToString()).ToString("#,##0.00");
+                        document[rowIndex, 4].Value = float.Parse(document[rowIndex, 4].Value.ToString()).ToString("#,##0.00");
                     }
-                    num++;
+                    rowIndex++;
                 }
-                num2 = 0;
-                // As above, num - 1 is the last written row, or the header row when no data was
+                col = 0;
+                // As above, rowIndex - 1 is the last written row, or the header row when no data was
                 // written.
-                while (num2 <= num4)
+                while (col <= colCount)
                 {
-                    document[num - 1, num2].Font = font2;
-                    document[num - 1, num2].ForeColor = ExcelLibrary.ExcelColor.DarkRed;
-                    num2++;
+                    document[rowIndex - 1, col].Font = font2;
+                    document[rowIndex - 1, col].ForeColor = ExcelLibrary.ExcelColor.DarkRed;
+                    col++;
                 }
                 try
                 {
-                    FileStream stream = new FileStream(str2 + @"Sales_Report.xls", FileMode.Create);
+                    FileStream stream = new FileStream(mediaPath + @"Sales_Report.xls", FileMode.Create);
                     document.Save(stream);
                     stream.Close();
                     Process process = new Process();
-                    ProcessStartInfo info = new ProcessStartInfo(str2 + @"Sales_Report.xls");
+                    ProcessStartInfo info = new ProcessStartInfo(mediaPath + @"Sales_Report.xls");
                     process.StartInfo = info;
                     process.Start();
                     return;
                 }
                 catch (Exception exception)
                 {
-                    str = "Avoid C Drive as Printing Media..[See Printer Settings->Printing Media]";
-                    MessageBox.Show(exception.ToString().Contains("privilege") ? str : (exception.Message.ToString() + " " + str2 + " [To Change this, See Printer Settings->Printing Media]"), "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    driveMsg = "Avoid C Drive as Printing Media..[See Printer Settings->Printing Media]";
+                    MessageBox.Show(exception.ToString().Contains("privilege") ? driveMsg : (exception.Message.ToString() + " " + mediaPath + " [To Change this, See Printer Settings->Printing Media]"), "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
             }
             catch (Exception exception2)
             {
-                string str8 = "Error: ";
-                str8 = str8 + exception2.Message;
-                str8 = str8 + " Line: ";
-                str8 = str8 + exception2.Source;
-                MessageBox.Show(str8, "Error");
+                string errMsg = "Error: ";
+                errMsg = errMsg + exception2.Message;
+                errMsg = errMsg + " Line: ";
+                errMsg = errMsg + exception2.Source;
+                MessageBox.Show(errMsg, "Error");
             }
         }
 
