@@ -683,33 +683,33 @@ namespace Welsaren
 
         private void bgWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            string text = "";
-            string str2 = "";
-            string str3 = "";
-            string str4 = "";
+            string declSql = "";
+            string selectSql = "";
+            string filterSql = "";
+            string groupBySql = "";
             // Two decimal places when fmtStr is "{0:0.00}", otherwise three. The value feeds
             // DECIMAL(12,n) and @pDc.
-            string str5 = this.fmtStr == "{0:0.00}" ? "2" : "3";
+            string decimals = this.fmtStr == "{0:0.00}" ? "2" : "3";
             // No zero padding: month 3, day 5 gives "-3-5".
-            string str6 = this.dtpFrom.Value.Year + "-" + this.dtpFrom.Value.Month + "-" + this.dtpFrom.Value.Day;
-            string str7 = this.dtpTo.Value.Year + "-" + this.dtpTo.Value.Month + "-" + this.dtpTo.Value.Day;
+            string fromDate = this.dtpFrom.Value.Year + "-" + this.dtpFrom.Value.Month + "-" + this.dtpFrom.Value.Day;
+            string toDate = this.dtpTo.Value.Year + "-" + this.dtpTo.Value.Month + "-" + this.dtpTo.Value.Day;
             // cmbLocation.Tag packs five ';'-separated fields: location id, party, commodity, item
             // group and supplier. A Tag with fewer fields throws here, outside the try. That ends
             // the worker, and the completion handler still runs.
-            string[] strArray = this.cmbLocation.Tag.ToString().Split(new char[] { ';' });
-            string str8 = strArray[0];
-            string str9 = strArray[1];
-            string str10 = strArray[2];
-            string str11 = strArray[3];
-            string str12 = strArray[4];
-            string str13 = "0";
+            string[] tagFields = this.cmbLocation.Tag.ToString().Split(new char[] { ';' });
+            string locationId = tagFields[0];
+            string party = tagFields[1];
+            string commodity = tagFields[2];
+            string itemGroup = tagFields[3];
+            string supplier = tagFields[4];
+            string supplierAccId = "0";
             try
             {
-                text = "declare @pDc tinyint;set @pDc=" + str5 + ";";
+                declSql = "declare @pDc tinyint;set @pDc=" + decimals + ";";
                 this.cmdR.Parameters.Clear();
                 this.cmdT.Parameters.Clear();
                 this.bgWorker.ReportProgress(0x19);
-                // For these movement types, and for any Return type, no select is built, so str2
+                // For these movement types, and for any Return type, no select is built, so selectSql
                 // stays empty.
                 if (!this.cmbType.Text.Contains("Issue") && !this.cmbType.Text.Contains("Transfer") && !this.cmbType.Text.Contains("Consumption") && !this.cmbType.Text.Contains("Receipt") && !this.cmbType.Text.Contains("Finished Products"))
                 {
@@ -717,27 +717,27 @@ namespace Welsaren
                     {
                         if (!this.cmbType.Text.Contains("Return"))
                         {
-                            str4 = "GROUP BY ig.igCode,im.itemId,im.item,im.ruRatio,u.unit ORDER BY ig.igCode,im.item";
+                            groupBySql = "GROUP BY ig.igCode,im.itemId,im.item,im.ruRatio,u.unit ORDER BY ig.igCode,im.item";
                             // Purchase amount per item is the sum of rate × quantity + taxRs −
-                            // discountRs, rounded to DECIMAL(12, str5) and returned as varchar.
+                            // discountRs, rounded to DECIMAL(12, decimals) and returned as varchar.
                             // Rows with sm.account 9 are left out.
-                            str2 = "select '0' 'S#', ig.igCode+convert(varchar,im.itemId) 'Code',im.item,sum(Quantity) 'Qty',u.unit 'Unit', convert(varchar,CAST(sum(sb.rate*sb.quantity+sb.taxRs-sb.discountRs) AS DECIMAL(12," + str5 + "))) 'Amount' from purchaseSub sb JOIN itemsMaster im on sb.prodId=im.prodId join itemsgroup ig ON im.igId=ig.igId join units u ON im.unitId=u.unitId join purchaseMaster sm on sm.srcId=sb.srcId join customers c on sm.accId=c.accId where sm.purchasedate between '" + str6 + "' and '" + str7 + "' and sm.locationId=" + str8 + " and sm.account<>9";
+                            selectSql = "select '0' 'S#', ig.igCode+convert(varchar,im.itemId) 'Code',im.item,sum(Quantity) 'Qty',u.unit 'Unit', convert(varchar,CAST(sum(sb.rate*sb.quantity+sb.taxRs-sb.discountRs) AS DECIMAL(12," + decimals + "))) 'Amount' from purchaseSub sb JOIN itemsMaster im on sb.prodId=im.prodId join itemsgroup ig ON im.igId=ig.igId join units u ON im.unitId=u.unitId join purchaseMaster sm on sm.srcId=sb.srcId join customers c on sm.accId=c.accId where sm.purchasedate between '" + fromDate + "' and '" + toDate + "' and sm.locationId=" + locationId + " and sm.account<>9";
                         }
                     }
                     else if (this.cmbType.Text.Contains("Sales") && !this.cmbType.Text.Contains("Return"))
                     {
-                        str4 = "GROUP BY ig.igCode,im.itemId,im.item,im.ruRatio,u.unit ORDER BY ig.igCode,im.item";
+                        groupBySql = "GROUP BY ig.igCode,im.itemId,im.item,im.ruRatio,u.unit ORDER BY ig.igCode,im.item";
                         // Sales quantity is divided by im.ruRatio. In the amount, quantity is used
                         // as is when sb.utt='R' and divided by ruRatio otherwise. Example: ruRatio
                         // 12, quantity 24, rate 5 and utt not 'R' gives 2 × 5 = 10, plus taxRs
                         // minus discountRs.
-                        str2 = "select '0' 'S#', ig.igCode+convert(varchar,im.itemId) 'Code',im.item,sum(Quantity)/im.ruRatio 'Qty',u.unit 'Unit', convert(varchar,CAST(sum(sb.rate*case when sb.utt='R' then sb.quantity else sb.quantity/im.ruRatio end+sb.taxRs-sb.discountRs) AS DECIMAL(12," + str5 + "))) 'Amount'\tfrom salesSub sb JOIN itemsMaster im on sb.prodId=im.prodId join itemsgroup ig ON im.igId=ig.igId join units u ON im.unitId=u.unitId join SalesMaster sm on sm.srcId=sb.srcId left join customers c on sm.accId=c.accId where sm.cancel=0 and sm.salesDate between '" + str6 + "' and '" + str7 + "' and sm.locationId=" + str8;
-                        if (!str12.Equals("-Select One-"))
+                        selectSql = "select '0' 'S#', ig.igCode+convert(varchar,im.itemId) 'Code',im.item,sum(Quantity)/im.ruRatio 'Qty',u.unit 'Unit', convert(varchar,CAST(sum(sb.rate*case when sb.utt='R' then sb.quantity else sb.quantity/im.ruRatio end+sb.taxRs-sb.discountRs) AS DECIMAL(12," + decimals + "))) 'Amount'\tfrom salesSub sb JOIN itemsMaster im on sb.prodId=im.prodId join itemsgroup ig ON im.igId=ig.igId join units u ON im.unitId=u.unitId join SalesMaster sm on sm.srcId=sb.srcId left join customers c on sm.accId=c.accId where sm.cancel=0 and sm.salesDate between '" + fromDate + "' and '" + toDate + "' and sm.locationId=" + locationId;
+                        if (!supplier.Equals("-Select One-"))
                         {
-                            str13 = DbModule.getSingleFieldT("customers", "accId", "customer='" + str12.Replace("'", "''") + "'");
+                            supplierAccId = DbModule.getSingleFieldT("customers", "accId", "customer='" + supplier.Replace("'", "''") + "'");
                             // Limits the sale to products ever bought from that supplier, on any
                             // date. This is the case cmbParty2_SelectedIndexChanged warns about.
-                            str2 = str2 + " and sb.prodId in(select pb.prodId from purchaseMaster pm join purchaseSub pb on pm.srcId=pb.srcId where pm.accId=" + str13 + ")";
+                            selectSql = selectSql + " and sb.prodId in(select pb.prodId from purchaseMaster pm join purchaseSub pb on pm.srcId=pb.srcId where pm.accId=" + supplierAccId + ")";
                         }
                     }
                 }
@@ -745,35 +745,35 @@ namespace Welsaren
                 {
                     // Only account 1 rows unless estimates are included. vegChar is appended as it
                     // stands.
-                    str3 = !this.chkEstimateAlso.Checked ? " and sm.account=1" : "";
-                    str3 = str3 + (!this.chkStaredAlso.Checked ? this.vegChar : "");
-                    if (!str9.Equals("-Select One-"))
+                    filterSql = !this.chkEstimateAlso.Checked ? " and sm.account=1" : "";
+                    filterSql = filterSql + (!this.chkStaredAlso.Checked ? this.vegChar : "");
+                    if (!party.Equals("-Select One-"))
                     {
-                        str3 = str3 + " and c.customer=@pCustomer";
+                        filterSql = filterSql + " and c.customer=@pCustomer";
                         // Parameters go on cmdT because cmdT runs the final query.
-                        this.cmdT.Parameters.Add("@pCustomer", SqlDbType.VarChar).Value = str9;
+                        this.cmdT.Parameters.Add("@pCustomer", SqlDbType.VarChar).Value = party;
                     }
                 }
                 // A chosen item group takes priority over the commodity. A commodity alone matches
                 // every group under it.
-                if (!str10.Equals("-Select One-"))
+                if (!commodity.Equals("-Select One-"))
                 {
-                    if (!str11.Equals("-Select One-"))
+                    if (!itemGroup.Equals("-Select One-"))
                     {
                         // The subquery uses '=', so item group names must be unique. Two matches
                         // raise a SQL error, which the empty catch below swallows.
-                        str3 = str3 + " and im.igId=(SELECT igId from itemsGroup where itemGroup=@pItemGroup)";
-                        this.cmdT.Parameters.Add("@pItemGroup", SqlDbType.VarChar).Value = str11;
+                        filterSql = filterSql + " and im.igId=(SELECT igId from itemsGroup where itemGroup=@pItemGroup)";
+                        this.cmdT.Parameters.Add("@pItemGroup", SqlDbType.VarChar).Value = itemGroup;
                     }
-                    else if (str11.Equals("-Select One-"))
+                    else if (itemGroup.Equals("-Select One-"))
                     {
-                        str3 = str3 + " and im.igId IN(SELECT igId from itemsGroup where cyId=(select cyId from commodities where commodity=@pCommodity))";
-                        this.cmdT.Parameters.Add("@pCommodity", SqlDbType.VarChar).Value = str10;
+                        filterSql = filterSql + " and im.igId IN(SELECT igId from itemsGroup where cyId=(select cyId from commodities where commodity=@pCommodity))";
+                        this.cmdT.Parameters.Add("@pCommodity", SqlDbType.VarChar).Value = commodity;
                     }
                 }
                 // Order matters: the variable prefix, then the select, then the filters, then
-                // GROUP BY. Filters appended after str4 would land after ORDER BY.
-                this.cmdT.CommandText = text + str2 + str3 + str4;
+                // GROUP BY. Filters appended after groupBySql would land after ORDER BY.
+                this.cmdT.CommandText = declSql + selectSql + filterSql + groupBySql;
                 this.adp.SelectCommand = this.cmdT;
                 // ds is not cleared here.
                 this.adp.Fill(this.ds);
