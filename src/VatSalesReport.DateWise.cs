@@ -203,7 +203,7 @@ namespace Welsaren
             SqlDataReader recordset = null;
 
             decimal sAmt = 0, sTax = 0;
-            string r1 = "A", str1 = "", srcId = "0", rwa = "A";
+            string r1 = "A", rateList = "", srcId = "0", rwa = "A";
             int i = 0, j = 0, ind = 0, z = 0, k = 0, m = 0;
             int rss = 0;
             string[,] txRt = new string[40, 2];
@@ -247,7 +247,7 @@ namespace Welsaren
                 {
                     ind++;
                     txRt[ind, 0] = recordset["taxRate"].ToString();
-                    str1 = str1 + recordset["taxRate"].ToString() + "-";
+                    rateList = rateList + recordset["taxRate"].ToString() + "-";
                     if (ind == 0)
                     {
                         // Rate n, counted from 0, gets amount column 6 + 2n and the tax column
@@ -306,7 +306,7 @@ namespace Welsaren
                 // number in txRt, so the report stops here instead of building with them.
                 if (ind > 6)
                 {
-                    r1 = "System Prepares TAX REPORT for a Maximum of 7 Tax Rates including 0%.  You have made Sales in " + ind.ToString() + " Tax Rates during the selected Period [" + str1.Substring(0, str1.Length - 1) + "]";
+                    r1 = "System Prepares TAX REPORT for a Maximum of 7 Tax Rates including 0%.  You have made Sales in " + ind.ToString() + " Tax Rates during the selected Period [" + rateList.Substring(0, rateList.Length - 1) + "]";
                     MessageBox.Show(r1, "[SALES BEYOND PERMISSIBLE RATES!]", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }

@@ -413,19 +413,19 @@ namespace Welsaren
             mainPgbar.Maximum = 200;
             mainPgbar.Visible = true;
             mainPgbar.Value = 25;
-            decimal d6 = 0, d7 = 0;
+            decimal workTotal = 0, taxTotal = 0;
             DataRow dr;
             int i;
             string sqlStr;
             // Only fmtStr exactly "{0:0.00}" selects two decimals in SQL; any other format selects
             // three.
             string dec = fmtStr == "{0:0.00}" ? "2" : "3";
-            SqlDataAdapter a1 = new SqlDataAdapter();
-            DataSet s = new DataSet();
+            SqlDataAdapter da = new SqlDataAdapter();
+            DataSet ds = new DataSet();
             // Cleared first, so a failed search leaves an empty grid rather than the previous
             // result.
             g6.DataSource = null;
-            DataGridViewRow dr5 = null;
+            DataGridViewRow gridRow = null;
             try
             {
                 // Amounts are cast to DECIMAL(12,2) or (12,3) and turned into text. The grid shows
@@ -451,29 +451,29 @@ namespace Welsaren
                 // Both bounds are midnight of the chosen days, and BETWEEN includes both ends.
                 cmdT.Parameters.AddWithValue("@dtFr", dtpFrom6.Value.Date);
                 cmdT.Parameters.AddWithValue("@dtTo", dtpTo6.Value.Date);
-                a1.SelectCommand = cmdT;
-                a1.Fill(s);
+                da.SelectCommand = cmdT;
+                da.Fill(ds);
                 cmdT.Parameters.Clear();
                 mainPgbar.Value = 175;
                 #region
                 // The amount columns come back as text already rounded by SQL, so these totals add
                 // the figures as shown. With two decimals, 1.005 and 2.005 show as 1.01 and 2.01
                 // and total 3.02.
-                for (i = 0; i < s.Tables[0].Rows.Count; i++)
+                for (i = 0; i < ds.Tables[0].Rows.Count; i++)
                 {
-                    dr = s.Tables[0].Rows[i];
-                    d6 += decimal.Parse(dr[4].ToString());
-                    d7 += decimal.Parse(dr[5].ToString());
+                    dr = ds.Tables[0].Rows[i];
+                    workTotal += decimal.Parse(dr[4].ToString());
+                    taxTotal += decimal.Parse(dr[5].ToString());
                 }
                 // Columns 0 to 2 of the totals row stay null and show blank. The label sits under
                 // the customer name column.
-                string[] str = new string[s.Tables[0].Columns.Count];
-                str[3] = "T O T A L [" + DbModule.gCurrency + "]";
-                str[4] = d6.ToString(fmtStr2);
-                str[5] = d7.ToString(fmtStr2);
-                str[6] = (d6 + d7).ToString(fmtStr2);
-                s.Tables[0].Rows.Add(str);
-                g6.DataSource = s.Tables[0];
+                string[] totalsRow = new string[ds.Tables[0].Columns.Count];
+                totalsRow[3] = "T O T A L [" + DbModule.gCurrency + "]";
+                totalsRow[4] = workTotal.ToString(fmtStr2);
+                totalsRow[5] = taxTotal.ToString(fmtStr2);
+                totalsRow[6] = (workTotal + taxTotal).ToString(fmtStr2);
+                ds.Tables[0].Rows.Add(totalsRow);
+                g6.DataSource = ds.Tables[0];
 
                 // Widths are percentages of tabMain6: 4 + 10 + 10 + 35 + 12 + 10 + 12 = 93 in all.
                 // At 1000 px the customer column is 350 px.
@@ -500,8 +500,8 @@ namespace Welsaren
                 // RowCount - 2 leaves the totals row and the last grid row unnumbered.
                 for (i = 0; i < g6.RowCount - 2; i++)
                 {
-                    dr5 = g6.Rows[i];
-                    dr5.Cells[0].Value = (i + 1).ToString();
+                    gridRow = g6.Rows[i];
+                    gridRow.Cells[0].Value = (i + 1).ToString();
                 }
                 #endregion
                 // This caption becomes the PDF title in btnPdf6_Click.
