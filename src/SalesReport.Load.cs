@@ -225,8 +225,8 @@ namespace Welsaren
             g63.SelectionMode = DataGridViewSelectionMode.FullRowSelect ;
             g63.AllowUserToResizeColumns = false ;
             try {
-                string str2 = "select * from registryTable where fentry in('paisaHas2DigitsOnly','dfCustomerLetter','buyerNameTyped','restaurent','medicalStore','hospital','school','showCustomerListOnLetter','showPatientDetails','showInArabic','taxeFirm','saleEmpCaption','xtraProdNoEnabled','xtraProdNoCap','showTimeInSaleReport','refNo2BillPage')" ;
-                cmdT.CommandText = str2 ;
+                string sql = "select * from registryTable where fentry in('paisaHas2DigitsOnly','dfCustomerLetter','buyerNameTyped','restaurent','medicalStore','hospital','school','showCustomerListOnLetter','showPatientDetails','showInArabic','taxeFirm','saleEmpCaption','xtraProdNoEnabled','xtraProdNoCap','showTimeInSaleReport','refNo2BillPage')" ;
+                cmdT.CommandText = sql ;
                 dr = cmdT.ExecuteReader () ;
                 mainPgbar.Value = 75 ;
                 string pp = "" ;
@@ -263,14 +263,14 @@ namespace Welsaren
                 // UNION drops duplicate rows, so a user name repeated in users appears once.
                 // @pCustLetter limits customers to names starting with that letter; '*' turns the
                 // prefix into '' so '%' matches every C or B customer.
-                str2 = "declare @pCustLetter char(1);set @pCustLetter=(select entryvalue from registryTable where fentry='dfCustomerLetter');" ;
-                str2 = str2 + "select 'us' 'ftype',usar 'particulars',0 'fId' from users UNION select 'lg' 'ftype',usar 'particulars',0 'fId' from users where userId=" + DbModule.loginUserId ;
-                str2 = str2 + " UNION select 'ed' 'ftype',employee 'particulars',employeeId 'fId' from employees where designationId=(select designationId from designations where designation='" + pp + "')" ;
-                str2 = str2 + " UNION select 'co' 'ftype',careof 'particulars',0 'fId' from careofs" ;
-                str2 = str2 + " UNION select 'cu' 'ftype',customer 'particulars',0 'fId' from customers where csb in('C','B') and customer like case when @pCustLetter='*' then '' else @pCustLetter end + '%'" ;
-                str2 = str2 + " UNION select 'pn' 'ftype','ok' 'fentry',0 'fId' from userPermissions u join permissionss p on u.permissionId=p.permissionId where u.permissionId in(SELECT permissionId FROM permissionss WHERE permission='SALES/PURCHASE BULK REMOVAL') and u.userId=" + DbModule.loginUserId ;
-                str2 = str2 + "select 'pn2' 'ftype','ok' 'fentry',0 'fId' from userPermissions u join permissionss p on u.permissionId=p.permissionId where u.permissionId in(SELECT permissionId FROM permissionss WHERE permission='Change Date in Sales Report') and u.userId=" + DbModule.loginUserId ;
-                cmdT.CommandText = str2 ;
+                sql = "declare @pCustLetter char(1);set @pCustLetter=(select entryvalue from registryTable where fentry='dfCustomerLetter');" ;
+                sql = sql + "select 'us' 'ftype',usar 'particulars',0 'fId' from users UNION select 'lg' 'ftype',usar 'particulars',0 'fId' from users where userId=" + DbModule.loginUserId ;
+                sql = sql + " UNION select 'ed' 'ftype',employee 'particulars',employeeId 'fId' from employees where designationId=(select designationId from designations where designation='" + pp + "')" ;
+                sql = sql + " UNION select 'co' 'ftype',careof 'particulars',0 'fId' from careofs" ;
+                sql = sql + " UNION select 'cu' 'ftype',customer 'particulars',0 'fId' from customers where csb in('C','B') and customer like case when @pCustLetter='*' then '' else @pCustLetter end + '%'" ;
+                sql = sql + " UNION select 'pn' 'ftype','ok' 'fentry',0 'fId' from userPermissions u join permissionss p on u.permissionId=p.permissionId where u.permissionId in(SELECT permissionId FROM permissionss WHERE permission='SALES/PURCHASE BULK REMOVAL') and u.userId=" + DbModule.loginUserId ;
+                sql = sql + "select 'pn2' 'ftype','ok' 'fentry',0 'fId' from userPermissions u join permissionss p on u.permissionId=p.permissionId where u.permissionId in(SELECT permissionId FROM permissionss WHERE permission='Change Date in Sales Report') and u.userId=" + DbModule.loginUserId ;
+                cmdT.CommandText = sql ;
                 dr = cmdT.ExecuteReader () ;
                 mainPgbar.Value = 125 ;
                 while ( dr.Read () ) {

@@ -34,8 +34,8 @@ namespace Welsaren
             string custType = getPageType();
             // getPageType returns a ';'-separated string whose second field is the account value
             // used in the WHERE clause.
-            string[] str1 = custType.Split(Convert.ToChar(";"));
-            string saleAcc = str1[1];
+            string[] pageTypeParts = custType.Split(Convert.ToChar(";"));
+            string saleAcc = pageTypeParts[1];
             // When account "1" is chosen with estimates ticked, the IN list becomes (1,0) and
             // account-0 rows are included too. Otherwise both slots hold the same value.
             string estOn = (saleAcc.Equals("1") && chkEstimateAlso.Checked) ? "0" : saleAcc;
