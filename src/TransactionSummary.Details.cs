@@ -17,8 +17,8 @@ using iTextSharp.text.pdf;
             mainPgbar.Maximum = 200;
             mainPgbar.Value = 100;
             // colHide picks the column width layout; it stays 8 for categories that never set it.
-            // flag and r are reused below as the column and row loop counters.
-            int flag = 0, colHide = 8, r = -1, dateDiff1 = 0, dateDiff2 = 0;
+            // col and r are reused below as the column and row loop counters.
+            int col = 0, colHide = 8, r = -1, dateDiff1 = 0, dateDiff2 = 0;
             // cmbCategory2.Tag must be set before this handler runs, because this line sits
             // outside the try block.
             string sqlTxt = "", sqlLedger = "", w = cmbCategory2.Tag.ToString();
@@ -543,25 +543,25 @@ using iTextSharp.text.pdf;
                         }
                         // Amount columns start at index 3, after S#, Ref No & Date and
                         // Particulars.
-                        flag = 3;
+                        col = 3;
                         // Align the amount columns
-                        while (flag < g23.ColumnCount) {
+                        while (col < g23.ColumnCount) {
                             // Codes below 42 are right-aligned; 42 and above are centred,
                             // including 43, 44, 45, 91 and 92.
                             if (int.Parse(g2.CurrentRow.Cells[1].Value.ToString()) < 42) {
-                                g23.Columns[flag].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+                                g23.Columns[col].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                             } else {
-                                g23.Columns[flag].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                                g23.Columns[col].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                             }
                             
-                            flag++;
+                            col++;
                         }
-                        flag = 0;
+                        col = 0;
                         // g24 was given g23's column count above, so every index copied here
                         // exists and its columns line up under g23's.
-                        while (flag < g23.ColumnCount) {
-                            g24.Columns[flag].Width = g23.Columns[flag].Width;
-                            flag++;
+                        while (col < g23.ColumnCount) {
+                            g24.Columns[col].Width = g23.Columns[col].Width;
+                            col++;
                         }
                         // Search through grid1
                         r = 0;

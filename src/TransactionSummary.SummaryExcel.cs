@@ -32,7 +32,7 @@ namespace Welsaren
 			System.Drawing.Font f14b = new System.Drawing.Font("Arial", 12, FontStyle.Bold);
 			System.Drawing.Font f12b = new System.Drawing.Font("Arial", 10, FontStyle.Bold);
 			string a4 = "";
-			string a42 = "INCOME & EXPENDITURE STATEMENT";
+			string title = "INCOME & EXPENDITURE STATEMENT";
 			addCol = "A/c Category:" + (cmbCategory.Text == "-Select One-" ? "GENERAL" : cmbCategory.Text) + " [Period " + dtpFrom.Text + " to " + dtpTo.Text + "]";
 			try
 			{
@@ -93,7 +93,7 @@ namespace Welsaren
 				// Leaves row 4 blank between the company lines and the title.
 				sh1.WriteCell(4, 2, "");
 				sh1[5, 2].Font = f14b;
-				sh1.WriteCell(5, 2, a42 + a4 + "[" + dtpFrom.Text + " - " + dtpTo.Text + "]");
+				sh1.WriteCell(5, 2, title + a4 + "[" + dtpFrom.Text + " - " + dtpTo.Text + "]");
 
 				for (b = 1; b <= 4; b++)
 				{
@@ -201,7 +201,7 @@ namespace Welsaren
 			System.Drawing.Font f14b = new System.Drawing.Font("Arial", 12, FontStyle.Bold);
 			System.Drawing.Font f12b = new System.Drawing.Font("Arial", 10, FontStyle.Bold);
 			string a4 = "";
-			string a42 = "TRANSACTION DETAILS";
+			string title = "TRANSACTION DETAILS";
 			try
 			{
 				// With no current row, or an empty cell, the exception is swallowed and addCol
@@ -259,7 +259,7 @@ namespace Welsaren
 				}
 				sh1[1, 2].Value = cName;
 				sh1[2, 2].Value = cName2;
-				sh1.WriteCell(4, 2, a42 + a4 + "[" + dtpFrom.Text + " - " + dtpTo.Text + "]");
+				sh1.WriteCell(4, 2, title + a4 + "[" + dtpFrom.Text + " - " + dtpTo.Text + "]");
 				sh1.WriteCell(4, 2, "");
 				sh1[5, 2].Font = f14b;
 				sh1.WriteCell(5, 2, addCol);
