@@ -169,7 +169,7 @@ namespace Welsaren
             }
         }
 
-        private static string num(TextBox t)
+        private static string textOrZero(TextBox t)
         {
             return t.Text.Trim().Equals("") ? "0" : t.Text.Trim();
         }
@@ -214,18 +214,18 @@ namespace Welsaren
                 cmdW.Parameters.Add("@pItem", SqlDbType.VarChar).Value = txtItemName.Text.Trim();
                 cmdW.Parameters.Add("@pIgId", SqlDbType.Int).Value = igId;
                 cmdW.Parameters.Add("@pUnit", SqlDbType.VarChar).Value = cmbUnit.Text;
-                cmdW.Parameters.Add("@pRuRatio", SqlDbType.Float).Value = num(txtPack).Equals("0") ? "1" : num(txtPack);
-                cmdW.Parameters.Add("@pPr", SqlDbType.Float).Value = num(txtPr);
-                cmdW.Parameters.Add("@pMwp", SqlDbType.Float).Value = num(txtMrp);
-                cmdW.Parameters.Add("@pSp1", SqlDbType.Float).Value = num(txtSp1);
+                cmdW.Parameters.Add("@pRuRatio", SqlDbType.Float).Value = textOrZero(txtPack).Equals("0") ? "1" : textOrZero(txtPack);
+                cmdW.Parameters.Add("@pPr", SqlDbType.Float).Value = textOrZero(txtPr);
+                cmdW.Parameters.Add("@pMwp", SqlDbType.Float).Value = textOrZero(txtMrp);
+                cmdW.Parameters.Add("@pSp1", SqlDbType.Float).Value = textOrZero(txtSp1);
                 cmdW.Parameters.Add("@pDiscount", SqlDbType.Float).Value = 0;
-                cmdW.Parameters.Add("@pSp2", SqlDbType.Float).Value = num(txtSp1);
-                cmdW.Parameters.Add("@pSp3", SqlDbType.Float).Value = num(txtSp1);
+                cmdW.Parameters.Add("@pSp2", SqlDbType.Float).Value = textOrZero(txtSp1);
+                cmdW.Parameters.Add("@pSp3", SqlDbType.Float).Value = textOrZero(txtSp1);
                 cmdW.Parameters.Add("@pSize", SqlDbType.VarChar).Value = "NA";
                 cmdW.Parameters.Add("@pColor", SqlDbType.VarChar).Value = "-Select One-";
                 cmdW.Parameters.Add("@pType", SqlDbType.VarChar).Value = "NA";
                 cmdW.Parameters.Add("@pMaker", SqlDbType.VarChar).Value = "-Select One-";
-                cmdW.Parameters.Add("@pPrA", SqlDbType.Float).Value = num(txtPr);
+                cmdW.Parameters.Add("@pPrA", SqlDbType.Float).Value = textOrZero(txtPr);
                 cmdW.Parameters.Add("@pAccount", SqlDbType.TinyInt).Value = 1;
                 cmdW.Parameters.Add("@pCoCommissionRate", SqlDbType.Float).Value = 0;
                 cmdW.Parameters.Add("@pSchDrug", SqlDbType.TinyInt).Value = 0;
@@ -253,10 +253,10 @@ namespace Welsaren
                 cmdW.Parameters.Add("@pInsert", SqlDbType.Char, 1).Value = clickedId == 0 ? "Y" : "N";
                 cmdW.Parameters.Add("@pProdId", SqlDbType.Int).Value = ret[0];
                 cmdW.Parameters.Add("@pUnit", SqlDbType.VarChar).Value = rUnit;
-                cmdW.Parameters.Add("@pMrp", SqlDbType.Float).Value = num(txtMrp);
-                cmdW.Parameters.Add("@pSp1", SqlDbType.Float).Value = num(txtSp1);
-                cmdW.Parameters.Add("@pSp2", SqlDbType.Float).Value = num(txtSp1);
-                cmdW.Parameters.Add("@pSp3", SqlDbType.Float).Value = num(txtSp1);
+                cmdW.Parameters.Add("@pMrp", SqlDbType.Float).Value = textOrZero(txtMrp);
+                cmdW.Parameters.Add("@pSp1", SqlDbType.Float).Value = textOrZero(txtSp1);
+                cmdW.Parameters.Add("@pSp2", SqlDbType.Float).Value = textOrZero(txtSp1);
+                cmdW.Parameters.Add("@pSp3", SqlDbType.Float).Value = textOrZero(txtSp1);
                 cmdW.ExecuteNonQuery();
 
                 // The stock row at the login location; the opening stock is entered on the batch screen.
@@ -264,7 +264,7 @@ namespace Welsaren
                 cmdW.Parameters.Clear();
                 cmdW.Parameters.Add("@pProdId", SqlDbType.Int).Value = ret[0];
                 cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = DbModule.loginLocationId > 0 ? DbModule.loginLocationId : 1;
-                cmdW.Parameters.Add("@pReorder", SqlDbType.Float).Value = num(txtReorder);
+                cmdW.Parameters.Add("@pReorder", SqlDbType.Float).Value = textOrZero(txtReorder);
                 cmdW.Parameters.Add("@pUpdateStock", SqlDbType.Char).Value = "N";
                 cmdW.Parameters.Add("@pFinYear", SqlDbType.SmallInt).Value = finYearBegan;
                 cmdW.ExecuteNonQuery();

@@ -145,7 +145,7 @@ namespace Welsaren
             mainPgbar.Maximum = 200; mainPgbar.Visible = true; mainPgbar.Value = 25;
             SqlDataReader dr = null;
             string tName="", fData="";
-            bool b1=false;
+            bool makersChanged=false;
             try
             {
                 // Errors from the dialog are swallowed so the temp-master check below still runs.
@@ -164,13 +164,13 @@ namespace Welsaren
                     fData = dr["fdata"].ToString();
                     // Table names are compared in lower case. Any "makers" row triggers one full
                     // reload of makerList.
-                    if(tName.Equals("makers")){b1=true;}
+                    if(tName.Equals("makers")){makersChanged=true;}
                 }
                 // Closed before fillMakerList runs its own reader on cmdR, which cannot start
                 // while this one is open.
                 dr.Close();
                 mainPgbar.Value=100;
-                if (b1) { fillMakerList(); }
+                if (makersChanged) { fillMakerList(); }
             }
             catch (Exception) { }
             mainPgbar.Visible = false;
@@ -258,10 +258,10 @@ namespace Welsaren
         }
         private void txtEy_Leave(object sender, EventArgs e)
         {
-            bool b1 = false;
+            bool badDate = false;
             try
             {
-                if (!txtEy.Text.Contains("/")) { b1 = true; }
+                if (!txtEy.Text.Contains("/")) { badDate = true; }
                 else
                 {
                     string[] xStr=txtEy.Text.Split('/');
@@ -269,9 +269,9 @@ namespace Welsaren
                     // Non-numeric parts throw, and the catch leaves the text unchanged with no
                     // message.
                     if ((int.Parse(xStr[0])==0 || int.Parse(xStr[0]) > 12) || (2000+int.Parse(xStr[1])<DateTime.Now.Year || int.Parse(xStr[1]) > 31)) 
-                    { b1 = true; } 
+                    { badDate = true; } 
                 }
-                if (b1)
+                if (badDate)
                 {
                     string msg = "Incorrect Expiry Date.. [use MM/YY. Ex., 02/12, 07/12..12/12 etc]";
                     MessageBox.Show(msg, "Incorrect Date/Format!", MessageBoxButtons.OK, MessageBoxIcon.Error);
