@@ -40,7 +40,7 @@ namespace Welsaren
             btnPdfSub.Enabled = false;
 
             string strsel1 = "", strsel2 = "";
-            bool str = false;
+            bool hasBranch = false;
             TimeSpan tS;
             decimal tSale = 0, tDebitAmt = 0;
             btnXLSub2.Enabled = false;
@@ -131,11 +131,11 @@ namespace Welsaren
                         "declare @pUsarId1 smallint,@pUsarId2 smallint,@pLocationId smallint;set @pUsarId1=0;set @pUsarId2=9999;set @pLocationId=" + DbModule.loginLocationId + "; " +
                         "if @pUsar<>'NA' begin set @pUsarId1=(select userId from users where usar=@pUsar);set @pUsarId2=@pUsarId1; end ";
                     // The tag holds the selected typeIds. Each selected type appends one aggregate
-                    // SELECT branch. str records that a branch is already present, so every later
+                    // SELECT branch. hasBranch records that a branch is already present, so every later
                     // branch is prefixed with UNION and the first is not.
                     if (g23.Tag.ToString().Contains(";2;"))
                     {
-                        str = true;
+                        hasBranch = true;
                         // nbAmount is amount less discount. Example: 1,000 billed with 100
                         // discount gives 900. The leading "*" keeps this row out of the totals
                         // because billing is not a cash receipt.
@@ -144,36 +144,36 @@ namespace Welsaren
                     }
                     if (g23.Tag.ToString().Contains(";3;"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         strsel1 += "select 2 'S#',3 'typeId','Fees Collection' 'Particulars',case when sum(amount) is null then 0 else sum(amount) end 'receipt',0 'payment', case when sum(amount) is null then 0 else sum(amount) end 'nbAmount',  0 'prodCost',case when sum(discount) is null then 0 else sum(discount) end 'discount',  0 'expense1', 0 'expense2',0 'rounded'  from collectionregister where collectionDate between @pFrom and @pTo and lmyUserId between @pUsarId1 and @pUsarId2";
                     }
                     if (g23.Tag.ToString().Contains("18"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         strsel1 += "  select 2 'S#',18 'typeId','Rent-Advance [Cash/Customer]' 'Particulars',case when sum(advance) is null then 0 else sum(advance) end 'receipt',0 'payment', 0 'nbAmount',0 'prodCost',0 'discount',0 'expense1',0 'expense2',0 'rounded'  from rentIssueMaster where issuedate between @pFrom and @pTo and locationId=@pLocationId and lmyUserId between @pUsarId1 and @pUsarId2";
                     }
                     if (g23.Tag.ToString().Contains("19"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // Only positive payment values count as a final settlement receipt, dated
                         // by paymentdate rather than issuedate.
                         strsel1 += "  select 3 'S#',19 'typeId','Rent-Final Settlement [Cash/Customer]' 'Particulars',case when sum(payment) is null then 0 else sum(payment) end 'receipt',0 'payment', 0 'nbAmount',0 'prodCost',0 'discount',0 'expense1',0 'expense2',0 'rounded'  from rentIssueMaster where payment>0 and paymentdate between @pFrom and @pTo and locationId=@pLocationId and lmyUserId between @pUsarId1 and @pUsarId2";
                     }
                     if (g23.Tag.ToString().Contains("20"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // Refunds are stored as negative payment values, so this sum comes out
                         // negative and is added to the payment total as it is.
                         strsel1 += "  select 4 'S#',20 'typeId','Rent-Refund [Cash/Customer]' 'Particulars',0 'receipt',case when sum(payment) is null then 0 else sum(payment) end 'payment', 0 'nbAmount',0 'prodCost',0 'discount',0 'expense1',0 'expense2',0 'rounded'  from rentIssueMaster where payment<0 and paymentdate between @pFrom and @pTo and locationId=@pLocationId and lmyUserId between @pUsarId1 and @pUsarId2";
                     }
                     if (g23.Tag.ToString().Contains("22"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // accId below 2 with account below 2 selects cash sales. The receipt is
                         // what was actually received, while nbAmount rebuilds the bill total.
                         // Example: amount 1,000, discount 50, expenses 20, fittings 10, rounded
@@ -182,23 +182,23 @@ namespace Welsaren
                     }
                     if (g23.Tag.ToString().Contains("41"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // Same bill formula as cash sales, but account = 3 marks order advances.
                         strsel1 += "  select 6 'S#',41 'typeId','Order Advance[Cash Sale]' 'Particulars',case when sum(received) is null then 0 else sum(received) end 'receipt',0 'payment', case when sum(amount) is null then 0 else sum(amount) end-case when sum(discount) is null then 0 else sum(discount) end+ case when sum(expenses) is null then 0 else sum(expenses) end+case when sum(fittings) is null then 0 else sum(fittings) end+ case when sum(rounded) is null then 0 else sum(rounded) end 'nbAmount',case when sum(amount) is null then 0 else sum(amount) end 'prodCost', case when sum(discount) is null then 0 else sum(discount) end 'discount',case when sum(expenses) is null then 0 else sum(expenses) end 'expense1', case when sum(fittings) is null then 0 else sum(fittings) end 'expense2',case when sum(rounded) is null then 0 else sum(rounded) end 'rounded'  from salesMaster where accId<2 and salesdate between @pFrom and @pTo and account=3 and locationId=@pLocationId and lmyUserId between @pUsarId1 and @pUsarId2";
                     }
                     if (g23.Tag.ToString().Contains("23"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // accId above 1 selects sales to a customer account. Only the received
                         // part counts as receipt.
                         strsel1 += "  select 7 'S#',23 'typeId','[Credit/Customer] Sales' 'Particulars',case when sum(received) is null then 0 else sum(received) end 'receipt',0 'payment', case when sum(amount) is null then 0 else sum(amount) end-case when sum(discount) is null then 0 else sum(discount) end+ case when sum(expenses) is null then 0 else sum(expenses) end+case when sum(fittings) is null then 0 else sum(fittings) end+ case when sum(rounded) is null then 0 else sum(rounded) end 'nbAmount',case when sum(amount) is null then 0 else sum(amount) end 'prodCost', case when sum(discount) is null then 0 else sum(discount) end 'discount',case when sum(expenses) is null then 0 else sum(expenses) end 'expense1', case when sum(fittings) is null then 0 else sum(fittings) end 'expense2',case when sum(rounded) is null then 0 else sum(rounded) end 'rounded'  from salesMaster where accId>1 and salesdate between @pFrom and @pTo and account<2 and locationId=@pLocationId and lmyUserId between @pUsarId1 and @pUsarId2";
                     }
                     if (g23.Tag.ToString().Contains("24"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // Cash purchases report what was paid. nbAmount is amount less discount
                         // plus both expense fields. Example: 800 − 40 + 15 + 5 = 780. Purchases
                         // filter on usarId, not lmyUserId.
@@ -206,16 +206,16 @@ namespace Welsaren
                     }
                     if (g23.Tag.ToString().Contains("25"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // For credit purchases the whole amount is shown as payment. The "*" in
                         // the name keeps it out of the totals because no cash left.
                         strsel1 += "  select 9 'S#',25 'typeId','Purchases [Credit/Supplier]*' 'Particulars',0 'receipt',case when sum(amount) is null then 0 else sum(amount) end 'payment', case when sum(amount) is null then 0 else sum(amount) end-case when sum(discount) is null then 0 else sum(discount) end+ case when sum(amount) is null then 0 else sum(amount) end-case when sum(discount) is null then 0 else sum(discount) end+ case when sum(expenses) is null then 0 else sum(expenses) end+case when sum(expenses2) is null then 0 else sum(expenses2) end 'nbAmount', case when sum(amount) is null then 0 else sum(amount) end 'prodCost',case when sum(discount) is null then 0 else sum(discount) end 'discount', case when sum(expenses) is null then 0 else sum(expenses) end 'expense1',case when sum(expenses2) is null then 0 else sum(expenses2) end 'expense2',0 'rounded'  from purchaseMaster where accId>1 and purchasedate between @pFrom and @pTo and locationId=@pLocationId and usarId between @pUsarId1 and @pUsarId2";
                     }
                     if (g23.Tag.ToString().Contains("26"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // Cash-sale returns report what was paid back. nbAmount here is amount −
                         // expenses + fittings + rounded − discount. Example: 500 − 10 + 5 + 0 − 20
                         // = 475.
@@ -223,22 +223,22 @@ namespace Welsaren
                     }
                     if (g23.Tag.ToString().Contains("43"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         strsel1 += "  select 11 'S#',43 'typeId','Returns [Credit/Customer Sales]' 'Particulars',0 'receipt',case when sum(paid) is null then 0 else sum(paid) end 'payment', case when sum(amount) is null then 0 else sum(amount) end-case when sum(expenses) is null then 0 else sum(expenses) end+ case when sum(fittings) is null then 0 else sum(fittings) end+case when sum(rounded) is null then 0 else sum(rounded) end- case when sum(discount) is null then 0 else sum(discount) end 'nbAmount', case when sum(amount) is null then 0 else sum(amount) end 'prodCost',case when sum(discount) is null then 0 else sum(discount) end 'discount',case when sum(expenses) is null then 0 else sum(expenses) end 'expense1', case when sum(fittings) is null then 0 else sum(fittings) end 'expense2',case when sum(rounded) is null then 0 else sum(rounded) end 'rounded'  from salesreturnMaster where accId>1 and returndate between @pFrom and @pTo and locationId=@pLocationId and lmyUserId between @pUsarId1 and @pUsarId2";
                     }
                     if (g23.Tag.ToString().Contains("27"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // nbAmount is amount less both purchase expense fields plus expenses
                         // charged to the party (expfromParty).
                         strsel1 += "  select 12 'S#',27 'typeId','Purchase Returns [Cash/Credit]' 'Particulars',case when sum(received) is null then 0 else sum(received) end 'receipt',0 'payment', case when sum(amount) is null then 0 else sum(amount) end-case when sum(expenses+expenses2) is null then 0 else sum(expenses+expenses2) end+ case when sum(expfromParty) is null then 0 else sum(expfromParty) end 'nbAmount',case when sum(amount) is null then 0 else sum(amount) end 'prodCost',0 'discount', case when sum(expenses+expenses2) is null then 0 else sum(expenses+expenses2) end 'expense1',case when sum(expfromParty) is null then 0 else sum(expfromParty) end 'expense2', 0 'rounded' from purReturnMaster where returndate between @pFrom and @pTo and locationId=@pLocationId and usarId between @pUsarId1 and @pUsarId2";
                     }
                     if (g23.Tag.ToString().Contains("28"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // A supplier payment is a journal line debiting a supplier (csb 'S') and
                         // crediting account 1, the cash account in these queries. Discount
                         // received and bank charges are the journal lines on the same source
@@ -268,8 +268,8 @@ namespace Welsaren
                     }
                     if (g23.Tag.ToString().Contains("29"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // A customer receipt is a journal line debiting cash (account 1) and
                         // crediting a customer (csb 'C') on a source of type 'C'. Discount allowed
                         // and bank charges come from other lines of the same source.
@@ -298,8 +298,8 @@ namespace Welsaren
                     }
                     if (g23.Tag.ToString().Contains("30"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // Same pattern as supplier payments, but for csb 'T' parties on sources of
                         // type 'T' only.
                         strsel1 += "  select 15 'S#',30 'typeId','Payment to Sub Contractor' 'Particulars',0 'receipt'," +
@@ -327,8 +327,8 @@ namespace Welsaren
                     }
                     if (g23.Tag.ToString().Contains("31"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // A loan received debits cash and credits a csb 'L' party. The 'discount'
                         // column here carries lines posted to the processing-paid account.
                         strsel1 += "  select 16 'S#',31 'typeId','Loan from Creditors' 'Particulars',case when sum(j.receipt) is null then 0 else sum(j.receipt) end 'receipt',0 'payment'," +
@@ -354,8 +354,8 @@ namespace Welsaren
                     }
                     if (g23.Tag.ToString().Contains("32"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // A repayment debits a csb 'L' party and credits cash. The 'discount'
                         // column carries interest paid on the same source.
                         strsel1 += "  select 17 'S#',32 'typeId','Repayment to Creditors' 'Particulars',0 'receipt'," +
@@ -383,8 +383,8 @@ namespace Welsaren
                     }
                     if (g23.Tag.ToString().Contains("33"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // An advance to a debtor debits a csb 'D' party and credits cash. The
                         // 'discount' column carries processing charged on the same source.
                         strsel1 += "  select 18 'S#',33 'typeId','Advance/Loan to Debtors' 'Particulars',0 'receipt'," +
@@ -411,8 +411,8 @@ namespace Welsaren
                     }
                     if (g23.Tag.ToString().Contains("34"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // A debtor repayment debits cash and credits a csb 'D' party on a type 'C'
                         // source. The 'discount' column carries interest received.
                         strsel1 += "  select 19 'S#',34 'typeId','Repayment by Debtors' 'Particulars',case when sum(j.receipt) is null then 0 else sum(j.receipt) end 'receipt',0 'payment'," +
@@ -438,8 +438,8 @@ namespace Welsaren
                     }
                     if (g23.Tag.ToString().Contains("35"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // Cash debited and a bank account (CASH AT BANK or BANK WITH OVERDRAFT
                         // sub-head) credited means cash came out of the bank, so it counts as a
                         // receipt.
@@ -452,8 +452,8 @@ namespace Welsaren
                     }
                     if (g23.Tag.ToString().Contains("36"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // A bank account debited and cash credited means cash went into the bank,
                         // so it counts as a payment.
                         strsel1 += "  select 21 'S#',36 'typeId','Deposits to Bank' 'Particulars'," +
@@ -465,8 +465,8 @@ namespace Welsaren
                     }
                     if (g23.Tag.ToString().Contains("37"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // Source type 'T' is left out here and reported separately as type 44,
                         // which is starred and kept out of the totals.
                         strsel1 += "  select 22 'S#',37 'typeId','Other Expenses [Paid in Cash]' 'Particulars'," +
@@ -478,8 +478,8 @@ namespace Welsaren
                     }
                     if (g23.Tag.ToString().Contains("44"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // The same expense heads limited to source type 'T'. The "*" keeps it out
                         // of the grand total.
                         strsel1 += "  select 23 'S#',44 'typeId','Other Expenses [already Adjusted in Bill]*' 'Particulars'," +
@@ -491,8 +491,8 @@ namespace Welsaren
                     }
                     if (g23.Tag.ToString().Contains("38"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // Incomes are matched on the credit side against the named income main
                         // heads. Source type 'T' goes to type 45 instead.
                         strsel1 += "  select 24 'S#',38 'typeId','Other Incomes [Received in Cash]' 'Particulars'," +
@@ -504,8 +504,8 @@ namespace Welsaren
                     }
                     if (g23.Tag.ToString().Contains("45"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         strsel1 += "  select 25 'S#',45 'typeId','Other Incomes [already Adjusted in Bill]*' 'Particulars'," +
                             " case when sum(amount) is null then 0 else sum(amount) end 'receipt', 0 'payment',0 'nbAmount',0 'svc'," +
                             " 0 'interest',0 'xtra',0 'xtra2',0 'notice'  from journal j join sources s on j.srcId=s.srcId  " +
@@ -514,8 +514,8 @@ namespace Welsaren
                     }
                     if (g23.Tag.ToString().Contains("39"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // Covers any non-cash account (accId above 1) debited against a bank
                         // account credit, so it never overlaps with withdrawals, which debit
                         // account 1.
@@ -528,8 +528,8 @@ namespace Welsaren
                     }
                     if (g23.Tag.ToString().Contains("91"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // lmydateId is turned into text, its last four digits are dropped and the
                         // rest is read as a day count, then compared with fromDt/toDt. Example:
                         // 51230915 gives 5123. The leading part must fit a smallint (up to 32767).
@@ -540,8 +540,8 @@ namespace Welsaren
                     }
                     if (g23.Tag.ToString().Contains("92"))
                     {
-                        strsel1 += (str == true ? " UNION " : "");
-                        str = true;
+                        strsel1 += (hasBranch == true ? " UNION " : "");
+                        hasBranch = true;
                         // substring(fpage,2,1) separates sales-side ('S') from purchase-side ('P')
                         // edits. The count goes to the payment column here and to the receipt
                         // column for type 91.
