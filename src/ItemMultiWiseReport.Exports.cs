@@ -812,10 +812,10 @@ namespace Welsaren
             {
                 // The flags are saved in the order estimate;starred;group;bill. With estimate and
                 // group checked, the value is "1;0;1;0".
-                string str = (this.chkEstimateAlso.Checked ? "1" : "0") + ";" + (this.chkStaredAlso.Checked ? "1" : "0") + ";" + (this.chkGroupReport.Checked ? "1" : "0") + ";" + (this.chkBillReport.Checked ? "1" : "0");
+                string flags = (this.chkEstimateAlso.Checked ? "1" : "0") + ";" + (this.chkStaredAlso.Checked ? "1" : "0") + ";" + (this.chkGroupReport.Checked ? "1" : "0") + ";" + (this.chkBillReport.Checked ? "1" : "0");
                 // Update only. If the registry row is missing, nothing is saved, but "OK.." is
                 // still shown.
-                this.cmdT.CommandText = "update registrytable set entryvalue='" + str + "' where fentry='estimateInItemwiseSearch'";
+                this.cmdT.CommandText = "update registrytable set entryvalue='" + flags + "' where fentry='estimateInItemwiseSearch'";
                 this.cmdT.ExecuteNonQuery();
                 MessageBox.Show("OK..");
             }

@@ -178,13 +178,13 @@ namespace Welsaren
         private void txtMfg_MouseLeave(object sender, EventArgs e) { if (sender == txtMfg) { lblMfgCodeHelp.Visible = false; } }
         private void btnRemoveBatchNo_Click(object sender, EventArgs e)
         {
-            string str="Y", msg="";
-            string x = "0";
+            string checkResult="Y", msg="";
+            string batchCount = "0";
             try
             {
                 // Read before asking. With no current row this throws, and the catch below ends
                 // the click with no message.
-                string y = g2.CurrentRow.Cells[bih].Value.ToString();
+                string batchId = g2.CurrentRow.Cells[bih].Value.ToString();
                 if (MessageBox.Show("Delete Batch Details?", txtBh.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     if (MessageBox.Show("Are you sure?", txtBh.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -193,10 +193,10 @@ namespace Welsaren
                         cmdR.Parameters.Clear();
                         cmdR.Parameters.Add("@pProdId", SqlDbType.Int).Value = g1.CurrentRow.Cells[pih].Value.ToString();
                         cmdR.Parameters.Add("@pLocationId", SqlDbType.Int).Value = DbModule.loginLocationId;
-                        x=cmdR.ExecuteScalar().ToString();
+                        batchCount=cmdR.ExecuteScalar().ToString();
                         // An item must keep at least one batch at this location, so its last batch
                         // is never deleted here.
-                        if (int.Parse(x) < 2)
+                        if (int.Parse(batchCount) < 2)
                         {
                             msg = "It is the Sinlge Batch# under " + g1.CurrentRow.Cells[im].Value.ToString()+", Cannot be REMOVED....";
                             MessageBox.Show(msg, "Sinlge Batch# "+txtBh.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -204,12 +204,12 @@ namespace Welsaren
                         }
                         // check4Deletion returns "Y" when nothing refers to the batch. Any other
                         // value is shown to the user as the kind of entries that block removal.
-                        str = DbModule.check4Deletion("itemsBatchStock", y);
-                        if (str == "Y")
+                        checkResult = DbModule.check4Deletion("itemsBatchStock", batchId);
+                        if (checkResult == "Y")
                         {
                             cmdW.CommandText = "delete_BatchDetails_on_BatchId";
                             cmdW.Parameters.Clear();
-                            cmdW.Parameters.Add("@pBatchId", SqlDbType.Int).Value = y;
+                            cmdW.Parameters.Add("@pBatchId", SqlDbType.Int).Value = batchId;
                             cmdW.ExecuteNonQuery();
                             MessageBox.Show(txtBh.Text+" Removed..", "[Remove Batch No]", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             clearControls(false, false);
@@ -219,7 +219,7 @@ namespace Welsaren
                         }
                         else
                         {
-                            msg = "One/more " + str + " Entries exist[s], Cannot be REMOVED....";
+                            msg = "One/more " + checkResult + " Entries exist[s], Cannot be REMOVED....";
                             MessageBox.Show(msg, txtBh.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }

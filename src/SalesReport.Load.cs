@@ -324,7 +324,7 @@ namespace Welsaren
                 dtpFromDate.Enabled = dtpFromDate.Tag.ToString ().Equals ( "1" ) ? true : false ;
                 dtpToDate.Enabled = dtpFromDate.Enabled ? true : false ;
                 string pt = getPageType () ;
-                string str = DbModule.getSingleFieldT ( "userPermissions" , "count(*)" , "userId=" + DbModule.loginUserId + " and permissionId=700" ) ;
+                string permissionCount = DbModule.getSingleFieldT ( "userPermissions" , "count(*)" , "userId=" + DbModule.loginUserId + " and permissionId=700" ) ;
                 // Needs this.Tag to be a non-null string. A "qtn" Tag reuses the two boxes as
                 // Quotations/Orders and takes precedence over the permission check. Without
                 // permission 700 (count "0"), or for an "estimate" Tag, the estimate box is
@@ -335,7 +335,7 @@ namespace Welsaren
                     chkCancelledOnly.Text = "Quotations" ;
                     chkEstimateAlso.Text = "Orders" ;
                 }
-                else if ( str.Equals ( "0" ) || this.Tag.ToString ().ToLower ().Contains ( "estimate" ) ) {
+                else if ( permissionCount.Equals ( "0" ) || this.Tag.ToString ().ToLower ().Contains ( "estimate" ) ) {
                     chkEstimateAlso.Checked = false ;
                     chkEstimateAlso.Visible = false ;
                 }
