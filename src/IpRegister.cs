@@ -242,48 +242,48 @@ namespace Welsaren
 
         private void cmdSearch_Click(object sender, System.EventArgs e)
         {
-            string str = "";
-            string str2 = "";
+            string selectSql = "";
+            string conditions = "";
             System.Data.SqlClient.SqlDataAdapter sqlDataAdapter = new System.Data.SqlClient.SqlDataAdapter();
             System.Data.DataSet dataSet = new System.Data.DataSet();
             // Dates are sent as year-month-day with no zero padding and no time, so 5 March 2024
             // becomes "2024-3-5". BETWEEN includes both ends.
-            string str3 = string.Concat(new object[] {
+            string admittedFrom = string.Concat(new object[] {
                 dtpAdmittedFrom.Value.Year,
                 "-",
                 dtpAdmittedFrom.Value.Month,
                 "-",
                 dtpAdmittedFrom.Value.Day
             });
-            string str4 = string.Concat(new object[] {
+            string admittedTo = string.Concat(new object[] {
                 dtpAdmittedTo.Value.Year,
                 "-",
                 dtpAdmittedTo.Value.Month,
                 "-",
                 dtpAdmittedTo.Value.Day
             });
-            string str5 = string.Concat(new object[] {
+            string dischargedFrom = string.Concat(new object[] {
                 dtpDischargedFrom.Value.Year,
                 "-",
                 dtpDischargedFrom.Value.Month,
                 "-",
                 dtpDischargedFrom.Value.Day
             });
-            string str6 = string.Concat(new object[] {
+            string dischargedTo = string.Concat(new object[] {
                 dtpDischargedTo.Value.Year,
                 "-",
                 dtpDischargedTo.Value.Month,
                 "-",
                 dtpDischargedTo.Value.Day
             });
-            string str7 = string.Concat(new object[] {
+            string dobFrom = string.Concat(new object[] {
                 dtpAgeFrom.Value.Year,
                 "-",
                 dtpAgeFrom.Value.Month,
                 "-",
                 dtpAgeFrom.Value.Day
             });
-            string str8 = string.Concat(new object[] {
+            string dobTo = string.Concat(new object[] {
                 dtpAgeTo.Value.Year,
                 "-",
                 dtpAgeTo.Value.Month,
@@ -301,7 +301,7 @@ namespace Welsaren
                 // shows "0 Ys 1 Ms". A birth date 30 months back shows "2 Ys 6 Ms", and from 10
                 // years on only whole years are shown. Starting with WHERE ir.ipId>0 lets every
                 // optional filter below begin with " AND".
-                str = "SELECT 0 'S#',patientNo 'Patient#',ir.ipNo 'IP#', patient 'Patient',employee 'Doctor',case when datediff(year,p.dob,current_timestamp)>=10 then convert(varchar,datediff(year,p.dob,current_timestamp)) + ' Ys'  when datediff(year,p.dob,current_timestamp)>=1  then convert(varchar,datediff(month,p.dob,current_timestamp)/12) + ' Ys ' +  convert(varchar,datediff(month,p.dob,current_timestamp) - ((datediff(month,p.dob,current_timestamp)/12)*12)) + ' Ms'  when datediff(month,p.dob,current_timestamp)>=1 then convert(varchar,datediff(month,p.dob,current_timestamp)) + ' Ms'  else convert(varchar,datediff(day,p.dob,current_timestamp)) + ' Ds' end as 'Age',sex 'Sex',Category,ir.Remarks,CONVERT(varchar,admittedDate,3) + ';' +  CONVERT(varchar,admittedtime,103) 'Admitted Date:Time',CONVERT(varchar,dischargeDate,3) + ';' +  CONVERT(varchar,dischargeTime,103) 'Discharged Date:Time',ir.ipId FROM ipRegister ir LEFT JOIN patients p ON ir.patientId=p.patientId LEFT JOIN categories cT ON ir.categoryId= cT.categoryId LEFT JOIN doctors d ON ir.inDoctorId=d.doctorId LEFT JOIN employees em ON ir.inDoctorId=em.employeeId LEFT JOIN users u ON p.lmyUserId=u.userId WHERE ir.ipId>0";
+                selectSql = "SELECT 0 'S#',patientNo 'Patient#',ir.ipNo 'IP#', patient 'Patient',employee 'Doctor',case when datediff(year,p.dob,current_timestamp)>=10 then convert(varchar,datediff(year,p.dob,current_timestamp)) + ' Ys'  when datediff(year,p.dob,current_timestamp)>=1  then convert(varchar,datediff(month,p.dob,current_timestamp)/12) + ' Ys ' +  convert(varchar,datediff(month,p.dob,current_timestamp) - ((datediff(month,p.dob,current_timestamp)/12)*12)) + ' Ms'  when datediff(month,p.dob,current_timestamp)>=1 then convert(varchar,datediff(month,p.dob,current_timestamp)) + ' Ms'  else convert(varchar,datediff(day,p.dob,current_timestamp)) + ' Ds' end as 'Age',sex 'Sex',Category,ir.Remarks,CONVERT(varchar,admittedDate,3) + ';' +  CONVERT(varchar,admittedtime,103) 'Admitted Date:Time',CONVERT(varchar,dischargeDate,3) + ';' +  CONVERT(varchar,dischargeTime,103) 'Discharged Date:Time',ir.ipId FROM ipRegister ir LEFT JOIN patients p ON ir.patientId=p.patientId LEFT JOIN categories cT ON ir.categoryId= cT.categoryId LEFT JOIN doctors d ON ir.inDoctorId=d.doctorId LEFT JOIN employees em ON ir.inDoctorId=em.employeeId LEFT JOIN users u ON p.lmyUserId=u.userId WHERE ir.ipId>0";
                 // cmdT is shared with fillGrid. Its parameters are cleared so each search adds
                 // @pDoctor, @pCategory and the rest only once.
                 this.cmdT.Parameters.Clear();
@@ -311,44 +311,44 @@ namespace Welsaren
                 // the other filters take effect.
                 if (this.txtPatientNo.Text.Equals("") && this.txtIpNo.Text.Equals("")) {
                     if (this.chkAdmitted.Checked) {
-                        str2 = str2 + " AND admittedDate BETWEEN '" + str3 + "' AND '" + str4 + "'";
+                        conditions = conditions + " AND admittedDate BETWEEN '" + admittedFrom + "' AND '" + admittedTo + "'";
                     }
                     if (this.chkDischarged.Checked) {
-                        str2 = str2 + " AND dischargeDate BETWEEN '" + str5 + "' AND '" + str6 + "'";
+                        conditions = conditions + " AND dischargeDate BETWEEN '" + dischargedFrom + "' AND '" + dischargedTo + "'";
                     }
                     if (this.cmbDoctor.Text != "-Select One-") {
-                        str2 = str2 + " AND employee=@pDoctor";
+                        conditions = conditions + " AND employee=@pDoctor";
                         this.cmdT.Parameters.AddWithValue("@pDoctor", this.cmbDoctor.Text);
                     }
                     if (this.cmbCategory.Text != "-Select One-") {
-                        str2 = str2 + " AND category=@pCategory";
+                        conditions = conditions + " AND category=@pCategory";
                         this.cmdT.Parameters.AddWithValue("@pCategory", this.cmbCategory.Text);
                     }
                     // With both gender boxes ticked, or neither, no sex filter is added.
                     if (this.chkMale.Checked && !this.chkFemale.Checked) {
-                        str2 = str2 + " AND sex='M'";
+                        conditions = conditions + " AND sex='M'";
                     }
                     if (!this.chkMale.Checked && this.chkFemale.Checked) {
-                        str2 = str2 + " AND sex='F'";
+                        conditions = conditions + " AND sex='F'";
                     }
                     if (this.chkAge.Checked) {
-                        str2 = str2 + " AND p.dob BETWEEN '" + str7 + "' AND '" + str8 + "'";
+                        conditions = conditions + " AND p.dob BETWEEN '" + dobFrom + "' AND '" + dobTo + "'";
                     }
                     if (this.txtPatient.Text != "") {
                         // This is a prefix match: "RAM" finds every name beginning with RAM. The
                         // parameter keeps the typed text out of the SQL string.
-                        str2 = str2 + " AND p.patient LIKE @pPatient + '%'";
+                        conditions = conditions + " AND p.patient LIKE @pPatient + '%'";
                         this.cmdT.Parameters.AddWithValue("@pPatient", this.txtPatient.Text);
                     }
                     if (this.optPatientNo.Checked) {
                         // Within one patient, the newest admission comes first.
-                        str2 = str2 + " ORDER BY p.patientNo,ir.admittedDate desc";
+                        conditions = conditions + " ORDER BY p.patientNo,ir.admittedDate desc";
                     } else {
-                        str2 = str2 + " ORDER BY p.patient,ir.admittedDate desc";
+                        conditions = conditions + " ORDER BY p.patient,ir.admittedDate desc";
                     }
                 } else {
                     if (!this.txtPatientNo.Text.Equals("")) {
-                        str2 = " AND p.patientNo=@pPatientNo";
+                        conditions = " AND p.patientNo=@pPatientNo";
                         this.cmdT.Parameters.AddWithValue("@pPatientNo", this.txtPatientNo.Text.Trim());
                     }
                     if (!this.txtIpNo.Text.Equals("")) {
@@ -356,11 +356,11 @@ namespace Welsaren
                         // are filled only the IP number filters the rows. txtIpNo_Leave fills the
                         // patient number from the IP number, so both boxes are usually filled
                         // after an IP number is typed.
-                        str2 = " AND ir.ipNo=@pIpNo";
+                        conditions = " AND ir.ipNo=@pIpNo";
                         this.cmdT.Parameters.AddWithValue("@pIpNo", this.txtIpNo.Text.Trim());
                     }
                 }
-                this.cmdT.CommandText = str + str2;
+                this.cmdT.CommandText = selectSql + conditions;
                 sqlDataAdapter.SelectCommand = this.cmdT;
                 sqlDataAdapter.Fill(dataSet);
                 this.g1.DataSource = dataSet.Tables[0];
@@ -396,11 +396,11 @@ namespace Welsaren
 
         private void fillGrid(string whereString)
         {
-            string str = "";
+            string selectSql = "";
             System.Data.SqlClient.SqlDataAdapter sqlDataAdapter = new System.Data.SqlClient.SqlDataAdapter();
             System.Data.DataSet dataSet = new System.Data.DataSet();
             try {
-                str = "SELECT patientNo 'Patient#',ir.ipNo 'Ip#',patient 'Patient',employee 'Doctor',p.dob 'DOB',sex 'Sex',p.guardian + ' [' + co + ']'  AS guardian,p.adress + ',' + city + ',' + fstate + ','+  country 'Address',place + ',' + pin 'Place',PhoneNo,Category,CASE WHEN p.patientType='O' THEN 'Y' ELSE 'N' END AS 'OP',casee 'Case',p.Remarks,CONVERT(varchar,regDate,103) + ';' + CONVERT(varchar,regTime,103) 'Regn Date:Time' FROM patients p LEFT JOIN relations r ON  p.relationId=r.relationId LEFT JOIN cities c ON p.cityId=c.cityId LEFT JOIN countries cN ON p.countryId=cN.countryId LEFT JOIN categories cT ON p.categoryId= cT.categoryId LEFT JOIN states st ON p.stateId=st.stateId LEFT JOIN places pl ON p.placeId=pl.placeId LEFT JOIN doctors d ON p.doctorId=d.doctorId LEFT JOIN employees em ON p.doctorId=em.employeeId LEFT JOIN users u ON p.lmyUserId=u.userId LEFT JOIN cases cA ON p.caseId=cA.caseId LEFT JOIN ipRegister ir ON p.patientId=ir.patientId WHERE";
+                selectSql = "SELECT patientNo 'Patient#',ir.ipNo 'Ip#',patient 'Patient',employee 'Doctor',p.dob 'DOB',sex 'Sex',p.guardian + ' [' + co + ']'  AS guardian,p.adress + ',' + city + ',' + fstate + ','+  country 'Address',place + ',' + pin 'Place',PhoneNo,Category,CASE WHEN p.patientType='O' THEN 'Y' ELSE 'N' END AS 'OP',casee 'Case',p.Remarks,CONVERT(varchar,regDate,103) + ';' + CONVERT(varchar,regTime,103) 'Regn Date:Time' FROM patients p LEFT JOIN relations r ON  p.relationId=r.relationId LEFT JOIN cities c ON p.cityId=c.cityId LEFT JOIN countries cN ON p.countryId=cN.countryId LEFT JOIN categories cT ON p.categoryId= cT.categoryId LEFT JOIN states st ON p.stateId=st.stateId LEFT JOIN places pl ON p.placeId=pl.placeId LEFT JOIN doctors d ON p.doctorId=d.doctorId LEFT JOIN employees em ON p.doctorId=em.employeeId LEFT JOIN users u ON p.lmyUserId=u.userId LEFT JOIN cases cA ON p.caseId=cA.caseId LEFT JOIN ipRegister ir ON p.patientId=ir.patientId WHERE";
                 this.cmdT.Parameters.Clear();
                 if (!this.txtPatientNo.Text.Equals("") || !this.txtIpNo.Text.Equals("")) {
                     if (!this.txtPatientNo.Text.Equals("")) {
@@ -410,7 +410,7 @@ namespace Welsaren
                     whereString += " ir.ipNo=@pIpNo";
                     this.cmdT.Parameters.AddWithValue("@pIpNo", this.txtIpNo.Text);
                 }
-                this.cmdT.CommandText = str + whereString + " ORDER BY regDate,patientNo";
+                this.cmdT.CommandText = selectSql + whereString + " ORDER BY regDate,patientNo";
                 sqlDataAdapter.SelectCommand = this.cmdT;
                 sqlDataAdapter.Fill(dataSet);
                 this.g1.DataSource = dataSet.Tables[0];
@@ -472,17 +472,17 @@ namespace Welsaren
             int rowCount = 0;
             int columnCount = 0;
             string s = "";
-            string str2 = "";
-            string str3 = "";
+            string companyName = "";
+            string secondLine = "";
             ExcelLibrary.ExcelDocument excelDocument = new ExcelLibrary.ExcelDocument();
             System.Windows.Forms.DataGridViewRow row;
             System.Drawing.Font font = new System.Drawing.Font("Verdana", 14f, System.Drawing.FontStyle.Bold);
             System.Drawing.Font font2 = new System.Drawing.Font("Arial", 12f, System.Drawing.FontStyle.Bold);
             System.Drawing.Font font3 = new System.Drawing.Font("Arial", 10f, System.Drawing.FontStyle.Bold);
             try {
-                str2 = Welsaren.DbModule.getSingleFieldT("companyTable", "entryValue", "fentry='companyName'");
-                str3 = Welsaren.DbModule.getSingleFieldT("companyTable", "entryValue", "fentry='secondLine'");
-                string str5 = Welsaren.DbModule.getSingleFieldT("companyTable", "entryValue", "fentry='thirdLine'");
+                companyName = Welsaren.DbModule.getSingleFieldT("companyTable", "entryValue", "fentry='companyName'");
+                secondLine = Welsaren.DbModule.getSingleFieldT("companyTable", "entryValue", "fentry='secondLine'");
+                string thirdLine = Welsaren.DbModule.getSingleFieldT("companyTable", "entryValue", "fentry='thirdLine'");
                 s = System.Configuration.ConfigurationManager.AppSettings["printingMedia"];
                 // This excludes the new-row line.
                 rowCount = this.g1.RowCount - 1;
@@ -518,9 +518,9 @@ namespace Welsaren
                         excelDocument[num, num2].Alignment = ExcelLibrary.Alignment.Center;
                     }
                 }
-                excelDocument[1, 2].Value = str2;
-                excelDocument[2, 2].Value = str3;
-                excelDocument[3, 2].Value = str5;
+                excelDocument[1, 2].Value = companyName;
+                excelDocument[2, 2].Value = secondLine;
+                excelDocument[3, 2].Value = thirdLine;
                 excelDocument.WriteCell(4, 2, "");
                 excelDocument[5, 2].Font = font2;
                 excelDocument.WriteCell(5, 2, "List of Patients");
@@ -724,15 +724,15 @@ namespace Welsaren
             int num2 = 0;
             int num3 = 0;
             string s = "";
-            string str2 = "";
-            string str3 = "";
-            string temp = "";
-            int num8 = 8;
+            string companyName = "";
+            string secondLine = "";
+            string privilegeHint = "";
+            int columnCount = 8;
             System.Data.DataSet dataSet = new System.Data.DataSet();
             System.Windows.Forms.DataGridViewRow row;
             System.Globalization.TextInfo textInfo = new System.Globalization.CultureInfo("en-us", false).TextInfo;
-            string str5 = "0";
-            int num9 = 0;
+            string contentBold = "0";
+            int contentSize = 0;
             // The page is A4, with 50-pt margins at left, right and top and 35 pt at the bottom.
             iTextSharp.text.Document document = new iTextSharp.text.Document(PageSize.A4, 50f, 50f, 50f, 35f);
             iTextSharp.text.Font font = FontFactory.GetFont(Welsaren.DbModule.pdfFontName, 20f, 1);
@@ -743,16 +743,16 @@ namespace Welsaren
             iTextSharp.text.Font font6 = FontFactory.GetFont(Welsaren.DbModule.pdfFontName, 12f, 1);
             iTextSharp.text.Font font7 = FontFactory.GetFont(Welsaren.DbModule.pdfFontName, 9f, 0);
             try {
-                str2 = Welsaren.DbModule.getSingleFieldT("companyTable", "entryValue", "fentry='companyName'");
-                str3 = Welsaren.DbModule.getSingleFieldT("companyTable", "entryValue", "fentry='secondLine'");
+                companyName = Welsaren.DbModule.getSingleFieldT("companyTable", "entryValue", "fentry='companyName'");
+                secondLine = Welsaren.DbModule.getSingleFieldT("companyTable", "entryValue", "fentry='secondLine'");
                 s = System.Configuration.ConfigurationManager.AppSettings["printingMedia"];
-                str5 = Welsaren.DbModule.getSingleFieldT("registryTable", "entryValue", "fentry='reportContentBold'");
+                contentBold = Welsaren.DbModule.getSingleFieldT("registryTable", "entryValue", "fentry='reportContentBold'");
                 // reportContentSize must parse as an integer. Otherwise int.Parse throws and the
                 // outer catch shows the message.
-                num9 = int.Parse(Welsaren.DbModule.getSingleFieldT("registryTable", "entryValue", "fentry='reportContentSize'"));
-                string s9 = Welsaren.DbModule.getSingleFieldT("registryTable", "entryValue", "fentry='showBorderInLogoPdf'");
+                contentSize = int.Parse(Welsaren.DbModule.getSingleFieldT("registryTable", "entryValue", "fentry='reportContentSize'"));
+                string showBorderInLogo = Welsaren.DbModule.getSingleFieldT("registryTable", "entryValue", "fentry='showBorderInLogoPdf'");
                 // Body text is bold only when reportContentBold is "1".
-                iTextSharp.text.Font font8 = FontFactory.GetFont(Welsaren.DbModule.pdfFontName, (float)num9, str5.Equals("1") ? 1 : 0);
+                iTextSharp.text.Font font8 = FontFactory.GetFont(Welsaren.DbModule.pdfFontName, (float)contentSize, contentBold.Equals("1") ? 1 : 0);
                 try {
                     // The writer must be attached and the document opened before any table is
                     // added. A failure here returns at once with drive advice.
@@ -761,8 +761,8 @@ namespace Welsaren
                     writer.PageEvent = pageEvent;
                     document.Open();
                 } catch (System.Exception exception) {
-                    temp = @"Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]";
-                    System.Windows.Forms.MessageBox.Show(exception.ToString().Contains("privilege") ? temp : (exception.Message.ToString() + " " + s + " [To Change this, See Printer Settings->Printing Media]"), "Drive Error!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+                    privilegeHint = @"Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]";
+                    System.Windows.Forms.MessageBox.Show(exception.ToString().Contains("privilege") ? privilegeHint : (exception.Message.ToString() + " " + s + " [To Change this, See Printer Settings->Printing Media]"), "Drive Error!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                     return;
                 }
                 iTextSharp.text.pdf.PdfPTable pdfPTable = new iTextSharp.text.pdf.PdfPTable(5);
@@ -776,17 +776,17 @@ namespace Welsaren
                     image.Border = 15;
                     image.BorderColor = iTextSharp.text.BaseColor.BLACK;
                     // The border is drawn only when showBorderInLogoPdf is "1".
-                    image.BorderWidth = s9.Equals("1") ? 1f : 0f;
+                    image.BorderWidth = showBorderInLogo.Equals("1") ? 1f : 0f;
                     cell = new iTextSharp.text.pdf.PdfPCell(image);
                     cell.Rowspan = 5;
                     pdfPTable.AddCell(cell);
                 }
-                cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(str2, font));
+                cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(companyName, font));
                 cell.BorderWidth = 0f;
                 cell.Colspan = 5;
                 cell.HorizontalAlignment = 1;
                 pdfPTable.AddCell(cell);
-                cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(str3, font5));
+                cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(secondLine, font5));
                 cell.BorderWidth = 0f;
                 cell.Colspan = 5;
                 cell.HorizontalAlignment = 1;
@@ -812,7 +812,7 @@ namespace Welsaren
                     cell.HorizontalAlignment = 1;
                     pdfPTable.AddCell(cell);
                 }
-                iTextSharp.text.pdf.PdfPTable pdfPTable2 = new iTextSharp.text.pdf.PdfPTable(num8);
+                iTextSharp.text.pdf.PdfPTable pdfPTable2 = new iTextSharp.text.pdf.PdfPTable(columnCount);
                 pdfPTable2.WidthPercentage = 100f;
                 // The relative widths sum to 18.75. S# gets 0.75/18.75 = 4% of the table width;
                 // Patient and Admitted Doctor get about 21% each.
@@ -837,7 +837,7 @@ namespace Welsaren
                     "Admitted Date/Time",
                     "Discharged Date/Time"
                 };
-                for (num2 = 0; num2 < num8; num2++) {
+                for (num2 = 0; num2 < columnCount; num2++) {
                     cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(strArray[num2]));
                     cell.BackgroundColor = new iTextSharp.text.BaseColor(204, 204, 204);
                     cell.HorizontalAlignment = 1;
@@ -903,15 +903,15 @@ namespace Welsaren
             int num2 = 0;
             int num3 = 0;
             string s = "";
-            string str2 = "";
-            string str3 = "";
-            string temp = "";
-            int num8 = 8;
+            string companyName = "";
+            string secondLine = "";
+            string privilegeHint = "";
+            int columnCount = 8;
             System.Data.DataSet dataSet = new System.Data.DataSet();
             System.Windows.Forms.DataGridViewRow row;
             System.Globalization.TextInfo textInfo = new System.Globalization.CultureInfo("en-us", false).TextInfo;
-            string str5 = "0";
-            int num9 = 0;
+            string contentBold = "0";
+            int contentSize = 0;
             iTextSharp.text.Document document = new iTextSharp.text.Document(PageSize.A4, 50f, 50f, 50f, 35f);
             iTextSharp.text.Font font = FontFactory.GetFont(Welsaren.DbModule.pdfFontName, 20f, 1);
             iTextSharp.text.Font font2 = FontFactory.GetFont(Welsaren.DbModule.pdfFontName, 0f);
@@ -921,13 +921,13 @@ namespace Welsaren
             iTextSharp.text.Font font6 = FontFactory.GetFont(Welsaren.DbModule.pdfFontName, 12f, 1);
             iTextSharp.text.Font font7 = FontFactory.GetFont(Welsaren.DbModule.pdfFontName, 9f, 0);
             try {
-                str2 = Welsaren.DbModule.getSingleFieldT("companyTable", "entryValue", "fentry='companyName'");
-                str3 = Welsaren.DbModule.getSingleFieldT("companyTable", "entryValue", "fentry='secondLine'");
+                companyName = Welsaren.DbModule.getSingleFieldT("companyTable", "entryValue", "fentry='companyName'");
+                secondLine = Welsaren.DbModule.getSingleFieldT("companyTable", "entryValue", "fentry='secondLine'");
                 s = System.Configuration.ConfigurationManager.AppSettings["printingMedia"];
-                str5 = Welsaren.DbModule.getSingleFieldT("registryTable", "entryValue", "fentry='reportContentBold'");
-                num9 = int.Parse(Welsaren.DbModule.getSingleFieldT("registryTable", "entryValue", "fentry='reportContentSize'"));
-                string s9 = Welsaren.DbModule.getSingleFieldT("registryTable", "entryValue", "fentry='showBorderInLogoPdf'");
-                iTextSharp.text.Font font8 = FontFactory.GetFont(Welsaren.DbModule.pdfFontName, (float)num9, str5.Equals("1") ? 1 : 0);
+                contentBold = Welsaren.DbModule.getSingleFieldT("registryTable", "entryValue", "fentry='reportContentBold'");
+                contentSize = int.Parse(Welsaren.DbModule.getSingleFieldT("registryTable", "entryValue", "fentry='reportContentSize'"));
+                string showBorderInLogo = Welsaren.DbModule.getSingleFieldT("registryTable", "entryValue", "fentry='showBorderInLogoPdf'");
+                iTextSharp.text.Font font8 = FontFactory.GetFont(Welsaren.DbModule.pdfFontName, (float)contentSize, contentBold.Equals("1") ? 1 : 0);
                 try {
                     // This uses the same output file name as btnPdfMain_Click, so each export
                     // replaces the other's file.
@@ -936,8 +936,8 @@ namespace Welsaren
                     writer.PageEvent = pageEvent;
                     document.Open();
                 } catch (System.Exception exception) {
-                    temp = "Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]";
-                    System.Windows.Forms.MessageBox.Show(exception.ToString().Contains("privilege") ? temp : (exception.Message.ToString() + " " + s + " [To Change this, See Printer Settings->Printing Media]"), "Drive Error!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+                    privilegeHint = "Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]";
+                    System.Windows.Forms.MessageBox.Show(exception.ToString().Contains("privilege") ? privilegeHint : (exception.Message.ToString() + " " + s + " [To Change this, See Printer Settings->Printing Media]"), "Drive Error!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                     return;
                 }
                 iTextSharp.text.pdf.PdfPTable pdfPTable = new iTextSharp.text.pdf.PdfPTable(5);
@@ -950,17 +950,17 @@ namespace Welsaren
                     image.ScaleAbsolute(100f, 61f);
                     image.Border = 15;
                     image.BorderColor = iTextSharp.text.BaseColor.BLACK;
-                    image.BorderWidth = s9.Equals("1") ? 1f : 0f;
+                    image.BorderWidth = showBorderInLogo.Equals("1") ? 1f : 0f;
                     cell = new iTextSharp.text.pdf.PdfPCell(image);
                     cell.Rowspan = 5;
                     pdfPTable.AddCell(cell);
                 }
-                cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(str2, font));
+                cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(companyName, font));
                 cell.BorderWidth = 0f;
                 cell.Colspan = 5;
                 cell.HorizontalAlignment = 1;
                 pdfPTable.AddCell(cell);
-                cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(str3, font5));
+                cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(secondLine, font5));
                 cell.BorderWidth = 0f;
                 cell.Colspan = 5;
                 cell.HorizontalAlignment = 1;
@@ -993,7 +993,7 @@ namespace Welsaren
                     cell.HorizontalAlignment = 1;
                     pdfPTable.AddCell(cell);
                 }
-                iTextSharp.text.pdf.PdfPTable pdfPTable2 = new iTextSharp.text.pdf.PdfPTable(num8);
+                iTextSharp.text.pdf.PdfPTable pdfPTable2 = new iTextSharp.text.pdf.PdfPTable(columnCount);
                 pdfPTable2.WidthPercentage = 100f;
                 // The widths sum to 15.75, so S# gets about 4.8% of the table width and each date
                 // column about 19%.
@@ -1018,7 +1018,7 @@ namespace Welsaren
                     "Rent",
                     "Paid"
                 };
-                for (num2 = 0; num2 < num8; num2++) {
+                for (num2 = 0; num2 < columnCount; num2++) {
                     cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(strArray[num2]));
                     cell.BackgroundColor = new iTextSharp.text.BaseColor(204, 204, 204);
                     cell.HorizontalAlignment = 1;

@@ -290,14 +290,14 @@ namespace Welsaren
                     // The daily rent comes from the chosen category.
                     roomValue = float.Parse(cmdR.ExecuteScalar().ToString());
 
-                    int xx = int.Parse((nudToTime.Value - nudFromTime.Value).ToString());
+                    int hourDiff = int.Parse((nudToTime.Value - nudFromTime.Value).ToString());
                     TimeSpan diffResult = DateTime.Parse(dtpToDate.Text) - DateTime.Parse(dtpFromDate.Text);
                     int starTotal = diffResult.Days;
                     // Days are the whole-day date difference, plus one when the to-hour is past
                     // the from-hour. For example, the 1st at 10 to the 3rd at 14 gives 2 + 1 = 3
                     // days, and at a rent of 500 that is 1500. The 1st at 10 to the 3rd at 8 gives
                     // 2 days.
-                    totalDays = (xx>0? starTotal+1:starTotal);
+                    totalDays = (hourDiff>0? starTotal+1:starTotal);
 
                     total = roomValue * totalDays;
                     grpFee.Enabled = true;

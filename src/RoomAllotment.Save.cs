@@ -21,7 +21,7 @@ namespace Welsaren
         /// </summary>
         private void btAdd_Click(object sender, EventArgs e)
         {
-            int DrId = 0, IdFee = 0, MPStatus = 0, pAdmissionID = 0, MStatus = 0, IdIP = 0;
+            int patientId = 0, demandId = 0, MPStatus = 0, brId = 0, patientStatus = 0, ipId = 0;
             int SlNo = 0, ipVSemp = 0;
             float LastVactedT = 0f, nextAllottedT = 0f;
             bool WasPatient = false;
@@ -143,11 +143,11 @@ namespace Welsaren
                 DataItem selectedCity = (DataItem)cmbDoctor.SelectedItem;
                 DocId = selectedCity.idField.ToString();
                 #region Validate Patient No
-                // If the patient label is two characters or fewer, DrId stays 0, and the check
+                // If the patient label is two characters or fewer, patientId stays 0, and the check
                 // after the IP lookup rejects the save.
                 if (lblPatient.Text.Length > 2)
                 {
-                    DrId = int.Parse(DbModule.getSingleFieldT("patients", "patientId", "patientNo='" + this.txtPatientNo.Text.Trim().Replace("'", "''") + "'"));
+                    patientId = int.Parse(DbModule.getSingleFieldT("patients", "patientId", "patientNo='" + this.txtPatientNo.Text.Trim().Replace("'", "''") + "'"));
                 }
                 #endregion Validate Patient No
                 IpId = cmbBedNo.Enabled ? cmbBedNo.Text : "1";
@@ -204,7 +204,7 @@ namespace Welsaren
                     // of 0 triggers the copy from the previous entry.
                     cmdR.CommandText = "check_patient_in_ipPatientVsEmployees";
                     cmdR.Parameters.Clear();
-                    cmdR.Parameters.Add("@pPatientId", SqlDbType.Int).Value = DrId;
+                    cmdR.Parameters.Add("@pPatientId", SqlDbType.Int).Value = patientId;
                     ipVSemp = int.Parse(cmdR.ExecuteScalar().ToString());
                 }
                 else if (sender == btnEdit)
@@ -239,7 +239,7 @@ namespace Welsaren
                         return;
                     }
                 }
-                MStatus = int.Parse(DbModule.getSingleFieldT("patients", "statusId", "patientId=" + DrId));
+                patientStatus = int.Parse(DbModule.getSingleFieldT("patients", "statusId", "patientId=" + patientId));
                 // srcId is the credit account for the journal entry, read from the registry key
                 // mainIncAccId.
                 srcId = DbModule.getSingleFieldT("registryTable", "entryValue", "fentry='mainIncAccId'");
@@ -256,14 +256,14 @@ namespace Welsaren
                 // A status in the range 14 to 48 is treated as currently admitted. That patient
                 // must give the existing IP#, and the allotment is attached to that IP id rather
                 // than opening a new admission.
-                if (MStatus >= 14 && MStatus < 49)
+                if (patientStatus >= 14 && patientStatus < 49)
                 {
                     if (!txtIpNo.Text.Equals(""))
                     {
                         cmdR.CommandText = "get_ipId_on_ipNo";
                         cmdR.Parameters.Clear();
                         cmdR.Parameters.Add("@pIpNo", SqlDbType.VarChar).Value = txtIpNo.Text;
-                        IdIP = int.Parse(cmdR.ExecuteScalar().ToString());
+                        ipId = int.Parse(cmdR.ExecuteScalar().ToString());
                     }
                     else
                     {
@@ -273,7 +273,7 @@ namespace Welsaren
                     }
                 }
                 #endregion Gets ipId
-                if (DrId == 0 || ((MStatus >= 14 && MStatus < 49) && IdIP == 0))
+                if (patientId == 0 || ((patientStatus >= 14 && patientStatus < 49) && ipId == 0))
                 {
                     MessageBox.Show("Invalid Patient No/IP No..");
                     return;
@@ -286,17 +286,17 @@ namespace Welsaren
             }
             #endregion Get Ids Before Save-Update
             MPStatus = 4;
-            int ipIdBeforeSave = IdIP;
-            int k1 = 1;
+            int ipIdBeforeSave = ipId;
+            int attempt = 1;
             bool bSuccess = false;
             // Each attempt runs in its own transaction and either commits everything or rolls
             // everything back. The loop ends on the first success or after three failed attempts.
-            while (k1 <= 3 && bSuccess == false)
+            while (attempt <= 3 && bSuccess == false)
             {
-                IdIP = ipIdBeforeSave;
+                ipId = ipIdBeforeSave;
                 // For a patient who is not currently admitted, a new IP number is fetched on every
                 // attempt, so a retry does not simply resend the number that just failed.
-                if (MStatus < 14 || MStatus >= 49)
+                if (patientStatus < 14 || patientStatus >= 49)
                 {
                     if (this.chkAuto.Checked)
                     {
@@ -314,9 +314,9 @@ namespace Welsaren
                     int nowHour = int.Parse(System.DateTime.Now.Hour.ToString());
                     cmdW.CommandText = "add_edit_ipRegister";
                     cmdW.Parameters.Clear();
-                    cmdW.Parameters.Add("@pIpId", SqlDbType.Int).Value = IdIP;
+                    cmdW.Parameters.Add("@pIpId", SqlDbType.Int).Value = ipId;
                     cmdW.Parameters.Add("@pIpNo", SqlDbType.VarChar).Value = this.txtIpNo.Text;
-                    cmdW.Parameters.Add("@pPatientId", SqlDbType.Int).Value = DrId;
+                    cmdW.Parameters.Add("@pPatientId", SqlDbType.Int).Value = patientId;
                     cmdW.Parameters.Add("@pAdmittedDate", SqlDbType.SmallDateTime).Value = dtpAdmissionDate.Value.ToLongDateString();
                     cmdW.Parameters.Add("@pAdmittedTime", SqlDbType.Int).Value = this.nudAdmissionTime.Value;
                     cmdW.Parameters.Add("@pInDoctorId", SqlDbType.SmallInt).Value = DocId;
@@ -325,9 +325,9 @@ namespace Welsaren
                     cmdW.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = this.cmbCategory.Text;
                     cmdW.Parameters.Add("@pLmyUserId", SqlDbType.Int).Value = DbModule.loginUserId;
                     cmdW.Parameters.Add("@pLmyDateId", SqlDbType.Int).Value = addEdit;
-                    // The returned id replaces IdIP, so later steps use the row that was just
+                    // The returned id replaces ipId, so later steps use the row that was just
                     // added or edited.
-                    IdIP = int.Parse(cmdW.ExecuteScalar().ToString());
+                    ipId = int.Parse(cmdW.ExecuteScalar().ToString());
                     // Only a new allotment marks the bed occupied. An edit leaves the bed's
                     // vacancy flag as it is.
                     if (sender == btnAdd)
@@ -341,12 +341,12 @@ namespace Welsaren
                         cmdW.ExecuteNonQuery();
                         // Only a patient who was not already admitted becomes an inpatient ("I")
                         // here. WasPatient then suppresses the plain status update below.
-                        if (MStatus < 14 || MStatus >= 49)
+                        if (patientStatus < 14 || patientStatus >= 49)
                         {
                             cmdW.CommandText = "update_Patients_on_admission_discharge_reRegister";
                             cmdW.Parameters.Clear();
-                            cmdW.Parameters.Add("@pPatientId", SqlDbType.Int).Value = DrId;
-                            cmdW.Parameters.Add("@pIpId", SqlDbType.Int).Value = IdIP;
+                            cmdW.Parameters.Add("@pPatientId", SqlDbType.Int).Value = patientId;
+                            cmdW.Parameters.Add("@pIpId", SqlDbType.Int).Value = ipId;
                             cmdW.Parameters.Add("@pStatus", SqlDbType.VarChar).Value = this.cmbStatus.Text;
                             cmdW.Parameters.Add("@pStatusDate", SqlDbType.SmallDateTime).Value = this.dtpAdmissionDate.Value.ToLongDateString();
                             cmdW.Parameters.Add("@pStatusTime", SqlDbType.VarChar, 5).Value = this.nudAdmissionTime.Value;
@@ -358,8 +358,8 @@ namespace Welsaren
 
                             cmdW.CommandText = "update_admissionInstructionMaster_ipId_on_roomAllotment";
                             cmdW.Parameters.Clear();
-                            cmdW.Parameters.Add("@pPatientId", SqlDbType.Int).Value = DrId;
-                            cmdW.Parameters.Add("@pIpId", SqlDbType.Int).Value = IdIP;
+                            cmdW.Parameters.Add("@pPatientId", SqlDbType.Int).Value = patientId;
+                            cmdW.Parameters.Add("@pIpId", SqlDbType.Int).Value = ipId;
                             cmdW.ExecuteNonQuery();
                             #region Add PatientVsEmployees and DayPlan
                             // Employee and day-plan links are copied from the previous entry only
@@ -368,7 +368,7 @@ namespace Welsaren
                             {
                                 cmdW.CommandText = "add_ipPatientVsEmployees_from_previous_entry";
                                 cmdW.Parameters.Clear();
-                                cmdW.Parameters.Add("@pPatientId", SqlDbType.Int).Value = DrId;
+                                cmdW.Parameters.Add("@pPatientId", SqlDbType.Int).Value = patientId;
                                 cmdW.ExecuteNonQuery();
 
                                 cmdW.CommandText = "add_dayPlanVsEmployees_from_previous_entry";
@@ -383,7 +383,7 @@ namespace Welsaren
                     {
                         cmdW.CommandText = "update_Patients_status";
                         cmdW.Parameters.Clear();
-                        cmdW.Parameters.Add("@pPatientId", SqlDbType.Int).Value = DrId;
+                        cmdW.Parameters.Add("@pPatientId", SqlDbType.Int).Value = patientId;
                         cmdW.Parameters.Add("@pLmyUserId", SqlDbType.Int).Value = DbModule.loginUserId;
                         cmdW.Parameters.Add("@pStatus", SqlDbType.VarChar).Value = this.cmbStatus.Text;
                         cmdW.Parameters.Add("@pStatusDate", SqlDbType.SmallDateTime).Value = now.ToLongDateString();
@@ -398,7 +398,7 @@ namespace Welsaren
                     cmdW.Parameters.Add("@pBedNo", SqlDbType.Int).Value = IpId;
                     cmdW.Parameters.Add("@pRoomNo", SqlDbType.VarChar).Value = this.cmbRoomNo.Text;
                     cmdW.Parameters.Add("@pBlock", SqlDbType.VarChar).Value = this.cmbBlock.Text;
-                    cmdW.Parameters.Add("@pIpId", SqlDbType.Int).Value = IdIP;
+                    cmdW.Parameters.Add("@pIpId", SqlDbType.Int).Value = ipId;
                     cmdW.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = this.dtpFromDate.Value.ToLongDateString();
                     cmdW.Parameters.Add("@pFromtime", SqlDbType.Int).Value = this.nudFromTime.Value;
                     cmdW.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = this.dtpToDate.Value.ToLongDateString();
@@ -408,7 +408,7 @@ namespace Welsaren
                     cmdW.Parameters.Add("@pBookingDate", SqlDbType.SmallDateTime).Value = CModule.systemDate.ToLongDateString();
                     cmdW.Parameters.Add("@pBookingTime", SqlDbType.VarChar).Value = CModule.getNow(true);
                     cmdW.Parameters.Add("@pLmyDateId", SqlDbType.Int).Value = addEdit;
-                    pAdmissionID = int.Parse(cmdW.ExecuteScalar().ToString());
+                    brId = int.Parse(cmdW.ExecuteScalar().ToString());
                     #endregion Update Beds Register
                     if (sender == btnAdd)
                     {
@@ -435,15 +435,15 @@ namespace Welsaren
                         brOption = (woborandload.Equals("Y") || wobantreatment == 0 ? "U" : "N");
                         cmdW.CommandText = "update_ipRegister_with_brId";
                         cmdW.Parameters.Clear();
-                        cmdW.Parameters.Add("@pIpId", SqlDbType.Int).Value = IdIP;
-                        cmdW.Parameters.Add("@pBrId", SqlDbType.Int).Value = pAdmissionID;
+                        cmdW.Parameters.Add("@pIpId", SqlDbType.Int).Value = ipId;
+                        cmdW.Parameters.Add("@pBrId", SqlDbType.Int).Value = brId;
                         cmdW.Parameters.Add("@pBrOption", SqlDbType.Char).Value = brOption;
                         cmdW.ExecuteNonQuery();
                     }
                     #region Update last entry No on Change of Auto
                     // The IP counter is stored inside the same transaction, so a rollback also
                     // discards the number that was taken.
-                    if (MStatus < 14 || MStatus >= 49)
+                    if (patientStatus < 14 || patientStatus >= 49)
                     {
                         if (this.chkAuto.Checked)
                         {
@@ -461,13 +461,13 @@ namespace Welsaren
                     {
                         #region Updates demand Register
                         // A new allotment creates a demand only when the fee or the insurance
-                        // amount is non-zero, and IdFee stays 0 otherwise. An edit always calls
+                        // amount is non-zero, and demandId stays 0 otherwise. An edit always calls
                         // the procedure so the existing demand can be changed.
                         if ((sender == btnAdd && (float.Parse(this.txtFee.Text) != 0 || float.Parse(this.txtInsurance.Text) != 0)) || sender == btnEdit)
                         {
                             cmdW.CommandText = "add_edit_delete_demandRegister";
                             cmdW.Parameters.Clear();
-                            cmdW.Parameters.Add("@pPatientId", SqlDbType.Int).Value = DrId;
+                            cmdW.Parameters.Add("@pPatientId", SqlDbType.Int).Value = patientId;
                             cmdW.Parameters.Add("@pDemandDate", SqlDbType.SmallDateTime).Value = this.dtpBookingDate.Value.ToLongDateString();
                             cmdW.Parameters.Add("@pAmount", SqlDbType.Float).Value = (this.txtFee.Text.Equals("") ? "0" : this.txtFee.Text);
                             cmdW.Parameters.Add("@pParticulars", SqlDbType.VarChar).Value = "Rent - Room No:" + this.cmbRoomNo.Text;
@@ -475,10 +475,10 @@ namespace Welsaren
                             cmdW.Parameters.Add("@pCamount", SqlDbType.Float).Value = (this.txtInsurance.Text.Equals("") ? "0" : this.txtInsurance.Text);
                             cmdW.Parameters.Add("@pCardNo", SqlDbType.VarChar).Value = (this.cmbCardNo.Text.Equals("") ? "-Select One-" : this.cmbCardNo.Text);
                             cmdW.Parameters.Add("@pTypeId", SqlDbType.SmallInt).Value = demandTypes.room;
-                            cmdW.Parameters.Add("@pRefId", SqlDbType.Int).Value = pAdmissionID;
+                            cmdW.Parameters.Add("@pRefId", SqlDbType.Int).Value = brId;
                             cmdW.Parameters.Add("@pCamountRate", SqlDbType.VarChar).Value = (this.cmbRoomCategory.Tag.ToString().Equals("") ? "0" : this.cmbRoomCategory.Tag.ToString());
                             cmdW.Parameters.Add("@pDemandTime", SqlDbType.Float).Value = CModule.getNow();
-                            IdFee = int.Parse(cmdW.ExecuteScalar().ToString());
+                            demandId = int.Parse(cmdW.ExecuteScalar().ToString());
                         }
                         #endregion Updates demand Register
                         #region Updates sources/Collection Register
@@ -502,9 +502,9 @@ namespace Welsaren
                                 cmdW.CommandText = "add_edit_collectionRegister";
                                 cmdW.Parameters.Clear();
                                 cmdW.Parameters.Add("@pCrId", SqlDbType.Int).Value = sIpId;
-                                cmdW.Parameters.Add("@pDrId", SqlDbType.VarChar).Value = IdFee;
+                                cmdW.Parameters.Add("@pDrId", SqlDbType.VarChar).Value = demandId;
                                 cmdW.Parameters.Add("@pCollectionDate", SqlDbType.SmallDateTime).Value = this.dtpCollectionDate.Value.ToLongDateString();
-                                cmdW.Parameters.Add("@pPatientId", SqlDbType.Int).Value = DrId;
+                                cmdW.Parameters.Add("@pPatientId", SqlDbType.Int).Value = patientId;
                                 cmdW.Parameters.Add("@pAmount", SqlDbType.Float).Value = (this.txtPaid.Text.Equals("") ? "0" : this.txtPaid.Text);
                                 cmdW.Parameters.Add("@pParticulars", SqlDbType.VarChar).Value = "Rent - Room No:" + this.cmbRoomNo.Text;
                                 cmdW.Parameters.Add("@pModeId", SqlDbType.SmallInt).Value = "1";
@@ -555,7 +555,7 @@ namespace Welsaren
                 catch (System.Exception ex)
                 {
                     // Duplicate numbers are recognised only by "UQ" appearing in the exception
-                    // text. Answering No sets k1 to 3, and the k1++ after rollback makes it 4,
+                    // text. Answering No sets attempt to 3, and the attempt++ after rollback makes it 4,
                     // which ends the loop. Any other error is shown and the save is retried
                     // without asking, up to three attempts.
                     if (ex.ToString().Contains("UQ"))
@@ -565,7 +565,7 @@ namespace Welsaren
                         MessageBoxButtons.YesNo, MessageBoxIcon.Question) ==
                         DialogResult.No)
                         {
-                            k1 = 3;
+                            attempt = 3;
                         }
                     }
                     else
@@ -580,7 +580,7 @@ namespace Welsaren
                 {
                     BlobTransaction.Commit();
                     MessageBox.Show("OK..");
-                    showItems(IdIP);
+                    showItems(ipId);
                     this.clearControls(false, false, true, false, true, false);
                     if(!refreshPatientListLabMints.Equals("0"))
                         timer1.Enabled = true;
@@ -588,7 +588,7 @@ namespace Welsaren
                 else
                 {
                     BlobTransaction.Rollback();
-                    k1++;
+                    attempt++;
                 }
             } //While
 

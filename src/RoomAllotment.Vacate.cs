@@ -525,7 +525,7 @@ namespace Welsaren
                     DateTime dd = DateTime.Now;
                     // The status time is the current hour only. For example, 14:35 is stored as
                     // 14.
-                    int tt = int.Parse(DateTime.Now.Hour.ToString());
+                    int hour = int.Parse(DateTime.Now.Hour.ToString());
 
                     cmdW.CommandText = "update_Patients_status";
                     cmdW.Parameters.Clear();
@@ -533,7 +533,7 @@ namespace Welsaren
                     cmdW.Parameters.Add("@pLmyUserId", SqlDbType.Int).Value = DbModule.loginUserId;
                     cmdW.Parameters.Add("@pStatus", SqlDbType.VarChar).Value = cmbStatus2.Text;
                     cmdW.Parameters.Add("@pStatusDate", SqlDbType.SmallDateTime).Value = dd.ToLongDateString();
-                    cmdW.Parameters.Add("@pStatusTime", SqlDbType.VarChar, 5).Value = tt;
+                    cmdW.Parameters.Add("@pStatusTime", SqlDbType.VarChar, 5).Value = hour;
                     cmdW.ExecuteNonQuery();
 
                     // With the exchange box ticked, the IP register is also updated with option

@@ -159,15 +159,15 @@ namespace Welsaren
                 // The same choice is sent as @pDc (2 or 3) below.
                 fmtStr = cmdR.ExecuteScalar().ToString() == "1" ? "{0:0.00}" : "{0:0.000}";
            
-                string c="";
-                string b = "";
+                string category="";
+                string block = "";
                 // In allotment mode Tag holds ';'-separated fields, of which fields 1 to 3 are
                 // category, block and room number. These pre-select the combos.
                 if (Tag.ToString().Contains("Allotment"))
                 {
                     string[] tagData=Tag.ToString().Split(';');
-                    c = tagData[1];
-                    b = tagData[2];
+                    category = tagData[1];
+                    block = tagData[2];
                     roomNoFromAllotmentPage = tagData[3];
                 }
 
@@ -199,14 +199,14 @@ namespace Welsaren
                     // A result of "0" is taken as no matching row and falls back to the
                     // placeholder.
                     String tmp = DbModule.getSingleFieldT("roomcategories", "category", "categoryId=" + dfCategoryId);
-                    c = tmp == "0" ? "-Select One-" : tmp;
+                    category = tmp == "0" ? "-Select One-" : tmp;
                     string dfBlockId = ConfigurationManager.AppSettings["dfRoomBlockId"];
 
                     tmp = DbModule.getSingleFieldT("blocks", "block", "blockId=" + dfBlockId);
-                    b = tmp == "0" ? "-Select One-" : tmp;
+                    block = tmp == "0" ? "-Select One-" : tmp;
                 }
-                cmbBlock.Text =b;
-                cmbCategory.Text = c;
+                cmbBlock.Text =block;
+                cmbCategory.Text = category;
                 
                 // These exact spellings are compared in btnSearch_Click and lnkUpdate_LinkClicked.
                 // Changing one here without the others makes the status filter fall back to "A".
