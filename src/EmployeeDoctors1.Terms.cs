@@ -138,8 +138,8 @@ namespace Welsaren
         /// </summary>
         private void g1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            string str = "";
-            string str2 = "";
+            string phone = "";
+            string mobile = "";
             try
             {
                 if ((e.RowIndex >= 0) && (e.RowIndex < (this.g1.RowCount - 1)))
@@ -154,11 +154,11 @@ namespace Welsaren
                     // are shown exactly as stored.
                     this.txtReConsultingFee.Text = string.Format(this.fmtStr, float.Parse(this.g1.CurrentRow.Cells[this.rf].Value.ToString()));
                     this.txtVisitFee.Text = this.g1.CurrentRow.Cells[this.vf].Value.ToString();
-                    str = this.g1.CurrentRow.Cells[this.ph].Value.ToString().Equals("") ? "NA" : this.g1.CurrentRow.Cells[this.ph].Value.ToString();
-                    str2 = this.g1.CurrentRow.Cells[this.mb].Value.ToString().Equals("") ? "NA" : this.g1.CurrentRow.Cells[this.mb].Value.ToString();
+                    phone = this.g1.CurrentRow.Cells[this.ph].Value.ToString().Equals("") ? "NA" : this.g1.CurrentRow.Cells[this.ph].Value.ToString();
+                    mobile = this.g1.CurrentRow.Cells[this.mb].Value.ToString().Equals("") ? "NA" : this.g1.CurrentRow.Cells[this.mb].Value.ToString();
                     // Shown as "phone/mobile", with either part "NA" when empty, e.g. "NA/NA" when
                     // both are blank.
-                    this.lblPhoneNo.Text = str + "/" + str2;
+                    this.lblPhoneNo.Text = phone + "/" + mobile;
                     this.txtQlfnInPrint.Text = this.g1.CurrentRow.Cells[this.qp].Value.ToString();
                     this.cmbCategory.Text = this.g1.CurrentRow.Cells[this.dp].Value.ToString();
                     this.txtOpDays.Text = this.g1.CurrentRow.Cells[this.op].Value.ToString();
@@ -333,27 +333,27 @@ namespace Welsaren
         {
             try
             {
-                int num = 0;
-                int num2 = 0;
-                int num3 = 0;
-                float num4 = 0f;
-                float num5 = 0f;
-                float num6 = 0f;
+                int validDays = 0;
+                int validVisits = 0;
+                int doctorId = 0;
+                float consultationFee = 0f;
+                float reconsultationFee = 0f;
+                float visitFee = 0f;
                 // An empty fee box counts as 0. A non-parsable fee throws, and the whole update is
                 // skipped without a message.
-                num4 = this.txtConsultingFee.Text != "" ? float.Parse(this.txtConsultingFee.Text) : 0f;
-                num5 = this.txtReConsultingFee.Text != "" ? float.Parse(this.txtReConsultingFee.Text) : 0f;
-                num6 = this.txtVisitFee.Text != "" ? float.Parse(this.txtVisitFee.Text) : 0f;
-                num = (int)this.nudValidDays.Value;
+                consultationFee = this.txtConsultingFee.Text != "" ? float.Parse(this.txtConsultingFee.Text) : 0f;
+                reconsultationFee = this.txtReConsultingFee.Text != "" ? float.Parse(this.txtReConsultingFee.Text) : 0f;
+                visitFee = this.txtVisitFee.Text != "" ? float.Parse(this.txtVisitFee.Text) : 0f;
+                validDays = (int)this.nudValidDays.Value;
                 this.cmdW.CommandText = "update_Doctors";
                 this.cmdW.Parameters.Clear();
                 this.cmdW.Parameters.Add("@pCfId", System.Data.SqlDbType.SmallInt).Value = 0;
-                this.cmdW.Parameters.Add("@pDoctorId", System.Data.SqlDbType.SmallInt).Value = num3;
-                this.cmdW.Parameters.Add("@pConsultationFee", System.Data.SqlDbType.Float).Value = num4;
-                this.cmdW.Parameters.Add("@pValidDays", System.Data.SqlDbType.Int).Value = num;
-                this.cmdW.Parameters.Add("@pValidVisits", System.Data.SqlDbType.Int).Value = num2;
-                this.cmdW.Parameters.Add("@pReconsultationFee", System.Data.SqlDbType.Float).Value = num5;
-                this.cmdW.Parameters.Add("@pVisitFee", System.Data.SqlDbType.Float).Value = num6;
+                this.cmdW.Parameters.Add("@pDoctorId", System.Data.SqlDbType.SmallInt).Value = doctorId;
+                this.cmdW.Parameters.Add("@pConsultationFee", System.Data.SqlDbType.Float).Value = consultationFee;
+                this.cmdW.Parameters.Add("@pValidDays", System.Data.SqlDbType.Int).Value = validDays;
+                this.cmdW.Parameters.Add("@pValidVisits", System.Data.SqlDbType.Int).Value = validVisits;
+                this.cmdW.Parameters.Add("@pReconsultationFee", System.Data.SqlDbType.Float).Value = reconsultationFee;
+                this.cmdW.Parameters.Add("@pVisitFee", System.Data.SqlDbType.Float).Value = visitFee;
                 this.cmdW.Parameters.Add("@pOpDays", System.Data.SqlDbType.VarChar).Value = this.txtOpDays.Text;
                 this.cmdW.ExecuteNonQuery();
             }
@@ -440,16 +440,16 @@ namespace Welsaren
             int num3 = 0;
             DataGridViewRow row;
             string path = "";
-            string str2 = "";
-            string str3 = "";
-            string str4 = "";
-            int num4 = 5;
+            string companyName = "";
+            string secondLine = "";
+            string privilegeHint = "";
+            int columnCount = 5;
             DataSet dataSet = new DataSet();
-            string str5 = "";
+            string fourthHeading = "";
             TextInfo textInfo = new CultureInfo("en-us", false).TextInfo;
-            string str6 = this.cmbCategory.Text.Equals("-Select One-") ? "LIST OF DOCTORS" : "LIST OF DOCTORS    " + this.cmbCategory.Text;
-            string s = "0";
-            int num5 = 0;
+            string title = this.cmbCategory.Text.Equals("-Select One-") ? "LIST OF DOCTORS" : "LIST OF DOCTORS    " + this.cmbCategory.Text;
+            string contentBold = "0";
+            int contentSize = 0;
             string pdfFontName = DbModule.pdfFontName;
             Document document = new Document(PageSize.A4, 50f, 50f, 50f, 35f);
             iTextSharp.text.Font fontAwt = FontFactory.GetFont(pdfFontName, 20f, 1);
@@ -461,10 +461,10 @@ namespace Welsaren
             iTextSharp.text.Font font7 = FontFactory.GetFont(pdfFontName, 9f, 0);
             // With no department chosen, the list mixes departments, so column four shows the
             // department. With a department chosen, it shows OP days instead.
-            str5 = this.cmbCategory.Text.Equals("-Select One-") ? "Department" : "OP Days";
+            fourthHeading = this.cmbCategory.Text.Equals("-Select One-") ? "Department" : "OP Days";
             try
             {
-                string str7 = "";
+                string showBorderInLogo = "";
                 // The UNION merges company lines and registry settings into name/value pairs. It
                 // relies on registryTable returning exactly two columns for "select *".
                 string cmdText = "select fentry,entryvalue from companyTable where fentry in('companyName','secondLine','thirdLine') UNION select * from registryTable where fentry in('printingMedia','reportContentBold','reportContentSize','showBorderInLogoPdf')";
@@ -474,12 +474,12 @@ namespace Welsaren
                 {
                     if (reader[0].ToString().Equals("companyName"))
                     {
-                        str2 = reader[1].ToString();
+                        companyName = reader[1].ToString();
                         continue;
                     }
                     if (reader[0].ToString().Equals("secondLine"))
                     {
-                        str3 = reader[1].ToString();
+                        secondLine = reader[1].ToString();
                         continue;
                     }
                     if (reader[0].ToString().Equals("thirdLine"))
@@ -489,19 +489,19 @@ namespace Welsaren
                     }
                     if (reader[0].ToString().Equals("reportContentBold"))
                     {
-                        s = reader[1].ToString();
+                        contentBold = reader[1].ToString();
                         continue;
                     }
                     if (reader[0].ToString().Equals("reportContentSize"))
                     {
                         // reportContentSize must be an integer. Otherwise the outer catch shows
                         // the parse error and no PDF is made.
-                        num5 = int.Parse(reader[1].ToString());
+                        contentSize = int.Parse(reader[1].ToString());
                         continue;
                     }
                     if (reader[0].ToString().Equals("showBorderInLogoPdf"))
                     {
-                        str7 = reader[1].ToString();
+                        showBorderInLogo = reader[1].ToString();
                     }
                 }
                 reader.Close();
@@ -511,7 +511,7 @@ namespace Welsaren
                 path = ConfigurationManager.AppSettings["printingMedia"];
                 // Body font size comes from reportContentSize. It is bold only when
                 // reportContentBold is "1".
-                iTextSharp.text.Font font9 = FontFactory.GetFont(pdfFontName, (float)num5, s.Equals("1") ? 1 : 0);
+                iTextSharp.text.Font font9 = FontFactory.GetFont(pdfFontName, (float)contentSize, contentBold.Equals("1") ? 1 : 0);
                 try
                 {
                     // Opening the file is where an unwritable drive fails. A "privilege" error
@@ -521,8 +521,8 @@ namespace Welsaren
                 }
                 catch (Exception exception)
                 {
-                    str4 = "Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]";
-                    MessageBox.Show(exception.ToString().Contains("privilege") ? str4 : exception.Message.ToString() + " " + path + " [To Change this, See Printer Settings->Printing Media]", "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    privilegeHint = "Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]";
+                    MessageBox.Show(exception.ToString().Contains("privilege") ? privilegeHint : exception.Message.ToString() + " " + path + " [To Change this, See Printer Settings->Printing Media]", "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
                 PdfPTable table = new PdfPTable(5);
@@ -536,17 +536,17 @@ namespace Welsaren
                     image.ScaleAbsolute(100f, 61f);
                     image.Border = 15;
                     image.BorderColor = BaseColor.BLACK;
-                    image.BorderWidth = str7.Equals("1") ? 1f : 0f;
+                    image.BorderWidth = showBorderInLogo.Equals("1") ? 1f : 0f;
                     cell = new PdfPCell(image);
                     cell.Rowspan = 5;
                     table.AddCell(cell);
                 }
-                cell = new PdfPCell(new Phrase(str2, fontAwt));
+                cell = new PdfPCell(new Phrase(companyName, fontAwt));
                 cell.BorderWidth = 0f;
                 cell.Colspan = 5;
                 cell.HorizontalAlignment = 1;
                 table.AddCell(cell);
-                cell = new PdfPCell(new Phrase(str3, font5));
+                cell = new PdfPCell(new Phrase(secondLine, font5));
                 cell.BorderWidth = 0f;
                 cell.Colspan = 5;
                 cell.HorizontalAlignment = 1;
@@ -561,7 +561,7 @@ namespace Welsaren
                     cell.HorizontalAlignment = 1;
                     table.AddCell(cell);
                 }
-                cell = new PdfPCell(new Phrase(str6, font9));
+                cell = new PdfPCell(new Phrase(title, font9));
                 cell.BorderWidth = 0f;
                 cell.HorizontalAlignment = 1;
                 cell.Colspan = 5;
@@ -584,18 +584,18 @@ namespace Welsaren
                     cell.HorizontalAlignment = 1;
                     table.AddCell(cell);
                 }
-                PdfPTable table2 = new PdfPTable(num4);
+                PdfPTable table2 = new PdfPTable(columnCount);
                 table2.WidthPercentage = 100f;
                 // Relative widths over a total of 15.75: S# takes about 4.8%, the name 4.85/15.75
                 // ≈ 31%, and the fourth column 5/15.75 ≈ 32%.
                 table2.SetWidths(new float[] { 0.75f, 4.85f, 1.9f, 5f, 3.25f });
                 table2.SpacingBefore = 4f;
-                // Must hold exactly num4 (5) headings, one per column width.
-                string[] strArray2 = new string[] { "S#", "Name of Doctor", "W.e.f", str5, "Mobile No." };
+                // Must hold exactly columnCount (5) headings, one per column width.
+                string[] headings = new string[] { "S#", "Name of Doctor", "W.e.f", fourthHeading, "Mobile No." };
                 string phrase = "";
-                for (num2 = 0; num2 < num4; num2++)
+                for (num2 = 0; num2 < columnCount; num2++)
                 {
-                    cell = new PdfPCell(new Phrase(strArray2[num2]));
+                    cell = new PdfPCell(new Phrase(headings[num2]));
                     cell.BackgroundColor = new BaseColor(0xcc, 0xcc, 0xcc);
                     cell.HorizontalAlignment = 1;
                     table2.AddCell(cell);
@@ -624,7 +624,7 @@ namespace Welsaren
                     cell = new PdfPCell(new Phrase(row.Cells[5].Value.ToString(), font9));
                     cell.HorizontalAlignment = 1;
                     table2.AddCell(cell);
-                    phrase = str5.Equals("Department") ? row.Cells[15].Value.ToString() : row.Cells[16].Value.ToString();
+                    phrase = fourthHeading.Equals("Department") ? row.Cells[15].Value.ToString() : row.Cells[16].Value.ToString();
                     cell = new PdfPCell(new Phrase(phrase, font9));
                     table2.AddCell(cell);
                     cell = new PdfPCell(new Phrase(row.Cells[mb].Value.ToString(), font9));

@@ -21,7 +21,7 @@ namespace Welsaren
 			string doctorTokenNo="0";
 			string consultingFee="0";
 			SqlDataReader dr=null;
-			string s1="0",s2="0",s3="0";
+			string validVisits="0",validDays="0",reConsultingFee="0";
 			DateTime a=DateTime.Parse("2010-01-01");
 			int b=0;
 			int d=0;
@@ -66,9 +66,9 @@ namespace Welsaren
 							{
 								
 								consultingFee=dr["ConsultingFee"].ToString();
-								s1=dr["validVisits"].ToString();
-								s2=dr["validDays"].ToString();								
-								s3=dr["reConsultingFee"].ToString();
+								validVisits=dr["validVisits"].ToString();
+								validDays=dr["validDays"].ToString();								
+								reConsultingFee=dr["reConsultingFee"].ToString();
 								dr["reValidVisits"].ToString();
 								dr["reValidDays"].ToString();
 								toolTip1.SetToolTip(this.cmbDoctor2,dr["opDays"].ToString());
@@ -113,21 +113,21 @@ namespace Welsaren
 								d=timeSpan.Days;
 								// Once a paid visit is on record, the re-consulting fee is the
 								// default and is replaced by zero only when the limits below hold.
-								consultingFee=s3;
+								consultingFee=reConsultingFee;
 								// When both limits are set, both must hold: with validVisits 3 and
 								// validDays 7, a visit 5 days after the last payment with b 2 is
 								// free, and the same visit on day 8 is not.
-								if(int.Parse(s1)>0 && int.Parse(s2)>0)
+								if(int.Parse(validVisits)>0 && int.Parse(validDays)>0)
 								{
-									if(b<int.Parse(s1) && d<=int.Parse(s2))
+									if(b<int.Parse(validVisits) && d<=int.Parse(validDays))
 									{
 										consultingFee=string.Format(fmtStr,0);
 							
 									}
 								}
-								else if(int.Parse(s1)>0)
+								else if(int.Parse(validVisits)>0)
 								{
-									if(b<int.Parse(s1))
+									if(b<int.Parse(validVisits))
 									{
 										consultingFee=string.Format(fmtStr,0);
 							
@@ -138,7 +138,7 @@ namespace Welsaren
 									// With no visit limit, only days count, and a validDays of 0
 									// makes the visit free only on or before the day of the last
 									// payment.
-									if(d<=int.Parse(s2))
+									if(d<=int.Parse(validDays))
 										{
 											consultingFee=string.Format(fmtStr,0);
 							
