@@ -726,7 +726,7 @@ namespace Welsaren
             string allData; allData = "";
             SqlDataReader dr = null;
             int i = 1;
-            string flag; flag = "Y";
+            string proceed; proceed = "Y";
             char recordFound;
             recordFound = 'N';
             try
@@ -763,7 +763,7 @@ namespace Welsaren
                 {
                     if (MessageBox.Show(allData + "Do you want to continue?", this.txtMrNo.Text.Trim() + ": Patient Details Exists", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                     {
-                        flag = "N";
+                        proceed = "N";
                     }
                 }
             }
@@ -776,7 +776,7 @@ namespace Welsaren
                     dr.Close();
                 }
             }
-            return flag;
+            return proceed;
         }
     }
 }

@@ -115,9 +115,9 @@ namespace Welsaren
         {
             try
             {
-                PatientSearch obj = new PatientSearch();
-                obj.Tag = "inner";
-                obj.ShowDialog();
+                PatientSearch patientSearch = new PatientSearch();
+                patientSearch.Tag = "inner";
+                patientSearch.ShowDialog();
             }
             catch (Exception)
             {
@@ -175,10 +175,10 @@ namespace Welsaren
         {
             try
             {
-                LabMaster obj = new LabMaster();
+                LabMaster labMaster = new LabMaster();
                 // The button's Tag is appended after a semicolon.
-                obj.Tag = "readOnlyInternal;" + btnShowPendingList.Tag.ToString();
-                obj.ShowDialog();
+                labMaster.Tag = "readOnlyInternal;" + btnShowPendingList.Tag.ToString();
+                labMaster.ShowDialog();
             }
             catch(Exception ex)
             {

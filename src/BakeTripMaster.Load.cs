@@ -319,19 +319,19 @@ namespace Welsaren
                 // Every cell except those in the last row gets "" so later Value.ToString() calls
                 // find a string. The last row stays the blank trailing row that every loop here
                 // stops before.
-                int i1 = 0;
-                for (; i1 < g1.RowCount - 1; i1++)
+                int rowIndex = 0;
+                for (; rowIndex < g1.RowCount - 1; rowIndex++)
                 {
-                    DataGridViewRow r1 = g1.Rows[i1];
+                    DataGridViewRow r1 = g1.Rows[rowIndex];
                     for (int ndx = 0; ndx < g1.ColumnCount; ndx++)
                     {
                         r1.Cells[ndx].Value = "";
                     }
                 }
-                i1 = 0;
-                for (; i1 < g2.RowCount - 1; i1++)
+                rowIndex = 0;
+                for (; rowIndex < g2.RowCount - 1; rowIndex++)
                 {
-                    DataGridViewRow r1 = g2.Rows[i1];
+                    DataGridViewRow r1 = g2.Rows[rowIndex];
                     for (int ndx = 0; ndx < g2.ColumnCount; ndx++)
                     {
                         r1.Cells[ndx].Value = "";
@@ -477,7 +477,7 @@ namespace Welsaren
         {
             DataGridViewRow r1; int i = 0, cnt = 0, cnt2 = 0; string msg = "";
             string entryDate = CModule.dateTimeId(); string tripId = "0";
-            string[] s1 = null;
+            string[] igIdItemId = null;
             // CModule.dateTimeId returns "0" when the system date is not acceptable, and nothing
             // is saved in that case.
             if (entryDate.Equals("0"))
@@ -512,7 +512,7 @@ namespace Welsaren
                 }            
                  // The returned string is split on ';'. Index 0 is used as igId and index 1 as
                  // itemId in the insert below.
-                 s1 = DbModule2.getIgIdItemId(cmbCode2.Text).Split(';');
+                 igIdItemId = DbModule2.getIgIdItemId(cmbCode2.Text).Split(';');
 
             }
             catch (Exception) { }
@@ -530,8 +530,8 @@ namespace Welsaren
                 cmdW.Parameters.Add("@pLmyDateId", SqlDbType.Int).Value = entryDate;
                 // An empty box is sent as "0".
                 cmdW.Parameters.Add("@pCutoff", SqlDbType.Float).Value = (this.txtCutOff2.Text.Equals("")) ? "0" : this.txtCutOff2.Text;
-                cmdW.Parameters.Add("@pItemId", SqlDbType.Int).Value = s1[1];
-                cmdW.Parameters.Add("@pIgId", SqlDbType.Int).Value = s1[0];
+                cmdW.Parameters.Add("@pItemId", SqlDbType.Int).Value = igIdItemId[1];
+                cmdW.Parameters.Add("@pIgId", SqlDbType.Int).Value = igIdItemId[0];
                 cmdW.Parameters.Add("@pQty", SqlDbType.Float).Value = (this.txtQty22.Text.Equals("")) ? "0" : this.txtQty22.Text;
                 // "Y" only when the Ok button raised the event. Any other sender sends "N".
                 cmdW.Parameters.Add("@pAdd", SqlDbType.Char).Value = (sender == this.btnOk2) ? "Y" : "N";
