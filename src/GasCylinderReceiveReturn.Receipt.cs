@@ -70,7 +70,7 @@ namespace Welsaren
             SqlDataReader rdr = null;
             // The list is reloaded when the letter has changed and is not blank. When filtering by
             // letter is off, it is reloaded on every leave.
-            if ((!oldLetter.Equals(txtLetter.Text.ToString()) && !txtLetter.Text.ToString().Equals("")) || !showCustomerListOnLetter)
+            if ((!oldLetter.Equals(txtLetter.Text) && !txtLetter.Text.Equals("")) || !showCustomerListOnLetter)
             {
                 try
                 {
@@ -98,7 +98,7 @@ namespace Welsaren
                 }
                 catch (Exception ex) { ex.ToString(); }
             }
-            oldLetter = txtLetter.Text.ToString();
+            oldLetter = txtLetter.Text;
         }
 
         private void g1_CellClick(object sender, DataGridViewCellEventArgs e)

@@ -96,7 +96,7 @@ namespace Welsaren
             // The dates are compared as displayed text, and the prompt appears only when a payment
             // is being made.
             float paidNow = 0f;
-            if (!dtpCollectionDate.Text.Equals(dtpBookingDate.Text) && float.TryParse(txtPaid.Text.ToString(), out paidNow) && paidNow > 0)
+            if (!dtpCollectionDate.Text.Equals(dtpBookingDate.Text) && float.TryParse(txtPaid.Text, out paidNow) && paidNow > 0)
             {
                 if (MessageBox.Show("Different Booking & Payment Dates. Continue?", txtPatientNo.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                     return;

@@ -210,7 +210,7 @@ namespace Welsaren
                         //get ipno
                         cmdR.CommandText = "select_ipNo_on_patientNo";
                         cmdR.Parameters.Clear();
-                        cmdR.Parameters.Add("@pPatientNo", SqlDbType.VarChar, 25).Value = txtPatientNo.Text.Trim().ToString();
+                        cmdR.Parameters.Add("@pPatientNo", SqlDbType.VarChar, 25).Value = txtPatientNo.Text.Trim();
 
                         rdr = cmdR.ExecuteReader();
                         if (rdr.Read())
@@ -420,19 +420,19 @@ namespace Welsaren
                 if (!txtPatient.Text.Equals(""))
                 {
                     cond2 = cond2 + " AND patient=@pPatient";
-                    cmdT.Parameters.Add("@pPatient", SqlDbType.VarChar).Value = txtPatient.Text.ToString();
+                    cmdT.Parameters.Add("@pPatient", SqlDbType.VarChar).Value = txtPatient.Text;
                 }
                 //ip no
                 if (!txtIpNo.Text.Equals(""))
                 {
                     cond2 = cond2 + " AND ir.ipNo=@pIpNo";
-                    cmdT.Parameters.Add("@pIpNo", SqlDbType.VarChar).Value = txtIpNo.Text.ToString();
+                    cmdT.Parameters.Add("@pIpNo", SqlDbType.VarChar).Value = txtIpNo.Text;
                 }
                 //patient no
                 if (!txtPatientNo.Text.Equals(""))
                 {
                     cond2 = cond2 + " AND p.patientNo=@pPatientNo";
-                    cmdT.Parameters.Add("@pPatientNo", SqlDbType.VarChar).Value = txtPatientNo.Text.Trim().ToString();
+                    cmdT.Parameters.Add("@pPatientNo", SqlDbType.VarChar).Value = txtPatientNo.Text.Trim();
                 }
 
 

@@ -47,45 +47,45 @@ namespace Welsaren
 
                             if(serviceType.Equals("LAB"))
                             {
-                                serialList = dgr.Cells[3].Value.ToString().Equals("NA") ? "" : dgr.Cells[3].Value.ToString().ToString();
+                                serialList = dgr.Cells[3].Value.ToString().Equals("NA") ? "" : dgr.Cells[3].Value.ToString();
                                 
                                 cmbDoctor.Text = dgr.Cells[1].Value.ToString();
-                                txtRemarks1.Text = dgr.Cells[7].Value.ToString().ToString().Equals("NA") ? "" : dgr.Cells[7].Value.ToString().ToString();
+                                txtRemarks1.Text = dgr.Cells[7].Value.ToString().Equals("NA") ? "" : dgr.Cells[7].Value.ToString();
                                 this.gpbLab.Tag = dgr.Cells[8].Value.ToString();
                                 dtpLabDate.Text = dgr.Cells[5].Value.ToString();
-                                this.gpbLab.Enabled = dgr.Cells[6].Value.ToString().ToString().Equals("Y") ? false : true;                            
+                                this.gpbLab.Enabled = dgr.Cells[6].Value.ToString().Equals("Y") ? false : true;                            
                             }
                             else if(serviceType.Equals("RADIOLOGY"))
                             {
                                 cmbService2.Text = serviceType;
-                                this.txtRequest2.Text = dgr.Cells[3].Value.ToString().Equals("NA") ? "" : dgr.Cells[3].Value.ToString().ToString();
-                                this.txtRemarks2.Text = dgr.Cells[7].Value.ToString().ToString().Equals("NA") ? "" : dgr.Cells[7].Value.ToString().ToString();
+                                this.txtRequest2.Text = dgr.Cells[3].Value.ToString().Equals("NA") ? "" : dgr.Cells[3].Value.ToString();
+                                this.txtRemarks2.Text = dgr.Cells[7].Value.ToString().Equals("NA") ? "" : dgr.Cells[7].Value.ToString();
                                 gpb2.Tag = dgr.Cells[8].Value.ToString();
                                 dtpRadioDate.Text = dgr.Cells[5].Value.ToString();
-                                cmbService2.Enabled = dgr.Cells[6].Value.ToString().ToString().Equals("Y") ? false : true;                            
+                                cmbService2.Enabled = dgr.Cells[6].Value.ToString().Equals("Y") ? false : true;                            
                             }
                             else if(serviceType.Equals("MINOR PROCEDURES"))
                             {
                                 cmbService3.Text = serviceType;
-                                this.txtRequest3.Text = dgr.Cells[3].Value.ToString().Equals("NA") ? "" : dgr.Cells[3].Value.ToString().ToString();
-                                this.txtRemarks3.Text = dgr.Cells[7].Value.ToString().Equals("NA") ? "" : dgr.Cells[7].Value.ToString().ToString();
+                                this.txtRequest3.Text = dgr.Cells[3].Value.ToString().Equals("NA") ? "" : dgr.Cells[3].Value.ToString();
+                                this.txtRemarks3.Text = dgr.Cells[7].Value.ToString().Equals("NA") ? "" : dgr.Cells[7].Value.ToString();
                                 gpb3.Tag = dgr.Cells[8].Value.ToString();
                                 dtpMinorDate.Text = dgr.Cells[5].Value.ToString();
-                                cmbService3.Enabled = dgr.Cells[6].Value.ToString().ToString().Equals("Y") ? false : true;                            
+                                cmbService3.Enabled = dgr.Cells[6].Value.ToString().Equals("Y") ? false : true;                            
                             }
                             else if(serviceType.Equals("OTHER TESTS"))
                             {
                                 cmbService4.Text = serviceType;
-                                this.txtRequest4.Text = dgr.Cells[3].Value.ToString().Equals("NA") ? "" : dgr.Cells[3].Value.ToString().ToString();
-                                this.txtRemarks4.Text = dgr.Cells[7].Value.ToString().Equals("NA") ? "" : dgr.Cells[7].Value.ToString().ToString();
+                                this.txtRequest4.Text = dgr.Cells[3].Value.ToString().Equals("NA") ? "" : dgr.Cells[3].Value.ToString();
+                                this.txtRemarks4.Text = dgr.Cells[7].Value.ToString().Equals("NA") ? "" : dgr.Cells[7].Value.ToString();
                                 gpb4.Tag = dgr.Cells[8].Value.ToString();
                                 dtpOtherDate.Text = dgr.Cells[5].Value.ToString();
-                                cmbService4.Enabled = dgr.Cells[6].Value.ToString().ToString().Equals("Y") ? false : true;                            
+                                cmbService4.Enabled = dgr.Cells[6].Value.ToString().Equals("Y") ? false : true;                            
                             }
                             else if(serviceType.Equals("DOCTOR"))
                             {
-                                this.txtRequest6.Text = dgr.Cells[3].Value.ToString().Equals("NA") ? "" : dgr.Cells[3].Value.ToString().ToString();
-                                gpb6.Enabled = dgr.Cells[6].Value.ToString().ToString().Equals("Y") ? false : false;                            
+                                this.txtRequest6.Text = dgr.Cells[3].Value.ToString().Equals("NA") ? "" : dgr.Cells[3].Value.ToString();
+                                gpb6.Enabled = dgr.Cells[6].Value.ToString().Equals("Y") ? false : false;                            
                             }
                             
 
