@@ -256,7 +256,7 @@ namespace Welsaren
                 // A status in the range 14 to 48 is treated as currently admitted. That patient
                 // must give the existing IP#, and the allotment is attached to that IP id rather
                 // than opening a new admission.
-                if (patientStatus >= 14 && patientStatus < 49)
+                if (patientStatus >= (int)PatientStatus.admitted && patientStatus < (int)PatientStatus.discharged)
                 {
                     if (!txtIpNo.Text.Equals(""))
                     {
@@ -273,7 +273,7 @@ namespace Welsaren
                     }
                 }
                 #endregion Gets ipId
-                if (patientId == 0 || ((patientStatus >= 14 && patientStatus < 49) && ipId == 0))
+                if (patientId == 0 || ((patientStatus >= (int)PatientStatus.admitted && patientStatus < (int)PatientStatus.discharged) && ipId == 0))
                 {
                     MessageBox.Show("Invalid Patient No/IP No..");
                     return;
@@ -296,7 +296,7 @@ namespace Welsaren
                 ipId = ipIdBeforeSave;
                 // For a patient who is not currently admitted, a new IP number is fetched on every
                 // attempt, so a retry does not simply resend the number that just failed.
-                if (patientStatus < 14 || patientStatus >= 49)
+                if (patientStatus < (int)PatientStatus.admitted || patientStatus >= (int)PatientStatus.discharged)
                 {
                     if (this.chkAuto.Checked)
                     {
@@ -341,7 +341,7 @@ namespace Welsaren
                         cmdW.ExecuteNonQuery();
                         // Only a patient who was not already admitted becomes an inpatient ("I")
                         // here. WasPatient then suppresses the plain status update below.
-                        if (patientStatus < 14 || patientStatus >= 49)
+                        if (patientStatus < (int)PatientStatus.admitted || patientStatus >= (int)PatientStatus.discharged)
                         {
                             cmdW.CommandText = "update_Patients_on_admission_discharge_reRegister";
                             cmdW.Parameters.Clear();
@@ -443,7 +443,7 @@ namespace Welsaren
                     #region Update last entry No on Change of Auto
                     // The IP counter is stored inside the same transaction, so a rollback also
                     // discards the number that was taken.
-                    if (patientStatus < 14 || patientStatus >= 49)
+                    if (patientStatus < (int)PatientStatus.admitted || patientStatus >= (int)PatientStatus.discharged)
                     {
                         if (this.chkAuto.Checked)
                         {

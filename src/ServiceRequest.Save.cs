@@ -290,7 +290,7 @@ namespace Welsaren
                         #region Demand
                         // A demand is raised only for fee status 2 or 6. Other statuses write no
                         // demand row.
-                        if (feeStatus == 2 || feeStatus == 6)
+                        if (feeStatus == (int)enumReception.ProbableIpCase || feeStatus == (int)enumReception.FollowupVisit)
                         {
                             // The amount is taken from the fee label. It uses the text before the
                             // first comma, then the part after the first colon. For example,
