@@ -594,7 +594,7 @@ namespace Welsaren
             SqlDataReader dr = null;
             DataGridViewRow row;
             int i = -1, rc = 0;
-            string ss3 = "0";
+            string srcId = "0";
             if (!cmbCustomer.Text.Equals("-Select One-") && formLoaded)
             {
                 try
@@ -605,7 +605,7 @@ namespace Welsaren
                     dr = cmdR.ExecuteReader();
                     if (dr.Read())
                     {
-                        ss3 = dr["srcId"].ToString();
+                        srcId = dr["srcId"].ToString();
                         dtpDate.Text = dr["date"].ToString();
                         cmbCustomer.DropDownStyle = ComboBoxStyle.DropDown;
                         cmbCustomer.Enabled = false;
@@ -617,12 +617,12 @@ namespace Welsaren
                     }
                     dr.Close();
 
-                    if (!ss3.Equals("0"))
+                    if (!srcId.Equals("0"))
                     {
                         g1.RowCount = 1;
                         cmdR.CommandText = "get_cylinderReceiptsub_on_srcId_count";
                         cmdR.Parameters.Clear();
-                        cmdR.Parameters.Add("@pSrcId", SqlDbType.Int).Value = ss3;
+                        cmdR.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
                         rc = int.Parse(cmdR.ExecuteScalar().ToString());
 
                         // The grid is sized to the count plus a spare, then trimmed to the rows

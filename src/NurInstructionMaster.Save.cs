@@ -724,8 +724,8 @@ namespace Welsaren
 
         private void btnHelp_Click(object sender, EventArgs e)
         {
-            string s110 = "[OP to NURSING ROOM]\n\nStep 1.  Select Patient from the List\n        2. Type Action Taken against each Instruction\n        3. Finally Click OK\n\n[DIRECT to NURSING ROOM]\n\nStep 1.  Select Name of Doctor\n        2. Type Patient No & Click Search\n        3. Type Instruction[if any] & Action Taken one by one\n        4. Finally Click OK\n\n";
-            MessageBox.Show(s110, "[Help?]");
+            string helpText = "[OP to NURSING ROOM]\n\nStep 1.  Select Patient from the List\n        2. Type Action Taken against each Instruction\n        3. Finally Click OK\n\n[DIRECT to NURSING ROOM]\n\nStep 1.  Select Name of Doctor\n        2. Type Patient No & Click Search\n        3. Type Instruction[if any] & Action Taken one by one\n        4. Finally Click OK\n\n";
+            MessageBox.Show(helpText, "[Help?]");
         }
 
         private void btnShowPendingList_Click(object sender, EventArgs e)

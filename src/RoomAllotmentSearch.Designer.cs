@@ -475,11 +475,11 @@ namespace Welsaren
                         }
                     }
 
-                    string[] s12 = new string[ds.Tables[0].Columns.Count];
-                    s12[2] = "T O T A L";
-                    s12[9] = string.Format(fmtStr,tAmount);
+                    string[] totalRow = new string[ds.Tables[0].Columns.Count];
+                    totalRow[2] = "T O T A L";
+                    totalRow[9] = string.Format(fmtStr,tAmount);
 
-                    ds.Tables[0].Rows.Add(s12);
+                    ds.Tables[0].Rows.Add(totalRow);
 
 
                     g1.DataSource = ds.Tables[0];
