@@ -496,9 +496,9 @@ namespace Welsaren {
                     // Warns without blocking when 20YY is more than 3 years past
                     // CModule.systemDate. For example, a year 5 ahead triggers the warning. The
                     // validity check above uses DateTime.Now instead.
-                    string [] sql = txtEy.Text.Split('/');
-                    sql[1] = "20" + sql[1];
-					if (int.Parse(sql[1]) - CModule.systemDate.Year > 3)
+                    string [] monthYear = txtEy.Text.Split('/');
+                    monthYear[1] = "20" + monthYear[1];
+					if (int.Parse(monthYear[1]) - CModule.systemDate.Year > 3)
 						MessageBox.Show("Check Expiry Date:" + txtEy.Text, "Long Expiry Date!");
                 }
             } catch (Exception) {

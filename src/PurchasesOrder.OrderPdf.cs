@@ -19,18 +19,18 @@ namespace Welsaren
         {
             var c = 0; var d = 0; var f = 8;
             DataGridViewRow r = null;
-            var h = "";
-            var m = ""; var n = ""; var dt = "";
+            var printingMedia = "";
+            var companyName = ""; var secondLine = ""; var thirdLine = "";
             var s = "";
-            var z = "Purchase Order"; var rem = "";
-            var rowSpan = "0"; var cnt = 0;
+            var z = "Purchase Order"; var gstDeclaration = "";
+            var contentBold = "0"; var contentSize = 0;
             // ToLower runs before ToTitleCase throughout because ToTitleCase leaves all-capital
             // words unchanged. "ACME PARTS" only becomes "Acme Parts" after lowering.
             var tinfo = new CultureInfo("en-us", false).TextInfo;
             var foxHideLink = false;
-            var edd = "";
+            var approvalsInOrder = "";
             var vatCap = "";
-            var approvalColumns = "3";
+            var logoRowspan = "3";
             var cur = new string[10];
             string address = "", contactPerson = "", phone = "", mobile = "", fax = "", email = "", designation = "";
             string deliveryA = "";
@@ -86,20 +86,18 @@ namespace Welsaren
                 var rd = cmdT.ExecuteReader();
                 while (rd.Read())
                 {
-                    // Settings land in locals with unrelated names. rowSpan gets
-                    // reportContentBold, cnt gets reportContentSize, approvalColumns gets
-                    // custLogoRowspan, and rem gets gstDeclaration. A flag counts as on only when
-                    // its value is "1".
+                    // Each setting lands in the local of its name (logoRowspan takes
+                    // custLogoRowspan). A flag counts as on only when its value is "1".
                     switch (rd[0].ToString())
                     {
                         case "companyName":
-                            m = rd[1].ToString();
+                            companyName = rd[1].ToString();
                             break;
                         case "secondLine":
-                            n = rd[1].ToString();
+                            secondLine = rd[1].ToString();
                             break;
                         case "thirdLine":
-                            dt = rd[1].ToString();
+                            thirdLine = rd[1].ToString();
                             break;
                         case "softwareByInPrinting":
                             foxHideLink = rd[1].ToString().Equals("1") ? true : false;
@@ -109,27 +107,27 @@ namespace Welsaren
                             break;
 
                         case "reportContentBold":
-                            rowSpan = rd[1].ToString();
+                            contentBold = rd[1].ToString();
                             break;
                         case "reportContentSize":
                             // A non-numeric font size throws here and surfaces through the outer
                             // catch's message box.
-                            cnt = int.Parse(rd[1].ToString());
+                            contentSize = int.Parse(rd[1].ToString());
                             break;
                         case "showBorderInLogoPdf":
                             showBorderInLogoPdf = rd[1].ToString();
                             break;
                         case "approvalsInPurOrder":
-                            edd = rd[1].ToString();
+                            approvalsInOrder = rd[1].ToString();
                             break;
                         case "vatColumnCaption":
                             vatCap = rd[1].ToString();
                             break;
                         case "custLogoRowspan":
-                            approvalColumns = rd[1].ToString();
+                            logoRowspan = rd[1].ToString();
                             break;
                         case "gstDeclaration":
-                            rem = rd[1].ToString();
+                            gstDeclaration = rd[1].ToString();
                             break;
                     }
                 }
@@ -138,16 +136,16 @@ namespace Welsaren
                 // The output folder comes from the app config, not from the registry row of the
                 // same name. It is concatenated directly with the file name, so it must end with a
                 // path separator.
-                h = System.Configuration.ConfigurationManager.AppSettings["printingMedia"];
+                printingMedia = System.Configuration.ConfigurationManager.AppSettings["printingMedia"];
                 var comLogo = System.Configuration.ConfigurationManager.AppSettings["showCustomerLogo"];
                 // Page numbers are suppressed whenever the fixed footer is on. The shared flag is
                 // set back to true once this document is closed.
                 DbModule.showPageNoPdf = DbModule.fixedFutor ? false : true;
                 // The footer is the declaration text, with an extra suffix only when
                 // softwareByInPrinting is "1".
-                DbModule.futor = rem + (foxHideLink ? "  [S/w:FTO ERP visit, www.rensalin.in]" : "");
-var k = FontFactory.GetFont(DbModule.pdfFontName, cnt, rowSpan.Equals("1") ? iTextSharp.text.Font.BOLD : iTextSharp.text.Font.NORMAL);
-                var hdrFont = FontFactory.GetFont(DbModule.pdfFontName, cnt, iTextSharp.text.Font.BOLD);
+                DbModule.futor = gstDeclaration + (foxHideLink ? "  [S/w:FTO ERP visit, www.rensalin.in]" : "");
+var k = FontFactory.GetFont(DbModule.pdfFontName, contentSize, contentBold.Equals("1") ? iTextSharp.text.Font.BOLD : iTextSharp.text.Font.NORMAL);
+                var hdrFont = FontFactory.GetFont(DbModule.pdfFontName, contentSize, iTextSharp.text.Font.BOLD);
 
                 PdfWriter wri;
                 TwoColumnHeaderFooter PageEventHelper;
@@ -156,7 +154,7 @@ var k = FontFactory.GetFont(DbModule.pdfFontName, cnt, rowSpan.Equals("1") ? iTe
                 {
                     // FileMode.Create overwrites any earlier PurchaseOrder.pdf. If the file is
                     // held open elsewhere, this fails and the method returns after the message.
-                    wri = PdfWriter.GetInstance(doc, new FileStream(h + "PurchaseOrder.pdf", FileMode.Create));
+                    wri = PdfWriter.GetInstance(doc, new FileStream(printingMedia + "PurchaseOrder.pdf", FileMode.Create));
                     PageEventHelper = new TwoColumnHeaderFooter();
                     wri.PageEvent = PageEventHelper;
                     doc.Open();
@@ -164,7 +162,7 @@ var k = FontFactory.GetFont(DbModule.pdfFontName, cnt, rowSpan.Equals("1") ? iTe
                 catch (Exception ex)
                 {
                     s = "Avoid C Drive as Printing Media..[See Printer Settings->Printing Media]";
-                    MessageBox.Show(ex.ToString().Contains("privilege") ? s : ex.Message.ToString() + " " + h + " [To Change this, See Printer Settings->Printing Media]", "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(ex.ToString().Contains("privilege") ? s : ex.Message.ToString() + " " + printingMedia + " [To Change this, See Printer Settings->Printing Media]", "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
                 var tbl = new PdfPTable(6);
@@ -188,15 +186,15 @@ var k = FontFactory.GetFont(DbModule.pdfFontName, cnt, rowSpan.Equals("1") ? iTe
                     
                     // The logo cell's row span is custLogoRowspan, and it must parse as an
                     // integer.
-                    r1.Rowspan = int.Parse(approvalColumns);
+                    r1.Rowspan = int.Parse(logoRowspan);
                     tbl.AddCell(r1);
                 }
-                r1 = new PdfPCell(new Phrase(m, fh1)) { BorderWidth = 0f };
+                r1 = new PdfPCell(new Phrase(companyName, fh1)) { BorderWidth = 0f };
                 // In iText cells, HorizontalAlignment 1 centres and 2 right-aligns.
                 r1.Colspan = 6; r1.HorizontalAlignment = 1; tbl.AddCell(r1);
-                r1 = new PdfPCell(new Phrase(n, fh3)) { BorderWidth = 0f };
+                r1 = new PdfPCell(new Phrase(secondLine, fh3)) { BorderWidth = 0f };
                 r1.Colspan = 6; r1.HorizontalAlignment = 1; tbl.AddCell(r1);
-                r1 = new PdfPCell(new Phrase(dt, fh3)) { BorderWidth = 0f };
+                r1 = new PdfPCell(new Phrase(thirdLine, fh3)) { BorderWidth = 0f };
                 r1.Colspan = 6; r1.HorizontalAlignment = 1; tbl.AddCell(r1);
                 r1 = new PdfPCell(new Phrase("", fs4)) { BorderWidth = 0f, MinimumHeight = .5f };
                 r1.Colspan = 6; tbl.AddCell(r1);
@@ -436,7 +434,7 @@ var k = FontFactory.GetFont(DbModule.pdfFontName, cnt, rowSpan.Equals("1") ? iTe
                 if (sender == btnPdfOrder)
                 {
                     Process wordProcess = new Process();
-                    ProcessStartInfo wordstartinfo = new ProcessStartInfo(h + "PurchaseOrder.pdf");
+                    ProcessStartInfo wordstartinfo = new ProcessStartInfo(printingMedia + "PurchaseOrder.pdf");
                     wordProcess.StartInfo = wordstartinfo;
                     wordProcess.Start();
                 }

@@ -170,11 +170,11 @@ namespace Welsaren{
             try {
                 // Tag may carry ";n". The first displayorder slot equal to n is reset to 0 before
                 // closing.
-                string[] obj = Tag.ToString().Split(';');
+                string[] tagParts = Tag.ToString().Split(';');
                 int i=0; 
-                if (obj.Length > 1 && int.TryParse(obj[1],out  i)) {
+                if (tagParts.Length > 1 && int.TryParse(tagParts[1],out  i)) {
                     for (int j = 0; j < CModule.displayorder.Length; j++) {
-                        if (CModule.displayorder[j] == int.Parse(obj[1])) {
+                        if (CModule.displayorder[j] == int.Parse(tagParts[1])) {
                             CModule.displayorder[j] = 0;
                             break;
                         }

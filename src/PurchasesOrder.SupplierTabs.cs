@@ -450,7 +450,7 @@ namespace Welsaren
             string fonSrBly = "0";
 
             DataGridViewRow r;
-            string[] tmp, tmp1, tmp2;
+            string[] receivedPairs, prodQty, receivedOrdered;
             int i = 0, cut = 0, j = 0;
 
             // Nothing reloads when the box is empty or holds the number last loaded. oldGrnNo is
@@ -564,27 +564,27 @@ namespace Welsaren
                         dr.Close();
                         // now deduce the quantity if present already from the grid //
 
-                        tmp = fonSrTxt.Split(';');
+                        receivedPairs = fonSrTxt.Split(';');
                         // cut holds the index of the last filled row, which is -1 when none was
                         // filled, so the loop below then does not run.
                         cut = i;
-                        if (tmp.Length > 0)
+                        if (receivedPairs.Length > 0)
                         {
                             for (i = 0; i <= cut; i++)
                             {
                                 r = g1.Rows[i];
-                                for (j = 0; j < tmp.Length - 1; j++)
+                                for (j = 0; j < receivedPairs.Length - 1; j++)
                                 {
-                                    tmp1 = tmp[j].Split(':');
-                                    if (r.Cells[pih].Value.ToString().Equals(tmp1[0]))
+                                    prodQty = receivedPairs[j].Split(':');
+                                    if (r.Cells[pih].Value.ToString().Equals(prodQty[0]))
                                     {
                                         // The first matching pair fills the quantity cell and is
                                         // subtracted from the received count. For example, qy0
                                         // "8/10" with pair "12:5" gives a quantity of 5 and qy0
                                         // "3/10".
-                                        r.Cells[qy].Value = tmp1[1];
-                                        tmp2 = r.Cells[qy0].Value.ToString().Split('/');
-                                        r.Cells[qy0].Value = (int.Parse(tmp2[0]) - int.Parse(tmp1[1])).ToString() + "/" + tmp2[1];
+                                        r.Cells[qy].Value = prodQty[1];
+                                        receivedOrdered = r.Cells[qy0].Value.ToString().Split('/');
+                                        r.Cells[qy0].Value = (int.Parse(receivedOrdered[0]) - int.Parse(prodQty[1])).ToString() + "/" + receivedOrdered[1];
                                         break;
                                     }
                                 }

@@ -67,9 +67,9 @@ namespace Welsaren
             chkPayment.CheckOnClick = true;
             chkDelivery.CheckOnClick = true;
 
-            // s holds the SQL text. s1 receives the logged-in user's 'dn' row. s2 receives the
+            // s holds the SQL text. ownEmployee receives the logged-in user's 'dn' row. orderNoCounter receives the
             // location's purOrderNo entry.
-            String s = "",s1="",s2="";
+            String s = "",ownEmployee="",orderNoCounter="";
 
             // Any failure in this block silently skips the rest of it. That includes the order
             // number, the default employee and the auto-tax tick.
@@ -176,7 +176,7 @@ namespace Welsaren
                     else if (r[0].ToString().Equals("purOrderNo"))
                     {
                         // Passed to DbModule.getEntryNo when the screen is in order mode.
-                        s2 = r[1].ToString();
+                        orderNoCounter = r[1].ToString();
                     }
                     else if (r[0].ToString().Equals("pOrderGrnExact"))
                     {
@@ -318,7 +318,7 @@ namespace Welsaren
                         }
                         else if (r["ftype"].ToString().Equals("dn"))
                         {
-                            s1 = r[1].ToString();
+                            ownEmployee = r[1].ToString();
                         }
                     }
                 }
@@ -345,9 +345,9 @@ namespace Welsaren
 
 
                 // Example: "E07;Anil;15" splits into three parts, so cmbEmpNo shows E07 and the
-                // label shows Anil. With no 'dn' row, s1 stays empty and splits to one part, so
+                // label shows Anil. With no 'dn' row, ownEmployee stays empty and splits to one part, so
                 // the placeholder is used.
-                empInfo = s1.Split(';');
+                empInfo = ownEmployee.Split(';');
                 if (empInfo.Length > 1)
                 {
                     cmbEmpNo.Text = empInfo[0];
@@ -362,7 +362,7 @@ namespace Welsaren
                 // Goods-received entries take no new order number here.
                 if (!Tag.ToString().Contains("grn"))
                 {
-                    txtOrderNo.Text = DbModule.getEntryNo(s2);
+                    txtOrderNo.Text = DbModule.getEntryNo(orderNoCounter);
                 }
 
                 searchActive = false;
@@ -484,13 +484,13 @@ namespace Welsaren
 
             // These keys are read outside any try. Each must exist, because the Equals calls on
             // them below would throw on null.
-            String s3 = ConfigurationManager.AppSettings["showStockInOp"];
-            String s4 = ConfigurationManager.AppSettings["showMrpInOp"];
-            String s5 = ConfigurationManager.AppSettings["showPurRateInOp"];
-            String s6 = ConfigurationManager.AppSettings["showLCostInOp"];
-            String s7 = ConfigurationManager.AppSettings["showTaxRateInOp"];
-            String s8 = ConfigurationManager.AppSettings["showBhMustInOp"];
-            String s9 = ConfigurationManager.AppSettings["showMfgInOp"];
+            String showStock = ConfigurationManager.AppSettings["showStockInOp"];
+            String showMrp = ConfigurationManager.AppSettings["showMrpInOp"];
+            String showPurRate = ConfigurationManager.AppSettings["showPurRateInOp"];
+            String showLCost = ConfigurationManager.AppSettings["showLCostInOp"];
+            String showTaxRate = ConfigurationManager.AppSettings["showTaxRateInOp"];
+            String showBhMust = ConfigurationManager.AppSettings["showBhMustInOp"];
+            String showMfg = ConfigurationManager.AppSettings["showMfgInOp"];
             String s10 = ConfigurationManager.AppSettings["showCatalogueCodeInOp"];
             String s11 = ConfigurationManager.AppSettings["showRackNoInOp"];
 
@@ -517,19 +517,19 @@ namespace Welsaren
             lvwDetails.Columns.Add("Pack", 0, HorizontalAlignment.Center);
             // A config value of "1" shows the column at the given width. Anything else hides it
             // with width 0.
-            lvwDetails.Columns.Add("Mfg Co", s9.Equals("1") ? 70 : 0, HorizontalAlignment.Left);
+            lvwDetails.Columns.Add("Mfg Co", showMfg.Equals("1") ? 70 : 0, HorizontalAlignment.Left);
             lvwDetails.Columns.Add("Rate", 70, HorizontalAlignment.Right);
             lvwDetails.Columns.Add("Unit[P]", 90, HorizontalAlignment.Left);
             lvwDetails.Columns.Add("MakerId", 0, HorizontalAlignment.Left);
             lvwDetails.Columns.Add(lblCc.Text, s10.Equals("1") ? 70 : 0, HorizontalAlignment.Center);
-            lvwDetails.Columns.Add("Stock", s3.Equals("1") ? 70 : 0, HorizontalAlignment.Right);
-            lvwDetails.Columns.Add("BH", s8.Equals("1") ? 40 : 0, HorizontalAlignment.Center);
+            lvwDetails.Columns.Add("Stock", showStock.Equals("1") ? 70 : 0, HorizontalAlignment.Right);
+            lvwDetails.Columns.Add("BH", showBhMust.Equals("1") ? 40 : 0, HorizontalAlignment.Center);
             lvwDetails.Columns.Add("Unit", 0, HorizontalAlignment.Left);
             lvwDetails.Columns.Add("Rack No", s11.Equals("1") ? 90 : 0, HorizontalAlignment.Left);
-            lvwDetails.Columns.Add("M R P", s4.Equals("1") ? 70 : 0, HorizontalAlignment.Right);
-            lvwDetails.Columns.Add("P/Rate", s5.Equals("1") ? 70 : 0, HorizontalAlignment.Right);
-            lvwDetails.Columns.Add("L/Cost", s6.Equals("1") ? 70 : 0, HorizontalAlignment.Right);
-            lvwDetails.Columns.Add("Tx[%]", s7.Equals("1") ? 60 : 0, HorizontalAlignment.Center);
+            lvwDetails.Columns.Add("M R P", showMrp.Equals("1") ? 70 : 0, HorizontalAlignment.Right);
+            lvwDetails.Columns.Add("P/Rate", showPurRate.Equals("1") ? 70 : 0, HorizontalAlignment.Right);
+            lvwDetails.Columns.Add("L/Cost", showLCost.Equals("1") ? 70 : 0, HorizontalAlignment.Right);
+            lvwDetails.Columns.Add("Tx[%]", showTaxRate.Equals("1") ? 60 : 0, HorizontalAlignment.Center);
 
             // g2 is a single row with the same column count as g1 (set above).
             g2.RowCount = 1;
@@ -689,16 +689,16 @@ namespace Welsaren
                 // value, or a non-"0" exchangePartNo2Code, selects part number. A missing key
                 // throws before the option positions below are applied, so they keep their
                 // design-time positions.
-                String s0 = ConfigurationManager.AppSettings["productListOnCNBM"].ToString();
-                if (s0.Equals("C") && lblCc.Tag.ToString().Equals("0"))
+                String productListOn = ConfigurationManager.AppSettings["productListOnCNBM"].ToString();
+                if (productListOn.Equals("C") && lblCc.Tag.ToString().Equals("0"))
                 {
                     optCode.Checked = true;
                 }
-                else if (s0.Equals("N") && lblCc.Tag.ToString().Equals("0"))
+                else if (productListOn.Equals("N") && lblCc.Tag.ToString().Equals("0"))
                 {
                     optNameS.Checked = true;
                 }
-                else if (s0.Equals("D") && lblCc.Tag.ToString().Equals("0"))
+                else if (productListOn.Equals("D") && lblCc.Tag.ToString().Equals("0"))
                 {
                     optNameM.Checked = true;
                 }
