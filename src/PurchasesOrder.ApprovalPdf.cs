@@ -32,12 +32,12 @@ namespace Welsaren
             string fileName = "";
             string companyName = "";
             string secondLine = "";
-            string thirdlLine = "";
-            string windowsFont = "";
+            string thirdLine = "";
+            string showBorderInLogoPdf = "";
             string designation = "";
 
             string title = "PURCHASE ORDER";
-            string bunISettings = "0";
+            string contentBold = "0";
             int pdfContentSize = 0;
 
             // Declare out the variables outside of the try block if you still want to use it below the try-catch because 
@@ -236,11 +236,11 @@ namespace Welsaren
                     }
                     else if (dr1[0].ToString().Equals("thirdLine"))
                     {
-                        thirdlLine = dr1[1].ToString();
+                        thirdLine = dr1[1].ToString();
                     }
                     else if (dr1[0].ToString().Equals("reportContentBold"))
                     {
-                        bunISettings = dr1[1].ToString();
+                        contentBold = dr1[1].ToString();
                     }
                     else if (dr1[0].ToString().Equals("reportContentSize"))
                     {
@@ -250,7 +250,7 @@ namespace Welsaren
                     }
                     else if (dr1[0].ToString().Equals("showBorderInLogoPdf"))
                     {
-                        windowsFont = dr1[1].ToString();
+                        showBorderInLogoPdf = dr1[1].ToString();
                     }
                     else if (dr1[0].ToString().Equals("approvalsInPurOrder"))
                     {
@@ -264,7 +264,7 @@ namespace Welsaren
                 fileName = ConfigurationManager.AppSettings["printingMedia"];
                 // Item rows and the form table use this font: its size comes from
                 // reportContentSize, and it is bold only when reportContentBold is "1".
-                Font heading7 = FontFactory.GetFont(DbModule.pdfFontName, (float)pdfContentSize, bunISettings.Equals("1") ? iTextSharp.text.Font.BOLD : iTextSharp.text.Font.NORMAL);
+                Font heading7 = FontFactory.GetFont(DbModule.pdfFontName, (float)pdfContentSize, contentBold.Equals("1") ? iTextSharp.text.Font.BOLD : iTextSharp.text.Font.NORMAL);
                 PdfWriter writer;
                 try
                 {

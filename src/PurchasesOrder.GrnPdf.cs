@@ -21,14 +21,14 @@ namespace Welsaren
             int i = 0, j = 0;
             DataGridViewRow r;
             int n = 8;
-            string h = "", name = "", add1 = "", add2 = "", s = "", title = "Goods Received Note [GRN]", futor = "", contentBold = "0";
+            string printingMedia = "", name = "", add1 = "", add2 = "", s = "", title = "Goods Received Note [GRN]", futor = "", contentBold = "0";
             int fontSize = 0;
             // A fixed en-US culture keeps title-casing the same whatever culture the machine uses.
             TextInfo t = new System.Globalization.CultureInfo("en-us", false).TextInfo;
             bool signAtast = false;
             string showLogo = "";
-            string[] sa1 = null;
-            string address = "", cperson = "", paddress = "", mobile = "", fse = "",
+            string[] receivedOrdered = null;
+            string address = "", cperson = "", paddress = "", mobile = "", fax = "",
                    designation = "", email = "";
             //get address
             try
@@ -65,7 +65,7 @@ namespace Welsaren
 
                     if (dr["fax"] != DBNull.Value)
                     {
-                        fse = dr["fax"].ToString();
+                        fax = dr["fax"].ToString();
                     }
 
                     if (dr["emailId"] != DBNull.Value)
@@ -138,7 +138,7 @@ namespace Welsaren
                     
                 }
                 dr.Close();
-                h = ConfigurationManager.AppSettings["printingMedia"];
+                printingMedia = ConfigurationManager.AppSettings["printingMedia"];
                 showLogo=ConfigurationManager.AppSettings["showCustomerLogo"];
                 // reportContentBold "1" makes the item text bold. Any other value keeps it normal.
                 iTextSharp.text.Font inpFont = iTextSharp.text.FontFactory.GetFont(DbModule.pdfFontName, fontSize,
@@ -156,7 +156,7 @@ namespace Welsaren
                 {
                     // The path is plain concatenation, so printingMedia must end with a folder
                     // separator. FileMode.Create overwrites the previous GRN.pdf on every run.
-                    writer = PdfWriter.GetInstance(pdfDoc, new FileStream(h + "GRN.pdf", FileMode.Create));
+                    writer = PdfWriter.GetInstance(pdfDoc, new FileStream(printingMedia + "GRN.pdf", FileMode.Create));
                     PageEventHandler = new TwoColumnHeaderFooter();
                     writer.PageEvent = PageEventHandler;
 
@@ -171,7 +171,7 @@ namespace Welsaren
                     // the raw message with the folder. Returning here skips the rest, so no file
                     // is opened.
                     MessageBox.Show(ex.ToString().Contains("privilege") ? s :
-                    ex.Message.ToString() + " " + h + " [To Change this, See Printer Settings->Printing Media]",
+                    ex.Message.ToString() + " " + printingMedia + " [To Change this, See Printer Settings->Printing Media]",
                     "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
@@ -313,11 +313,11 @@ namespace Welsaren
                         cell1 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(s, inpFont));
                         table.AddCell(cell1);
 
-                        sa1 = r.Cells[qy0].Value.ToString().Split('/');
+                        receivedOrdered = r.Cells[qy0].Value.ToString().Split('/');
                         // The cell at qy0 must hold two numbers joined by '/'. Part [1] is shown
                         // as Order Qty and part [0] feeds Total Rcvd. Without a '/', indexing [1]
                         // throws and the outer catch shows its message, so no PDF is finished.
-                        cell1 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(sa1[1], inpFont));
+                        cell1 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(receivedOrdered[1], inpFont));
                         cell1.HorizontalAlignment = iTextSharp.text.Rectangle.ALIGN_RIGHT;
                         table.AddCell(cell1);
 
@@ -327,7 +327,7 @@ namespace Welsaren
 
                         // Total Rcvd adds part [0] of qy0 to this GRN's quantity. For example, qy0
                         // "5/10" and qy "3" print Order Qty 10 and Total Rcvd 8.
-                        s = (float.Parse(sa1[0]) + float.Parse(r.Cells[qy].Value.ToString())).ToString() ;
+                        s = (float.Parse(receivedOrdered[0]) + float.Parse(r.Cells[qy].Value.ToString())).ToString() ;
                         cell1 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(s, inpFont));
                         cell1.HorizontalAlignment = iTextSharp.text.Rectangle.ALIGN_RIGHT;
                         table.AddCell(cell1);
@@ -377,7 +377,7 @@ namespace Welsaren
                 if (sender == this.btnPdfGrn)
                 {
                     Process ProcessObj = new Process();
-                    ProcessStartInfo PsiObj = new ProcessStartInfo(h + "GRN.pdf");
+                    ProcessStartInfo PsiObj = new ProcessStartInfo(printingMedia + "GRN.pdf");
                     ProcessObj.StartInfo = PsiObj;
                     ProcessObj.Start();
                 }
