@@ -76,8 +76,8 @@ namespace Welsaren
             cmdItem.CommandType = CommandType.StoredProcedure;
             SqlDataReader dr2 = null;
             bool showUnitInPurchase = false, showProductInPurchase = false;
-            bool y = false;
-            string sSql = "", fval = "", ftype = "", sales = "", vl = "", printType = "";
+            bool hospital = false;
+            string sSql = "", fval = "", ftype = "", custCurrencySql = "", yesNo = "", printType = "";
             try
             {
                 if (this.Tag != null)
@@ -111,7 +111,7 @@ namespace Welsaren
             {
                 fval = ConfigurationManager.AppSettings["askb4SavingIm"];
                 askB4SavingIm = fval.Equals("1");
-                y = false;
+                hospital = false;
                 // The parent is cast to MainForm only when this form is not opened inner. "1" in
                 // xtraSettings7 hides the parent's tree view.
                 if (!fromInner)
@@ -190,8 +190,8 @@ namespace Welsaren
                     }
                     else if (dr2[0].ToString().Equals("hospital"))
                     {
-                        // Hospital is kept in y and merged into medicalStore after the loop.
-                        y = dr2[1].ToString() == "1";
+                        // The hospital setting is kept apart and merged into medicalStore after the loop.
+                        hospital = dr2[1].ToString() == "1";
                     }
                     else if (dr2[0].ToString().Equals("collectCessWs"))
                     {
@@ -517,7 +517,7 @@ namespace Welsaren
                 txtGstRate.ReadOnly = txtGstRate.Tag.ToString().Equals("0");
                 // Hospital is folded in only after the loop, so the order in which the two keys
                 // arrive does not matter.
-                medicalStore = y || medicalStore;//Hospital also is Medical
+                medicalStore = hospital || medicalStore;//Hospital also is Medical
                 chkAutoCalculateTax.Checked = chkAutoCalculateTax.Tag.ToString().Equals("1");
                 TextInfo myTI = new CultureInfo("en-us", false).TextInfo;
                 optPartNo.Text = lblCc.Text;
@@ -749,18 +749,18 @@ namespace Welsaren
                 g5.Columns[ii+5].Width = txtAbvr5.Width;
                 g5.Columns[ii + 3].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 //*****Account Number StartS
-                string sSql1="+';'+convert(varchar,0)+';'+@pCurrency+';'+convert(varchar,1.00)";
+                string acCurrencySql="+';'+convert(varchar,0)+';'+@pCurrency+';'+convert(varchar,1.00)";
                 // For customers, currency 0 falls back to the base code and 1.00. Otherwise the
                 // customer's currency code and rate are used, the rate cast to DECIMAL(15,3).
-                sales = "+';'+convert(varchar,c.currencyId)+';'+case when c.currencyId=0 then @pCurrency else cy.abvr end+';'+case when c.currencyId=0 then convert(varchar,1.00) else convert(varchar,CAST(cy.exgrate AS DECIMAL(15,3))) end";
+                custCurrencySql = "+';'+convert(varchar,c.currencyId)+';'+case when c.currencyId=0 then @pCurrency else cy.abvr end+';'+case when c.currencyId=0 then convert(varchar,1.00) else convert(varchar,CAST(cy.exgrate AS DECIMAL(15,3))) end";
 
                 // The first column encodes "accId;code;type;0.00;currencyId;code;rate" and the
                 // second is the name. For example, expense account 12 gives
                 // "12;A12;E;0.00;0;<base>;1.00". Expense heads get code "A"+accId and type E;
                 // suppliers get custNo and their csb letter.
-                sSql = "select convert(varchar,accId)+';'+'A'+convert(varchar,accId)+';E;'+ convert(varchar,0.00)"+sSql1+",account" +
+                sSql = "select convert(varchar,accId)+';'+'A'+convert(varchar,accId)+';E;'+ convert(varchar,0.00)"+acCurrencySql+",account" +
                 " from accounts where mainheadid IN(select headId from heads where head='DIRECT EXPENSES')" +
-                " UNION select convert(varchar,accId)+';'+custNo+';'+ csb +';'+ convert(varchar,0.00)" + sales + ",customer" +
+                " UNION select convert(varchar,accId)+';'+custNo+';'+ csb +';'+ convert(varchar,0.00)" + custCurrencySql + ",customer" +
                 " from customers c LEFT JOIN currencies cy ON c.currencyId=cy.currencyId where c.csb in('S','B')";
                 cmdT.CommandText = sSql;
                 cmdT.Parameters.Clear();
@@ -938,12 +938,12 @@ namespace Welsaren
                     }
                     
                     lblInvoiceHelp.Text = "1.If tax of Individual Items not known, then type Total Tax Amount under GST[total] Box.  2.Update Sale Rate Methods [See Expense A/c Settings TAB]";;
-                    vl = lblUpdateSaleRate.Tag.ToString().Equals("1")?"Yes":"No";
-                    lblUpdateSaleRate.Text = "Update Sale Rates from MWP/MRP:"+vl;
+                    yesNo = lblUpdateSaleRate.Tag.ToString().Equals("1")?"Yes":"No";
+                    lblUpdateSaleRate.Text = "Update Sale Rates from MWP/MRP:"+yesNo;
                     
                 }
-                vl = lblPurchaseMrpInPunit.Tag.ToString().Equals("1") ? "Yes" : "No";
-                lblPurchaseMrpInPunit.Text = "Retail MRP in Purchase Unit:" + vl+" [Click me]";
+                yesNo = lblPurchaseMrpInPunit.Tag.ToString().Equals("1") ? "Yes" : "No";
+                lblPurchaseMrpInPunit.Text = "Retail MRP in Purchase Unit:" + yesNo+" [Click me]";
                 lblHover.Visible = true;
                 mainPgbar.Value = 100;
                 txtMfg.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
@@ -1169,15 +1169,15 @@ namespace Welsaren
             g6.Columns[am6].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             // A missing key returns null, and the Equals calls below then throw, ending this
             // block.
-            string vpsmrpt = ConfigurationManager.AppSettings["showMrpInPp"];//showMrpInPp
-            string vpPur = ConfigurationManager.AppSettings["showPurRateInPp"];//showPurRateInPp
-            string vpLcost = ConfigurationManager.AppSettings["showLCostInPp"];//showLCostInPp
-            string vpTx = ConfigurationManager.AppSettings["showTaxRateInPp"];//showTaxRateInPp
-            string vmfgcotyp = ConfigurationManager.AppSettings["showMfgInPp"];//showMfgInPp
-            string vcatcdtyp = ConfigurationManager.AppSettings["showCatalogueCodeInPp"];//showCatalogueCodeInPp
-            string vrcknotyp = ConfigurationManager.AppSettings["showRackNoInPp"];
-            string vfshpty = ConfigurationManager.AppSettings["showStockInPp"];//showStockInPp
-            string vbhmtyp = ConfigurationManager.AppSettings["showBhMustInPp"];//showBhMustInPp
+            string showMrp = ConfigurationManager.AppSettings["showMrpInPp"];//showMrpInPp
+            string showPurRate = ConfigurationManager.AppSettings["showPurRateInPp"];//showPurRateInPp
+            string showLCost = ConfigurationManager.AppSettings["showLCostInPp"];//showLCostInPp
+            string showTaxRate = ConfigurationManager.AppSettings["showTaxRateInPp"];//showTaxRateInPp
+            string showMfg = ConfigurationManager.AppSettings["showMfgInPp"];//showMfgInPp
+            string showCatalogueCode = ConfigurationManager.AppSettings["showCatalogueCodeInPp"];//showCatalogueCodeInPp
+            string showRackNo = ConfigurationManager.AppSettings["showRackNoInPp"];
+            string showStock = ConfigurationManager.AppSettings["showStockInPp"];//showStockInPp
+            string showBhMust = ConfigurationManager.AppSettings["showBhMustInPp"];//showBhMustInPp
             sSql = ConfigurationManager.AppSettings["surgeryReportTo"];
             chkWinPreview6.Checked = sSql.Equals("1");
             sSql = ConfigurationManager.AppSettings["ledgerReportTo"];
@@ -1191,19 +1191,19 @@ namespace Welsaren
             // The product column width comes from itemWidthInScreen and must be an integer.
             lvwDetails.Columns.Add(lblIt.Text+"[Esc to Close]", int.Parse(lblIt.Tag.ToString()), HorizontalAlignment.Left);
             lvwDetails.Columns.Add("Pack", 00, HorizontalAlignment.Center);//Pack
-            lvwDetails.Columns.Add("Mfg Co", vmfgcotyp.Equals("1") ? 70 : 0, HorizontalAlignment.Left);//Mfg
+            lvwDetails.Columns.Add("Mfg Co", showMfg.Equals("1") ? 70 : 0, HorizontalAlignment.Left);//Mfg
             lvwDetails.Columns.Add("S/Rate", 70, HorizontalAlignment.Right);//Sr1
             lvwDetails.Columns.Add("Unit[P]", 120, HorizontalAlignment.Left);
             lvwDetails.Columns.Add("MakerId", 00, HorizontalAlignment.Left);
-            lvwDetails.Columns.Add(lblCc.Text, vcatcdtyp.Equals("1") ? 90 : 0, HorizontalAlignment.Center);//catCode
-            lvwDetails.Columns.Add("Stock", vfshpty.Equals("1") ? 70 : 0, HorizontalAlignment.Right);//fresh stock
-            lvwDetails.Columns.Add("BH", vbhmtyp.Equals("1") ? 40 : 0, HorizontalAlignment.Center);//batchMust
+            lvwDetails.Columns.Add(lblCc.Text, showCatalogueCode.Equals("1") ? 90 : 0, HorizontalAlignment.Center);//catCode
+            lvwDetails.Columns.Add("Stock", showStock.Equals("1") ? 70 : 0, HorizontalAlignment.Right);//fresh stock
+            lvwDetails.Columns.Add("BH", showBhMust.Equals("1") ? 40 : 0, HorizontalAlignment.Center);//batchMust
             lvwDetails.Columns.Add("Unit", 0, HorizontalAlignment.Left);//unitType
-            lvwDetails.Columns.Add("Rack No", vrcknotyp.Equals("1") ? 90 : 0, HorizontalAlignment.Left);//Rack No
-            lvwDetails.Columns.Add("M R P", vpsmrpt.Equals("1") ? 70 : 0, HorizontalAlignment.Right);//MRP
-            lvwDetails.Columns.Add("P/Rate", vpPur.Equals("1") ? 70 : 0, HorizontalAlignment.Right);//PR
-            lvwDetails.Columns.Add("L/Cost", vpLcost.Equals("1") ? 70 : 0, HorizontalAlignment.Right);//LCost
-            lvwDetails.Columns.Add("Tx[%]", vpTx.Equals("1") ? 60 : 0, HorizontalAlignment.Center);//Tax Rate
+            lvwDetails.Columns.Add("Rack No", showRackNo.Equals("1") ? 90 : 0, HorizontalAlignment.Left);//Rack No
+            lvwDetails.Columns.Add("M R P", showMrp.Equals("1") ? 70 : 0, HorizontalAlignment.Right);//MRP
+            lvwDetails.Columns.Add("P/Rate", showPurRate.Equals("1") ? 70 : 0, HorizontalAlignment.Right);//PR
+            lvwDetails.Columns.Add("L/Cost", showLCost.Equals("1") ? 70 : 0, HorizontalAlignment.Right);//LCost
+            lvwDetails.Columns.Add("Tx[%]", showTaxRate.Equals("1") ? 60 : 0, HorizontalAlignment.Center);//Tax Rate
 
             lvwDetails.Columns.Add("R/Level", 0, HorizontalAlignment.Center);//reorder Level
             lvwDetails.Columns.Add("Disc[W]", 0, HorizontalAlignment.Left);//Discount[W]H
