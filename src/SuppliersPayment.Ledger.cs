@@ -304,8 +304,8 @@ namespace Welsaren
             decimal dr = 0, cr = 0, bal = 0, bal2 = 0;
             string acString="";
 
-            string tmpStr = "0";
-            string tmpStr2 = "0";
+            string particulars = "0";
+            string srcId = "0";
 
 
             CultureInfo cultInfo = Thread.CurrentThread.CurrentCulture;
@@ -345,8 +345,8 @@ namespace Welsaren
                         // A positive opening balance is a debit ("To"), and zero or negative is a
                         // credit ("By"). Seeding dr or cr here makes the totals include it; e.g.
                         // bal = -500 gives cr = 500 before any entries are added.
-                        tmpStr = bal > 0 ? "To" : "By";
-                        row.Cells[2].Value = tmpStr + " Op Balance..";
+                        particulars = bal > 0 ? "To" : "By";
+                        row.Cells[2].Value = particulars + " Op Balance..";
                         row.Cells[1].Value = CModule.ddmmyy(dtpFromDate8.Value.ToShortDateString());
                         if (bal > 0)
                         {
@@ -405,8 +405,8 @@ namespace Welsaren
                                 row = g8.Rows[sNo + 1];                        
                                 mainPgbar.Value = 50+rCnt;
 
-                                tmpStr = ""; 
-                                tmpStr2 = rw["srcId"].ToString();
+                                particulars = ""; 
+                                srcId = rw["srcId"].ToString();
 
                                 row.Cells[1].Value = rw["date"].ToString();
                                 acString = rw["entryNo"].ToString();
@@ -420,21 +420,21 @@ namespace Welsaren
                                 acString = acString.Replace(cultInfo2.ToTitleCase(cmbParty8.Text.ToLower()), "");
                                 row.Cells[3].Value = "0.00";
                                 row.Cells[4].Value = "0.00";
-                                row.Cells[0].Value = tmpStr2;
+                                row.Cells[0].Value = srcId;
                                 row.Cells[9].Value = rw["tt"].ToString();
                                 if (debitacId.Equals(accId))
                                 {
-                                    tmpStr = "To " + rw["caccount"].ToString();
+                                    particulars = "To " + rw["caccount"].ToString();
                                     row.Cells[3].Value = string.Format(fmtStr, decimal.Parse(amt));
                                     dr = dr + decimal.Parse(amt);
                                 }
                                 else
                                 {
-                                    tmpStr = "By " + rw["daccount"].ToString(); ;
+                                    particulars = "By " + rw["daccount"].ToString(); ;
                                     row.Cells[4].Value = string.Format(fmtStr, decimal.Parse(amt));
                                     cr = cr + decimal.Parse(amt);
                                 }
-                                row.Cells[2].Value = (cultInfo2.ToTitleCase(tmpStr.ToLower())) + " [" + acString + "]";
+                                row.Cells[2].Value = (cultInfo2.ToTitleCase(particulars.ToLower())) + " [" + acString + "]";
                             }
                         }
 
@@ -497,12 +497,12 @@ namespace Welsaren
             mainPgbar.Value = 25;
 
             // Dates are built as year-month-day without zero padding for the SQL literals below.
-            string tmpStr = dtpDate7.Value.Year + "-" + dtpDate7.Value.Month + "-" + dtpDate7.Value.Day;
-            string tmpStr2 = CModule.beginFinYear.Year + "-" + CModule.beginFinYear.Month + "-" + CModule.beginFinYear.Day;
+            string asOnDate = dtpDate7.Value.Year + "-" + dtpDate7.Value.Month + "-" + dtpDate7.Value.Day;
+            string finYearStart = CModule.beginFinYear.Year + "-" + CModule.beginFinYear.Month + "-" + CModule.beginFinYear.Day;
 
             decimal dr = 0, cr = 0;
 
-            string str1 = "", upAccId = "";
+            string sql = "", upAccId = "";
 
             SqlDataAdapter movDataAdapter = new SqlDataAdapter();
             DataSet movDataSet = new DataSet();
@@ -528,13 +528,13 @@ namespace Welsaren
                     // remains. The Total Payable column is credits minus debits in journal between
                     // the financial-year start and the selected date. Missing sums count as 0, and
                     // accId 1 or lower is left out.
-                    str1 = "declare @pDc tinyint;set @pDc=" + decimalNoStr + ";select 0 'S#',pm.accId,pm.entryNo +' '+convert(varchar,pm.purchasedate,103) 'Inv & Date',creditDays 'C/Days', convert(varchar, dateadd(day,creditDays,pm.purchasedate),103) 'Due Date',c.customer 'Supplier & Co',  convert(varchar,CAST(pm.amount-pm.discount+pm.expenses AS DECIMAL(12, " + decimalNoStr + "))) 'Total', convert(varchar,CAST(pm.Paid AS DECIMAL(12, " + decimalNoStr + "))) 'Paid', convert(varchar,CAST((pm.amount-pm.discount+pm.expenses)-pm.Paid AS DECIMAL(12, " + decimalNoStr + "))) 'Balance', convert(varchar,CAST(case when j2.creditAmt is null then 0 else j2.creditAmt end-case when j.debitAmt is null then 0 else j.debitAmt end AS DECIMAL(12, " + decimalNoStr + "))) 'Total Payable' from purchasemaster pm join customers c on pm.accId=c.accId left join (select debitaccId, sum(amount) 'debitAmt' from journal j join sources s on j.srcId=s.srcId  where fdate between '" + tmpStr2 + "' and '" + tmpStr + "' group by debitaccId)j on pm.accId=j.debitaccId left join (select creditaccId, sum(amount) 'creditAmt' from journal j join sources s on j.srcId=s.srcId  where fdate between '" + tmpStr2 + "' and '" + tmpStr + "' group by creditaccId)j2 on pm.accId=j2.creditaccId where dateadd(day,creditDays,pm.purchasedate)>='" + tmpStr + "' and      dateadd(day,creditDays,pm.purchasedate)<=dateadd(day," + cdStr + ",'" + tmpStr + "') and (pm.amount-pm.discount+pm.expenses)-pm.Paid>0 and c.accId>1 order by ";
-                    str1 += optCreditDays7.Checked ? "dateadd(day,creditDays,pm.purchasedate)" : "c.customer";
+                    sql = "declare @pDc tinyint;set @pDc=" + decimalNoStr + ";select 0 'S#',pm.accId,pm.entryNo +' '+convert(varchar,pm.purchasedate,103) 'Inv & Date',creditDays 'C/Days', convert(varchar, dateadd(day,creditDays,pm.purchasedate),103) 'Due Date',c.customer 'Supplier & Co',  convert(varchar,CAST(pm.amount-pm.discount+pm.expenses AS DECIMAL(12, " + decimalNoStr + "))) 'Total', convert(varchar,CAST(pm.Paid AS DECIMAL(12, " + decimalNoStr + "))) 'Paid', convert(varchar,CAST((pm.amount-pm.discount+pm.expenses)-pm.Paid AS DECIMAL(12, " + decimalNoStr + "))) 'Balance', convert(varchar,CAST(case when j2.creditAmt is null then 0 else j2.creditAmt end-case when j.debitAmt is null then 0 else j.debitAmt end AS DECIMAL(12, " + decimalNoStr + "))) 'Total Payable' from purchasemaster pm join customers c on pm.accId=c.accId left join (select debitaccId, sum(amount) 'debitAmt' from journal j join sources s on j.srcId=s.srcId  where fdate between '" + finYearStart + "' and '" + asOnDate + "' group by debitaccId)j on pm.accId=j.debitaccId left join (select creditaccId, sum(amount) 'creditAmt' from journal j join sources s on j.srcId=s.srcId  where fdate between '" + finYearStart + "' and '" + asOnDate + "' group by creditaccId)j2 on pm.accId=j2.creditaccId where dateadd(day,creditDays,pm.purchasedate)>='" + asOnDate + "' and      dateadd(day,creditDays,pm.purchasedate)<=dateadd(day," + cdStr + ",'" + asOnDate + "') and (pm.amount-pm.discount+pm.expenses)-pm.Paid>0 and c.accId>1 order by ";
+                    sql += optCreditDays7.Checked ? "dateadd(day,creditDays,pm.purchasedate)" : "c.customer";
                 }
                 else
-                    str1 = "declare @pDc tinyint;set @pDc=" + decimalNoStr + ";select 0 'S#',c.accId,c.customer 'Supplier & Co',Phone,Mobile, convert(varchar,CAST(case when j2.creditAmt is null then 0 else j2.creditAmt end-case when j.debitAmt is null then 0 else j.debitAmt end AS DECIMAL(12, " + decimalNoStr + "))) 'Total Payable' from customers c left join (select debitaccId, sum(amount) 'debitAmt' from journal j join sources s on j.srcId=s.srcId  where fdate between '" + tmpStr2 + "' and '" + tmpStr + "' group by debitaccId)j on c.accId=j.debitaccId left join (select creditaccId, sum(amount) 'creditAmt' from journal j join sources s on j.srcId=s.srcId  where fdate between '" + tmpStr2 + "' and '" + tmpStr + "' group by creditaccId)j2 on c.accId=j2.creditaccId where (case when j2.creditAmt is null then 0 else j2.creditAmt end-case when j.debitAmt is null then 0 else j.debitAmt end)>0 and c.accId>1 order by c.customer";
+                    sql = "declare @pDc tinyint;set @pDc=" + decimalNoStr + ";select 0 'S#',c.accId,c.customer 'Supplier & Co',Phone,Mobile, convert(varchar,CAST(case when j2.creditAmt is null then 0 else j2.creditAmt end-case when j.debitAmt is null then 0 else j.debitAmt end AS DECIMAL(12, " + decimalNoStr + "))) 'Total Payable' from customers c left join (select debitaccId, sum(amount) 'debitAmt' from journal j join sources s on j.srcId=s.srcId  where fdate between '" + finYearStart + "' and '" + asOnDate + "' group by debitaccId)j on c.accId=j.debitaccId left join (select creditaccId, sum(amount) 'creditAmt' from journal j join sources s on j.srcId=s.srcId  where fdate between '" + finYearStart + "' and '" + asOnDate + "' group by creditaccId)j2 on c.accId=j2.creditaccId where (case when j2.creditAmt is null then 0 else j2.creditAmt end-case when j.debitAmt is null then 0 else j.debitAmt end)>0 and c.accId>1 order by c.customer";
 
-                cmdT.CommandText = str1;
+                cmdT.CommandText = sql;
                 movDataAdapter.SelectCommand = cmdT;
                 movDataAdapter.Fill(movDataSet);
                 this.g7.DataSource = movDataSet.Tables[0];
