@@ -78,10 +78,10 @@ namespace Welsaren
                             {
                                 // The split order follows the query: index 0 is custNo, 1 is phone
                                 // and 2 is adress.
-                                string[] arr1=dr[1].ToString().Split(';');
+                                string[] custDetails=dr[1].ToString().Split(';');
                                 lblCustDetails0.Tag = dr[1].ToString();
-                                lblCustDetails0.Text = "No:"+arr1[0]+" Address:"+
-                                    arr1[2]+" Ph/Mob:"+arr1[1];
+                                lblCustDetails0.Text = "No:"+custDetails[0]+" Address:"+
+                                    custDetails[2]+" Ph/Mob:"+custDetails[1];
                                 custId = dr[2].ToString();
                                 cmbAcName8.Tag = custId;
                             }
@@ -148,13 +148,13 @@ namespace Welsaren
 
             try
             {
-                string s1 = "with Ref#: " + txtEntryNo8.Text + " & Amount:" + txtPayment8.Text;
-                if (MessageBox.Show("Delete Payment Entry " + s1, "[DRC Payment & Settlement]", 
+                string voucherRef = "with Ref#: " + txtEntryNo8.Text + " & Amount:" + txtPayment8.Text;
+                if (MessageBox.Show("Delete Payment Entry " + voucherRef, "[DRC Payment & Settlement]", 
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     // A second confirmation is required because the delete cannot be undone from
                     // this screen.
-                    if (MessageBox.Show("Are you sure to Remove Payment Entry " + s1,
+                    if (MessageBox.Show("Are you sure to Remove Payment Entry " + voucherRef,
                         "[DRC Payment & Settlement]", MessageBoxButtons.YesNo,
                         MessageBoxIcon.Question) == DialogResult.Yes)
                     {
@@ -170,7 +170,7 @@ namespace Welsaren
                                + "delete from journal where srcId=" + txtEntryNo8.Tag.ToString() + ";";
                             cmdT.ExecuteNonQuery();
                             mainPgbar.Value = 150;
-                            MessageBox.Show("Payment Entry " + s1 + ", Deleted Permenantly");
+                            MessageBox.Show("Payment Entry " + voucherRef + ", Deleted Permenantly");
                             btnRemove8.Enabled = false;
                             // Reset so the Tag no longer points at the deleted voucher.
                             txtEntryNo8.Tag = "0";

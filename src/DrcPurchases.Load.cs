@@ -78,7 +78,7 @@ namespace Welsaren {
             mainPgbar.Maximum = 200;
             mainPgbar.Visible = true;
             mainPgbar.Value = 25;
-            string signl = "";
+            string slNoFollowsYear = "";
             string qry = "";
             // Any exception in this block skips every later lookup in it, including the account
             // names and the customer list, but the date and grid setup below still runs.
@@ -109,7 +109,7 @@ namespace Welsaren {
                     } else if(dR[0].ToString().Equals("showBorderInLogoPdf")) {
                         showBorderInLogoPdf=dR[1].ToString();
                     } else if(dR[0].ToString().Equals("slNoFollowsYear")) {
-                        signl=dR[1].ToString();
+                        slNoFollowsYear=dR[1].ToString();
                     } else if(dR[0].ToString().Equals("receiptNo")) {
                         receiptEntryNo=dR[1].ToString();
                     } else if(dR[0].ToString().Equals("voucherNo")) {
@@ -137,7 +137,7 @@ namespace Welsaren {
                 // so each reader is closed before cmdT runs its next query.
                 dR.Close();
                 // The slNoFollowsYear value is kept on lblEntryNo8.Tag for later entry numbering.
-                lblEntryNo8.Tag = signl;
+                lblEntryNo8.Tag = slNoFollowsYear;
                 // The entry rate starts at the day's DRC rate read from the registry.
                 txtRate0.Text = txtDayRate0.Text;
                 // In charity mode the counter names come from the form's Tag plus "RtNo"/"VrNo",
@@ -209,7 +209,7 @@ namespace Welsaren {
                 // The registry value "1" for paymentOnApprovalOnly, kept on lblApvdAmount0.Tag,
                 // turns on this prefill of the voucher entry numbers.
                 if(lblApvdAmount0.Tag.ToString().Equals("1")) {
-                    txtEntryNo7.Text=DbModule.getEntryNoWithYear2(voucherEntryNo,signl);
+                    txtEntryNo7.Text=DbModule.getEntryNoWithYear2(voucherEntryNo,slNoFollowsYear);
                     txtEntryNo8.Text=txtEntryNo7.Text;
                     mainPgbar.Value=180;
                     btnEntryNo3_Click(sender,e);
@@ -218,7 +218,7 @@ namespace Welsaren {
                 }
                 // The settlement entry number is always recomputed here, whether or not the block
                 // above ran.
-                txtEntryNo8.Text = DbModule.getEntryNoWithYear2(voucherEntryNo,signl);
+                txtEntryNo8.Text = DbModule.getEntryNoWithYear2(voucherEntryNo,slNoFollowsYear);
                 // "-Select One-" is added first, so customer names start at index 1 in both
                 // combos.
                 cmbAcName8.Items.Add("-Select One-");

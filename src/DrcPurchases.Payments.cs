@@ -166,9 +166,9 @@ namespace Welsaren
         /// </summary>
         private void findTotals3(bool full, bool fromPayment)
         {
-            float t1 = 0;
-            float t2 = 0;
-            float t3 = 0;
+            float ttLx = 0;
+            float ttQty = 0;
+            float ttAmt = 0;
             float osTot = 0;
             float balTot = 0;
             int i = 0;
@@ -199,21 +199,21 @@ namespace Welsaren
                             }
                             if (!dr.Cells[lx3].Value.ToString().Equals(""))
                             {
-                                t1 += float.Parse(dr.Cells[lx3].Value.ToString());
+                                ttLx += float.Parse(dr.Cells[lx3].Value.ToString());
                             }
                             if (!dr.Cells[qy3].Value.ToString().Equals(""))
                             {
-                                t2 += float.Parse(dr.Cells[qy3].Value.ToString());
+                                ttQty += float.Parse(dr.Cells[qy3].Value.ToString());
                             }
                             if (!dr.Cells[am3].Value.ToString().Equals(""))
                             {
-                                t3 += float.Parse(dr.Cells[am3].Value.ToString());
+                                ttAmt += float.Parse(dr.Cells[am3].Value.ToString());
                             }
                         }
                     }
-                    g32.Columns[lx3].HeaderText = t1.ToString("#,##0.00");
-                    g32.Columns[qy3].HeaderText = t2.ToString("#,##0.00");
-                    g32.Columns[am3].HeaderText = t3.ToString("#,##0.00");
+                    g32.Columns[lx3].HeaderText = ttLx.ToString("#,##0.00");
+                    g32.Columns[qy3].HeaderText = ttQty.ToString("#,##0.00");
+                    g32.Columns[am3].HeaderText = ttAmt.ToString("#,##0.00");
                 }
                 // Balance figures are only worked out while txtEntryNo8.Tag is "0".
                 if (txtEntryNo8.Tag.Equals("0"))
@@ -287,9 +287,9 @@ namespace Welsaren
         /// </summary>
         private void findTotals4()
         {
-            float t1 = 0;
-            float t2 = 0;
-            float t3 = 0;
+            float ttLx = 0;
+            float ttQty = 0;
+            float ttAmt = 0;
                        
             int i = 0;
             DataGridViewRow dr = null;
@@ -311,21 +311,21 @@ namespace Welsaren
                             }
                             if (!dr.Cells[lx4].Value.ToString().Equals(""))
                             {
-                                t1 += float.Parse(dr.Cells[lx4].Value.ToString());
+                                ttLx += float.Parse(dr.Cells[lx4].Value.ToString());
                             }
                             if (!dr.Cells[qy4].Value.ToString().Equals(""))
                             {
-                                t2 += float.Parse(dr.Cells[qy4].Value.ToString());
+                                ttQty += float.Parse(dr.Cells[qy4].Value.ToString());
                             }
                             if (!dr.Cells[am4].Value.ToString().Equals(""))
                             {
-                                t3 += float.Parse(dr.Cells[am4].Value.ToString());
+                                ttAmt += float.Parse(dr.Cells[am4].Value.ToString());
                             }
                         }
                     }
-                    g42.Columns[lx4].HeaderText = t1.ToString("#,##0.00");
-                    g42.Columns[qy4].HeaderText = t2.ToString("#,##0.00");
-                    g42.Columns[am4].HeaderText = t3.ToString("#,##0.00");
+                    g42.Columns[lx4].HeaderText = ttLx.ToString("#,##0.00");
+                    g42.Columns[qy4].HeaderText = ttQty.ToString("#,##0.00");
+                    g42.Columns[am4].HeaderText = ttAmt.ToString("#,##0.00");
               
             }
             catch (Exception ex)
@@ -634,7 +634,7 @@ namespace Welsaren
             int i = -1;
             DataGridViewRow dr = null;
             string retVal = "", custId = "";
-            string l34;
+            string msg;
             string[] details;
             // Selection changes raised while the form is still loading are ignored.
             if (!this.formLoaded)
@@ -727,8 +727,8 @@ namespace Welsaren
                 }
                 else
                 {
-                    l34 = "No Unsettled DRC Purchase Entries Found..[To See the Ledger of " + cmbAcName8.Text + " Refer to Suppliers->Payment to Suppliers Page]";
-                    MessageBox.Show(l34, "[Purchase Settlement]",MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    msg = "No Unsettled DRC Purchase Entries Found..[To See the Ledger of " + cmbAcName8.Text + " Refer to Suppliers->Payment to Suppliers Page]";
+                    MessageBox.Show(msg, "[Purchase Settlement]",MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
            

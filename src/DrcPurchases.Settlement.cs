@@ -122,7 +122,7 @@ namespace Welsaren
             /**********for expressing date on title**************/
             for (i = 0; i < g3.RowCount - 1; i++) { r = g3.Rows[i]; if (i == 0) { fdt = r.Cells[dt3].Value.ToString(); } if (!r.Cells[dt3].Value.ToString().Equals("")) { tdt = r.Cells[dt3].Value.ToString(); } }
             string rptTitle3 = "Details of Latex Collection from " + fdt + " to " + tdt; /*********expressing date on title*************/
-            string rptBold = "0"; int roun3 = 0;
+            string rptBold = "0"; int contentSize = 0;
             Document doc = new Document(PageSize.A4, 50f, 50f, 50f, 35f);
             iTextSharp.text.Font f20B = FontFactory.GetFont(DbModule.pdfFontName, 20f, iTextSharp.text.Font.BOLD); iTextSharp.text.Font f10B = FontFactory.GetFont(DbModule.pdfFontName, 10f, iTextSharp.text.Font.BOLD); iTextSharp.text.Font f12B = FontFactory.GetFont(DbModule.pdfFontName, 12f, iTextSharp.text.Font.BOLD);
             iTextSharp.text.Font f8 = FontFactory.GetFont(DbModule.pdfFontName, 8f, iTextSharp.text.Font.NORMAL);
@@ -130,11 +130,11 @@ namespace Welsaren
             {
                 cmdT.CommandText = "select fentry,entryvalue from companyTable where fentry in('companyName','secondLine','thirdLine') UNION select * from registryTable where fentry in('printingMedia','reportContentBold','reportContentSize','showBorderInLogoPdf','showSalesPages','coExperienceLabel')";
                 SqlDataReader rdA = cmdT.ExecuteReader(); 
-                while (rdA.Read()) { if (rdA[0].ToString().Equals("companyName")) { cmpm = rdA[1].ToString(); } else if (rdA[0].ToString().Equals("secondLine")) { cmpsl = rdA[1].ToString(); } else if (rdA[0].ToString().Equals("thirdLine")) { rep = rdA[1].ToString(); } else if (rdA[0].ToString().Equals("reportContentBold")) { rptBold = rdA[1].ToString(); } else if (rdA[0].ToString().Equals("reportContentSize")) { roun3 = int.Parse(rdA[1].ToString()); } }
+                while (rdA.Read()) { if (rdA[0].ToString().Equals("companyName")) { cmpm = rdA[1].ToString(); } else if (rdA[0].ToString().Equals("secondLine")) { cmpsl = rdA[1].ToString(); } else if (rdA[0].ToString().Equals("thirdLine")) { rep = rdA[1].ToString(); } else if (rdA[0].ToString().Equals("reportContentBold")) { rptBold = rdA[1].ToString(); } else if (rdA[0].ToString().Equals("reportContentSize")) { contentSize = int.Parse(rdA[1].ToString()); } }
                 rdA.Close(); printer2 = System.Configuration.ConfigurationManager.AppSettings["printingMedia"];
                 string fixedLinesPerRSales = System.Configuration.ConfigurationManager.AppSettings["fixedLinesRSales"];
                 vn = DbModule.getSingleFieldT("users", "usar", "userId=" + DbModule.loginUserId); mainPgbar.Value = 125;
-                iTextSharp.text.Font f13 = FontFactory.GetFont(DbModule.pdfFontName, roun3, rptBold.Equals("1") ? iTextSharp.text.Font.BOLD : iTextSharp.text.Font.NORMAL); 
+                iTextSharp.text.Font f13 = FontFactory.GetFont(DbModule.pdfFontName, contentSize, rptBold.Equals("1") ? iTextSharp.text.Font.BOLD : iTextSharp.text.Font.NORMAL); 
                 PdfWriter writer3;
                 try { writer3 = PdfWriter.GetInstance(doc, new FileStream(printer2 + "DrcPurchase.pdf", FileMode.Create)); TwoColumnHeaderFooter event2 = new TwoColumnHeaderFooter(); writer3.PageEvent = event2; doc.Open(); }
                 catch (Exception ex) { rep = "Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]"; MessageBox.Show(ex.ToString().Contains("privilege") ? rep : (ex.Message.ToString() + " " + printer2 + " [To Change this, See Printer Settings->Printing Media]"), "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Stop); return; }
