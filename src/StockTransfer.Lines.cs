@@ -108,7 +108,7 @@ namespace Welsaren
 
         private void txtQy_KeyPress(object sender, KeyPressEventArgs e)
         {
-            string str = "";
+            string taxRate = "";
             try
             {
                 if (e.KeyChar == '\r')
@@ -120,11 +120,11 @@ namespace Welsaren
                             float f = (float.Parse(txtRt.Text) * float.Parse(txtQy.Text));
                             if (chkAutoCalculateTax.Checked)
                             {
-                                str = (g1.CurrentRow.Cells[txh].Value.ToString().Equals("") ? "0" : g1.CurrentRow.Cells[txh].Value.ToString());
+                                taxRate = (g1.CurrentRow.Cells[txh].Value.ToString().Equals("") ? "0" : g1.CurrentRow.Cells[txh].Value.ToString());
                                 // Tax is a percentage of rate × quantity taken from the row's txh
                                 // cell, with an empty cell counted as 0, e.g. 50.00 at 5 gives
                                 // 2.50.
-                                float tx = f * float.Parse(str) / 100;
+                                float tx = f * float.Parse(taxRate) / 100;
                                 txtTx.Text = string.Format(fmtStr, tx);
                             }
                             // The stored amount is rate × quantity plus tax, e.g. rate 12.50 × qty
@@ -255,9 +255,9 @@ namespace Welsaren
 
         private void findTotals()
         {
-            float f = 0, tot = 0;
+            float amtTotal = 0, taxTotal = 0;
             DataGridViewRow r = null;
-            string str = "0", rt = "0", tx = "0";
+            string qty = "0", rt = "0", tx = "0";
             try
             {
                 for (int k = 0; k < g1.Rows.Count - 1; k++)
@@ -269,24 +269,24 @@ namespace Welsaren
                         // rows below a blank row are left out.
                         break;
                     }
-                    str = (r.Cells[qy].Value.ToString().Equals("") ? "0" : r.Cells[qy].Value.ToString());
+                    qty = (r.Cells[qy].Value.ToString().Equals("") ? "0" : r.Cells[qy].Value.ToString());
                     rt = (r.Cells[this.rt].Value.ToString().Equals("") ? "0" : r.Cells[this.rt].Value.ToString());
                     tx = (r.Cells[this.tx].Value.ToString().Equals("") ? "0" : r.Cells[this.tx].Value.ToString());
 
-                    tot += float.Parse(tx);
+                    taxTotal += float.Parse(tx);
                     // txtAm is used as scratch here, so after the loop it shows the last counted
                     // row's amount.
-                    txtAm.Text = string.Format(fmtStr, (float.Parse(rt) * float.Parse(str) + float.Parse(tx)));
+                    txtAm.Text = string.Format(fmtStr, (float.Parse(rt) * float.Parse(qty) + float.Parse(tx)));
                     r.Cells[am].Value = txtAm.Text;
-                    f += float.Parse(txtAm.Text);
+                    amtTotal += float.Parse(txtAm.Text);
                 }
                 // The g2 column headers serve as the total display for the tax and amount columns.
-                g2.Columns[this.tx].HeaderText = string.Format(fmtStr, tot);
-                g2.Columns[am].HeaderText = string.Format(fmtStr, f);
+                g2.Columns[this.tx].HeaderText = string.Format(fmtStr, taxTotal);
+                g2.Columns[am].HeaderText = string.Format(fmtStr, amtTotal);
                 // The grand total is the sum of line amounts plus txtAddRs minus txtLessRs, e.g.
                 // 52.50 + 30.00 + 5 − 2 = 85.50. If any value fails to parse, the headers and the
                 // label keep their old totals.
-                lblTotal.Text = string.Format(fmtStr, f + float.Parse(txtAddRs.Text) - float.Parse(txtLessRs.Text));
+                lblTotal.Text = string.Format(fmtStr, amtTotal + float.Parse(txtAddRs.Text) - float.Parse(txtLessRs.Text));
             }
             catch (Exception ex)
             {

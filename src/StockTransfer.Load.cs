@@ -33,7 +33,7 @@ namespace Welsaren
             mainPgbar.Maximum = 200;
             mainPgbar.Visible = true;
             mainPgbar.Value = 25;
-            string gc = "", gq = "";
+            string gc = "", sql = "";
             
             // All lookups run on the one shared connection opened elsewhere.
             cmdW.Connection = DbModule.con;
@@ -102,11 +102,11 @@ namespace Welsaren
                 // The UNION needs registryTable to return exactly two columns, matching fentry and
                 // entryValue from locations. UNION also removes duplicate rows, and a key listed
                 // twice in the IN list does no harm.
-                gq = "select * from registryTable where fentry in('paisaHas2DigitsOnly','paisaHas2DigitsOnly','searchProductListOnCc','searchProductListOnCc','productName','mRequestPdflinesprodList2delivery','mRequstPdflinesFdelivery2RevDate','IssueApprovedMaterialsOnly','saleOnNoStock','autoCalculatePurchasesTax','showCCcodeInInventoryPages','catalogCodeName','batchNo2Product','materialIssueOnRequestOnly','materialReceivedByEmployee','catalogCodeName','expiryAlertDays', 'duplicateAllowedInStockTransfer','showBatchExpiredB4Month','showBatchWithStock','taxesFirm','medicalStore','purInvSingleOut','showBatchOnly','collectTax','showTaxSeperately','astRate','exchangePartNo2Code',"
+                sql = "select * from registryTable where fentry in('paisaHas2DigitsOnly','paisaHas2DigitsOnly','searchProductListOnCc','searchProductListOnCc','productName','mRequestPdflinesprodList2delivery','mRequstPdflinesFdelivery2RevDate','IssueApprovedMaterialsOnly','saleOnNoStock','autoCalculatePurchasesTax','showCCcodeInInventoryPages','catalogCodeName','batchNo2Product','materialIssueOnRequestOnly','materialReceivedByEmployee','catalogCodeName','expiryAlertDays', 'duplicateAllowedInStockTransfer','showBatchExpiredB4Month','showBatchWithStock','taxesFirm','medicalStore','purInvSingleOut','showBatchOnly','collectTax','showTaxSeperately','astRate','exchangePartNo2Code',"
                     + "@pRgFrom) UNION SELECT fentry,entryValue FROM locations WHERE fentry in(@pEntryKey"
                     + ") AND locationId=@pLoginLocationId order by fentry";
 
-                cmdT.CommandText = gq;
+                cmdT.CommandText = sql;
                 cmdT.Parameters.Clear();
                 cmdT.Parameters.AddWithValue("@pRgFrom", rgfrom);
                 cmdT.Parameters.AddWithValue("@pEntryKey", txtEntryNo.Tag.ToString());
@@ -219,16 +219,16 @@ namespace Welsaren
                     // This lists the other locations plus any destination name already used in
                     // transfermaster. UNION drops repeated names.
                     if (gc.Contains("transfer") || gc.Contains("receipt"))
-                        gq ="select 'lc' 'ftype',location 'fentry' from locationMaster where locationId<>@pLoginLocationId"
+                        sql ="select 'lc' 'ftype',location 'fentry' from locationMaster where locationId<>@pLoginLocationId"
                             + " union select distinct 'lc' 'ftype',toname 'fentry' from transfermaster";
                     else if (gc.Contains("issue") || gc.Contains("return") || gc.Contains("request"))
                     {
-                        gq = "select 'wo' 'ftype',entryNo 'fentry' from workorders where statusId<100";
+                        sql = "select 'wo' 'ftype',entryNo 'fentry' from workorders where statusId<100";
                         cmbParty.Items.Add("-Select One-");
                     }
-                    // This block runs only when the Tag holds one of the mode words, so gq
+                    // This block runs only when the Tag holds one of the mode words, so sql
                     // holds a party query here.
-                    cmdT.CommandText = gq;
+                    cmdT.CommandText = sql;
                     dr = cmdT.ExecuteReader();
                     mainPgbar.Value = 150;
                     while (dr.Read())

@@ -430,7 +430,7 @@ namespace Welsaren
             string number = "0";
             int i;
             char c;
-            string g = "";
+            string unit = "";
             bool codeOk = false;
 
             TextInfo ti = new CultureInfo("en-us", false).TextInfo;
@@ -483,7 +483,7 @@ namespace Welsaren
                     // Only the first matching row is used.
                     if (r.Read())
                     {
-                        g = r["pUnit"].ToString();
+                        unit = r["pUnit"].ToString();
                         txtRt.Text = r["rate"].ToString();
                         g1.CurrentRow.Cells[rt].Value = txtRt.Text;
                         codeOk = true;
@@ -496,7 +496,7 @@ namespace Welsaren
                         g1.CurrentRow.Cells[ich].Value = g1.CurrentRow.Cells[ic].Value.ToString();
 
                         g1.CurrentRow.Cells[it].Value = r["item"].ToString();
-                        g1.CurrentRow.Cells[ut].Value = ti.ToTitleCase(ti.ToLower(g));
+                        g1.CurrentRow.Cells[ut].Value = ti.ToTitleCase(ti.ToLower(unit));
 
                         g1.CurrentRow.Cells[skh].Value = r["stock"].ToString();
                         lblStock.Text = g1.CurrentRow.Cells[skh].Value.ToString();
