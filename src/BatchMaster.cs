@@ -96,7 +96,7 @@ namespace Welsaren
                 for (int i = 0; i < dt.Rows.Count; i++) { dt.Rows[i][0] = i + 1; }
                 g1.DataSource = dt;
             }
-            catch (Exception ex) { if (dr != null) dr.Close(); cmdT.Parameters.Clear(); MessageBox.Show(ex.Message.ToString()); }
+            catch (Exception ex) { if (dr != null) dr.Close(); cmdT.Parameters.Clear(); MessageBox.Show(ex.Message); }
         }
 
         private void btnSearch_Click(object sender, EventArgs e)

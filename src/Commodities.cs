@@ -715,11 +715,11 @@ namespace Welsaren {
    try {
     // Tag is read as "x;n". The first displayorder slot holding n is set back to 0. If Tag is
     // null, the error is shown and the form still closes.
-    string[] pp=this.Tag.ToString().Split(';');
+    string[] tagParts=this.Tag.ToString().Split(';');
     int m;
-    if(pp.Length>1 && int.TryParse(pp[1],out m)) {
+    if(tagParts.Length>1 && int.TryParse(tagParts[1],out m)) {
      for(int i=0;i<CModule.displayorder.Length;i++) {
-      if(CModule.displayorder[i]==int.Parse(pp[1])) {
+      if(CModule.displayorder[i]==int.Parse(tagParts[1])) {
        CModule.displayorder[i]=0;
        break;
       }
@@ -727,7 +727,7 @@ namespace Welsaren {
     }
    }
    catch(Exception x) {
-    MessageBox.Show(x.Message.ToString());
+    MessageBox.Show(x.Message);
    }
    Close();
   }

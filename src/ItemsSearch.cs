@@ -42,12 +42,12 @@ namespace Welsaren
 
         private void ItemsSearch_Load(object sender, EventArgs e)
         {
-            string[] t = (Tag ?? "").ToString().Split(';');
+            string[] tagParts = (Tag ?? "").ToString().Split(';');
             try
             {
                 SqlCommand cmdT = new SqlCommand("select g.igCode 'Code',m.itemId 'Id',m.item 'Product',g.itemGroup 'Group' from itemsMaster m inner join itemsGroup g on g.igId=m.igId"
                     + " where g.igCode like @pCode order by g.igCode,m.itemId", DbModule.con);
-                cmdT.Parameters.AddWithValue("@pCode", (t.Length > 1 ? t[1] : "") + "%");
+                cmdT.Parameters.AddWithValue("@pCode", (tagParts.Length > 1 ? tagParts[1] : "") + "%");
                 DataTable dt = new DataTable();
                 new SqlDataAdapter(cmdT).Fill(dt);
                 g1.DataSource = dt;
