@@ -863,7 +863,7 @@ namespace Welsaren
                 errorMsg = "One/More Duplicate Purchase Entry [Latex is Received only once in a Day]";
                 // Any error whose message contains "PK" is reported as a duplicate entry for the
                 // day.
-                if (ex.Message.ToString().Contains("PK"))
+                if (ex.Message.Contains("PK"))
                 {
                     MessageBox.Show(errorMsg, "[Duplicate Entry!]",
                         MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -871,7 +871,7 @@ namespace Welsaren
                 else
                 {
                     MessageBox.Show(ex.ToString().Substring(0, 25),
-                        ex.Message.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 }
             }
             // Parameters are cleared after every attempt so the next command on cmdT starts with

@@ -406,7 +406,7 @@ namespace Welsaren
                 catch (Exception exx)
                 {
                     fileNameReg = "Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]";
-                    MessageBox.Show(exx.ToString().Contains("privilege") ? fileNameReg : exx.Message.ToString() + " " + printingMedia + " [To Change this, See Printer Settings->Printing Media]", "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(exx.ToString().Contains("privilege") ? fileNameReg : exx.Message + " " + printingMedia + " [To Change this, See Printer Settings->Printing Media]", "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
                 // In this five-column header, every cell spans all five columns except the
@@ -548,7 +548,7 @@ namespace Welsaren
                 }
                 else
                 {
-                    MessageBox.Show(ex.Message.ToString());
+                    MessageBox.Show(ex.Message);
                 }
             }
             mainPgbar.Visible = false;

@@ -31,7 +31,7 @@ namespace Welsaren
                     if (txtEntryNo8.Text.Trim().Equals("")) { MessageBox.Show("Voucher Ref# not generated.. [Solution: Type a Ref#, then Remove Tick against Auto]", "Auto Generation Error!", MessageBoxButtons.OK, MessageBoxIcon.Stop); return; }
                 }
             }
-            catch (Exception ex) { MessageBox.Show(ex.Message.ToString(), "[Payment towards DRC Purchases!]", MessageBoxButtons.OK, MessageBoxIcon.Stop); mainPgbar.Visible = false; return; }
+            catch (Exception ex) { MessageBox.Show(ex.Message, "[Payment towards DRC Purchases!]", MessageBoxButtons.OK, MessageBoxIcon.Stop); mainPgbar.Visible = false; return; }
             /************************SOURCES-AUIT MEMO*******************************/
             try
             {
@@ -58,7 +58,7 @@ namespace Welsaren
                 }
                 if ((sender == btnAdd8) && (chkAuto8.Checked)) { sts = sts + "update locations set entryValue=@pEntryValue where fentry='VoucherNo' and locationId=" + DbModule.loginLocationId; }
             }
-            catch (Exception ex) { MessageBox.Show(ex.Message.ToString(), "[Invalid Data Entry]", MessageBoxButtons.OK, MessageBoxIcon.Stop); mainPgbar.Visible = false; return; }
+            catch (Exception ex) { MessageBox.Show(ex.Message, "[Invalid Data Entry]", MessageBoxButtons.OK, MessageBoxIcon.Stop); mainPgbar.Visible = false; return; }
             SqlTransaction tr = DbModule.con.BeginTransaction();
             cmdT.Transaction = tr;
             try
@@ -71,7 +71,7 @@ namespace Welsaren
                 cmdT.ExecuteNonQuery(); mainPgbar.Value = 195; tr.Commit();
                 MessageBox.Show("OK.."); btnAdd8.Enabled = false; btnEdit8.Enabled = false; btnRemove8.Enabled = false; btnPrintPymtVoucher8.Enabled = true;
             }
-            catch (Exception ex) { tr.Rollback(); MessageBox.Show(ex.ToString().Substring(0, 25), ex.Message.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Stop); }
+            catch (Exception ex) { tr.Rollback(); MessageBox.Show(ex.ToString().Substring(0, 25), ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Stop); }
             /************************SOURCES-AUIT MEMO*******************************/
             mainPgbar.Visible = false; 
         } //G3: TO SAVE DATA
@@ -137,7 +137,7 @@ namespace Welsaren
                 iTextSharp.text.Font f13 = FontFactory.GetFont(DbModule.pdfFontName, contentSize, rptBold.Equals("1") ? iTextSharp.text.Font.BOLD : iTextSharp.text.Font.NORMAL); 
                 PdfWriter writer3;
                 try { writer3 = PdfWriter.GetInstance(doc, new FileStream(printer2 + "DrcPurchase.pdf", FileMode.Create)); TwoColumnHeaderFooter event2 = new TwoColumnHeaderFooter(); writer3.PageEvent = event2; doc.Open(); }
-                catch (Exception ex) { rep = "Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]"; MessageBox.Show(ex.ToString().Contains("privilege") ? rep : (ex.Message.ToString() + " " + printer2 + " [To Change this, See Printer Settings->Printing Media]"), "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Stop); return; }
+                catch (Exception ex) { rep = "Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]"; MessageBox.Show(ex.ToString().Contains("privilege") ? rep : (ex.Message + " " + printer2 + " [To Change this, See Printer Settings->Printing Media]"), "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Stop); return; }
                 PdfPTable t3 = new PdfPTable(5); t3.WidthPercentage = 100; PdfPCell cl3; cl3 = new PdfPCell(new Phrase(cmpm, f20B)); cl3.BorderWidth = 0; cl3.Colspan = 5; cl3.HorizontalAlignment = 1; t3.AddCell(cl3);
                 cl3 = new PdfPCell(new Phrase(cmpsl, f10B)); cl3.BorderWidth = 0; cl3.Colspan = 5; cl3.HorizontalAlignment = 1; t3.AddCell(cl3); 
                 cl3 = new PdfPCell(new Phrase("\n", f10B)); cl3.BorderWidth = 0; cl3.Colspan = 5; cl3.Rowspan = 1; cl3.HorizontalAlignment = 1; t3.AddCell(cl3); 
@@ -200,7 +200,7 @@ namespace Welsaren
                 doc.Add(t3); doc.Add(t); doc.Close();
                 System.Diagnostics.Process p3 = new System.Diagnostics.Process(); p3.StartInfo = new System.Diagnostics.ProcessStartInfo(printer2 + "DrcPurchase.pdf"); p3.Start();
             }
-            catch (Exception ex) { if (ex.ToString().Contains("used by another process")) { MessageBox.Show("Close Open Document..", "Print Screen Error!", MessageBoxButtons.OK, MessageBoxIcon.Stop); } else if (ex.ToString().Contains("required privilege") || ex.ToString().Contains("UnauthorizedAccess")) { MessageBox.Show("Change Printing Media to E/F Drive..\n[Settings->Printer Settings]", "Drive Access Error!", MessageBoxButtons.OK, MessageBoxIcon.Stop); } else { MessageBox.Show(ex.Message.ToString()); } }
+            catch (Exception ex) { if (ex.ToString().Contains("used by another process")) { MessageBox.Show("Close Open Document..", "Print Screen Error!", MessageBoxButtons.OK, MessageBoxIcon.Stop); } else if (ex.ToString().Contains("required privilege") || ex.ToString().Contains("UnauthorizedAccess")) { MessageBox.Show("Change Printing Media to E/F Drive..\n[Settings->Printer Settings]", "Drive Access Error!", MessageBoxButtons.OK, MessageBoxIcon.Stop); } else { MessageBox.Show(ex.Message); } }
             mainPgbar.Visible = false;
         } //G3: TO PRINT
     }

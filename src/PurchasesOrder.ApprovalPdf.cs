@@ -280,7 +280,7 @@ namespace Welsaren
                 catch (Exception e1)
                 {
                     mark = "Avoid C Drive as Printing Media..[See Printer Settings->Printing Media]";
-                    MessageBox.Show((e1.ToString().Contains("privilege") ? mark : e1.Message.ToString() + " " + fileName + " [To Change this, See Printer Settings->Printing Media]"), "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Error); return;
+                    MessageBox.Show((e1.ToString().Contains("privilege") ? mark : e1.Message + " " + fileName + " [To Change this, See Printer Settings->Printing Media]"), "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Error); return;
                 }
 
                 PdfPTable headerTable = new PdfPTable(5);
@@ -791,7 +791,7 @@ namespace Welsaren
                 {
                     MessageBox.Show("Change Printing Media to E/F Drive..\n[Settings->Printer Settings]", "Drive Access Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                else { MessageBox.Show(ex.Message.ToString()); }
+                else { MessageBox.Show(ex.Message); }
             }
         }
     }

@@ -244,7 +244,7 @@ namespace Welsaren
                 {
                     MessageBox.Show("Duplicate Entry..", "[Duplicate Entry!]", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                else MessageBox.Show(ex.Message.ToString());
+                else MessageBox.Show(ex.Message);
             }
             mainPgbar.Visible = false;
         }
@@ -358,7 +358,7 @@ namespace Welsaren
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
         private void txtLoginPageOffset_KeyPress(object sender, KeyPressEventArgs e)

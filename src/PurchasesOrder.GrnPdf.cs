@@ -171,7 +171,7 @@ namespace Welsaren
                     // the raw message with the folder. Returning here skips the rest, so no file
                     // is opened.
                     MessageBox.Show(ex.ToString().Contains("privilege") ? s :
-                    ex.Message.ToString() + " " + printingMedia + " [To Change this, See Printer Settings->Printing Media]",
+                    ex.Message + " " + printingMedia + " [To Change this, See Printer Settings->Printing Media]",
                     "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
@@ -399,7 +399,7 @@ namespace Welsaren
                 }
                 else
                 {
-                    MessageBox.Show(ex.Message.ToString());
+                    MessageBox.Show(ex.Message);
                 }
             }
 

@@ -442,7 +442,7 @@ namespace Welsaren
                         catch (Exception ex)
                         {
                             trans.Rollback();
-                            MessageBox.Show(ex.Message.ToString());
+                            MessageBox.Show(ex.Message);
                         }
                        mainPgbar.Visible = false;
                     }
@@ -1112,7 +1112,7 @@ namespace Welsaren
             {
                     // Every failure, including a bad address or a missing file, ends here with the
                     // same connection hint.
-                    MessageBox.Show(ex.Message.ToString() + " Check your Net Connection..");
+                    MessageBox.Show(ex.Message + " Check your Net Connection..");
                     ((MainForm)this.ParentForm).pgBar.Visible = false;
              }   
         }

@@ -156,7 +156,7 @@ namespace Welsaren {
 					s = "Incorrect Item Code/Code Selected, but " + lblCc.Text + " given..";
 					MessageBox.Show(s, "Code Vs " + lblCc.Text + " Selection Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				} else
-                	MessageBox.Show(ex.Message.ToString(), "[Contact Services]", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                	MessageBox.Show(ex.Message, "[Contact Services]", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			} finally {
 				if (rs != null)
 					rs.Close();

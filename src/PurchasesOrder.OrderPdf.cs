@@ -162,7 +162,7 @@ var k = FontFactory.GetFont(DbModule.pdfFontName, contentSize, contentBold.Equal
                 catch (Exception ex)
                 {
                     s = "Avoid C Drive as Printing Media..[See Printer Settings->Printing Media]";
-                    MessageBox.Show(ex.ToString().Contains("privilege") ? s : ex.Message.ToString() + " " + printingMedia + " [To Change this, See Printer Settings->Printing Media]", "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(ex.ToString().Contains("privilege") ? s : ex.Message + " " + printingMedia + " [To Change this, See Printer Settings->Printing Media]", "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
                 var tbl = new PdfPTable(6);
@@ -454,7 +454,7 @@ var k = FontFactory.GetFont(DbModule.pdfFontName, contentSize, contentBold.Equal
                 }
                 else
                 {
-                    MessageBox.Show(err.Message.ToString());
+                    MessageBox.Show(err.Message);
                 }
 
             }

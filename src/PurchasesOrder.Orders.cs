@@ -163,7 +163,7 @@ namespace Welsaren{
                 // twice from this screen.
                 btnAdd.Enabled = false; btnEdit.Enabled = false; btnRemove.Enabled = false;
                 btnPdfOrder.Enabled = true; btnPdfGrn.Enabled = true;
-            } catch (Exception exc) { tnx.Rollback(); if (exc.ToString().Contains("UQ")) { MessageBox.Show("Duplicate Order No", txtOrderNo.Text, MessageBoxButtons.OK, MessageBoxIcon.Error); } else { MessageBox.Show(exc.Message.ToString()); } }
+            } catch (Exception exc) { tnx.Rollback(); if (exc.ToString().Contains("UQ")) { MessageBox.Show("Duplicate Order No", txtOrderNo.Text, MessageBoxButtons.OK, MessageBoxIcon.Error); } else { MessageBox.Show(exc.Message); } }
         }
 
         private void btnClose_Click(object sender, EventArgs e) {

@@ -413,7 +413,7 @@ namespace Welsaren
                 }
                 else
                 {
-                    MessageBox.Show(ce.Message.ToString());
+                    MessageBox.Show(ce.Message);
                 }
             }
             mainPgbar.Visible = false;

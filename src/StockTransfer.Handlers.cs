@@ -126,7 +126,7 @@ namespace Welsaren{
 					string myErrMsg="Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]";
 					// Errors mentioning "privilege" get the drive hint; any other error shows its
 					// message together with the folder in use.
-					MessageBox.Show((ex.ToString().Contains("privilege"))?myErrMsg: ex.Message.ToString()+" "+printingMedia+" [To Change this, See Printer Settings->Printing Media]","Drive Error!",MessageBoxButtons.OK,MessageBoxIcon.Error);
+					MessageBox.Show((ex.ToString().Contains("privilege"))?myErrMsg: ex.Message+" "+printingMedia+" [To Change this, See Printer Settings->Printing Media]","Drive Error!",MessageBoxButtons.OK,MessageBoxIcon.Error);
 					return;
 				}
 			}	//1.try

@@ -320,12 +320,12 @@ namespace Welsaren
                     l = CModule.getLineNoFromErrMsg(x.ToString());
                     if (!l.Equals("NA"))
                     {
-                        MessageBox.Show(x.Message.ToString() + " at Line#:" + l, "[DATA ENTRY ERROR!]",
+                        MessageBox.Show(x.Message + " at Line#:" + l, "[DATA ENTRY ERROR!]",
                                   MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     }
                     else
                     {
-                        MessageBox.Show(x.Message.ToString(),
+                        MessageBox.Show(x.Message,
                            "[DATA ENTRY ERROR!]",
                            MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     }

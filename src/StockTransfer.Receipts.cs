@@ -473,7 +473,7 @@ namespace Welsaren
                                     attempt = 4;
                             }
                             else
-                                MessageBox.Show(ex.Message.ToString(), "[Error Occured]", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                MessageBox.Show(ex.Message, "[Error Occured]", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
@@ -515,7 +515,7 @@ namespace Welsaren
                             MessageBox.Show("Ref No: " + txtEntryNo.Text + " Deleted...", "[" + btnExcel.Tag.ToString() + "]", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             clearControls(true, true);
                         }
-                    catch (Exception ex) { mtr.Rollback(); MessageBox.Show(ex.Message.ToString()); }
+                    catch (Exception ex) { mtr.Rollback(); MessageBox.Show(ex.Message); }
                 }
             // Runs whether the delete was confirmed, done or failed.
             mainPgbar.Visible = false;

@@ -194,7 +194,7 @@ namespace Welsaren
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Error Occured!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, "Error Occured!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
@@ -413,7 +413,7 @@ namespace Welsaren
                                     attempt = 4;
                             }
                             else
-                                MessageBox.Show(ex.Message.ToString(), "Error Occured!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                MessageBox.Show(ex.Message, "Error Occured!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                 }//while loop
@@ -486,7 +486,7 @@ namespace Welsaren
                     catch (Exception ex)
                     {
                         st.Rollback();
-                        MessageBox.Show(ex.Message.ToString());
+                        MessageBox.Show(ex.Message);
                     }
                 }
             }
@@ -676,7 +676,7 @@ namespace Welsaren
                 catch (Exception ex)
                 {
                     if (dr != null && !dr.IsClosed) dr.Close();
-                    MessageBox.Show(ex.Message.ToString(), "Error Occured!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(ex.Message, "Error Occured!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
 

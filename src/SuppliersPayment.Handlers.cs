@@ -206,7 +206,7 @@ namespace Welsaren
                     }
                     else
                     {
-                        MessageBox.Show(ex.Message.ToString());
+                        MessageBox.Show(ex.Message);
                     }
                 }
                 mainPgbar.Visible = false;
@@ -526,7 +526,7 @@ namespace Welsaren
                     }
                     else
                     {
-                        MessageBox.Show(ex.Message.ToString());
+                        MessageBox.Show(ex.Message);
                     }
                 }
                 mainPgbar.Visible = false;

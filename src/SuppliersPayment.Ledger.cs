@@ -189,7 +189,7 @@ namespace Welsaren
                     str = "Avoid C Drive as Printing Media..[See Printer Settings->Printing Media]";
                     // An exception whose text contains "privilege" gets the drive hint. Any other
                     // failure shows its message and the media path.
-                    MessageBox.Show((x.ToString()).Contains("privilege") ? str : x.Message.ToString() + " " + mediaPath + " [To Change this, See Printer Settings->Printing Media]", "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    MessageBox.Show((x.ToString()).Contains("privilege") ? str : x.Message + " " + mediaPath + " [To Change this, See Printer Settings->Printing Media]", "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
             }

@@ -490,7 +490,7 @@ namespace Welsaren
                          a.ToString().Contains("UnauthorizedAccess")){
                     MessageBox.Show("Change Printing Media to E/F Drive..\n[Settings->Printer Settings]", "Drive Access Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }else{
-                    MessageBox.Show(a.Message.ToString());
+                    MessageBox.Show(a.Message);
                 }
             }
             mainPgbar.Visible = false;

@@ -301,7 +301,7 @@ namespace Welsaren
                     MessageBox.Show("Change Printing Media to E/F Drive..\n[Settings->Printer Settings]", "Drive Access Error!",
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                 else
-                    MessageBox.Show(pe.Message.ToString());
+                    MessageBox.Show(pe.Message);
             }
         }
         private void btnPrintVoucherOLD_Click(object sender, EventArgs e)
@@ -551,9 +551,9 @@ namespace Welsaren
                 // Only a positive amount adds the single detail row and goes into tamt. Typing
                 // 1500 gives one row and a grand total of 1500 in fmtStr2. With 0 the table shows
                 // only the heading and a total of 0. Empty text throws into the outer catch.
-                if (float.Parse(txtAmount.Text.ToString()) > 0)
+                if (float.Parse(txtAmount.Text) > 0)
                 {
-                    tamt += float.Parse(txtAmount.Text.ToString());
+                    tamt += float.Parse(txtAmount.Text);
 
                     cell = new PdfPCell(new Phrase((slno).ToString(), selectedFont2));
                     cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
@@ -629,7 +629,7 @@ namespace Welsaren
                     MessageBox.Show("Change Printing Media to E/F Drive..\n[Settings->Printer Settings]", "Drive Access Error!",
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                 else
-                    MessageBox.Show(pe.Message.ToString());
+                    MessageBox.Show(pe.Message);
             }
         }
     }//SuppliersPayment
