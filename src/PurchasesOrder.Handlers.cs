@@ -575,7 +575,7 @@ namespace Welsaren
 
         private void btnApprovalNoSearch_Click(object sender, EventArgs e)
         {
-            string ss = "";
+            string poEntries = "";
             string srcId = "0";
             SqlDataReader dr = null;
             try
@@ -592,14 +592,14 @@ namespace Welsaren
                 if (dr.Read())
                 {
                     if (dr["poEntries"] != DBNull.Value) {
-                        ss = " [Purchase Orders:" + dr["poEntries"].ToString()+"]";
+                        poEntries = " [Purchase Orders:" + dr["poEntries"].ToString()+"]";
                         // pOrderEntries is set only when the request already has purchase orders.
                         // A null count leaves it as it was.
                         pOrderEntries = int.Parse(dr["poEntries"].ToString());
                     }
                     srcId = dr["srcId"].ToString();
                     dtpDeliveryDate.Text = dr["deliverydate"].ToString();
-                    lblRequestDetails.Text = "Request Status:"+dr["fstatus"].ToString()+" on "+dr["statusDate"].ToString()+ss;
+                    lblRequestDetails.Text = "Request Status:"+dr["fstatus"].ToString()+" on "+dr["statusDate"].ToString()+poEntries;
                     if (dr["WorkOrder"] != DBNull.Value)
                     {
                         lblWorkOrder1.Text = dr["WorkOrder"].ToString();
@@ -870,8 +870,8 @@ namespace Welsaren
                     txtMrp.Text = "0.00";
                     txtIt.Text = "";
 
-                    int igId = 0;
-                    int igId1 = 0;
+                    int col = 0;
+                    int rowNo = 0;
 
                     cmdR.Parameters.Clear();
                     //Blanking all rows
@@ -880,19 +880,19 @@ namespace Welsaren
 
                     // The grid is blanked before the lookup, so it is empty even when the supplier
                     // turns out to be invalid.
-                    igId1 = 0;
-                    for(;igId1<g1.RowCount-1;igId1++)
+                    rowNo = 0;
+                    for(;rowNo<g1.RowCount-1;rowNo++)
                     {
-                        dr1 = g1.Rows[igId1];
-                        igId = 0;
-                        for (; igId < g1.ColumnCount; igId++)
+                        dr1 = g1.Rows[rowNo];
+                        col = 0;
+                        for (; col < g1.ColumnCount; col++)
                         {
-                            dr1.Cells[igId].Value = "";
+                            dr1.Cells[col].Value = "";
                         }
-                        igId = igh;
-                        for (; igId < g1.ColumnCount; igId++)
+                        col = igh;
+                        for (; col < g1.ColumnCount; col++)
                         {
-                            dr1.Cells[igId].Value = "0";
+                            dr1.Cells[col].Value = "0";
                         }
                     }
                     g1R = 0;
@@ -954,12 +954,12 @@ namespace Welsaren
                         cmdR.Parameters.Add("@pDc", SqlDbType.TinyInt).Value = (fmtStr == "{0:0.00}") ? 2 : 3;
                         cmdR.Parameters.Add("@pSupplier", SqlDbType.VarChar,50).Value = cmbCustomer.Text;
                         dr = cmdR.ExecuteReader();
-                        igId1 = -1;
+                        rowNo = -1;
                         while (dr.Read())
                         {
-                            igId1++;
-                            dr1 = g1.Rows[igId1];
-                            dr1.Cells[sl].Value = (igId1+1).ToString();
+                            rowNo++;
+                            dr1 = g1.Rows[rowNo];
+                            dr1.Cells[sl].Value = (rowNo+1).ToString();
                             dr1.Cells[cy].Value = dr["ComCode"].ToString();
                             dr1.Cells[ic].Value = dr["ProdCode"].ToString();
                             dr1.Cells[ich].Value = dr1.Cells[ic].Value.ToString();
@@ -1025,14 +1025,14 @@ namespace Welsaren
 
         private void linkLabel1_Click(object sender, EventArgs e)
         {
-            string xx = "";
+            string codePrefix = "";
             string icCode = "";
             try
             {
                 icCode = g1.CurrentRow.Cells[ic].Value.ToString();
                 if (icCode != "")
                 {
-                    // Builds xx from the leading non-digit characters of the item code and passes
+                    // Builds codePrefix from the leading non-digit characters of the item code and passes
                     // it to the item search. For example, "AB12" gives "AB", a code with no digits
                     // gives the whole code, and a code that starts with a digit gives "".
                     for (int z = 0; z < icCode.Length; z++)
@@ -1045,14 +1045,14 @@ namespace Welsaren
                         }
                         else
                         {
-                            xx = icCode.Substring(0, z + 1);
+                            codePrefix = icCode.Substring(0, z + 1);
                         }
                     }
                 }
 
                 // The item search reads its Tag as "tranPage;" followed by the prefix.
                 ItemsSearch sandp = new ItemsSearch();
-                sandp.Tag = "tranPage;" + xx;
+                sandp.Tag = "tranPage;" + codePrefix;
                 sandp.ShowDialog();
             }
             catch (Exception) { }

@@ -230,8 +230,8 @@ namespace Welsaren
                 }
                 // If the label contains a colon, the part before the first colon is the currency
                 // shown. For example, "USD:x" gives "USD". Otherwise DbModule.gCurrency is used.
-                string[] zcur =this.lblCurrency.Text.Split(':');
-                s="Amount in ["+this.cmbMode.Text+"]:"+(zcur.Length>1? zcur[0]: DbModule.gCurrency)+" "+this.txtAmount.Text;
+                string[] currencyPart =this.lblCurrency.Text.Split(':');
+                s="Amount in ["+this.cmbMode.Text+"]:"+(currencyPart.Length>1? currencyPart[0]: DbModule.gCurrency)+" "+this.txtAmount.Text;
                 cell = new PdfPCell(new Phrase(s, fontReportContent));
                 cell.BorderWidth=0f;
                 cell.Colspan=3;
@@ -240,7 +240,7 @@ namespace Welsaren
                 // float.Parse throws on an empty or non-numeric box, so the discount field must
                 // hold a number, 0 included. Only values above zero are printed.
                 if(float.Parse(this.txtLessRs.Text)>0f){
-                    s="Discount Received:"+(zcur.Length>1? zcur[0]: DbModule.gCurrency)+" "+this.txtLessRs.Text;
+                    s="Discount Received:"+(currencyPart.Length>1? currencyPart[0]: DbModule.gCurrency)+" "+this.txtLessRs.Text;
                 }
                 // This cell is added even when s is empty so the Payee/Amount block stays a 3 + 2
                 // row. Dropping it would shift every later cell by two columns.
@@ -254,7 +254,7 @@ namespace Welsaren
                 if(!this.cmbMode.Text.Equals("CASH")){
                     // Bank charges get their own full-width row, and only when above zero.
                     if(float.Parse(this.txtBankCharges.Text)>0f){
-                        s="Bank Charges Paid :"+(zcur.Length>1? zcur[0]: DbModule.gCurrency)+" "+this.txtBankCharges.Text;
+                        s="Bank Charges Paid :"+(currencyPart.Length>1? currencyPart[0]: DbModule.gCurrency)+" "+this.txtBankCharges.Text;
                         cell = new PdfPCell(new Phrase(s, fontReportContent));
                         cell.BorderWidth=0f;
                         cell.Colspan=5;
@@ -392,14 +392,14 @@ namespace Welsaren
                     cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
                     table.AddCell(cell);
                     }
-                    s="Amount in ["+this.cmbMode.Text+"]:"+(zcur.Length>1? zcur[0]: DbModule.gCurrency)+" "+this.txtAmount.Text;
+                    s="Amount in ["+this.cmbMode.Text+"]:"+(currencyPart.Length>1? currencyPart[0]: DbModule.gCurrency)+" "+this.txtAmount.Text;
                     cell = new PdfPCell(new Phrase(s, fontReportContent));
                     cell.BorderWidth=0f;
                     cell.Colspan=3;
                     table.AddCell(cell);
                     s="";
                     if(float.Parse(this.txtLessRs.Text)>0f){
-                        s="Discount Received:"+(zcur.Length>1? zcur[0]: DbModule.gCurrency)+" "+this.txtLessRs.Text;
+                        s="Discount Received:"+(currencyPart.Length>1? currencyPart[0]: DbModule.gCurrency)+" "+this.txtLessRs.Text;
                     }
                     cell = new PdfPCell(new Phrase(s, fontReportContent));
                     cell.Colspan=2;
@@ -410,7 +410,7 @@ namespace Welsaren
                     // block.
                     if(!this.cmbMode.Text.Equals("CASH")){
                         if(float.Parse(this.txtBankCharges.Text)>0f){
-                            s="Bank Charges Paid :"+(zcur.Length>1? zcur[0]: DbModule.gCurrency)+" "+this.txtBankCharges.Text;
+                            s="Bank Charges Paid :"+(currencyPart.Length>1? currencyPart[0]: DbModule.gCurrency)+" "+this.txtBankCharges.Text;
                             cell = new PdfPCell(new Phrase(s, fontReportContent));
                             cell.BorderWidth=0f;
                             cell.Colspan=5;

@@ -163,8 +163,8 @@ namespace Welsaren
                 }
                 catch (Exception exp)
                 {
-                    string Sstr1 = "Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]";
-                    MessageBox.Show((exp.ToString().Contains("privilege")) ? Sstr1 : exp.ToString() + " " + fnStr + " [To Change this, See Printer Settings->Printing Media]", "Drive Error!",
+                    string driveHint = "Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]";
+                    MessageBox.Show((exp.ToString().Contains("privilege")) ? driveHint : exp.ToString() + " " + fnStr + " [To Change this, See Printer Settings->Printing Media]", "Drive Error!",
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
@@ -379,8 +379,8 @@ namespace Welsaren
                 }
                 catch (Exception exp)
                 {
-                    string Sstr1 = "Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]";
-                    MessageBox.Show((exp.ToString().Contains("privilege")) ? Sstr1 : exp.ToString() + " " + fnStr + " [To Change this, See Printer Settings->Printing Media]", "Drive Error!",
+                    string driveHint = "Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]";
+                    MessageBox.Show((exp.ToString().Contains("privilege")) ? driveHint : exp.ToString() + " " + fnStr + " [To Change this, See Printer Settings->Printing Media]", "Drive Error!",
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
