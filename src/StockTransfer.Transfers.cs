@@ -11,7 +11,7 @@ namespace Welsaren
             mainPgbar.Maximum = 200; mainPgbar.Visible = true; mainPgbar.Value = 25;
 
             int i = 0, noOfItems = 0;
-            int rr = 0, c = 0;
+            int prodId = 0, c = 0;
             String qty = "0", batchNo = "";
             SqlDataReader dr = null;
             DataGridViewRow r;
@@ -26,7 +26,7 @@ namespace Welsaren
             String[] tis = ti.Split(';');
             String tt = tis[1];
             String tiName = "";
-            String pp = lblNewQty.Tag.ToString();
+            String receiptSrcId = lblNewQty.Tag.ToString();
 
             // dateTimeId returns "0" when the system date is unusable. Saving is refused so that
             // records are not stamped with a wrong date id.
@@ -294,13 +294,13 @@ namespace Welsaren
                         {
                             r = g1.Rows[i];
                             c++;
-                            rr = int.Parse(r.Cells[pih].Value.ToString());//rr is intNow as prodId
+                            prodId = int.Parse(r.Cells[pih].Value.ToString());
                             ru = r.Cells[ruh].Value.ToString().Equals("") ? "1" : r.Cells[ruh].Value.ToString();
                             qty = (float.Parse(r.Cells[qy].Value.ToString()) * float.Parse(ru)).ToString();
 
                             // The parameter indexes follow the order of the Add calls above. Index
                             // 5 (location) and index 9 (via invoice) stay fixed for all rows.
-                            cmdW.Parameters[1].Value = rr;
+                            cmdW.Parameters[1].Value = prodId;
                             cmdW.Parameters[2].Value = qty;
                             cmdW.Parameters[4].Value = c;
                             cmdW.Parameters[3].Value = r.Cells[rt].Value.ToString().Equals("") ? "0" : r.Cells[rt].Value.ToString();
@@ -326,9 +326,9 @@ namespace Welsaren
                             {
                                 cmdW.CommandText = "update_stock_on_receipt_remove";
                                 cmdW.Parameters.Clear();
-                                // pp holds the receipt srcId loaded by the search. It is the
+                                // receiptSrcId holds the receipt srcId loaded by the search. It is the
                                 // receipt created by the earlier save of this transfer.
-                                cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = pp;
+                                cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = receiptSrcId;
                                 cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = DbModule.loginLocationId;
                                 cmdW.ExecuteNonQuery();
                                 mainPgbar.Value = 50;
@@ -336,7 +336,7 @@ namespace Welsaren
                             //Save Receipt Master
                             cmdW.CommandText = "add_edit_receiptMaster";
                             cmdW.Parameters.Clear();
-                            cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = pp;
+                            cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = receiptSrcId;
                             cmdW.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
                             cmdW.Parameters.Add("@pDate", SqlDbType.SmallDateTime).Value = dtpDate.Value.ToLongDateString();
                             cmdW.Parameters.Add("@pAmount", SqlDbType.Float).Value = lblTotal.Text.Equals("") ? "0" : lblTotal.Text;
@@ -353,9 +353,9 @@ namespace Welsaren
                             cmdW.Parameters.Add("@pEntryNoName", SqlDbType.VarChar).Value = "NA";
                             // Type "RQ" saves @pSa as 0; every other type saves 1.
                             cmdW.Parameters.Add("@pSa", SqlDbType.TinyInt).Value = tt.Equals("RQ") ? 0 : 1;
-                            // From here pp is the receipt srcId returned by the procedure, which
+                            // From here receiptSrcId is the receipt srcId returned by the procedure, which
                             // the item line needs.
-                            pp = cmdW.ExecuteScalar().ToString();
+                            receiptSrcId = cmdW.ExecuteScalar().ToString();
 
                             mainPgbar.Value = 100;
 
@@ -364,7 +364,7 @@ namespace Welsaren
                             //SaveDetails
                             cmdW.CommandText = "add_receiptSub_add_edit_itemsBatchStock_add_edit_itemstock";
                             cmdW.Parameters.Clear();
-                            cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = pp;
+                            cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = receiptSrcId;
                             cmdW.Parameters.Add("@pProdId", SqlDbType.Int).Value = txtNewQty.Tag.ToString();
                             cmdW.Parameters.Add("@pQuantity", SqlDbType.Float).Value = txtNewQty.Text.Equals("") ? "0" : txtNewQty.Text;
                             cmdW.Parameters.Add("@pRate", SqlDbType.Float).Value = 0;
@@ -397,7 +397,7 @@ namespace Welsaren
 
                         st.Rollback();
                         srcId = btnSearchTransfer.Tag.ToString();
-                        pp = lblNewQty.Tag.ToString();
+                        receiptSrcId = lblNewQty.Tag.ToString();
                         attempt = attempt + 1;
                         // Nothing is shown after the first failure. The message comes after the
                         // second failure, and a third failure ends the loop silently.
