@@ -396,7 +396,7 @@ namespace Welsaren
                     cmdT.ExecuteNonQuery();
 
                     // Looks up a work order by entry number, on the workOrders that the step at 110
-                    // (DbModule3.10) recreates. Customers and status are inner joins, so an order
+                    // (DbModule3.Step45.cs) recreates. Customers and status are inner joins, so an order
                     // lacking either returns no row; the work type and the two employees are left
                     // joins and come back null. That layout has no firm, so @pFirmId filters nothing.
                     str = "create PROC "+schemaName+"workOrders_on_entryNo(@pEntryNo varchar(30),@pFirmId smallint=1)as select 0 'S#',wo.srcId,entryNo 'W Order#',custNo 'Cust#',customer 'Order From',convert(varchar,fdate,103) 'Date', "+

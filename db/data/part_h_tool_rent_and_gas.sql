@@ -18,7 +18,7 @@ INSERT INTO registryTable VALUES('showCustomerListOnLetter','0')
 INSERT INTO registryTable VALUES('reportContentSize','9')
 INSERT INTO registryTable VALUES('reportContentBold','0')
 -- The main income account, which the rent screen posts advances and rent to and refuses to save
--- without: the upgrade step in DbModule2.2.cs renames hospitalAccId to mainIncAccId after it reseeds
+-- without: the upgrade step in DbModule2.Step22.cs renames hospitalAccId to mainIncAccId after it reseeds
 -- accounts to 2 and adds MAIN INCOME A/C, which SQL Server numbers 3.
 INSERT INTO registryTable VALUES('hospitalAccId','3')
 -- The accounts that the cylinder screen posts rent and cap charges to: collected from customers on a
