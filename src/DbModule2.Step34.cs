@@ -32,7 +32,7 @@ namespace Welsaren
         /// </summary>
         public static string configureDatabase34()
         {
-            string s34 = "Y"; string sq2 = "";
+            string retStr = "Y"; string query = "";
             var onlinel = DbModule.online;
 
 
@@ -69,13 +69,13 @@ namespace Welsaren
                         // ALTER runs as its own command. A batch that also referenced testGroup2
                         // would fail to compile, because the column does not exist yet when the
                         // batch is compiled.
-                        sq2 = "alter table labmaster add testGroup2 varchar(100)";
-                        cmdT.CommandText = sq2; cmdT.ExecuteNonQuery();
+                        query = "alter table labmaster add testGroup2 varchar(100)";
+                        cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
                         // Existing rows get 'NA' here because the added column is nullable with no
                         // default.
-                        sq2 = "update labmaster set testGroup2='NA';INSERT INTO registrytable values('labMasterTestGroupOK','1')";
-                        cmdT.CommandText = sq2; cmdT.ExecuteNonQuery();
+                        query = "update labmaster set testGroup2='NA';INSERT INTO registrytable values('labMasterTestGroupOK','1')";
+                        cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
 
                         trans222.Commit();
@@ -85,14 +85,14 @@ namespace Welsaren
                         trans222.Rollback();
                         // The first failure ends the run, and later steps are not attempted. The
                         // rolled-back step has no marker, so it runs again at the next start.
-                        s34 = "Q" + ex.Message.ToString();
+                        retStr = "Q" + ex.Message.ToString();
                         // Quotes are stripped so the exception text fits inside the SQL string
                         // literal. The log row is written after the rollback, so it is not undone
                         // with the step.
-                        sq2 = "INSERT INTO configureDatabaseErrMsg values(1,'" + ex.ToString().Replace("'", "") + "')";
-                        cmdT.CommandText = sq2;
+                        query = "INSERT INTO configureDatabaseErrMsg values(1,'" + ex.ToString().Replace("'", "") + "')";
+                        cmdT.CommandText = query;
                         cmdT.ExecuteNonQuery();
-                        return s34;
+                        return retStr;
                     }
                 }
 
@@ -110,7 +110,7 @@ namespace Welsaren
                         // The last insert, showLessRate2Mrp, is this step's marker. All the other
                         // rows are new settings that step three later updates, so that step
                         // depends on this one having run.
-                        sq2 = "INSERT INTO registryTable values('showLessRate2Mwp','0');"
+                        query = "INSERT INTO registryTable values('showLessRate2Mwp','0');"
                         + "INSERT INTO registryTable values('showPackInPurPage','0');"
                        + "INSERT INTO registryTable values('updateSaleRateFromPurPage','0');"
                         + "INSERT INTO registryTable values('hsnCodeCaption','HSN Code');"
@@ -126,7 +126,7 @@ namespace Welsaren
                         ;
 
 
-                        cmdT.CommandText = sq2; cmdT.ExecuteNonQuery();
+                        cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
 
 
@@ -135,11 +135,11 @@ namespace Welsaren
                     catch (Exception ex)
                     {
                         trans222.Rollback();
-                        s34 = "Q" + ex.Message.ToString();
-                        sq2 = "INSERT INTO configureDatabaseErrMsg values(1,'" + ex.ToString().Replace("'", "") + "')";
-                        cmdT.CommandText = sq2;
+                        retStr = "Q" + ex.Message.ToString();
+                        query = "INSERT INTO configureDatabaseErrMsg values(1,'" + ex.ToString().Replace("'", "") + "')";
+                        cmdT.CommandText = query;
                         cmdT.ExecuteNonQuery();
-                        return s34;
+                        return retStr;
                     }
                 }
 
@@ -161,7 +161,7 @@ namespace Welsaren
                         // under the new 'Batch Master' parent at 11140. The new orders 11141 to
                         // 11147 are not among the old ones, so no update catches a row that
                         // another one already moved.
-                        sq2 = "alter table itemsGroup add schemeMinimum float default 0,free float default 0;"
+                        query = "alter table itemsGroup add schemeMinimum float default 0,free float default 0;"
 
 
 
@@ -173,19 +173,19 @@ namespace Welsaren
                             + "update menubarParent set mainmenu='Batch Master',displayOrder=11147 where displayOrder=11169;"
                             ;
 
-                        cmdT.CommandText = sq2; cmdT.ExecuteNonQuery();
+                        cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
 
                         // The new columns have defaults, but existing itemsGroup rows stay null
                         // until this update, which runs as a separate batch after the ALTER. The
                         // marker freeInSaleEnabled is stored as '0', which still counts as done.
-                        sq2 = "update registryTable set entryvalue='0' WHERE fentry = 'updateSaleRateFromPurPage';"
+                        query = "update registryTable set entryvalue='0' WHERE fentry = 'updateSaleRateFromPurPage';"
                         + "update registryTable set entryvalue='0' WHERE fentry = 'headerLeftAlign';"
                         + "update registryTable set entryvalue='0' WHERE fentry = 'showLessRate2Mrp';"
                             + "update itemsGroup set schemeMinimum=0,free=0;"
                             + "INSERT INTO registrytable values('freeInSaleEnabled','0');"
                             ;
-                        cmdT.CommandText = sq2; cmdT.ExecuteNonQuery();
+                        cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
 
 
@@ -194,11 +194,11 @@ namespace Welsaren
                     catch (Exception ex)
                     {
                         trans222.Rollback();
-                        s34 = "Q" + ex.Message.ToString();
-                        sq2 = "INSERT INTO configureDatabaseErrMsg values(1,'" + ex.ToString().Replace("'", "") + "')";
-                        cmdT.CommandText = sq2;
+                        retStr = "Q" + ex.Message.ToString();
+                        query = "INSERT INTO configureDatabaseErrMsg values(1,'" + ex.ToString().Replace("'", "") + "')";
+                        cmdT.CommandText = query;
                         cmdT.ExecuteNonQuery();
-                        return s34;
+                        return retStr;
                     }
                 }
 
@@ -214,9 +214,9 @@ namespace Welsaren
                     {
 
 
-                        sq2 = "ALTER TABLE purReturnSub add billNo varchar(40)";
+                        query = "ALTER TABLE purReturnSub add billNo varchar(40)";
 
-                        cmdT.CommandText = sq2; cmdT.ExecuteNonQuery();
+                        cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
 
                         // CREATE PROC must be the only statement in its batch, hence its own
@@ -225,7 +225,7 @@ namespace Welsaren
                         // no row has that entryNo, the concatenation yields null and the "not a
                         // Valid" text is returned instead. "Y" comes back only when the bill is
                         // found under the given account with a non-null srcId.
-                        sq2 = "CREATE PROC check_purReturn_matches_purchase"
+                        query = "CREATE PROC check_purReturn_matches_purchase"
                                                 + "(@pBillNo varchar(40)='NA',@pAccount tinyint=1) AS"
                                                 + " declare @pRetValue varchar(100);"
                                                 + "set @pRetValue='Y';"
@@ -243,13 +243,13 @@ namespace Welsaren
                                                 + " select @pRetValue;"
                                                 ;
 
-                        cmdT.CommandText = sq2; cmdT.ExecuteNonQuery();
+                        cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
 
 
                         // ALTER PROC must also stand alone in its batch. Every delete is limited
                         // by both srcId and LocationId.
-                        sq2 = "ALTER proc remove_purReturnMaster_on_srcId"
+                        query = "ALTER proc remove_purReturnMaster_on_srcId"
                                                 + "(@pSrcId int,@pLocationId smallint) as "
                                                 + "delete from journal where srcId=@pSrcId and LocationId=@pLocationId "
                                                 + "delete from sources where srcId=@pSrcId and LocationId=@pLocationId "
@@ -259,13 +259,13 @@ namespace Welsaren
                                                 + "delete from purReturnMaster where srcId=@pSrcId and LocationId=@pLocationId"
 
                             ;
-                        cmdT.CommandText = sq2; cmdT.ExecuteNonQuery();
+                        cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
 
 
-                        sq2 = "update purReturnSub set billNo='NA';INSERT INTO registrytable values('purchaseReturnsOK2','1')";
+                        query = "update purReturnSub set billNo='NA';INSERT INTO registrytable values('purchaseReturnsOK2','1')";
 
-                        cmdT.CommandText = sq2; cmdT.ExecuteNonQuery();
+                        cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
 
 
@@ -274,11 +274,11 @@ namespace Welsaren
                     catch (Exception ex)
                     {
                         trans222.Rollback();
-                        s34 = "Q" + ex.Message.ToString();
-                        sq2 = "INSERT INTO configureDatabaseErrMsg values(1,'" + ex.ToString().Replace("'", "") + "')";
-                        cmdT.CommandText = sq2;
+                        retStr = "Q" + ex.Message.ToString();
+                        query = "INSERT INTO configureDatabaseErrMsg values(1,'" + ex.ToString().Replace("'", "") + "')";
+                        cmdT.CommandText = query;
                         cmdT.ExecuteNonQuery();
-                        return s34;
+                        return retStr;
                     }
                 }
 
@@ -297,23 +297,23 @@ namespace Welsaren
 
                         // The inner join leaves return rows without a matching purchase item and
                         // igId at their current taxrate.
-                        sq2 = "update rb set rb.taxrate=pb.taxrate from purReturnSub rb join purchaseSub pb on rb.itemId=pb.itemId and rb.igId=pb.igId";
+                        query = "update rb set rb.taxrate=pb.taxrate from purReturnSub rb join purchaseSub pb on rb.itemId=pb.itemId and rb.igId=pb.igId";
 
-                        cmdT.CommandText = sq2; cmdT.ExecuteNonQuery();
+                        cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
 
 
 
                         // purchaseReturnsOK5 is the marker. The four width settings are written
                         // only together with it.
-                        sq2 = "INSERT INTO registrytable values('amountWidthRpdf','15');"
+                        query = "INSERT INTO registrytable values('amountWidthRpdf','15');"
                                                 + "INSERT INTO registrytable values('qtyWidthRpdf','10');"
 + "INSERT INTO registrytable values('billNoWidthRpdf','30');"
 + "INSERT INTO registrytable values('itemWidthRpdf','40');"
 + "INSERT INTO registrytable values('purchaseReturnsOK5','1');"
                             ;
 
-                        cmdT.CommandText = sq2; cmdT.ExecuteNonQuery();
+                        cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
 
 
@@ -322,11 +322,11 @@ namespace Welsaren
                     catch (Exception ex)
                     {
                         trans222.Rollback();
-                        s34 = "Q" + ex.Message.ToString();
-                        sq2 = "INSERT INTO configureDatabaseErrMsg values(1,'" + ex.ToString().Replace("'", "") + "')";
-                        cmdT.CommandText = sq2;
+                        retStr = "Q" + ex.Message.ToString();
+                        query = "INSERT INTO configureDatabaseErrMsg values(1,'" + ex.ToString().Replace("'", "") + "')";
+                        cmdT.CommandText = query;
                         cmdT.ExecuteNonQuery();
-                        return s34;
+                        return retStr;
                     }
                 }
 
@@ -342,16 +342,16 @@ namespace Welsaren
 
                         // Marker purchaseInvSize26 guards the guardian column. The fill to 'NA'
                         // runs in a later batch than the ALTER.
-                        sq2 = "alter table customers add guardian varchar(100)";
+                        query = "alter table customers add guardian varchar(100)";
 
-                        cmdT.CommandText = sq2; cmdT.ExecuteNonQuery();
-
-
+                        cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
 
-                        sq2 = "update customers set guardian= 'NA';INSERT INTO registryTable values('purchaseInvSize26','1');";
 
-                        cmdT.CommandText = sq2; cmdT.ExecuteNonQuery();
+
+                        query = "update customers set guardian= 'NA';INSERT INTO registryTable values('purchaseInvSize26','1');";
+
+                        cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
 
 
@@ -360,11 +360,11 @@ namespace Welsaren
                     catch (Exception ex)
                     {
                         trans222.Rollback();
-                        s34 = "Q" + ex.Message.ToString();
-                        sq2 = "INSERT INTO configureDatabaseErrMsg values(1,'" + ex.ToString().Replace("'", "") + "')";
-                        cmdT.CommandText = sq2;
+                        retStr = "Q" + ex.Message.ToString();
+                        query = "INSERT INTO configureDatabaseErrMsg values(1,'" + ex.ToString().Replace("'", "") + "')";
+                        cmdT.CommandText = query;
                         cmdT.ExecuteNonQuery();
-                        return s34;
+                        return retStr;
                     }
                 }
 
@@ -382,13 +382,13 @@ namespace Welsaren
                         // Permission 830 appears three times: in the permissions row, as the
                         // menu's permissionId, and inside the semicolon-separated formName. All
                         // three must stay equal.
-                        sq2 = "insert into locationsParent values('quotnRefNo','Q0',1,'Quotation Ref No',1);"
+                        query = "insert into locationsParent values('quotnRefNo','Q0',1,'Quotation Ref No',1);"
 + "insert into permissionssParent values(830,'Issue Quotations','Permission to Issue Quotations before Sales');"
 + "insert into menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId)"
 + " values('Store','Quotations',10483,'Issue Quotations before Sales;RetailSales;830;normalSalesRqtn',0,0,0,830);"
 + "INSERT INTO registryTable values('QuotationsOk','1');";
 
-                        cmdT.CommandText = sq2; cmdT.ExecuteNonQuery();
+                        cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
 
 
@@ -397,11 +397,11 @@ namespace Welsaren
                     catch (Exception ex)
                     {
                         trans222.Rollback();
-                        s34 = "Q" + ex.Message.ToString();
-                        sq2 = "INSERT INTO configureDatabaseErrMsg values(1,'" + ex.ToString().Replace("'", "") + "')";
-                        cmdT.CommandText = sq2;
+                        retStr = "Q" + ex.Message.ToString();
+                        query = "INSERT INTO configureDatabaseErrMsg values(1,'" + ex.ToString().Replace("'", "") + "')";
+                        cmdT.CommandText = query;
                         cmdT.ExecuteNonQuery();
-                        return s34;
+                        return retStr;
                     }
                 }
 
@@ -421,16 +421,16 @@ namespace Welsaren
                         // The defaults apply to new rows only, so the next batch sets discount and
                         // licNo on existing customers. The marker directCustDisc2Mrp is stored as
                         // '0'.
-                        sq2 = "alter table customers add discount float default 0,licNo varchar(50) default 'NA'";
+                        query = "alter table customers add discount float default 0,licNo varchar(50) default 'NA'";
 
-                        cmdT.CommandText = sq2; cmdT.ExecuteNonQuery();
-
-
+                        cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
 
-                        sq2 = "update customers set discount=0,licNo='NA';INSERT INTO registrytable values('directCustDisc2Mrp','0');";
 
-                        cmdT.CommandText = sq2; cmdT.ExecuteNonQuery();
+
+                        query = "update customers set discount=0,licNo='NA';INSERT INTO registrytable values('directCustDisc2Mrp','0');";
+
+                        cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
 
 
@@ -439,11 +439,11 @@ namespace Welsaren
                     catch (Exception ex)
                     {
                         trans222.Rollback();
-                        s34 = "Q" + ex.Message.ToString();
-                        sq2 = "INSERT INTO configureDatabaseErrMsg values(1,'" + ex.ToString().Replace("'", "") + "')";
-                        cmdT.CommandText = sq2;
+                        retStr = "Q" + ex.Message.ToString();
+                        query = "INSERT INTO configureDatabaseErrMsg values(1,'" + ex.ToString().Replace("'", "") + "')";
+                        cmdT.CommandText = query;
                         cmdT.ExecuteNonQuery();
-                        return s34;
+                        return retStr;
                     }
                 }
 
@@ -457,14 +457,14 @@ namespace Welsaren
             catch (Exception ex)
 
             {
-                if (s34 == "Y") s34 = "Q" + ex.Message.ToString();
+                if (retStr == "Y") retStr = "Q" + ex.Message.ToString();
             }
 
 
             // Exceptions outside a step's own try, such as a failing guard query or a failing log
-            // insert, are caught by the outer catch. In that case s34 starts with "Q", and an
+            // insert, are caught by the outer catch. In that case retStr starts with "Q", and an
             // error a step already recorded is kept.
-            return s34;
+            return retStr;
         }
 
 

@@ -24,20 +24,20 @@ namespace Welsaren
             // SqlClient requires every command on a connection with a pending local transaction to
             // carry that transaction; without this line, the first ExecuteNonQuery throws.
             cmdT.Transaction = tran;
-            string tranOK = "Y"; string ab;
+            string tranOK = "Y"; string query;
             try
             {
                 // Each registry name found marks a step that has already run. changeDateReport and
                 // bottleOK are taken from the permission and the BOTTLE unit themselves, so those
                 // data rows act as their markers.
-                ab = "delete from tempprescriptionSub;delete from tempprescriptionMaster;";
-                ab += "select fentry,entryvalue from registryTable where fentry in(";
-                ab += "'showCustOrderNo','overTimeHeadId','laundary','custBankAcNo','rateAsRateAfterTaxInSp','starItemsNo2TaxReport','custLogoRowspan',";
-                ab += "'itemListQryVer578','restaurent','fixedFutor','stockTransferSaOK','waitCursoratCrate','refNo2BillPage') UNION ";
-                ab += "select 'changeDateReport' 'fentry','Y' 'entryvalue' from permissionssParent where permission in";
-                ab += "('Change Date in Sales Report') UNION ";
-                ab += "select 'bottleOK' 'fentry','Y' 'entryvalue' from units where unit in('BOTTLE')";
-                cmdT.CommandText = ab;
+                query = "delete from tempprescriptionSub;delete from tempprescriptionMaster;";
+                query += "select fentry,entryvalue from registryTable where fentry in(";
+                query += "'showCustOrderNo','overTimeHeadId','laundary','custBankAcNo','rateAsRateAfterTaxInSp','starItemsNo2TaxReport','custLogoRowspan',";
+                query += "'itemListQryVer578','restaurent','fixedFutor','stockTransferSaOK','waitCursoratCrate','refNo2BillPage') UNION ";
+                query += "select 'changeDateReport' 'fentry','Y' 'entryvalue' from permissionssParent where permission in";
+                query += "('Change Date in Sales Report') UNION ";
+                query += "select 'bottleOK' 'fentry','Y' 'entryvalue' from units where unit in('BOTTLE')";
+                cmdT.CommandText = query;
                 // The reader must be closed before cmdT runs anything else, since the connection
                 // allows only one open reader.
                 SqlDataReader r = cmdT.ExecuteReader();
@@ -116,54 +116,54 @@ namespace Welsaren
                     // before running it. If the UPDATE below were in the same batch, it would hit
                     // "invalid column name" for custOrderNo and wcompanyId, which don't exist yet
                     // at compile time.
-                    ab = "alter table salesMaster add custOrderNo varchar(40);alter table attendanceSub add wcompanyId int;"; cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
-                    ab = "INSERT INTO registrytable values('showCustOrderNo','0');update attendanceSub set wcompanyId=1;update salesMaster set custOrderNo='NA';";
-                    cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
+                    query = "alter table salesMaster add custOrderNo varchar(40);alter table attendanceSub add wcompanyId int;"; cmdT.CommandText = query; cmdT.ExecuteNonQuery();
+                    query = "INSERT INTO registrytable values('showCustOrderNo','0');update attendanceSub set wcompanyId=1;update salesMaster set custOrderNo='NA';";
+                    cmdT.CommandText = query; cmdT.ExecuteNonQuery();
                 }
                 if (overTimeHeadId.Equals(""))
                 {
                     // A DEFAULT on a nullable column added to a table that already has rows leaves
                     // those rows NULL. That is why laborcost and dailyAvg are set to 0 by the
                     // separate UPDATE that follows.
-                    ab = "alter table salarymaster add dailyAvg float,wef2 smalldatetime;alter table workorders add laborcost float default 0;"; cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
-                    ab = "update workorders set laborcost=0;update salarymaster set dailyAvg=0;INSERT INTO registrytable values('overTimeHeadId','5');";
-                    cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
+                    query = "alter table salarymaster add dailyAvg float,wef2 smalldatetime;alter table workorders add laborcost float default 0;"; cmdT.CommandText = query; cmdT.ExecuteNonQuery();
+                    query = "update workorders set laborcost=0;update salarymaster set dailyAvg=0;INSERT INTO registrytable values('overTimeHeadId','5');";
+                    cmdT.CommandText = query; cmdT.ExecuteNonQuery();
                 }
                 if (changeDateReport.Equals(""))
                 {
-                    ab = "alter table dutyRegister alter column registerId int;";
+                    query = "alter table dutyRegister alter column registerId int;";
                     // The new permissionId is the current maximum plus 1. The parent row is then
                     // copied into permissionss with select *, which needs both tables to have the
                     // same column layout.
-                    ab += "declare @pId smallint;set @pId=(select max(permissionId)+1 from permissionssParent);";
-                    ab += "insert into permissionssParent values(@pId,'Change Date in Sales Report','Allow to Change Date in Sales Report.  Otherwise Sameday Sales could be Viewed [N for Counter Staff]');";
-                    ab += "insert into permissionss select * from permissionssParent where permissionId=@pId;";
-                    ab += "INSERT INTO registrytable values('compositionRate','0');";
-                    ab += "update permissionssParent set remarks='To VIEW/PRINT/MAIL VAT/GST/TAXES REPORT...' where remarks='To View/Print VAT/Taxes Report..';";
-                    ab += "update permissionss set remarks='To VIEW/PRINT/MAIL VAT/GST/TAXES REPORT...' where remarks='To View/Print VAT/Taxes Report..';";
-                    cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
+                    query += "declare @pId smallint;set @pId=(select max(permissionId)+1 from permissionssParent);";
+                    query += "insert into permissionssParent values(@pId,'Change Date in Sales Report','Allow to Change Date in Sales Report.  Otherwise Sameday Sales could be Viewed [N for Counter Staff]');";
+                    query += "insert into permissionss select * from permissionssParent where permissionId=@pId;";
+                    query += "INSERT INTO registrytable values('compositionRate','0');";
+                    query += "update permissionssParent set remarks='To VIEW/PRINT/MAIL VAT/GST/TAXES REPORT...' where remarks='To View/Print VAT/Taxes Report..';";
+                    query += "update permissionss set remarks='To VIEW/PRINT/MAIL VAT/GST/TAXES REPORT...' where remarks='To View/Print VAT/Taxes Report..';";
+                    cmdT.CommandText = query; cmdT.ExecuteNonQuery();
                 }
                 if (laundary.Equals(""))
                 {
-                    ab = "INSERT INTO registrytable values('laundary','0');";
-                    cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
+                    query = "INSERT INTO registrytable values('laundary','0');";
+                    cmdT.CommandText = query; cmdT.ExecuteNonQuery();
                 }
                 if (starItemsNo2TaxReport.Equals(""))
                 {
-                    ab = "INSERT INTO registrytable values('starItemsNo2TaxReport','1');";
-                    cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
+                    query = "INSERT INTO registrytable values('starItemsNo2TaxReport','1');";
+                    cmdT.CommandText = query; cmdT.ExecuteNonQuery();
                 }
                 if (custBankAcNo.Equals(""))
                 {
                     // As above, the new columns must exist before the batch that updates them is
                     // compiled, so this ALTER runs alone. Only new customers pick up the 'NA'
                     // defaults; existing rows get 'NA' from the UPDATE.
-                    ab = "alter table customers add bankAcNo varchar(50) default 'NA',bankName varchar(200) default 'NA'"; cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
-                    ab = "create table journal3(journalId int,employeeId smallint);";
-                    ab += "update customers set bankAcNo='NA',bankName='NA';";
-                    ab += "create table saleRemarks(srcId int,remarks1 nvarchar(400),remarks2 nvarchar(400),remarks3 nvarchar(400),remarks4 nvarchar(400));";
-                    ab += "INSERT INTO registrytable values('custBankAcNo','1');";
-                    cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
+                    query = "alter table customers add bankAcNo varchar(50) default 'NA',bankName varchar(200) default 'NA'"; cmdT.CommandText = query; cmdT.ExecuteNonQuery();
+                    query = "create table journal3(journalId int,employeeId smallint);";
+                    query += "update customers set bankAcNo='NA',bankName='NA';";
+                    query += "create table saleRemarks(srcId int,remarks1 nvarchar(400),remarks2 nvarchar(400),remarks3 nvarchar(400),remarks4 nvarchar(400));";
+                    query += "INSERT INTO registrytable values('custBankAcNo','1');";
+                    cmdT.CommandText = query; cmdT.ExecuteNonQuery();
                 }
                 if (custLogoRowspan.Equals(""))
                 {
@@ -174,66 +174,66 @@ namespace Welsaren
                     gstDeclaration = gstDeclaration.Length < 10 ? "Certified that the particulars given above are true and correct" : gstDeclaration;
                     // bankifsc is added in its own batch so that the next batch can compile the
                     // UPDATE that sets it to 'NA' on existing rows.
-                    ab = "alter table customers add bankifsc varchar(50) default 'NA'"; cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
-                    ab = "update customers set bankifsc='NA';";
-                    ab += "INSERT INTO registrytable values('custLogoRowspan','3');";
-                    ab += "update registrytable set entryvalue='0' where fentry='showTaxRatewiseInPrint';";
-                    ab += "INSERT INTO registrytable values('receivedBySale','0');";
+                    query = "alter table customers add bankifsc varchar(50) default 'NA'"; cmdT.CommandText = query; cmdT.ExecuteNonQuery();
+                    query = "update customers set bankifsc='NA';";
+                    query += "INSERT INTO registrytable values('custLogoRowspan','3');";
+                    query += "update registrytable set entryvalue='0' where fentry='showTaxRatewiseInPrint';";
+                    query += "INSERT INTO registrytable values('receivedBySale','0');";
                     // Single quotes are doubled to fit the SQL literal, and the N prefix keeps
                     // non-ASCII text.
-                    ab += "INSERT INTO registrytable values('gstDeclaration',N'" + gstDeclaration.Replace("'", "''") + "');";
-                    cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
+                    query += "INSERT INTO registrytable values('gstDeclaration',N'" + gstDeclaration.Replace("'", "''") + "');";
+                    cmdT.CommandText = query; cmdT.ExecuteNonQuery();
                 }
                 if (itemListQryVer578.Equals(""))
                 {
                     // No itemListQryVer578 marker is written, so this block runs on every call.
                     // The WHERE on the old form names makes a repeat change nothing.
-                    ab = "update MENUBARparent set formname='Material Issue Report;StockTransferReport;1;issue' where formname='Stock Transfer Report;StockTransferReport;1;issue';";
-                    ab += "update MENUBARparent set formname='Material Return Report;StockTransferReport;1;return' where formname='Stock Transfer Report;StockTransferReport;1;return';";
-                    ab += "update MENUBAR set formname='Material Issue Report;StockTransferReport;5;issue;' where formname='Stock Transfer Report;StockTransferReport;5;issue;';";
-                    ab += "update MENUBAR set formname='Material Return Report;StockTransferReport;5;return;' where formname='Stock Transfer Report;StockTransferReport;5;return;';";
-                    cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
+                    query = "update MENUBARparent set formname='Material Issue Report;StockTransferReport;1;issue' where formname='Stock Transfer Report;StockTransferReport;1;issue';";
+                    query += "update MENUBARparent set formname='Material Return Report;StockTransferReport;1;return' where formname='Stock Transfer Report;StockTransferReport;1;return';";
+                    query += "update MENUBAR set formname='Material Issue Report;StockTransferReport;5;issue;' where formname='Stock Transfer Report;StockTransferReport;5;issue;';";
+                    query += "update MENUBAR set formname='Material Return Report;StockTransferReport;5;return;' where formname='Stock Transfer Report;StockTransferReport;5;return;';";
+                    cmdT.CommandText = query; cmdT.ExecuteNonQuery();
                 }
                 // This runs on every call while restaurent is "1". It renames the accounts whose
                 // ids are stored under loadUnloadChargedId and freightCollectedAcId.
                 if(restaurent.Equals("1"))
                 {
-                    ab = "update accounts set account='PACKING CHARGES' where accId=(SELECT entryvalue FROM registryTable WHERE fentry='loadUnloadChargedId');";
-                    ab += "update accounts set account='DELIVERY CHARGES' where accId=(SELECT entryvalue FROM registryTable WHERE fentry='freightCollectedAcId');";
-                    cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
+                    query = "update accounts set account='PACKING CHARGES' where accId=(SELECT entryvalue FROM registryTable WHERE fentry='loadUnloadChargedId');";
+                    query += "update accounts set account='DELIVERY CHARGES' where accId=(SELECT entryvalue FROM registryTable WHERE fentry='freightCollectedAcId');";
+                    cmdT.CommandText = query; cmdT.ExecuteNonQuery();
                 }
                 if (bottleOK.Equals(""))
                 {
-                    ab = "insert into units values('BOTTLE','bl');";
-                    cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
+                    query = "insert into units values('BOTTLE','bl');";
+                    cmdT.CommandText = query; cmdT.ExecuteNonQuery();
                 }
                 if (fixedFutor.Equals(""))
                 {
-                    ab = "INSERT INTO registrytable values('cashBillCaption','CASH BILL');INSERT INTO registrytable values('slNoCaption','S#');";
-                    ab += "INSERT INTO registrytable values('unitCaption','Unit');INSERT INTO registrytable values('qtyCaption','Qty');";
-                    ab += "INSERT INTO registrytable values('rateCaption','Rate');INSERT INTO registrytable values('odrQtyCaption','Order Qty');";
-                    ab += "INSERT INTO registrytable values('totQtyCaption','Total Qty');INSERT INTO registrytable values('arabicColumnCap','0');";
-                    ab += "INSERT INTO registrytable values('lineBreakEng2Arabic','0');";
-                    ab += "update customers set routeId=0 where routeId is null;";
-                    ab += "alter table companies ALTER COLUMN companyName varchar (100);";
-                    ab += "INSERT INTO registrytable values('fixedFutor','0');";
-                    cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
+                    query = "INSERT INTO registrytable values('cashBillCaption','CASH BILL');INSERT INTO registrytable values('slNoCaption','S#');";
+                    query += "INSERT INTO registrytable values('unitCaption','Unit');INSERT INTO registrytable values('qtyCaption','Qty');";
+                    query += "INSERT INTO registrytable values('rateCaption','Rate');INSERT INTO registrytable values('odrQtyCaption','Order Qty');";
+                    query += "INSERT INTO registrytable values('totQtyCaption','Total Qty');INSERT INTO registrytable values('arabicColumnCap','0');";
+                    query += "INSERT INTO registrytable values('lineBreakEng2Arabic','0');";
+                    query += "update customers set routeId=0 where routeId is null;";
+                    query += "alter table companies ALTER COLUMN companyName varchar (100);";
+                    query += "INSERT INTO registrytable values('fixedFutor','0');";
+                    cmdT.CommandText = query; cmdT.ExecuteNonQuery();
                 }
                 if (stockTransferSaOK.Equals(""))
                 {
                     // The sa columns must exist before the inner batch is compiled. An error here
                     // is outside the inner try, so it rolls back the whole upgrade.
-                    ab = "alter table transfermaster add sa tinyint default 1;alter table receiptmaster add sa tinyint;"; cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
+                    query = "alter table transfermaster add sa tinyint default 1;alter table receiptmaster add sa tinyint;"; cmdT.CommandText = query; cmdT.ExecuteNonQuery();
                     try
                     {
-                        ab = "update transfermaster set sa=1;update receiptmaster set sa=1;";
-                        ab += "insert into locationsparent values('materialRequestNo','Q100',1,'Material Request Reference No',1);";
-                        ab += "insert into menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) ";
-                        ab += "values('Issue-Return','Material Request',10576,'Material Retquest from Team;StockTransfer;170;request:1','999','999','1',170);";
-                        ab += "insert into menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) ";
-                        ab += "values('Issue-Return','Request Report',10583,'Request Report;StockTransferReport;1;request','999','999','1',170);";
-                        ab += "INSERT INTO registrytable values('stockTransferSaOK','1');";
-                        cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
+                        query = "update transfermaster set sa=1;update receiptmaster set sa=1;";
+                        query += "insert into locationsparent values('materialRequestNo','Q100',1,'Material Request Reference No',1);";
+                        query += "insert into menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) ";
+                        query += "values('Issue-Return','Material Request',10576,'Material Retquest from Team;StockTransfer;170;request:1','999','999','1',170);";
+                        query += "insert into menubarParent(mainMenu,subMenuA,displayOrder,formName,toolbarId,menuBarId,typeId,permissionId) ";
+                        query += "values('Issue-Return','Request Report',10583,'Request Report;StockTransferReport;1;request','999','999','1',170);";
+                        query += "INSERT INTO registrytable values('stockTransferSaOK','1');";
+                        cmdT.CommandText = query; cmdT.ExecuteNonQuery();
                         // These values come from the registry rows read at the start.
                         DbModule.UpdateAppSettings("estimateOnly",rateAsRateAfterTaxInSp);
                         DbModule.UpdateAppSettings("dfQtyInPurchase", waitCursoratCrate);
@@ -244,7 +244,7 @@ namespace Welsaren
                 {
                     // expdays is added alone so that the UPDATE in the next batch can see it.
                     // Existing items get 0 from that UPDATE, not from the DEFAULT.
-                    ab = "alter table itemsMaster add expdays smallint default 0;"; cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
+                    query = "alter table itemsMaster add expdays smallint default 0;"; cmdT.CommandText = query; cmdT.ExecuteNonQuery();
                     cmdT.CommandText = "update itemsMaster set expdays=0;INSERT INTO registrytable values('refNo2BillPage','0');";
                     cmdT.ExecuteNonQuery();
                 }
@@ -253,7 +253,7 @@ namespace Welsaren
                 // max(srcId). Otherwise the header is updated and all its receiptSub lines are
                 // deleted first, so the caller must add every line again. An edit never changes
                 // tt, sa, locationId or entryNo.
-                ab = "CREATE proc " + docOnline + "add_edit_receiptmaster(@pSrcId INT,@pEntryNo VARCHAR(25),@pDate SMALLDATETIME,@pAmount FLOAT,"
+                query = "CREATE proc " + docOnline + "add_edit_receiptmaster(@pSrcId INT,@pEntryNo VARCHAR(25),@pDate SMALLDATETIME,@pAmount FLOAT,"
                     + "@pLocationId SMALLINT,@pLmyUserId smallint,@pLmyDateId int,@pRemarks nvarchar(400),@pFromName varchar(50)='NA',@pRateType FLOAT,"
                     + "@pTt char(2),@pViaSrcId INT=0,@pEntryNoName VARCHAR(25)='NA',@pSa tinyint=1) AS declare @pFromId SMALLINT; "
                     + "if @pTt='SR' begin set @pFromId=(select locationId from locationMaster where location=@pfromName); "
@@ -273,13 +273,13 @@ namespace Welsaren
                 // CREATE PROC must be the only statement in its batch, so each procedure text is
                 // executed by itself. CREATE also errors if a procedure of that name already
                 // exists, so the checkAndRemoveProc call always comes right before it.
-                cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
+                cmdT.CommandText = query; cmdT.ExecuteNonQuery();
                 // For any @pTt except 'RQ', stock moves. A @pBatchId of 0 creates a new batch
                 // holding the quantity with zero prices and origin 'R'. Otherwise the quantity is
                 // added to that batch and its expiry, batch number, origin and srcId are
                 // overwritten. Location stock in itemsStock is raised only if a row exists for the
                 // product and location.
-                ab = "CREATE proc " + docOnline + "add_receiptSub_add_edit_itemsBatchStock_add_edit_itemstock(@pSrcId INT,@pProdId INT,@pQuantity FLOAT,@pRate FLOAT,"
+                query = "CREATE proc " + docOnline + "add_receiptSub_add_edit_itemsBatchStock_add_edit_itemstock(@pSrcId INT,@pProdId INT,@pQuantity FLOAT,@pRate FLOAT,"
                     + "@pSlNo SMALLINT, @pLocationId SMALLINT,@pBatchId INT,@pBatchNo VARCHAR(20),@pExpiryDate SMALLDATETIME,@pTaxRate FLOAT,"
                     +"@pTaxRs FLOAT,@pOrigin char(1)='R',@pTt char(2)='SR') AS IF @pTt <> 'RQ' BEGIN if @pBatchId=0 begin " 
                     +"INSERT INTO itemsBatchStock(prodId,locationId,stockA,batchNo,expiryDate,mrp,sp1,MakerId,discountR,discountW,origin,srcId) "
@@ -291,12 +291,12 @@ namespace Welsaren
                     +"VALUES(@pSrcId,@pProdId,@pQuantity,@pRate,@pSlNo,@pLocationId,@pBatchId,@pTaxRate,@pTaxRs)";
 
                 checkAndRemoveProc("add_receiptSub_add_edit_itemsBatchStock_add_edit_itemstock", docOnline);
-                cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
+                cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
                 // Each column is one day's movement for every prodId under the given itemId and
                 // igId at one location. Missing subquery rows become 0. Purchases, sales and both
                 // return kinds include gift; for example, quantity 10 with gift 2 adds 12.
-                ab = "CREATE proc " + docOnline + "get_tranQty_Item_on_ItemId_Date_locationId(@pItemId int,@pIgId int,@pDate smalldatetime,@pLocationid smallint)as "
+                query = "CREATE proc " + docOnline + "get_tranQty_Item_on_ItemId_Date_locationId(@pItemId int,@pIgId int,@pDate smalldatetime,@pLocationid smallint)as "
                     + "select CASE WHEN pb2.csPurchase IS NULL THEN 0 ELSE pb2.csPurchase END 'purchase',CASE WHEN fp2.csFinished IS NULL THEN 0 ELSE fp2.csFinished END 'fProduct', "
                     + "CASE WHEN rb2.csReceipt IS NULL THEN 0 ELSE rb2.csReceipt END 'receipt',"
                     + "CASE WHEN mb2.csIssue IS NULL THEN 0 ELSE mb2.csIssue END 'issue', "
@@ -330,12 +330,12 @@ namespace Welsaren
                     + "where im.itemId=@pItemId and im.igId=@pIgId";
 
                 checkAndRemoveProc("get_tranQty_Item_on_ItemId_Date_locationId", docOnline);
-                cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
+                cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
                 // The first UPDATE moves the product to @pNewIgId before any price is
                 // recalculated. The tax joins below therefore read the new group's schedule, and
                 // reordering these steps would price the product with the old group's tax.
-                ab = "create PROC " + docOnline + "change_category_in_itemsDetails(@pProdId int,@pNewItemId int,@pNewIgId int,@pChangeRate1from2 char(1)='N',@pChangeRate3from4 char(1)='N') " +
+                query = "create PROC " + docOnline + "change_category_in_itemsDetails(@pProdId int,@pNewItemId int,@pNewIgId int,@pChangeRate1from2 char(1)='N',@pChangeRate3from4 char(1)='N') " +
                     "AS update itemsMaster set itemId=@pNewItemId,igId=@pNewIgId WHERE prodId=@pProdId; " +
                     "IF @pChangeRate1from2='Y' " +
                     "BEGIN update im set im.sp1=(100*im.sp2)/(100+ig.salesTax+case when ig.salesTax>5 then 1 else 0 end) from itemsMaster im join " +
@@ -374,13 +374,13 @@ namespace Welsaren
 
 
                 checkAndRemoveProc("change_category_in_itemsDetails", docOnline);
-                cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
+                cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
                 // There are three branches. A named @pParty returns that one customer with no
                 // minimum-balance test and no exclusion of pending requests. A positive
                 // @pMinBalance keeps only balances above it. Otherwise every matching customer is
                 // listed. All balances count only entries dated strictly before @pDate.
-                ab="create PROC "+docOnline+"get_creditors_list_for_payment_request(@pDate smalldatetime,@pCsb1 char(1)='L',@pCsb2 char(1)='S', "
+                query="create PROC "+docOnline+"get_creditors_list_for_payment_request(@pDate smalldatetime,@pCsb1 char(1)='L',@pCsb2 char(1)='S', "
                     +"@pCsb3 char(1)='T',@pCsb4 char(1)='D',@pMinBalance float=0,@pParty varchar(100)='NA',@pPrTypeId smallint=1,@pFirmId smallint=1) as "
                     +"if @pParty <>'NA' select 0 'srcId',c.accId,custNo+','+customer 'customer',case when j3.lastPaidOn is null then '' else convert(varchar,j3.lastPaidOn,3) end 'lastPaidOn', "
                     +"ABS(case when j.debitAmount is null then 0 else j.debitAmount end - case when j2.creditAmount is null then 0 else j2.creditAmount end) 'Due', 0 'Payment', "
@@ -424,13 +424,13 @@ namespace Welsaren
                     +" where pm.prTypeId=@pPrTypeId and sb.statusId<6) and csb in(@pCsb1,@pCsb2,@pCsb3,@pCsb4) and c.firmId=@pFirmId ORDER BY c.csb,c.customer";
 
                 checkAndRemoveProc("get_creditors_list_for_payment_request", docOnline);
-                cmdT.CommandText = ab;
+                cmdT.CommandText = query;
                 cmdT.ExecuteNonQuery();
 
                 // @pPrTypeId 1 lists creditor lines and 2 lists employee lines; any other value
                 // returns no result set. The type 2 branch reuses the column names lastPaidOn, Due
                 // and yn so that both types give the same grid shape.
-                ab = "create PROC " + docOnline + "get_paymentRequestsub_on_srcId(@pDate smalldatetime,@pSrcId int,@pPrTypeId smallint=1,@pFrom smalldatetime=null,@pTo smalldatetime=null)as if @pPrTypeId=1 " 
+                query = "create PROC " + docOnline + "get_paymentRequestsub_on_srcId(@pDate smalldatetime,@pSrcId int,@pPrTypeId smallint=1,@pFrom smalldatetime=null,@pTo smalldatetime=null)as if @pPrTypeId=1 " 
                     +"	select sb.srcId,sb.accId,c.custNo+','+c.customer 'customer',case when j3.lastPaidOn is null then '' else convert(varchar,j3.lastPaidOn,3) end 'lastPaidOn', "
                     +"	ABS(case when j.debitAmount is null then 0 else j.debitAmount end - case when j2.creditAmount is null then 0 else j2.creditAmount end) 'Due', "
                     +"	sb.amount 'payment',case when j.debitAmount<j2.creditAmount then 'Y' else 'N' end 'yn',st.fstatus,ct.country,c.currencyId,cy.abvr,cy.exgrate,c.bankAcNo,bankName,bankIfsc " 
@@ -459,12 +459,12 @@ namespace Welsaren
                      +"on e.smId=sm.smId WHERE sb.srcId=@pSrcId";
 
                 checkAndRemoveProc("get_paymentRequestsub_on_srcId", docOnline);
-                cmdT.CommandText = ab;
+                cmdT.CommandText = query;
                 cmdT.ExecuteNonQuery();
                 // journal.amount is stored in base terms as @pAmount/@pExgRate. For example, 1000
                 // at rate 4 stores 250, and journal2 keeps the entered 1000 and the rate 4. An
                 // @pExgRate of 0 raises a divide-by-zero error and the row is not written.
-                ab = "create PROC " + docOnline + "add_edit_journal(@pJournalId INT=0,@pDebitAccId smallint,@pCreditAccId smallint,@pSrcId int,@pAmount FLOAT,@pSlNo smallint,"
+                query = "create PROC " + docOnline + "add_edit_journal(@pJournalId INT=0,@pDebitAccId smallint,@pCreditAccId smallint,@pSrcId int,@pAmount FLOAT,@pSlNo smallint,"
                     + "@pUsarId SMALLINT,@pLocationId SMALLINT,@pOtherAccId SMALLINT=0,@pAccount smallint=1,@pLmyDateId int=0,@pFirmId smallint=0,@pSubFirmId smallint=0,"
                     +"@pCurrencyId smallint=0,@pEmployeeId smallint=0,@pExgRate FLOAT=1) AS  if @pFirmId=0 BEGIN "
                     +"SET @pFirmId=(SELECT entryValue from registryTable where fentry='defaultFirmId') END if @pJournalId=0 BEGIN " 
@@ -479,13 +479,13 @@ namespace Welsaren
                     + "if @pEmployeeId>0 begin INSERT INTO journal3 values(@pJournalId,@pEmployeeId) end END SELECT @pJournalId";
 
                 checkAndRemoveProc("add_edit_journal", docOnline);
-                cmdT.CommandText = ab;
+                cmdT.CommandText = query;
                 cmdT.ExecuteNonQuery();
 
                 // An entry is listed when the account is on the debit, credit or other side. The
                 // date range is inclusive at both ends. Rows with a zero debit or credit account
                 // are left out, as are rows whose account is outside 1 and @pAccount.
-                ab = "create proc " + docOnline + "select_journalEntries_on_accId_fromdate(@pAccId INT,@pDate smalldatetime,@pAccount tinyint=1,@pDate2 smalldatetime) AS "
+                query = "create proc " + docOnline + "select_journalEntries_on_accId_fromdate(@pAccId INT,@pDate smalldatetime,@pAccount tinyint=1,@pDate2 smalldatetime) AS "
                     + "SELECT j.srcId,convert(varchar,fdate,3) 'date',entryNo,j.debitAccId,d.account 'daccount',j.creditAccId,c.account 'caccount', "
                     +"case when s.currencyId=0 then j.amount else j2.amount end 'amount',entryNo2,s.tt,case when j3.employeeId is null then '[Salesman]' else e.employee end 'employee' "
                     +"FROM journal j INNER JOIN sources s ON j.srcId=s.srcId "
@@ -496,13 +496,13 @@ namespace Welsaren
                     +"AND j.creditAccId>0 and j.account in(1,@pAccount)) ORDER BY fdate,srcId,j.slno";
 
                 checkAndRemoveProc("select_journalEntries_on_accId_fromdate", docOnline);
-                cmdT.CommandText = ab;
+                cmdT.CommandText = query;
                 cmdT.ExecuteNonQuery();
 
                 // Each account name must match exactly one account. No match yields no rows, and
                 // more than one match raises a subquery error. A journal with no journal3 row
                 // shows '[Salesman]'.
-                ab = "create proc " + docOnline + "get_journal_details_on_entryNo_debit_credit_account(@pEntryNo varchar(20),@pDebitAc varchar(75)='CASH', @pCreditAc varchar(75)='CASH',"
+                query = "create proc " + docOnline + "get_journal_details_on_entryNo_debit_credit_account(@pEntryNo varchar(20),@pDebitAc varchar(75)='CASH', @pCreditAc varchar(75)='CASH',"
                     + "@pOtherAc varchar(75)='CASH',@pTt char(1)) as "
                     + "select CASE WHEN s.fdate is null then convert(varchar,getdate(),103)else convert(varchar,s.fdate,103) end 'Date', "
                     +"case when s.currencyId=0 then j.amount else j2.amount end 'amount',s.srcId,s.entryNo2,case when j3.employeeId is null then '[Salesman]' else e.employee end 'employee' from sources s "
@@ -513,12 +513,12 @@ namespace Welsaren
                     +"and  j.creditAccId=(select accId from accounts where account=@pCreditAc) and j.otherAccId=(select accId from accounts where account=@pOtherAc)";
 
                 checkAndRemoveProc("get_journal_details_on_entryNo_debit_credit_account", docOnline);
-                cmdT.CommandText = ab;
+                cmdT.CommandText = query;
                 cmdT.ExecuteNonQuery();
 
                 // An insert records @pLmyUserId as both creator and last user. An edit deletes the
                 // structure's salarySub lines, so the caller must add them again.
-                ab = "create proc " + docOnline + "add_edit_salaryMaster(@pSmId int,@pWef smalldatetime,@pEmployeeId smallint,@pLmyUserid smallint,@pLmydateId int,"
+                query = "create proc " + docOnline + "add_edit_salaryMaster(@pSmId int,@pWef smalldatetime,@pEmployeeId smallint,@pLmyUserid smallint,@pLmydateId int,"
                     + "@pDailyAvg float=0,@pActive char(1)='Y') as if @pSmId=0 BEGIN INSERT INTO salaryMaster(wef,employeeId,cyUserId,lmyUserId,lmydateId,dailyAvg) " 
                     + "VALUES(@pWef,@pEmployeeId,@pLmyUserId,@pLmyUserId,@pLmydateId,@pDailyAvg) set @pSmId=(select max(smId) from salaryMaster) END ELSE BEGIN "
                     +"DELETE FROM salarySub where smId=@pSmId UPDATE salaryMaster set wef=@pWef,employeeId=@pEmployeeId,lmyUserid=@pLmyUserid,"
@@ -526,13 +526,13 @@ namespace Welsaren
                     +"if @pActive='Y' begin update employees set smId=@pSmId where employeeId=@pEmployeeId end SELECT @pSmId";
 
                 checkAndRemoveProc("add_edit_salaryMaster", docOnline);
-                cmdT.CommandText = ab;
+                cmdT.CommandText = query;
                 cmdT.ExecuteNonQuery();
 
                 // Rows are newest first. @pDc 2 formats to 2 decimals and any other value to 3.
                 // Gross sums heads with payment 'Y', and deductions sum heads with payment 'N'. A
                 // structure with no payment heads shows NULL gross and NULL net.
-                ab = "create proc " + docOnline + "get_salaryMaster_on_employeeId(@pEmployeeId smallint,@pDc tinyint=2) AS select 0 'S#',sm.smId,convert(varchar,wef,103) 'W.e.f', "
+                query = "create proc " + docOnline + "get_salaryMaster_on_employeeId(@pEmployeeId smallint,@pDc tinyint=2) AS select 0 'S#',sm.smId,convert(varchar,wef,103) 'W.e.f', "
                     +"case when @pDc=2 then convert(varchar,CAST(pmt.grossSalary AS DECIMAL(12,2))) else convert(varchar,CAST(pmt.grossSalary AS DECIMAL(12,3))) end 'Gross Salary', "
                     +"case when @pDc=2 then convert(varchar,CAST(case when ddn.deductions is null then 0 else ddn.deductions end AS DECIMAL(12,2))) else "
                     +"convert(varchar,CAST(case when ddn.deductions is null then 0 else ddn.deductions end AS DECIMAL(12,3))) end 'Total Deductions', "
@@ -549,13 +549,13 @@ namespace Welsaren
                     +" WHERE sm.employeeId=@pEmployeeId order by wef desc";
 
                 checkAndRemoveProc("get_salaryMaster_on_employeeId", docOnline);
-                cmdT.CommandText = ab;
+                cmdT.CommandText = query;
                 cmdT.ExecuteNonQuery();
 
                 // When @pWoCyId1 is 0, the range runs from 0 to 99999 and so takes every work
                 // company in that range. Otherwise it is one company. This user's temporary slip
                 // rows are cleared before the list is built.
-                ab = "create proc " + docOnline + "get_salaryMaster_for_slip_MonthYear(@pMonthYear varchar(25),@pWoCyId1 int,@pTo smalldatetime,@pType char(1),@pEntry varchar(50)='NA',@pUsarId smallint) " +
+                query = "create proc " + docOnline + "get_salaryMaster_for_slip_MonthYear(@pMonthYear varchar(25),@pWoCyId1 int,@pTo smalldatetime,@pType char(1),@pEntry varchar(50)='NA',@pUsarId smallint) " +
                     
                     "AS declare @pWoCyId2 int;if @pWoCyId1=0 set @pWoCyId2=99999 else set @pWoCyId2=@pWoCyId1; delete from salarySlipSubTemp where usarId=@pUsarId;" +
                     "delete from salarySlipSub2Temp where usarId=@pUsarId " +
@@ -634,25 +634,25 @@ namespace Welsaren
                     " AND e.joiningDate<=@pTo";
 
                 checkAndRemoveProc("get_salaryMaster_for_slip_MonthYear", docOnline);
-                cmdT.CommandText = ab;
+                cmdT.CommandText = query;
                 cmdT.ExecuteNonQuery();
 
                 // This uses ALTER rather than CREATE, so delete_locations_details must already
                 // exist. The stock, opening stock and shelf rows for the location are removed
                 // before its locations and locationMaster rows.
-                ab = "alter PROC " + docOnline + "delete_locations_details(@pLocationId smallint) AS " +
+                query = "alter PROC " + docOnline + "delete_locations_details(@pLocationId smallint) AS " +
                     "DELETE FROM itemsStock WHERE locationId=@pLocationId;" +
                     "DELETE FROM itemsBatchStock WHERE locationId=@pLocationId; " +
                     "DELETE FROM itemsopStock WHERE locationId=@pLocationId;" +
                     "DELETE FROM itemsShelfLocations WHERE locationId=@pLocationId; " +
                     "DELETE FROM locations WHERE locationId=@pLocationId;" +
                     "DELETE FROM locationMaster WHERE locationId=@pLocationId;";
-                cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
+                cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
                 // 'D' selects by designation name, 'E' by supervisor name, and 'S' or 'L' by
                 // designation ftype. The default 'N' matches no branch and returns no result set.
                 // Present shows present2 as text when it is not '0'; otherwise it shows the code.
-                ab="create proc "+docOnline+"get_employees_list_for_attendance(@pType char(1)='N',@pEntry Varchar(70),@pWoCyId1 int,@pFrom smalldatetime,"
+                query="create proc "+docOnline+"get_employees_list_for_attendance(@pType char(1)='N',@pEntry Varchar(70),@pWoCyId1 int,@pFrom smalldatetime,"
                     +"@pTo smalldatetime,@pToDay smalldatetime) as declare @pWoCyId2 int;if @pWoCyId1=0 set @pWoCyId2=99999 else set @pWoCyId2=@pWoCyId1; " +
                     "IF @pType='D' select e.slNo 'S#',e.employeeId,employeeNo 'Emp#',employee 'Name',d.Designation,am4.present 'Present [P/A/M/N]',am4.overtime 'Over Time', " +
                     "convert(varchar,CAST(case when am0.dir is null then 0 else am0.dir end+case when am.ful is null then 0 else am.ful end+case when am2.haf is null " +
@@ -712,12 +712,12 @@ namespace Welsaren
                     "where e.designationId IN(select designationId from designations where ftype=@pType) and e.wcompanyId between @pWoCyId1 and @pWoCyId2 and e.payroll='Y' " +
                     "order by d.dpNo,e.slNo;";
                 checkAndRemoveProc("get_employees_list_for_attendance", docOnline);
-                cmdT.CommandText = ab;
+                cmdT.CommandText = query;
                 cmdT.ExecuteNonQuery();
 
                 // When @pWcompanyId is 0, it is resolved by name from woCompanies or workOrders.
                 // That union has to return at most one row, or the SET raises an error.
-                ab = "create PROC " + docOnline + "add_edit_attendanceSub(@pAmId int,@pEmployeeId smallint," +
+                query = "create PROC " + docOnline + "add_edit_attendanceSub(@pAmId int,@pEmployeeId smallint," +
                     "@pPresent char(1),@pOverTime float,@pDate smalldatetime,@pPresent2 float=0,@pWcompany varchar(50),@pWcompanyId int=0) as " +
                     "if @pWcompanyId=0 begin set @pWcompanyId=(select wcompanyId from woCompanies where company=@pWcompany union select srcId from workOrders where entryNo=@pWcompany) end " +
                     "insert into attendanceSub(amId,employeeId,present,overtime,present2,wcompanyId) values(@pAmId,@pEmployeeId,@pPresent,@pOverTime,@pPresent2,@pWcompanyId) " +
@@ -726,12 +726,12 @@ namespace Welsaren
                     "fdate=@pDate) and employeeId=@pEmployeeId)  if @pEntries>1 or @pWcompanyId=0 or @pWcompanyId is null select 'N' else select 'Y'";
 
                 checkAndRemoveProc("add_edit_attendanceSub", docOnline);
-                cmdT.CommandText = ab;
+                cmdT.CommandText = query;
                 cmdT.ExecuteNonQuery();
 
                 // @pWSale is read from the sales header once. When it is 'Y', line amounts divide
                 // quantity by ruRatio before multiplying by rate.
-                ab = "create PROC " + docOnline + "select_salesSubDetails_on_SrcId_locationId_report(@pSrcId INT,@plocationId smallint,@pDc TINYINT,"
+                query = "create PROC " + docOnline + "select_salesSubDetails_on_SrcId_locationId_report(@pSrcId INT,@plocationId smallint,@pDc TINYINT,"
                     +"@pDate smalldatetime,@pDnSrcId INT=0,@pAkount TINYINT=0) AS " +
                     " declare @pWSale char(1);set @pWSale=(select wSale from salesMaster WHERE srcId=@pSrcId) " +
                     "SELECT slNo 'S#',cm.code 'ComCode',igCode+CONVERT(VARCHAR(10),im.itemId) 'ProdCode', " +
@@ -771,12 +771,12 @@ namespace Welsaren
                     "FROM salesSub pb JOIN itemsMaster im ON pb.prodId=im.prodId WHERE pb.srcId=@pDnSrcId ORDER BY pb.slNo";
 
                 checkAndRemoveProc("select_salesSubDetails_on_SrcId_locationId_report", docOnline);
-                cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
+                cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
                 // The completion marker is written last, so it is committed only together with
                 // every step above it. Quotes are doubled for the literal.
-                ab = "INSERT INTO registrytable values('" + (regTableEntry ?? "").Replace("'", "''") + "','1')";
-                cmdT.CommandText = ab; cmdT.ExecuteNonQuery();
+                query = "INSERT INTO registrytable values('" + (regTableEntry ?? "").Replace("'", "''") + "','1')";
+                cmdT.CommandText = query; cmdT.ExecuteNonQuery();
 
                 // The column changes, registry rows and recreated procedures all become permanent
                 // together here.
@@ -788,8 +788,8 @@ namespace Welsaren
                 // stripped from the error text so that it fits the SQL literal.
                 tran.Rollback();
                 tranOK = "Q" + eay.Message.ToString();
-                ab = "INSERT INTO configureDatabaseErrMsg values(1,'" + eay.ToString().Replace("'", "") + "')";
-                cmdT.CommandText = ab;
+                query = "INSERT INTO configureDatabaseErrMsg values(1,'" + eay.ToString().Replace("'", "") + "')";
+                cmdT.CommandText = query;
                 cmdT.ExecuteNonQuery();
                 return tranOK;
             }
