@@ -18,7 +18,7 @@ namespace Welsaren
         private static string configureDatabase15()
         {
             // Stays "Y" unless a step's own handler replaces it with "Q" and that step's message.
-            string a = "Y";
+            string retStr = "Y";
             string query = "";
             SqlTransaction trnsctn;
             // Starts at 0 and is shared by every permission step of this call. A lookup that fails
@@ -69,13 +69,13 @@ namespace Welsaren
                         trnsctn.Rollback();
                         // The "Q" prefix plus the message becomes the method's result. The return
                         // below skips every remaining step.
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         // Apostrophes are removed from the exception text because the text is
                         // placed inside a single-quoted SQL literal, and one left in would end
                         // that literal early.
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
                 if (getSingleFieldT("registryTable", "COUNT(*) 'entries'", "fentry='batckNewBatchOk'") == "0")
@@ -103,10 +103,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
                 if (getSingleFieldT("registryTable", "COUNT(*) 'entries'", "fentry='supplierDeleteOK'") == "0")
@@ -133,10 +133,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
                 if (getSingleFieldT("registryTable", "COUNT(*) 'entries'", "fentry='subServiceDelettionOk'") == "0")
@@ -167,10 +167,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
                 if (getSingleFieldT("registryTable", "COUNT(*) 'entries'", "fentry='PaymentModesOk'") == "0")
@@ -190,10 +190,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
                 if (getSingleFieldT("registryTable", "COUNT(*) 'entries'", "fentry='PermissionPrescription'") == "0")
@@ -229,10 +229,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
                 if (getSingleFieldT("registryTable", "COUNT(*) 'entries'", "fentry='PermissionConsultation'") == "0")
@@ -256,10 +256,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
                 if (getSingleFieldT("registryTable", "COUNT(*) 'entries'", "fentry='PermissionBatches'") == "0")
@@ -284,10 +284,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
                 if (getSingleFieldT("registryTable", "COUNT(*) 'entries'", "fentry='PermissionStockTransfer'") == "0")
@@ -313,10 +313,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
                 if (getSingleFieldT("registryTable", "COUNT(*) 'entries'", "fentry='PermissionStockReceipt'") == "0")
@@ -344,10 +344,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
                 if (getSingleFieldT("registryTable", "COUNT(*) 'entries'", "fentry='debitNoteNoInLocations'") == "0")
@@ -368,10 +368,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
                 if (getSingleFieldT("registryTable", "COUNT(*) 'entries'", "fentry='PermissionPurReturn'") == "0")
@@ -398,10 +398,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
                 if (getSingleFieldT("registryTable", "COUNT(*) 'entries'", "fentry='PermissionPatHistory'") == "0")
@@ -427,10 +427,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
                 if (getSingleFieldT("registryTable", "COUNT(*) 'entries'", "fentry='permissionUCase'") == "0")
@@ -458,10 +458,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
                 if (getSingleFieldT("registryTable", "COUNT(*) 'entries'", "fentry='prescriptionReportOk'") == "0")
@@ -509,10 +509,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
                 if (getSingleFieldT("registryTable", "COUNT(*) 'entries'", "fentry='collnRrStoredProcedure'") == "0")
@@ -545,10 +545,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
                 if (getSingleFieldT("registryTable", "COUNT(*) 'entries'", "fentry='patientHistoryCheckup'") == "0")
@@ -693,10 +693,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
                 if (getSingleFieldT("registryTable", "COUNT(*) 'entries'", "fentry='labUnitsOk'") == "0")
@@ -716,10 +716,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
                 if (getSingleFieldT("registryTable", "COUNT(*) 'entries'", "fentry='companyType'") == "0")
@@ -769,10 +769,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
 
@@ -842,10 +842,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
 
@@ -869,10 +869,10 @@ namespace Welsaren
                     }
                     catch (Exception x)
                     {
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
 
                     trnsctn = con.BeginTransaction();
@@ -917,10 +917,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
                 if (getSingleFieldT("registryTable", "COUNT(*) 'entries'", "fentry='ServiceRegisterOk'") == "0")
@@ -961,10 +961,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
 
@@ -1003,10 +1003,10 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
 
@@ -1039,17 +1039,17 @@ namespace Welsaren
                     catch (Exception x)
                     {
                         trnsctn.Rollback();
-                        a = "Q" + x.Message.ToString();
+                        retStr = "Q" + x.Message.ToString();
                         query = @"INSERT INTO configureDatabaseErrMsg values(1,'" + x.ToString().Replace("'", "") + "')";
                         cmdT.CommandText = query; cmdT.ExecuteNonQuery();
-                        return a;
+                        return retStr;
                     }
                 }
             }
             catch (Exception)
             {
             }
-            return a;
+            return retStr;
         }
     }
 }
