@@ -122,7 +122,7 @@ namespace Welsaren
 
                 if (colTotalCap.Equals(""))
                 {
-                    string a = "", b = "", c = "", d = "";
+                    string billCaptionCashCreditVary = "", duplicateAlertInSales = "", billNoCaption = "", billingTypes = "";
                     try
                     {
                         // The UNION adds a synthetic 'billingTypes' row when masters3LocalParent
@@ -134,19 +134,19 @@ namespace Welsaren
                         {
                             if (dr[0].ToString().Equals("billCaptionCashCreditVary"))
                             {
-                                a = "Y";
+                                billCaptionCashCreditVary = "Y";
                             }
                             else if (dr[0].ToString().Equals("duplicateAlertInSales"))
                             {
-                                b = "Y";
+                                duplicateAlertInSales = "Y";
                             }
                             else if (dr[0].ToString().Equals("billNoCaption"))
                             {
-                                c = "Y";
+                                billNoCaption = "Y";
                             }
                             else if (dr[0].ToString().Equals("billingTypes"))
                             {
-                                d = "Y";
+                                billingTypes = "Y";
                             }
                         }
                         // The reader must be closed before the next command or BeginTransaction; a
@@ -159,10 +159,10 @@ namespace Welsaren
                     cmdT.Transaction = trns;
                     try
                     {
-                        if (a.Equals("")) { sql = "INSERT INTO registrytable values('billCaptionCashCreditVary','0')"; cmdT.CommandText = sql; cmdT.ExecuteNonQuery(); }
-                        if (b.Equals("")) { sql = "INSERT INTO registrytable values('duplicateAlertInSales','0')"; cmdT.CommandText = sql; cmdT.ExecuteNonQuery(); }
-                        if (c.Equals("")) { sql = "INSERT INTO registrytable values('quotationName','Quotation');INSERT INTO registrytable values('billNoCaption','Bill/Inv No')"; cmdT.CommandText = sql; cmdT.ExecuteNonQuery(); }
-                        if (d.Equals(""))
+                        if (billCaptionCashCreditVary.Equals("")) { sql = "INSERT INTO registrytable values('billCaptionCashCreditVary','0')"; cmdT.CommandText = sql; cmdT.ExecuteNonQuery(); }
+                        if (duplicateAlertInSales.Equals("")) { sql = "INSERT INTO registrytable values('duplicateAlertInSales','0')"; cmdT.CommandText = sql; cmdT.ExecuteNonQuery(); }
+                        if (billNoCaption.Equals("")) { sql = "INSERT INTO registrytable values('quotationName','Quotation');INSERT INTO registrytable values('billNoCaption','Bill/Inv No')"; cmdT.CommandText = sql; cmdT.ExecuteNonQuery(); }
+                        if (billingTypes.Equals(""))
                         {
                             // The caption columns are widened to 75 before the insert below, whose
                             // longest caption is 53 characters.
@@ -271,7 +271,7 @@ namespace Welsaren
                 // showDiscountSales, svcSeperate, bypassMrp, and the vehicles.customer column.
                 if (!DbModule2.fieldExists("accounts", "rpb"))
                 {
-                    string a = "", b = "", c = ""; bool d = false;
+                    string showDiscountSales = "", svcSeperate = "", bypassMrp = ""; bool vehicleCustomer = false;
                     try
                     {
                         sql = "select fentry,entryvalue from registryTable where fentry in('showDiscountSales','svcSeperate','bypassMrp')";
@@ -280,20 +280,20 @@ namespace Welsaren
                         {
                             if (dr[0].ToString().Equals("showDiscountSales"))
                             {
-                                a = "Y";
+                                showDiscountSales = "Y";
                             }
                             else if (dr[0].ToString().Equals("svcSeperate"))
                             {
-                                b = "Y";
+                                svcSeperate = "Y";
                             }
                             else if (dr[0].ToString().Equals("bypassMrp"))
                             {
-                                c = "Y";
+                                bypassMrp = "Y";
                             }
                         }
                         dr.Close();
                         // Read before the transaction so the check does not run inside it.
-                        d = DbModule2.fieldExists("vehicles", "customer");
+                        vehicleCustomer = DbModule2.fieldExists("vehicles", "customer");
                     }
                     catch (Exception e) { MessageBox.Show(e.Message.ToString()); }
 
@@ -302,12 +302,12 @@ namespace Welsaren
                     cmdT.Transaction = trns;
                     try
                     {
-                        if (a.Equals("")) { sql = "INSERT INTO registrytable values('showDiscountSales','0');"; cmdT.CommandText = sql; cmdT.ExecuteNonQuery(); }
-                        if (b.Equals(""))
+                        if (showDiscountSales.Equals("")) { sql = "INSERT INTO registrytable values('showDiscountSales','0');"; cmdT.CommandText = sql; cmdT.ExecuteNonQuery(); }
+                        if (svcSeperate.Equals(""))
                         {
                             sql = "INSERT INTO registrytable values('svcSeperate','0');INSERT INTO registrytable values('printBillType','0')"; cmdT.CommandText = sql; cmdT.ExecuteNonQuery();
                         }
-                        if (c.Equals(""))
+                        if (bypassMrp.Equals(""))
                         {
                             // sponserCompanies.companyId is renamed to insId in the next command,
                             // which is the key field these masters rows name. The
@@ -327,7 +327,7 @@ namespace Welsaren
                             sql = "update vehicles set nextSvcDate=getdate();INSERT INTO registrytable values('bypassMrp','0')";
                             cmdT.CommandText = sql; cmdT.ExecuteNonQuery();
                         }
-                        if (!d)
+                        if (!vehicleCustomer)
                         {
                             sql = "alter table vehicles add customer varchar(100),adress varchar(200);";
                             cmdT.CommandText = sql; cmdT.ExecuteNonQuery();
