@@ -35,7 +35,7 @@ namespace Welsaren
             string qry = "";
             // On online databases procedures are created and altered under the dbo schema.
             // Otherwise the name is left unqualified.
-            string ol = DbModule.online ? "dbo." : "";
+            string dbo = DbModule.online ? "dbo." : "";
 
             try
             {
@@ -144,7 +144,7 @@ namespace Welsaren
                         // returned. The update after it sets every existing slip to company 1 for
                         // that reason. With @pDc=2 amounts show two decimals, and with any other
                         // value three: a gross of 1234.5678 shows as 1234.57 or 1234.568.
-                        qry = "create proc " + ol + "select_salarySlipMaster_on_entryNo(@pEntryNo varchar(25),@pDc tinyint=2)" +
+                        qry = "create proc " + dbo + "select_salarySlipMaster_on_entryNo(@pEntryNo varchar(25),@pDc tinyint=2)" +
                             "as select 0 'S#',srcId,entryNo 'Ref No',convert(varchar,fdate,103) 'Date', convert(varchar,sm.paidUpto,103) 'Paid Upto'," +
                             "case when dwm='W' then 'Weekly' when dwm='M' then 'Monthly' end 'Paid In', sm.employeeId,employeeNo,employee,sm.remarks,st.fstatus 'Status'," +
                             "convert(varchar,sm.statusdate,103) 'Dated', case when @pDc=2 then convert(varchar,CAST(sm.grossBill AS DECIMAL(12,2))) else convert(varchar,CAST(sm.grossBill AS DECIMAL(12,3))) end 'Gross Bill'," +
@@ -164,7 +164,7 @@ namespace Welsaren
                             " where sm.entryNo=@pEntryNo";
                         // Runs before the CREATE PROC, which fails when a procedure with that name
                         // already exists.
-                        checkAndRemoveProc("select_salarySlipMaster_on_entryNo", ol);
+                        checkAndRemoveProc("select_salarySlipMaster_on_entryNo", dbo);
                         cmdT.CommandText = qry; cmdT.ExecuteNonQuery();
 
                         qry = "update salarySlipMaster set wcompanyId=1;INSERT INTO registrytable values('detailedPayroll','1')";
@@ -231,7 +231,7 @@ namespace Welsaren
                         // employeeStatusSub is inner, so only employees with an id above 100 and a
                         // row with tt 'RG' there are returned. The other lookups are left joins
                         // and give NULL when the row is missing.
-                        qry = "alter PROC " + ol + "select_employeeDetails_on_employeeNo_Lastname_Seperate(@pEmployeeNo VARCHAR(30))  " +
+                        qry = "alter PROC " + dbo + "select_employeeDetails_on_employeeNo_Lastname_Seperate(@pEmployeeNo VARCHAR(30))  " +
                             "AS SELECT e.slNo,e.employeeId,e.employeeNo,e.employee 'Employee',convert(varchar,e.joiningDate,103) 'joiningDate',  " +
                             "designation,statuse,convert(varchar,e.statusDate,103) 'statusDate',qualification,e.gender,  " +
                             "convert(varchar,e.dob,103) 'dob',e.remarks,e.cvfile,c1.country,religion,e.lastName,mgStatus,pob,c2.country 'citizen',  " +
@@ -326,7 +326,7 @@ namespace Welsaren
                     try
                     {
                         // Menu entries whose submenuA is empty are left out of the submenu list.
-                        qry = "ALTER PROC " + ol + "show_submenu_on_mainMenu(@pMainMenu varchar(40)) " +
+                        qry = "ALTER PROC " + dbo + "show_submenu_on_mainMenu(@pMainMenu varchar(40)) " +
                             "as select submenuA from menubar where mainMenu=@pMainMenu and submenuA<>'' order by displayOrder";
                         cmdT.CommandText = qry; cmdT.ExecuteNonQuery();
 
@@ -337,7 +337,7 @@ namespace Welsaren
                         // by that insert. Otherwise the slip is updated and its sub rows are
                         // deleted. In both cases the sub rows are then copied from the temp-table
                         // rows of @pLmyUserId, and those temp rows are left in place.
-                        qry = "CREATE proc " + ol + "add_edit_salarySlipMaster(@pSrcId int, @pEntryNo varchar(25),@pdate smalldatetime," +
+                        qry = "CREATE proc " + dbo + "add_edit_salarySlipMaster(@pSrcId int, @pEntryNo varchar(25),@pdate smalldatetime," +
                             "@pGrossBill float , @pNetBill float,@pPaidupto smalldatetime,@pLocationid smallint,@pEmployeeNo varchar(25)," +
                             "@pRemarks varchar(400), @pStatusId smallint=0,@pLmyUserId smallint,@pLmyDateId int,@pMonthYear varchar(25),@pEntry varchar(50)," +
                             "@pType char(2),@pBillType char(1), @pDwm char(1),@pStaff char(1),@pFirmId smallint,@pWoCyId tinyint)" +
@@ -389,7 +389,7 @@ namespace Welsaren
                             " UPDATE employees set paidupto=@pPaidupto where employeeId"+
                             " in(select employeeId from salarySlipSubTemp where usarId=@pLmyUserid);";
 
-                        checkAndRemoveProc("add_edit_salarySlipMaster", ol);
+                        checkAndRemoveProc("add_edit_salarySlipMaster", dbo);
                         cmdT.CommandText = qry; cmdT.ExecuteNonQuery();
 
                         // When the hospital registry value is missing the condition is NULL rather
@@ -493,7 +493,7 @@ namespace Welsaren
                         // subHeadId is 0 match. Rows with creditAccId 0 are removed by their debit
                         // account, and rows with debitAccId 0 by their credit account. An unknown
                         // category or head leaves its id NULL, and then no row matches.
-                        qry = "CREATE PROC " + ol + "delete_openingBalance_of_accounts_under_mainHead_subhead" +
+                        qry = "CREATE PROC " + dbo + "delete_openingBalance_of_accounts_under_mainHead_subhead" +
                             "(@pCategory varchar(50),@pDate smalldatetime, @pMainHead varchar(50),@pSubHead varchar(50))" +
                             "as Declare @pCatId smallint,@pMainHeadId smallint,@pSubHeadId smallint;" +
                             "set @pSubHeadId=0;" +
@@ -519,7 +519,7 @@ namespace Welsaren
                             "      " +
                             "      and j.srcId in(select srcId from sources)"+
                             "";
-                        checkAndRemoveProc("delete_openingBalance_of_accounts_under_mainHead_subhead", ol);
+                        checkAndRemoveProc("delete_openingBalance_of_accounts_under_mainHead_subhead", dbo);
                         cmdT.CommandText = qry; cmdT.ExecuteNonQuery();
 
                         // dpNo takes the digits of entryNo from its first digit to the end. For
@@ -683,10 +683,10 @@ namespace Welsaren
                     {
                         // Item groups are matched when their name starts with the category. The
                         // left join keeps groups that have no chemical name.
-                        qry = "CREATE PROC " + ol + "get_chemical_names(@pCategory varchar(20))" +
+                        qry = "CREATE PROC " + dbo + "get_chemical_names(@pCategory varchar(20))" +
                             "as select  0 'S#',ig.igId,ig.itemGroup,chemical,fcontent,remarks from itemsGroup ig left join chemicalnames c on ig.igId=c.igId " +
                             "where ig.itemGroup like @pCategory+'%' order by ig.itemGroup";
-                        checkAndRemoveProc("get_chemical_names", ol);
+                        checkAndRemoveProc("get_chemical_names", dbo);
                         cmdT.CommandText = qry; cmdT.ExecuteNonQuery();
 
                         // permissionss is rebuilt through permissionss2 without the row whose id
