@@ -239,40 +239,40 @@ namespace Welsaren
                     fValue = dr["entryValue"].ToString();
                 }
 
-                string pos1 = "";
-                string pos2 = "0";
+                string textPart = "";
+                string numericPart = "0";
                 int i;
                 for (i = fValue.Length - 1; i >= 0; i--)
                 {
                     char c = Convert.ToChar(fValue.Substring(i, 1));
                     if (char.IsDigit(c) == false)
                     {
-                        pos2 = fValue.Substring(i + 1);
+                        numericPart = fValue.Substring(i + 1);
                         break;
                     }
-                    pos1 = fValue.Substring(0,  i );
+                    textPart = fValue.Substring(0,  i );
                 }
-                if ((i < 0) && (pos2 == "0"))
+                if ((i < 0) && (numericPart == "0"))
                 {
-                    pos2 = fValue.Substring(0, fValue.Length);
+                    numericPart = fValue.Substring(0, fValue.Length);
                 }
 
                 if (slNoFollowsYear == "1")
                 {
-                    pos2 = (int.Parse(pos2) + 1).ToString();
+                    numericPart = (int.Parse(numericPart) + 1).ToString();
                 }
-                else if ((pos1.Contains("/")))
+                else if ((textPart.Contains("/")))
                 {
-                    pos1 = pos1.Substring(0, pos1.Length - 1);
+                    textPart = textPart.Substring(0, textPart.Length - 1);
                    
-                    pos1 = (int.Parse(pos1) + 1).ToString() + "/";
+                    textPart = (int.Parse(textPart) + 1).ToString() + "/";
                 }
                 else
                 {
-                    pos2 = (int.Parse(pos2) + 1).ToString();
+                    numericPart = (int.Parse(numericPart) + 1).ToString();
                 }
 
-                fValue = pos1 + pos2;
+                fValue = textPart + numericPart;
 
 
             }
@@ -301,40 +301,40 @@ namespace Welsaren
             string fValue = entryNo;
             try
             {
-                string pos1 = "";
-                string pos2 = "0";
+                string textPart = "";
+                string numericPart = "0";
                 int i;
                 for (i = fValue.Length - 1; i >= 0; i--)
                 {
                     char c = Convert.ToChar(fValue.Substring(i, 1));
                     if (char.IsDigit(c) == false)
                     {
-                        pos2 = fValue.Substring(i + 1);
+                        numericPart = fValue.Substring(i + 1);
                         break;
                     }
-                    pos1 = fValue.Substring(0, i);
+                    textPart = fValue.Substring(0, i);
                 }
-                if ((i < 0) && (pos2 == "0"))
+                if ((i < 0) && (numericPart == "0"))
                 {
-                    pos2 = fValue.Substring(0, fValue.Length);
+                    numericPart = fValue.Substring(0, fValue.Length);
                 }
 
                 if (slNoFollowsYear == "1")
                 {
-                    pos2 = (int.Parse(pos2) + 1).ToString();
+                    numericPart = (int.Parse(numericPart) + 1).ToString();
                 }
-                else if ((pos1.Contains("/")))
+                else if ((textPart.Contains("/")))
                 {
-                    pos1 = pos1.Substring(0, pos1.Length - 1);
+                    textPart = textPart.Substring(0, textPart.Length - 1);
                    
-                    pos1 = (int.Parse(pos1) + 1).ToString() + "/";
+                    textPart = (int.Parse(textPart) + 1).ToString() + "/";
                 }
                 else
                 {
-                    pos2 = (int.Parse(pos2) + 1).ToString();
+                    numericPart = (int.Parse(numericPart) + 1).ToString();
                 }
 
-                fValue = pos1 + pos2;
+                fValue = textPart + numericPart;
 
 
             }
@@ -358,40 +358,40 @@ namespace Welsaren
             {
                 slNoFollowsYear = getSingleFieldT("registryTable", "entryValue", "fentry='slNoFollowsYear'");
 
-                string pos1 = "";
-                string pos2 = "0";
+                string textPart = "";
+                string numericPart = "0";
                 int i;
                 for (i = fValue.Length - 1; i >= 0; i--)
                 {
                     char c = Convert.ToChar(fValue.Substring(i, 1));
                     if (char.IsDigit(c) == false)
                     {
-                        pos2 = fValue.Substring(i + 1);
+                        numericPart = fValue.Substring(i + 1);
                         break;
                     }
-                    pos1 = fValue.Substring(0, i);
+                    textPart = fValue.Substring(0, i);
                 }
-                if ((i < 0) && (pos2 == "0"))
+                if ((i < 0) && (numericPart == "0"))
                 {
-                    pos2 = fValue.Substring(0, fValue.Length);
+                    numericPart = fValue.Substring(0, fValue.Length);
                 }
 
                 if (slNoFollowsYear == "1")
                 {
-                    pos2 = (int.Parse(pos2) + 1).ToString();
+                    numericPart = (int.Parse(numericPart) + 1).ToString();
                 }
-                else if ((pos1.Contains("/")))
+                else if ((textPart.Contains("/")))
                 {
-                    pos1 = pos1.Substring(0, pos1.Length - 1);
+                    textPart = textPart.Substring(0, textPart.Length - 1);
                     
-                    pos1 = (int.Parse(pos1) + 1).ToString() + "/";
+                    textPart = (int.Parse(textPart) + 1).ToString() + "/";
                 }
                 else
                 {
-                    pos2 = (int.Parse(pos2) + 1).ToString();
+                    numericPart = (int.Parse(numericPart) + 1).ToString();
                 }
 
-                fValue = pos1 + pos2;
+                fValue = textPart + numericPart;
 
 
             }
@@ -413,8 +413,8 @@ namespace Welsaren
             cmd.CommandType = CommandType.StoredProcedure;
             string fValue = "";
             SqlDataReader dr = null;
-            string sub1 = "";
-            string sub2 = "0";
+            string textPart = "";
+            string numericPart = "0";
             try
             {
                 cmd.Connection = con;
@@ -435,22 +435,22 @@ namespace Welsaren
                         char c = Convert.ToChar(fValue.Substring(i, 1));
                         if (char.IsDigit(c) == false)
                         {
-                            sub2 = fValue.Substring(i + 1);
+                            numericPart = fValue.Substring(i + 1);
                             break;
                         }
-                        sub1 = fValue.Substring(0,  i );
+                        textPart = fValue.Substring(0,  i );
                     }
-                    if ((i < 0) && (sub2 == "0"))
+                    if ((i < 0) && (numericPart == "0"))
                     {
-                        sub2 = fValue.Substring(0, fValue.Length);
+                        numericPart = fValue.Substring(0, fValue.Length);
                     }
-                    else if (sub2 == "")
+                    else if (numericPart == "")
                     {
-                        sub2 = "0";
+                        numericPart = "0";
                     }
-                    sub2 = (int.Parse(sub2) + 1).ToString();
+                    numericPart = (int.Parse(numericPart) + 1).ToString();
                 }
-                fValue = sub1 + sub2;
+                fValue = textPart + numericPart;
             }
             catch (Exception ex)
             {
@@ -473,8 +473,8 @@ namespace Welsaren
         public static string downEntryNo(string entryNo)
         {
             string fValue = entryNo;
-            string sub1 = "";
-            string sub2 = "0";
+            string textPart = "";
+            string numericPart = "0";
             try
             {
                 if (!fValue.Equals(""))
@@ -485,22 +485,22 @@ namespace Welsaren
                         char c = Convert.ToChar(fValue.Substring(i, 1));
                         if (char.IsDigit(c) == false)
                         {
-                            sub2 = fValue.Substring(i + 1);
+                            numericPart = fValue.Substring(i + 1);
                             break;
                         }
-                        sub1 = fValue.Substring(0,  i );
+                        textPart = fValue.Substring(0,  i );
                     }
-                    if ((i < 0) && (sub2 == "0"))
+                    if ((i < 0) && (numericPart == "0"))
                     {
-                        sub2 = fValue.Substring(0, fValue.Length);
+                        numericPart = fValue.Substring(0, fValue.Length);
                     }
-                    else if (sub2 == "")
+                    else if (numericPart == "")
                     {
-                        sub2 = "0";
+                        numericPart = "0";
                     }
-                    sub2 = (int.Parse(sub2) - 1).ToString();
+                    numericPart = (int.Parse(numericPart) - 1).ToString();
                 }
-                fValue = sub1 + sub2;
+                fValue = textPart + numericPart;
             }
             catch (Exception ex)
             {
@@ -561,8 +561,8 @@ namespace Welsaren
         {
             string[] ent;
             ent = entryNo.Split(';');
-            string pos1 = "";
-            string pos2 = "";
+            string textPart = "";
+            string numericPart = "";
             char c;
             string testEntry = ent[0];
             string testEntry1 = "";
@@ -574,7 +574,7 @@ namespace Welsaren
                 {
                     if (slNoStartAt > 1)
                     {
-                        pos1 = testEntry.Substring(0, slNoStartAt - 1);
+                        textPart = testEntry.Substring(0, slNoStartAt - 1);
                     }
                     testEntry1 = testEntry.Substring(slNoStartAt - 1);
                     for (i = 0; i < testEntry1.Length; i++)
@@ -582,19 +582,19 @@ namespace Welsaren
                         c = Convert.ToChar(testEntry1.Substring(i, 1));
                         if (char.IsDigit(c) == false)
                         {
-                            pos2 = testEntry1.Substring(0, i );
+                            numericPart = testEntry1.Substring(0, i );
                             testEntry = testEntry1.Substring(i);
                             break;
                         }
                     }
-                    if (pos2.Equals(""))
+                    if (numericPart.Equals(""))
                     {
-                        pos2 = testEntry1;
+                        numericPart = testEntry1;
                         testEntry = "";
                     }
-                    pos2 = (int.Parse(pos2) + 1).ToString();
+                    numericPart = (int.Parse(numericPart) + 1).ToString();
                 }
-                testEntry = pos1 + pos2 + testEntry;
+                testEntry = textPart + numericPart + testEntry;
             }
             catch (Exception ex)
             {
@@ -613,8 +613,8 @@ namespace Welsaren
         public static string getEntryNoWithSlNoPosition(string entryNo, int locationId)
         {
             string[] ent=null;
-            string pos1 = "";
-            string pos2 = "";
+            string textPart = "";
+            string numericPart = "";
             char c ;
             string testEntry = "";
             string testEntry1 = "";
@@ -636,7 +636,7 @@ namespace Welsaren
                 {
                     if (slNoStartAt > 1)
                     {
-                        pos1 = testEntry.Substring(0, slNoStartAt - 1);
+                        textPart = testEntry.Substring(0, slNoStartAt - 1);
                     }
                     testEntry1 = testEntry.Substring(slNoStartAt - 1);
                     for (i = 0; i < testEntry1.Length; i++)
@@ -644,19 +644,19 @@ namespace Welsaren
                         c = Convert.ToChar(testEntry1.Substring(i, 1));
                         if (char.IsDigit(c) == false)
                         {
-                            pos2 = testEntry1.Substring(0, i);
+                            numericPart = testEntry1.Substring(0, i);
                             testEntry = testEntry1.Substring(i);
                             break;
                         }
                     }
-                    if (pos2.Equals(""))
+                    if (numericPart.Equals(""))
                     {
-                        pos2 = testEntry1;
+                        numericPart = testEntry1;
                         testEntry = "";
                     }
-                    pos2 = (int.Parse(pos2) + 1).ToString();
+                    numericPart = (int.Parse(numericPart) + 1).ToString();
                 }
-                testEntry = pos1 + pos2 + testEntry;
+                testEntry = textPart + numericPart + testEntry;
             }
             catch (Exception ex)
             {
@@ -671,8 +671,8 @@ namespace Welsaren
         public static string getEntryNo(string entryNo)
         {
             string fValue = entryNo;
-            string sub1 = "";
-            string sub2 = "0";
+            string textPart = "";
+            string numericPart = "0";
             try
             {
                 if (!fValue.Equals(""))
@@ -683,22 +683,22 @@ namespace Welsaren
                         char c = Convert.ToChar(fValue.Substring(i, 1));
                         if (char.IsDigit(c) == false)
                         {
-                            sub2 = fValue.Substring(i + 1);
+                            numericPart = fValue.Substring(i + 1);
                             break;
                         }
-                        sub1 = fValue.Substring(0,  i );
+                        textPart = fValue.Substring(0,  i );
                     }
-                    if ((i < 0) && (sub2 == "0"))
+                    if ((i < 0) && (numericPart == "0"))
                     {
-                        sub2 = fValue.Substring(0, fValue.Length);
+                        numericPart = fValue.Substring(0, fValue.Length);
                     }
-                    else if (sub2 == "")
+                    else if (numericPart == "")
                     {
-                        sub2 = "0";
+                        numericPart = "0";
                     }
-                    sub2 = (int.Parse(sub2) + 1).ToString();
+                    numericPart = (int.Parse(numericPart) + 1).ToString();
                 }
-                fValue = sub1 + sub2;
+                fValue = textPart + numericPart;
             }
             catch (Exception ex)
             {
