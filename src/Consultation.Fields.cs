@@ -10,7 +10,7 @@ namespace Welsaren
         private int smallLabelHeight = 13, textBoxHeight = 22, fieldTabIndex = 3;
 
         // the controls that the layout parts (Consultation.cs, Consultation.designer.cs and
-        // InitializeComponentPart2) lay out and nothing declares
+        // Consultation.VitalsLayout.cs) lay out and nothing declares
         private BackgroundWorker bgWorker3;
         private BackgroundWorker bgWorker4;
         private Button btnAdd1;
