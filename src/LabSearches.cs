@@ -54,7 +54,7 @@ namespace Welsaren
         private SqlCommand cmdR;
         private Button btnPrintPdf;
         private string oldPatientNo = "";
-        private string temp = "";
+        private string driveHint = "";
         private Button btnHelp;
         private Label label3;
         private ComboBox cmbTestGroup;
@@ -141,13 +141,13 @@ namespace Welsaren
         {
             int rowIndex = 0;
             int index = 0;
-            int num3 = 0;
-            int num4 = 0;
-            int num5 = 0;
+            int col = 0;
+            int dataRows = 0;
+            int columnCount = 0;
             string str = "";
-            string str2 = "";
-            string str3 = "";
-            string str4 = "";
+            string companyName = "";
+            string secondLine = "";
+            string thirdLine = "";
             ExcelDocument document = new ExcelDocument();
             DataGridViewRow row;
             Font font = new Font("Verdana", 14f, FontStyle.Bold);
@@ -155,13 +155,13 @@ namespace Welsaren
             Font font3 = new Font("Arial", 10f, FontStyle.Bold);
             try
             {
-                str2 = DbModule.getSingleFieldT("companyTable", "entryValue", "fentry='companyName'");
-                str3 = DbModule.getSingleFieldT("companyTable", "entryValue", "fentry='secondLine'");
-                str4 = DbModule.getSingleFieldT("companyTable", "entryValue", "fentry='thirdLine'");
+                companyName = DbModule.getSingleFieldT("companyTable", "entryValue", "fentry='companyName'");
+                secondLine = DbModule.getSingleFieldT("companyTable", "entryValue", "fentry='secondLine'");
+                thirdLine = DbModule.getSingleFieldT("companyTable", "entryValue", "fentry='thirdLine'");
                 str = ConfigurationManager.AppSettings["printingMedia"];
                 // RowCount - 1 leaves out the grid's new-row line. The totals row is kept.
-                num4 = this.g1.RowCount - 1;
-                num5 = this.g1.ColumnCount;
+                dataRows = this.g1.RowCount - 1;
+                columnCount = this.g1.ColumnCount;
                 document.UserName = ((MainForm)this.ParentForm).statusStrip.Items[0].Text;
                 document.CodePage = CultureInfo.CurrentCulture.TextInfo.ANSICodePage;
                 document.ColumnWidth(0, 120);
@@ -180,46 +180,46 @@ namespace Welsaren
                 document.ColumnWidth(13, 60);
                 for (rowIndex = 1; rowIndex <= 5; rowIndex++)
                 {
-                    for (num3 = 0; num3 < num5; num3++)
+                    for (col = 0; col < columnCount; col++)
                     {
                         if (rowIndex == 1)
                         {
-                            document[rowIndex, num3].Font = font;
+                            document[rowIndex, col].Font = font;
                         }
                         else if (rowIndex == 5)
                         {
-                            document[rowIndex, num3].Font = font;
+                            document[rowIndex, col].Font = font;
                         }
                         else
                         {
-                            document[rowIndex, num3].Font = font2;
+                            document[rowIndex, col].Font = font2;
                         }
-                        document[rowIndex, num3].ForeColor = ExcelColor.DarkRed;
-                        document[rowIndex, num3].Alignment = Alignment.Centered;
+                        document[rowIndex, col].ForeColor = ExcelColor.DarkRed;
+                        document[rowIndex, col].Alignment = Alignment.Centered;
                     }
                 }
-                document[1, 2].Value = str2;
-                document[2, 2].Value = str3;
-                document[3, 2].Value = str4;
+                document[1, 2].Value = companyName;
+                document[2, 2].Value = secondLine;
+                document[3, 2].Value = thirdLine;
                 document.WriteCell(4, 2, "");
                 document[5, 2].Font = font2;
                 document.WriteCell(5, 2, "Lab Report [" + this.dtpFromDate.Text + " - " + this.dtpToDate.Text + "]");
                 // Grid columns 1 up to ColumnCount - 4 are written one place to the left, so the
                 // serial-number column and the last three columns are not exported. With 15 grid
                 // columns, columns 1 to 11 land in sheet columns 0 to 10.
-                for (num3 = 1; num3 < (num5 - 3); num3++)
+                for (col = 1; col < (columnCount - 3); col++)
                 {
-                    document[7, num3 - 1].Font = font3;
-                    document[7, num3 - 1].Value = this.g1.Columns[num3].HeaderText;
+                    document[7, col - 1].Font = font3;
+                    document[7, col - 1].Value = this.g1.Columns[col].HeaderText;
                 }
                 rowIndex = 0;
                 index = 8;
-                while (rowIndex < num4)
+                while (rowIndex < dataRows)
                 {
                     row = this.g1.Rows[rowIndex];
-                    for (num3 = 1; num3 < (num5 - 3); num3++)
+                    for (col = 1; col < (columnCount - 3); col++)
                     {
-                        document[index, num3 - 1].Value = (row.Cells[num3].Value != null) ? row.Cells[num3].Value.ToString() : "";
+                        document[index, col - 1].Value = (row.Cells[col].Value != null) ? row.Cells[col].Value.ToString() : "";
                     }
                     rowIndex++;
                     index++;
@@ -228,17 +228,17 @@ namespace Welsaren
                 // 9 are right-aligned over all those rows.
                 for (rowIndex = 0; rowIndex < index; rowIndex++)
                 {
-                    for (num3 = 6; num3 <= 9; num3++)
+                    for (col = 6; col <= 9; col++)
                     {
-                        document[rowIndex, num3].Alignment = Alignment.Right;
+                        document[rowIndex, col].Alignment = Alignment.Right;
                     }
                 }
                 // rowIndex now equals index, so rowIndex - 1 is the last written row. That is
                 // normally the totals row, which is set bold and dark red.
-                for (num3 = 0; num3 <= num5; num3++)
+                for (col = 0; col <= columnCount; col++)
                 {
-                    document[rowIndex - 1, num3].Font = font2;
-                    document[rowIndex - 1, num3].ForeColor = ExcelColor.DarkRed;
+                    document[rowIndex - 1, col].Font = font2;
+                    document[rowIndex - 1, col].ForeColor = ExcelColor.DarkRed;
                 }
                 try
                 {
@@ -252,10 +252,10 @@ namespace Welsaren
                 }
                 catch (Exception exception)
                 {
-                    this.temp = "Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]";
+                    this.driveHint = "Avoid C Drive/CD Drive as Printing Media..[See Printer Settings->Printing Media]";
                     // An error whose text mentions privilege gets the drive hint. Any other error
                     // shows its message with the folder path.
-                    MessageBox.Show(exception.ToString().Contains("privilege") ? this.temp : (exception.Message.ToString() + " " + str + " [To Change this, See Printer Settings->Printing Media]"), "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(exception.ToString().Contains("privilege") ? this.driveHint : (exception.Message.ToString() + " " + str + " [To Change this, See Printer Settings->Printing Media]"), "Drive Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
             catch (Exception exception2)
@@ -281,20 +281,20 @@ namespace Welsaren
         /// </summary>
         private void btnPrintPdf_Click(object sender, EventArgs e)
         {
-            int num = 0;
-            int num2 = 0;
-            int num3 = 0;
-            float num4 = 0f;
-            float num5 = 0f;
+            int i = 0;
+            int col = 0;
+            int serialNo = 0;
+            float feeTotal = 0f;
+            float paidTotal = 0f;
             string destID = "";
-            string str = "";
+            string companyName = "";
             string str2 = "";
             string str3 = "";
-            int num6 = 6;
+            int columnCount = 6;
             DataGridViewRow row;
-            string text6 = str3 + " Laboratory Report as on " + CModule.systemDate.ToLongDateString();
+            string title = str3 + " Laboratory Report as on " + CModule.systemDate.ToLongDateString();
             string bold = "0";
-            int num7 = 0;
+            int contentSize = 0;
             Document document = new Document(PageSize.A4, 50f, 50f, 50f, 35f);
             iTextSharp.text.Font font = FontFactory.GetFont(DbModule.pdfFontName, 20f, 1);
             iTextSharp.text.Font font2 = FontFactory.GetFont(DbModule.pdfFontName, 15f, 1);
@@ -312,7 +312,7 @@ namespace Welsaren
                 {
                     if (reader[0].ToString().Equals("companyName"))
                     {
-                        str = reader[1].ToString();
+                        companyName = reader[1].ToString();
                     }
                     else if (reader[0].ToString().Equals("secondLine"))
                     {
@@ -330,7 +330,7 @@ namespace Welsaren
                     {
                         // reportContentSize must parse as an integer. When the entry is absent,
                         // the content font size stays 0.
-                        num7 = int.Parse(reader[1].ToString());
+                        contentSize = int.Parse(reader[1].ToString());
                     }
                     else if (reader[0].ToString().Equals("showBorderInLogoPdf"))
                     {
@@ -341,7 +341,7 @@ namespace Welsaren
                 destID = ConfigurationManager.AppSettings["printingMedia"];
                 // A reportContentBold value of "1" gives bold content; any other value gives
                 // regular.
-                iTextSharp.text.Font font5 = FontFactory.GetFont(DbModule.pdfFontName, (float)num7, bold.Equals("1") ? 1 : 0);
+                iTextSharp.text.Font font5 = FontFactory.GetFont(DbModule.pdfFontName, (float)contentSize, bold.Equals("1") ? 1 : 0);
                 try
                 {
                     // FileMode.Create overwrites the previous report. If the old file is still
@@ -375,7 +375,7 @@ namespace Welsaren
                     cell.Rowspan = 5;
                     table.AddCell(cell);
                 }
-                cell = new PdfPCell(new Phrase(str, font));
+                cell = new PdfPCell(new Phrase(companyName, font));
                 cell.BorderWidth = 0f;
                 cell.Colspan = 5;
                 cell.HorizontalAlignment = 1;
@@ -389,7 +389,7 @@ namespace Welsaren
                 cell.BorderWidth = 0f;
                 cell.Colspan = 5;
                 table.AddCell(cell);
-                cell = new PdfPCell(new Phrase(text6, font2));
+                cell = new PdfPCell(new Phrase(title, font2));
                 cell.BorderWidth = 0f;
                 cell.Colspan = 5;
                 cell.HorizontalAlignment = 1;
@@ -398,26 +398,26 @@ namespace Welsaren
                 cell.BorderWidth = 0f;
                 cell.Colspan = 5;
                 table.AddCell(cell);
-                PdfPTable table2 = new PdfPTable(num6);
+                PdfPTable table2 = new PdfPTable(columnCount);
                 table2.WidthPercentage = 100f;
                 // Relative widths sum to 15.75, so S# gets about 4.8% of the width and each name
                 // column about 25%.
                 table2.SetWidths(new float[] { 0.75f, 3f, 4f, 4f, 2f, 2f });
                 table2.SpacingBefore = 4f;
                 string[] strArray = new string[] { "S#", "Reference No", "Name of Patient", "Doctor", "Fee", "Paid" };
-                for (num2 = 0; num2 < num6; num2++)
+                for (col = 0; col < columnCount; col++)
                 {
-                    cell = new PdfPCell(new Phrase(strArray[num2]));
+                    cell = new PdfPCell(new Phrase(strArray[col]));
                     cell.BackgroundColor = new iTextSharp.text.BaseColor(0xcc, 0xcc, 0xcc);
                     cell.HorizontalAlignment = 1;
                     table2.AddCell(cell);
                 }
-                num3 = 1;
+                serialNo = 1;
                 // One header row, repeated at the top of every page.
                 table2.HeaderRows = 1;
-                for (num = 0; num < (this.g1.RowCount - 1); num++)
+                for (i = 0; i < (this.g1.RowCount - 1); i++)
                 {
-                    row = this.g1.Rows[num];
+                    row = this.g1.Rows[i];
                     // The loop stops at the first row whose column 1 is empty. The totals row
                     // added by the search has nothing there, so it is never printed as data. The
                     // totals below are recomputed from columns 8 and 10 instead.
@@ -425,7 +425,7 @@ namespace Welsaren
                     {
                         break;
                     }
-                    cell = new PdfPCell(new Phrase(num3.ToString(), font5));
+                    cell = new PdfPCell(new Phrase(serialNo.ToString(), font5));
                     cell.HorizontalAlignment = 1;
                     table2.AddCell(cell);
                     cell = new PdfPCell(new Phrase(row.Cells[2].Value.ToString(), font5));
@@ -443,23 +443,23 @@ namespace Welsaren
                     // Empty amounts are skipped, since float.Parse rejects an empty string.
                     if (!row.Cells[8].Value.ToString().Equals(""))
                     {
-                        num4 += float.Parse(row.Cells[8].Value.ToString());
+                        feeTotal += float.Parse(row.Cells[8].Value.ToString());
                     }
                     if (!row.Cells[10].Value.ToString().Equals(""))
                     {
-                        num5 += float.Parse(row.Cells[10].Value.ToString());
+                        paidTotal += float.Parse(row.Cells[10].Value.ToString());
                     }
-                    num3++;
+                    serialNo++;
                 }
                 cell = new PdfPCell(new Phrase("TOTAL", font4));
                 cell.Colspan = 4;
                 cell.HorizontalAlignment = 1;
                 table2.AddCell(cell);
-                cell = new PdfPCell(new Phrase(string.Format(this.fmtStr, num4), font4));
+                cell = new PdfPCell(new Phrase(string.Format(this.fmtStr, feeTotal), font4));
                 cell.Colspan = 1;
                 cell.HorizontalAlignment = 2;
                 table2.AddCell(cell);
-                cell = new PdfPCell(new Phrase(string.Format(this.fmtStr, num5), font4));
+                cell = new PdfPCell(new Phrase(string.Format(this.fmtStr, paidTotal), font4));
                 cell.Colspan = 1;
                 cell.HorizontalAlignment = 2;
                 table2.AddCell(cell);
@@ -497,21 +497,21 @@ namespace Welsaren
             this.mainPgbar.Visible = true;
             this.mainPgbar.Value = 0x19;
             string queryString = "";
-            string cmdText = "";
+            string doctor = "";
             // Two decimal places when fmtStr is the two-digit format, three otherwise. The same
             // choice is sent as @pDc to the stored procedures.
-            string str3 = this.fmtStr == "{0:0.00}" ? "2" : "3";
+            string decimals = this.fmtStr == "{0:0.00}" ? "2" : "3";
             int rowIndex = 0;
             SqlDataAdapter adapter = new SqlDataAdapter();
             DataSet dataSet = new DataSet();
-            float num3 = 0f;
-            float num4 = 0f;
-            float num5 = 0f;
-            float num6 = 0f;
+            float feeTotal = 0f;
+            float discountTotal = 0f;
+            float paidTotal = 0f;
+            float insuranceTotal = 0f;
             // Built from the picker's Value, not its display text, so the picker's custom format
             // does not affect it. Month and day are not zero-padded.
-            string str4 = string.Concat(new object[] { this.dtpFromDate.Value.Year, "-", this.dtpFromDate.Value.Month, "-", this.dtpFromDate.Value.Day });
-            string str5 = string.Concat(new object[] { this.dtpToDate.Value.Year, "-", this.dtpToDate.Value.Month, "-", this.dtpToDate.Value.Day });
+            string fromDate = string.Concat(new object[] { this.dtpFromDate.Value.Year, "-", this.dtpFromDate.Value.Month, "-", this.dtpFromDate.Value.Day });
+            string toDate = string.Concat(new object[] { this.dtpToDate.Value.Year, "-", this.dtpToDate.Value.Month, "-", this.dtpToDate.Value.Day });
             // Heights are reset on every search because a test-name search enlarges g1 and hides
             // g2.
             this.g1.Height = 0xeb;
@@ -543,8 +543,8 @@ namespace Welsaren
                     this.cmdT.Parameters.Clear();
                     // Demand rows are joined only with typeId 3. The LEFT JOINs keep lab entries
                     // that have no demand, payment, doctor or group, and their amounts come back
-                    // as NULL. The decimal scale comes from str3. BETWEEN includes both end dates.
-                    queryString = "SELECT 0 'S#',Lm.patientId,Lm.entryNo 'Bill No',p.patientNo + ',' + p.Patient 'Patient',tg.testGroup 'Test Group',e.Employee 'Doctor',CONVERT(varchar,sampleDate,3)+': '+CONVERT(varchar,sampleTime,3) 'Sample Date:Time',CONVERT(varchar,Lm.resultDate,3)+ ': '+CONVERT(varchar,Lm.resultTime,3) 'Result Date:Time',CAST(dr.Amount AS DECIMAL(9," + str3 + ")) 'Fee',CAST(dr.Discount AS DECIMAL(9," + str3 + ")) 'Discount',CAST(cr.amount AS DECIMAL(9," + str3 + ")) 'Paid',CAST(dr.cAmount AS DECIMAL(9," + str3 + ")) 'Insurance',Lm.patientType 'Type',Lm.remarks 'Remarks',usar 'Taken By' FROM labMaster Lm INNER JOIN patients p ON Lm.patientId=p.patientId LEFT JOIN employees e ON Lm.doctorId=e.employeeId LEFT JOIN labtestgroupmaster tg ON Lm.tgId=tg.tgId LEFT JOIN demandRegister dr ON Lm.labId=dr.refId and dr.typeId=3 LEFT JOIN collectionRegister cr ON dr.drId=cr.drId LEFT JOIN users u ON Lm.LmyUserId=u.userId WHERE lM.sampleDate BETWEEN '" + str4 + "' AND '" + str5 + "'";
+                    // as NULL. The decimal scale is decimals. BETWEEN includes both end dates.
+                    queryString = "SELECT 0 'S#',Lm.patientId,Lm.entryNo 'Bill No',p.patientNo + ',' + p.Patient 'Patient',tg.testGroup 'Test Group',e.Employee 'Doctor',CONVERT(varchar,sampleDate,3)+': '+CONVERT(varchar,sampleTime,3) 'Sample Date:Time',CONVERT(varchar,Lm.resultDate,3)+ ': '+CONVERT(varchar,Lm.resultTime,3) 'Result Date:Time',CAST(dr.Amount AS DECIMAL(9," + decimals + ")) 'Fee',CAST(dr.Discount AS DECIMAL(9," + decimals + ")) 'Discount',CAST(cr.amount AS DECIMAL(9," + decimals + ")) 'Paid',CAST(dr.cAmount AS DECIMAL(9," + decimals + ")) 'Insurance',Lm.patientType 'Type',Lm.remarks 'Remarks',usar 'Taken By' FROM labMaster Lm INNER JOIN patients p ON Lm.patientId=p.patientId LEFT JOIN employees e ON Lm.doctorId=e.employeeId LEFT JOIN labtestgroupmaster tg ON Lm.tgId=tg.tgId LEFT JOIN demandRegister dr ON Lm.labId=dr.refId and dr.typeId=3 LEFT JOIN collectionRegister cr ON dr.drId=cr.drId LEFT JOIN users u ON Lm.LmyUserId=u.userId WHERE lM.sampleDate BETWEEN '" + fromDate + "' AND '" + toDate + "'";
                     // A test group wins over a test name. When a group is chosen, the test
                     // selection is ignored.
                     if (!this.cmbTestGroup.Text.Equals("-Select One-"))
@@ -558,7 +558,7 @@ namespace Welsaren
                         // name, result, unit, and the IP or OP fee by patient type. Column
                         // positions used further down differ from the main layout. The test-list
                         // grid is hidden, and the entry grid takes its height plus 10.
-                        queryString = "SELECT 0 'S#',Lm.patientId,Lm.entryNo 'Bill No',p.patientNo + ',' + p.Patient 'Patient',e.Employee 'Doctor',testCode 'Code',testName 'Test Name',Result,normalvalue 'Normal Value',Unit,CASE WHEN Lm.patientType='I' THEN CAST(ipFee AS DECIMAL(9," + str3 + ")) ELSE  CAST(opFee AS DECIMAL(9," + str3 + ")) END AS Fee,CONVERT(varchar,sampleDate,103)+'; '+CONVERT(varchar,sampleTime,103) 'Sample Date:Time',CONVERT(varchar,Lm.resultDate,103)+ '; '+CONVERT(varchar,Lm.resultTime,103) 'Result Date:Time',Lm.patientType 'Patient Type',Lm.remarks 'Remarks',usar 'Taken by' FROM labMaster Lm JOIN labSub ls ON Lm.labId=ls.labId JOIN labTests lt ON ls.labTestId=lt.labTestId JOIN labUnits lu ON lt.unitId=lu.unitId JOIN patients p ON Lm.patientId=p.patientId LEFT JOIN employees e ON Lm.doctorId=e.employeeId LEFT JOIN users u ON Lm.LmyUserId=u.userId WHERE Lm.sampleDate BETWEEN '" + str4 + "' AND '" + str5 + "' AND lT.testName=@pTestName";
+                        queryString = "SELECT 0 'S#',Lm.patientId,Lm.entryNo 'Bill No',p.patientNo + ',' + p.Patient 'Patient',e.Employee 'Doctor',testCode 'Code',testName 'Test Name',Result,normalvalue 'Normal Value',Unit,CASE WHEN Lm.patientType='I' THEN CAST(ipFee AS DECIMAL(9," + decimals + ")) ELSE  CAST(opFee AS DECIMAL(9," + decimals + ")) END AS Fee,CONVERT(varchar,sampleDate,103)+'; '+CONVERT(varchar,sampleTime,103) 'Sample Date:Time',CONVERT(varchar,Lm.resultDate,103)+ '; '+CONVERT(varchar,Lm.resultTime,103) 'Result Date:Time',Lm.patientType 'Patient Type',Lm.remarks 'Remarks',usar 'Taken by' FROM labMaster Lm JOIN labSub ls ON Lm.labId=ls.labId JOIN labTests lt ON ls.labTestId=lt.labTestId JOIN labUnits lu ON lt.unitId=lu.unitId JOIN patients p ON Lm.patientId=p.patientId LEFT JOIN employees e ON Lm.doctorId=e.employeeId LEFT JOIN users u ON Lm.LmyUserId=u.userId WHERE Lm.sampleDate BETWEEN '" + fromDate + "' AND '" + toDate + "' AND lT.testName=@pTestName";
                         this.cmdT.Parameters.AddWithValue("@pTestName", this.cmbTest.Text);
                         this.g1.Height = (this.g1.Height + this.g2.Height) + 10;
                         this.g2.Visible = false;
@@ -574,11 +574,11 @@ namespace Welsaren
                     {
                         // With External checked, the external doctor list supplies the name;
                         // otherwise the internal one does.
-                        cmdText = this.chkExternal.Checked ? this.cmbTempDoctor.Text : this.cmbDoctor.Text;
-                        if (!cmdText.Equals("-Select One-"))
+                        doctor = this.chkExternal.Checked ? this.cmbTempDoctor.Text : this.cmbDoctor.Text;
+                        if (!doctor.Equals("-Select One-"))
                         {
                             queryString = queryString + " AND e.employee=@pDoctor";
-                            this.cmdT.Parameters.AddWithValue("@pDoctor", cmdText);
+                            this.cmdT.Parameters.AddWithValue("@pDoctor", doctor);
                         }
                         if (!this.cmbTakenBy.Text.Equals("-Select One-"))
                         {
@@ -626,19 +626,19 @@ namespace Welsaren
                             // Null amounts from the LEFT JOINs are skipped rather than counted as
                             // zero. ToString and float.Parse both use the current culture, so the
                             // decimal separator round-trips.
-                            num3 += float.Parse(row["Fee"].ToString());
+                            feeTotal += float.Parse(row["Fee"].ToString());
                         }
                         if (row.Table.Columns.Contains("Discount") && (row["Discount"] != DBNull.Value))
                         {
-                            num4 += float.Parse(row["Discount"].ToString());
+                            discountTotal += float.Parse(row["Discount"].ToString());
                         }
                         if (row.Table.Columns.Contains("Paid") && (row["Paid"] != DBNull.Value))
                         {
-                            num5 += float.Parse(row["Paid"].ToString());
+                            paidTotal += float.Parse(row["Paid"].ToString());
                         }
                         if (row.Table.Columns.Contains("Insurance") && (row["Insurance"] != DBNull.Value))
                         {
-                            num6 += float.Parse(row["Insurance"].ToString());
+                            insuranceTotal += float.Parse(row["Insurance"].ToString());
                         }
                     }
                     // The totals row is a plain array sized to the result's column count. Slots 2
@@ -647,10 +647,10 @@ namespace Welsaren
                     // is how the PDF loop finds where the data rows end.
                     string[] values = new string[dataSet.Tables[0].Columns.Count];
                     values[2] = "T O T A L";
-                    values[8] = string.Format(this.fmtStr, num3);
-                    values[9] = string.Format(this.fmtStr, num4);
-                    values[10] = string.Format(this.fmtStr, num5);
-                    values[11] = string.Format(this.fmtStr, num6);
+                    values[8] = string.Format(this.fmtStr, feeTotal);
+                    values[9] = string.Format(this.fmtStr, discountTotal);
+                    values[10] = string.Format(this.fmtStr, paidTotal);
+                    values[11] = string.Format(this.fmtStr, insuranceTotal);
                     dataSet.Tables[0].Rows.Add((object[])values);
                     this.g1.DataSource = dataSet.Tables[0];
                     // After the summing loop, rowIndex equals the number of data rows, which is
@@ -718,20 +718,20 @@ namespace Welsaren
         /// </summary>
         private string generateQuery()
         {
-            string str = "";
+            string query = "";
             DataGridViewRow row;
-            string str2 = "";
+            string decimals = "";
             try
             {
                 this.g2.RowCount = 1;
                 row = this.g1.Rows[this.rowIndex];
-                str2 = this.fmtStr == "{0:0.00}" ? "2" : "3";
-                str = "SELECT lT.testCode 'Code',lT.testName 'Test Name',lT.normalValue 'Normal Value',lS.result,CAST(lS.amount AS DECIMAL(9," + str2 + ")) 'amount' FROM labMaster Lm INNER JOIN labSub lS ON Lm.labId=lS.labId INNER JOIN labTests lT ON lS.labTestId=lT.labTestId WHERE entryNo=" + row.Cells[1].Value.ToString();
+                decimals = this.fmtStr == "{0:0.00}" ? "2" : "3";
+                query = "SELECT lT.testCode 'Code',lT.testName 'Test Name',lT.normalValue 'Normal Value',lS.result,CAST(lS.amount AS DECIMAL(9," + decimals + ")) 'amount' FROM labMaster Lm INNER JOIN labSub lS ON Lm.labId=lS.labId INNER JOIN labTests lT ON lS.labTestId=lT.labTestId WHERE entryNo=" + row.Cells[1].Value.ToString();
             }
             catch (Exception)
             {
             }
-            return str;
+            return query;
         }
 
         /// <summary>
