@@ -620,7 +620,7 @@ namespace Welsaren
 
 
                         // tramsfer money to DemandRegister
-                        if (feeStatus == 2 || feeStatus == 6)
+                        if (feeStatus == (int)cFeeStatus.BILLED || feeStatus == (int)cFeeStatus.REVISITED)
                         {
                             // The amount is taken from the text before the first comma, after its
                             // ':', so "Fee:200, ..." gives "200". An empty amount is sent as 0.

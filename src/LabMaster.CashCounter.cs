@@ -281,7 +281,7 @@ namespace Welsaren
                     // An empty balance box is sent as zero.
                     cmdW.Parameters.Add("@pAmount", SqlDbType.Float).Value = (txtOsBalance.Text.Equals("")) ? "0" : txtOsBalance.Text;
                     cmdW.Parameters.Add("@pParticulars", SqlDbType.VarChar).Value = "Outstanding Balance";
-                    cmdW.Parameters.Add("@pTypeId", SqlDbType.SmallInt).Value = 12;
+                    cmdW.Parameters.Add("@pTypeId", SqlDbType.SmallInt).Value = (int)demandTypes.osBalance;
                     cmdW.Parameters.Add("@pDemandTime", SqlDbType.Float).Value = CModule.getNow();
                     cmdW.Parameters.Add("@pRefId", SqlDbType.Int).Value = patientId;
                     // The Tag holds the balance record id stored by the patient search.

@@ -452,10 +452,10 @@ namespace Welsaren
                         this.cmdR.Parameters.Clear();
                         this.cmdR.Parameters.Add("@pCardNo", SqlDbType.VarChar).Value = cmbCardNo.Text;
                         this.cmdR.Parameters.Add("@pDate", SqlDbType.SmallDateTime).Value = dtpSampleDate.Value.ToLongDateString();
-                        // The rate is always looked up for the "Consulting" service with type id
-                        // 1.
+                        // The rate is always looked up for the "Consulting" service with type
+                        // insuranceServices.services (1).
                         this.cmdR.Parameters.Add("@pService", SqlDbType.VarChar).Value = "Consulting";
-                        this.cmdR.Parameters.Add("@pTypeId", SqlDbType.Int).Value = 1;
+                        this.cmdR.Parameters.Add("@pTypeId", SqlDbType.Int).Value = (int)insuranceServices.services;
                         dr = this.cmdR.ExecuteReader();
                         if (dr.Read())
                         {
