@@ -13,7 +13,7 @@ namespace Welsaren
         private void btAdd_Click(object sender, EventArgs e)
         {
             int drId = 0;
-            int drId2 = 0;
+            int serviceId = 0;
             int empId = 0;
             int similarRefId = 0;
             int srId = 0;
@@ -114,19 +114,19 @@ namespace Welsaren
                 cmdR.Parameters.Add("@pDate", System.Data.SqlDbType.SmallDateTime).Value =
                    dtpCollectionDate.Value.ToLongDateString();
                 scId = int.Parse(cmdR.ExecuteScalar().ToString());
-                drId2 = int.Parse(DbModule.getSingleFieldT("services", "serviceId",
+                serviceId = int.Parse(DbModule.getSingleFieldT("services", "serviceId",
                     "serviceName='" + cmbService.Text.Replace("'", "''") + "'"));
                 // On edit, srId is the existing register row for this service and entry number.
                 // srSourceId is the collection tied to it; "0" means no payment was recorded
                 // before.
                 if (sender == btnEdit)
                 {
-                    strII = "serviceId=" + drId2 + " AND entryNo='" + txtEntryNo.Text.Replace("'", "''") + "'";
+                    strII = "serviceId=" + serviceId + " AND entryNo='" + txtEntryNo.Text.Replace("'", "''") + "'";
                     srId = int.Parse(DbModule.getSingleFieldT("serviceRegister",
                         "srId", strII));
                     cmdR.CommandText = "get_crId_on_demand_typeId_refId";
                     cmdR.Parameters.Clear();
-                    cmdR.Parameters.Add("@pTypeId", System.Data.SqlDbType.SmallInt).Value = drId2;
+                    cmdR.Parameters.Add("@pTypeId", System.Data.SqlDbType.SmallInt).Value = serviceId;
                     cmdR.Parameters.Add("@pRefId", System.Data.SqlDbType.Int).Value = srId;
                     srSourceId = cmdR.ExecuteScalar().ToString();
                 }
@@ -350,7 +350,7 @@ namespace Welsaren
                             // An empty card number is sent as the combo's "-Select One-"
                             // placeholder.
                             cmdW.Parameters.Add("@pCardNo", System.Data.SqlDbType.VarChar).Value = cmbCardNo.Text.Equals("") ? "-Select One-" : cmbCardNo.Text;
-                            cmdW.Parameters.Add("@pTypeId", System.Data.SqlDbType.SmallInt).Value = drId2;
+                            cmdW.Parameters.Add("@pTypeId", System.Data.SqlDbType.SmallInt).Value = serviceId;
                             cmdW.Parameters.Add("@pRefId", System.Data.SqlDbType.Int).Value = srId;
                             cmdW.Parameters.Add("@pCamountRate", System.Data.SqlDbType.VarChar).Value = txtCoverageRate.Text.Equals("") ? "0" : txtCoverageRate.Text.ToString();
                             cmdW.Parameters.Add("@pDemandTime", System.Data.SqlDbType.Float).Value = CModule.getNow();
@@ -389,7 +389,7 @@ namespace Welsaren
                                 cmdW.Parameters.Add("@pLmyDateId", System.Data.SqlDbType.Int).Value = lmyDate;
                                 cmdW.Parameters.Add("@pCollectionTime", System.Data.SqlDbType.Float).Value = CModule.getNow();
                                 cmdW.Parameters.Add("@pEntryNo", System.Data.SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
-                                cmdW.Parameters.Add("@pTypeId", System.Data.SqlDbType.SmallInt).Value = drId2;
+                                cmdW.Parameters.Add("@pTypeId", System.Data.SqlDbType.SmallInt).Value = serviceId;
                                 // "Y" marks a first collection for this entry, when there was no
                                 // earlier one.
                                 cmdW.Parameters.Add("@pAdd", System.Data.SqlDbType.Char).Value = srSourceId.Equals("0") ? "Y" : "N";
