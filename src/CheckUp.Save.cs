@@ -24,7 +24,7 @@ namespace Welsaren
             bool addedByAdd = false;
             bool lookupsDone = false;
             int c = 0;
-            int d = 0;
+            int markedRows = 0;
             System.Windows.Forms.DataGridViewRow dr;
             // The timer stays off while entries are checked and saved. This method turns it back
             // on only after a rolled-back attempt, and only when refreshPatientListLabMints is not
@@ -90,9 +90,9 @@ namespace Welsaren
 
             try
             {
-                // d counts the rows marked "Y", stopping at the first row with an empty name. Rows
-                // whose mark cell is null are passed over. A zero count stops the save further
-                // down.
+                // markedRows counts the rows marked "Y", stopping at the first row with an empty
+                // name. Rows whose mark cell is null are passed over. A zero count stops the save
+                // further down.
                 for (c = 0; c < (g1.Rows.Count - 1); c++)
                 {
                     dr = g1.Rows[c];
@@ -101,7 +101,7 @@ namespace Welsaren
                         if (dr.Cells[3].Value.ToString().Equals(""))
                             break;
                         if (dr.Cells[2].Value.ToString().Equals("Y"))
-                            d += 1;
+                            markedRows += 1;
                     }
                 }
                 inIrId = DbModule.getSingleFieldT("registryTable",
@@ -158,7 +158,7 @@ namespace Welsaren
                     "Incorrect Entries!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            if (d == 0)
+            if (markedRows == 0)
             {
                 System.Windows.Forms.MessageBox.Show("No item in the Sub-service Cart.. [Put Y against S#, only Y cases Recorded]",
                     "Empty Sub-service Cart!",
