@@ -184,15 +184,15 @@ namespace Welsaren
         private void btnAdd8_Click(object sender, EventArgs e)
         {
             string patientId = "0", mainIncAccId = "0", s = "", srcId = "0", result;
-            string nn = CModule.dateTimeId();
+            string dateId = CModule.dateTimeId();
             SqlTransaction tn;
             int slNo = 0, n = 1;
-            bool b, dateOk = true;
+            bool saved, dateOk = true;
             float pay, os;
 
             // dateTimeId returns "0" when the system date is not usable, and nothing is saved
             // then.
-            if (nn.Equals("0"))
+            if (dateId.Equals("0"))
             {
                 MessageBox.Show("ERROR!! System Date is Incorrect", "Check Your Computer Date", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                 return;
@@ -257,9 +257,9 @@ namespace Welsaren
                 MessageBox.Show(ex.Message);
                 return;
             }
-            // Up to three attempts. An attempt ends the loop by setting b, and setting n to 3
+            // Up to three attempts. An attempt ends the loop by setting saved, and setting n to 3
             // makes the n++ push it past 3, so the user's "No" on a duplicate stops further tries.
-            for (b = false; n <= 3 && !b; n++)
+            for (saved = false; n <= 3 && !saved; n++)
             {
                 if (sender == btnAdd8) srcId = "0";
                 // A fresh automatic receipt number is fetched on every attempt, so a retry after a
@@ -315,7 +315,7 @@ namespace Welsaren
                         cmdW.Parameters.Add("@pModeId", SqlDbType.SmallInt).Value = 1;
                         cmdW.Parameters.Add("@pDiscount", SqlDbType.Float).Value = (txtDiscount8.Text.Equals(""))?"0":txtDiscount8.Text;
                         cmdW.Parameters.Add("@pLmyUserId", SqlDbType.SmallInt).Value = DbModule.loginUserId;
-                        cmdW.Parameters.Add("@pLmyDateId", SqlDbType.Int).Value = nn;
+                        cmdW.Parameters.Add("@pLmyDateId", SqlDbType.Int).Value = dateId;
                         cmdW.Parameters.Add("@pCollectionTime", SqlDbType.Float).Value = CModule.getNow();
                         cmdW.Parameters.Add("@pRemarks", SqlDbType.VarChar).Value = "NA";
                         cmdW.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = txtEntryNo8.Text.Trim();
@@ -328,7 +328,7 @@ namespace Welsaren
                         // chooses whether to try again.
                         if (result.Equals("Y"))
                         {
-                            b = false;
+                            saved = false;
                             tn.Rollback();
                             s = "Duplicate Ref#:" + txtEntryNo8.Text.Trim() + "\n [To Change this Sequence, Settings->Bill/Receipt No]\n [Also Ensure Logged into Office]";
                             if (MessageBox.Show(s + "\nContinue to Save?", "Duplicate Bill No!", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
@@ -348,7 +348,7 @@ namespace Welsaren
                             cmdW.Parameters.Add("@pUsarId", SqlDbType.Int).Value = DbModule.loginUserId;
                             cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = DbModule.loginLocationId;
                             cmdW.Parameters.Add("@pOtherAccId", SqlDbType.Int);
-                            cmdW.Parameters.Add("@pLmyDateId", SqlDbType.Int).Value = nn;
+                            cmdW.Parameters.Add("@pLmyDateId", SqlDbType.Int).Value = dateId;
                             // These indexes follow the order of the Add calls above: 1 debit, 2
                             // credit, 4 amount, 5 serial, 8 other account. Reordering the Add
                             // calls silently changes which value goes where.
@@ -374,11 +374,11 @@ namespace Welsaren
                         cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = DbModule.loginLocationId;
                         cmdW.ExecuteNonQuery();
                     }
-                    b = true;
+                    saved = true;
                 }
                 catch (Exception ex1)
                 {
-                    b = false;
+                    saved = false;
                     // An exception whose text contains "UQ" is taken as a unique-key clash on the
                     // receipt number, so the user is offered another attempt rather than shown the
                     // raw error.
@@ -393,7 +393,7 @@ namespace Welsaren
                         MessageBox.Show(ex1.Message.ToString());
                     }
                 }
-                if (b)
+                if (saved)
                 {
                     tn.Commit();
                     MessageBox.Show("OK..");
@@ -452,7 +452,7 @@ namespace Welsaren
         {
             int patientId = 0, billPatientId = 0,  fId=0;
             SqlDataReader dr = null;
-            bool b = false;
+            bool confirmed = false;
             string s = "";
             if (!txtPatientNo8.Text.Equals("") && !txtEntryNo8.Text.Equals(""))
             {
@@ -487,9 +487,9 @@ namespace Welsaren
                 // Removal needs two separate Yes answers.
                 if (MessageBox.Show(s + ". Are you sure?", txtEntryNo8.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes && MessageBox.Show(s + ".Are you absolutely sure?", txtEntryNo8.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    b = true;
+                    confirmed = true;
                 }
-                if (b)
+                if (confirmed)
                 {
                     try
                     {
