@@ -246,8 +246,7 @@ namespace Welsaren
                     document.Save(stream);
                     stream.Close();
                     Process process = new Process();
-                    ProcessStartInfo info = new ProcessStartInfo(str + @"Lab_Report.xls");
-                    process.StartInfo = info;
+                    process.StartInfo = new ProcessStartInfo(str + @"Lab_Report.xls");
                     process.Start();
                 }
                 catch (Exception exception)
@@ -347,8 +346,7 @@ namespace Welsaren
                     // FileMode.Create overwrites the previous report. If the old file is still
                     // open, the failure is reported here and nothing is printed.
                     PdfWriter instance = PdfWriter.GetInstance(document, new FileStream(destID + @"LaboratoryReport.pdf", FileMode.Create));
-                    TwoColumnHeaderFooter event2 = new TwoColumnHeaderFooter();
-                    instance.PageEvent = event2;
+                    instance.PageEvent = new TwoColumnHeaderFooter();
                     document.Open();
                 }
                 catch (Exception exception)
@@ -467,8 +465,7 @@ namespace Welsaren
                 document.Add(table2);
                 document.Close();
                 Process process = new Process();
-                ProcessStartInfo info = new ProcessStartInfo(destID + @"LaboratoryReport.pdf");
-                process.StartInfo = info;
+                process.StartInfo = new ProcessStartInfo(destID + @"LaboratoryReport.pdf");
                 process.Start();
             }
             catch (Exception exception2)

@@ -631,8 +631,7 @@ namespace Welsaren
                     ws.Save(fs);
                     fs.Close();
                     Process p = new Process();
-                    ProcessStartInfo info = new ProcessStartInfo(printMedia + "Treatment_History.xls");
-                    p.StartInfo = info;
+                    p.StartInfo = new ProcessStartInfo(printMedia + "Treatment_History.xls");
                     p.Start();
                 }
                 catch (Exception ex)
@@ -910,8 +909,7 @@ namespace Welsaren
                 doc.Close();
 
                 Process p = new Process();
-                ProcessStartInfo info = new ProcessStartInfo(printMedia + "PatientHistoryReport.pdf");
-                p.StartInfo = info;
+                p.StartInfo = new ProcessStartInfo(printMedia + "PatientHistoryReport.pdf");
                 p.Start();
             }
             catch (Exception ex)
