@@ -387,7 +387,7 @@ namespace Welsaren
             this.Controls.Add(this.g1);
             this.Name = "PatientHistory";
             this.Text = "PatientHistory";
-            this.Load += new System.EventHandler(this.TestResults_Load);
+            this.Load += new System.EventHandler(this.PatientHistory_Load);
             ((System.ComponentModel.ISupportInitialize)(this.g1)).EndInit();
             this.grpSearch.ResumeLayout(false);
             this.grpSearch.PerformLayout();

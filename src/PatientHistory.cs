@@ -40,7 +40,7 @@ namespace Welsaren
 
         }
 
-        private void TestResults_Load(object sender, EventArgs e)
+        private void PatientHistory_Load(object sender, EventArgs e)
         {
             cmdR = new SqlCommand();
             cmdR.Connection = DbModule.con;
