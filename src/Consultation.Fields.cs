@@ -9,7 +9,7 @@ namespace Welsaren
         private int shiftx = 8, shifty = 3, itemHeight = 17, labelHeight = 13, linkHeight = 16, rowOffset = 20;
         private int smallLabelHeight = 13, textBoxHeight = 22, fieldTabIndex = 3;
 
-        // the controls that the layout parts (Consultation.cs, Consultation.designer.cs and
+        // the controls that the layout parts (Consultation.cs, Consultation.Designer.cs and
         // Consultation.VitalsLayout.cs) lay out and nothing declares
         private BackgroundWorker bgWorker3;
         private BackgroundWorker bgWorker4;
