@@ -22,7 +22,7 @@ namespace Welsaren
         private string fmtStr = "{0:0.00}";
         private string qtyFmtStr = "{0:0.0}";
         private string showCode = "N";
-        // The document kind printed and saved: a spgTypes value (RetailSales2.ps1.cs).
+        // The document kind printed and saved: a spgTypes value (RetailSales2.PageTypes.cs).
         private int spgType = 1;
         private string stockAffected = "1";
         private string journalAffected = "1";
