@@ -27,7 +27,7 @@ namespace Welsaren
             int i = 0, n = 0;
             DataGridViewRow row;
             string taxNonTaxSum = "0", expiry = "", batchNo = "", rate = "", mrp = "", taxRate = "0";
-            string tmp = "", grootalWords = "", gtRowParticularsCapt = "", gtParticularsCapt = "";
+            string tmp = "", grandTotalInWords = "", gtRowParticularsCapt = "", gtParticularsCapt = "";
             bool softwareByInPrinting = false;
             string showSaveRs = "0", blankLineAfterBillNo = "0";
             bool verticalLine = true;
@@ -69,8 +69,8 @@ namespace Welsaren
             // With no filled rows nothing is written and no message is shown.
             if (n > 0)
             {
-                string ln1 = new string((char)14, 1);
-                string ln2 = new string((char)15, 1);
+                string doubleWidth = new string((char)14, 1);
+                string condensed = new string((char)15, 1);
                 string companyName = "", billCaption = "", cess = "", printHeader = "", secondLine = "", thirdLine = "";
                 string greet = "NA";
                 string qtyStr = "", discount = "", taxAmt = "", taxAmt2 = "";
@@ -249,90 +249,90 @@ namespace Welsaren
                         cmdT.CommandText = getRegVal;
                         cmdT.Parameters.Clear();
                         cmdT.Parameters.AddWithValue("@srcId", txtEntryNo.Tag.ToString());
-                        SqlDataReader TrdrT = cmdT.ExecuteReader();
+                        SqlDataReader reader = cmdT.ExecuteReader();
                         mainPgbar.Value = 100;
-                        while (TrdrT.Read())
+                        while (reader.Read())
                         {
                             // Each registry row matches at most one branch of this chain. The
                             // caption block below is a separate test, so it is checked for every
                             // row as well.
-                            if (this.Tag.ToString().Contains("Ws") && TrdrT[0].ToString().Equals("wSaleBillCaption")) { billCaption = TrdrT[1].ToString(); }
-                            else if (!this.Tag.ToString().Contains("Ws") && TrdrT[0].ToString().Equals("retailBillCaption")) { billCaption = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("showsGSTcGSTAsSum")) { showTaxableSeperately2 = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("estimateName") && spgType == 0) { techniqalName = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("quotationName") && spgType == 2) { techniqalName = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("showGrandTotalInWords")) { grootalWords = TrdrT[1].ToString() + ";0"; }
-                            else if (TrdrT[0].ToString().Equals("gtRowParticularsCaption")) { gtRowParticularsCapt = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("spaceB4VerticalLine")) { spaceB4VerticalLine = TrdrT[1].ToString().Equals("1") ? true : false; }
-                            else if (TrdrT[0].ToString().Equals("showCstNo")) { showCstNo = TrdrT[1].ToString().Equals("1") ? true : false; }
-                            else if (TrdrT[0].ToString().Equals("gstDeclaration")) { gstDeclaration = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("supplierInBill")) { supplierInBill = TrdrT[1].ToString().Equals("1") ? true : false; }
-                            else if (TrdrT[0].ToString().Equals("showMfgInPrint")) { showMfgInPrint = TrdrT[1].ToString().Equals("1") ? true : false; }
-                            else if (TrdrT[0].ToString().Equals("xtraPageCaptionFull")) { showXtraPageCaptionFull = TrdrT[1].ToString().Equals("1") ? true : false; }
-                            else if (TrdrT[0].ToString().Equals("softwareByInPrinting")) { softwareByInPrinting = TrdrT[1].ToString().Equals("1") ? true : false; }
-                            else if (TrdrT[0].ToString().Equals("showsGSTcGSTinColumn")) { showsGSTcGSTinColumn = TrdrT[1].ToString().Equals("1") ? true : false; }
-                            else if (TrdrT[0].ToString().Equals("showCustTin")) { showCustTin = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("itemNameInBlock")) { chkMRsearch.Tag = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("gtParticularsCaption")) { gtParticularsCapt = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("blankLineAfterBillNo")) { blankLineAfterBillNo = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("showSavedRsInSaleBill")) { showSaveRs = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("freeCaption")) { freeCaption = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("currency2")) { currency2 = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("currency3")) { currency3 = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("netAmountCap")) { netAmountHeader = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("printPackInWsale")) { printPackAlso = TrdrT[1].ToString().Equals("1") ? true : false; }
-                            else if (TrdrT[0].ToString().Equals("printDiscRateInWsale")) { printDiscRts = TrdrT[1].ToString().Equals("1") ? true : false; }
-                            else if (TrdrT[0].ToString().Equals("showVerticalLine")) { verticalLine = TrdrT[1].ToString().Equals("1") ? true : false; }
-                            else if (TrdrT[0].ToString().Equals("printHeader")) { printHeader = TrdrT[1].ToString() + ";0"; }
-                            else if (TrdrT[0].ToString().Equals("declarationLine1")) { declarationline = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("declarationLine2")) { declarationline2 = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("showSexAgeInSales")) { showSexInSales = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("showDoctorInPrint")) { showDoctor = TrdrT[1].ToString().Equals("1") ? true : false; }
-                            else if (TrdrT[0].ToString().Equals("batchAfterParticulars")) { batchAfterParticular = TrdrT[1].ToString().Equals("1") ? true : false; }
-                            else if (TrdrT[0].ToString().Equals("showBatchExpiry")) { prntBatchExpiry = TrdrT[1].ToString().Equals("1") ? true : false; }
-                            else if (TrdrT[0].ToString().Equals("vatColumnCaption")) { vatColumnCaption = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("vatRateCaption")) { vatRateCaption = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("companyTINcaption")) { companyTINcaption = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("customerTINcaption")) { customerTINcaption = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("companyCSTcaption")) { companyCSTcaption = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("drugLicNo")) { drugNow = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("drugLicNo2")) { drugNow2 = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("cstCaption")) { cstno2 = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("savedAfterPaidBalance")) { cashSavedBlock = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("headerLeftAlign")) { headerLeftAlign = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("savedRsInSaleBillCaption")) { savedRsCaption = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("authorisedCaption")) { authorisedBySign = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("salesToCaption")) { salesBySign = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("mrpB4Rate467Inch")) { mrpBefRate = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("greetings")) { greet = TrdrT[1].ToString() + ";12"; }
-                            else if (TrdrT[0].ToString().Equals("hsnCodeCaption")) { hsnCodeCaption = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("particularsCaption")) { particularsCaption = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("showTaxRatewiseInPrint")) { showTaxRatewiseInPrint = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("showFreeAs00")) { showFreeAs00 = TrdrT[1].ToString().Equals("1") ? true : false; }
-                            else if (TrdrT[0].ToString().Equals("netTotalAreaRalign")) { netTotalRightAlign = TrdrT[1].ToString().Equals("1") ? true : false; }
-                            else if (TrdrT[0].ToString().Equals("hospitalDrInNextLine")) { opframe = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("showCustomerBalance")) { showCustomerBalance = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("declarationLine1M")) { showMedDeclar1 = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("declarationLine2M")) { showMedDeclar2 = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("printedByCaption")) { prinedBy = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("mfgWidthSales")) { mfgWidth = Int32.Parse(TrdrT[1].ToString()); }
+                            if (this.Tag.ToString().Contains("Ws") && reader[0].ToString().Equals("wSaleBillCaption")) { billCaption = reader[1].ToString(); }
+                            else if (!this.Tag.ToString().Contains("Ws") && reader[0].ToString().Equals("retailBillCaption")) { billCaption = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("showsGSTcGSTAsSum")) { showTaxableSeperately2 = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("estimateName") && spgType == 0) { techniqalName = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("quotationName") && spgType == 2) { techniqalName = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("showGrandTotalInWords")) { grandTotalInWords = reader[1].ToString() + ";0"; }
+                            else if (reader[0].ToString().Equals("gtRowParticularsCaption")) { gtRowParticularsCapt = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("spaceB4VerticalLine")) { spaceB4VerticalLine = reader[1].ToString().Equals("1") ? true : false; }
+                            else if (reader[0].ToString().Equals("showCstNo")) { showCstNo = reader[1].ToString().Equals("1") ? true : false; }
+                            else if (reader[0].ToString().Equals("gstDeclaration")) { gstDeclaration = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("supplierInBill")) { supplierInBill = reader[1].ToString().Equals("1") ? true : false; }
+                            else if (reader[0].ToString().Equals("showMfgInPrint")) { showMfgInPrint = reader[1].ToString().Equals("1") ? true : false; }
+                            else if (reader[0].ToString().Equals("xtraPageCaptionFull")) { showXtraPageCaptionFull = reader[1].ToString().Equals("1") ? true : false; }
+                            else if (reader[0].ToString().Equals("softwareByInPrinting")) { softwareByInPrinting = reader[1].ToString().Equals("1") ? true : false; }
+                            else if (reader[0].ToString().Equals("showsGSTcGSTinColumn")) { showsGSTcGSTinColumn = reader[1].ToString().Equals("1") ? true : false; }
+                            else if (reader[0].ToString().Equals("showCustTin")) { showCustTin = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("itemNameInBlock")) { chkMRsearch.Tag = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("gtParticularsCaption")) { gtParticularsCapt = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("blankLineAfterBillNo")) { blankLineAfterBillNo = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("showSavedRsInSaleBill")) { showSaveRs = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("freeCaption")) { freeCaption = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("currency2")) { currency2 = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("currency3")) { currency3 = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("netAmountCap")) { netAmountHeader = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("printPackInWsale")) { printPackAlso = reader[1].ToString().Equals("1") ? true : false; }
+                            else if (reader[0].ToString().Equals("printDiscRateInWsale")) { printDiscRts = reader[1].ToString().Equals("1") ? true : false; }
+                            else if (reader[0].ToString().Equals("showVerticalLine")) { verticalLine = reader[1].ToString().Equals("1") ? true : false; }
+                            else if (reader[0].ToString().Equals("printHeader")) { printHeader = reader[1].ToString() + ";0"; }
+                            else if (reader[0].ToString().Equals("declarationLine1")) { declarationline = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("declarationLine2")) { declarationline2 = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("showSexAgeInSales")) { showSexInSales = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("showDoctorInPrint")) { showDoctor = reader[1].ToString().Equals("1") ? true : false; }
+                            else if (reader[0].ToString().Equals("batchAfterParticulars")) { batchAfterParticular = reader[1].ToString().Equals("1") ? true : false; }
+                            else if (reader[0].ToString().Equals("showBatchExpiry")) { prntBatchExpiry = reader[1].ToString().Equals("1") ? true : false; }
+                            else if (reader[0].ToString().Equals("vatColumnCaption")) { vatColumnCaption = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("vatRateCaption")) { vatRateCaption = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("companyTINcaption")) { companyTINcaption = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("customerTINcaption")) { customerTINcaption = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("companyCSTcaption")) { companyCSTcaption = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("drugLicNo")) { drugNow = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("drugLicNo2")) { drugNow2 = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("cstCaption")) { cstno2 = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("savedAfterPaidBalance")) { cashSavedBlock = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("headerLeftAlign")) { headerLeftAlign = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("savedRsInSaleBillCaption")) { savedRsCaption = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("authorisedCaption")) { authorisedBySign = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("salesToCaption")) { salesBySign = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("mrpB4Rate467Inch")) { mrpBefRate = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("greetings")) { greet = reader[1].ToString() + ";12"; }
+                            else if (reader[0].ToString().Equals("hsnCodeCaption")) { hsnCodeCaption = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("particularsCaption")) { particularsCaption = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("showTaxRatewiseInPrint")) { showTaxRatewiseInPrint = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("showFreeAs00")) { showFreeAs00 = reader[1].ToString().Equals("1") ? true : false; }
+                            else if (reader[0].ToString().Equals("netTotalAreaRalign")) { netTotalRightAlign = reader[1].ToString().Equals("1") ? true : false; }
+                            else if (reader[0].ToString().Equals("hospitalDrInNextLine")) { opframe = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("showCustomerBalance")) { showCustomerBalance = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("declarationLine1M")) { showMedDeclar1 = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("declarationLine2M")) { showMedDeclar2 = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("printedByCaption")) { prinedBy = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("mfgWidthSales")) { mfgWidth = Int32.Parse(reader[1].ToString()); }
 
                             // Wholesale captions are used only when Tag contains "SalesWs", not
                             // just "Ws". Both sets land in the same four variables. The "show"
                             // flags go into the W1/W2 variables whatever the bill type.
                             if (this.Tag.ToString().Contains("SalesWs"))
                             {
-                                if (TrdrT[0].ToString().Equals("taxBillCaptionW1")) { cstbillCaptionR1 = TrdrT[1].ToString(); }
-                                else if (TrdrT[0].ToString().Equals("taxBillCaptionW2")) { cstbillCaptionR2 = TrdrT[1].ToString(); }
-                                else if (TrdrT[0].ToString().Equals("showTaxBillCaptionW1")) { cstbillCaptionW1 = TrdrT[1].ToString(); }
-                                else if (TrdrT[0].ToString().Equals("showTaxBillCaptionW2")) { cstbillCaptionW2 = TrdrT[1].ToString(); }
+                                if (reader[0].ToString().Equals("taxBillCaptionW1")) { cstbillCaptionR1 = reader[1].ToString(); }
+                                else if (reader[0].ToString().Equals("taxBillCaptionW2")) { cstbillCaptionR2 = reader[1].ToString(); }
+                                else if (reader[0].ToString().Equals("showTaxBillCaptionW1")) { cstbillCaptionW1 = reader[1].ToString(); }
+                                else if (reader[0].ToString().Equals("showTaxBillCaptionW2")) { cstbillCaptionW2 = reader[1].ToString(); }
                             }
-                            else if (TrdrT[0].ToString().Equals("taxBillCaptionR1")) { cstbillCaptionR1 = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("taxBillCaptionR2")) { cstbillCaptionR2 = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("showTaxBillCaptionR1")) { cstbillCaptionW1 = TrdrT[1].ToString(); }
-                            else if (TrdrT[0].ToString().Equals("showTaxBillCaptionR2")) { cstbillCaptionW2 = TrdrT[1].ToString(); }
+                            else if (reader[0].ToString().Equals("taxBillCaptionR1")) { cstbillCaptionR1 = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("taxBillCaptionR2")) { cstbillCaptionR2 = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("showTaxBillCaptionR1")) { cstbillCaptionW1 = reader[1].ToString(); }
+                            else if (reader[0].ToString().Equals("showTaxBillCaptionR2")) { cstbillCaptionW2 = reader[1].ToString(); }
                         }
-                        TrdrT.Close();
+                        reader.Close();
                         cmdT.Parameters.Clear();
                         mainPgbar.Value = 150;
                         // The tax-rate column is three wider than its caption. Example: "Tx" gives
@@ -379,8 +379,8 @@ namespace Welsaren
                             codeWidth, showDiscountc, showGrossAmt, showNetValue, showTaxSeperately, medicalStore, prntBatchExpiry, hsnCodeCaption, mrpBefRate, batchWidth, vatColumnCaption,
                             verticalLine, showsGSTcGSTinColumn, showMfgInPrint, spaceB4VerticalLine, freeCaption, printDiscRts, printPackAlso, freeWidth, ref cNameWidth,
                             batchAfterParticular, mfgWidth, netAmountHeader);
-                        // Every ordinary body line starts with ln2 and the left margin.
-                        string lead = ln2 + new string(' ', leftMargin);
+                        // Every ordinary body line starts with condensed and the left margin.
+                        string lead = condensed + new string(' ', leftMargin);
                         string rule = new string('-', lineWidth);
                         string vs = spaceB4VerticalLine ? " " : "";
                         sOut.WriteLine(lead + rule);
@@ -899,10 +899,10 @@ namespace Welsaren
                                         + CModule.Ljj(string.Format(fmtStr, taxSlabs[i, 1] * taxSlabs[i, 0] / 2f / 100f), 20)
                                         + CModule.rjj("IGST " + string.Format("{0:0.00}", taxSlabs[i, 0]) + "%:", 12)
                                         + CModule.Ljj(string.Format(fmtStr, taxSlabs[i, 1] * taxSlabs[i, 0] / 100f), 20);
-                                    sOut.WriteLine(ln2 + new string(' ', leftMargin + 3) + dosLine);
+                                    sOut.WriteLine(condensed + new string(' ', leftMargin + 3) + dosLine);
                                 }
                             }
-                            sOut.WriteLine(ln2 + new string(' ', lineWidth));
+                            sOut.WriteLine(condensed + new string(' ', lineWidth));
                         }
                         // netTotal starts from the printed amount total and changes in step with
                         // each charge line printed below. It feeds only the rounding line. The
@@ -1024,16 +1024,16 @@ namespace Welsaren
                         {
                             tmp = gtParticularsCapt + ":" + DbModule.gCurrency + " " + lblGrandTotal.Text + "/-";
                         }
-                        // Lines that start with ln1 use half the margin and half the width.
+                        // Lines that start with doubleWidth use half the margin and half the width.
                         dosLine = netTotalRightAlign ? CModule.rjj(tmp, lineWidth / 2) : CModule.acc(tmp, lineWidth / 2);
-                        sOut.WriteLine(ln1 + new string(' ', leftMargin / 2) + dosLine);
+                        sOut.WriteLine(doubleWidth + new string(' ', leftMargin / 2) + dosLine);
                         tmp = "";
                         // lblGrandTotal.Text must contain a decimal point, because parts[1] is
                         // read unconditionally. Example: "1250.50" gives currency2, the words for
                         // 1250, then " and ", the words for 50 and currency3, closed with "
                         // Only]". Any "and" inside the whole-number words is removed so that only
                         // the joining one remains.
-                        if (grootalWords.Substring(0, 1).Equals("1"))
+                        if (grandTotalInWords.Substring(0, 1).Equals("1"))
                         {
                             parts = lblGrandTotal.Text.Split(new char[] { '.' });
                             if (int.Parse(parts[0]) > 0)
@@ -1075,7 +1075,7 @@ namespace Welsaren
                                 }
                                 tmp = savedRsCaption + " " + DbModule.gCurrency + " " + dosLine;
                                 dosLine = netTotalRightAlign ? CModule.rjj(tmp, lineWidth / 2) : CModule.acc(tmp, lineWidth / 2);
-                                sOut.WriteLine(ln1 + new string(' ', leftMargin / 2) + dosLine);
+                                sOut.WriteLine(doubleWidth + new string(' ', leftMargin / 2) + dosLine);
                             }
                         }
                         sOut.WriteLine("");
@@ -1110,10 +1110,10 @@ namespace Welsaren
                                         + CModule.Ljj(string.Format(fmtStr, taxSlabs[i, 1] * taxSlabs[i, 0] / 2f / 100f), 20)
                                         + CModule.rjj("IGST " + string.Format("{0:0.00}", taxSlabs[i, 0]) + "%:", 12)
                                         + CModule.Ljj(string.Format(fmtStr, taxSlabs[i, 1] * taxSlabs[i, 0] / 100f), 20);
-                                    sOut.WriteLine(ln2 + new string(' ', leftMargin + 3) + dosLine);
+                                    sOut.WriteLine(condensed + new string(' ', leftMargin + 3) + dosLine);
                                 }
                             }
-                            sOut.WriteLine(ln2 + new string(' ', lineWidth));
+                            sOut.WriteLine(condensed + new string(' ', lineWidth));
                         }
                         if (showTaxSeperately2.Equals("1") || showTaxRatewiseInPrint.Equals("1"))
                         {
@@ -1239,13 +1239,13 @@ namespace Welsaren
                             if (float.Parse(tmp) > 0)
                             {
                                 dosLine = savedRsCaption + " " + DbModule.gCurrency + " " + tmp;
-                                sOut.WriteLine(ln1 + new string(' ', leftMargin / 2) + CModule.acc(dosLine, lineWidth / 2));
+                                sOut.WriteLine(doubleWidth + new string(' ', leftMargin / 2) + CModule.acc(dosLine, lineWidth / 2));
                             }
                         }
                         if (greet.Length > 5)
                         {
                             sOut.WriteLine("");
-                            sOut.WriteLine(ln1 + new string(' ', leftMargin / 2) + CModule.acc(greet, lineWidth / 2));
+                            sOut.WriteLine(doubleWidth + new string(' ', leftMargin / 2) + CModule.acc(greet, lineWidth / 2));
                         }
                         // The new balance is the old balance plus the bill, less the payment.
                         // Example: 500 + 1200 − 1000 prints 700.00.

@@ -46,11 +46,11 @@ namespace Welsaren {
 			// Nothing is written, and the progress bar stays visible, when no complete row was
 			// found.
 			if(dosRowCount > 0){
-				// Lines prefixed with ctrlChar are laid out against half the left margin and half
-				// the paper width, while nctrlChar lines use the full values. Keep each prefix
+				// Lines prefixed with doubleWidth are laid out against half the left margin and half
+				// the paper width, while condensed lines use the full values. Keep each prefix
 				// together with its matching widths.
-				string ctrlChar = new string((char)14, 1);
-				string nctrlChar = new string((char)15, 1);
+				string doubleWidth = new string((char)14, 1);
+				string condensed = new string((char)15, 1);
 				string companyName = "", billCaption = "", cessRs = "", printHeader = "", secondLine = "", thirdLine = "", greetings = "NA";
 				string qtyStr = "", discRs = "", taxRs = "", cgstRs = "", showQtyTotal = "0";
 				float totCess = 0f, netTotal = 0f, rounded = 0f;
@@ -269,9 +269,9 @@ namespace Welsaren {
 						// headings drift off their columns.
 						colHeader = printDosColHeader(paperSize, paperWidth, showTaxRate, taxWidth, rateWidth, qtyWidth, totalWidth, particularsCap, vatRateCap, showMrp, showCode, codeWidth, showDisc, showGross, showNetValue, showTaxSep, medicalStore, showBatchExpiry, hsnCap, mrpB4Rate, batchWidth, vatColCap, vertLines, gstInColumn, showMfg, spaceB4Line, freeCap, printDiscRate, printPack, freeWidth, ref itemWidth, batchAfterParticulars, mfgWidth, netAmtCap);
 						line = new string('-', paperWidth);
-						srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
-						srdos.WriteLine(nctrlChar + new string(' ', printLeft) + colHeader);
-						srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+						srdos.WriteLine(condensed + new string(' ', printLeft) + line);
+						srdos.WriteLine(condensed + new string(' ', printLeft) + colHeader);
+						srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 						// One extra space after each cell when spaceB4Line is set; sp1 adds the
 						// same space to filler widths.
 						string sp = spaceB4Line ? " " : "";int sp1 = spaceB4Line ? 1 : 0;
@@ -287,16 +287,16 @@ namespace Welsaren {
 							if((ctr + 1) % pageSize == 1 && ctr > 1){
 								prinDosPageHeader(srdos, printHeader, headerLeftAlign, showTin, showCst, printLeft, companyCstCap, companyTinCap, companyInEstimate, zeroLine, paperWidth, companyDoubleFont, companyName, secondLine, thirdLine, thirdLineDouble, showDrugLic, drugLicNo1, showTaxCap1, showTaxCap2, taxCaption1, taxCaption2, drugLicNo2, custTinCap, cstCap, billCaption, estimateName, showCustTin, linesBetHdrBody, blankLineAfterBillNo, medicalStore, showPatient, showSexAge, showDoctor, drInNextLine, salesToCap, xtraPageCaptionFull);
 								line = new string('-', paperWidth);
-								srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
-								srdos.WriteLine(nctrlChar + new string(' ', printLeft) + colHeader);
-								srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+								srdos.WriteLine(condensed + new string(' ', printLeft) + line);
+								srdos.WriteLine(condensed + new string(' ', printLeft) + colHeader);
+								srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 								// The brought-forward line uses the running totals as they stood
 								// after the previous page's last row. These are the same values
 								// that page's "Sub Total.." showed.
 								line = printDosColTail(paperSize, paperWidth, showTaxRate, taxWidth, rateWidth, qtyWidth, totalWidth, particularsCap, vatRateCap, showMrp, showCode, codeWidth, showDisc, showGross, showNetValue, showTaxSep, medicalStore, showBatchExpiry, hsnCap, mrpB4Rate, batchWidth, vatColCap, vertLines, gstInColumn, showMfg, spaceB4Line, freeCap, printDiscRate, printPack, freeWidth, itemWidth, "B/F..", showQtyTotal, totAmount, qtyTotStr, totGross, totNetValue, freeTotStr, totTax, totCgst, totDisc, totCess, batchAfterParticulars, mfgWidth);
-								srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+								srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 								line = new string('-', paperWidth);
-								srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+								srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 							}
 							gr3 = g1.Rows[ctr];
 							expiry = " ";batch = " ";
@@ -467,21 +467,21 @@ namespace Welsaren {
 										+ (cessC ? "|" + CModule.rjj(cessRs, totalWidth - 2) + sp : "") + "|" + CModule.rjj(amount, totalWidth) + sp + "|";
 								}
 							}
-							srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+							srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 							// Closes a page after every pageSize-th row. The ctr > 1 guard means
 							// the first two rows never close a page. This test must stay identical
 							// to the one used for pageCount and the mirror of the header test
 							// above.
 							if((ctr + 1) % pageSize == 0 && ctr > 1){
 								line = new string('-', paperWidth);
-								srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+								srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 								line = printDosColTail(paperSize, paperWidth, showTaxRate, taxWidth, rateWidth, qtyWidth, totalWidth, particularsCap, vatRateCap, showMrp, showCode, codeWidth, showDisc, showGross, showNetValue, showTaxSep, medicalStore, showBatchExpiry, hsnCap, mrpB4Rate, batchWidth, vatColCap, vertLines, gstInColumn, showMfg, spaceB4Line, freeCap, printDiscRate, printPack, freeWidth, itemWidth, "Sub Total..", showQtyTotal, totAmount, qtyTotStr, totGross, totNetValue, freeTotStr, totTax, totCgst, totDisc, totCess, batchAfterParticulars, mfgWidth);
-								srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+								srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 								line = new string('-', paperWidth);
-								srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+								srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 								pageNo++;
 								line = "Page " + pageNo + " of " + pageCount;
-								srdos.WriteLine(nctrlChar + new string(' ', printLeft) + CModule.rjj(line, paperWidth));
+								srdos.WriteLine(condensed + new string(' ', printLeft) + CModule.rjj(line, paperWidth));
 							}
 						}
 						// Pads the table with empty rows up to txtFixedLines, so the footer lands
@@ -499,7 +499,7 @@ namespace Welsaren {
 									+ (showDisc ? "|" + new string(' ', totalWidth - 2) + sp : "") + (showNetValue ? "|" + new string(' ', totalWidth) + sp : "")
 									+ (gstInColumn ? "|" + new string(' ', totalWidth - 2) + sp : "") + (sepC ? "|" + new string(' ', totalWidth - 2) + sp : "")
 									+ (cessC ? "|" + new string(' ', totalWidth - 2) + sp : "") + "|" + new string(' ', totalWidth) + sp + "|";
-								srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+								srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 							}else{
 								if(mrpB4Rate.Equals("0")){
 									line = "|" + new string(' ', spaceB4Line ? 4 : 3) + (showCodeCol ? "|" + new string(' ', codeWidth + sp1) : "") + (showMrp ? "|" + new string(' ', rateWidth + sp1) : "")
@@ -520,15 +520,15 @@ namespace Welsaren {
 										+ (sepC ? "|" + new string(' ', totalWidth - 2 + sp1) : "") + (cessC ? "|" + new string(' ', totalWidth - 2 + sp1) : "")
 										+ (gstInColumn ? "|" + new string(' ', totalWidth - 2 + sp1) : "") + "|" + new string(' ', totalWidth + sp1) + "|";
 								}
-								srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+								srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 							}
 						}
 						line = new string('-', paperWidth);
-						srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+						srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 						line = printDosColTail(paperSize, paperWidth, showTaxRate, taxWidth, rateWidth, qtyWidth, totalWidth, particularsCap, vatRateCap, showMrp, showCode, codeWidth, showDisc, showGross, showNetValue, showTaxSep, medicalStore, showBatchExpiry, hsnCap, mrpB4Rate, batchWidth, vatColCap, vertLines, gstInColumn, showMfg, spaceB4Line, freeCap, printDiscRate, printPack, freeWidth, itemWidth, gtRowCaption, showQtyTotal, totAmount, qtyTotStr, totGross, totNetValue, freeTotStr, totTax, totCgst, totDisc, totCess, batchAfterParticulars, mfgWidth);
-						srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+						srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 						line = new string('-', paperWidth);
-						srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+						srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 						// Widens itemWidth from the particulars column to the caption width used
 						// by the summary lines. For example, item 30, code 6 and MRP rate 8 give
 						// 30 + 6 + 9 = 45, plus the tax width of 5 on papers other than 7Inch, for
@@ -578,10 +578,10 @@ namespace Welsaren {
 										+ CModule.rjj("CGST " + string.Format("{0:0.00}", taxSlabs[ctr, 0] / 2f) + "%:", 12) + CModule.Ljj(string.Format(fmtStr, taxSlabs[ctr, 1] * taxSlabs[ctr, 0] / 2f / 100f), 20)
 										+ CModule.rjj("SGST " + string.Format("{0:0.00}", taxSlabs[ctr, 0] / 2f) + "%:", 12) + CModule.Ljj(string.Format(fmtStr, taxSlabs[ctr, 1] * taxSlabs[ctr, 0] / 2f / 100f), 20)
 										+ CModule.rjj("IGST " + string.Format("{0:0.00}", taxSlabs[ctr, 0]) + "%:", 12) + CModule.Ljj(string.Format(fmtStr, taxSlabs[ctr, 1] * taxSlabs[ctr, 0] / 100f), 20);
-									srdos.WriteLine(nctrlChar + new string(' ', printLeft + 3) + line);
+									srdos.WriteLine(condensed + new string(' ', printLeft + 3) + line);
 								}
 							}
-							srdos.WriteLine(nctrlChar + new string(' ', paperWidth));
+							srdos.WriteLine(condensed + new string(' ', paperWidth));
 						}
 						// netTotal only decides the rounding figure. The grand total printed below
 						// is read from lblGrandTotal, so adding or dropping a charge here changes
@@ -594,7 +594,7 @@ namespace Welsaren {
 							}else{
 								line = new string(' ', 3) + CModule.Ljj(expense, itemWidth) + CModule.rjj(g2.Columns[tx].HeaderText, totalWidth);
 							}
-							srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+							srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 							netTotal += float.Parse(g2.Columns[tx].HeaderText);
 						}
 						if(showTaxSep.Equals("S") && chkCess.Checked){
@@ -603,7 +603,7 @@ namespace Welsaren {
 							}else{
 								line = new string(' ', 3) + CModule.Ljj("Total Cess Amount", itemWidth) + CModule.rjj(g2.Columns[cs].HeaderText, totalWidth);
 							}
-							srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+							srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 							netTotal += float.Parse(g2.Columns[cs].HeaderText);
 						}
 						if(float.Parse(txtAst.Text) > 0f){
@@ -612,7 +612,7 @@ namespace Welsaren {
 							}else{
 								line = new string(' ', 3) + CModule.Ljj(txtAst.Tag.ToString(), itemWidth) + CModule.rjj(txtAst.Text, totalWidth);
 							}
-							srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+							srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 							netTotal += float.Parse(txtAst.Text);
 						}
 						if(float.Parse(txtExpense.Text) > 0f){
@@ -621,7 +621,7 @@ namespace Welsaren {
 							}else{
 								line = new string(' ', 3) + CModule.Ljj(lblExpense.Text.Replace(" [F7]", ""), itemWidth) + CModule.rjj(txtExpense.Text, totalWidth);
 							}
-							srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+							srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 							netTotal += float.Parse(txtExpense.Text);
 						}
 						if(float.Parse(txtExpense2.Text) > 0f){
@@ -630,7 +630,7 @@ namespace Welsaren {
 							}else{
 								line = new string(' ', 3) + CModule.Ljj(lblExpense2.Text.Replace(" [F8]", ""), itemWidth) + CModule.rjj(txtExpense2.Text, totalWidth);
 							}
-							srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+							srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 							netTotal += float.Parse(txtExpense2.Text);
 						}
 						if(float.Parse(txtLessRs.Text) > 0f){
@@ -639,7 +639,7 @@ namespace Welsaren {
 							}else{
 								line = new string(' ', 3) + CModule.Ljj("Less Cash Discount", itemWidth) + CModule.rjj(txtLessRs.Text, totalWidth);
 							}
-							srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+							srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 							netTotal -= float.Parse(txtLessRs.Text);
 						}
 						// A negative rounding is captioned "Rounded Off".
@@ -651,7 +651,7 @@ namespace Welsaren {
 							}else{
 								line = new string(' ', 3) + CModule.Ljj(expense, itemWidth) + CModule.rjj(string.Format(fmtStr, rounded), totalWidth);
 							}
-							srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+							srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 						}
 						if(paperSize.Equals("Others")){srdos.WriteLine("");}
 						// 3Inch and 4Inch bills omit the currency sign and the "/-" suffix.
@@ -661,7 +661,7 @@ namespace Welsaren {
 							expense = gtCaption + ":" + DbModule.gCurrency + " " + lblGrandTotal.Text + "/-";
 						}
 						line = rightAlignNet ? CModule.rjj(expense, paperWidth / 2) : CModule.acc(expense, paperWidth / 2);
-						srdos.WriteLine(ctrlChar + new string(' ', printLeft / 2) + line);
+						srdos.WriteLine(doubleWidth + new string(' ', printLeft / 2) + line);
 						expense = "";
 						// Needs lblGrandTotal to contain a '.', because parts[1] is read
 						// unconditionally. When the fraction is non-zero, " and " is removed from
@@ -676,7 +676,7 @@ namespace Welsaren {
 								expense = expense + " " + CModule.inWords(int.Parse(parts[1])).Replace("and ", "") + " " + currency3;
 							}
 							line = rightAlignNet ? CModule.rjj("[" + expense.Trim() + " Only]", paperWidth) : "[" + expense.Trim() + " Only]";
-							srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+							srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 						}
 						if(showPaidBalance.Equals("1")){
 							if(paperSize.Equals("Others")){srdos.WriteLine("");}
@@ -684,7 +684,7 @@ namespace Welsaren {
 							// sign is stripped.
 							expense = float.Parse(txtBalance.Text) <= 0f ? "Balance Paid" : "Balance";
 							line = "Cash Received:" + txtCurrency.Text + "    " + expense + ":" + txtBalance.Text.Replace("-", "");
-							srdos.WriteLine(nctrlChar + new string(' ', printLeft) + (rightAlignNet ? CModule.rjj(line, paperWidth) : CModule.acc(line, paperWidth)));
+							srdos.WriteLine(condensed + new string(' ', printLeft) + (rightAlignNet ? CModule.rjj(line, paperWidth) : CModule.acc(line, paperWidth)));
 						}
 						// savedAfterPaid "1" prints the saved amount here; "0" prints it after the
 						// footer rule, and any other value prints it in neither place.
@@ -694,19 +694,19 @@ namespace Welsaren {
 								if(paperSize.Equals("Others")){srdos.WriteLine("");}
 								expense = savedRsCaption + " " + DbModule.gCurrency + " " + line;
 								line = rightAlignNet ? CModule.rjj(expense, paperWidth / 2) : CModule.acc(expense, paperWidth / 2);
-								srdos.WriteLine(ctrlChar + new string(' ', printLeft / 2) + line);
+								srdos.WriteLine(doubleWidth + new string(' ', printLeft / 2) + line);
 							}
 						}
 						srdos.WriteLine("");
 						if(spgType == 1 && taxNonTaxSum.Equals("1")){
 							if(paperSize.Equals("4Inch")){
 								expense = string.Format(fmtStr, findTaxableNonTaxable(true));
-								srdos.WriteLine(nctrlChar + new string(' ', printLeft) + "Taxable Amount:" + expense);
+								srdos.WriteLine(condensed + new string(' ', printLeft) + "Taxable Amount:" + expense);
 								expense = string.Format(fmtStr, findTaxableNonTaxable(false));
-								srdos.WriteLine(nctrlChar + new string(' ', printLeft) + "Non Taxable Amount:" + expense);
+								srdos.WriteLine(condensed + new string(' ', printLeft) + "Non Taxable Amount:" + expense);
 							}else{
 								expense = "Taxable Amount:" + string.Format(fmtStr, findTaxableNonTaxable(true)) + "     Non Taxable Amount:" + string.Format(fmtStr, findTaxableNonTaxable(false));
-								srdos.WriteLine(nctrlChar + new string(' ', printLeft) + expense);
+								srdos.WriteLine(condensed + new string(' ', printLeft) + expense);
 							}
 						}
 						// The slab table printed above for mode "S" can print again here when
@@ -718,60 +718,60 @@ namespace Welsaren {
 										+ CModule.rjj("CGST " + string.Format("{0:0.00}", taxSlabs[ctr, 0] / 2f) + "%:", 12) + CModule.Ljj(string.Format(fmtStr, taxSlabs[ctr, 1] * taxSlabs[ctr, 0] / 2f / 100f), 20)
 										+ CModule.rjj("SGST " + string.Format("{0:0.00}", taxSlabs[ctr, 0] / 2f) + "%:", 12) + CModule.Ljj(string.Format(fmtStr, taxSlabs[ctr, 1] * taxSlabs[ctr, 0] / 2f / 100f), 20)
 										+ CModule.rjj("IGST " + string.Format("{0:0.00}", taxSlabs[ctr, 0]) + "%:", 12) + CModule.Ljj(string.Format(fmtStr, taxSlabs[ctr, 1] * taxSlabs[ctr, 0] / 100f), 20);
-									srdos.WriteLine(nctrlChar + new string(' ', printLeft + 3) + line);
+									srdos.WriteLine(condensed + new string(' ', printLeft + 3) + line);
 								}
 							}
-							srdos.WriteLine(nctrlChar + new string(' ', paperWidth));
+							srdos.WriteLine(condensed + new string(' ', paperWidth));
 						}
 						// When GST is split into columns (totCgst > 0), the row totals are used,
 						// and totTax holds the state share. Otherwise the split comes from
 						// findSGSTandCGST.
 						if(taxAsSimpleSum.Equals("1") || taxRatewise.Equals("1")){
 							line = "Total " + vatColCap + " Amount:" + g2.Columns[tx].HeaderText;
-							srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+							srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 							if(chkCess.Checked){
 								line = "Cess Amount:" + g2.Columns[cs].HeaderText;
-								srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+								srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 							}
 						}else if(spgType == 1 && gstAsSum.Equals("1")){
 							if(paperSize.Equals("4Inch")){
 								expense = string.Format(fmtStr, totCgst > 0f ? totCgst : findSGSTandCGST(false));
-								srdos.WriteLine(nctrlChar + new string(' ', printLeft) + "Central GST " + DbModule.gCurrency + ":" + expense);
+								srdos.WriteLine(condensed + new string(' ', printLeft) + "Central GST " + DbModule.gCurrency + ":" + expense);
 								expense = string.Format(fmtStr, totCgst > 0f ? totTax : findSGSTandCGST(true));
-								srdos.WriteLine(nctrlChar + new string(' ', printLeft) + "State GST " + DbModule.gCurrency + ":" + expense);
+								srdos.WriteLine(condensed + new string(' ', printLeft) + "State GST " + DbModule.gCurrency + ":" + expense);
 								if(chkCess.Checked){
-									srdos.WriteLine(nctrlChar + new string(' ', printLeft) + "Cess Amount " + DbModule.gCurrency + ":" + g2.Columns[cs].HeaderText);
+									srdos.WriteLine(condensed + new string(' ', printLeft) + "Cess Amount " + DbModule.gCurrency + ":" + g2.Columns[cs].HeaderText);
 								}
 							}else{
 								expense = "Central GST " + DbModule.gCurrency + ":" + string.Format(fmtStr, totCgst > 0f ? totCgst : findSGSTandCGST(false))
 									+ "     State GST " + DbModule.gCurrency + ":" + string.Format(fmtStr, totCgst > 0f ? totTax : findSGSTandCGST(true))
 									+ "     " + (chkCess.Checked ? "Cess Amount " + DbModule.gCurrency + ":" + g2.Columns[cs].HeaderText : "");
-								srdos.WriteLine(nctrlChar + new string(' ', printLeft) + expense);
+								srdos.WriteLine(condensed + new string(' ', printLeft) + expense);
 							}
 						}
 						// Captions of 5 characters or fewer, such as "NA", are not printed. The
 						// greetings test below uses the same rule.
 						if(authorisedCap.Length > 5){
 							line = CModule.rjj(authorisedCap, paperWidth - (paperSize.Equals("3Inch") || paperSize.Equals("4Inch") ? 2 : 6));
-							srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+							srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 						}
 						line = new string('-', paperWidth);
-						srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+						srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 						if(!showDeclG){
 							if(paperSize.Equals("7Inch") || paperSize.Equals("Others")){
 								if(spgType != 0){
 									if(toBePrepared){
-										srdos.WriteLine(nctrlChar + new string(' ', printLeft) + CModule.billLine7);
+										srdos.WriteLine(condensed + new string(' ', printLeft) + CModule.billLine7);
 										srdos.WriteLine("");
 									}
 									if(showDecl){
-										srdos.WriteLine(nctrlChar + new string(' ', printLeft) + CModule.acc(CModule.billLine12, paperWidth));
-										srdos.WriteLine(nctrlChar + new string(' ', printLeft) + CModule.spc(0, 7) + declLine1);
-										srdos.WriteLine(nctrlChar + new string(' ', printLeft) + declLine2);
+										srdos.WriteLine(condensed + new string(' ', printLeft) + CModule.acc(CModule.billLine12, paperWidth));
+										srdos.WriteLine(condensed + new string(' ', printLeft) + CModule.spc(0, 7) + declLine1);
+										srdos.WriteLine(condensed + new string(' ', printLeft) + declLine2);
 									}
 									if(toBePrepared || showDecl){
 										line = new string('-', paperWidth);
-										srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+										srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 									}
 								}
 							}
@@ -785,36 +785,36 @@ namespace Welsaren {
 						if(showDeclG && spgType != 0 && !this.Tag.ToString().Contains("Estimate")){
 							if(!medicalStore){
 								if(paperSize.Equals("Others")){
-									srdos.WriteLine(nctrlChar + new string(' ', printLeft) + CModule.Ljj(gstDecl, paperWidth / 2) + CModule.rjj(line, paperWidth / 2));
+									srdos.WriteLine(condensed + new string(' ', printLeft) + CModule.Ljj(gstDecl, paperWidth / 2) + CModule.rjj(line, paperWidth / 2));
 								}else if(paperSize.Equals("4Inch") || paperSize.Equals("7Inch")){
-									srdos.WriteLine(nctrlChar + new string(' ', printLeft) + gstDecl);
-									if(!line.Equals("")){srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line.Trim());}
+									srdos.WriteLine(condensed + new string(' ', printLeft) + gstDecl);
+									if(!line.Equals("")){srdos.WriteLine(condensed + new string(' ', printLeft) + line.Trim());}
 								}
 							}else{
-								srdos.WriteLine(nctrlChar + new string(' ', printLeft) + CModule.acc(declLine1M, paperWidth));
-								if(!declLine2M.Equals("NA")){srdos.WriteLine(nctrlChar + new string(' ', printLeft) + CModule.acc(declLine2M, paperWidth));}
-								if(!line.Equals("")){srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line.Trim());}
+								srdos.WriteLine(condensed + new string(' ', printLeft) + CModule.acc(declLine1M, paperWidth));
+								if(!declLine2M.Equals("NA")){srdos.WriteLine(condensed + new string(' ', printLeft) + CModule.acc(declLine2M, paperWidth));}
+								if(!line.Equals("")){srdos.WriteLine(condensed + new string(' ', printLeft) + line.Trim());}
 							}
 						}else if(!line.Equals("")){
-							srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line.Trim());
+							srdos.WriteLine(condensed + new string(' ', printLeft) + line.Trim());
 						}
 						line = new string('-', paperWidth);
 						if(pageCount > 1){
 							expense = "Page " + pageCount + " of " + pageCount;
-							srdos.WriteLine(nctrlChar + new string(' ', printLeft) + CModule.Ljj(line, paperWidth / 2) + CModule.rjj(expense, paperWidth / 2));
+							srdos.WriteLine(condensed + new string(' ', printLeft) + CModule.Ljj(line, paperWidth / 2) + CModule.rjj(expense, paperWidth / 2));
 						}else{
-							srdos.WriteLine(nctrlChar + new string(' ', printLeft) + line);
+							srdos.WriteLine(condensed + new string(' ', printLeft) + line);
 						}
 						if(savedAfterPaid.Equals("0") && showSavedRsInBill.Equals("1")){
 							expense = findSavedAmount(false);
 							if(float.Parse(expense) > 0f){
 								line = savedRsCaption + " " + DbModule.gCurrency + " " + expense;
-								srdos.WriteLine(ctrlChar + new string(' ', printLeft / 2) + CModule.acc(line, paperWidth / 2));
+								srdos.WriteLine(doubleWidth + new string(' ', printLeft / 2) + CModule.acc(line, paperWidth / 2));
 							}
 						}
 						if(greetings.Length > 5){
 							srdos.WriteLine("");
-							srdos.WriteLine(ctrlChar + new string(' ', printLeft / 2) + CModule.acc(greetings, paperWidth / 2));
+							srdos.WriteLine(doubleWidth + new string(' ', printLeft / 2) + CModule.acc(greetings, paperWidth / 2));
 						}
 						// Running balance is prior balance + bill − payment. For example, 500 +
 						// 1200 − 1000 = 700.00.
@@ -822,7 +822,7 @@ namespace Welsaren {
 							expense = "O/s Balance:" + DbModule.gCurrency + " " + string.Format(fmtStr, partyBalance) + "/-  Bill Amount:" + lblGrandTotal.Text
 								+ "/-  Payment:" + txtCurrency.Text + "/-  Balance:" + DbModule.gCurrency + " "
 								+ string.Format(fmtStr, partyBalance + float.Parse(lblGrandTotal.Text) - float.Parse(txtCurrency.Text)) + "/-";
-							srdos.WriteLine(nctrlChar + new string(' ', printLeft) + expense);
+							srdos.WriteLine(condensed + new string(' ', printLeft) + expense);
 						}
 						for(int blank = 0; blank < pushPaperUp; blank++){srdos.WriteLine("");}
 						srdos.Close();
