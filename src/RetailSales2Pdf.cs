@@ -356,11 +356,11 @@ namespace Welsaren
 
                 // The UPDATE statements return no result set, so the reader's rows are those of
                 // the SELECT/UNION, one name/value pair per row in no fixed order.
-                SqlDataReader dr2 = cmdT.ExecuteReader();
+                SqlDataReader reader = cmdT.ExecuteReader();
 
                 mainPgbar.Value = 100;
 
-                while (dr2.Read())
+                while (reader.Read())
                 {
 
                     // Each row is a name/value pair, and the first matching branch wins. For a
@@ -370,167 +370,167 @@ namespace Welsaren
                     // 2. Width settings are divided by ten as they are read. Numeric settings that
                     // fail to parse send the whole block to its catch, leaving later settings
                     // unread.
-                    if (this.Tag.ToString().Contains("Ws") && dr2[0].ToString().Equals("wSaleBillCaption"))
-                        retailBillCaption = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("cashBillOnSettlement"))
-                        cashPaid = dr2[1].ToString().Equals("1") ? true : false;
-                    else if (!this.Tag.ToString().Contains("Ws") && dr2[0].ToString().Equals("retailBillCaption"))
-                        retailBillCaption = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("showsGSTcGSTAsSum"))
-                        nGstAmount = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("estimateName") && spgType == 0)
-                        estCaption = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("quotationName") && spgType == 2)
-                        estCaption = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("itemNameInBlock"))
-                        txtFixedLines.Tag = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("hsnCodeCaption"))
-                        hsnCode = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("companyName"))
-                        companyNameLocal = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("showCustTin"))
-                        showCustTin = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("softwareByInPrinting"))
-                        chkForU = dr2[1].ToString().Equals("1") ? true : false;
-                    else if (dr2[0].ToString().Equals("lineBreakEng2Arabic"))
-                        lineBreakEng2Arabic = dr2[1].ToString().Equals("1") ? true : false;
-                    else if (dr2[0].ToString().Equals("showSavedRsInSaleBill"))
-                        showSavedRs = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("savedRsInSaleBillCaption"))
-                        savedRsCaption = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("mrpB4Rate467Inch"))
-                        rateb4Dis = dr2[1].ToString().Equals("1") ? true : false;
-                    else if (dr2[0].ToString().Equals("mrp2GrandTotal"))
-                        mrp2GrandTotal = dr2[1].ToString().Equals("1") ? true : false;
-                    else if (dr2[0].ToString().Equals("showTaxSeperateNbox"))
-                        showTaxSeperateNbox = dr2[1].ToString().Equals("1") ? true : false;
-                    else if (dr2[0].ToString().Equals("showTakenBy"))
-                        printTakenBy = dr2[1].ToString().Equals("1") ? true : false;
-                    else if (dr2[0].ToString().Equals("printQrCode"))
-                        printQrCode = dr2[1].ToString().Equals("1") ? true : false;
-                    else if (dr2[0].ToString().Equals("printDiscRateInWsale"))
-                        printDisc = dr2[1].ToString().Equals("1") ? true : false;
-                    else if (dr2[0].ToString().Equals("printCompany2InQRCode"))
-                        qrcodeNotCompany2 = dr2[1].ToString().Equals("1") ? true : false;
-                    else if (dr2[0].ToString().Equals("qrHeightWidth"))
-                        qrHeightWidth = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("codeFontSize"))
-                        codeFontSize = int.Parse(dr2[1].ToString());
-                    else if (dr2[0].ToString().Equals("salesToCaption"))
-                        salesToCaption = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("cashBillCaption"))
-                        cashBillCaption = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("printSalesman"))
-                        printSalesman = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("receivedBySale"))
-                        receivedBySale = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("gstDeclaration"))
-                        gstDeclaration = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("showTaxRatewiseInPrint"))
-                        showTaxRatewise = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("showHSNwiseInPrint"))
-                        showHSNwise = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("showCstNo"))
-                        showCstNo = dr2[1].ToString().Equals("1") ? true : false;
-                    else if (dr2[0].ToString().Equals("printCustNo"))
-                        isprntcustNo = dr2[1].ToString().Equals("1") ? true : false;
-                    else if (dr2[0].ToString().Equals("printCrateInBill"))
-                        prntCrt = dr2[1].ToString().Equals("1") ? true : false;
-                    else if (dr2[0].ToString().Equals("invNoFontPdf"))
-                        invNoFontSize = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("slNoCaption"))
-                        slNoCaption = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("qtyCaption"))
-                        qtyCaption = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("declarationLine1"))
-                        declarationLine1 = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("declarationLine2"))
-                        declarationLine2 = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("showGrandTotalInWords"))
-                        totText = dr2[1].ToString() + ";0";
-                    else if (dr2[0].ToString().Equals("printNetTotalOnSameNetGt"))
-                        printNetTotalOnSameNetGt = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("custLogoRowspan"))
-                        custLogoRowspan = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("currency2"))
-                        currency2 = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("currency3"))
-                        currency3 = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("drugLicNo"))
-                        drugLicNo = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("showBatchExpiry"))
-                        underbatchcode = dr2[1].ToString().Equals("1") ? true : false;
-                    else if (dr2[0].ToString().Equals("horizontalLinesSales"))
-                        isLinesReqd = dr2[1].ToString().Equals("1") ? true : false;
-                    else if (dr2[0].ToString().Equals("showBorderInLogoPdf"))
-                        showCustomerLogoBorder = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("printHeader"))
-                        printHeader = dr2[1].ToString() + ";0";
-                    else if (dr2[0].ToString().Equals("printedByCaption"))
-                        printedByCaption = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("vatColumnCaption"))
-                        vatColumnCaption = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("taxSumCaption"))
-                        taxSumCaption = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("gtParticularsCaption"))
-                        gtParticularsCaption = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("companyTINcaption"))
-                        companyTINcaption = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("customerTINcaption"))
-                        customerTINcaption = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("companyCSTcaption"))
-                        companyCSTcaption = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("gtRowParticularsCaption"))
-                        gtRowParticularsCaption = dr2[1].ToString();
+                    if (this.Tag.ToString().Contains("Ws") && reader[0].ToString().Equals("wSaleBillCaption"))
+                        retailBillCaption = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("cashBillOnSettlement"))
+                        cashPaid = reader[1].ToString().Equals("1") ? true : false;
+                    else if (!this.Tag.ToString().Contains("Ws") && reader[0].ToString().Equals("retailBillCaption"))
+                        retailBillCaption = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("showsGSTcGSTAsSum"))
+                        nGstAmount = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("estimateName") && spgType == 0)
+                        estCaption = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("quotationName") && spgType == 2)
+                        estCaption = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("itemNameInBlock"))
+                        txtFixedLines.Tag = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("hsnCodeCaption"))
+                        hsnCode = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("companyName"))
+                        companyNameLocal = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("showCustTin"))
+                        showCustTin = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("softwareByInPrinting"))
+                        chkForU = reader[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("lineBreakEng2Arabic"))
+                        lineBreakEng2Arabic = reader[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("showSavedRsInSaleBill"))
+                        showSavedRs = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("savedRsInSaleBillCaption"))
+                        savedRsCaption = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("mrpB4Rate467Inch"))
+                        rateb4Dis = reader[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("mrp2GrandTotal"))
+                        mrp2GrandTotal = reader[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("showTaxSeperateNbox"))
+                        showTaxSeperateNbox = reader[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("showTakenBy"))
+                        printTakenBy = reader[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("printQrCode"))
+                        printQrCode = reader[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("printDiscRateInWsale"))
+                        printDisc = reader[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("printCompany2InQRCode"))
+                        qrcodeNotCompany2 = reader[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("qrHeightWidth"))
+                        qrHeightWidth = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("codeFontSize"))
+                        codeFontSize = int.Parse(reader[1].ToString());
+                    else if (reader[0].ToString().Equals("salesToCaption"))
+                        salesToCaption = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("cashBillCaption"))
+                        cashBillCaption = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("printSalesman"))
+                        printSalesman = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("receivedBySale"))
+                        receivedBySale = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("gstDeclaration"))
+                        gstDeclaration = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("showTaxRatewiseInPrint"))
+                        showTaxRatewise = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("showHSNwiseInPrint"))
+                        showHSNwise = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("showCstNo"))
+                        showCstNo = reader[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("printCustNo"))
+                        isprntcustNo = reader[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("printCrateInBill"))
+                        prntCrt = reader[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("invNoFontPdf"))
+                        invNoFontSize = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("slNoCaption"))
+                        slNoCaption = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("qtyCaption"))
+                        qtyCaption = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("declarationLine1"))
+                        declarationLine1 = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("declarationLine2"))
+                        declarationLine2 = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("showGrandTotalInWords"))
+                        totText = reader[1].ToString() + ";0";
+                    else if (reader[0].ToString().Equals("printNetTotalOnSameNetGt"))
+                        printNetTotalOnSameNetGt = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("custLogoRowspan"))
+                        custLogoRowspan = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("currency2"))
+                        currency2 = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("currency3"))
+                        currency3 = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("drugLicNo"))
+                        drugLicNo = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("showBatchExpiry"))
+                        underbatchcode = reader[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("horizontalLinesSales"))
+                        isLinesReqd = reader[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("showBorderInLogoPdf"))
+                        showCustomerLogoBorder = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("printHeader"))
+                        printHeader = reader[1].ToString() + ";0";
+                    else if (reader[0].ToString().Equals("printedByCaption"))
+                        printedByCaption = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("vatColumnCaption"))
+                        vatColumnCaption = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("taxSumCaption"))
+                        taxSumCaption = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("gtParticularsCaption"))
+                        gtParticularsCaption = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("companyTINcaption"))
+                        companyTINcaption = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("customerTINcaption"))
+                        customerTINcaption = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("companyCSTcaption"))
+                        companyCSTcaption = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("gtRowParticularsCaption"))
+                        gtRowParticularsCaption = reader[1].ToString();
 
-                    else if (dr2[0].ToString().Equals("rateWidthPdf"))
-                        rateWidth = (float.Parse(dr2[1].ToString())) / 10;
-                    else if (dr2[0].ToString().Equals("unitWidthPdf"))
-                        unitWidth = (float.Parse(dr2[1].ToString())) / 10;
-                    else if (dr2[0].ToString().Equals("qtyWidthPdf"))
-                        qtyWidth = (float.Parse(dr2[1].ToString())) / 10;
-                    else if (dr2[0].ToString().Equals("codeWidthPdf"))
-                        codeWidth = (float.Parse(dr2[1].ToString())) / 10;
-                    else if (dr2[0].ToString().Equals("batchWidthPdf"))
-                        batchWidth = (float.Parse(dr2[1].ToString())) / 10;
-                    else if (dr2[0].ToString().Equals("totalWidthPdf"))
-                        totalWidth = (float.Parse(dr2[1].ToString())) / 10;
-                    else if (dr2[0].ToString().Equals("showCustomerBalance"))
-                        showCustomerBalance = dr2[1].ToString();
+                    else if (reader[0].ToString().Equals("rateWidthPdf"))
+                        rateWidth = (float.Parse(reader[1].ToString())) / 10;
+                    else if (reader[0].ToString().Equals("unitWidthPdf"))
+                        unitWidth = (float.Parse(reader[1].ToString())) / 10;
+                    else if (reader[0].ToString().Equals("qtyWidthPdf"))
+                        qtyWidth = (float.Parse(reader[1].ToString())) / 10;
+                    else if (reader[0].ToString().Equals("codeWidthPdf"))
+                        codeWidth = (float.Parse(reader[1].ToString())) / 10;
+                    else if (reader[0].ToString().Equals("batchWidthPdf"))
+                        batchWidth = (float.Parse(reader[1].ToString())) / 10;
+                    else if (reader[0].ToString().Equals("totalWidthPdf"))
+                        totalWidth = (float.Parse(reader[1].ToString())) / 10;
+                    else if (reader[0].ToString().Equals("showCustomerBalance"))
+                        showCustomerBalance = reader[1].ToString();
 
-                    else if (dr2[0].ToString().Equals("showPagenofnInPdfBill"))
-                        DbModule.showPageNoPdf = dr2[1].ToString().Equals("1") ? true : false;
-                    else if (dr2[0].ToString().Equals("fixedFutor"))
-                        DbModule.fixedFutor = dr2[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("showPagenofnInPdfBill"))
+                        DbModule.showPageNoPdf = reader[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("fixedFutor"))
+                        DbModule.fixedFutor = reader[1].ToString().Equals("1") ? true : false;
 
-                    else if (dr2[0].ToString().Equals("showsGSTcGSTinColumn"))
-                        gstInColumn = dr2[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("showsGSTcGSTinColumn"))
+                        gstInColumn = reader[1].ToString().Equals("1") ? true : false;
 
-                    else if (dr2[0].ToString().Equals("authorisedCaption"))
-                        authorisedCaption = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("authorisedCaption2"))
-                        authorisedCaption2 = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("bankDetails"))
-                        bankDetails = dr2[1].ToString();
+                    else if (reader[0].ToString().Equals("authorisedCaption"))
+                        authorisedCaption = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("authorisedCaption2"))
+                        authorisedCaption2 = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("bankDetails"))
+                        bankDetails = reader[1].ToString();
 
-                    else if (dr2[0].ToString().Equals("billCaptionCashCreditVary"))
-                        billCaptionCashCreditVary = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("netTotalAreaRalign"))
-                        netTotalAreaRalign = dr2[1].ToString().Equals("1") ? true : false;
-                    else if (dr2[0].ToString().Equals("taxRateWidthPdf"))
-                        taxRateWidth = (float.Parse(dr2[1].ToString())) / 10;
-                    else if (dr2[0].ToString().Equals("particularsCaption"))
-                        particularsCaption = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("printUnitColumn"))
-                        isUnitReqd = dr2[1].ToString().Equals("1") ? true : false;
-                    else if (dr2[0].ToString().Equals("netTotalAreaInBorder"))
-                        netTotalAreaInBorder = dr2[1].ToString().Equals("1") ? true : false;
-                    else if (dr2[0].ToString().Equals("netTotalRalign"))
-                        isNettotRight = dr2[1].ToString().Equals("1") ? true : false;
-                    else if (dr2[0].ToString().Equals("custNameInBold"))
-                        custNameInBold = dr2[1].ToString().Equals("1") ? true : false;
-                    else if (dr2[0].ToString().Equals("pdfCustomerFontSize"))
-                        custFntSize = int.Parse(dr2[1].ToString());
+                    else if (reader[0].ToString().Equals("billCaptionCashCreditVary"))
+                        billCaptionCashCreditVary = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("netTotalAreaRalign"))
+                        netTotalAreaRalign = reader[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("taxRateWidthPdf"))
+                        taxRateWidth = (float.Parse(reader[1].ToString())) / 10;
+                    else if (reader[0].ToString().Equals("particularsCaption"))
+                        particularsCaption = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("printUnitColumn"))
+                        isUnitReqd = reader[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("netTotalAreaInBorder"))
+                        netTotalAreaInBorder = reader[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("netTotalRalign"))
+                        isNettotRight = reader[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("custNameInBold"))
+                        custNameInBold = reader[1].ToString().Equals("1") ? true : false;
+                    else if (reader[0].ToString().Equals("pdfCustomerFontSize"))
+                        custFntSize = int.Parse(reader[1].ToString());
 
 
                     // This runs for every row, separately from the chain above. It tests for
@@ -538,28 +538,28 @@ namespace Welsaren
                     // takes the R captions.
                     if (this.Tag.ToString().Contains("SalesWs"))
                     {
-                        if (dr2[0].ToString().Equals("taxBillCaptionW1"))
-                            taxBillCaption1 = dr2[1].ToString();
-                        else if (dr2[0].ToString().Equals("taxBillCaptionW2"))
-                            taxBillCaption2 = dr2[1].ToString();
-                        else if (dr2[0].ToString().Equals("showTaxBillCaptionW1"))
-                            showTaxBillCaption1 = dr2[1].ToString();
-                        else if (dr2[0].ToString().Equals("showTaxBillCaptionW2"))
-                            showTaxBillCaption2 = dr2[1].ToString();
+                        if (reader[0].ToString().Equals("taxBillCaptionW1"))
+                            taxBillCaption1 = reader[1].ToString();
+                        else if (reader[0].ToString().Equals("taxBillCaptionW2"))
+                            taxBillCaption2 = reader[1].ToString();
+                        else if (reader[0].ToString().Equals("showTaxBillCaptionW1"))
+                            showTaxBillCaption1 = reader[1].ToString();
+                        else if (reader[0].ToString().Equals("showTaxBillCaptionW2"))
+                            showTaxBillCaption2 = reader[1].ToString();
                     }
-                    else if (dr2[0].ToString().Equals("taxBillCaptionR1"))
-                        taxBillCaption1 = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("taxBillCaptionR2"))
-                        taxBillCaption2 = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("showTaxBillCaptionR1"))
-                        showTaxBillCaption1 = dr2[1].ToString();
-                    else if (dr2[0].ToString().Equals("showTaxBillCaptionR2"))
-                        showTaxBillCaption2 = dr2[1].ToString();
+                    else if (reader[0].ToString().Equals("taxBillCaptionR1"))
+                        taxBillCaption1 = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("taxBillCaptionR2"))
+                        taxBillCaption2 = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("showTaxBillCaptionR1"))
+                        showTaxBillCaption1 = reader[1].ToString();
+                    else if (reader[0].ToString().Equals("showTaxBillCaptionR2"))
+                        showTaxBillCaption2 = reader[1].ToString();
 
                 }
                 // The reader is closed before cmdT is reused, since the same command object serves
                 // later queries.
-                dr2.Close();
+                reader.Close();
                 cmdT.Parameters.Clear();
 
                 mainPgbar.Value = 150;
@@ -2662,16 +2662,16 @@ namespace Welsaren
                         // qrHeightWidth is split on ';': the second field is passed as the QR
                         // width and the first as its height. Both fields must be integers.
                         parts = qrHeightWidth.Split(';');
-                        string tempComp, raw;
+                        string sellerName, raw;
 
-                        tempComp = (!qrcodeNotCompany2 ? STitle.ToTitleCase(DbModule.companyName.ToLower()) : companyNameLocal);
+                        sellerName = (!qrcodeNotCompany2 ? STitle.ToTitleCase(DbModule.companyName.ToLower()) : companyNameLocal);
 
                         TLBQrCode qRCode = new TLBQrCode();
 
                         // The QR payload is built from the company name (or companyNameLocal when
                         // printCompany2InQRCode is set), the TIN, the sale date and time, the
                         // grand total and the header text of g2's tax column.
-                        raw = qRCode.getBase64(tempComp, gstTinNo, CModule.yyyymmdd(dtpSalesDate.Text)
+                        raw = qRCode.getBase64(sellerName, gstTinNo, CModule.yyyymmdd(dtpSalesDate.Text)
                                                 + " " + CModule.hhmmss(lblDate.Tag.ToString()),
                                                 lblGrandTotal.Text, g2.Columns[tx].HeaderText);
 
