@@ -25,7 +25,7 @@ namespace Welsaren
                 freeQty = "0", unitsPerPack = "0", btypeId = "1", refNoFormat = "",
                 expenseAcId = txtExpense.Tag.ToString(), expense2AcId = txtExpense2.Tag.ToString(), received = "0",
                 discountAcId = txtLessRs.Tag.ToString();
-            string exNo = txtEntryNo.Tag.ToString();
+            string srcId = txtEntryNo.Tag.ToString();
             string orderNo = "", nonCashEntryNo = "", partyName = "", dateId = CModule.dateTimeId();
             string batchNo = "0", salesAcId = g1.Tag.ToString();
             float stock = 0.0f;
@@ -43,7 +43,7 @@ namespace Welsaren
             timer1.Enabled = false;
             DataGridViewRow drow;
             float trPr = 0.0f;
-            string rds = "", cellValue = "0", msg = "", saleTo = "", deliveryQty = "0";
+            string sql = "", cellValue = "0", msg = "", saleTo = "", deliveryQty = "0";
 
             // The en-US TextInfo title-cases party names the same way on any machine culture.
             System.Globalization.TextInfo TX = new System.Globalization.CultureInfo("en-us", false).TextInfo;
@@ -589,7 +589,7 @@ namespace Welsaren
                             }
                             // The cylinder procedure returns "id;status;billSrcId;statusName". Id
                             // 0 means an unknown cylinder. Statuses 2 and 5 are deliverable. On an
-                            // edit, a cylinder already on this bill (billSrcId equal to exNo) is
+                            // edit, a cylinder already on this bill (billSrcId equal to srcId) is
                             // not status-checked. The id is kept in cnh for the insert at 1087.
                             if (DbModule.gasAgency)
                             {
@@ -625,7 +625,7 @@ namespace Welsaren
                                                     return;
                                             }
                                         }
-                                        else if (changes && stockAffected.Equals("1") && !exNo.Equals(parts[2]))
+                                        else if (changes && stockAffected.Equals("1") && !srcId.Equals(parts[2]))
                                         {
                                             switch (int.Parse(parts[1]))
                                             {
@@ -726,7 +726,7 @@ namespace Welsaren
                                 cmdR.CommandText = "get_crId_on_demand_typeId_refId";
                                 cmdR.Parameters.Clear();
                                 cmdR.Parameters.Add("@pTypeId", SqlDbType.SmallInt).Value = 8;
-                                cmdR.Parameters.Add("@pRefId", SqlDbType.Int).Value = exNo;
+                                cmdR.Parameters.Add("@pRefId", SqlDbType.Int).Value = srcId;
                                 crId = cmdR.ExecuteScalar().ToString();
                             }
                         }
@@ -755,14 +755,14 @@ namespace Welsaren
                     // settings come from registryTable, "sl" is the next journal serial for the
                     // bill date, "cu" is the customer account, and the location sequence rows come
                     // back as "entryValue;slNoStartAt".
-                    rds = "select 'sa' 'fentry',sa 'entryValue' from salesMaster where srcId=@pSrcId" +
+                    sql = "select 'sa' 'fentry',sa 'entryValue' from salesMaster where srcId=@pSrcId" +
                         " UNION select fentry,entryValue from registryTable where fentry in('cashBillOnSettlement',@pToken,'showCashBillLedger','maxTranValue','refNo2BillPage') " +
                         "UNION select 'sl' 'fentry',convert(varchar,case when max(slNo) is null then 1 else max(slNo)+1 end) 'entryValue' from journal j left join sources s on j.srcid=s.srcId WHERE fdate=@pDate " +
                         "UNION select 'cu' fentry,convert(varchar,accId) 'entryValue' from customers where customer=@pCustomer " +
                         "UNION select fentry,entryValue+';'+convert(varchar,slNoStartAt) FROM locations WHERE fentry in(@pKey,'careOfCode') AND locationId=@pLocationId";
-                    cmdT.CommandText = rds;
+                    cmdT.CommandText = sql;
                     cmdT.Parameters.Clear();
-                    cmdT.Parameters.Add("@pSrcId", SqlDbType.Int).Value = exNo;
+                    cmdT.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
                     cmdT.Parameters.Add("@pToken", SqlDbType.VarChar).Value = btnToken3.Tag.ToString();
                     cmdT.Parameters.Add("@pDate", SqlDbType.VarChar).Value = CModule.yyyymmdd(dtpSalesDate.Text);
                     cmdT.Parameters.Add("@pCustomer", SqlDbType.VarChar).Value = cmbSaleTo.Text.Trim();
@@ -921,7 +921,7 @@ namespace Welsaren
                             {
                                 cmdW.CommandText = "update_stock_on_sales_remove";
                                 cmdW.Parameters.Clear();
-                                cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = exNo;
+                                cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
                                 cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = DbModule.loginLocationId;
                                 cmdW.ExecuteNonQuery();
                                 mainPgbar.Value = 120;
@@ -932,7 +932,7 @@ namespace Welsaren
                                 // before they are re-added with status 3 below.
                                 cmdW.CommandText = "delete_saleCylinderSub";
                                 cmdW.Parameters.Clear();
-                                cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = exNo;
+                                cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
                                 cmdW.Parameters.Add("@pStatusId", SqlDbType.SmallInt).Value = 2;
                                 cmdW.ExecuteNonQuery();
                                 mainPgbar.Value = 130;
@@ -946,16 +946,16 @@ namespace Welsaren
                         msg = ((cmbMode.Text.Equals("CASH")) ? "" : " [" + TX.ToTitleCase(cmbMode.Text.ToLower()) + "]");
                         cmdW.CommandText = "add_edit_sources";
                         cmdW.Parameters.Clear();
-                        cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = exNo;
+                        cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
                         cmdW.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = pageName + "#:" + txtEntryNo.Text.Trim();
                         cmdW.Parameters.Add("@pEntryNo2", SqlDbType.VarChar).Value = TX.ToTitleCase(partyName.ToLower()) + msg;
                         cmdW.Parameters.Add("@pDate", SqlDbType.SmallDateTime).Value = dtpSalesDate.Value.ToLongDateString();
                         cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = DbModule.loginLocationId;
                         // add_edit_sources returns the source id. For a new bill this replaces
-                        // exNo, and every later write in this transaction uses that id as @pSrcId.
+                        // srcId, and every later write in this transaction uses that id as @pSrcId.
                         // This call must therefore stay ahead of all other inserts.
-                        exNo = cmdW.ExecuteScalar().ToString();
-                        txtEntryNo.Tag = exNo;
+                        srcId = cmdW.ExecuteScalar().ToString();
+                        txtEntryNo.Tag = srcId;
                         mainPgbar.Value = 140;
                         msg = "";
                         // Sixteen eye readings joined by ";". They are stored as stamped only when
@@ -999,7 +999,7 @@ namespace Welsaren
 
                         cmdW.CommandText = "add_edit_salesMaster";
                         cmdW.Parameters.Clear();
-                        cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = exNo;
+                        cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
                         cmdW.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
                         // The amount is the grid total kept in the amount column header.
                         cmdW.Parameters.Add("@pAmount", SqlDbType.Float).Value = g2.Columns[am].HeaderText;
@@ -1085,7 +1085,7 @@ namespace Welsaren
                         mainPgbar.Value = 190;
                         cmdW.CommandText = "add_salesSub_itemsBatchStock__itemsStock_stock";
                         cmdW.Parameters.Clear();
-                        cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = exNo;
+                        cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
                         // These parameters are created once and filled by position inside the row
                         // loop. Index 8 is @pLocationId, 9 is @pAccId, 10 is @pBatchId, and so on
                         // down the Add order. Inserting or reordering an Add shifts every index
@@ -1218,7 +1218,7 @@ namespace Welsaren
                         {
                             cmdW.CommandText = "add_nonCashSources";
                             cmdW.Parameters.Clear();
-                            cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = exNo;
+                            cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
                             cmdW.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = nonCashEntryNo;
                             cmdW.Parameters.Add("@pPaymentMode", SqlDbType.VarChar).Value = cmbMode.Text;
                             cmdW.Parameters.Add("@pInsDate", SqlDbType.SmallDateTime).Value = dtpSalesDate.Value.ToLongDateString();
@@ -1244,7 +1244,7 @@ namespace Welsaren
                             {
                                 cmdW.CommandText = "add_saleCylinderSub";
                                 cmdW.Parameters.Clear();
-                                cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = exNo;
+                                cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
                                 cmdW.Parameters.Add("@pSlNo", SqlDbType.Int);
                                 cmdW.Parameters.Add("@pCylId", SqlDbType.Int);
                                 cmdW.Parameters.Add("@pStatusId", SqlDbType.SmallInt).Value = 3;//pendingonLoad
@@ -1280,7 +1280,7 @@ namespace Welsaren
                                     cmdW.Parameters.Add("@pCamount", SqlDbType.Float).Value = (txtInsurance.Text.Equals("") ? "0" : txtInsurance.Text);
                                     cmdW.Parameters.Add("@pCardNo", SqlDbType.VarChar).Value = "-Select One-";
                                     cmdW.Parameters.Add("@pTypeId", SqlDbType.SmallInt).Value = 8;
-                                    cmdW.Parameters.Add("@pRefId", SqlDbType.Int).Value = exNo;
+                                    cmdW.Parameters.Add("@pRefId", SqlDbType.Int).Value = srcId;
                                     cmdW.Parameters.Add("@pDemandTime", SqlDbType.Float).Value = CModule.getNow();
                                     cmdW.Parameters.Add("@pLmyUserId", SqlDbType.SmallInt).Value = DbModule.loginUserId;
                                     cmdW.Parameters.Add("@pLmyDateId", SqlDbType.Int).Value = dateId;
@@ -1296,7 +1296,7 @@ namespace Welsaren
                                 {
                                     cmdW.CommandText = "add_edit_collectionRegister";
                                     cmdW.Parameters.Clear();
-                                    cmdW.Parameters.Add("@pCrId", SqlDbType.Int).Value = exNo;
+                                    cmdW.Parameters.Add("@pCrId", SqlDbType.Int).Value = srcId;
                                     cmdW.Parameters.Add("@pDrId", SqlDbType.Int).Value = demandId;
                                     cmdW.Parameters.Add("@pCollectionDate", SqlDbType.SmallDateTime).Value = dtpSalesDate.Value.ToLongDateString();
                                     cmdW.Parameters.Add("@pPatientId", SqlDbType.Int).Value = patientId;
@@ -1339,7 +1339,7 @@ namespace Welsaren
                                 cmdW.Parameters.Add("@pFEntry", SqlDbType.VarChar).Value = entryNoKey;
                                 cmdW.Parameters.Add("@pEntryValue", SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
                                 cmdW.Parameters.Add("@pLocationId", SqlDbType.SmallInt).Value = DbModule.loginLocationId;
-                                cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = exNo;
+                                cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
                                 cmdW.Parameters.Add("@pAccount", SqlDbType.TinyInt).Value = (Tag.ToString().Contains("Estimate") ? 0 : 1);
                                 msg = cmdW.ExecuteScalar().ToString();
                                 mainPgbar.Value = 195;
@@ -1386,7 +1386,7 @@ namespace Welsaren
                             cmdW.Parameters.Clear();
                             cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = txtOrderNo.Tag.ToString();
                             cmdW.Parameters.Add("@pStatus", SqlDbType.VarChar).Value = "Vehicle Delivered";
-                            cmdW.Parameters.Add("@pBillSrcId", SqlDbType.Int).Value = exNo;
+                            cmdW.Parameters.Add("@pBillSrcId", SqlDbType.Int).Value = srcId;
                             cmdW.ExecuteNonQuery();
                             mainPgbar.Value = 200;
                         }
@@ -1427,7 +1427,7 @@ namespace Welsaren
                         }
                         else if (er.ToString().Contains("PK"))
                         {
-                            msg = "Duplicate Internal Linking Id#:" + exNo + "\n [It seems Linking Table generates Id which exists in Sales Table]";
+                            msg = "Duplicate Internal Linking Id#:" + srcId + "\n [It seems Linking Table generates Id which exists in Sales Table]";
                             if (MessageBox.Show(msg + "\n\nContinue to Save?", "[Duplicate Entry!]",
                                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                             {
@@ -1545,10 +1545,10 @@ namespace Welsaren
                             // then marked with this bill's id. This runs after the commit, outside
                             // the transaction.
                             slNoList = slNoList.Substring(0, slNoList.Length - 1);
-                            rds = "update salesSub set cancel=@pCancel where srcId=@pSrcId and slNo in(" + slNoList + ")";
-                            cmdT.CommandText = rds;
+                            sql = "update salesSub set cancel=@pCancel where srcId=@pSrcId and slNo in(" + slNoList + ")";
+                            cmdT.CommandText = sql;
                             cmdT.Parameters.Clear();
-                            cmdT.Parameters.Add("@pCancel", SqlDbType.Int).Value = exNo;
+                            cmdT.Parameters.Add("@pCancel", SqlDbType.Int).Value = srcId;
                             cmdT.Parameters.Add("@pSrcId", SqlDbType.Int).Value = txtDeliveryNo.Tag.ToString();
                             cmdT.ExecuteNonQuery();
                         }
