@@ -579,7 +579,7 @@ namespace Welsaren
                 // txtCustNo.Tag.
                 salesRounded = cashSalesRounded;
                 txtCustNo.Tag = txtCustNo.Tag.ToString() + (customerSalesRounded ? "2" : "0");
-                string[] temp = null;
+                string[] parts = null;
                 // Quotations, orders and deliveries never post to the journal. The "odr" and
                 // "delivery" tests here are case-sensitive, unlike the lowercased tests that
                 // follow.
@@ -599,24 +599,24 @@ namespace Welsaren
                 // remarks tab is hidden and chkAuto is ticked. The stored value needs at least two
                 // ';'-separated parts so that index 2 exists. The appended "0" is the default
                 // third part, and a stored third part takes its place.
-                temp = chkEnableOrderNo.Tag.ToString().Split(';');
-                chkAuto.Checked = temp[2].Equals("0");
-                if (temp[0].Equals("0"))
+                parts = chkEnableOrderNo.Tag.ToString().Split(';');
+                chkAuto.Checked = parts[2].Equals("0");
+                if (parts[0].Equals("0"))
                 {
                     txtOrderNo.ReadOnly = true;
                     chkEnableOrderNo.Checked = false;
                 }
-                if (temp[1].Equals("0"))
+                if (parts[1].Equals("0"))
                 {
                     tabRemarks.Visible = false;
                     chkShowDelivery.Checked = false;
                 }
                 // gmRate holds three ';'-separated rates for the G, S and O boxes, so "5200;64;0"
                 // fills 5200, 64 and 0. Fewer than three parts throws.
-                temp = txtGmRateG.Tag.ToString().Split(';');
-                txtGmRateG.Text = temp[0];
-                txtGmRateS.Text = temp[1];
-                txtGmRateO.Text = temp[2];
+                parts = txtGmRateG.Tag.ToString().Split(';');
+                txtGmRateG.Text = parts[0];
+                txtGmRateS.Text = parts[1];
+                txtGmRateO.Text = parts[2];
                 // The stock and cash book indicators are shown only for bills and estimates.
                 if (!this.Tag.ToString().ToLower().Contains("qtn") && !this.Tag.ToString().ToLower().Contains("odr") && !this.Tag.ToString().ToLower().Contains("delivery"))
                 {
