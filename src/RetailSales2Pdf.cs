@@ -44,7 +44,7 @@ namespace Welsaren
             string discAmt = "";
             string rowTax = "";
             string pcrate = "0";
-            string pqty1 = "";
+            string mrp = "";
             string zeroLine = "";
             string printcommand = "";
             string msg = "";
@@ -117,7 +117,7 @@ namespace Welsaren
             bool showCompanyInInvoice = false;
             float totWidth = 0f;
             string isShowCustomerLogo = "0";
-            string qty4 = "";
+            string rate = "";
             string nGstAmount = "";
             TextInfo STitle = new CultureInfo("en-us", false).TextInfo;
             float netAmount = 0f;
@@ -1725,9 +1725,9 @@ namespace Welsaren
                         }
 
                         pcrate = (dr.Cells[txh].Value.ToString().Equals("") ? "0" : dr.Cells[txh].Value.ToString());
-                        qty4 = String.Format(fmtStr, float.Parse(dr.Cells[gm].Value.ToString()));
+                        rate = String.Format(fmtStr, float.Parse(dr.Cells[gm].Value.ToString()));
 
-                        pqty1 = (dr.Cells[rmp].Value.ToString().Equals("") ? "0" : dr.Cells[rmp].Value.ToString());
+                        mrp = (dr.Cells[rmp].Value.ToString().Equals("") ? "0" : dr.Cells[rmp].Value.ToString());
 
                         cessAmt = (dr.Cells[cs].Value.ToString().Equals("") ? "0" : dr.Cells[cs].Value.ToString());
 
@@ -1735,12 +1735,12 @@ namespace Welsaren
                         // differs from rmp, the rate is grossed up by the row tax percent and the
                         // cess per unit. For example, rate 100.00 with tax 3 and cess 6.00 on
                         // quantity 2 gives 100 + 3 + 3 = 106.00.
-                        if (collectTax && float.Parse(qty4) != float.Parse(pqty1) && taxRate.Equals("N"))
+                        if (collectTax && float.Parse(rate) != float.Parse(mrp) && taxRate.Equals("N"))
                         {
-                            qty4 = (String.Format(fmtStr, float.Parse(qty4) + (float.Parse(qty4) * float.Parse(pcrate) / 100) + (float.Parse(cessAmt) / float.Parse(dr.Cells[qy].Value.ToString()))));
+                            rate = (String.Format(fmtStr, float.Parse(rate) + (float.Parse(rate) * float.Parse(pcrate) / 100) + (float.Parse(cessAmt) / float.Parse(dr.Cells[qy].Value.ToString()))));
                         }
 
-                        ttax = (String.Format(fmtStr, float.Parse(qtyText) * float.Parse(qty4)));
+                        ttax = (String.Format(fmtStr, float.Parse(qtyText) * float.Parse(rate)));
 
 
                         discAmt = (dr.Cells[dc].Value.ToString().Equals("") ? "0" : dr.Cells[dc].Value.ToString());
@@ -1750,7 +1750,7 @@ namespace Welsaren
 
                         cessAmt = String.Format(fmtStr, float.Parse(cessAmt));
 
-                        pqty1 = String.Format(fmtStr, float.Parse(pqty1));
+                        mrp = String.Format(fmtStr, float.Parse(mrp));
 
                         // These running totals grow only for printed rows. They feed the page
                         // subtotal and B/f rows as well as the final summary.
