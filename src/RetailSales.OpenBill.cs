@@ -25,7 +25,7 @@ namespace Welsaren
             mainPgbar.Value=25;
             int srcId=0,rowNo=-1,accId=0,viaSrcId=0,subRow=0;
             string[] spl;
-            SqlDataReader dr=null;
+            SqlDataReader reader=null;
             DataGridViewRow gridRow;
             float classTotal;
             // orderNo, vAmount, tag1, tag2 and cg are reused as scratch values throughout. errMsg
@@ -46,62 +46,62 @@ namespace Welsaren
                 cmdR.CommandText="select_salesMasterDetails_on_entryNo";
                 cmdR.Parameters.Clear();
                 cmdR.Parameters.Add("@pEntryNo",SqlDbType.VarChar).Value=txtEntryNo.Text.Trim();
-				dr=cmdR.ExecuteReader();
+				reader=cmdR.ExecuteReader();
                 mainPgbar.Value=125;
-                if(dr.Read())
+                if(reader.Read())
                 {
-			        srcId=int.Parse(dr["srcId"].ToString());txtEntryNo.Tag=srcId;
-			        accId=int.Parse(dr["accId"].ToString());cmbSaleTo.Tag=accId;
-			        fitemid=dr["patientId"].ToString();
-                    if(dr["employee"]!=DBNull.Value){cmbEmployee.Text=dr["employee"].ToString();}
-                    if(dr["careOf"]!=DBNull.Value){cmbCareOf.Text=dr["careOf"].ToString();}
-                    if(dr["customer"]!=DBNull.Value){searchActive=true;cmbSaleTo.Text=dr["customer"].ToString();searchActive=false;}
-                    phone=dr["phone"].ToString().Equals("NA")?"":dr["phone"].ToString();
+			        srcId=int.Parse(reader["srcId"].ToString());txtEntryNo.Tag=srcId;
+			        accId=int.Parse(reader["accId"].ToString());cmbSaleTo.Tag=accId;
+			        fitemid=reader["patientId"].ToString();
+                    if(reader["employee"]!=DBNull.Value){cmbEmployee.Text=reader["employee"].ToString();}
+                    if(reader["careOf"]!=DBNull.Value){cmbCareOf.Text=reader["careOf"].ToString();}
+                    if(reader["customer"]!=DBNull.Value){searchActive=true;cmbSaleTo.Text=reader["customer"].ToString();searchActive=false;}
+                    phone=reader["phone"].ToString().Equals("NA")?"":reader["phone"].ToString();
 
                     // Return screens keep their own payment mode, phone and amounts.
                     if(!this.Tag.ToString().ToLower().Contains("returns"))
                     {
-                    cmbMode.Text=dr["paymentMode"]==DBNull.Value?"CASH":dr["paymentMode"].ToString();
+                    cmbMode.Text=reader["paymentMode"]==DBNull.Value?"CASH":reader["paymentMode"].ToString();
                     txtPhone.Text=phone;
                     }
                     // When tabMain7.Tag is "1", a non-empty phone is shown as the customer number.
-                    txtCustNo.Text=tabMain7.Tag.ToString().Equals("1") && !phone.Equals("")?phone:dr["custNo"].ToString();
-			        txtMobile.Text=dr["phone"].ToString().Equals("NA")?"":dr["phone"].ToString();
+                    txtCustNo.Text=tabMain7.Tag.ToString().Equals("1") && !phone.Equals("")?phone:reader["custNo"].ToString();
+			        txtMobile.Text=reader["phone"].ToString().Equals("NA")?"":reader["phone"].ToString();
 			        // Mobile falls back to the mobile column only when phone is "NA".
-			        txtMobile.Text=txtMobile.Text.Equals("")?(dr["mobile"].ToString().Equals("NA")?"":dr["mobile"].ToString()):txtMobile.Text;
-			        txtVehicleNo.Text=dr["vehicleNo"].ToString().Equals("NA")?"":dr["vehicleNo"].ToString();
-			        txtTin.Text=dr["localStNo"].ToString().Equals("NA")?"":dr["localStNo"].ToString();
-			        txtAddress.Text=dr["adress"].ToString();
+			        txtMobile.Text=txtMobile.Text.Equals("")?(reader["mobile"].ToString().Equals("NA")?"":reader["mobile"].ToString()):txtMobile.Text;
+			        txtVehicleNo.Text=reader["vehicleNo"].ToString().Equals("NA")?"":reader["vehicleNo"].ToString();
+			        txtTin.Text=reader["localStNo"].ToString().Equals("NA")?"":reader["localStNo"].ToString();
+			        txtAddress.Text=reader["adress"].ToString();
 			        // txtDeliveryNo is written twice: deliveryNo, then delivery2sale. The last one
 			        // present wins.
-			        txtDeliveryNo.Text=dr["deliveryNo"].ToString().Equals("NA")?"":dr["deliveryNo"].ToString();
-			        txtStamped.Text=dr["stateCode"].ToString().Equals("NA")?"":dr["stateCode"].ToString();
+			        txtDeliveryNo.Text=reader["deliveryNo"].ToString().Equals("NA")?"":reader["deliveryNo"].ToString();
+			        txtStamped.Text=reader["stateCode"].ToString().Equals("NA")?"":reader["stateCode"].ToString();
                     if(!this.Tag.ToString().ToLower().Contains("returns"))
                     {
-			        txtExpense.Text=string.Format(fmtStr,dr["expenses"]);
-			        txtExpense2.Text=string.Format(fmtStr,dr["fittings"]);
-			        txtLessRs.Text=string.Format(fmtStr,dr["discount"]);
-			        txtBankCharges.Text=string.Format(fmtStr,dr["bankcharges"]);
-			        txtBankCharges2.Text=string.Format(fmtStr,dr["bankcharges2"]);
-			        searchActive=true;txtCurrency.Text=string.Format(fmtStr,dr["received"]); searchActive=false;
+			        txtExpense.Text=string.Format(fmtStr,reader["expenses"]);
+			        txtExpense2.Text=string.Format(fmtStr,reader["fittings"]);
+			        txtLessRs.Text=string.Format(fmtStr,reader["discount"]);
+			        txtBankCharges.Text=string.Format(fmtStr,reader["bankcharges"]);
+			        txtBankCharges2.Text=string.Format(fmtStr,reader["bankcharges2"]);
+			        searchActive=true;txtCurrency.Text=string.Format(fmtStr,reader["received"]); searchActive=false;
                     }
-			        lblGrand.Text=string.Format(fmtStr,dr["total"]);lblExp1.Text=string.Format(fmtStr,dr["expenses"]);
-			        lblExp2.Text=string.Format(fmtStr,dr["fittings"]);lblCd.Text=string.Format(fmtStr,dr["discount"]);
-			        lblRounded.Text=string.Format(fmtStr,dr["rounded"]);
-                    lblReceived.Text=string.Format(fmtStr,dr["received"]);  
-					canceled=dr["cancel"].ToString();cancelDate=dr["cancelDate"].ToString();
+			        lblGrand.Text=string.Format(fmtStr,reader["total"]);lblExp1.Text=string.Format(fmtStr,reader["expenses"]);
+			        lblExp2.Text=string.Format(fmtStr,reader["fittings"]);lblCd.Text=string.Format(fmtStr,reader["discount"]);
+			        lblRounded.Text=string.Format(fmtStr,reader["rounded"]);
+                    lblReceived.Text=string.Format(fmtStr,reader["received"]);  
+					canceled=reader["cancel"].ToString();cancelDate=reader["cancelDate"].ToString();
 					// orderNo is stored as "number|date". A number of "NA" is shown blank, and a
 					// missing date part leaves just "DATE:".
-					orderNo=dr["orderNo"].ToString();spl=orderNo.Split('|');
+					orderNo=reader["orderNo"].ToString();spl=orderNo.Split('|');
 					txtOrderNo.Text=spl[0].Equals("NA")?"":spl[0];lblOrderDate.Text="DATE:"+(spl.Length>1?spl[1]:"");
                     // Account codes used below: 0 Estimate, 1 Sale Bill, 2 Quotation, 3 Sales
                     // Order.
-                    billing=dr["wSale"].ToString();errMsg=dr["account"].ToString();
-                    dtpSalesDate.Text=dr["salesDate"].ToString();
-                    printed=dr["printed"].ToString();
-                    if(dr["bank"]!=DBNull.Value){cmbBank.Text=dr["bank"].ToString();}
-				    lblDate.Tag=dr["salesTime"].ToString();
-				    orderNo=dr["workSite"].ToString();
+                    billing=reader["wSale"].ToString();errMsg=reader["account"].ToString();
+                    dtpSalesDate.Text=reader["salesDate"].ToString();
+                    printed=reader["printed"].ToString();
+                    if(reader["bank"]!=DBNull.Value){cmbBank.Text=reader["bank"].ToString();}
+				    lblDate.Tag=reader["salesTime"].ToString();
+				    orderNo=reader["workSite"].ToString();
 				    // With cmbBtp.Tag "0" the work site goes to txtWorkSite. Otherwise it is added
 				    // to cmbModel if absent, so that setting Text can select it.
 				    if(cmbBtp.Tag.ToString().Equals("0"))
@@ -117,7 +117,7 @@ namespace Welsaren
 				    }
 				    }
 				    searchActive=true;
-					cmbRate.Text=dr["rateType"].ToString();
+					cmbRate.Text=reader["rateType"].ToString();
 					searchActive=false;
 				    // Discount tags are loaded only for account customers. When txtLessRate.Tag is
 				    // not "1", tag2 stays empty and txtDrc.Tag keeps its earlier value.
@@ -126,26 +126,26 @@ namespace Welsaren
 				    {
 				    if(txtLessRate.Tag.ToString().Equals("1"))
 				    {
-                    tag2=dr["cdiscount"].ToString();
+                    tag2=reader["cdiscount"].ToString();
 					txtDrc.Tag=string.Format("{0:0.00}",float.Parse(tag2));
 				    }
 				    else
                     {
                     searchActive=true;
-                    txtLessRate.Text=string.Format("{0:0.00}",float.Parse(dr["discountRate"].ToString()));
+                    txtLessRate.Text=string.Format("{0:0.00}",float.Parse(reader["discountRate"].ToString()));
                     searchActive=false;
                     }
 				    lblDr.Tag=txtDrc.Tag.ToString();
 					txtDr.Text=txtDrc.Tag.ToString();
-			 		lblCustNo.Tag=dr["licNo"].ToString();
+			 		lblCustNo.Tag=reader["licNo"].ToString();
 					txtDrc.Text="TD%:"+tag2;
 				    }
-					tag1=dr["salesDate"].ToString();
+					tag1=reader["salesDate"].ToString();
 				    toolTip1.SetToolTip(txtEntryNo,"Bill Date:"+tag1);
-					stamped=dr["stamped"].ToString();
-					chkB2b.Checked=dr["b2b"].ToString().Equals("Y")?true:false;
-					viaSrcId=int.Parse(dr["viaSrcId"].ToString());
-					chkCess.Checked=dr["cessed"].ToString().Equals("Y")?true:false;
+					stamped=reader["stamped"].ToString();
+					chkB2b.Checked=reader["b2b"].ToString().Equals("Y")?true:false;
+					viaSrcId=int.Parse(reader["viaSrcId"].ToString());
+					chkCess.Checked=reader["cessed"].ToString().Equals("Y")?true:false;
 					// With tabEyeFindings.Tag "1", the stamped value must hold at least 16
 					// ';'-separated parts. They are read as Sph, Cyl, Axis, Va for the sets 11,
 					// 12, 21 and 22 in that order. Fewer parts throw, and the catch below reports
@@ -174,28 +174,28 @@ namespace Welsaren
 					txtAxis22.Text=spl[14].Equals("NA")?"":spl[14];
 					txtVa22.Text=spl[15].Equals("NA")?"":spl[15];
 					}
-					txtCustOrderNo.Text=dr["custOrderNo"].ToString().Equals("NA")?"":dr["custOrderNo"].ToString();
+					txtCustOrderNo.Text=reader["custOrderNo"].ToString().Equals("NA")?"":reader["custOrderNo"].ToString();
 					lblAdv.Text="0.00";
-					if(dr["advamount"]!=DBNull.Value){lblAdv.Text=string.Format(fmtStr,dr["advamount"]);}
-					if(dr["delivery2sale"]!=DBNull.Value)
+					if(reader["advamount"]!=DBNull.Value){lblAdv.Text=string.Format(fmtStr,reader["advamount"]);}
+					if(reader["delivery2sale"]!=DBNull.Value)
 					{
-					orderNo=dr["delivery2sale"].ToString();
+					orderNo=reader["delivery2sale"].ToString();
 					// Drops one trailing comma, so "12,15," becomes "12,15".
 					orderNo=orderNo.Length>0 && orderNo.Substring(orderNo.Length-1,1).Equals(",")?orderNo.Substring(0,orderNo.Length-1):orderNo;
 					txtDeliveryNo.Text=orderNo;
 					}
-				    txtRemarks.Text=dr["remarks"].ToString().Equals("NA")?"":dr["remarks"].ToString();
-				    txtRemarks1.Text=dr["remarks1"].ToString().Equals("NA")?"":dr["remarks1"].ToString();
-				    txtRemarks2.Text=dr["remarks2"].ToString().Equals("NA")?"":dr["remarks2"].ToString();
-				    txtRemarks3.Text=dr["remarks3"].ToString().Equals("NA")?"":dr["remarks3"].ToString();
-				    txtRemarks4.Text=dr["remarks4"].ToString().Equals("NA")?"":dr["remarks4"].ToString();
+				    txtRemarks.Text=reader["remarks"].ToString().Equals("NA")?"":reader["remarks"].ToString();
+				    txtRemarks1.Text=reader["remarks1"].ToString().Equals("NA")?"":reader["remarks1"].ToString();
+				    txtRemarks2.Text=reader["remarks2"].ToString().Equals("NA")?"":reader["remarks2"].ToString();
+				    txtRemarks3.Text=reader["remarks3"].ToString().Equals("NA")?"":reader["remarks3"].ToString();
+				    txtRemarks4.Text=reader["remarks4"].ToString().Equals("NA")?"":reader["remarks4"].ToString();
 				    // cstSale must be a valid index into cmbInterState.
-				    cmbInterState.SelectedIndex=int.Parse(dr["cstSale"].ToString());
+				    cmbInterState.SelectedIndex=int.Parse(reader["cstSale"].ToString());
 				    // This runs after the customer-number choice above, so for accId below 2 a
 				    // non-empty mobile number always wins.
 				    txtCustNo.Text=accId<2 && !txtMobile.Text.Equals("")?txtMobile.Text:txtCustNo.Text;
 				}
-		        dr.Close();
+		        reader.Close();
 		        lblStamped.Tag=txtStamped.Text;
                 if (!srcId.Equals("0") && !tag1.Equals("") && !this.Tag.ToString().ToLower().Contains("returns"))
                 {
@@ -252,29 +252,29 @@ namespace Welsaren
                 cmdR.CommandText = "select_patientDetails_on_patientId";
                 cmdR.Parameters.Clear();
                 cmdR.Parameters.Add("@pPatientId", SqlDbType.Int).Value = fitemid;
-                dr = cmdR.ExecuteReader();
+                reader = cmdR.ExecuteReader();
                 mainPgbar.Value = 175;
-                if (dr.Read())
+                if (reader.Read())
                 {
                 if (this.Tag.ToString().Contains("hosInt"))
                 {
-                    orderNo = dr["patient"].ToString();
+                    orderNo = reader["patient"].ToString();
                     txtPatient.Text = orderNo;
                     txtPatient.Tag = orderNo;
-                    txtMrNo.Text = dr["patientNo"].ToString();
+                    txtMrNo.Text = reader["patientNo"].ToString();
                     txtMrNo.Tag = fitemid;
-                    lblStatus.Text = dr["fstatus"].ToString();
-                    lblDepartment.Text = dr["category"].ToString();
-                    lblDob.Text = dr["age"].ToString();
-                    lblGender.Text = dr["sex"].ToString();
+                    lblStatus.Text = reader["fstatus"].ToString();
+                    lblDepartment.Text = reader["category"].ToString();
+                    lblDob.Text = reader["age"].ToString();
+                    lblGender.Text = reader["sex"].ToString();
                     tbpPatient.Text = orderNo + "," + lblStatus.Text + "," + lblDepartment.Text;
                     // Address and place are joined with a comma, and "NA" or null parts are
                     // skipped: "Main Rd" and "Town" give "Main Rd,Town".
-                    orderNo = dr["adress"] != DBNull.Value && !dr["adress"].ToString().Equals("NA") ? dr["adress"].ToString() : "";
-                    if (dr["place"] != DBNull.Value && !dr["place"].ToString().Equals("NA"))
+                    orderNo = reader["adress"] != DBNull.Value && !reader["adress"].ToString().Equals("NA") ? reader["adress"].ToString() : "";
+                    if (reader["place"] != DBNull.Value && !reader["place"].ToString().Equals("NA"))
                     {
                         orderNo += !orderNo.Equals("") ? "," : "";
-                        orderNo += dr["place"].ToString();
+                        orderNo += reader["place"].ToString();
                     }
                 }
                 else
@@ -283,7 +283,7 @@ namespace Welsaren
                 cmbSaleTo.Tag=fitemid;
                 }
                 }
-                dr.Close();
+                reader.Close();
                 lblAddress.Text = orderNo;
                 lblPatient0.Text = txtPatient.Text + " [" + lblGender.Text + " " + lblDob.Text + "] " + orderNo;                
                 }
@@ -312,31 +312,31 @@ namespace Welsaren
                 // The bill's own id is passed as sale source only when spgType is 1.
                 cmdR.Parameters.Add("@pSaleSrcId", SqlDbType.Int).Value = spgType==1?srcId:0;
                 cmdR.Parameters.Add("@pViaSrcId",SqlDbType.Int).Value=viaSrcId;
-				dr=cmdR.ExecuteReader();
+				reader=cmdR.ExecuteReader();
                 mainPgbar.Value=195;
-                while(dr.Read())
+                while(reader.Read())
 				{
 				// rowNo starts at -1, so the first detail fills row 0. g1 must already hold at
 				// least as many rows as there are details, and g1R ends on the last filled row.
 				rowNo=rowNo+1;
 				gridRow=g1.Rows[rowNo];
-				gridRow.Cells[sl].Value=dr["S#"].ToString();
-				gridRow.Cells[ic].Value=dr["ProdCode"].ToString();
+				gridRow.Cells[sl].Value=reader["S#"].ToString();
+				gridRow.Cells[ic].Value=reader["ProdCode"].ToString();
                 gridRow.Cells[ich].Value = gridRow.Cells[ic].Value.ToString();
 				if(this.Tag.ToString().Contains("delivery"))
 				{
 				// qy0 shows the other quantity less this bill's quantity, over the ordered
 				// quantity. With tdQty 10, quantity 4 and odrQty 12 it shows "6/12".
-				vAmount=(float.Parse(dr["tdQty"].ToString())-float.Parse(dr["quantity"].ToString())).ToString();
-				gridRow.Cells[qy0].Value=vAmount+"/"+dr["odrQty"].ToString();
+				vAmount=(float.Parse(reader["tdQty"].ToString())-float.Parse(reader["quantity"].ToString())).ToString();
+				gridRow.Cells[qy0].Value=vAmount+"/"+reader["odrQty"].ToString();
 				}
 				else 
 				{
-				vAmount=(float.Parse(dr["d/sQty"].ToString())-float.Parse(dr["quantity"].ToString())).ToString();
-				gridRow.Cells[qy0].Value=vAmount+"/"+dr["odrQty"].ToString();
-				gridRow.Cells[qyh].Value=dr["u/bdQty"].ToString();
+				vAmount=(float.Parse(reader["d/sQty"].ToString())-float.Parse(reader["quantity"].ToString())).ToString();
+				gridRow.Cells[qy0].Value=vAmount+"/"+reader["odrQty"].ToString();
+				gridRow.Cells[qyh].Value=reader["u/bdQty"].ToString();
 				}
-				tag1=dr["quantity"].ToString();
+				tag1=reader["quantity"].ToString();
                 // When qtyFmtStr is exactly 7 characters, the stored quantity text is shown as is.
                 // It falls back to two decimals only if it would exceed txtQy.MaxLength.
                 vAmount = qtyFmtStr.Length==7 ? tag1 : string.Format(qtyFmtStr, float.Parse(tag1));
@@ -345,57 +345,56 @@ namespace Welsaren
 				vAmount=string.Format("{0:0.00}",float.Parse(tag1));
                 }
 				gridRow.Cells[qy].Value=vAmount;
-				gridRow.Cells[rt].Value=dr["Rate"].ToString();
+				gridRow.Cells[rt].Value=reader["Rate"].ToString();
 				gridRow.Cells[rth].Value=gridRow.Cells[rt].Value.ToString();
-				gridRow.Cells[bh].Value=dr["BatchNo"].ToString();
-                gridRow.Cells[btp].Value=dr["btype"].ToString();
+				gridRow.Cells[bh].Value=reader["BatchNo"].ToString();
+                gridRow.Cells[btp].Value=reader["btype"].ToString();
 				gridRow.Cells[bhp].Value=gridRow.Cells[bh].Value.ToString().Trim();
                 tag2 = gridRow.Cells[qy].Value.ToString().Equals("") ? "0" : gridRow.Cells[qy].Value.ToString();
-				gridRow.Cells[ey].Value=dr["Expiry"].ToString();				
-				gridRow.Cells[dc].Value = dr["DiscountRs"].ToString();
-                gridRow.Cells[tx].Value = dr["TaxRs"].ToString();
-				gridRow.Cells[prh].Value = dr["pr"].ToString();
-                gridRow.Cells[Lch].Value = dr["prLc"].ToString();
-				gridRow.Cells[txh].Value =dr["taxRate"].ToString();
-                gridRow.Cells[cs].Value = dr["cessRs"].ToString();
-				gridRow.Cells[csh].Value = dr["cessRate"].ToString();
-                gridRow.Cells[cyh].Value = dr["comCode"].ToString();
-                gridRow.Cells[am].Value = dr["Amount"].ToString();
-                tag1=dr["mrp"].ToString().Equals("")?"0":dr["mrp"].ToString();
+				gridRow.Cells[ey].Value=reader["Expiry"].ToString();				
+				gridRow.Cells[dc].Value = reader["DiscountRs"].ToString();
+                gridRow.Cells[tx].Value = reader["TaxRs"].ToString();
+				gridRow.Cells[prh].Value = reader["pr"].ToString();
+                gridRow.Cells[Lch].Value = reader["prLc"].ToString();
+				gridRow.Cells[txh].Value =reader["taxRate"].ToString();
+                gridRow.Cells[cs].Value = reader["cessRs"].ToString();
+				gridRow.Cells[csh].Value = reader["cessRate"].ToString();
+                gridRow.Cells[cyh].Value = reader["comCode"].ToString();
+                gridRow.Cells[am].Value = reader["Amount"].ToString();
+                tag1=reader["mrp"].ToString().Equals("")?"0":reader["mrp"].ToString();
 				gridRow.Cells[rmp].Value=string.Format(fmtStr,float.Parse(tag1));
-				cg=dr["Gift"].ToString();
-                gridRow.Cells[suh].Value = dr["accId"].ToString();
-				gridRow.Cells[it].Value=dr["Product"].ToString();
+				cg=reader["Gift"].ToString();
+                gridRow.Cells[suh].Value = reader["accId"].ToString();
+				gridRow.Cells[it].Value=reader["Product"].ToString();
 				// The unit is pUnit when it equals Unit and rUnit otherwise, then title-cased, so
 				// "KGS" becomes "Kgs".
-				tag2=dr["Unit"].ToString().Equals(dr["pUnit"].ToString())?dr["pUnit"].ToString():dr["rUnit"].ToString();
+				tag2=reader["Unit"].ToString().Equals(reader["pUnit"].ToString())?reader["pUnit"].ToString():reader["rUnit"].ToString();
                 tag2=cul.ToTitleCase(tag2.ToLower());
 				gridRow.Cells[ut].Value=tag2;
 				gridRow.Cells[pu].Value=tag2;
 				gridRow.Cells[ru].Value=tag2;
 				gridRow.Cells[bnh].Value=txtEntryNo.Text.Trim();
-				gridRow.Cells[skh].Value=dr["Stock"].ToString();
-				gridRow.Cells[uph].Value=dr["Upn"].ToString();
-				gridRow.Cells[igh].Value=dr["igId"].ToString();
-				gridRow.Cells[pih].Value=dr["prodId"].ToString();
-				gridRow.Cells[mf].Value=dr["makerCode"].ToString();
-				gridRow.Cells[ruh].Value=dr["ruRatio"].ToString();
-				gridRow.Cells[bih].Value=dr["batchId"].ToString();
-				gridRow.Cells[utt].Value=dr["utt"].ToString();
-				gridRow.Cells[cc].Value=dr["partNo"].ToString();
+				gridRow.Cells[skh].Value=reader["Stock"].ToString();
+				gridRow.Cells[uph].Value=reader["Upn"].ToString();
+				gridRow.Cells[igh].Value=reader["igId"].ToString();
+				gridRow.Cells[pih].Value=reader["prodId"].ToString();
+				gridRow.Cells[mf].Value=reader["makerCode"].ToString();
+				gridRow.Cells[ruh].Value=reader["ruRatio"].ToString();
+				gridRow.Cells[bih].Value=reader["batchId"].ToString();
+				gridRow.Cells[utt].Value=reader["utt"].ToString();
+				gridRow.Cells[cc].Value=reader["partNo"].ToString();
 				gridRow.Cells[cch].Value=gridRow.Cells[cc].Value.ToString();
-				gridRow.Cells[hs].Value=dr["hsnCode"].ToString();
-				gridRow.Cells[sz].Value=dr["sise"].ToString();
-				gridRow.Cells[bhm].Value=dr["bhMust"].ToString();
+				gridRow.Cells[hs].Value=reader["hsnCode"].ToString();
+				gridRow.Cells[sz].Value=reader["sise"].ToString();
+				gridRow.Cells[bhm].Value=reader["bhMust"].ToString();
 				gridRow.Cells[oih].Value="1";
-				// this.dr is the column index field; the local reader dr hides it.
-				gridRow.Cells[this.dr].Value=dr["discountRate"].ToString();
-				gridRow.Cells[wmh].Value=dr["wMin"].ToString();
-				gridRow.Cells[wfh].Value=dr["wFree"].ToString();
-				gridRow.Cells[rmh].Value=dr["rMin"].ToString();
-				gridRow.Cells[rfh].Value=dr["rFree"].ToString();
-				tag2=dr["bag"].ToString();
-				gridRow.Cells[bgr].Value=dr["bagratio"].ToString();
+				gridRow.Cells[dr].Value=reader["discountRate"].ToString();
+				gridRow.Cells[wmh].Value=reader["wMin"].ToString();
+				gridRow.Cells[wfh].Value=reader["wFree"].ToString();
+				gridRow.Cells[rmh].Value=reader["rMin"].ToString();
+				gridRow.Cells[rfh].Value=reader["rFree"].ToString();
+				tag2=reader["bag"].ToString();
+				gridRow.Cells[bgr].Value=reader["bagratio"].ToString();
 				// For weighed items whose unit ratio is not 1, a Gift value "a.b" is rewritten as
 				// whole part / fraction times ratio. With Gift "2.5" and ruRatio 12 this gives
 				// "2/6".
@@ -406,18 +405,18 @@ namespace Welsaren
 				cg=spl[0]+"/"+spl[1];
 				}
 				gridRow.Cells[fr].Value=cg;
-				gridRow.Cells[cn].Value=dr["xtra"].ToString().Equals("NA")?"":dr["xtra"].ToString();
-				gridRow.Cells[cxh].Value=dr["curTaxRate"].ToString();
-				gridRow.Cells[dch].Value=dr["discRsPerQty"].ToString();
+				gridRow.Cells[cn].Value=reader["xtra"].ToString().Equals("NA")?"":reader["xtra"].ToString();
+				gridRow.Cells[cxh].Value=reader["curTaxRate"].ToString();
+				gridRow.Cells[dch].Value=reader["discRsPerQty"].ToString();
             	g1R=rowNo;	
 				// A line turns red when its saved tax rate differs from the current rate or the
 				// line is cancelled.
-				if(!gridRow.Cells[txh].Value.ToString().Equals(gridRow.Cells[cxh].Value.ToString()) || !dr["cancel"].ToString().Equals("0"))
+				if(!gridRow.Cells[txh].Value.ToString().Equals(gridRow.Cells[cxh].Value.ToString()) || !reader["cancel"].ToString().Equals("0"))
 				{
 				gridRow.DefaultCellStyle.ForeColor=Color.Red;
 				}
 				}
-		        dr.Close();
+		        reader.Close();
                 }
                 else
                 {
