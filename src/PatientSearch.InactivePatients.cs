@@ -73,7 +73,7 @@ namespace Welsaren
             {
                 try
                 {
-                    btnSearch4.Tag = (object)((chkFullInactive4.Checked ? "1" : "0") + ":" + (txtMonths4.Text.Equals("") ? "0" : txtMonths4.Text) + ":" + (txtRecords3.Text.Equals("") ? "0" : txtRecords3.Text));
+                    btnSearch4.Tag = (chkFullInactive4.Checked ? "1" : "0") + ":" + (txtMonths4.Text.Equals("") ? "0" : txtMonths4.Text) + ":" + (txtRecords3.Text.Equals("") ? "0" : txtRecords3.Text);
                     g4.DataSource = null;
                     ds4.Clear();
                     adp4.Dispose();
@@ -113,7 +113,7 @@ namespace Welsaren
                         g4.Rows[index].Cells[sl4].Value = (index + 1).ToString();
                     records = txtRecords3.Text.Equals("") ? "0" : txtRecords3.Text;
                     btnRemove4.Enabled = int.Parse(records) != 0;
-                    timer4.Tag = (object)"195";
+                    timer4.Tag = "195";
                     mainPgbar.Visible = false;
                 }
                 catch (Exception ex)
@@ -128,7 +128,7 @@ namespace Welsaren
             {
                 int next = int.Parse(timer4.Tag.ToString()) + 25;
                 int percentProgress = next > 200 ? 25 : next;
-                timer4.Tag = (object)percentProgress;
+                timer4.Tag = percentProgress;
                 bgWorker4.ReportProgress(percentProgress);
             }
             catch (Exception ex)

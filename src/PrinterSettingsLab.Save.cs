@@ -352,7 +352,7 @@ namespace Welsaren
                 e.Handled = true;
 
             }
-            if (sender == (object)txtLabDefaultAge)
+            if (sender == txtLabDefaultAge)
             {
                 if (!Char.IsDigit(e.KeyChar) && e.KeyChar != (char)8 )
                 {
@@ -412,7 +412,7 @@ namespace Welsaren
             try
             {
 
-                if (sender == (object)txtSpaceBetweenItemsLab)
+                if (sender == txtSpaceBetweenItemsLab)
                 {
                     // Keeps one decimal digit, e.g. "1.25" becomes "1.2". With "1." the Substring
                     // throws, the exception is swallowed and the text stays as typed.
@@ -420,24 +420,24 @@ namespace Welsaren
                     if (st.Length > 1)
                         txtSpaceBetweenItemsLab.Text = st[0] + "." + st[1].Substring(0, 1);
                 }
-                if (sender == (object)txtFixedLinesLab)
+                if (sender == txtFixedLinesLab)
                 {
                     string[] st = txtFixedLinesLab.Text.Split('.');
                     if (st.Length > 1)
                         txtFixedLinesLab.Text = st[0] + "." + st[1].Substring(0, 1);
                 }
                 // An empty border margin becomes 2 when the box loses focus.
-                if (sender == (object)txtBorder2TopMargin)
+                if (sender == txtBorder2TopMargin)
                 {
                     if (txtBorder2TopMargin.Text.Equals(""))
                         txtBorder2TopMargin.Text = "2";
                 }
-                if (sender == (object)txtBorder2BottomMargin)
+                if (sender == txtBorder2BottomMargin)
                 {
                     if (txtBorder2BottomMargin.Text.Equals(""))
                         txtBorder2BottomMargin.Text = "2";
                 }
-                if (sender == (object)txtBorder2LeftMargin)
+                if (sender == txtBorder2LeftMargin)
                 {
                     if (txtBorder2LeftMargin.Text.Equals(""))
                         txtBorder2LeftMargin.Text = "2";

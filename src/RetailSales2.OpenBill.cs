@@ -112,7 +112,7 @@ namespace Welsaren
 				    {
 				    if(!orderNo.Equals("NA"))
 				    {
-				    if(!cmbModel.Items.Contains((object)orderNo)){cmbModel.Items.Add((object)orderNo);}
+				    if(!cmbModel.Items.Contains(orderNo)){cmbModel.Items.Add(orderNo);}
 				    cmbModel.Text=orderNo;
 				    }
 				    }

@@ -408,7 +408,7 @@ namespace Welsaren
                     else if (key.Equals("printUnitColumn"))
                         printUnitColumn = sqlDataReader[1].ToString().Equals("1");
                     else if (key.Equals("itemNameInBlock"))
-                        this.txtFixedLines.Tag = (object)sqlDataReader[1].ToString();
+                        this.txtFixedLines.Tag = sqlDataReader[1].ToString();
                     else if (key.Equals("vatColumnCaption"))
                         vatColumnCaption = sqlDataReader[1].ToString();
                     else if (key.Equals("vatRateCaption"))
@@ -509,7 +509,7 @@ namespace Welsaren
                 startX = leftMargin;
                 x = startX;
                 y = topMargin;
-                userName = DbModule.getSingleFieldT("users", "usar", "userId=" + (object)DbModule.loginUserId);
+                userName = DbModule.getSingleFieldT("users", "usar", "userId=" + DbModule.loginUserId);
                 // A cash settlement counts only when the grand total equals the amount paid in
                 // txtCurrency. It then turns the caption into "CASH BILL" and suppresses the
                 // customer balance block.
@@ -534,7 +534,7 @@ namespace Welsaren
                 if (pageCount > 1)
                 {
                     x = startX;
-                    text = "Page " + (object)pageNo + " of " + pageCount.ToString();
+                    text = "Page " + pageNo + " of " + pageCount.ToString();
                     x += CModule.rjjw(text, paperWidth, contentFont, e.Graphics);
                     y += 15;
                     e.Graphics.DrawString(text, contentFont, Brushes.Black, (float)x, (float)y);
@@ -679,7 +679,7 @@ namespace Welsaren
                 {
                     // A qtyFmtStr of length 7 prints the quantity with plain ToString; any other
                     // length is used as a format string.
-                    text = this.qtyFmtStr.Length == 7 ? totalQty.ToString() : string.Format(this.qtyFmtStr, (object)totalQty);
+                    text = this.qtyFmtStr.Length == 7 ? totalQty.ToString() : string.Format(this.qtyFmtStr, totalQty);
                     y = this.printWinTotalRow("B/F", e, y, paperWidth, smallFont, contentFont, boldContentFont, showSexAge, showDoctor, text, showGross, grossTotal, showDiscount, taxDisplay, this.showFree, netWidth, leftMargin, serialWidth, itemCount, paperSize, codeWidth, showTaxRate, taxWidth, rateWidth, qtyWidth, batchWidth, totalWidth, ref labelX, startX, colX1, colX2, colX3, colX4, colX5, colX6, colX7, colX8, colX9, colX10, colX11, colX12, colX13, colX14, colX15, ref amountX, taxableTotal, netTotal, showQuantityTotal, showNetValue, sgstTotal, cgstTotal, splitGst, qtyBeforeRate, !hasPacketRows, showExtra, false);
                     y += 25;
                 }
@@ -688,7 +688,7 @@ namespace Welsaren
                 if (this.optArabic.Checked)
                 {
                     this.fillXtraItemNames(itemCount, false);
-                    this.optArabic3.Tag = (object)"1";
+                    this.optArabic3.Tag = "1";
                 }
                 // This pre-count only sets hasPacketRows; serialNo is reset from the page state
                 // right after it. Without packetSeperate, pass is forced to 2, so the outer loop
@@ -731,7 +731,7 @@ namespace Welsaren
                         // breaks at 20.
                         if (rowIndex > 0 && rowIndex % pageSize == 0 && rowIndex > int.Parse(startRow))
                         {
-                            text = this.qtyFmtStr.Length == 7 ? totalQty.ToString() : string.Format(this.qtyFmtStr, (object)totalQty);
+                            text = this.qtyFmtStr.Length == 7 ? totalQty.ToString() : string.Format(this.qtyFmtStr, totalQty);
                             y = this.printWinTotalRow("Total", e, y, paperWidth, smallFont, contentFont, boldContentFont, showSexAge, showDoctor, text, showGross, grossTotal, showDiscount, taxDisplay, this.showFree, netWidth, leftMargin, serialWidth, itemCount, paperSize, codeWidth, showTaxRate, taxWidth, rateWidth, qtyWidth, batchWidth, totalWidth, ref labelX, startX, colX1, colX2, colX3, colX4, colX5, colX6, colX7, colX8, colX9, colX10, colX11, colX12, colX13, colX14, colX15, ref amountX, taxableTotal, netTotal, showQuantityTotal, showNetValue, sgstTotal, cgstTotal, splitGst, qtyBeforeRate, !hasPacketRows, showExtra, true);
                             x = startX;
                             y += lineSpacing;
@@ -742,7 +742,7 @@ namespace Welsaren
                             // stored already incremented. The field order must match the parse of
                             // the page state above. Values go through default ToString and
                             // float.Parse, both in the current culture.
-                            this.btnWinPrint.Tag = (object)string.Concat(new object[] { rowIndex, ":", pass, ":", serialNo, ":", pageNo + 1, ":", taxableTotal, ":", netTotal, ":", sgstTotal, ":", cgstTotal, ":", grossTotal, ":", totalQty, ":", billTotal });
+                            this.btnWinPrint.Tag = string.Concat(new object[] { rowIndex, ":", pass, ":", serialNo, ":", pageNo + 1, ":", taxableTotal, ":", netTotal, ":", sgstTotal, ":", cgstTotal, ":", grossTotal, ":", totalQty, ":", billTotal });
                             // Returning here skips the footer, so tax lines, summaries and
                             // balances print only on the last page.
                             e.HasMorePages = true;
@@ -782,7 +782,7 @@ namespace Welsaren
                             // Empty tax, MRP, cess and discount cells default to "0". The quantity
                             // and rate cells must hold numbers.
                             taxRate = row.Cells[this.txh].Value.ToString().Equals("") ? "0" : row.Cells[this.txh].Value.ToString();
-                            rate = string.Format(this.fmtStr, (object)float.Parse(row.Cells[this.gm].Value.ToString()));
+                            rate = string.Format(this.fmtStr, float.Parse(row.Cells[this.gm].Value.ToString()));
                             mrp = row.Cells[this.rmp].Value.ToString().Equals("") ? "0" : row.Cells[this.rmp].Value.ToString();
                             cess = row.Cells[this.cs].Value.ToString().Equals("") ? "0" : row.Cells[this.cs].Value.ToString();
                             discount = row.Cells[this.dc].Value.ToString().Equals("") ? "0" : row.Cells[this.dc].Value.ToString();
@@ -792,34 +792,34 @@ namespace Welsaren
                             // + cess / qty. Example: rate 100, tax 18, discount 20 on qty 4 and
                             // cess 8 give 100 + 18 - 0.90 + 2 = 119.10.
                             if (this.collectTax && float.Parse(rate) != float.Parse(mrp) && taxDisplay.Equals("N"))
-                                rate = string.Format(this.fmtStr, (object)(float.Parse(rate) + float.Parse(rate) * float.Parse(taxRate) / 100f - float.Parse(discount) / qty * float.Parse(taxRate) / 100f + float.Parse(cess) / qty));
+                                rate = string.Format(this.fmtStr, float.Parse(rate) + float.Parse(rate) * float.Parse(taxRate) / 100f - float.Parse(discount) / qty * float.Parse(taxRate) / 100f + float.Parse(cess) / qty);
                             // Amounts are formatted with fmtStr and parsed back, so each row's
                             // figures and the running totals use the values as printed. Gross uses
                             // the rate after the adjustment above.
-                            grossAmount = string.Format(this.fmtStr, (object)(qty * float.Parse(rate)));
-                            discount = string.Format(this.fmtStr, (object)float.Parse(discount));
-                            taxableAmount = string.Format(this.fmtStr, (object)(float.Parse(grossAmount) - float.Parse(discount)));
+                            grossAmount = string.Format(this.fmtStr, qty * float.Parse(rate));
+                            discount = string.Format(this.fmtStr, float.Parse(discount));
+                            taxableAmount = string.Format(this.fmtStr, float.Parse(grossAmount) - float.Parse(discount));
                             taxAmount = row.Cells[this.tx].Value.ToString().Equals("") ? "0" : row.Cells[this.tx].Value.ToString();
-                            taxAmount = string.Format(this.fmtStr, (object)float.Parse(taxAmount));
+                            taxAmount = string.Format(this.fmtStr, float.Parse(taxAmount));
                             cgstAmount = "0";
                             // sGSTshare is the SGST percentage of the row tax: taxAmount keeps
                             // that share and cgstAmount the rest. Example: tax 36.00 with share 50
                             // gives 18.00 each; with share 60 it gives SGST 21.60 and CGST 14.40.
                             if (splitGst)
                             {
-                                cgstAmount = string.Format(this.fmtStr, (object)(float.Parse(taxAmount) * (100f - float.Parse(this.sGSTshare)) / 100f));
-                                taxAmount = string.Format(this.fmtStr, (object)(float.Parse(taxAmount) * float.Parse(this.sGSTshare) / 100f));
+                                cgstAmount = string.Format(this.fmtStr, float.Parse(taxAmount) * (100f - float.Parse(this.sGSTshare)) / 100f);
+                                taxAmount = string.Format(this.fmtStr, float.Parse(taxAmount) * float.Parse(this.sGSTshare) / 100f);
                             }
                             mrp = row.Cells[this.rmp].Value.ToString().Equals("") ? "0" : row.Cells[this.rmp].Value.ToString();
-                            mrp = string.Format(this.fmtStr, (object)float.Parse(mrp));
+                            mrp = string.Format(this.fmtStr, float.Parse(mrp));
                             // Tax amounts enter the net only under "C". "S" and "N" print the net
                             // before tax, and the "S" tax lines are added after the total row.
                             if (!this.taxParamsEstQtn && this.spgType == 0)
-                                netAmount = string.Format(this.fmtStr, (object)(float.Parse(grossAmount) - float.Parse(discount)));
+                                netAmount = string.Format(this.fmtStr, float.Parse(grossAmount) - float.Parse(discount));
                             else if (taxDisplay.Equals("C"))
-                                netAmount = string.Format(this.fmtStr, (object)(float.Parse(grossAmount) - float.Parse(discount) + float.Parse(taxAmount) + float.Parse(cgstAmount) + float.Parse(cess)));
+                                netAmount = string.Format(this.fmtStr, float.Parse(grossAmount) - float.Parse(discount) + float.Parse(taxAmount) + float.Parse(cgstAmount) + float.Parse(cess));
                             else if (taxDisplay.Equals("S") || taxDisplay.Equals("N"))
-                                netAmount = string.Format(this.fmtStr, (object)(float.Parse(grossAmount) - float.Parse(discount)));
+                                netAmount = string.Format(this.fmtStr, float.Parse(grossAmount) - float.Parse(discount));
                             totalQty += qty;
                             printTotals = true;
                             sgstTotal += float.Parse(taxAmount);
@@ -855,7 +855,7 @@ namespace Welsaren
                                         TextRenderer.DrawText((IDeviceContext)e.Graphics, itemName, contentFont2, new Point(colX2 + 5, y), Color.Black);
                                     if (showTaxRate)
                                     {
-                                        text = string.Format(this.fmtStr, (object)float.Parse(taxRate == "" ? "0" : taxRate));
+                                        text = string.Format(this.fmtStr, float.Parse(taxRate == "" ? "0" : taxRate));
                                         x = colX3;
                                         x += CModule.rjjw(text, taxWidth, contentFont, e.Graphics);
                                         e.Graphics.DrawString(text, contentFont, Brushes.Black, (float)x, (float)y);
@@ -869,7 +869,7 @@ namespace Welsaren
                                         TextRenderer.DrawText((IDeviceContext)e.Graphics, itemName, contentFont2, new Point(colX1 + 5, y), Color.Black);
                                     if (showTaxRate)
                                     {
-                                        text = string.Format(this.fmtStr, (object)float.Parse(taxRate == "" ? "0" : taxRate));
+                                        text = string.Format(this.fmtStr, float.Parse(taxRate == "" ? "0" : taxRate));
                                         x = colX2;
                                         x += CModule.rjjw(text, taxWidth, contentFont, e.Graphics);
                                         e.Graphics.DrawString(text, contentFont, Brushes.Black, (float)x, (float)y);
@@ -955,7 +955,7 @@ namespace Welsaren
                                         TextRenderer.DrawText((IDeviceContext)e.Graphics, itemName, contentFont2, new Point(colX2 + 5, y), Color.Black);
                                     if (showTaxRate)
                                     {
-                                        text = string.Format(this.fmtStr, (object)float.Parse(taxRate == "" ? "0" : taxRate));
+                                        text = string.Format(this.fmtStr, float.Parse(taxRate == "" ? "0" : taxRate));
                                         x = colX3;
                                         x += CModule.rjjw(text, taxWidth, contentFont, e.Graphics);
                                         e.Graphics.DrawString(text, contentFont, Brushes.Black, (float)x, (float)y);
@@ -969,7 +969,7 @@ namespace Welsaren
                                         TextRenderer.DrawText((IDeviceContext)e.Graphics, itemName, contentFont2, new Point(colX1 + 5, y), Color.Black);
                                     if (showTaxRate)
                                     {
-                                        text = string.Format(this.fmtStr, (object)float.Parse(taxRate == "" ? "0" : taxRate));
+                                        text = string.Format(this.fmtStr, float.Parse(taxRate == "" ? "0" : taxRate));
                                         x = colX2;
                                         x += CModule.rjjw(text, taxWidth, contentFont, e.Graphics);
                                         e.Graphics.DrawString(text, contentFont, Brushes.Black, (float)x, (float)y);
@@ -1030,7 +1030,7 @@ namespace Welsaren
                     // closing total row appears only if pass 2 prints a row.
                     if (this.packetSeperate && serialNo > 0 && pass == 1)
                     {
-                        text = (this.qtyFmtStr.Length == 7 ? totalQty.ToString() : string.Format(this.qtyFmtStr, (object)totalQty)) + " Kg";
+                        text = (this.qtyFmtStr.Length == 7 ? totalQty.ToString() : string.Format(this.qtyFmtStr, totalQty)) + " Kg";
                         y = this.printWinTotalRow(gtRowCaption, e, y, paperWidth, smallFont, contentFont, boldContentFont, showSexAge, showDoctor, text, showGross, grossTotal, showDiscount, taxDisplay, this.showFree, netWidth, leftMargin, serialWidth, itemCount, paperSize, codeWidth, showTaxRate, taxWidth, rateWidth, qtyWidth, batchWidth, totalWidth, ref labelX, startX, colX1, colX2, colX3, colX4, colX5, colX6, colX7, colX8, colX9, colX10, colX11, colX12, colX13, colX14, colX15, ref amountX, taxableTotal, netTotal, showQuantityTotal, showNetValue, sgstTotal, cgstTotal, splitGst, qtyBeforeRate, !hasPacketRows, showExtra, true);
                         x = startX;
                         y = y + lineSpacing + totalRowGap;
@@ -1052,7 +1052,7 @@ namespace Welsaren
                         y += lineSpacing;
                     // The " Pcs" suffix belongs to the string.Format branch only, since + binds
                     // tighter than ?:. A qtyFmtStr of length 7 prints no suffix.
-                    text = this.qtyFmtStr.Length == 7 ? totalQty.ToString() : string.Format(this.qtyFmtStr, (object)totalQty) + (this.packetSeperate ? " Pcs" : "");
+                    text = this.qtyFmtStr.Length == 7 ? totalQty.ToString() : string.Format(this.qtyFmtStr, totalQty) + (this.packetSeperate ? " Pcs" : "");
                     // With packets split, billTotal becomes the pass-1 net plus the pass-2 net;
                     // otherwise it is just netTotal. The row shows netTotal instead when
                     // printStaNonPkt is on.
@@ -1094,7 +1094,7 @@ namespace Welsaren
                             x = labelX;
                             e.Graphics.DrawString("Total CGST Amount", contentFont, Brushes.Black, (float)(x + 5), (float)y);
                             x = amountX;
-                            text = string.Format(this.fmtStr, (object)cgstTotal);
+                            text = string.Format(this.fmtStr, cgstTotal);
                             x += CModule.rjjw(text, totalWidth, contentFont, e.Graphics);
                             e.Graphics.DrawString(text, contentFont, Brushes.Black, (float)x, (float)y);
                             billTotal += cgstTotal;
@@ -1102,7 +1102,7 @@ namespace Welsaren
                             x = labelX;
                             e.Graphics.DrawString("Total SGST Amount", contentFont, Brushes.Black, (float)(x + 5), (float)y);
                             x = amountX;
-                            text = string.Format(this.fmtStr, (object)sgstTotal);
+                            text = string.Format(this.fmtStr, sgstTotal);
                             x += CModule.rjjw(text, totalWidth, contentFont, e.Graphics);
                             e.Graphics.DrawString(text, contentFont, Brushes.Black, (float)x, (float)y);
                             billTotal += sgstTotal;
@@ -1182,7 +1182,7 @@ namespace Welsaren
                             x = labelX;
                             e.Graphics.DrawString("Rounded", contentFont, Brushes.Black, (float)(x + 5), (float)y);
                             x = amountX;
-                            text = string.Format(this.fmtStr, (object)rounded);
+                            text = string.Format(this.fmtStr, rounded);
                             x += CModule.rjjw(text, totalWidth, contentFont, e.Graphics);
                             e.Graphics.DrawString(text, contentFont, Brushes.Black, (float)x, (float)y);
                             hasExtraRows = true;
@@ -1307,9 +1307,9 @@ namespace Welsaren
                     if (this.spgType == 1 && showTaxAndNonTaxSum.Equals("1"))
                     {
                         x = startX;
-                        text = string.Format(this.fmtStr, (object)this.findTaxableNonTaxable(true));
+                        text = string.Format(this.fmtStr, this.findTaxableNonTaxable(true));
                         e.Graphics.DrawString("Taxable Amount:" + text, contentFont, Brushes.Black, (float)x, (float)y);
-                        text = string.Format(this.fmtStr, (object)this.findTaxableNonTaxable(false));
+                        text = string.Format(this.fmtStr, this.findTaxableNonTaxable(false));
                         x = 250;
                         e.Graphics.DrawString("Non Taxable Amount:" + text, contentFont, Brushes.Black, (float)x, (float)y);
                         y += lineSpacing;
@@ -1328,7 +1328,7 @@ namespace Welsaren
                             x = labelX;
                             e.Graphics.DrawString("Total Taxable Amount", contentFont, Brushes.Black, (float)(x + 5), (float)y);
                             x = amountX;
-                            text = string.Format(this.fmtStr, (object)taxableTotal);
+                            text = string.Format(this.fmtStr, taxableTotal);
                             x += CModule.rjjw(text, totalWidth, contentFont, e.Graphics);
                             e.Graphics.DrawString(text, contentFont, Brushes.Black, (float)x, (float)y);
                             y += lineSpacing;
@@ -1347,14 +1347,14 @@ namespace Welsaren
                                 x = labelX;
                                 e.Graphics.DrawString("Total CGST Amount", contentFont, Brushes.Black, (float)(x + 5), (float)y);
                                 x = amountX;
-                                text = string.Format(this.fmtStr, (object)cgstTotal);
+                                text = string.Format(this.fmtStr, cgstTotal);
                                 x += CModule.rjjw(text, totalWidth, contentFont, e.Graphics);
                                 e.Graphics.DrawString(text, contentFont, Brushes.Black, (float)x, (float)y);
                                 y += lineSpacing;
                                 x = labelX;
                                 e.Graphics.DrawString("Total SGST Amount", contentFont, Brushes.Black, (float)(x + 5), (float)y);
                                 x = amountX;
-                                text = string.Format(this.fmtStr, (object)sgstTotal);
+                                text = string.Format(this.fmtStr, sgstTotal);
                                 x += CModule.rjjw(text, totalWidth, contentFont, e.Graphics);
                                 e.Graphics.DrawString(text, contentFont, Brushes.Black, (float)x, (float)y);
                                 y += lineSpacing;
@@ -1384,7 +1384,7 @@ namespace Welsaren
                                 x = labelX;
                                 e.Graphics.DrawString("Rounded", contentFont, Brushes.Black, (float)(x + 5), (float)y);
                                 x = amountX;
-                                text = string.Format(this.fmtStr, (object)rounded);
+                                text = string.Format(this.fmtStr, rounded);
                                 x += CModule.rjjw(text, totalWidth, contentFont, e.Graphics);
                                 e.Graphics.DrawString(text, contentFont, Brushes.Black, (float)x, (float)y);
                                 y += lineSpacing;
@@ -1438,7 +1438,7 @@ namespace Welsaren
                             e.Graphics.DrawString(gtCaption, declarationFont, Brushes.Black, (float)x, (float)y);
                             y += 12;
                             x = startX;
-                            text = string.Format(this.fmtStr, (object)taxableTotal);
+                            text = string.Format(this.fmtStr, taxableTotal);
                             e.Graphics.DrawString(text, declarationFont, Brushes.Black, (float)(x + 20), (float)y);
                             x += columnStep == 40 ? 100 : 85;
                             if (!splitGst)
@@ -1449,10 +1449,10 @@ namespace Welsaren
                             }
                             else
                             {
-                                text = string.Format(this.fmtStr, (object)cgstTotal);
+                                text = string.Format(this.fmtStr, cgstTotal);
                                 e.Graphics.DrawString(text, declarationFont, Brushes.Black, (float)x, (float)y);
                                 x += columnStep;
-                                text = string.Format(this.fmtStr, (object)sgstTotal);
+                                text = string.Format(this.fmtStr, sgstTotal);
                                 e.Graphics.DrawString(text, declarationFont, Brushes.Black, (float)x, (float)y);
                                 x += columnStep;
                             }
@@ -1470,7 +1470,7 @@ namespace Welsaren
                             }
                             if (rounded != 0f)
                             {
-                                text = string.Format(this.fmtStr, (object)rounded);
+                                text = string.Format(this.fmtStr, rounded);
                                 e.Graphics.DrawString(text, declarationFont, Brushes.Black, (float)x, (float)y);
                                 x += columnStep;
                             }
@@ -1494,8 +1494,8 @@ namespace Welsaren
                         grossTotal = float.Parse(this.lblGrandTotal.Text) * 100f / (100f + compositionRate);
                         sgstTotal = grossTotal * compositionRate / 100f;
                         x = colX1;
-                        e.Graphics.DrawString("Total GST Amount:" + DbModule.gCurrency + " " + string.Format(this.fmtStr, (object)sgstTotal) + "/-", declarationFont, Brushes.Black, (float)x, (float)y);
-                        text = "CGST:" + DbModule.gCurrency + " " + string.Format(this.fmtStr, (object)(sgstTotal / 2f)) + "/-  SGST:" + DbModule.gCurrency + " " + string.Format(this.fmtStr, (object)(sgstTotal / 2f)) + "/-";
+                        e.Graphics.DrawString("Total GST Amount:" + DbModule.gCurrency + " " + string.Format(this.fmtStr, sgstTotal) + "/-", declarationFont, Brushes.Black, (float)x, (float)y);
+                        text = "CGST:" + DbModule.gCurrency + " " + string.Format(this.fmtStr, sgstTotal / 2f) + "/-  SGST:" + DbModule.gCurrency + " " + string.Format(this.fmtStr, sgstTotal / 2f) + "/-";
                         y += 15;
                         x = colX1;
                         e.Graphics.DrawString(text, declarationFont, Brushes.Black, (float)x, (float)y);
@@ -1685,21 +1685,21 @@ namespace Welsaren
                                     {
                                         y = y + (slotIndex == 0 ? 2 : 0) + 10;
                                         x = startX;
-                                        text = string.Format("{0:0.00}", (object)rateTotals[slotIndex, 0]) + " % Sale";
+                                        text = string.Format("{0:0.00}", rateTotals[slotIndex, 0]) + " % Sale";
                                         e.Graphics.DrawString(text, declarationFont, Brushes.Black, (float)x, (float)y);
-                                        text = string.Format(this.fmtStr, (object)rateTotals[slotIndex, 1]);
+                                        text = string.Format(this.fmtStr, rateTotals[slotIndex, 1]);
                                         x = colX1 + CModule.rjjw(text, colX2 - colX1, declarationFont, e.Graphics);
                                         e.Graphics.DrawString(text, declarationFont, Brushes.Black, (float)x, (float)y);
                                         // CGST and SGST are each half the rate, and the total uses
                                         // the full rate. Example: 1000 at 18 % gives 90, 90 and
                                         // 180.
-                                        text = string.Format(this.fmtStr, (object)(rateTotals[slotIndex, 1] * rateTotals[slotIndex, 0] / 2f / 100f));
+                                        text = string.Format(this.fmtStr, rateTotals[slotIndex, 1] * rateTotals[slotIndex, 0] / 2f / 100f);
                                         x = colX2 + CModule.rjjw(text, colX3 - colX2, declarationFont, e.Graphics);
                                         e.Graphics.DrawString(text, declarationFont, Brushes.Black, (float)x, (float)y);
-                                        text = string.Format(this.fmtStr, (object)(rateTotals[slotIndex, 1] * rateTotals[slotIndex, 0] / 2f / 100f));
+                                        text = string.Format(this.fmtStr, rateTotals[slotIndex, 1] * rateTotals[slotIndex, 0] / 2f / 100f);
                                         x = colX3 + CModule.rjjw(text, colX4 - colX3, declarationFont, e.Graphics);
                                         e.Graphics.DrawString(text, declarationFont, Brushes.Black, (float)x, (float)y);
-                                        text = string.Format(this.fmtStr, (object)(rateTotals[slotIndex, 1] * rateTotals[slotIndex, 0] / 100f));
+                                        text = string.Format(this.fmtStr, rateTotals[slotIndex, 1] * rateTotals[slotIndex, 0] / 100f);
                                         x = colX4 + CModule.rjjw(text, paperWidth - colX4, declarationFont, e.Graphics);
                                         e.Graphics.DrawString(text, declarationFont, Brushes.Black, (float)x, (float)y);
                                     }
@@ -1773,19 +1773,19 @@ namespace Welsaren
                                         y = y + (slotIndex == 0 ? 2 : 0) + 10;
                                         x = startX;
                                         e.Graphics.DrawString(hsnCodes[slotIndex], declarationFont, Brushes.Black, (float)x, (float)y);
-                                        text = string.Format("{0:0.00}", (object)rateTotals[slotIndex, 0]) + " % Sale";
+                                        text = string.Format("{0:0.00}", rateTotals[slotIndex, 0]) + " % Sale";
                                         x = colX1 + CModule.rjjw(text, colX2 - colX1, declarationFont, e.Graphics);
                                         e.Graphics.DrawString(text, declarationFont, Brushes.Black, (float)x, (float)y);
-                                        text = string.Format(this.fmtStr, (object)rateTotals[slotIndex, 1]);
+                                        text = string.Format(this.fmtStr, rateTotals[slotIndex, 1]);
                                         x = colX2 + CModule.rjjw(text, colX3 - colX2, declarationFont, e.Graphics);
                                         e.Graphics.DrawString(text, declarationFont, Brushes.Black, (float)x, (float)y);
-                                        text = string.Format(this.fmtStr, (object)(rateTotals[slotIndex, 1] * rateTotals[slotIndex, 0] / 2f / 100f));
+                                        text = string.Format(this.fmtStr, rateTotals[slotIndex, 1] * rateTotals[slotIndex, 0] / 2f / 100f);
                                         x = colX3 + CModule.rjjw(text, colX4 - colX3, declarationFont, e.Graphics);
                                         e.Graphics.DrawString(text, declarationFont, Brushes.Black, (float)x, (float)y);
-                                        text = string.Format(this.fmtStr, (object)(rateTotals[slotIndex, 1] * rateTotals[slotIndex, 0] / 2f / 100f));
+                                        text = string.Format(this.fmtStr, rateTotals[slotIndex, 1] * rateTotals[slotIndex, 0] / 2f / 100f);
                                         x = colX4 + CModule.rjjw(text, colX5 - colX4, declarationFont, e.Graphics);
                                         e.Graphics.DrawString(text, declarationFont, Brushes.Black, (float)x, (float)y);
-                                        text = string.Format(this.fmtStr, (object)(rateTotals[slotIndex, 1] * rateTotals[slotIndex, 0] / 100f));
+                                        text = string.Format(this.fmtStr, rateTotals[slotIndex, 1] * rateTotals[slotIndex, 0] / 100f);
                                         x = colX5 + CModule.rjjw(text, paperWidth - colX5, declarationFont, e.Graphics);
                                         e.Graphics.DrawString(text, declarationFont, Brushes.Black, (float)x, (float)y);
                                     }
@@ -1817,7 +1817,7 @@ namespace Welsaren
                             {
                                 x = startX;
                                 y += 20;
-                                text = osAmountCaption + ":" + DbModule.gCurrency + " " + string.Format(this.fmtStr, (object)customerBalance) + "/-";
+                                text = osAmountCaption + ":" + DbModule.gCurrency + " " + string.Format(this.fmtStr, customerBalance) + "/-";
                                 e.Graphics.DrawString(text, osFont, Brushes.Black, (float)x, (float)y);
                                 textSize = e.Graphics.MeasureString(text, osFont);
                                 y = y + (int)textSize.Height + 3;
@@ -1831,7 +1831,7 @@ namespace Welsaren
                                     x = startX;
                                 }
                                 e.Graphics.DrawString(billPaymentCaption + ":" + DbModule.gCurrency + " " + this.txtCurrency.Text + "/-", paymentTwoLines ? paymentFont : contentFont, Brushes.Black, (float)x, (float)y);
-                                text = balanceCaption + ":" + DbModule.gCurrency + " " + string.Format(this.fmtStr, (object)(customerBalance + float.Parse(this.lblGrandTotal.Text) - float.Parse(this.txtCurrency.Text))) + "/-";
+                                text = balanceCaption + ":" + DbModule.gCurrency + " " + string.Format(this.fmtStr, customerBalance + float.Parse(this.lblGrandTotal.Text) - float.Parse(this.txtCurrency.Text)) + "/-";
                                 y = y + (int)textSize.Height + 3;
                                 x = startX;
                                 e.Graphics.DrawString(text, runningTotalFont, Brushes.Black, (float)x, (float)y);
@@ -1927,7 +1927,7 @@ namespace Welsaren
                             }
                             if (rounded != 0f)
                             {
-                                text = "Rounded " + DbModule.gCurrency + ". " + string.Format(this.fmtStr, (object)rounded) + "/-";
+                                text = "Rounded " + DbModule.gCurrency + ". " + string.Format(this.fmtStr, rounded) + "/-";
                                 x += CModule.rjjw(text, halfWidth, smallFont, e.Graphics);
                                 e.Graphics.DrawString(text, smallFont, Brushes.Black, (float)x, (float)y);
                             }

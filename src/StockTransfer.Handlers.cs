@@ -188,7 +188,7 @@ namespace Welsaren{
 		private void lvwDetails_MouseHover(object sender, System.EventArgs e) {
 			lblHover.Visible=true;
 			lblHelp.Visible=false;
-			lblHover.Text=(sender==(object)lvwDetails) ? lvwDetails.Tag.ToString() : lvwBatchNos.Tag.ToString();
+			lblHover.Text=(sender==lvwDetails) ? lvwDetails.Tag.ToString() : lvwBatchNos.Tag.ToString();
 		}
 
 		private void txtEy_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e) {
