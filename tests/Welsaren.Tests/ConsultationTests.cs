@@ -197,7 +197,7 @@ namespace Welsaren.Tests
             withPatient(no, dr, boxes, f => Assert.Equal("FASTING SAMPLE", get<TextBox>(f, "txtRemarks4").Text));
         }
 
-        #region Save (i13b)
+        #region Save
 
         static void openFor(Form f, string no, string dr)
         {
