@@ -257,7 +257,7 @@ namespace Welsaren
             
             string doctorId = "0";
             int slNo = 0;
-            string data = "0";int cnt = 0, recCnt = 0,recAdded = 0;
+            string data = "0";int cnt = 0,recAdded = 0;
             string dateTimeId = CModule.dateTimeId();
             string creditAccId = "0";
             string sql = "";

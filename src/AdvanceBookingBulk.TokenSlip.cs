@@ -13,17 +13,16 @@ namespace Welsaren
     {
         private void winPrintBill2_PrintPage(object sender, PrintPageEventArgs e)
         {
-            string fontNameLab="Verdana",patientCap=null,billNo, caption, companyName=null, secondLine=null, thirdLine=null, particulars, netCap=null, pageSettings, mrNo=null, doctor, printClerk;
-            string sorSettings=null,lpb,showMrNo="0",showprintPatientAddress="0", showPatientSexAge="0",referLines="0",telNo;
+            string fontNameLab="Verdana",patientCap=null,billNo, caption, companyName=null, secondLine=null, thirdLine=null, particulars, netCap=null, pageSettings, printClerk;
+            string sorSettings=null,lpb,showMrNo="0",showprintPatientAddress="0", showPatientSexAge="0",referLines="0";
             // A fixed en-US TextInfo keeps title casing the same whatever the machine culture is.
             TextInfo textInfo = new CultureInfo("en-us", false).TextInfo;
 
-            int Discount = 0;
             int lft = 0, tp = 0;
             int serial, particularsWidth, amountWidth, amountX, headerWidth, amountWidth1;
-            int discountX, insuranceX, bankDiscountX, tax_consTax, feeAmtX, billDateX;
-            int companyFontSize, titleFontSize, captionFontSize, contentFontSize, footerFontSize,paperWidth;
-            int tokenX, patientNameX, signX, printDateX, amountStartX = 0;
+            int discountX, insuranceX;
+            int paperWidth;
+            int tokenX, patientNameX, amountStartX = 0;
 
             // The fee text is parsed inside the try block below, so a value that is not a number
             // in the current culture is reported by the message box there.
@@ -388,7 +387,6 @@ namespace Welsaren
                 e.Graphics.DrawLine(Pens.Black, new Point(lft, tp), new Point(lft + paperWidth, tp));
                 #endregion
 
-                bool printNetAmount;
                 string result;
                 int items = 0;
 

@@ -44,10 +44,8 @@ namespace Welsaren
                 PrntCOlWi = 0,
                 ItmeCnt = 5,
                 i = 0,
-                mmss = 0, 
                  ColHtY = 0,
                 YPost = 0,
-                 KK = 0,
                  GLeftMargin = 0, 
                  AmountWidth = 0,
                  TopMargin = 0,
@@ -544,7 +542,7 @@ namespace Welsaren
             StreamWriter vp = null;
             FileStream vpr = null;
             DataGridViewRow dgvr;
-            int columnHdrPosY = 0, YPost = 0, phLn = 0;
+            int columnHdrPosY = 0, phLn = 0;
             float InsTotal = 0, npayable = 0;
 
             bool docReqd;

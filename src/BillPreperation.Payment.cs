@@ -219,7 +219,7 @@ namespace Welsaren
         {
             string patientId = "0"; string accId = "0"; string otherAccId = "0", bankChgsAccId = "0", crId = "0";
             string lmyDateId = CModule.dateTimeId();
-            int slNo = 0; int i;
+            int slNo = 0;
             // "0" from dateTimeId stops the save, because that id is written with every collection
             // and journal row.
             if (lmyDateId.Equals("0"))

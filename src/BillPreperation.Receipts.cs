@@ -389,7 +389,6 @@ namespace Welsaren
             string branch = "";
             string transNo = "";
             string chequeDate = "";
-            string partyBank = "";
             string ownBank = "";
             string amtBank = "";
             string ownChgBank = "";

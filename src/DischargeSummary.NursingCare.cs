@@ -262,7 +262,6 @@ namespace Welsaren
 		private void btnSearchIpNo_Click(object sender, System.EventArgs e) {
 			SqlDataReader sdr = null;
 			int patientId = 0;
-			string admissionType = "";
 			string ipId = "0";
 			string s = "";
 			string status = "";

@@ -25,7 +25,7 @@ namespace Welsaren
         /// </summary>
         private void btnPrint_Click(object sender, EventArgs e)
         {
-            int i, j, k;
+            int i, j;
 
             DataGridViewRow r;
 
@@ -384,7 +384,7 @@ namespace Welsaren
         /// </summary>
         private void btnPrint2_Click(object sender, EventArgs e)
         {
-            int i, j, k;
+            int i, j;
 
             DataGridViewRow r;
 

@@ -493,11 +493,11 @@ namespace Welsaren
             System.Windows.Forms.DataGridViewRow dr;
             int i = -1, n=0;
             String str="";
-            float rent = 0, totRent = 0;
+            float rent = 0;
 
             int noRent = 0, days1 = 0, days2 = 0, days3= 0, x = 0;
             float rate1 = 0, rate2 = 0, rate3 = 0;
-            int ttlDays = 0, rentDays = 0;
+            int ttlDays = 0;
             // Changes fired while the form is still loading are ignored, because formLoaded is
             // only set near the end of the load handler.
             if (cmbCustomer.Text.Equals("-Select One-") || !formLoaded) return;

@@ -187,13 +187,11 @@ namespace Welsaren
             mainPgbar.Value = 25;
             int i = 0;
             int j = 0;
-            int num3 = 0;
             DataGridViewRow row = null;
             float amountTotal = 0f;
             string mediaPath = "";
             string firmName = "";
             string secondLine = "";
-            string str4 = "";
             string str5 = "";
             string s = "";
             string contentBold = "0";

@@ -343,7 +343,7 @@ namespace Welsaren
             mainPgbar.Maximum = 200;
             mainPgbar.Visible = true;
             mainPgbar.Value = 25;
-            int ri = 0, ci = 0;
+            int ci = 0;
             DataGridViewRow gridRow;
             string printMedia = "", locStr = "", addLoc = "", insertLines = "";
             float trIn = 0;

@@ -238,10 +238,9 @@ namespace Welsaren
             mainPgbar.Value = 25;
 
 
-            int i = 0, j = 0;
+            int i = 0;
             string printingMedia = "";
             string companyName = "";
-            string address0 = "";
             string usar = "";
             bool forCustomer = this.Tag.ToString().Contains("cust");
             CultureInfo culture = new CultureInfo("en-us", false);

@@ -23,14 +23,14 @@ namespace Welsaren
             mainPgbar.Maximum=200;
             mainPgbar.Visible=true;
             mainPgbar.Value=25;
-            int srcId=0,rowNo=-1,accId=0,viaSrcId=0,subRow=0;
+            int srcId=0,rowNo=-1,accId=0,viaSrcId=0;
             string[] spl;
             SqlDataReader reader=null;
             DataGridViewRow gridRow;
             float classTotal;
             // orderNo, vAmount, tag1, tag2 and cg are reused as scratch values throughout. errMsg
             // holds the bill's account code, not an error.
-            string canceled="",cancelDate="",orderNo="",strGs="",
+            string canceled="",cancelDate="",orderNo="",
             billing="",errMsg="",fitemid="0",stamped="",vAmount="0",selectExp="",
             phone="",tag1="",tag2="",printed="N",cg="";
             TextInfo cul = new CultureInfo("en-us", false).TextInfo;

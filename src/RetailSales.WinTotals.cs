@@ -555,10 +555,9 @@ namespace Welsaren
         {
             float grandTotal1 = 0, balance = 0, f1 = 0, x, roundOff = 0, lessRate = 0;
             DataGridViewRow r;
-            string vs1 = "0", vs2 = "";
-            float quantity, gst, gst2, batchTotal = 0, quantity2 = 0, qty = 0, gst4 = 0, gst22 = 0, nw2t = 0, gw2t = 0,
-                stampDuty = 0, stampTotal = 0;
-            float f2f = 0, total = 0, discamttot = 0, iamt = 0, tottax = 0, tottax2 = 0,
+            string vs1 = "0";
+            float gst, batchTotal = 0, qty = 0;
+            float total = 0, discamttot = 0, iamt = 0, tottax = 0, tottax2 = 0,
                 lessr = 0, quantity2t = 0;
 
             // Cleared first so that txtCurrency.Tag holds a round-off only when salesRounded

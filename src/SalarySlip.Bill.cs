@@ -493,7 +493,6 @@ namespace Welsaren
         {
             int rowcounter = 0;
             int columcounter = 0;
-            int j = 0;
             int x = 0;
 
             int noOfRows = 0;

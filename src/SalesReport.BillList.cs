@@ -17,7 +17,7 @@ namespace Welsaren
     {
         private void btnPdfCareOf_Click(object sender, EventArgs e)
         {
-            int r = 0, c = 0, i = 0, j = 0;
+            int r = 0, i = 0, j = 0;
             DataGridViewRow row;
             string imgFile = "", companyName = "", secondLine = "", thirdLine = "", errMessage = "", bold = "";
             int cols = 7;

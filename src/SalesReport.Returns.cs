@@ -29,19 +29,16 @@ namespace Welsaren
             mainPgbar.Visible = true;
             mainPgbar.Value = 25;
 
-            int i = 0, cnt = 0, j = 0;// i for rows,j for columns
+            int i = 0, j = 0;// i for rows,j for columns
             DataGridViewRow row;
-            float drTotal = 0,
-            totalToPay = 0;
             SqlDataReader dr = null;
             string strPrintFolder = "", strMessage = "", strFileName = "";
-            string strCompName = "", strAddress = "", strPhone = "", strIssueNo = "";
-            string heading = "", subHeading = "";
+            string strCompName = "", strAddress = "", strPhone = "";
+            string subHeading = "";
             string eBold = "0";
             int eSize = 0;
 
             System.IO.FileStream fs4;
-            StreamWriter sw4;
             Document doc1 = new Document(PageSize.A4, 50, 50, 50, 35);
             Font fontH1 = FontFactory.GetFont(DbModule.pdfFontName, 20, iTextSharp.text.Font.BOLD);
             Font fontC = FontFactory.GetFont(DbModule.pdfFontName, 0);
@@ -259,7 +256,7 @@ namespace Welsaren
             g13.DataSource = null;
             DataGridViewRow row = null;
             string qry = "";
-            float StockAmt = 0, totalAmt = 0, amt4 = 0;
+            float totalAmt = 0;
             int i = 0;
 
             mainPgbar.Visible = true;
@@ -454,7 +451,7 @@ namespace Welsaren
             int i = 0, j = 0, k = -1, rs = 0;//i for rows,j for columns;k for rowsList; rs for excel rowindex
             int rowCount, colCount;
             string strMessage = "", printingMedia = "";
-            string cname = "", secondLine = "", thirdLine = "", rmks = "";
+            string cname = "", secondLine = "", thirdLine = "";
             ExcelDocument workBook = new ExcelDocument();
             DataGridViewRow row;
             System.Drawing.Font fontH1 = new System.Drawing.Font("Verdana", 14, FontStyle.Bold);

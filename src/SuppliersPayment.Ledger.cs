@@ -22,7 +22,7 @@ namespace Welsaren
         void btnXLLedger_Click(object sender, System.EventArgs e)
         {
             int rCnt = 0, i = 0, j = 0, cCnt = 0;
-            string filePath = "", details = "", str = "", mediaPath = "", companyName = "", secondLine = "";
+            string details = "", str = "", mediaPath = "", companyName = "", secondLine = "";
 
             ExcelDocument workbook = new ExcelDocument();
             DataGridViewRow row;

@@ -351,7 +351,6 @@ namespace Welsaren
             int gc = 0;
             int col1 = 0;
 
-            String xTag = "";
             string printingMedia, cName, cName2, cName3;
             String exFile = "";
 

@@ -179,7 +179,7 @@ namespace Welsaren
             int j = 0;
             DataGridViewRow gRow;
 
-            string lAreaName = "", lcompanyName = "", lsecondLine = "", lthirdLine = "";
+            string lcompanyName = "", lsecondLine = "", lthirdLine = "";
 
             iTextSharp.text.Font lP8;
             iTextSharp.text.Font lP10B;
