@@ -669,8 +669,8 @@ namespace Welsaren
             {
                 // Tag holds the last value and must parse as an int. Steps go 25, 50 … 200, then
                 // 225 wraps back to 25, staying within the bar's Maximum of 200.
-                int num = int.Parse(this.timer1.Tag.ToString()) + 0x19;
-                num = (num > 200) ? 0x19 : num;
+                int num = int.Parse(this.timer1.Tag.ToString()) + 25;
+                num = (num > 200) ? 25 : num;
                 this.timer1.Tag = num;
                 this.bgWorker.ReportProgress(num);
             }
@@ -706,7 +706,7 @@ namespace Welsaren
                 declSql = "declare @pDc tinyint;set @pDc=" + decimals + ";";
                 this.cmdR.Parameters.Clear();
                 this.cmdT.Parameters.Clear();
-                this.bgWorker.ReportProgress(0x19);
+                this.bgWorker.ReportProgress(25);
                 // For these movement types, and for any Return type, no select is built, so selectSql
                 // stays empty.
                 if (!this.cmbType.Text.Contains("Issue") && !this.cmbType.Text.Contains("Transfer") && !this.cmbType.Text.Contains("Consumption") && !this.cmbType.Text.Contains("Receipt") && !this.cmbType.Text.Contains("Finished Products"))
@@ -776,8 +776,8 @@ namespace Welsaren
                 // ds is not cleared here.
                 this.adp.Fill(this.ds);
                 this.cmdT.Parameters.Clear();
-                // 0xc3 is 195, just under the bar's Maximum of 200.
-                this.bgWorker.ReportProgress(0xc3);
+                // 195 is just under the bar's Maximum of 200.
+                this.bgWorker.ReportProgress(195);
             }
             catch (Exception)
             {

@@ -521,13 +521,13 @@ namespace Welsaren
             {
                 if (sender == txtExpired)
                 {
-                    // Only digits and backspace (0x8) are let through.
-                    if (char.IsDigit(e.KeyChar) == false && e.KeyChar != 0x8) { e.Handled = true; }
+                    // Only digits and backspace (8) are let through.
+                    if (char.IsDigit(e.KeyChar) == false && e.KeyChar != 8) { e.Handled = true; }
                 }
                 else if (sender == txtMinStock)
                 {
                     // Also allows "-", at any position, so a minimum stock can be negative.
-                    if (char.IsDigit(e.KeyChar) == false && e.KeyChar != 0x8 && Convert.ToString(e.KeyChar) != "-") { e.Handled = true; }
+                    if (char.IsDigit(e.KeyChar) == false && e.KeyChar != 8 && Convert.ToString(e.KeyChar) != "-") { e.Handled = true; }
                 }
             }
             catch (Exception) { }
@@ -597,22 +597,22 @@ namespace Welsaren
               if (sender == txtSp1)
               {
                 // Digits, backspace and a single decimal point only.
-                if (char.IsDigit(e.KeyChar) == false && e.KeyChar != 0x8 && Convert.ToString(e.KeyChar) != ".") { e.Handled = true; }
+                if (char.IsDigit(e.KeyChar) == false && e.KeyChar != 8 && Convert.ToString(e.KeyChar) != ".") { e.Handled = true; }
                 else if (txtSp1.Text.Contains(".") && Convert.ToString(e.KeyChar) == ".") { e.Handled = true; }
               }
               else if (sender == txtSp4)
               {
-                if (char.IsDigit(e.KeyChar) == false && e.KeyChar != 0x8 && Convert.ToString(e.KeyChar) != ".") { e.Handled = true; }
+                if (char.IsDigit(e.KeyChar) == false && e.KeyChar != 8 && Convert.ToString(e.KeyChar) != ".") { e.Handled = true; }
                 else if (txtSp4.Text.Contains(".") && Convert.ToString(e.KeyChar) == ".") { e.Handled = true; }
               }
               else if (sender == txtSp2)
               {
-                if (char.IsDigit(e.KeyChar) == false && e.KeyChar != 0x8 && Convert.ToString(e.KeyChar) != ".") { e.Handled = true; }
+                if (char.IsDigit(e.KeyChar) == false && e.KeyChar != 8 && Convert.ToString(e.KeyChar) != ".") { e.Handled = true; }
                 else if (txtSp2.Text.Contains(".") && Convert.ToString(e.KeyChar) == ".") { e.Handled = true; }
               }
               else if (sender == txtSp3)
               {
-                if (char.IsDigit(e.KeyChar) == false && e.KeyChar != 0x8 && Convert.ToString(e.KeyChar) != ".") { e.Handled = true; }
+                if (char.IsDigit(e.KeyChar) == false && e.KeyChar != 8 && Convert.ToString(e.KeyChar) != ".") { e.Handled = true; }
                 else if (txtSp3.Text.Contains(".") && Convert.ToString(e.KeyChar) == ".") { e.Handled = true; }
               }
             }
