@@ -709,7 +709,7 @@ namespace Welsaren
 
             if (this.Tag.Equals("fresh") || this.Tag.Equals("empno"))
             {
-                gpbNewUser.Enabled = true;
+                gpbNewUser.Enabled = (rowAffAdd > 0);
                 gpbEditUser.Enabled = false;
                 try
                 {

@@ -12,7 +12,8 @@ namespace Welsaren.Tests
     /// <summary>
     /// The user accounts screen (UserManagement, Tag "fresh"), opened from its menu row: a login
     /// made there for an employee logs in, and once reset on the Reset Password tab logs in with the
-    /// new password; a password typed twice differently makes none.
+    /// new password; a password typed twice differently makes none; a user without the add-user
+    /// permission finds the New User page shut.
     /// </summary>
     public class UserManagementTests : IClassFixture<StartFixture>
     {
@@ -89,6 +90,20 @@ namespace Welsaren.Tests
             withScreen(boxes, screen => newUser(screen, employee, "m" + run, "one" + run, "two" + run));
             Assert.Contains("Password Mismatch...", boxes);
             Assert.Equal("0", scalar("select count(*) from users where usar=@p0", "m" + run));
+        }
+
+        [Fact]
+        public void TheNewUserPageStaysShutToAUserWithoutItsPermission()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            Assert.True(new Login().logIn("admin", "a", 1));
+            int user = DbModule.loginUserId;
+            try
+            {
+                DbModule.loginUserId = 32000;
+                withScreen(new List<string>(), screen => Assert.False(get<GroupBox>(screen, "gpbNewUser").Enabled));
+            }
+            finally { DbModule.loginUserId = user; }
         }
     }
 }
