@@ -225,7 +225,7 @@ namespace Welsaren
             g63.SelectionMode = DataGridViewSelectionMode.FullRowSelect ;
             g63.AllowUserToResizeColumns = false ;
             try {
-                string sql = "select * from registryTable where fentry in('paisaHas2DigitsOnly','dfCustomerLetter','buyerNameTyped','restaurent','medicalStore','hospital','school','showCustomerListOnLetter','showPatientDetails','showInArabic','taxeFirm','saleEmpCaption','xtraProdNoEnabled','xtraProdNoCap','showTimeInSaleReport','refNo2BillPage')" ;
+                string sql = "select * from registryTable where fentry in('paisaHas2DigitsOnly','dfCustomerLetter','buyerNameTyped','restaurent','medicalStore','hospital','school','showCustomerListOnLetter','showPatientDetails','showInArabic','taxesFirm','saleEmpCaption','xtraProdNoEnabled','xtraProdNoCap','showTimeInSaleReport','refNo2BillPage')" ;
                 cmdT.CommandText = sql ;
                 dr = cmdT.ExecuteReader () ;
                 mainPgbar.Value = 75 ;

@@ -86,6 +86,29 @@ namespace Welsaren.Tests
         }
 
         /// <summary>
+        /// A firm that charges taxes (taxesFirm 1, not shown in Arabic) has the GST Register tab; one
+        /// that does not (the start's 0) has not.
+        /// </summary>
+        [Fact]
+        public void TheGstRegisterTabIsThereForAFirmThatChargesTaxes()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<bool> shown = new List<bool>();
+            string was = scalar("select entryValue from registryTable where fentry='taxesFirm'");
+            try
+            {
+                foreach (string taxes in new[] { "1", "0" })
+                {
+                    value("update registryTable set entryValue=@p0 where fentry='taxesFirm'", taxes);
+                    withScreen("Sales Report;SalesReport;3;menuNormalSales", new List<string>(), screen =>
+                        shown.Add(get<TabControl>(screen, "tabControl1").TabPages.Contains(get<TabPage>(screen, "tabPage5"))));
+                }
+            }
+            finally { value("update registryTable set entryValue=@p0 where fentry='taxesFirm'", was); }
+            Assert.Equal(new[] { true, false }, shown);
+        }
+
+        /// <summary>
         /// A cash bill of one product (tax 0, 2 at 10) saved through the billing screen's own code is
         /// listed in the register with its amount, and with "open bill" ticked a click on its number
         /// opens it in the billing screen as a tax bill, which reads it (and warns when its date lies
