@@ -127,11 +127,12 @@ namespace Welsaren {
                         to = r.Cells[cu].Value.ToString(); xa = to.Split('['); to = xa[0].Trim(); gs = xa[1].Trim();
                         xa = gs.Split(']'); gs = xa[0].Trim(); gs = gs.Substring(4);
                         // The address cell needs at least 6 ';'-separated fields: [0] address, [1]
-                        // state code, [2] pin, [3] location, [4] vehicle number, [5] flag. A pin
-                        // of "NA" falls back to the seller's pin.
+                        // state code, [2] pin, [3] location, [4] vehicle number, [5] interstate
+                        // flag. A pin of "NA" falls back to the seller's pin. sameState is set for
+                        // an interstate customer (flag "Y").
                         xa = r.Cells[ad].Value.ToString().Split(';');
                         xa[2] = xa[2].Equals("NA") ? pn : xa[2];
-                        sameState = (xa[5].Equals("N") ? 0 : 0) != 0;
+                        sameState = (xa[5].Equals("N") ? 0 : 1) != 0;
                         str = qt + "BuyerDtls" + qt + ":{";
                         sw.WriteLine(str);
                         str = qt + "Gstin" + qt + ":" + qt + gs + qt + ",";

@@ -48,15 +48,15 @@ namespace Welsaren.Tests
             return rows;
         }
 
-        /// <summary>A product of its own group (code = the group code and 1), 5 in stock, sold at 10 retail and 9 wholesale, tax 0.</summary>
-        static string product(string prefix, int k)
+        /// <summary>A product of its own group (code = the group code and 1), 5 in stock, sold at 10 retail and 9 wholesale, tax 0 or the tax given.</summary>
+        static string product(string prefix, int k, int tax = 0)
         {
             string code = prefix + new string(run.ToString().Select(c => (char)('A' + c - '0')).ToArray());
-            int prodId = 950000 + run * 2 + k, batchId = 40000 + run * 2 + k;
-            string cyId = scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,@p1,0,'Y','N'); select max(cyId) from commodities", "REGISTER " + code, (k == 0 ? "U" : "J") + code.Substring(3));
+            int prodId = 950000 + run * 3 + k, batchId = 40000 + run * 3 + k;
+            string cyId = scalar("insert into commodities(commodity,code,profit,inventory,ccMust) values(@p0,@p1,0,'Y','N'); select max(cyId) from commodities", "REGISTER " + code, "UJI"[k] + code.Substring(3));
             scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p2,0)", int.Parse(cyId), "REGISTER " + code, code);
             int igId = int.Parse(scalar("select igId from itemsGroup where igCode=@p0", code));
-            int scheduleId = int.Parse(scalar("insert into schedules(scheduleWithEntryNo,salesTax,hsnCode) values(@p0,0,@p0); select max(scheduleId) from schedules", "GST " + code));
+            int scheduleId = int.Parse(scalar("insert into schedules(scheduleWithEntryNo,salesTax,hsnCode) values(@p0,@p1,@p0); select max(scheduleId) from schedules", "GST " + code, tax));
             scalar("insert into schedulesWef(igId,scheduleId,wef) values(@p0,@p1,'2000-01-01')", igId, scheduleId);
             scalar("insert into itemsMaster(prodId,itemId,item,igId,unitId,ruRatio,pr,sp1,sp2,mwp) values(@p0,1,@p1,@p2,1,1,8,9,9,9)", prodId, "ITEM " + code, igId);
             scalar("insert into itemsSub(prodId,unitId,mrp,sp1,sp2,sp3,partNo) values(@p0,1,12,10,10,10,'NA')", prodId);
@@ -162,9 +162,44 @@ namespace Welsaren.Tests
         public void TheEInvoiceFileHoldsTheWholesaleBillWithItsLine()
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
-            string code = product("WJ", 1), customer = "E-INVOICED " + run, billNo = "";
+            string code = product("WJ", 1), billNo = "";
+            string json = eInvoice(code, "E-INVOICED " + run, 0, out billNo);
+            Assert.Contains("\"No\":\"" + billNo + "\"", json);
+            Assert.Contains("\"Gstin\":\"32ABCDE1234F1Z5\"", json);
+            Assert.Contains("\"PrdDesc\":\"ITEM " + code.TrimEnd('1') + "\"", json);
+            Assert.Contains("\"Qty\":3", json);
+            Assert.Contains("\"TotInvVal\":27.00", json);
+            Assert.Contains("\"TotItemVal\":27.00", json);
+        }
+
+        /// <summary>
+        /// A bill to a customer marked interstate has its tax as IGST in the e-invoice file, with
+        /// no CGST or SGST, in its values and on its line.
+        /// </summary>
+        [Fact]
+        public void TheEInvoiceOfAnInterstateBillHasItsTaxAsIgst()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string billNo;
+            string json = eInvoice(product("WI", 2, 18), "E-INVOICE IGST " + run, 1, out billNo);
+            Assert.Contains("\"No\":\"" + billNo + "\"", json);
+            Assert.DoesNotContain("\"IgstVal\":0.00,", json);
+            Assert.Contains("\"CgstVal\":0.00,", json);
+            Assert.Contains("\"SgstVal\":0.00,", json);
+            Assert.DoesNotContain("\"IgstAmt\":0.00,", json);
+            Assert.Contains("\"CgstAmt\":0.00,", json);
+        }
+
+        /// <summary>
+        /// A wholesale bill of 3 of the product (at rate 2) saved through the billing screen to a new
+        /// customer with a GST number (interstate 0 or 1), listed by the wholesale register, and the
+        /// e-invoice file that the register then writes (else the texts of its boxes).
+        /// </summary>
+        static string eInvoice(string code, string customer, int interstate, out string billNo)
+        {
+            string no = "";
             int accId = Convert.ToInt32(value("insert into accounts(account,formalName,akount,closingBalance,parentAccId) values(@p0,@p0,1,0,0); select max(accId) from accounts", customer));
-            value("insert into customers(customer,accId,csb,custNo,adress,localStNo,mobile,stateCode,website,stateId,interstate) values(@p0,@p1,'C',@p2,'Main Road','32ABCDE1234F1Z5','9000000000','32','682001',0,0)", customer, accId, "EI" + run);
+            value("insert into customers(customer,accId,csb,custNo,adress,localStNo,mobile,stateCode,website,stateId,interstate) values(@p0,@p1,'C',@p2,'Main Road','32ABCDE1234F1Z5','9000000000','32','682001',0,@p3)", customer, accId, "EI" + interstate + run, interstate);
             List<string> boxes = new List<string>();
             withScreen("Billing [Whole Sales - GST Billing];RetailSales;3;normalSalesWs", boxes, screen =>
             {
@@ -175,11 +210,11 @@ namespace Welsaren.Tests
                 get<TextBox>(screen, "txtQy").Text = "3";
                 call(screen, "txtQy_KeyPress", get<TextBox>(screen, "txtQy"), new KeyPressEventArgs('\r'));
                 get<TextBox>(screen, "txtCurrency").Text = "27.00";
-                billNo = get<TextBox>(screen, "txtEntryNo").Text;
+                no = get<TextBox>(screen, "txtEntryNo").Text;
                 call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
             });
             Assert.True(boxes.Any(b => b.Contains("Saved")), string.Join(" | ", boxes));
-            DateTime day = (DateTime)value("select salesDate from salesMaster where entryNo=@p0", billNo);
+            DateTime day = (DateTime)value("select salesDate from salesMaster where entryNo=@p0", no);
             File.Delete("/tmp/E-INVOICEfile/E-INVOICE_V2_JSON.json");
             withScreen("Sales Report;SalesReport;3;menuNormalSales", boxes, screen =>
             {
@@ -192,13 +227,8 @@ namespace Welsaren.Tests
                 Assert.True(get<Button>(screen, "btnJson").Enabled);
                 call(screen, "btnJson_Click", get<Button>(screen, "btnJson"));
             });
-            string json = File.Exists("/tmp/E-INVOICEfile/E-INVOICE_V2_JSON.json") ? File.ReadAllText("/tmp/E-INVOICEfile/E-INVOICE_V2_JSON.json") : string.Join("|", boxes);
-            Assert.Contains("\"No\":\"" + billNo + "\"", json);
-            Assert.Contains("\"Gstin\":\"32ABCDE1234F1Z5\"", json);
-            Assert.Contains("\"PrdDesc\":\"ITEM " + code.TrimEnd('1') + "\"", json);
-            Assert.Contains("\"Qty\":3", json);
-            Assert.Contains("\"TotInvVal\":27.00", json);
-            Assert.Contains("\"TotItemVal\":27.00", json);
+            billNo = no;
+            return File.Exists("/tmp/E-INVOICEfile/E-INVOICE_V2_JSON.json") ? File.ReadAllText("/tmp/E-INVOICEfile/E-INVOICE_V2_JSON.json") : string.Join("|", boxes);
         }
 
         /// <summary>
