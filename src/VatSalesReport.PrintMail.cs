@@ -886,6 +886,8 @@ namespace Welsaren
                 myfld.Value = mailUser;
                 myfld = fld["http://schemas.microsoft.com/cdo/configuration/sendpassword"];
                 myfld.Value = user;
+                myfld = fld["http://schemas.microsoft.com/cdo/configuration/smtpusessl"];
+                myfld.Value = client.EnableSsl;
                 myfld = fld["http://schemas.microsoft.com/cdo/configuration/smtpconnectiontimeout"];
                 // The connection timeout is given in seconds.
                 myfld.Value = "60";

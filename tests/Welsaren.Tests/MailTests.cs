@@ -22,13 +22,14 @@ namespace Welsaren.Tests
     {
         /// <summary>
         /// A one-connection SMTP server on 127.0.0.1 that offers AUTH LOGIN and PLAIN and keeps
-        /// what the client sent.
+        /// what the client sent; it offers STARTTLS too, notes a request for it and refuses it.
         /// </summary>
         internal class SmtpServer : IDisposable
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             Thread thread;
             public string user = "", password = "", mailFrom = "", data = "";
+            public bool startTls;
             public List<string> rcptTo = new List<string>();
             public ManualResetEvent done = new ManualResetEvent(false);
 
@@ -65,9 +66,11 @@ namespace Welsaren.Tests
                             {
                                 writer.WriteLine("250-localhost");
                                 writer.WriteLine("250-AUTH LOGIN PLAIN");
+                                writer.WriteLine("250-STARTTLS");
                                 writer.WriteLine("250 OK");
                             }
                             else if (cmd.StartsWith("HELO")) writer.WriteLine("250 localhost");
+                            else if (cmd.StartsWith("STARTTLS")) { startTls = true; writer.WriteLine("454 TLS not available"); }
                             else if (cmd.StartsWith("AUTH LOGIN"))
                             {
                                 writer.WriteLine("334 VXNlcm5hbWU6");
@@ -198,6 +201,49 @@ namespace Welsaren.Tests
                 Assert.Contains("Kindly see the attached file", smtp.data);
                 Assert.Contains(Path.GetFileName(fileName), smtp.data);
                 Assert.Contains(Convert.ToBase64String(report), smtp.data.Replace("\n", ""));
+            }
+        }
+
+        /// <summary>
+        /// The VAT report's own CDO mail to a mail server (not the vendor's) asks the server for TLS
+        /// before it logs in, so the password never goes in clear; this server refuses TLS, and
+        /// the mail fails without the log-in.
+        /// </summary>
+        [Fact]
+        public void TheVatReportsMailAsksForTlsBeforeItSendsThePassword()
+        {
+            if (DbModule.con == null || DbModule.con.State != ConnectionState.Open)
+            {
+                Program.setCulture();
+                Program.start();
+            }
+            string media = ConfigurationManager.AppSettings["printingMedia"];
+            string fileName = (media.EndsWith("/") ? "" : "/") + "vatReport" + Guid.NewGuid().ToString("N") + ".xls";
+            File.WriteAllText(media + fileName, "VAT report\r\n");
+            string lastMailId = DbModule.getSingleFieldT("registryTable", "entryValue", "fentry='dfVatReportMailId'");
+            List<string> boxes = new List<string>();
+            using (SmtpServer smtp = new SmtpServer())
+            {
+                try
+                {
+                    setEmailSetting("emailSenderId", "reports@clinic.test");
+                    setEmailSetting("emailSenderPwd", Convert.ToBase64String(DbModule.Encryption("mailPass1", DbModule.key)));
+                    setEmailSetting("emailServer", "localhost");
+                    setEmailSetting("emailPort", smtp.Port.ToString());
+                    Screens.withScreen("Sales Tax Register;VatSalesReport;3;sale", boxes, screen =>
+                        Screens.invoke(screen, "sendMail2", "accounts@customer.test", "vat report", fileName));
+                    Assert.True(smtp.done.WaitOne(10000));
+                }
+                finally
+                {
+                    File.Delete(media + fileName);
+                    SqlCommand cmd = new SqlCommand("update registryTable set entryValue=@pValue where fentry='dfVatReportMailId'", DbModule.con);
+                    cmd.Parameters.Add("@pValue", SqlDbType.NVarChar).Value = lastMailId;
+                    cmd.ExecuteNonQuery();
+                }
+                Assert.True(smtp.startTls, string.Join("|", boxes));
+                Assert.Equal("", smtp.password);
+                Assert.Contains(boxes, b => b.Contains("Check your Net Connection"));
             }
         }
 
