@@ -634,42 +634,38 @@ namespace Welsaren
         private void btnRemove2_Click(object sender, EventArgs e)
         {
             string msg = "N";
-            int tgId = 0;
+            int tripId = 0;
             try
             {
-                // Quotes are doubled because the name is built into a filter text. If the lookup
-                // fails, tgId stays 0 and nothing is removed.
-                tgId = int.Parse(DbModule.getSingleFieldT("labTestGroupMaster", "tgId", "testGroup='" + this.cmbMfgTrip2.Text.Replace("'", "''") + "'"));
+                // The process's tripId, when it has a raw-material setting. If the lookup fails,
+                // tripId stays 0 and nothing is removed.
+                tripId = int.Parse(lookupIdOnName("select pm.tripId from mfgTripParentMaster pm join mfgTripNames tn on pm.tripId=tn.tripId where tn.mfgTrip=@pName", this.cmbMfgTrip2.Text, "0"));
             }
             catch (Exception) { }
-            if (tgId > 0)
+            if (tripId > 0)
             {
                 // Two confirmations are required before anything is removed.
-                if (MessageBox.Show("Delete Lab Test Group settings?", this.cmbMfgTrip2.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (MessageBox.Show("Delete Mfg Trip settings?", this.cmbMfgTrip2.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     if (MessageBox.Show("Are you sure?", this.cmbMfgTrip2.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         try
                         {
-                            cmdR.CommandText = "check_labmaster_policysub_for_testgroup_deletion";
-                            cmdR.Parameters.Clear();
-                            cmdR.Parameters.Add("@pTgId", SqlDbType.Int).Value = tgId;
-                            cmdR.Parameters.Add("@pTypeId", SqlDbType.SmallInt).Value = insuranceServices.labTestGroup;
-                            msg = cmdR.ExecuteScalar().ToString();
-                            // "Y" permits deletion. Any other text is shown to the user as the
-                            // reason deletion is refused.
+                            cmdT.CommandText = "select case when exists(select 1 from mfgTripMaster where tripId=@pTripId) then 'One or more entries exist, Cannot be REMOVED..' else 'Y' end";
+                            cmdT.Parameters.Clear();
+                            cmdT.Parameters.Add("@pTripId", SqlDbType.SmallInt).Value = tripId;
+                            msg = cmdT.ExecuteScalar().ToString();
+                            // "Y" permits deletion: no trip has been run on the process. Any other
+                            // text is shown to the user as the reason deletion is refused.
                             if (msg == "Y")
                             {
 
                                 SqlTransaction trans5 = DbModule.con.BeginTransaction();
-                                cmdW.Transaction = trans5;
+                                cmdT.Transaction = trans5;
                                 try
                                 {
-                                    cmdW.CommandText = "delete_testGroupMaster_on_tgId";
-                                    cmdW.Parameters.Clear();
-                                    cmdW.Parameters.Add("@pTgId", SqlDbType.Int).Value = tgId;
-                                    cmdW.Parameters.Add("@pTypeId", SqlDbType.SmallInt).Value = insuranceServices.labTestGroup;
-                                    cmdW.ExecuteNonQuery();
+                                    cmdT.CommandText = "delete from mfgTripParentSub where tripId=@pTripId;delete from mfgTripParentMaster where tripId=@pTripId";
+                                    cmdT.ExecuteNonQuery();
                                     trans5.Commit();
                                     MessageBox.Show(this.cmbMfgTrip2.Text + " Removed..");
                                 }

@@ -97,6 +97,29 @@ namespace Welsaren.Tests
         }
 
         [Fact]
+        public void ATripDefinitionRemovedIsGoneAndOneWithRunsStays()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string[] raw = product('I', 10), finished = product('J', 0), raw2 = product('K', 10), finished2 = product('L', 0);
+            string name = trip(finished, raw), used = trip(finished2, raw2);
+            withScreen(menuRow, boxes, screen =>
+            {
+                runOf(screen, used, raw2, "4", "Started");
+                foreach (string t in new[] { name, used })
+                {
+                    get<ComboBox>(screen, "cmbMfgTrip2").Text = t;
+                    call(screen, "btnRemove2_Click", get<Button>(screen, "btnRemove2"));
+                }
+            });
+            Assert.Contains(name + " Removed..", boxes);
+            Assert.Contains("One or more entries exist, Cannot be REMOVED..", boxes);
+            Assert.Equal("0", scalar("select count(*) from mfgTripParentMaster m join mfgTripNames n on m.tripId=n.tripId where n.mfgTrip=@p0", name));
+            Assert.Equal("0", scalar("select count(*) from mfgTripParentSub s join mfgTripNames n on s.tripId=n.tripId where n.mfgTrip=@p0", name));
+            Assert.Equal("1", scalar("select count(*) from mfgTripParentSub s join mfgTripNames n on s.tripId=n.tripId where n.mfgTrip=@p0", used));
+        }
+
+        [Fact]
         public void ATripRunToItsEndMovesTheRawMaterialOutAndTheProductIn()
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
