@@ -200,12 +200,15 @@ namespace Welsaren {
                     cmdT.ExecuteNonQuery();
 
                     if (chkHospitalFull.Checked) {
+                        // The diagnoses written below take ids 20 to 33, the ids that their
+                        // dignosisCatDoc rows name.
                         strsql = "dbcc checkident('complaints', reseed, 0);" +
                             "dbcc checkident('findings', reseed, 0);" +
                             "dbcc checkident('histories', reseed, 0);" +
                             "dbcc checkident('surgeryNotes', reseed, 0);" +
                             (chkRemoveHospitalData.Checked ? "dbcc checkident('serviceRequest', reseed, 0);" : "") +
-                            "dbcc checkident('surgeryTypes', reseed, 0);";
+                            "dbcc checkident('surgeryTypes', reseed, 0);" +
+                            "dbcc checkident('diagnosis', reseed, 19);";
                         cmdT.CommandText = strsql;
                         cmdT.ExecuteNonQuery();
 

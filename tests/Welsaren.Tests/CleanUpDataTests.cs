@@ -70,6 +70,29 @@ namespace Welsaren.Tests
             });
         }
 
+        /// <summary>
+        /// The complaint lists cleared for a full hospital are written afresh, each doctor category's
+        /// diagnosis links finding the diagnoses written with them.
+        /// </summary>
+        [Fact]
+        public void ComplaintListsClearedForAFullHospitalLinkTheirDiagnoses()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            value("insert into diagnosis(diagnos) values('OLD DIAGNOSIS')");
+            List<string> boxes = new List<string>();
+            withScreen("Clean Up Data Developers Only;CleanUpData;9;menu", boxes, screen =>
+            {
+                get<CheckBox>(screen, "chkRemoveComplaintEtc").Checked = true;
+                get<CheckBox>(screen, "chkHospitalFull").Checked = true;
+                call(screen, "btnOk2_Click", get<Button>(screen, "btnOk2"));
+            });
+            Assert.Contains("OK [Stage 5]..", boxes);
+            Assert.Equal("14", scalar("select count(*) from diagnosis"));
+            Assert.Equal("13", scalar("select count(*) from dignosisCatDoc cd join diagnosis d on cd.diagnosId=d.diagnosId"));
+            Assert.Equal("ACUTE TONSILLITIS", scalar("select d.diagnos from dignosisCatDoc cd join diagnosis d on cd.diagnosId=d.diagnosId where cd.catDocId=6 and cd.diagnosId=32"));
+            Assert.Equal("HYPERTENSION", scalar("select d.diagnos from dignosisCatDoc cd join diagnosis d on cd.diagnosId=d.diagnosId where cd.catDocId=8 and cd.diagnosId=30"));
+        }
+
         [Fact]
         public void WipeEmptiesTheTransactionsAndKeepsTheMastersAndTheLogin()
         {
