@@ -449,6 +449,33 @@ namespace Welsaren.Tests
             Assert.True("Y" == scalar("select e2bOk from salesMaster where srcId=@p0", int.Parse(srcId)), string.Join(" | ", boxes));
         }
 
+        /// <summary>
+        /// A gold bill removed with its gold weights gives back those of its own lines alone: both lines of a product
+        /// on it twice (duplicates allowed), none to the product on line 1 of another bill.
+        /// </summary>
+        [Fact]
+        public void ARemovedGoldBillGivesBackItsOwnLinesWeights()
+        {
+            string y = product('Y'), z = product('Z');
+            List<string> boxes = new List<string>();
+            scalar("update registryTable set entryValue='1' where fentry='duplicateAllowedInSales'");
+            string no;
+            try { no = bill(bills, boxes, y, y); }
+            finally { scalar("update registryTable set entryValue='0' where fentry='duplicateAllowedInSales'"); }
+            withScreen(bills, boxes, screen =>
+            {
+                get<TextBox>(screen, "txtGmRateG").Text = "5000";
+                line(screen, z, "4", "0", "3", "0");
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            string weights = "select convert(varchar,grweight)+'/'+convert(varchar,ntweight) from itemsStock where locationId=1 and prodId=(select prodId from itemsMaster where item=@p0)";
+            Assert.True("85.5/77" == scalar(weights, "RING " + y.Substring(0, y.Length - 1)), string.Join(" | ", boxes));
+            Assert.Equal("96/87", scalar(weights, "RING " + z.Substring(0, z.Length - 1)));
+            scalar("exec update_stock_on_sales_remove @p0,1,'Y'", int.Parse(scalar("select max(srcId) from salesMaster where entryNo=@p0 and account=1", no)));
+            Assert.Equal("100/90", scalar(weights, "RING " + y.Substring(0, y.Length - 1)));
+            Assert.Equal("96/87", scalar(weights, "RING " + z.Substring(0, z.Length - 1)));
+        }
+
         [Fact]
         public void ALineWithoutItsWeightIsRefused()
         {
