@@ -9,7 +9,8 @@ namespace Welsaren
     {
         /// <summary>
         /// Runs every schema step whose flag is absent. It returns "Y" when no block fails, or "Q"
-        /// followed by the error message of the first block that rolled back.
+        /// followed by the error message of the first block that rolled back or of the first step
+        /// outside the blocks that failed.
         /// </summary>
         static String configureDatabase21()
         {
@@ -17,8 +18,7 @@ namespace Welsaren
             string lCommand = "";
             try
             {
-                // The value is not used. Any exception this call raises goes to the outer catch,
-                // which returns "Y" without running any step.
+                // The value is not used, and getSingleFieldT catches its own errors.
                 getSingleFieldT("registryTable", "entryValue", "fentry='hospital'"); // TO CHECK WHETHER cmdT IS THERE NOT
                 /* START 04-OCT-18 */
                 if (getSingleFieldT("registryTable", "COUNT(*) 'entries'", "fentry='fittingChargesAcIdOK'") == "0")
@@ -342,7 +342,7 @@ namespace Welsaren
                 // This block runs only while both the flag and the column are absent. If the
                 // column exists without the flag, nothing here runs and the flag stays unwritten.
                 // It runs outside any transaction, and an error here goes to the outer catch,
-                // which returns lRetValue as it stands. The ALTER and the update are separate
+                // which returns "Q" and its message. The ALTER and the update are separate
                 // batches because a newly added column cannot be referenced in the batch that adds
                 // it.
                 if (getSingleFieldT("registryTable", "COUNT(*) 'entries'", "fentry='showDamageInSaleReturn'") == "0" &&
@@ -904,11 +904,12 @@ namespace Welsaren
                 /* END SERVICE MANAGEMENT */
             }
             
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                if (lRetValue == "Y")
+                    lRetValue = "Q" + ex.Message.ToString();
             }
-            // Reached with "Y" when no block failed, including when an error outside the blocks'
-            // own catches was swallowed above.
+            // A block's "Q" stays when logging its error threw.
             return lRetValue;
         }
     }

@@ -137,5 +137,22 @@ namespace Welsaren.Tests
             Assert.False(again.Equals("N") || again.StartsWith("Q") || again.Contains("[message boxes:"), again);
             Assert.Equal(start.afterFirstStart, snapshot());
         }
+
+        /// <summary>
+        /// A step of the upgrade outside its blocks' transactions that fails (the blood groups' table made again
+        /// where the patients keep its column) is reported, not taken for done.
+        /// </summary>
+        [Fact]
+        public void AFailedUpgradeStepOutsideTheBlocksIsReported()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            SqlCommand cmd = new SqlCommand("drop table bloodGroup", DbModule.con);
+            cmd.ExecuteNonQuery();
+            string result = (string)typeof(DbModule).GetMethod("configureDatabase21", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            // the batch made the table and its rows again before the column stopped it
+            cmd.CommandText = "select count(*) from bloodGroup";
+            Assert.Equal(3, (int)cmd.ExecuteScalar());
+            Assert.StartsWith("Q", result);
+        }
     }
 }
