@@ -276,6 +276,7 @@ namespace Welsaren
                         {
                             //if itemId exists then check whether same batchNo exsits in that item id
                             cmdT.CommandText = "check_batchNoExists_on_itemId_IgId_batchNo";
+                            cmdT.Parameters["@pBatchNo"].Value = batchNo;
                             if (int.Parse(cmdT.ExecuteScalar().ToString()) == 0) retValue = 1;
                             else retValue = 3;
                         }
