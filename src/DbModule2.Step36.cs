@@ -561,10 +561,14 @@ namespace Welsaren
                 sqlL = "INSERT INTO registrytable values('runconfigdb3','N');";
                 cmdT.CommandText = sqlL; cmdT.ExecuteNonQuery();
             }
-            catch (Exception) { }
-            // Errors outside the per-step handlers, including marker lookups and the insert above,
-            // are swallowed. The method then returns "Y" unless a step has already set a "Q"
-            // value.
+            catch (Exception ex)
+            {
+                if (rtValue == "Y")
+                    rtValue = "Q" + ex.Message.ToString();
+            }
+            // Errors outside the per-step handlers, such as the statements run outside a step's
+            // transaction and the insert above, return "Q" and their message; a "Q" value a step
+            // has already set is kept.
             return rtValue;
         }
 
