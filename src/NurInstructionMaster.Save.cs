@@ -334,7 +334,7 @@ namespace Welsaren
                         txtInstruction.Text = "";
                         txtRemarks2.Text = "";
                         // Reloads both editors from the row that was just made current.
-                        g1_CellClick(sender, new DataGridViewCellEventArgs(0, 0));
+                        g1_CellClick(sender, new DataGridViewCellEventArgs(0, g1R));
                     }
                 }
             }

@@ -71,6 +71,30 @@ namespace Welsaren.Tests
             Assert.Equal("50", scalar("select d.Amount from demandRegister d join patients p on d.patientId=p.patientId where p.patientNo=@p0 and d.typeId=11", "W" + t));
         }
 
+        /// <summary>Three instructions, Enter after each action: each goes to a row of its own.</summary>
+        [Fact]
+        public void EachInstructionEnteredGoesToTheNextRow()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            List<string> boxes = new List<string>();
+            withScreen(row(), boxes, f =>
+            {
+                get<TextBox>(f, "txtPatientNo").Text = "W" + t;
+                call(f, "btnPatientSearch_Click", get<Button>(f, "btnPatientSearch"));
+                foreach (string s in new[] { "A", "B", "C" })
+                {
+                    get<TextBox>(f, "txtInstruction").Text = "INSTRUCTION " + s;
+                    invoke(f, "txtRemarks2_KeyDown", get<TextBox>(f, "txtInstruction"), new KeyEventArgs(Keys.Enter));
+                    get<TextBox>(f, "txtRemarks2").Text = "DONE " + s;
+                    invoke(f, "txtRemarks2_KeyDown", get<TextBox>(f, "txtRemarks2"), new KeyEventArgs(Keys.Enter));
+                }
+                DataGridView g1 = get<DataGridView>(f, "g1");
+                Assert.Equal(new[] { "INSTRUCTION A:DONE A", "INSTRUCTION B:DONE B", "INSTRUCTION C:DONE C" },
+                    Enumerable.Range(0, 3).Select(r => g1.Rows[r].Cells[1].Value + ":" + g1.Rows[r].Cells[2].Value));
+            });
+        }
+
         [Fact]
         public void AChargeWithNoParticularsIsRefused()
         {
