@@ -845,9 +845,8 @@ namespace Welsaren
                         if (!g1.CurrentRow.Cells[5].Value.ToString().Equals(""))
                         {
                             txtIpNo.Text = g1.CurrentRow.Cells[5].Value.ToString();
-                            // sender is g1 here, so btnSearchIpNo_Click takes its patient-number
-                            // branch for details. The IP number set above only fills the toolbar.
-                            btnSearchIpNo_Click(sender, e);
+                            // The details are looked up by the IP number set above.
+                            btnSearchIpNo_Click(btnSearchIpNo, e);
                         }
                         else
                         {
