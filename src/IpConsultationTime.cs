@@ -47,6 +47,9 @@ namespace Welsaren
         string oldEntryNo = "";
         int requestId = 0;
         string refreshPatientListLabMints = "0";
+        // The patient and stay shown, as the last look-up found them; the timetable is read and
+        // saved under these.
+        int patientId = 0, ipId = 0;
         #endregion
         
         #region Local Routines
@@ -380,7 +383,8 @@ namespace Welsaren
                         drR = cmdR.ExecuteReader();
                         if (drR.Read())
                         {
-                            int patientId = int.Parse(drR["patientId"].ToString());
+                            patientId = int.Parse(drR["patientId"].ToString());
+                            ipId = int.Parse(drR["ipId"].ToString());
                             txtPatientNo.Text = drR["patientNo"].ToString();
 
                             MainForm parent = (MainForm)ParentForm;
@@ -462,10 +466,8 @@ namespace Welsaren
 
                     cmdR.CommandText = "get_consultationTime_details_on_patientId_dates";
                     cmdR.Parameters.Clear();
-                    // Schedule rows belong to the patient selected in g1, whose column 2 holds the
-                    // patient id, not to the patient found by number. With no current row in g1
-                    // this throws, and the catch leaves the grid without stored entries.
-                    cmdR.Parameters.Add("@pPatientId", SqlDbType.Int).Value = g1.CurrentRow.Cells[2].Value.ToString();
+                    // Schedule rows are those of the patient shown, found by the look-up above.
+                    cmdR.Parameters.Add("@pPatientId", SqlDbType.Int).Value = patientId;
                     // Long date strings carry no time of day, so each bound is passed as midnight
                     // of that day.
                     cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFrom.Value.ToLongDateString();
@@ -786,8 +788,8 @@ namespace Welsaren
                     // fixed: 0 ctId, 1 patient id, 2 IP id, 3 date, 4 time, 5 doctor id, 6
                     // remarks. Inserting a parameter shifts every index the loop uses.
                     cmdW.Parameters.Add("@pCtId", SqlDbType.Int);
-                    cmdW.Parameters.Add("@pPatientId", SqlDbType.Int).Value = g1.CurrentRow.Cells[2].Value.ToString();
-                    cmdW.Parameters.Add("@pIpId", SqlDbType.Int).Value = g1.CurrentRow.Cells[3].Value.ToString();
+                    cmdW.Parameters.Add("@pPatientId", SqlDbType.Int).Value = patientId;
+                    cmdW.Parameters.Add("@pIpId", SqlDbType.Int).Value = ipId;
                      cmdW.Parameters.Add("@pFdate", SqlDbType.SmallDateTime);
                     cmdW.Parameters.Add("@pFtime", SqlDbType.Float);
                     cmdW.Parameters.Add("@pDoctorId", SqlDbType.Int);

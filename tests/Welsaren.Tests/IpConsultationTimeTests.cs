@@ -104,6 +104,38 @@ namespace Welsaren.Tests
             });
         }
 
+        /// <summary>
+        /// A patient clicked in the list while the box still holds another patient's number is
+        /// shown as the one clicked; a patient then found by his typed IP number gets his own
+        /// timetable, shown and saved as his, the listed patient's left as it was.
+        /// </summary>
+        [Fact]
+        public void TheTimetableIsThePatientShownNotTheListsCurrentRow()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            List<string> boxes = new List<string>();
+            withScreen(boxes, f =>
+            {
+                get<TextBox>(f, "txtPatientNo").Text = "PB" + t;
+                pickPatient(f, t);
+                Assert.Equal("PA" + t, get<TextBox>(f, "txtPatientNo").Text);
+                time(f, t, 0, "10");
+                invoke(f, "btnOK0_Click", get<object>(f, "btnOK0"), EventArgs.Empty);
+                Assert.Equal(1, saved(t));
+
+                get<TextBox>(f, "txtIpNo").Text = "IB" + t;
+                invoke(f, "btnSearchIpNo_Click", get<object>(f, "btnSearchIpNo"), EventArgs.Empty);
+                Assert.Equal("PB" + t, get<TextBox>(f, "txtPatientNo").Text);
+                Assert.Equal("0", ((DataGridView)get<object>(f, "g0")).Rows[0].Cells[2].Value.ToString());
+                time(f, t, 1, "11");
+                invoke(f, "btnOK0_Click", get<object>(f, "btnOK0"), EventArgs.Empty);
+            });
+            Assert.Equal(1, saved(t));
+            Assert.Equal("10", value("select ct.ftime from consultationTime ct join patients p on ct.patientId=p.patientId where p.patientNo=@p0", "PA" + t).ToString());
+            Assert.Equal("11", value("select ct.ftime from consultationTime ct join patients p on ct.patientId=p.patientId join ipRegister ir on ct.ipId=ir.ipId where p.patientNo=@p0 and ir.ipNo=@p1", "PB" + t, "IB" + t).ToString());
+        }
+
         [Fact]
         public void ATimePast24AndATimetableWithNoTimeAreRefused()
         {
