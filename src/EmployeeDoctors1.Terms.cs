@@ -148,8 +148,8 @@ namespace Welsaren
                     this.lblDoctor.Text = this.g1.CurrentRow.Cells[this.na].Value.ToString();
                     this.dtpWef.Text = this.g1.CurrentRow.Cells[this.we].Value.ToString();
                     this.txtConsultingFee.Text = this.g1.CurrentRow.Cells[this.csf].Value.ToString();
-                    this.nudValidVisits.Text = this.g1.CurrentRow.Cells[this.vv].Value.ToString();
-                    this.nudValidDays.Text = this.g1.CurrentRow.Cells[this.vd].Value.ToString();
+                    this.nudValidVisits.Value = decimal.Parse(this.g1.CurrentRow.Cells[this.vv].Value.ToString());
+                    this.nudValidDays.Value = decimal.Parse(this.g1.CurrentRow.Cells[this.vd].Value.ToString());
                     // Only the re-consultation fee is reformatted through fmtStr. The other fees
                     // are shown exactly as stored.
                     this.txtReConsultingFee.Text = string.Format(this.fmtStr, float.Parse(this.g1.CurrentRow.Cells[this.rf].Value.ToString()));
@@ -162,8 +162,8 @@ namespace Welsaren
                     this.txtQlfnInPrint.Text = this.g1.CurrentRow.Cells[this.qp].Value.ToString();
                     this.cmbCategory.Text = this.g1.CurrentRow.Cells[this.dp].Value.ToString();
                     this.txtOpDays.Text = this.g1.CurrentRow.Cells[this.op].Value.ToString();
-                    this.nudReValidVisits.Text = this.g1.CurrentRow.Cells[this.rvv].Value.ToString();
-                    this.nudReValidDays.Text = this.g1.CurrentRow.Cells[this.rvd].Value.ToString();
+                    this.nudReValidVisits.Value = decimal.Parse(this.g1.CurrentRow.Cells[this.rvv].Value.ToString());
+                    this.nudReValidDays.Value = decimal.Parse(this.g1.CurrentRow.Cells[this.rvd].Value.ToString());
                     this.txtRemarks.Text = this.g1.CurrentRow.Cells[this.rm].Value.ToString();
                     this.clickedRow = e.RowIndex;
                     // cfId of the clicked row, used as @pCfId on save and as the key for Remove.
