@@ -93,7 +93,7 @@ namespace Welsaren
 				// Leaves row 4 blank between the company lines and the title.
 				sh1.WriteCell(4, 2, "");
 				sh1[5, 2].Font = f14b;
-				sh1.WriteCell(5, 2, title + a4 + "[" + dtpFrom.Text + " - " + dtpTo.Text + "]");
+				sh1.WriteCell(5, 2, title + a4 + "[" + dtpFrom2.Text + " - " + dtpTo2.Text + "]");
 
 				for (b = 1; b <= 4; b++)
 				{

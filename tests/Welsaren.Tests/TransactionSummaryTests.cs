@@ -71,6 +71,28 @@ namespace Welsaren.Tests
             Assert.Contains("Cash Sale;374.00;0.00", rows);
         }
 
+        /// <summary>The receipts page's Excel Main is headed with the period searched, not the day the screen opened.</summary>
+        [Fact]
+        public void TheReceiptsExcelIsHeadedWithTheSearchedPeriod()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            DateTime day = new DateTime(2015, 1 + run % 12, 10);
+            withScreen("Transaction Summary;TransactionSummary;12;menu", new List<string>(), screen =>
+            {
+                get<TabControl>(screen, "tabControl1").SelectedTab = get<TabPage>(screen, "tabPage2");
+                get<ComboBox>(screen, "cmbCategory2").SelectedItem = "GENERAL";
+                get<DateTimePicker>(screen, "dtpFrom2").Value = day;
+                get<DateTimePicker>(screen, "dtpTo2").Value = day.AddDays(1);
+                call(screen, "btnSearch2_Click", get<Button>(screen, "btnSearch2"));
+                call(screen, "btnXLMain2_Click", get<Button>(screen, "btnXLMain2"));
+            });
+            NPOI.SS.UserModel.ISheet sheet;
+            using (System.IO.FileStream xls = System.IO.File.OpenRead(System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "IncExpMain.xls"))
+                sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(xls).GetSheetAt(0);
+            Assert.Contains(Enumerable.Range(0, 8).Select(r => sheet.GetRow(r)?.GetCell(2)?.ToString() ?? ""),
+                s => s.EndsWith("[" + day.ToString("dd-MM-yyyy") + " - " + day.AddDays(1).ToString("dd-MM-yyyy") + "]"));
+        }
+
         /// <summary>The receipts page's PDF Sub starts off, as its search leaves it.</summary>
         [Fact]
         public void TheReceiptsPagesPdfSubStartsOff()
