@@ -319,7 +319,7 @@ namespace Welsaren
                 if ( ! medicalStore ) tabControl1.TabPages.Remove ( tabPage2 ) ;
                 if ( btnSearch5.Tag.ToString ().Equals ( "1" ) || dtpFromDate5.Tag.ToString ().Equals ( "0" ) ) tabControl1.TabPages.Remove ( tabPage5 ) ;
                 tabControl1.TabPages.Remove ( tabPage4 ) ;
-                // Any Tag value other than "0" disables the from-date, and the to-date always
+                // Any Tag value other than "1" disables the from-date, and the to-date always
                 // follows it.
                 dtpFromDate.Enabled = dtpFromDate.Tag.ToString ().Equals ( "1" ) ? true : false ;
                 dtpToDate.Enabled = dtpFromDate.Enabled ? true : false ;
