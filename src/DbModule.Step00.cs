@@ -20,13 +20,14 @@ namespace Welsaren
         /// Returns "Y" when nothing failed or when both markers are already present. When a
         /// transactional step fails it returns "Q" followed by the exception message. In that case
         /// the step is rolled back, the full exception text is logged to configureDatabaseErrMsg,
-        /// and the method returns at once, leaving later steps for the next run.
+        /// and the method returns at once, leaving later steps for the next run. A step outside
+        /// the transactions that fails also returns "Q" and its message, without a log row.
         /// </summary>
         private static string configureDatabase00()
         {
-            // Every path that sets a "Q" value returns straight away. A "Q" result can only reach
-            // the final return if writing the error row itself throws and the outer catch takes
-            // over.
+            // Every step handler that sets a "Q" value returns straight away. A "Q" result
+            // reaches the final return only through the outer catch: when a step outside the
+            // transactions fails, or when writing the error row itself throws.
             string retType = "Y";
             // Holds the registryTable 'hospital' value. Many procedures and columns below are
             // created only when it is exactly "1". The rest of the upgrade still runs, and still
@@ -1406,11 +1407,13 @@ namespace Welsaren
             }
             catch (System.Exception ex)
             {
-
+                if (retType == "Y")
+                    retType = "Q" + ex.Message.ToString();
             }
 
-            // Reached with "Y" unless logging an error threw after retType was set, in which case
-            // the outer catch hands back that "Q" value.
+            // Reached with "Y" when nothing failed. A step outside the transactions that failed
+            // gives "Q" and its message; when logging an error threw after retType was set, that
+            // "Q" value is kept.
             return retType;
         }
         #endregion

@@ -13,11 +13,13 @@ namespace Welsaren
         /// leaves no marker and is tried again on the next call. The result is "Y" when every step
         /// succeeds or was already done. When a step fails, the result is "Q" followed by that
         /// step's exception message, and the method returns at once, so the later steps wait for a
-        /// later call.
+        /// later call. A failure outside the steps' blocks, such as rebuilding delete_serviceSub,
+        /// also gives "Q" and its message.
         /// </summary>
         private static string configureDatabase15()
         {
-            // Stays "Y" unless a step's own handler replaces it with "Q" and that step's message.
+            // Stays "Y" unless a step's own handler, or the outer catch for a statement outside
+            // the steps' blocks, replaces it with "Q" and the error's message.
             string retStr = "Y";
             string query = "";
             SqlTransaction trnsctn;
@@ -1046,8 +1048,10 @@ namespace Welsaren
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (retStr == "Y")
+                    retStr = "Q" + ex.Message.ToString();
             }
             return retStr;
         }
