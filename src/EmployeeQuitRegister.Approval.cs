@@ -614,9 +614,8 @@ namespace Welsaren
 
         /// <summary>
         /// This deletes this stage's records for the entered ref after two Yes answers. Nothing
-        /// happens if the entry number is empty. The srcId comes from workOrders_on_entryNo
-        /// filtered by ctId, and 0 means no match. The delete runs as a single call without a
-        /// transaction.
+        /// happens if the entry number is empty. The srcId is the request's, found by its Ref#,
+        /// and 0 means no match. The delete runs as a single call without a transaction.
         /// </summary>
         private void btnRemoveChecking_Click(object sender, System.EventArgs e)
         {
@@ -627,25 +626,24 @@ namespace Welsaren
             int srcId = 0;
             if (!txtEntryNo.Text.Equals(""))
             {
-                if (MessageBox.Show("Delete Work Estimate Checking Details?", txtEntryNo.Text, MessageBoxButtons.YesNo) ==
+                if (MessageBox.Show("Delete Checking Details?", txtEntryNo.Text, MessageBoxButtons.YesNo) ==
                     DialogResult.Yes)
                 {
                     if (MessageBox.Show("Are you Sure?", txtEntryNo.Text, MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         try
                         {
-                            cmdR.CommandText = "workOrders_on_entryNo";
-                            cmdR.Parameters.Clear();
-                            cmdR.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
-                            cmdR.Parameters.Add("@pCtId", SqlDbType.SmallInt).Value = ctId;
-                            dr = cmdR.ExecuteReader();
+                            cmdT.CommandText = "select srcId from employeeQuitRegister where entryNo=@pEntryNo";
+                            cmdT.Parameters.Clear();
+                            cmdT.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
+                            dr = cmdT.ExecuteReader();
                             // Only the first row is read. Any further matches for the same entry
                             // number are ignored.
                             if (dr.Read())
                             {
                                 srcId = int.Parse(dr["srcId"].ToString());
                             }
-                            // The reader must be closed before cmdW runs. A SqlConnection without
+                            // The reader must be closed before the delete runs. A SqlConnection without
                             // MARS allows only one open reader at a time.
                             dr.Close();
                             mainPgbar.Value = 120;
@@ -653,7 +651,7 @@ namespace Welsaren
                             // before deleting.
                             if (srcId == 0)
                             {
-                                MessageBox.Show("InvalId Work Order No", txtEntryNo.Text, MessageBoxButtons.OK,
+                                MessageBox.Show("Type Valid Request Ref#", txtEntryNo.Text, MessageBoxButtons.OK,
                                                 MessageBoxIcon.Error);
                                 return;
                             }
@@ -662,13 +660,13 @@ namespace Welsaren
 
                         try
                         {
-                            cmdW.CommandText = "delete_WoEstimateCheckingDetails";
-                            cmdW.Parameters.Clear();
-                            cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
+                            cmdT.CommandText = "delete from EmployeeQuitCheckingSub where srcId=@pSrcId and locationId=@plocationId";
+                            cmdT.Parameters.Clear();
+                            cmdT.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
                             // Location is fixed at 1 here, as in every other call on this form.
-                            cmdW.Parameters.Add("@plocationId", SqlDbType.Int).Value = 1;
-                            cmdW.ExecuteNonQuery();
-                            MessageBox.Show("Work Estimate checking for No" + txtEntryNo.Text + " Deleted Permenantly..");
+                            cmdT.Parameters.Add("@plocationId", SqlDbType.Int).Value = 1;
+                            cmdT.ExecuteNonQuery();
+                            MessageBox.Show("Checking for No" + txtEntryNo.Text + " Deleted Permenantly..");
                         }
                         catch (Exception)
                         {
@@ -693,7 +691,7 @@ namespace Welsaren
             int srcId = 0;
             if (!txtEntryNo.Text.Equals(""))
             {
-                if (MessageBox.Show("Delete Work Estimate Over Checking Details?", txtEntryNo.Text, 
+                if (MessageBox.Show("Delete Over Checking Details?", txtEntryNo.Text, 
                     MessageBoxButtons.YesNo) ==
                     DialogResult.Yes)
                 {
@@ -701,11 +699,10 @@ namespace Welsaren
                     {
                         try
                         {
-                            cmdR.CommandText = "workOrders_on_entryNo";
-                            cmdR.Parameters.Clear();
-                            cmdR.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
-                            cmdR.Parameters.Add("@pCtId", SqlDbType.SmallInt).Value = ctId;
-                            dr = cmdR.ExecuteReader();
+                            cmdT.CommandText = "select srcId from employeeQuitRegister where entryNo=@pEntryNo";
+                            cmdT.Parameters.Clear();
+                            cmdT.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
+                            dr = cmdT.ExecuteReader();
                             if (dr.Read())
                             {
                                 srcId = int.Parse(dr["srcId"].ToString());
@@ -714,7 +711,7 @@ namespace Welsaren
                             mainPgbar.Value = 120;
                             if (srcId == 0)
                             {
-                                MessageBox.Show("InvalId Work Order No", txtEntryNo.Text, MessageBoxButtons.OK,
+                                MessageBox.Show("Type Valid Request Ref#", txtEntryNo.Text, MessageBoxButtons.OK,
                                                 MessageBoxIcon.Error);
                                 return;
                             }
@@ -723,13 +720,13 @@ namespace Welsaren
 
                         try
                         {
-                            cmdW.CommandText = "delete_WoEOverCheckingSubDetails";
-                            cmdW.Parameters.Clear();
-                            cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
-                            cmdW.Parameters.Add("@plocationId", SqlDbType.Int).Value = 1;
-                            cmdW.ExecuteNonQuery();
+                            cmdT.CommandText = "delete from EmployeeQuitOverCheckingSub where srcId=@pSrcId and locationId=@plocationId";
+                            cmdT.Parameters.Clear();
+                            cmdT.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
+                            cmdT.Parameters.Add("@plocationId", SqlDbType.Int).Value = 1;
+                            cmdT.ExecuteNonQuery();
                             mainPgbar.Value = 120;
-                            MessageBox.Show("Work Estimate Over Checking for No" + txtEntryNo.Text + 
+                            MessageBox.Show("Over Checking for No" + txtEntryNo.Text + 
                                 " Deleted Permenantly..");
                         }
                         catch (Exception)
@@ -756,7 +753,7 @@ namespace Welsaren
             int srcId = 0;
             if (!txtEntryNo.Text.Equals(""))
             {
-                if (MessageBox.Show("Delete Work Estimate ApprovalSub Details?", txtEntryNo.Text, 
+                if (MessageBox.Show("Delete Approval Details?", txtEntryNo.Text, 
                     MessageBoxButtons.YesNo) ==
                     DialogResult.Yes)
                 {
@@ -764,11 +761,10 @@ namespace Welsaren
                     {
                         try
                         {
-                            cmdR.CommandText = "workOrders_on_entryNo";
-                            cmdR.Parameters.Clear();
-                            cmdR.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
-                            cmdR.Parameters.Add("@pCtId", SqlDbType.SmallInt).Value = ctId;
-                            dr = cmdR.ExecuteReader();
+                            cmdT.CommandText = "select srcId from employeeQuitRegister where entryNo=@pEntryNo";
+                            cmdT.Parameters.Clear();
+                            cmdT.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
+                            dr = cmdT.ExecuteReader();
                             if (dr.Read())
                             {
                                 srcId = int.Parse(dr["srcId"].ToString());
@@ -776,7 +772,7 @@ namespace Welsaren
                             dr.Close();
                             if (srcId == 0)
                             {
-                                MessageBox.Show("InvalId Work Order No", txtEntryNo.Text, MessageBoxButtons.OK,
+                                MessageBox.Show("Type Valid Request Ref#", txtEntryNo.Text, MessageBoxButtons.OK,
                                                 MessageBoxIcon.Error);
                                 return;
                             }
@@ -785,13 +781,13 @@ namespace Welsaren
 
                         try
                         {
-                            cmdW.CommandText = "delete_WoEApprovalSubDetails";
-                            cmdW.Parameters.Clear();
-                            cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
-                            cmdW.Parameters.Add("@plocationId", SqlDbType.Int).Value = 1;
-                            cmdW.ExecuteNonQuery();
+                            cmdT.CommandText = "delete from EmployeeQuitApprovalSub where srcId=@pSrcId and locationId=@plocationId";
+                            cmdT.Parameters.Clear();
+                            cmdT.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
+                            cmdT.Parameters.Add("@plocationId", SqlDbType.Int).Value = 1;
+                            cmdT.ExecuteNonQuery();
                             mainPgbar.Value = 100;
-                            MessageBox.Show("Work Estimate ApprovalSub for No" + txtEntryNo.Text + 
+                            MessageBox.Show("Approval for No" + txtEntryNo.Text + 
                                 " Deleted Permenantly..");
                         }
                         catch (Exception)
@@ -817,7 +813,7 @@ namespace Welsaren
             int srcId = 0;
             if (!txtEntryNo.Text.Equals(""))
             {
-                if (MessageBox.Show("Delete Work Estimate PassingSub Details?", txtEntryNo.Text, 
+                if (MessageBox.Show("Delete Final Approval Details?", txtEntryNo.Text, 
                     MessageBoxButtons.YesNo) ==
                     DialogResult.Yes)
                 {
@@ -825,11 +821,10 @@ namespace Welsaren
                     {
                         try
                         {
-                            cmdR.CommandText = "workOrders_on_entryNo";
-                            cmdR.Parameters.Clear();
-                            cmdR.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
-                            cmdR.Parameters.Add("@pCtId", SqlDbType.SmallInt).Value = ctId;
-                            dr = cmdR.ExecuteReader();
+                            cmdT.CommandText = "select srcId from employeeQuitRegister where entryNo=@pEntryNo";
+                            cmdT.Parameters.Clear();
+                            cmdT.Parameters.Add("@pEntryNo", SqlDbType.VarChar).Value = txtEntryNo.Text.Trim();
+                            dr = cmdT.ExecuteReader();
                             if (dr.Read())
                             {
                                 srcId = int.Parse(dr["srcId"].ToString());
@@ -837,7 +832,7 @@ namespace Welsaren
                             dr.Close();
                             if (srcId == 0)
                             {
-                                MessageBox.Show("InvalId Work Order No", txtEntryNo.Text, MessageBoxButtons.OK,
+                                MessageBox.Show("Type Valid Request Ref#", txtEntryNo.Text, MessageBoxButtons.OK,
                                                 MessageBoxIcon.Error);
                                 return;
                             }
@@ -846,13 +841,13 @@ namespace Welsaren
 
                         try
                         {
-                            cmdW.CommandText = "delete_WoEPassingSubDetails";
-                            cmdW.Parameters.Clear();
-                            cmdW.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
-                            cmdW.Parameters.Add("@plocationId", SqlDbType.Int).Value = 1;
-                            cmdW.ExecuteNonQuery();
+                            cmdT.CommandText = "delete from EmployeeQuitPassingSub where srcId=@pSrcId and locationId=@plocationId";
+                            cmdT.Parameters.Clear();
+                            cmdT.Parameters.Add("@pSrcId", SqlDbType.Int).Value = srcId;
+                            cmdT.Parameters.Add("@plocationId", SqlDbType.Int).Value = 1;
+                            cmdT.ExecuteNonQuery();
                             mainPgbar.Value = 120;
-                            MessageBox.Show("Work Estimate PassingSub for No" + txtEntryNo.Text + 
+                            MessageBox.Show("Final Approval for No" + txtEntryNo.Text + 
                                 " Deleted Permenantly..");
                         }
                         catch (Exception)

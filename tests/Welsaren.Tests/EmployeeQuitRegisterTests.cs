@@ -12,8 +12,8 @@ namespace Welsaren.Tests
     /// <summary>
     /// The resignation screen (EmployeeQuitRegister, Tag "rsgn"), opened from its menu row: a
     /// working employee's resignation request passes its four approvals and its exit sets the
-    /// employee Resigned and takes him off the payroll; an approval of a request that does not
-    /// exist is refused.
+    /// employee Resigned and takes him off the payroll; each stage's Remove deletes that stage's
+    /// record; an approval of a request that does not exist is refused.
     /// </summary>
     [Collection("Start")]
     public class EmployeeQuitRegisterTests
@@ -204,6 +204,55 @@ namespace Welsaren.Tests
             });
             Assert.Equal("0", scalar("select count(*) from employeeQuitRegister where entryNo=@p0", entryNo));
             Assert.Equal("2", scalar("select statusId from employees where employeeNo=@p0", empNo));
+        }
+
+        /// <summary>
+        /// A request that passed its four stages: each stage's Remove, asked Yes twice, deletes
+        /// that stage's record of the request, and the request stays.
+        /// </summary>
+        [Fact]
+        public void EachStagesRemoveDeletesItsOwnRecordOfTheRequest()
+        {
+            Assert.Equal("Y", start.startResult);
+            string empNo = "QE" + run, approver = "QF" + run, entryNo = "ES" + run;
+            foreach (string no in new[] { empNo, approver })
+            {
+                scalar("insert into employees(employee,employeeNo,designationId,slNo,statusId,lastName,payroll,joiningDate) values(@p0,@p0,1,1,2,'NA','Y',@p1)", no, new DateTime(2020, 6, 1));
+            }
+            List<string> boxes = new List<string>();
+            string menu = "Manage Employee Resignations;EmployeeQuitRegister;71;rsgn";
+            Screens.withScreen(menu, boxes, register =>
+            {
+                get<TextBox>(register, "txtEmpNo").Text = empNo;
+                call(register, "cmdSearchEmpNo_Click", get<Button>(register, "cmdEmpNoSearch"));
+                get<CheckBox>(register, "chkAuto").Checked = false;
+                get<TextBox>(register, "txtEntryNo").Text = entryNo;
+                ComboBox cmbReason = get<ComboBox>(register, "cmbReason");
+                cmbReason.Text = cmbReason.Items.Cast<string>().First(r => r != "-Select One-");
+                call(register, "btnAdd_Click", get<Button>(register, "btnAdd"));
+            });
+            withRegister(boxes, register =>
+            {
+                get<TextBox>(register, "txtEntryNo").Text = entryNo;
+                approve(register, 2, approver, "btnAddChecking_Click", "btnAddChecking");
+                approve(register, 3, approver, "btnAddOverChecking_Click", "btnAddOverChecking");
+                approve(register, 4, approver, "btnApproval_Click", "btnAddApproval");
+                approve(register, 5, approver, "btnAddPassed_Click", "btnAddPassed");
+            });
+            string[][] stages = { new[] { "EmployeeQuitCheckingSub", "btnRemoveChecking" }, new[] { "EmployeeQuitOverCheckingSub", "btnRemoveOverChecking" },
+                new[] { "EmployeeQuitApprovalSub", "btnRemoveApproval" }, new[] { "EmployeeQuitPassingSub", "btnRemovePassed" } };
+            Screens.withScreen(menu, boxes, register =>
+            {
+                get<TextBox>(register, "txtEntryNo").Text = entryNo;
+                foreach (string[] stage in stages)
+                {
+                    string count = "select count(*) from " + stage[0] + " s join employeeQuitRegister q on s.srcId=q.srcId where q.entryNo=@p0";
+                    Assert.Equal("1", scalar(count, entryNo));
+                    call(register, stage[1] + "_Click", get<Button>(register, stage[1]));
+                    Assert.Equal("0", scalar(count, entryNo));
+                }
+            });
+            Assert.Equal("1", scalar("select count(*) from employeeQuitRegister where entryNo=@p0", entryNo));
         }
 
         [Fact]
