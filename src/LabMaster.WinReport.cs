@@ -48,8 +48,8 @@ namespace Welsaren{
 			SolidBrush sb;
 			string colorTestSubGroup="Black",colorCompanyname="Black",colorAddress="Black",colorLoginName="Black";
 
-			// Any exception from settings, queries or drawing stops the page where it is, and what
-			// was already drawn stays.
+			// Any exception from settings, queries or drawing stops the page where it is, what was
+			// already drawn stays, and the error is shown.
 			try{
 				fontFamily=ConfigurationManager.AppSettings["winFontNameLab"];
 				customerLogoPosition =  ConfigurationManager.AppSettings["customerLogoPosition"];
@@ -592,7 +592,8 @@ namespace Welsaren{
 						e.Graphics.DrawLine(Pens.Black,labRowHeadBeg+1,header2-1,labRowHeadEnd-1,header2-1);
 					}
 				}
-			}catch(Exception){
+			}catch(Exception ex){
+				MessageBox.Show(ex.Message.ToString());
 			}
 		}
 	}

@@ -12,7 +12,8 @@ namespace Welsaren.Tests
     /// Lab billing (LabMaster) opened from its menu row: a registered patient's two tests booked
     /// and paid, their results entered and the report made as a PDF; a doctor's test request
     /// taken up from today's request list and closed by the booking; a booking with no test
-    /// refused. An external patient's bill saved and its report printed; a bill removed; a payment
+    /// refused. An external patient's bill saved and its report printed; a Windows report that
+    /// fails tells of it; a bill removed; a payment
     /// taken at the cash counter under a typed receipt number; a test group of two tests made on
     /// Lab Tests and billed.
     /// </summary>
@@ -138,6 +139,40 @@ namespace Welsaren.Tests
                 Assert.True(File.GetLastWriteTime(System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "LabResult_" + entryNo + ".pdf") >= before);
             });
             Assert.Empty(boxes.FindAll(b => b.Contains("rror") || b.Contains("Missing")));
+        }
+
+        /// <summary>A bill's Windows report printed while a report setting is missing tells of the error.</summary>
+        [Fact]
+        public void AWindowsReportThatFailsTellsOfIt()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("HEMA " + DateTime.Now.Ticks, boxes);
+            string[] codes = tests();
+            withScreen("Lab Billing;LabMaster;40;Internal", boxes, f =>
+            {
+                patient(f, no);
+                test(f, 0, codes[0]);
+                get<TextBox>(f, "txtPaid").Text = "100.00";
+                string entryNo = get<TextBox>(f, "txtEntryNo").Text;
+                call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
+                get<TextBox>(f, "txtEntryNo").Text = entryNo;
+                call(f, "btnSearchBill_Click", get<Button>(f, "btnSearchBill"));
+                string fixedLines = scalar("select entryValue from registryTable where fentry='fixedLinesLab'");
+                scalar("delete from registryTable where fentry='fixedLinesLab'");
+                try
+                {
+                    boxes.Clear();
+                    System.Drawing.Printing.PrintDocument winReport = get<System.Drawing.Printing.PrintDocument>(f, "winReport");
+                    winReport.PrintController = new System.Drawing.Printing.PreviewPrintController();
+                    winReport.Print();
+                }
+                finally
+                {
+                    scalar("insert into registryTable(fentry,entryValue) values('fixedLinesLab',@p0)", fixedLines);
+                }
+                Assert.Contains(boxes, b => b.Contains("Object reference"));
+            });
         }
 
         /// <summary>A paid bill removed: its lines, its fee and the payment go with it.</summary>
