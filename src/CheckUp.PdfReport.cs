@@ -136,6 +136,8 @@ namespace Welsaren
                 int sNo = 0;
                 
                 Font fContentHeading;
+                Document doc = null;
+                FileStream pdfStream = null;
 
                 for (i = 0; i < g1.Rows.Count-1; i++)
                 {
@@ -226,14 +228,15 @@ namespace Welsaren
                      pdfPath = ConfigurationManager.AppSettings["printingMedia"];
 
                     // A4 with margins of 50 points left, right and top and 35 at the bottom.
-                    Document doc = new Document(PageSize.A4, 50, 50, 50, 35);
+                    doc = new Document(PageSize.A4, 50, 50, 50, 35);
                     // Any failure to create or open the file stops the report before any table is
                     // built. Exception text containing "privilege" gets the drive hint instead of
                     // the raw message.
                     try
                     {
                         /*TWO COL*/
-                        PdfWriter wr = PdfWriter.GetInstance(doc, new FileStream(pdfPath + "PatientHistoryReport.pdf", FileMode.Create));
+                        pdfStream = new FileStream(pdfPath + "PatientHistoryReport.pdf", FileMode.Create);
+                        PdfWriter wr = PdfWriter.GetInstance(doc, pdfStream);
                         TwoColumnHeaderFooter twc = new TwoColumnHeaderFooter();
                         /*TWO COL END*/
                         wr.PageEvent = twc;
@@ -555,6 +558,10 @@ namespace Welsaren
             }
             catch (Exception ex)
             {
+                // A report that failed part way closes its document and file, so that the next
+                // one can write the file again.
+                try { if (doc != null && doc.IsOpen()) doc.Close(); } catch (Exception) { }
+                if (pdfStream != null) pdfStream.Close();
                 // The exception text is matched so that a report still open in a viewer gets a
                 // hint to close it rather than the raw error.
                 if (ex.ToString().Contains("used by another process"))

@@ -14,7 +14,8 @@ namespace Welsaren.Tests
     /// sub-service marked refused. A radiology service made with its two views on Service Names
     /// (a repeated or fee-less view refused) is listed, billed for both, reopened by its bill
     /// number and reported; a minor procedure of two lines is charged their sum. A saved entry is
-    /// removed, and Remove of an unknown number leaves the screen working.
+    /// removed, and Remove of an unknown number leaves the screen working. A report that failed
+    /// leaves its file free for the next.
     /// </summary>
     [Collection("Start")]
     public class CheckUpTests
@@ -247,6 +248,41 @@ namespace Welsaren.Tests
                     Assert.Equal("PA VIEW", get<DataGridView>(f, "g1").Rows[0].Cells[3].Value.ToString());
                 }
                 Assert.Equal("0|0", scalar("select count(*) from serviceRegister where srId=@p0", srId) + "|" + scalar("select count(*) from serviceSub where srId=@p0", srId));
+            });
+        }
+
+        /// <summary>
+        /// A report asked with the customer logo on and no logo file fails with a message and leaves
+        /// its file free; asked again with the logo off, it is written.
+        /// </summary>
+        [Fact]
+        public void AReportThatFailedLeavesItsFileFreeForTheNext()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("BINDU " + DateTime.Now.Ticks, boxes);
+            string name = service();
+            string report = System.Configuration.ConfigurationManager.AppSettings["printingMedia"] + "PatientHistoryReport.pdf";
+            withScreen("Radiology;CheckUp;40;InternalRadio", boxes, f =>
+            {
+                open(f, no, name);
+                mark(f, 0);
+                scalar("update registryTable set entryValue='1' where fentry='showCustomerLogo'");
+                boxes.Clear();
+                try
+                {
+                    call(f, "btnPrintReportPdf_Click", get<Button>(f, "btnPdfPrintReport"));
+                    Assert.NotEmpty(boxes);
+                }
+                finally
+                {
+                    scalar("update registryTable set entryValue='0' where fentry='showCustomerLogo'");
+                }
+                // the failed report holds its file no longer
+                using (new FileStream(report, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+                boxes.Clear();
+                call(f, "btnPrintReportPdf_Click", get<Button>(f, "btnPdfPrintReport"));
+                Assert.True(new FileInfo(report).Length > 0, string.Join(" | ", boxes));
             });
         }
 
