@@ -30,6 +30,7 @@ namespace Welsaren
             string reportName1 = @"LabResult_" + txtEntryNo.Text + ".pdf";
 
             iTextSharp.text.Document doc = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4, 50f, 50f, 50f, 35f);
+            FileStream pdfStream = null;
 
             String[] pdfHeader = null;
 
@@ -234,8 +235,8 @@ namespace Welsaren
                 // FileMode.Create overwrites any earlier report for the same entry number. If that
                 // file is open in a viewer, the exception is matched in the outer catch and
                 // reported as an open document.
-                iTextSharp.text.pdf.PdfWriter pdfw = iTextSharp.text.pdf.PdfWriter.GetInstance(
-                    doc, new FileStream(pdfName + reportName1, FileMode.Create));
+                pdfStream = new FileStream(pdfName + reportName1, FileMode.Create);
+                iTextSharp.text.pdf.PdfWriter pdfw = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, pdfStream);
 
                 try
                 {
@@ -739,6 +740,10 @@ namespace Welsaren
             }
             catch (Exception ex)
             {
+                // A report that failed part way closes its document and file, so that the next
+                // one can write the file again.
+                try { if (doc.IsOpen()) doc.Close(); } catch (Exception) { }
+                if (pdfStream != null) pdfStream.Close();
                 // Errors are classified by the exception text; a file in use is reported as an
                 // open document to close.
                 if (ex.ToString().Contains("used by another process"))
