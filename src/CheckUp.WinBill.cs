@@ -18,8 +18,8 @@ namespace Welsaren
         #region OTHER PROCEDURE
         /// <summary>
         /// Draws the whole service bill onto a single page. Everything runs inside one try block,
-        /// so any missing config key or non-numeric text box ends drawing at that point, and
-        /// whatever was already drawn stays on the page.
+        /// so any missing config key or non-numeric text box ends drawing at that point, whatever
+        /// was already drawn stays on the page, and the error is shown.
         /// </summary>
         private void winPrintBill_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
@@ -479,8 +479,9 @@ namespace Welsaren
 
             }
 
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString());
             }
 
         }
@@ -489,7 +490,7 @@ namespace Welsaren
         #region Form_Print
         /// <summary>
         /// Prints nothing while the billing printer registry entry is still "-Select One-".
-        /// Exceptions are swallowed, so a failed print gives no message.
+        /// Exceptions here are swallowed, so this handler gives no message of its own.
         /// </summary>
         private void btnPrintBillWin_Click(object sender, System.EventArgs e)
         {

@@ -85,8 +85,8 @@ namespace Welsaren
 			{
 				// customerLogoPosition holds four ';'-separated integers (x;y;width;height) for
 				// the logo rectangle. Every setting is read and parsed before anything is drawn. A
-				// missing or non-numeric key throws, and the empty catch at the end leaves the
-				// page blank from that point on.
+				// missing or non-numeric key throws, and the catch at the end leaves the page
+				// blank from that point on and shows the error.
 				string[] arrCustomerLogoPosition=ConfigurationManager.AppSettings["customerLogoPosition"].Split(';');
 				pageHeaderRows=int.Parse(ConfigurationManager.AppSettings["printHeader"].Split(';')[0]);
 				linesBetweenHeaderBody=int.Parse(ConfigurationManager.AppSettings["linesBetweenHeaderBodySvc"]);
@@ -368,8 +368,9 @@ namespace Welsaren
 					e.Graphics.DrawString(greetings,fC,Brushes.Black,left+(col4-left-perLnIn)/2,y);
 				}
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
+				MessageBox.Show(ex.Message.ToString());
 			}//end try catch
 		}//end fun
 

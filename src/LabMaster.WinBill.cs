@@ -54,7 +54,7 @@ namespace Welsaren
         }
         /// <summary>
         /// Everything is drawn on one page, since HasMorePages is never set. Any exception stops
-        /// drawing at that point and is swallowed.
+        /// drawing at that point, and its message is shown.
         /// </summary>
         private void winPrintBill_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
@@ -605,7 +605,7 @@ namespace Welsaren
 
                 #endregion
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message.ToString()); }
         }
 
         /// <summary>

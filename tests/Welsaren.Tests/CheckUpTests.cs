@@ -15,7 +15,7 @@ namespace Welsaren.Tests
     /// (a repeated or fee-less view refused) is listed, billed for both, reopened by its bill
     /// number and reported; a minor procedure of two lines is charged their sum. A saved entry is
     /// removed, and Remove of an unknown number leaves the screen working. A report that failed
-    /// leaves its file free for the next.
+    /// leaves its file free for the next; a Windows report or bill that fails tells of it.
     /// </summary>
     [Collection("Start")]
     public class CheckUpTests
@@ -283,6 +283,37 @@ namespace Welsaren.Tests
                 boxes.Clear();
                 call(f, "btnPrintReportPdf_Click", get<Button>(f, "btnPdfPrintReport"));
                 Assert.True(new FileInfo(report).Length > 0, string.Join(" | ", boxes));
+            });
+        }
+
+        /// <summary>The Windows report and bill drawn with the customer logo on and no logo file each tell of the error.</summary>
+        [Fact]
+        public void AWindowsReportAndBillThatFailTellOfIt()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string no = PatientSearchTests.register("DEEPA " + DateTime.Now.Ticks, boxes);
+            string name = service();
+            withScreen("Radiology;CheckUp;40;InternalRadio", boxes, f =>
+            {
+                open(f, no, name);
+                mark(f, 0);
+                scalar("update registryTable set entryValue='1' where fentry='showCustomerLogo'");
+                boxes.Clear();
+                try
+                {
+                    foreach (string document in new[] { "winPrintReport", "winPrintBill" })
+                    {
+                        System.Drawing.Printing.PrintDocument page = get<System.Drawing.Printing.PrintDocument>(f, document);
+                        page.PrintController = new System.Drawing.Printing.PreviewPrintController();
+                        page.Print();
+                    }
+                }
+                finally
+                {
+                    scalar("update registryTable set entryValue='0' where fentry='showCustomerLogo'");
+                }
+                Assert.Equal(2, boxes.Count(b => b.Contains("LOGO100x60.jpg")));
             });
         }
 

@@ -12,8 +12,8 @@ namespace Welsaren.Tests
     /// Lab billing (LabMaster) opened from its menu row: a registered patient's two tests booked
     /// and paid, their results entered and the report made as a PDF; a doctor's test request
     /// taken up from today's request list and closed by the booking; a booking with no test
-    /// refused. An external patient's bill saved and its report printed; a Windows report that
-    /// fails tells of it; a bill removed; a payment
+    /// refused. An external patient's bill saved and its report printed; a Windows report or bill
+    /// that fails tells of it; a bill removed; a payment
     /// taken at the cash counter under a typed receipt number; a test group of two tests made on
     /// Lab Tests and billed.
     /// </summary>
@@ -141,7 +141,7 @@ namespace Welsaren.Tests
             Assert.Empty(boxes.FindAll(b => b.Contains("rror") || b.Contains("Missing")));
         }
 
-        /// <summary>A bill's Windows report printed while a report setting is missing tells of the error.</summary>
+        /// <summary>A bill's Windows report and bill printed while a setting is missing each tell of the error.</summary>
         [Fact]
         public void AWindowsReportThatFailsTellsOfIt()
         {
@@ -158,20 +158,23 @@ namespace Welsaren.Tests
                 call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
                 get<TextBox>(f, "txtEntryNo").Text = entryNo;
                 call(f, "btnSearchBill_Click", get<Button>(f, "btnSearchBill"));
-                string fixedLines = scalar("select entryValue from registryTable where fentry='fixedLinesLab'");
-                scalar("delete from registryTable where fentry='fixedLinesLab'");
+                string showDoctor = scalar("select entryValue from registryTable where fentry='showDoctorInPrint'");
+                scalar("delete from registryTable where fentry='showDoctorInPrint'");
                 try
                 {
                     boxes.Clear();
-                    System.Drawing.Printing.PrintDocument winReport = get<System.Drawing.Printing.PrintDocument>(f, "winReport");
-                    winReport.PrintController = new System.Drawing.Printing.PreviewPrintController();
-                    winReport.Print();
+                    foreach (string document in new[] { "winReport", "winPrintBill" })
+                    {
+                        System.Drawing.Printing.PrintDocument page = get<System.Drawing.Printing.PrintDocument>(f, document);
+                        page.PrintController = new System.Drawing.Printing.PreviewPrintController();
+                        page.Print();
+                    }
                 }
                 finally
                 {
-                    scalar("insert into registryTable(fentry,entryValue) values('fixedLinesLab',@p0)", fixedLines);
+                    scalar("insert into registryTable(fentry,entryValue) values('showDoctorInPrint',@p0)", showDoctor);
                 }
-                Assert.Contains(boxes, b => b.Contains("Object reference"));
+                Assert.Equal(2, boxes.Count(b => b.Contains("Object reference")));
             });
         }
 
