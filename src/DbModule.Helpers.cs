@@ -1074,6 +1074,7 @@ namespace Welsaren
                 flds["http://schemas.microsoft.com/cdo/configuration/smtpauthenticate"].Value = "1";
                 flds["http://schemas.microsoft.com/cdo/configuration/sendusername"].Value = userName;
                 flds["http://schemas.microsoft.com/cdo/configuration/sendpassword"].Value = decryptPwd;
+                flds["http://schemas.microsoft.com/cdo/configuration/smtpusessl"].Value = sc.EnableSsl;
                 flds["http://schemas.microsoft.com/cdo/configuration/smtpconnectiontimeout"].Value = "60";
                 flds.Update();
 

@@ -6,7 +6,9 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -22,21 +24,30 @@ namespace Welsaren.Tests
     {
         /// <summary>
         /// A one-connection SMTP server on 127.0.0.1 that offers AUTH LOGIN and PLAIN and keeps
-        /// what the client sent; it offers STARTTLS too, notes a request for it and refuses it.
+        /// what the client sent; it offers STARTTLS too, notes a request for it and goes on over
+        /// TLS with a self-signed certificate for localhost, which the client takes while the
+        /// server runs (that one certificate alone), or, made with refuseTls, refuses it.
         /// </summary>
         internal class SmtpServer : IDisposable
         {
+            const string pfx = "MIIJSQIBAzCCCQ8GCSqGSIb3DQEHAaCCCQAEggj8MIII+DCCA68GCSqGSIb3DQEHBqCCA6AwggOcAgEAMIIDlQYJKoZIhvcNAQcBMBwGCiqGSIb3DQEMAQMwDgQIdL3lhrwl0+MCAggAgIIDaFKaV2vPv0M5T2Kx2WbIKqEtNmO8eAKaJGwrIinj0uZjTqaxGH1UMUg3dD/azh6Th9rppBgBEBgAR5OYmAWFVcst8FIhpKFfF/phLwMzRkYnCsRoKSVm/AjLSJCcZJrcDDojRARJGgS2qtVktKken7bL0s9uNhol5wD97C6F3yTO9RbdRYKr3aECmTGAxKMBRVednhc2I3x3T6k7/RCi206teaXsdM/e2apnwiTn0xzTQBC2RjxciQrJ7nPbE72HnIveyvei+nLW+hOGJ+mIN6eemYM4/vaWeT6M+Ohx+px8Btj2VUKaSGjThtl6mzzigPvYKicQiW7hnVJ7H1LDX21g992a2ejEd759oOFm+7CV2LOtwqlm0pxBOllR4EgAuotYngnIMy+1ZGVkZRHkSeeSPzwQV6MHtqoqh0RKC17Kjz5lamyCAxrYl5BMBUmv/n4R+cfTF87dHA0lnT1Xej5gWbPES61CRpi17C3Ed36zfMAuWu09QKUm0FMeNnyHarIWmVWCoppWKZBx0X6aMdkw24180u97Jscr2Un7aCxkEZ6FzUrLI6Oz4E4tx6dPY7mv+hK9nn7K32idLWKopT314K3x05/wdNiU2DcxKwZeeiK53Nct1JMNc+iKeNuefzajCqLJQ/GMs7Xn70H9LYNF+tXO2pPi66ZO/hWTXl3XpAeJIx3N+2NDdNaooTX8OrRQFQ1cV4G+tqn2HLDqUE6eRLJJu/bx0ez5o63GK0Tp3EOozF+ymvnmRiEEQO4Ss+JAxouWvDiMaR7g7UaSjrPZbmJS+ZD5maTOKpe6HkNauxio4Oa4GpB1YuhmdXQjUnZmw5btxYcm98ZCQNpZd5WM1CZYGEwxXpK2rfd+Bvk1fFx/q811zkofDX0wZVBXeno0CiEk+QgtJ7a3jZti3Lr/OQCsWZv2BIt7/PpplZtfJCcIwIAteXKoCRIu5ETu/zfMTz2cxJj0UJJsPweSx9POEJw/O8VdLwCsb7EcV3YWEK9DMCV+uSHjwScgLEjSpJ/wUU4qB6SIcu/qHwhi4RwsetaVFvq3G9Ud7zc3kuQNs9xob7pYo3HQi/rJuapocymHo713RXT1Von8iflXtXjzEEfzIllBDdzVD44JiKJ9g8CalLs9wQLN6KPbVNYXU7zvqCUT31gjMIIFQQYJKoZIhvcNAQcBoIIFMgSCBS4wggUqMIIFJgYLKoZIhvcNAQwKAQKgggTuMIIE6jAcBgoqhkiG9w0BDAEDMA4ECAXj8xH+7bNhAgIIAASCBMgdMVO8oPRQLdwyUvTRn3zX4B3K950VgVIS4JFCyZfeoAC6XogpUFHCZi6sA4ecb00xAkNOWrCCSJHmWclt/AbEBNtG+3jFdJS/5+O4Pwl6teVwpqltNcaUGEY4kMGDbOZxTiM7yXwe8AFfvQ4TmuHTiiAn2/ZHzbggRMppdicdal+7FKk7Wy0Id7oKALr55VesQtxSK68TjcugvfMEN68qTCpPiPYCk5P1E1hH3ONFn7v93mvU/uRgB1ZOYgFLp8RXbJJIYk5sSavGvU5s2p5nvoXCdi8bYBHRGdAlFabCQ/t4xu14Wmc66VdKm4KlGENthF5LL3NfK3SwFjSwS6pHW5aTiDd5I7WRxm5unf/EueCliWwxlpTlwJwpYOgluOrg7epH9MIi/NwrQy74n6DagxNi78b28gL7OdccNBk/DkklIiytzUDlfd/ElqArszgc85ScHTgiJSZy8WU9zn3OL6fmnPcyxxIKeR6MSpmHeYcXRQcYsIAWZtErvFImjrHUs9eZjUMOnky6y0wYbv43hjqdFT5YT7B3TuNFy9NJF/ZDg2neYjmQ1Kokspsnm9Awyo5sAfWo/7RohHLxNoo2MMs18TIqiuLey/KpTrahuxtIXjcrNaq472Hu8MlZAm+6GNMzD/ptJBYCYk3mMgJMcXQgcSoDX0/Rp9keYgd7Z1YbNjReggHEflIV6YiegdLFwwyBcoUhRJjIYhoTVOdyRRSYVTwn6ylKjaKwWKtFft4yR0Mj9MogotU9JsM+w0JbQfsYCCSWlbCIXsN0YLW9jIi0Y/BliT1meHn8juwM0kYiqJsrAlKNYYSOJcHMNwZwiUCJcIS7oh0ntzjqFKaBrzNcQC7KVBofDlq7N1iu2GLa2SIalMvuEsQXvYo98RgksX2LvUTwTdTpKVFObSlwXqoi62a2Bolw9G0axKO/mpcfAywy5/vtPqIOlZHWmH0lAw21bn3GPGppiJWbGs81b0ymKmMbBKSuqDiRTuQQx4oxmyxmu14i/y2/dzWSuGl/2XM8ohNE/dGntjWvw1gk0D4QaLmnfde6nV9Mim7l+1HlgjuULG0mOaxnczo1wMXOz0k1xHp++oSuTwG5m+vyqHCdpeBl9TnbpoVBiezdjS6gxq5E1P8ZeCYPNLc5jZHM5s2XOlvqvVQudWfwBgnDy0rZ2pa/x1hgRfh60JuFdHOgKV9gu+mM5kzY8Mg/4fKTTSbhg1CZII08SGSUEsMfpzoWDl+41dJEgn6n9be4OMTpcCokkVsSBXkbMN98lhkdVpV98Afq/CnsITH/CfnPC49yPBQB0946M5mkMvt6IrpuemVK/lq6aML0RQEQSN3SSmPu7KTYwhxtERNout8ebRBr3B8+AZxSzCR6YhJjyuT+R1vimGLJGtNq8kdb7Uzmbp50ahvyfw5lA4ALmRZos9FiyBzoG1Wwg/hIEN/4gQNmrT4YG5KK+zmGfd4lqIqKO55U8bABSB0pQ4uEZpESgS2D/QMCTsCjBOGif28x68ny5iVwNXa8v8pMsYjAwtdyH8auOOIJxkURXG1FTJgNeCTtoZla34a0jQhgrbFIfmu37GiiMUhAvMAd4ahNxw3q9a3Mrlpbef87M4PKxnCWeLapesi/WrAxJTAjBgkqhkiG9w0BCRUxFgQU0Sz1SmBfoXdaFKCuE3QFq0pKFUAwMTAhMAkGBSsOAwIaBQAEFHLhKcQWWo6w129Ysr3zTwBGoKrQBAgev7qs/LJ9hgICCAA=";
+            static X509Certificate2 certificate = new X509Certificate2(Convert.FromBase64String(pfx), "");
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             Thread thread;
+            bool refuseTls;
+            RemoteCertificateValidationCallback lastCheck = ServicePointManager.ServerCertificateValidationCallback;
             public string user = "", password = "", mailFrom = "", data = "";
-            public bool startTls;
+            public bool startTls, authOverTls;
             public List<string> rcptTo = new List<string>();
             public ManualResetEvent done = new ManualResetEvent(false);
 
             public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
 
-            public SmtpServer()
+            public SmtpServer(bool refuseTls = false)
             {
+                this.refuseTls = refuseTls;
+                ServicePointManager.ServerCertificateValidationCallback = (sender, cert, chain, errors) =>
+                    cert.GetCertHashString() == certificate.GetCertHashString();
                 listener.Start();
                 thread = new Thread(serve) { IsBackground = true };
                 thread.Start();
@@ -54,7 +65,7 @@ namespace Welsaren.Tests
                     using (TcpClient client = listener.AcceptTcpClient())
                     {
                         client.ReceiveTimeout = 30000;
-                        NetworkStream ns = client.GetStream();
+                        Stream ns = client.GetStream();
                         StreamReader reader = new StreamReader(ns, Encoding.ASCII);
                         StreamWriter writer = new StreamWriter(ns, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true };
                         writer.WriteLine("220 localhost ESMTP test");
@@ -70,9 +81,20 @@ namespace Welsaren.Tests
                                 writer.WriteLine("250 OK");
                             }
                             else if (cmd.StartsWith("HELO")) writer.WriteLine("250 localhost");
-                            else if (cmd.StartsWith("STARTTLS")) { startTls = true; writer.WriteLine("454 TLS not available"); }
+                            else if (cmd.StartsWith("STARTTLS") && refuseTls) { startTls = true; writer.WriteLine("454 TLS not available"); }
+                            else if (cmd.StartsWith("STARTTLS"))
+                            {
+                                startTls = true;
+                                writer.WriteLine("220 Ready to start TLS");
+                                SslStream ssl = new SslStream(ns);
+                                ssl.AuthenticateAsServer(certificate);
+                                ns = ssl;
+                                reader = new StreamReader(ns, Encoding.ASCII);
+                                writer = new StreamWriter(ns, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true };
+                            }
                             else if (cmd.StartsWith("AUTH LOGIN"))
                             {
+                                authOverTls = ns is SslStream;
                                 writer.WriteLine("334 VXNlcm5hbWU6");
                                 user = fromBase64(reader.ReadLine());
                                 writer.WriteLine("334 UGFzc3dvcmQ6");
@@ -81,6 +103,7 @@ namespace Welsaren.Tests
                             }
                             else if (cmd.StartsWith("AUTH PLAIN"))
                             {
+                                authOverTls = ns is SslStream;
                                 string arg = line.Length > 10 ? line.Substring(10).Trim() : "";
                                 if (arg.Length == 0)
                                 {
@@ -115,6 +138,7 @@ namespace Welsaren.Tests
 
             public void Dispose()
             {
+                ServicePointManager.ServerCertificateValidationCallback = lastCheck;
                 listener.Stop();
             }
         }
@@ -195,6 +219,8 @@ namespace Welsaren.Tests
 
                 Assert.Equal("reports", smtp.user);
                 Assert.Equal("mailPass1", smtp.password);
+                // The mail server is not the vendor's: the log-in went over TLS.
+                Assert.True(smtp.authOverTls);
                 Assert.Contains("reports@clinic.test", smtp.mailFrom);
                 Assert.Equal("<accounts@customer.test>", smtp.rcptTo.Single());
                 Assert.Contains("Subject: " + new System.Globalization.CultureInfo("en-us", false).TextInfo.ToTitleCase(DbModule.companyName.ToLower()) + "  Vat Report", smtp.data);
@@ -222,7 +248,7 @@ namespace Welsaren.Tests
             File.WriteAllText(media + fileName, "VAT report\r\n");
             string lastMailId = DbModule.getSingleFieldT("registryTable", "entryValue", "fentry='dfVatReportMailId'");
             List<string> boxes = new List<string>();
-            using (SmtpServer smtp = new SmtpServer())
+            using (SmtpServer smtp = new SmtpServer(true))
             {
                 try
                 {
