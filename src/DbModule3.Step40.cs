@@ -62,12 +62,14 @@ namespace Welsaren
                     try
                     {
                         // When the ratio grows, quantities are multiplied by new/old; for example,
-                        // old 2 and new 6 give a factor of 3. Otherwise they are divided by
-                        // old/new; for example, old 6 and new 2 divide by 3. Equal ratios take the
+                        // old 2 and new 6 give a factor of 3, and old 2 and new 3 a factor of 1.5
+                        // (the ratios are taken as float, so the factor keeps its fraction).
+                        // Otherwise they are divided by old/new; for example, old 6 and new 2
+                        // divide by 3, and old 6 and new 4 by 1.5. Equal ratios take the
                         // ELSE branch with a factor of 1 and change nothing, and a zero ratio
                         // raises a divide-by-zero error. ALTER fails if the procedure does not
                         // exist, which rolls back this stage.
-                        sql = "ALTER proc recalculate_stock_transaction_qty_on_unitRatio_change(@pItemId int,@pIgId int,@pOldRatio int,@pNewRatio int) as if @pOldRatio<@pNewRatio "
+                        sql = "ALTER proc recalculate_stock_transaction_qty_on_unitRatio_change(@pItemId int,@pIgId int,@pOldRatio float,@pNewRatio float) as if @pOldRatio<@pNewRatio "
                             + "BEGIN SET @pNewRatio=@pNewRatio/@pOldRatio "
                             + "update itemsOpStock set opStockA=opStockA*@pNewRatio where itemId=@pItemId and igId=@pIgId "
                             + "update itemsStock set opStockA=opStockA*@pNewRatio,opStock=opStock*@pNewRatio,StockA=StockA*@pNewRatio,    Stock=Stock*@pNewRatio,damageA=damageA*@pNewRatio,damage=damage*@pNewRatio where itemId=@pItemId and igId=@pIgId "
