@@ -324,9 +324,10 @@ namespace Welsaren
                 }
                 #endregion
             }
-            catch (Exception)
+            catch (Exception ex)
             {
- 
+                if (ret == "Y")
+                    ret = "Q" + ex.Message.ToString();
             }
             return ret;
         }

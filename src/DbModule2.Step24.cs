@@ -607,8 +607,13 @@ namespace Welsaren
                     }
                 }
             }
-            catch (Exception ) { }
-            // Exceptions outside the three blocks are swallowed, and msg is returned as last set.
+            catch (Exception ex)
+            {
+                if (msg == "Y")
+                    msg = "Q" + ex.Message.ToString();
+            }
+            // An exception outside the three blocks' handlers (a transaction that cannot begin, a
+            // rollback that fails) returns "Q" and its message; a "Q" a block already set is kept.
             return msg;
         }
     }

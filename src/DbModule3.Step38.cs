@@ -483,9 +483,12 @@ namespace Welsaren
             }
             catch (Exception e)
             {
-                // Failures outside the per-block handlers are only shown to the user. retValue
-                // changes only in those handlers, so here it is still "Y".
+                // Failures outside the per-block handlers (the column additions, a transaction
+                // that cannot begin) are shown and returned as "Q" and the message; a "Q" a
+                // block already set is kept.
                 MessageBox.Show(e.Message.ToString());
+                if (retValue == "Y")
+                    retValue = "Q" + e.Message.ToString();
             }
             return retValue;
         }
