@@ -492,7 +492,8 @@ namespace Welsaren
             }
             catch (Exception eq2)
             {
-
+                if (result == "Y")
+                    result = "Q" + eq2.Message.ToString();
             }
             return result;
         }

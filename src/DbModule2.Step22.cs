@@ -14,8 +14,8 @@ namespace Welsaren
         /// absent from registryTable, and it writes that flag as its last command, so a finished
         /// step is skipped on every later call. Returns "Y" when every step has run now or before.
         /// Returns "Q" plus the message of the first step that failed, and the steps after it are
-        /// not tried in that call. An exception thrown outside a step's own handler is swallowed,
-        /// and the current retStr is returned.
+        /// not tried in that call. An exception thrown outside a step's own handler also returns
+        /// "Q" and its message.
         /// </summary>
         public static string configureDatabase22()
         {
@@ -756,11 +756,14 @@ namespace Welsaren
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    if (retStr == "Y")
+                        retStr = "Q" + ex.Message.ToString();
                 }
-                // This is "Y" when every pending step committed, or when the outer handler caught
-                // an exception before any step failed.
+                // This is "Y" when every pending step committed. An exception outside the steps'
+                // handlers (a transaction that cannot begin, a rollback that fails) gives "Q" and
+                // its message.
                 return retStr;
             }
         }

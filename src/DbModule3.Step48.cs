@@ -9,8 +9,9 @@ namespace Welsaren
     {
         /// <summary>
         /// Brings the open database up to this schema level. Returns "Y" when the transactional
-        /// part commits, or when an error outside it is only shown to the user. Returns "Q" plus
-        /// the error message when the transactional part fails and is rolled back. regTableEntry is
+        /// part commits, even when the first part outside it failed and was only shown to the
+        /// user. Returns "Q" plus the error message when the transactional part fails and is
+        /// rolled back, or when the marker read or the transaction's begin fails. regTableEntry is
         /// stored last as a registry key with value '1'.
         /// </summary>
         public static string configureDatabase48(string regTableEntry)
@@ -1315,9 +1316,11 @@ namespace Welsaren
             }
             catch (Exception e1)
             {
-                // Errors from the marker read or BeginTransaction end up here. r is still "Y"
-                // unless the inner catch set it.
+                // Errors from the marker read or BeginTransaction end up here. They are shown and
+                // returned as "Q" and the message, unless the inner catch already set r.
                 MessageBox.Show(e1.ToString());
+                if (r == "Y")
+                    r = "Q" + e1.Message.ToString();
             }
             return r;
         }

@@ -154,5 +154,34 @@ namespace Welsaren.Tests
             Assert.Equal(3, (int)cmd.ExecuteScalar());
             Assert.StartsWith("Q", result);
         }
+
+        /// <summary>
+        /// A step that cannot begin its transaction (one is already open on the program's
+        /// connection) reports it, not taken for done.
+        /// </summary>
+        [Fact]
+        public void AnUpgradeStepThatCannotBeginItsTransactionIsReported()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string step14, step22, step24, step38, step48;
+            SqlTransaction open = DbModule.con.BeginTransaction();
+            try
+            {
+                step14 = (string)typeof(DbModule).GetMethod("configureDatabase14", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+                step22 = DbModule2.configureDatabase22();
+                step24 = DbModule2.configureDatabase24();
+                step38 = StartFixture.closingDialogs(() => DbModule3.configureDatabase38("Y", "Y", "Y", "Y", "Y", "Y"));
+                step48 = StartFixture.closingDialogs(() => DbModule3.configureDatabase48("configuredDatafn48"));
+            }
+            finally
+            {
+                open.Rollback();
+            }
+            Assert.StartsWith("Q", step14);
+            Assert.StartsWith("Q", step22);
+            Assert.StartsWith("Q", step24);
+            Assert.StartsWith("Q", step38);
+            Assert.StartsWith("Q", step48);
+        }
     }
 }
