@@ -21,7 +21,7 @@ namespace Welsaren
         /// <summary>
         /// On Enter, looks the typed text up as a part number or an item code, or opens the search
         /// list. On transfer screens, for an item that needs a batch, it then applies the first
-        /// batch returned. Exceptions are swallowed.
+        /// batch returned. An error is shown, and the batch reader is closed in any case.
         /// </summary>
         private void txtIc_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -153,7 +153,14 @@ namespace Welsaren
                 }
             }
             catch (Exception x)
-            { }
+            {
+                MessageBox.Show(x.Message, "[DATA ENTRY ERROR!]", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+            }
+            finally
+            {
+                if (r != null)
+                    r.Close();
+            }
         }
 
         /// <summary>

@@ -178,6 +178,38 @@ namespace Welsaren.Tests
             finally { scalar(was == null ? "delete from registryTable where fentry='showBatchOnly'" : "update registryTable set entryValue=@p0 where fentry='showBatchOnly'", was ?? ""); }
         }
 
+        /// <summary>
+        /// With rate type H, a batch product of a group that sells at its own rates has no batch rate
+        /// to apply: the failure is shown, and the next row's code still finds its product.
+        /// </summary>
+        [Fact]
+        public void ABatchWithNoRateToApplyLeavesTheNextLookupWorking()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string code = product('Q', 15), next = product('R', 15);
+            int prodId = 900000 + run * 10 + 16;
+            scalar("update itemsGroup set bhMust='Y',mrpSale=0 where igCode=@p0", code.TrimEnd('1'));
+            scalar("update itemsBatchStock set batchNo='B1',mrp=7,mwp=7,expiryDate='2030-01-01' where prodId=@p0", prodId);
+            string was = scalar("select entryValue from registryTable where fentry='showBatchOnly'");
+            scalar(was == null ? "insert into registryTable values('showBatchOnly','1')" : "update registryTable set entryValue='1' where fentry='showBatchOnly'");
+            List<string> boxes = new List<string>();
+            try
+            {
+                withScreen("Stock Transfer;StockTransfer;5;transfer", boxes, screen =>
+                {
+                    DataGridView g1 = get<DataGridView>(screen, "g1");
+                    get<ComboBox>(screen, "cmbRateType").Text = "H";
+                    g1.CurrentCell = g1.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                    get<TextBox>(screen, "txtIc").Text = code;
+                    call(screen, "txtIc_KeyPress", get<TextBox>(screen, "txtIc"), new KeyPressEventArgs('\r'));
+                    enter(screen, 1, next, "1");
+                    Assert.Equal("PRODUCT " + next.TrimEnd('1'), g1.Rows[1].Cells[(int)get<int>(screen, "it")].Value);
+                });
+            }
+            finally { scalar(was == null ? "delete from registryTable where fentry='showBatchOnly'" : "update registryTable set entryValue=@p0 where fentry='showBatchOnly'", was ?? ""); }
+            Assert.NotEmpty(boxes);
+        }
+
         [Fact]
         public void AQuantityOverTheStockIsRefused()
         {
