@@ -40,7 +40,7 @@ namespace Welsaren {
   SqlCommand cmdW;
   /// <summary>
   /// clickedRow is set on each row click. clickedId stays 0 while nothing is selected, and it is
-  /// reset to 0 after each save or removal.
+  /// reset to 0 after each save or removal, and after a refused removal.
   /// </summary>
   int clickedRow;
   int clickedId;
@@ -763,8 +763,9 @@ namespace Welsaren {
      }
      else
       MessageBox.Show("One/more entries exist[s], Cannot be REMOVED..",txtCommodity.Text, MessageBoxButtons.OK,MessageBoxIcon.Error);
-     // The buttons go back to add mode even when removal was refused. The text boxes keep the
-     // refused group.
+     // The buttons and the selection go back to add mode even when removal was refused, so OK
+     // then adds a group. The text boxes keep the refused group.
+     clickedId=0;
      btnAdd.Enabled=true;
      btnEdit.Enabled=false;
      btnRemove.Enabled=false;

@@ -85,6 +85,30 @@ namespace Welsaren.Tests
         }
 
         /// <summary>
+        /// A group whose removal is refused, as a category still uses it, keeps its name when a new
+        /// group is then typed and OK clicked: the new one is added beside it.
+        /// </summary>
+        [Fact]
+        public void AGroupAddedAfterARefusedRemovalIsNew()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            withScreen(boxes, screen =>
+            {
+                add(screen, "GL" + run.Substring(0, 1), "GELS " + run);
+                string id = scalar("select cyId from commodities where commodity=@p0", "GELS " + run);
+                scalar("insert into itemsGroup(cyId,itemGroup,bhMust,igCode,medical) values(@p0,@p1,'N',@p2,0)", int.Parse(id), "GEL " + run, "GL" + run);
+                DataGridView g1 = get<DataGridView>(screen, "g1");
+                click(screen, g1, g1.Rows.Cast<DataGridViewRow>().First(r => r.Cells["cyId"].Value.ToString() == id).Index);
+                call(screen, "btnRemove_Click", get<Button>(screen, "btnRemove"));
+                add(screen, "DR" + run.Substring(0, 1), "DROPS " + run);
+                Assert.Equal("GELS " + run, scalar("select commodity from commodities where cyId=@p0", id));
+                Assert.Equal("1", scalar("select count(*) from commodities where commodity=@p0", "DROPS " + run));
+            });
+            Assert.Contains("One/more entries exist[s], Cannot be REMOVED..", boxes);
+        }
+
+        /// <summary>
         /// The reserved group MAN POWER, clicked in the list, keeps its name and its row
         /// when another name is typed and Edit or Remove is clicked.
         /// </summary>
