@@ -427,6 +427,13 @@ namespace Welsaren
                 tabnames[0] = foreignTable;            
             }
             if (cmbDescription.Text.Equals("") || txtMainField.Text.Equals("")) { return; }
+            // Keys below the list's deleteMin are kept.
+            if (clickedId < deleteMin)
+            {
+                MessageBox.Show(txtMainField.Text + " Cannot be REMOVED..", cmbDescription.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                mainPgbar.Visible = false;
+                return;
+            }
             
             // Both prompts must be answered Yes. The second appears only after Yes to the first.
             if ((MessageBox.Show("Delete Master Details?", cmbDescription.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) && (MessageBox.Show("Are you sure?", cmbDescription.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes))

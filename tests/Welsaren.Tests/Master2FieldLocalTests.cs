@@ -76,6 +76,33 @@ namespace Welsaren.Tests
             Assert.DoesNotContain(boxes, b => b != "OK.." && b != "Delete Master Details?" && b != "Are you sure?");
         }
 
+        /// <summary>
+        /// With the list's delete minimum raised above an event's key, that event, clicked and
+        /// removed, keeps its row.
+        /// </summary>
+        [Fact]
+        public void AnEventBelowTheDeleteMinimumIsKept()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string name = "REMINDER " + run;
+            scalar("insert into smsevents values(@p0,'Y')", name);
+            string id = scalar("select eventId from smsevents where smsEvent=@p0", name);
+            string was = scalar("select deleteMin from masters2Local where discription='SMS EVENTS'");
+            scalar("update masters2Local set deleteMin=@p0 where discription='SMS EVENTS'", int.Parse(id) + 1);
+            try
+            {
+                withScreen(boxes, screen =>
+                {
+                    click(screen, name);
+                    call(screen, "btnRemove_Click", get<Button>(screen, "btnRemove"));
+                });
+            }
+            finally { scalar("update masters2Local set deleteMin=@p0 where discription='SMS EVENTS'", int.Parse(was)); }
+            Assert.Equal("1", scalar("select count(*) from smsevents where smsEvent=@p0", name));
+            Assert.DoesNotContain("OK..", boxes);
+        }
+
         [Fact]
         public void ARepeatedOrEmptyEventIsRefused()
         {
