@@ -202,6 +202,42 @@ namespace Welsaren.Tests
         }
 
         /// <summary>
+        /// A product added in one financial year takes its opening stock in the next, which has no
+        /// opening row for it yet: its current stock becomes that opening stock.
+        /// </summary>
+        [Fact]
+        public void OpeningStockInANewFinancialYearSetsTheStock()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            categoryAndUnit();
+            List<string> boxes = new List<string>();
+            string product = "DOLO NEXT " + run;
+            withScreen("Add/Edit Product Names;ItemsManagementLocation;6;menu", boxes, screen =>
+            {
+                pick(screen, category);
+                addProduct(screen, "7", product, "30");
+            });
+            string prodId = scalar("select prodId from itemsMaster where item=@p0", product);
+            DateTime year = CModule.beginFinYear;
+            CModule.beginFinYear = year.AddYears(1);
+            try
+            {
+                withScreen("Opening Stock [Batch/Location];ItemsManagementLocationBatch;6;opStock", boxes, screen =>
+                {
+                    batchRow(screen, product, 0);
+                    type(screen, "txtBh", "N1" + run);
+                    type(screen, "txtEy", "06/30");
+                    type(screen, "txtOpStockA", "5");
+                    type(screen, "txtMrp", "30");
+                    call(screen, "btAdd_Click", get<Button>(screen, "btnOK"));
+                });
+            }
+            finally { CModule.beginFinYear = year; }
+            Assert.Contains("OK.. [1 Batches]", boxes);
+            Assert.Equal("50", scalar("select stockA from itemsStock where prodId=@p0 and locationId=@p1", prodId, DbModule.loginLocationId));
+        }
+
+        /// <summary>
         /// Opening stock: a batch saved with no stock, shown again with the product and not clicked
         /// (its fresh-stock cell empty, that column hidden as set up), is asked about at the next save,
         /// and on Yes the new batch is saved with the maker typed in its line.
