@@ -253,8 +253,8 @@ namespace Welsaren
                     cmdW.ExecuteNonQuery();
                     mainPgbar.Value = 125;
                     cmdW.Parameters[0].Value = "printVoucherReceiptGap";
-                    // An empty gap box saves the box's Tag value instead. A null Tag throws here
-                    // and ends the save at this step.
+                    // An empty gap box saves the box's Tag value instead. A null Tag throws here,
+                    // ends the save at this step and shows the error.
                     cmdW.Parameters[1].Value = txtPrintVoucherReceiptGap.Text.Equals("") ? txtPrintVoucherReceiptGap.Tag.ToString() : txtPrintVoucherReceiptGap.Text;
                     cmdW.ExecuteNonQuery();
                     mainPgbar.Value = 150;
@@ -283,7 +283,7 @@ namespace Welsaren
                     mainPgbar.Value = 105;
                     MessageBox.Show("OK..");
                 }
-                catch (Exception) { }
+                catch (Exception ex) { MessageBox.Show(ex.Message); }
                 mainPgbar.Visible = false;
             }
         #endregion

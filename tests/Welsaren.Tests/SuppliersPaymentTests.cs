@@ -130,6 +130,24 @@ namespace Welsaren.Tests
             Assert.EndsWith("%%EOF", File.ReadAllText(pdf).TrimEnd());
         }
 
+        /// <summary>A settings save that fails part way (the gap box empty and no value behind it) says so, and does not say OK.</summary>
+        [Fact]
+        public void ASettingsSaveThatFailsTellsOfIt()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            withScreen("Payment to Suppliers/Creditors;SuppliersPayment;12;sup", boxes, screen =>
+            {
+                TextBox gap = get<TextBox>(screen, "txtPrintVoucherReceiptGap");
+                gap.Text = "";
+                gap.Tag = null;
+                boxes.Clear();
+                call(screen, "btnSave_Click", get<Button>(screen, "btnSave"));
+            });
+            Assert.DoesNotContain("OK..", boxes);
+            Assert.Contains(boxes, b => b.Contains("Object reference not set"));
+        }
+
         /// <summary>The payment voucher printed twice with Less Rs and Bank Charges as the screen opens them.</summary>
         [Fact]
         public void AVoucherPrintsTwiceWithItsChargesUntouched()
