@@ -46,12 +46,12 @@ using iTextSharp.text.pdf;
             // The same base date is used for both ends, so the To count is on the same scale as
             // the From count.
             dateDiff2 = ts1.Days;
-            // Any exception in this block is discarded, whether from a non-numeric category cell,
-            // a failing query or a missing result table. The progress bar then stays visible and
-            // the Excel button stays disabled.
+            // Any exception in this block, whether from a non-numeric category cell, a failing
+            // query or a missing result table, hides the progress bar and shows its message; the
+            // Excel button stays disabled.
             try {
-                // If selected row is valid
-                if (e.RowIndex >= 1 && e.RowIndex <= g2.RowCount - 1) {
+                // If selected row is valid and holds a category (not a blank row)
+                if (e.RowIndex >= 1 && e.RowIndex <= g2.RowCount - 1 && g2.CurrentRow.Cells[1].Value != null) {
                     // Select the transacations details
                     sqlTxt = "declare @pFrom smalldatetime,@pTo smalldatetime,@pUsar varchar(40),@pDc tinyint;"
                             + "set @pDc=" + dc + ";"
@@ -580,7 +580,10 @@ using iTextSharp.text.pdf;
                     btnXLSub2.Enabled = true;
                     
                 }
-            } catch (Exception) { }
+            } catch (Exception ex) {
+                mainPgbar.Visible = false;
+                MessageBox.Show(ex.Message);
+            }
         }
     }
 }

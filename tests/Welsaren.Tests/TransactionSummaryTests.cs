@@ -93,6 +93,36 @@ namespace Welsaren.Tests
                 s => s.EndsWith("[" + day.ToString("dd-MM-yyyy") + " - " + day.AddDays(1).ToString("dd-MM-yyyy") + "]"));
         }
 
+        /// <summary>A day's cash sales whose details cannot be listed (a bill number that does not end in digits) say so, and hide the progress bar.</summary>
+        [Fact]
+        public void CashSaleDetailsThatFailTellOfIt()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            DateTime day = new DateTime(2014, 1 + run % 12, 25);
+            string no = "CS" + run + "A";
+            scalar("insert into sources(entryNo,fdate,locationId,entryNo2,tt) values(@p0,@p1,1,'NA','S')", no, day);
+            value("insert into salesMaster(srcId,accId,entryNo,cancel,salesdate,account,locationId,patientId,amount,discount,expenses,fittings,rounded,received,lmyUserId,wSale) select max(srcId),1,@p0,0,@p1,1,1,0,50,0,0,0,0,50,1,'N' from sources where entryNo=@p0",
+                no, day);
+            List<string> boxes = new List<string>();
+            bool barShown = true;
+            withScreen("Transaction Summary;TransactionSummary;12;menu", boxes, screen =>
+            {
+                get<TabControl>(screen, "tabControl1").SelectedTab = get<TabPage>(screen, "tabPage2");
+                get<ComboBox>(screen, "cmbCategory2").SelectedItem = "GENERAL";
+                get<DateTimePicker>(screen, "dtpFrom2").Value = day;
+                get<DateTimePicker>(screen, "dtpTo2").Value = day;
+                call(screen, "btnSearch2_Click", get<Button>(screen, "btnSearch2"));
+                DataGridView g2 = get<DataGridView>(screen, "g2");
+                int row = g2.Rows.Cast<DataGridViewRow>().First(r => "Cash Sale".Equals(r.Cells[2].Value)).Index;
+                boxes.Clear();
+                g2.CurrentCell = g2.Rows[row].Cells[2];
+                call(screen, "g2_CellClick", g2, new DataGridViewCellEventArgs(2, row));
+                barShown = get<ToolStripProgressBar>(screen, "mainPgbar").Visible;
+            });
+            Assert.Single(boxes);
+            Assert.False(barShown);
+        }
+
         /// <summary>The receipts page's PDF Sub starts off, as its search leaves it.</summary>
         [Fact]
         public void TheReceiptsPagesPdfSubStartsOff()
