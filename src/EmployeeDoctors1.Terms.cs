@@ -340,11 +340,12 @@ namespace Welsaren
                 float reconsultationFee = 0f;
                 float visitFee = 0f;
                 // An empty fee box counts as 0. A non-parsable fee throws, and the whole update is
-                // skipped without a message.
+                // skipped with the error's message.
                 consultationFee = this.txtConsultingFee.Text != "" ? float.Parse(this.txtConsultingFee.Text) : 0f;
                 reconsultationFee = this.txtReConsultingFee.Text != "" ? float.Parse(this.txtReConsultingFee.Text) : 0f;
                 visitFee = this.txtVisitFee.Text != "" ? float.Parse(this.txtVisitFee.Text) : 0f;
                 validDays = (int)this.nudValidDays.Value;
+                validVisits = (int)this.nudValidVisits.Value;
                 this.cmdW.CommandText = "update_Doctors";
                 this.cmdW.Parameters.Clear();
                 this.cmdW.Parameters.Add("@pCfId", System.Data.SqlDbType.SmallInt).Value = 0;
@@ -357,8 +358,9 @@ namespace Welsaren
                 this.cmdW.Parameters.Add("@pOpDays", System.Data.SqlDbType.VarChar).Value = this.txtOpDays.Text;
                 this.cmdW.ExecuteNonQuery();
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                MessageBox.Show(exception.Message.ToString());
             }
         }
 

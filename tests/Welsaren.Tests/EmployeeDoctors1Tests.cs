@@ -101,6 +101,31 @@ namespace Welsaren.Tests
             Assert.Equal("7:3", scalar("select convert(varchar,d.validDays) + ':' + convert(varchar,d.validVisits) from doctors d join employees e on d.doctorId=e.employeeId where e.employeeNo=@p0", "E" + t));
         }
 
+        /// <summary>Edit's update with a fee that does not parse says so, and the saved fee stays.</summary>
+        [Fact]
+        public void EditWithAFeeThatDoesNotParseSaysSo()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            List<string> boxes = new List<string>();
+            withScreen(scalar("select formName from menubar where formName like '%;EmployeeDoctors1;%;menu'"), boxes, f =>
+            {
+                search(f, t);
+                get<ComboBox>(f, "cmbCategory").Text = "ENT " + t;
+                get<TextBox>(f, "txtConsultingFee").Text = "300";
+                call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
+                DataGridView g1 = get<DataGridView>(f, "g1");
+                int row = Enumerable.Range(0, g1.RowCount - 1).First(r => g1.Rows[r].Cells[2].Value.ToString() == "E" + t);
+                g1.CurrentCell = g1.Rows[row].Cells[0];
+                call(f, "g1_CellClick", g1, new DataGridViewCellEventArgs(0, row));
+                get<TextBox>(f, "txtConsultingFee").Text = ".";
+                int shown = boxes.Count;
+                call(f, "btnEdit_Click", get<Button>(f, "btnEdit"));
+                Assert.Equal(shown + 1, boxes.Count);
+            });
+            Assert.Equal("300", fee(t));
+        }
+
         /// <summary>
         /// After a doctor with terms, a doctor without any is searched: Add is offered again and
         /// his terms are saved as his own, the first doctor's fee untouched.
