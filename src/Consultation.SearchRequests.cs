@@ -560,7 +560,7 @@ namespace Welsaren
                     if (!gpb46.Tag.ToString().Equals("0") ||
                         (!cmbService46.Text.Equals("-Select One-") && !cmbService46.Text.Equals("")))
                     {
-                        cmdW.Parameters[0].Value = gpbRef45.Tag.ToString();
+                        cmdW.Parameters[0].Value = gpb46.Tag.ToString();
                         cmdW.Parameters[4].Value = "SURGERY";
                         cmdW.Parameters[5].Value = cmbService46.Text.Equals("") ? "NA" : cmbService46.Text;
                         cmdW.Parameters[6].Value = cmbSubService46.Text.Equals("") ? "NA" : cmbSubService46.Text;
