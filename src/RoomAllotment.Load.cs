@@ -60,8 +60,8 @@ namespace Welsaren
 			cmbCardNo.Items.Add("-Select One-");
 			cmbCardNo.Text = "-Select One-";
 			string s="";
-			// All steps share one try. The first failure silently skips every later step, so order
-			// matters. For example, fmtStr must be set before the category query derives its
+			// All steps share one try. The first failure skips every later step and shows its
+			// message, so order matters. For example, fmtStr must be set before the category query derives its
 			// decimal count from it.
 			try
 			{
@@ -206,8 +206,10 @@ namespace Welsaren
 				dtpToDate.ValueChanged +=new EventHandler(dtpAdmissionDate_ValueChanged);
 				nudToTime.ValueChanged+=new EventHandler(dtpAdmissionDate_ValueChanged);
 			}
-			catch (Exception)
-			{}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message.ToString());
+			}
 			finally
 			{
 				if (dr1 != null)

@@ -214,5 +214,27 @@ namespace Welsaren.Tests
             Assert.Equal("1-1:N:N,3-1:Y:C", stays(t, "PA" + t));
             Assert.Equal("1-1", scalar("select r.roomNo + '-' + d.bedNo from ipRegister ir join patients p on ir.patientId=p.patientId join bedRegister br on CONVERT(varchar,br.brId)=ir.roomDetails join beds d on br.bedId=d.bedId join rooms r on d.roomId=r.roomId where p.patientNo=@p0", "PA" + t));
         }
+
+        /// <summary>
+        /// A setting that the screen reads as it opens (the bill's print kind) missing: the failure's
+        /// message is shown, where the screen opened half set up with no word.
+        /// </summary>
+        [Fact]
+        public void AFailureWhileOpeningIsShown()
+        {
+            Assert.Equal("Y", start.startResult);
+            string kind = scalar("select entryValue from registryTable where fentry='roomDeptWinPrintBill'");
+            value("delete from registryTable where fentry='roomDeptWinPrintBill'");
+            List<string> boxes = new List<string>();
+            try
+            {
+                withScreen(row(), boxes, f => { });
+            }
+            finally
+            {
+                value("insert into registryTable(fentry,entryValue) values('roomDeptWinPrintBill',@p0)", kind);
+            }
+            Assert.Contains(boxes, b => b.StartsWith("Object reference not set"));
+        }
     }
 }
