@@ -399,6 +399,7 @@ namespace Welsaren
             g3.DataSource = null;
             int i = -1;
             g3.RowCount = 1;
+            SqlDataReader r1 = null;
             try
             {
                 cmdR.CommandText = "select_prescriptionMaster_details_all";
@@ -406,13 +407,15 @@ namespace Welsaren
                 cmdR.Parameters.Add("@pDate", SqlDbType.SmallDateTime).Value = CModule.systemDate.ToLongDateString();
                 cmdR.Parameters.Add("@pNursing2Pharma", SqlDbType.Char).Value = "N";
                 cmdR.Parameters.Add("@pIssued2", SqlDbType.Char).Value = chkAll.Checked ? "Y" : "N";
-                SqlDataReader r1 = cmdR.ExecuteReader();
+                r1 = cmdR.ExecuteReader();
                 mainPgbar.Value = 125;
-                // Results are written into 250 pre-made rows, which are then trimmed below.
+                // Results are written into 250 pre-made rows, more added as the results pass
+                // them, which are then trimmed below.
                 g3.RowCount = 250;
                 while (r1.Read())
                 {
                     i++;
+                    if (i >= g3.RowCount - 1) g3.RowCount = i + 2;
                     r = g3.Rows[i];
                     r.Cells[sl3].Value = (i + 1).ToString();
                     r.Cells[ee3].Value = r1["employee"].ToString();
@@ -439,6 +442,11 @@ namespace Welsaren
             }
             catch (Exception e1)
             {
+                if (r1 != null && !r1.IsClosed)
+                {
+                    r1.Close();
+                }
+                MessageBox.Show(e1.Message.ToString());
             }
             mainPgbar.Visible = false;
             timer2.Enabled = false;

@@ -157,9 +157,8 @@ namespace Welsaren
                     cmdT.Parameters.AddWithValue("@day", day);
                     rdr = cmdT.ExecuteReader();
                     mainPgbar.Value = 199;
-                    // The grid is pre-sized to 250 rows and filled by index. A 250th nu row raises
-                    // an index error, which the outer catch swallows, so the steps after this loop
-                    // do not run.
+                    // The grid is pre-sized to 250 rows and filled by index; rows are added as the
+                    // nu rows pass them.
                     g3.ColumnCount = 13;
                     g3.RowCount = 250;
                     while (rdr.Read())
@@ -181,6 +180,7 @@ namespace Welsaren
                         {
                             temp = rdr[2].ToString().Split(':');
                             r++;
+                            if (r >= g3.RowCount - 1) g3.RowCount = r + 2;
                             row = g3.Rows[r];
                             row.Cells[sl3].Value = (r + 1).ToString();
                             row.Cells[pt3].Value = rdr[1].ToString();

@@ -132,5 +132,41 @@ namespace Welsaren.Tests
             Assert.Contains(boxes, b => b.StartsWith("Duplicate Ref#: R" + t));
             Assert.Equal("1", scalar("select count(*) from collectionRegister where entryNo=@p0", "R" + t));
         }
+
+        /// <summary>
+        /// Three hundred of the day's instructions not yet issued, as the screen opens and as the
+        /// pending list reloads: all are listed, and the screen goes on (its doctors, a patient found).
+        /// </summary>
+        [Fact]
+        public void MoreThan250PendingInstructionsAreAllListed()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            value("update patients set categoryId=(select min(categoryId) from categories) where patientNo=@p0", "W" + t);
+            int first = 1000000000 + int.Parse(t) % 3000000 * 300;
+            for (int i = 0; i < 300; i++)
+                value("insert into nursingInstructionMaster(consultId,entryNo,patientId,fdate,doctorId,remarks,issued,issuedNr,nrDirect) select @p0,@p1,p.patientId,@p2,e.employeeId,'NA','N','N','N' from patients p,employees e where p.patientNo=@p3 and e.employee=@p4",
+                    first + i, "N" + t + "-" + i, CModule.systemDate.Date, "W" + t, "DR " + t);
+            List<string> boxes = new List<string>();
+            try
+            {
+                withScreen(row(), boxes, f =>
+                {
+                    DataGridView g3 = get<DataGridView>(f, "g3");
+                    Func<int> listed = () => g3.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow && (r.Cells[3].Value ?? "").ToString() == "W" + t);
+                    Assert.Equal(300, listed());
+                    Assert.Contains("DR " + t, get<ComboBox>(f, "cmbDoctor").Items.Cast<object>().Select(i => i.ToString()));
+                    get<CheckBox>(f, "chkAll").Checked = !get<CheckBox>(f, "chkAll").Checked;
+                    Assert.Equal(300, listed());
+                    get<TextBox>(f, "txtPatientNo").Text = "W" + t;
+                    call(f, "btnPatientSearch_Click", get<Button>(f, "btnPatientSearch"));
+                    Assert.Equal("WALKIN " + t, get<TextBox>(f, "txtPatient").Text);
+                });
+            }
+            finally
+            {
+                value("delete from nursingInstructionMaster where consultId between @p0 and @p1", first, first + 299);
+            }
+        }
     }
 }
