@@ -364,12 +364,13 @@ namespace Welsaren
                         }
                     }
                     // gpb2 auto-sizes to its buttons, so the legend and links are placed relative
-                    // to its new bottom.
-                    lblVaccant.Location =new Point(20, gpb2.Bottom + 252 );
-                    lblOccupied.Location = new Point(94, gpb2.Bottom+252 );
-                    lblCleaning.Location = new Point(174, gpb2.Bottom+252 );
-                    lnkUpdate.Location = new Point(443, gpb2.Bottom + 252);
-                    lnkNext.Location = new Point(760,gpb2.Bottom+252 );
+                    // to its new bottom, but no lower than the page's last line.
+                    int legendTop = Math.Min(gpb2.Bottom + 252, tabPage1.ClientSize.Height - lblVaccant.Height);
+                    lblVaccant.Location =new Point(20, legendTop );
+                    lblOccupied.Location = new Point(94, legendTop );
+                    lblCleaning.Location = new Point(174, legendTop );
+                    lnkUpdate.Location = new Point(443, legendTop);
+                    lnkNext.Location = new Point(760,legendTop );
 
 
                 }

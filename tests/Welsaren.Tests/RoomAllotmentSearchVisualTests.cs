@@ -103,5 +103,31 @@ namespace Welsaren.Tests
                 main.Close();
             }
         }
+            /// <summary>
+        /// A block of 40 beds and the board searched again: the legend and the links below the beds
+        /// lie whole on the page.
+        /// </summary>
+        [Fact]
+        public void TheLegendAndLinksStayOnThePage()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            object roomId = value("select r.roomId from rooms r join blocks b on r.blockId=b.blockId where b.block=@p0", "BLOCK " + t);
+            for (int n = 4; n <= 40; n++) value("insert into beds(roomId,bedNo,vacant) values(@p0,@p1,'Y')", roomId, n.ToString());
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                Form f = main.openForm(value("select formName from menubar where formName like '%;RoomAllotmentSearchVisual;%;menu'").ToString());
+                TabPage page = get<TabPage>(f, "tabPage1");
+                foreach (string status in new[] { "-Select One-", "Occupied" })
+                {
+                    board(f, t, status);
+                    foreach (string c in new[] { "lblVaccant", "lblOccupied", "lblCleaning", "lnkUpdate", "lnkNext" })
+                        Assert.True(get<Control>(f, c).Bottom <= page.ClientSize.Height, c + " " + get<Control>(f, c).Bounds + " on " + page.ClientSize);
+                }
+                f.Close();
+                main.Close();
+            }
+        }
     }
 }
