@@ -202,7 +202,7 @@ namespace Welsaren
             try
             {
                 // A doctor must be selected in cmbDoctor2. With none, di is null, the next line
-                // throws, and the catch leaves every grid unchanged.
+                // throws, and the catch shows its message and leaves every grid unchanged.
                 DataItem di = (DataItem)cmbDoctor2.SelectedItem;
                 string doctorId = di.idField.ToString();
                 if (e.RowIndex >= 0 && e.RowIndex < g31.RowCount - 1)//other than last row
@@ -264,8 +264,8 @@ namespace Welsaren
                     dr = cmdR.ExecuteReader();
                     counter = -1;
                     // The grid is pre-sized so the loop can write by index. Only 25 instructions
-                    // fit. A 26th row index throws, and the catch then skips everything after this
-                    // point.
+                    // fit. A 26th row index throws, and the catch then shows its message and skips
+                    // everything after this point.
                     g333.RowCount = 25;
                     while (dr.Read())
                     {
@@ -339,12 +339,13 @@ namespace Welsaren
                     btnGraph.Enabled = true;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 if (dr != null && !dr.IsClosed)
                 {
                     dr.Close();
                 }
+                MessageBox.Show(ex.Message, "Error");
             }
         }
 
