@@ -816,6 +816,8 @@ namespace Welsaren
                     }
                     Tx.Commit();
                     MessageBox.Show("OK.."+"["+count.ToString()+" entries]");
+                    // The days are read again, so that each carries the ctId it is now stored under.
+                    btnSearchIpNo_Click(dtpFrom, e);
                 }
                     catch(Exception ex)
                     {
@@ -960,6 +962,7 @@ namespace Welsaren
                         }
                     }
                     MessageBox.Show("OK..");
+                    btnSearchIpNo_Click(dtpFrom, e);
              
                 }
             catch (Exception)

@@ -154,5 +154,34 @@ namespace Welsaren.Tests
                 Assert.Equal(0, saved(t));
             });
         }
+
+        /// <summary>
+        /// A day's time saved, changed and saved again keeps one entry, at the new time; after
+        /// Remove, a day timed and saved is kept.
+        /// </summary>
+        [Fact]
+        public void ATimetableSavedAgainOrAfterRemoveKeepsWhatIsShown()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            List<string> boxes = new List<string>();
+            withScreen(boxes, f =>
+            {
+                pickPatient(f, t);
+                time(f, t, 0, "10");
+                invoke(f, "btnOK0_Click", get<object>(f, "btnOK0"), EventArgs.Empty);
+                time(f, t, 0, "11");
+                invoke(f, "btnOK0_Click", get<object>(f, "btnOK0"), EventArgs.Empty);
+                Assert.Equal(1, saved(t));
+                Assert.Equal("11", value("select ct.ftime from consultationTime ct join patients p on ct.patientId=p.patientId where p.patientNo=@p0", "PA" + t).ToString());
+
+                invoke(f, "btnRemove0_Click", get<object>(f, "btnRemove0"), EventArgs.Empty);
+                Assert.Equal(0, saved(t));
+                time(f, t, 1, "12");
+                invoke(f, "btnOK0_Click", get<object>(f, "btnOK0"), EventArgs.Empty);
+                Assert.Equal("OK..[1 entries]", boxes.Last());
+            });
+            Assert.Equal(1, saved(t));
+        }
     }
 }
