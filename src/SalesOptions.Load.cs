@@ -17,9 +17,9 @@ namespace Welsaren
         /// <summary>
         /// Fills the options screen from app settings and registryTable rows in a fixed order.
         /// First three key/value queries run, then the dropdown lists are filled with their stored
-        /// defaults, then the background image and help note are loaded. Each block swallows its
-        /// own exception, so a failure skips the rest of that block while the progress bar is still
-        /// hidden at the end.
+        /// defaults, then the background image and help note are loaded. Each block catches its
+        /// own exception, so a failure skips the rest of that block (a failed data load shows its
+        /// message) while the progress bar is still hidden at the end.
         /// </summary>
         private void SalesOptions_Load(object sender, EventArgs e)
         {
@@ -883,7 +883,7 @@ namespace Welsaren
                 cmbNationality_SelectedIndexChanged(sender, e);
 
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message.ToString()); }
 
             if (myReader != null && !myReader.IsClosed)
                 myReader.Close();
@@ -910,8 +910,7 @@ namespace Welsaren
             catch (System.Exception)
             {}
 
-            // Reached even when a block above failed, because each block's catch swallows the
-            // exception.
+            // Reached even when a block above failed, because each block catches its exception.
             mainPgbar.Visible = false;
         }
     }

@@ -89,6 +89,27 @@ namespace Welsaren.Tests
             }
         }
 
+        /// <summary>A tax rate saved as typed with two points is no number: the reopened screen says so, not leaving the settings after it unloaded without a word.</summary>
+        [Fact]
+        public void ARateThatIsNoNumberIsReportedWhenReopened()
+        {
+            List<string> boxes = new List<string>();
+            string rate = scalar("select entryValue from registryTable where fentry='astRate'");
+            try
+            {
+                withScreen(row, boxes, screen =>
+                {
+                    get<TextBox>(screen, "txtAstRate").Text = "5..5";
+                    call(screen, "btnOK2_Click", get<Button>(screen, "btnOK2"));
+                });
+                Assert.Equal("5..5", scalar("select entryValue from registryTable where fentry='astRate'"));
+                boxes.Clear();
+                withScreen(row, boxes, screen => { });
+            }
+            finally { scalar("update registryTable set entryValue=@p0 where fentry='astRate'", rate); }
+            Assert.Contains("format", Assert.Single(boxes));
+        }
+
         [Fact]
         public void TheRateTypeBoxTakesWholeNumbersAndTheTaxRateBoxDecimals()
         {
