@@ -465,6 +465,7 @@ namespace Welsaren
             // are being refilled. When it is false, only the progress bar flashes.
             if (formLoaded)
             {
+                SqlDataReader sdr = null;
                 try
                 {
                     cmbState.Items.Clear();
@@ -475,7 +476,7 @@ namespace Welsaren
                     cmdR.CommandText = "select_states_all_on_country";
                     cmdR.Parameters.Clear();
                     cmdR.Parameters.Add("@pCountry", SqlDbType.VarChar).Value = cmbNationality.Text;
-                    SqlDataReader sdr = cmdR.ExecuteReader();
+                    sdr = cmdR.ExecuteReader();
                     mainPgbar.Value = 125;
                     while (sdr.Read())
                     {
@@ -501,6 +502,9 @@ namespace Welsaren
                 }
                 catch (Exception exc)
                 {
+                    if (sdr != null && !sdr.IsClosed)
+                        sdr.Close();
+                    MessageBox.Show(exc.Message.ToString());
                 }
             }
             mainPgbar.Visible = false;
@@ -517,6 +521,7 @@ namespace Welsaren
             mainPgbar.Value = 25;
             if (formLoaded)
             {
+                SqlDataReader sdr = null;
                 try
                 {
                     cmbPlace.Items.Clear();
@@ -526,7 +531,7 @@ namespace Welsaren
                     cmdR.CommandText = "select_cities_all_on_state";
                     cmdR.Parameters.Clear();
                     cmdR.Parameters.Add("@pState", SqlDbType.VarChar).Value = cmbState.Text;
-                    SqlDataReader sdr = cmdR.ExecuteReader();
+                    sdr = cmdR.ExecuteReader();
                     mainPgbar.Value = 25;
                     while (sdr.Read())
                     {
@@ -580,6 +585,9 @@ namespace Welsaren
 
                 catch (Exception exc)
                 {
+                    if (sdr != null && !sdr.IsClosed)
+                        sdr.Close();
+                    MessageBox.Show(exc.Message.ToString());
                 }
             }
             mainPgbar.Visible = false;

@@ -110,6 +110,28 @@ namespace Welsaren.Tests
             Assert.Contains("format", Assert.Single(boxes));
         }
 
+        /// <summary>
+        /// A state whose name another country's state also has (PUNJAB) fails its city query; the
+        /// failure is shown and leaves no reader open on the shared connection.
+        /// </summary>
+        [Fact]
+        public void AStateThatFailsItsCityQueryIsReportedAndFreesTheConnection()
+        {
+            List<string> boxes = new List<string>();
+            string stateId = scalar("insert into states(fstate,countryId) values('PUNJAB',2); select max(stateId) from states");
+            try
+            {
+                withScreen(row, boxes, screen =>
+                {
+                    get<ComboBox>(screen, "cmbState").Text = "PUNJAB";
+                    call(screen, "cmbState_SelectedIndexChanged", get<ComboBox>(screen, "cmbState"));
+                    Assert.Equal("1", scalar("select 1"));
+                });
+            }
+            finally { scalar("delete from states where stateId=@p0", int.Parse(stateId)); }
+            Assert.Single(boxes);
+        }
+
         [Fact]
         public void TheRateTypeBoxTakesWholeNumbersAndTheTaxRateBoxDecimals()
         {
