@@ -348,6 +348,8 @@ namespace Welsaren
                 chkSortEntryNo2.Checked = tp [ 2 ] .Equals ( "1" ) ? true : false ;
             }
             catch ( Exception ex ) {
+                if ( dr != null && ! dr.IsClosed ) dr.Close () ;
+                MessageBox.Show ( ex.Message.ToString () ) ;
             }
             // chkIp and chkExternal share chkOp's handler.
             chkIp.CheckedChanged += new EventHandler ( chkOp_CheckedChanged ) ;

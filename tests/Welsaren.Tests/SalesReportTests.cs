@@ -85,6 +85,18 @@ namespace Welsaren.Tests
             Assert.DoesNotContain(register(day.AddDays(1), day, new List<string>()), r => r.StartsWith("SR" + run));
         }
 
+        /// <summary>A settings row that is missing (refNo2BillPage) stops the register's load, and the screen says so.</summary>
+        [Fact]
+        public void ALoadThatFailsIsReported()
+        {
+            List<string> boxes = new List<string>();
+            string was = scalar("select entryValue from registryTable where fentry='refNo2BillPage'");
+            value("delete from registryTable where fentry='refNo2BillPage'");
+            try { withScreen("Sales Report;SalesReport;3;menuNormalSales", boxes, screen => { }); }
+            finally { value("insert into registryTable values('refNo2BillPage',@p0)", was); }
+            Assert.Single(boxes);
+        }
+
         /// <summary>
         /// A firm that charges taxes (taxesFirm 1, not shown in Arabic) has the GST Register tab; one
         /// that does not (the start's 0) has not.
