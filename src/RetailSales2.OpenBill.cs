@@ -322,9 +322,11 @@ namespace Welsaren
                 mainPgbar.Value=195;
                 while(reader.Read())
 				{
-				// rowNo starts at -1, so the first detail fills row 0. g1 must already hold at
-				// least as many rows as there are details, and g1R ends on the last filled row.
+				// rowNo starts at -1, so the first detail fills row 0. As a line added by hand does,
+				// a detail that reaches the grid's last rows adds a row, so a row follows the last
+				// filled one, and g1R ends on the last filled row.
 				rowNo=rowNo+1;
+				if(rowNo+1>=g1.Rows.Count-1){int n=g1.Rows.Add();foreach(DataGridViewCell cell in g1.Rows[n].Cells)cell.Value="";}
 				gridRow=g1.Rows[rowNo];
 				gridRow.Cells[sl].Value=reader["S#"].ToString();
 				gridRow.Cells[ic].Value=reader["ProdCode"].ToString();
@@ -480,6 +482,7 @@ namespace Welsaren
                 }
                 catch(Exception ex)
                 {
+                if(reader!=null && !reader.IsClosed)reader.Close();
                 MessageBox.Show(ex.ToString());
                 }
                 // Net = grand + expenses + fittings - discount + rounded, and balance = net -
@@ -520,7 +523,7 @@ namespace Welsaren
                 btnPdfPrint.Enabled=true;
                 txtEntryNo.ReadOnly=true;
 				btnPdfPrintS.Enabled=true;
-				// Focus goes to the first row after the last loaded one, which must exist.
+				// Focus goes to the first row after the last loaded one.
 				g1.CurrentCell=g1.Rows[g1R+1].Cells[ic];
                 if (!selectExp.Equals(""))
 				{
@@ -601,8 +604,9 @@ namespace Welsaren
                 btnAdd.Enabled=false;
             }
             }
-            catch(Exception)
+            catch(Exception ex)
             {
+            MessageBox.Show(ex.Message.ToString());
             }
             mainPgbar.Visible=false;
         }

@@ -316,6 +316,28 @@ namespace Welsaren.Tests
             Assert.Contains(boxes, x => x.Contains("Removed"));
         }
 
+        /// <summary>A cancelled bill whose lines fill the grid's rows (a Sales Row Count of 2) opens with its lines, locked, as any cancelled bill does.</summary>
+        [Fact]
+        public void ACancelledBillThatFillsTheGridOpensLocked()
+        {
+            List<string> boxes = new List<string>();
+            string a = product('_'), b = product('^'), no = bill(bills, boxes, a, b);
+            reopened(bills, no, boxes, screen => get<Button>(screen, "btnCancel").PerformClick());
+            string rows = scalar("select entryValue from registryTable where fentry='salesRowCount'");
+            scalar("update registryTable set entryValue='2' where fentry='salesRowCount'");
+            try
+            {
+                boxes.Clear();
+                reopened(bills, no, boxes, screen =>
+                {
+                    Assert.True(b == Convert.ToString(get<DataGridView>(screen, "g1").Rows[1].Cells[get<int>(screen, "ic")].Value), "lines: " + string.Join(" | ", boxes));
+                    Assert.False(get<Button>(screen, "btnAdd").Enabled, "locked: " + string.Join(" | ", boxes));
+                });
+            }
+            finally { scalar("update registryTable set entryValue=@p0 where fentry='salesRowCount'", rows); }
+            Assert.Contains(boxes, x => x.Contains("was Cancelled"));
+        }
+
         /// <summary>Clear after an opened bill readies the screen for a new one: the Bill No box takes a number again, and the lines lose the red of a changed tax rate.</summary>
         [Fact]
         public void ClearAfterAnOpenedBillFreesTheBillNoBox()
