@@ -103,7 +103,8 @@ namespace Welsaren.Tests
                 main.Close();
             }
         }
-            /// <summary>
+
+        /// <summary>
         /// A block of 40 beds and the board searched again: the legend and the links below the beds
         /// lie whole on the page.
         /// </summary>
