@@ -44,6 +44,15 @@ namespace Welsaren.Tests
             return scalar("select d.consultationFee from doctors d join employees e on d.doctorId=e.employeeId where e.employeeNo=@p0", "E" + t);
         }
 
+        /// <summary>Clicks the doctor's row in the list, as before Edit.</summary>
+        static void clickRow(Form f, string t)
+        {
+            DataGridView g1 = get<DataGridView>(f, "g1");
+            int row = Enumerable.Range(0, g1.RowCount - 1).First(r => g1.Rows[r].Cells[2].Value.ToString() == "E" + t);
+            g1.CurrentCell = g1.Rows[row].Cells[0];
+            call(f, "g1_CellClick", g1, new DataGridViewCellEventArgs(0, row));
+        }
+
         [Fact]
         public void ADoctorsFeeIsSetListedAndChanged()
         {
@@ -92,10 +101,7 @@ namespace Welsaren.Tests
             });
             withScreen(scalar("select formName from menubar where formName like '%;EmployeeDoctors1;%;menu'"), boxes, f =>
             {
-                DataGridView g1 = get<DataGridView>(f, "g1");
-                int row = Enumerable.Range(0, g1.RowCount - 1).First(r => g1.Rows[r].Cells[2].Value.ToString() == "E" + t);
-                g1.CurrentCell = g1.Rows[row].Cells[0];
-                call(f, "g1_CellClick", g1, new DataGridViewCellEventArgs(0, row));
+                clickRow(f, t);
                 get<Button>(f, "btnEdit").PerformClick();
             });
             Assert.Equal("7:3", scalar("select convert(varchar,d.validDays) + ':' + convert(varchar,d.validVisits) from doctors d join employees e on d.doctorId=e.employeeId where e.employeeNo=@p0", "E" + t));
@@ -114,10 +120,7 @@ namespace Welsaren.Tests
                 get<ComboBox>(f, "cmbCategory").Text = "ENT " + t;
                 get<TextBox>(f, "txtConsultingFee").Text = "300";
                 call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
-                DataGridView g1 = get<DataGridView>(f, "g1");
-                int row = Enumerable.Range(0, g1.RowCount - 1).First(r => g1.Rows[r].Cells[2].Value.ToString() == "E" + t);
-                g1.CurrentCell = g1.Rows[row].Cells[0];
-                call(f, "g1_CellClick", g1, new DataGridViewCellEventArgs(0, row));
+                clickRow(f, t);
                 get<TextBox>(f, "txtConsultingFee").Text = ".";
                 int shown = boxes.Count;
                 call(f, "btnEdit_Click", get<Button>(f, "btnEdit"));
