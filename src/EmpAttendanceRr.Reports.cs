@@ -96,7 +96,7 @@ namespace Welsaren
                     {
                         // Rows come from those created from g3.Tag. If the reader returns more
                         // employees than that, Rows[i] throws and the outer catch ends the search
-                        // with the grid only partly filled.
+                        // with the grid only partly filled and shows the error.
                         i = i + 1;
                         row = g3.Rows[i];
                         row.Cells[sl3].Value = (i + 1).ToString();
@@ -179,9 +179,10 @@ namespace Welsaren
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 if (dr != null && !dr.IsClosed) dr.Close();
+                MessageBox.Show(ex.Message.ToString(), "Search Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             mainPgbar.Visible = false;
         }

@@ -246,6 +246,27 @@ namespace Welsaren.Tests
             Assert.Equal(1200f, float.Parse(detail));
         }
 
+        /// <summary>
+        /// The monthly chart searched with the month left at -Select One- tells the user the search
+        /// failed, rather than leaving the chart of the last search on screen without a word.
+        /// </summary>
+        [Fact]
+        public void AMonthlyChartSearchThatFailsSaysSo()
+        {
+            Assert.Equal("Y", start.startResult);
+            porters();
+            List<string> boxes = new List<string>();
+            withRegister(boxes, register =>
+            {
+                ComboBox cmbDesignation3 = get<ComboBox>(register, "cmbDesignation3");
+                ComboBox cmbMonth3 = get<ComboBox>(register, "cmbMonth3");
+                cmbDesignation3.SelectedIndex = cmbDesignation3.Items.IndexOf(designation);
+                cmbMonth3.SelectedIndex = cmbMonth3.Items.IndexOf("-Select One-");
+                call(register, "btnSearch3_Click", get<Button>(register, "btnSearch3"));
+            });
+            Assert.Contains("Search Error!", boxes);
+        }
+
         [Fact]
         public void ADayWithNothingMarkedIsRefused()
         {
