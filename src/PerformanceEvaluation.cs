@@ -628,6 +628,14 @@ namespace Welsaren
                             cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
                             cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                         }
+                        else if (cmbServices.Text.Equals("OP/IP"))
+                        {
+                            cmdR.CommandText = "select_opIpAmount_on_doctor";
+                            cmdR.Parameters.Clear();
+                            cmdR.Parameters.Add("@pDoctor", SqlDbType.VarChar).Value = cmbDoctor.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
+                        }
                         else if (cmbServices.Text.Equals("OPERATIONS"))
                         {
                             cmdR.CommandText = "select_surgeryAmount_on_doctor";
@@ -639,8 +647,6 @@ namespace Welsaren
                     }
                     else
                     {
-                        // "OP/IP" matches no branch here. cmdR then keeps whatever command text
-                        // and parameters it last held, and Fill runs that again.
                         if (cmbServices.Text.Equals("-Select One-"))
                         {
                             cmdR.CommandText = "select_all_demandAmount_on_department";
@@ -676,6 +682,14 @@ namespace Welsaren
                         else if (cmbServices.Text.Equals("IP ROOM"))
                         {
                             cmdR.CommandText = "select_roomVisitAmount_on_department";
+                            cmdR.Parameters.Clear();
+                            cmdR.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = cmbCategory.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
+                        }
+                        else if (cmbServices.Text.Equals("OP/IP"))
+                        {
+                            cmdR.CommandText = "select_opIpAmount_on_department";
                             cmdR.Parameters.Clear();
                             cmdR.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = cmbCategory.Text;
                             cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
@@ -763,6 +777,15 @@ namespace Welsaren
                             cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                             R = cmdR.ExecuteReader();
                         }
+                        else if (cmbServices.Text.Equals("OP/IP"))
+                        {
+                            cmdR.CommandText = "select_opIpAmount_on_doctor";
+                            cmdR.Parameters.Clear();
+                            cmdR.Parameters.Add("@pDoctor", SqlDbType.VarChar).Value = cmbDoctor.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
+                            R = cmdR.ExecuteReader();
+                        }
                         else if (cmbServices.Text.Equals("OPERATIONS"))
                         {
                             cmdR.CommandText = "select_surgeryAmount_on_doctor";
@@ -820,6 +843,15 @@ namespace Welsaren
                             cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
                             R = cmdR.ExecuteReader();
                         }
+                        else if (cmbServices.Text.Equals("OP/IP"))
+                        {
+                            cmdR.CommandText = "select_opIpAmount_on_department";
+                            cmdR.Parameters.Clear();
+                            cmdR.Parameters.Add("@pCategory", SqlDbType.VarChar).Value = cmbCategory.Text;
+                            cmdR.Parameters.Add("@pFromDate", SqlDbType.SmallDateTime).Value = dtpFromDate.Value.Date;
+                            cmdR.Parameters.Add("@pToDate", SqlDbType.SmallDateTime).Value = dtpToDate.Value.Date;
+                            R = cmdR.ExecuteReader();
+                        }
                         else if (cmbServices.Text.Equals("OPERATIONS"))
                         {
                             cmdR.CommandText = "select_surgeryAmount_on_department";
@@ -831,9 +863,7 @@ namespace Welsaren
                         }
                     }
 
-                    // R is set only when the Services text matches one of the branches above. With
-                    // "OP/IP" selected, R stays null, Read throws, and the catch leaves every bar
-                    // hidden.
+                    // R is set only when the Services text matches one of the branches above.
                     while (R.Read())
                     {
                         f = float.Parse(R["Amount"].ToString());

@@ -20,7 +20,7 @@ namespace Welsaren.Tests
     {
         StartFixture start;
         static readonly string run = new Random().Next(100, 999).ToString();
-        static readonly string doctor = "DR ANIL " + run, idle = "DR BINU " + run;
+        static readonly string doctor = "DR ANIL " + run, idle = "DR BINU " + run, big = "DR CHITRA " + run;
 
         public PerformanceEvaluationTests(StartFixture fixture)
         {
@@ -47,6 +47,23 @@ namespace Welsaren.Tests
             scalar("insert into demandRegister(drId,refId,patientId,typeId,demandDate,Amount) values(@p0,@p1,@p2,2,@p3,300)", dr, token, patient, DateTime.Today);
             scalar("insert into demandRegister(drId,refId,patientId,typeId,demandDate,Amount) values(@p0,0,@p1,3,@p2,200)", int.Parse(dr) + 1, patient, DateTime.Today);
             scalar("insert into labMaster(labId,patientId,doctorId,drId) values(@p0,@p1,@p2,@p3)", int.Parse(dr) + 1, patient, id, int.Parse(dr) + 1);
+        }
+
+        /// <summary>
+        /// A third doctor with a consultation fee of 20000 and a room visit of 5000 today.
+        /// </summary>
+        static void seedBig()
+        {
+            if (scalar("select count(*) from employees where employee=@p0", big) != "0") return;
+            scalar("insert into employees(employee,employeeNo,designationId,firmId) select @p0,@p1,designationId,1 from designations where designation='DOCTOR'", big, "D" + run + "C");
+            string id = scalar("select employeeId from employees where employee=@p0", big);
+            scalar("insert into patients(patient,doctorId) values(@p0,@p1)", "MANU " + run, id);
+            string patient = scalar("select max(patientId) from patients");
+            scalar("insert into tockenRegister(tockenNo,dutyDate,doctorId,patientId,patientType) values(2,@p0,@p1,@p2,'O')", DateTime.Today, id, patient);
+            string token = scalar("select max(tockenId) from tockenRegister");
+            string dr = scalar("select isnull(max(drId),0)+1 from demandRegister");
+            scalar("insert into demandRegister(drId,refId,patientId,typeId,demandDate,Amount) values(@p0,@p1,@p2,2,@p3,20000)", dr, token, patient, DateTime.Today);
+            scalar("insert into demandRegister(drId,refId,patientId,typeId,demandDate,Amount) values(@p0,0,@p1,6,@p2,5000)", int.Parse(dr) + 1, patient, DateTime.Today);
         }
 
         static List<string> search(Form screen, string name, string service)
@@ -79,6 +96,33 @@ namespace Welsaren.Tests
                 get<RadioButton>(screen, "optVisual").Checked = true;
                 call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
                 Assert.Equal("500", get<Button[]>(screen, "btnBed")[0].Text);
+            });
+            Assert.Empty(boxes);
+        }
+
+        /// <summary>
+        /// OP/IP shows the doctor's consultations and room visits together, in the table and as a
+        /// bar, and not the figures of the search before it.
+        /// </summary>
+        [Fact]
+        public void OpIpShowsConsultationsAndRoomVisits()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            seed(); seedBig();
+            string month = DateTime.Today.ToString("MMM yyyy", System.Globalization.CultureInfo.InvariantCulture);
+            List<string> boxes = new List<string>();
+            withScreen(boxes, screen =>
+            {
+                search(screen, doctor, "-Select One-");
+                Assert.Equal(new[] { month + " 25000" }, search(screen, big, "OP/IP"));
+
+                search(screen, doctor, "-Select One-");
+                get<ComboBox>(screen, "cmbDoctor").Text = big;
+                get<ComboBox>(screen, "cmbServices").Text = "OP/IP";
+                get<RadioButton>(screen, "optVisual").Checked = true;
+                call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
+                Assert.True(get<Button[]>(screen, "btnBed")[0].Visible);
+                Assert.Equal("25000", get<Button[]>(screen, "btnBed")[0].Text);
             });
             Assert.Empty(boxes);
         }
