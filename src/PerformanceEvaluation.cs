@@ -873,12 +873,12 @@ namespace Welsaren
                         h = (int)(f - (f % 1)); 
                         // Bar height in pixels comes from integer division, so remainders are
                         // dropped. 100s gives 5 px per full hundred (1234 → 12 × 5 = 60 px). 1000s
-                        // gives 50 px per full thousand (1234 → 50 px). The remaining option gives
-                        // 20 px per full thousand (25000 → 500 px). Any amount below the divisor
+                        // gives 5 px per full thousand (1234 → 5 px). The remaining option gives
+                        // 5 px per full ten-thousand (25000 → 10 px). Any amount below the divisor
                         // gets a zero-height bar.
                         if (optHundred.Checked) j = (h / 100) * 5;
-                        else if (optThousand.Checked) j = (h / 1000) * 50;
-                        else j = (h / 1000) * 20;
+                        else if (optThousand.Checked) j = (h / 1000) * 5;
+                        else j = (h / 10000) * 5;
                         // With the designer height of 360 this is 335. Month labels sit at y =
                         // 335, and each bar's bottom edge sits 10 px above them at 325. A bar
                         // taller than 325 px therefore starts above the group box's top edge.

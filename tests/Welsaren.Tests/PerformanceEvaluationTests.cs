@@ -128,6 +128,32 @@ namespace Welsaren.Tests
         }
 
         /// <summary>
+        /// Each scale gives a bar of 5 px per full unit: 25000 is 250 hundreds, 25 thousands and
+        /// 2 ten-thousands.
+        /// </summary>
+        [Fact]
+        public void EachScaleSizesTheBarByItsOwnUnit()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            seed(); seedBig();
+            List<string> boxes = new List<string>();
+            withScreen(boxes, screen =>
+            {
+                search(screen, big, "-Select One-");
+                get<RadioButton>(screen, "optVisual").Checked = true;
+                List<int> heights = new List<int>();
+                foreach (string scale in new[] { "optHundred", "optThousand", "optTenThousand" })
+                {
+                    get<RadioButton>(screen, scale).Checked = true;
+                    call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
+                    heights.Add(get<Button[]>(screen, "btnBed")[0].Height);
+                }
+                Assert.Equal(new[] { 1250, 125, 10 }, heights);
+            });
+            Assert.Empty(boxes);
+        }
+
+        /// <summary>
         /// A database without the default-department row: the screen still opens whole, and the
         /// chart shows the doctor's bar.
         /// </summary>
