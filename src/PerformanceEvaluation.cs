@@ -555,8 +555,8 @@ namespace Welsaren
 
         /// <summary>
         /// Shared by the Search button and all five radio buttons, so changing the view mode or the
-        /// scale reruns the whole search at once. Every failure is swallowed by the final catch,
-        /// which leaves the display as far as it got.
+        /// scale reruns the whole search at once. A failure leaves the display as far as it got and
+        /// shows its message.
         /// </summary>
         private void btnSearch_Click(object sender, EventArgs e)
         {
@@ -904,7 +904,7 @@ namespace Welsaren
                     R.Close();
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message.ToString()); }
             finally { if (R != null && !R.IsClosed) R.Close(); }
         }
 

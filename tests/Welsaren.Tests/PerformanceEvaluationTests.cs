@@ -20,7 +20,7 @@ namespace Welsaren.Tests
     {
         StartFixture start;
         static readonly string run = new Random().Next(100, 999).ToString();
-        static readonly string doctor = "DR ANIL " + run, idle = "DR BINU " + run, big = "DR CHITRA " + run;
+        static readonly string doctor = "DR ANIL " + run, idle = "DR BINU " + run, big = "DR CHITRA " + run, yearly = "DR DEVI " + run;
 
         public PerformanceEvaluationTests(StartFixture fixture)
         {
@@ -151,6 +151,35 @@ namespace Welsaren.Tests
                 Assert.Equal(new[] { 1250, 125, 10 }, heights);
             });
             Assert.Empty(boxes);
+        }
+
+        /// <summary>
+        /// A room visit in each of 13 months: the table shows all 13, the chart has 12 bars, and
+        /// its search says that it could not draw the last month.
+        /// </summary>
+        [Fact]
+        public void AChartOfMoreMonthsThanBarsSaysItStoppedShort()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            seed();
+            if (scalar("select count(*) from employees where employee=@p0", yearly) == "0")
+            {
+                scalar("insert into employees(employee,employeeNo,designationId,firmId) select @p0,@p1,designationId,1 from designations where designation='DOCTOR'", yearly, "D" + run + "Y");
+                scalar("insert into patients(patient,doctorId) select @p0,employeeId from employees where employee=@p1", "ASHA " + run, yearly);
+                string patient = scalar("select max(patientId) from patients");
+                for (int k = 0; k < 13; k++)
+                    scalar("insert into demandRegister(drId,refId,patientId,typeId,demandDate,Amount) select isnull(max(drId),0)+1,0,@p0,6,@p1,1000 from demandRegister", patient, DateTime.Today.AddMonths(-k));
+            }
+            List<string> boxes = new List<string>();
+            withScreen(boxes, screen =>
+            {
+                get<DateTimePicker>(screen, "dtpFromDate").Value = DateTime.Today.AddMonths(-12);
+                Assert.Equal(13, search(screen, yearly, "-Select One-").Count);
+                get<RadioButton>(screen, "optVisual").Checked = true;
+                call(screen, "btnSearch_Click", get<Button>(screen, "btnSearch"));
+                Assert.True(get<Button[]>(screen, "btnBed")[11].Visible);
+            });
+            Assert.NotEmpty(boxes);
         }
 
         /// <summary>
