@@ -678,8 +678,12 @@ namespace Welsaren
         private void btnAdd2_Click(object sender, EventArgs e)
         {
             DataGridViewRow row = null;
+            SqlTransaction transaction = null;
             try
             {
+                // The headings, the delete and the inserts commit or roll back together.
+                transaction = DbModule.con.BeginTransaction();
+                this.cmdW.Transaction = transaction;
                 this.cmdW.CommandText = "add_edit_doctors2";
                 this.cmdW.Parameters.Clear();
                 this.cmdW.Parameters.Add("@pDoctorId", System.Data.SqlDbType.SmallInt).Value = this.clickedDoctorId;
@@ -708,11 +712,12 @@ namespace Welsaren
                     if (row.Cells[2].Value.ToString().Equals("Y"))
                     {
                         // Only the first character of column 1 is stored. An empty name throws,
-                        // ending the loop with earlier inserts already written and no message.
+                        // and the whole save is rolled back with the error's message.
                         this.cmdW.Parameters[1].Value = row.Cells[1].Value.ToString().Substring(0, 1);
                         this.cmdW.ExecuteNonQuery();
                     }
                 }
+                transaction.Commit();
                 MessageBox.Show("OK..");
                 // The g2 row is refreshed only after every command succeeded, so on failure the
                 // grid keeps its old values.
@@ -722,8 +727,10 @@ namespace Welsaren
                 this.g2.CurrentRow.Cells[this.dg2].Value = this.txtDiagnosis2.Text;
                 this.g2.CurrentRow.Cells[this.tt2].Value = this.txtTreatment2.Text;
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                if (transaction != null && transaction.Connection != null) transaction.Rollback();
+                MessageBox.Show(exception.Message.ToString());
             }
         }
     }

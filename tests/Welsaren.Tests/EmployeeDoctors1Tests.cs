@@ -53,6 +53,21 @@ namespace Welsaren.Tests
             call(f, "g1_CellClick", g1, new DataGridViewCellEventArgs(0, row));
         }
 
+        /// <summary>Clicks the doctor's row in a case-sheet list (g2 OP, g3 IP) by his employee id.</summary>
+        static void clickCaseSheetRow(Form f, string grid, string handler, string t)
+        {
+            DataGridView g = get<DataGridView>(f, grid);
+            string id = scalar("select employeeId from employees where employeeNo=@p0", "E" + t);
+            int row = Enumerable.Range(0, g.RowCount - 1).First(r => g.Rows[r].Cells[1].Value.ToString() == id);
+            g.CurrentCell = g.Rows[row].Cells[2];
+            call(f, handler, g, new DataGridViewCellEventArgs(2, row));
+        }
+
+        static string sections(string t, string op)
+        {
+            return scalar("select count(*) from doctors3 d join employees e on d.doctorId=e.employeeId where e.employeeNo=@p0 and d.op=@p1", "E" + t, op);
+        }
+
         [Fact]
         public void ADoctorsFeeIsSetListedAndChanged()
         {
@@ -160,6 +175,41 @@ namespace Welsaren.Tests
             });
             Assert.Equal("500", fee(t2));
             Assert.Equal("300", fee(t));
+        }
+
+        /// <summary>
+        /// An OP case-sheet save whose section insert fails, here on a section row whose
+        /// name was emptied, says so and leaves the doctor's headings and sections as they were.
+        /// </summary>
+        [Fact]
+        public void ACaseSheetSaveThatFailsSaysSoAndKeepsTheSections()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            List<string> boxes = new List<string>();
+            withScreen(scalar("select formName from menubar where formName like '%;EmployeeDoctors1;%;menu'"), boxes, f =>
+            {
+                search(f, t);
+                get<ComboBox>(f, "cmbCategory").Text = "ENT " + t;
+                call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
+                Assert.Equal("5", sections(t, "Y"));
+                Assert.Equal("5", sections(t, "N"));
+                foreach (string[] tab in new[] { new[] { "g2", "g2_CellClick", "g22", "txtHistory2", "btnAdd2_Click", "btnAdd2", "Y" } })
+                {
+                    clickCaseSheetRow(f, tab[0], tab[1], t);
+                    DataGridView g = get<DataGridView>(f, tab[2]);
+                    Assert.Equal("Y", g.Rows[0].Cells[2].Value.ToString());
+                    g.Rows[0].Cells[1].Value = "";
+                    get<TextBox>(f, tab[3]).Text = "History " + t;
+                    int shown = boxes.Count;
+                    call(f, tab[4], get<Button>(f, tab[5]));
+                    Assert.Equal(shown + 1, boxes.Count);
+                    Assert.NotEqual("OK..", boxes.Last());
+                    Assert.Equal("5", sections(t, tab[6]));
+                    Assert.Equal("Patient History", scalar("select d.history from doctors2 d join employees e on d.doctorId=e.employeeId where e.employeeNo=@p0 and d.op=@p1", "E" + t, tab[6]));
+                    g.Rows[0].Cells[1].Value = "Complaint";
+                }
+            });
         }
 
         [Fact]
