@@ -84,11 +84,14 @@ namespace Welsaren
         private void button15_Click(object sender, EventArgs e)
         {
             DataGridViewRow rw = null;
+            SqlTransaction trans = null;
             try 
             {
                 // The steps run in order: save the texts, delete all of the doctor's flags, then
                 // insert one row per flag marked "Y". Deleting first means a flag cleared in the
-                // grid is also removed from the database.
+                // grid is also removed from the database. They commit or roll back together.
+                trans = DbModule.con.BeginTransaction();
+                cmdW.Transaction = trans;
                 cmdW.CommandText = "add_edit_doctors2";
                 cmdW.Parameters.Clear();
                 cmdW.Parameters.Add("@pDoctorId", SqlDbType.SmallInt).Value = clickedDoctorId1;
@@ -126,6 +129,7 @@ namespace Welsaren
                         cmdW.ExecuteNonQuery();
                     }
                 }
+                trans.Commit();
                 MessageBox.Show("OK..");
                  // The grid row is updated only after every call has succeeded, because an
                  // exception jumps past these lines.
@@ -137,6 +141,8 @@ namespace Welsaren
             }
             catch (Exception ex)
             {
+                if (trans != null && trans.Connection != null) trans.Rollback();
+                MessageBox.Show(ex.Message.ToString());
             }
         }
 

@@ -178,7 +178,7 @@ namespace Welsaren.Tests
         }
 
         /// <summary>
-        /// An OP case-sheet save whose section insert fails, here on a section row whose
+        /// A case-sheet save (OP and IP) whose section insert fails, here on a section row whose
         /// name was emptied, says so and leaves the doctor's headings and sections as they were.
         /// </summary>
         [Fact]
@@ -194,7 +194,8 @@ namespace Welsaren.Tests
                 call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
                 Assert.Equal("5", sections(t, "Y"));
                 Assert.Equal("5", sections(t, "N"));
-                foreach (string[] tab in new[] { new[] { "g2", "g2_CellClick", "g22", "txtHistory2", "btnAdd2_Click", "btnAdd2", "Y" } })
+                foreach (string[] tab in new[] { new[] { "g2", "g2_CellClick", "g22", "txtHistory2", "btnAdd2_Click", "btnAdd2", "Y" },
+                                                 new[] { "g3", "g4_CellClick", "g32", "txtHistory3", "button15_Click", "button15", "N" } })
                 {
                     clickCaseSheetRow(f, tab[0], tab[1], t);
                     DataGridView g = get<DataGridView>(f, tab[2]);
