@@ -17,22 +17,17 @@ namespace Welsaren
                 if (e.RowIndex >= 0 && e.RowIndex < g2.RowCount - 1)
                 {
                     clickedDoctorId = Int32.Parse(g2.CurrentRow.Cells[di2].Value.ToString());
-                    // An empty cell leaves the text box holding whatever it showed before, rather
-                    // than clearing it.
+                    // An empty number or name cell leaves its text box holding whatever it showed
+                    // before; the headings are always shown as saved, empty ones too.
                     if (!g2.CurrentRow.Cells[sl2].Value.ToString().Equals("")) 
                         txtSl2.Text = g2.CurrentRow.Cells[sl2].Value.ToString();
                     if (!g2.CurrentRow.Cells[dr2].Value.ToString().Equals(""))
                         txtDoctor2.Text = g2.CurrentRow.Cells[dr2].Value.ToString();
-                    if (!g2.CurrentRow.Cells[ct2].Value.ToString().Equals(""))
-                        txtComplaint2.Text = g2.CurrentRow.Cells[ct2].Value.ToString();
-                    if (!g2.CurrentRow.Cells[hy2].Value.ToString().Equals(""))
-                        txtHistory2.Text = g2.CurrentRow.Cells[hy2].Value.ToString();
-                    if (!g2.CurrentRow.Cells[fg2].Value.ToString().Equals(""))
-                        txtFinding2.Text = g2.CurrentRow.Cells[fg2].Value.ToString();
-                    if (!g2.CurrentRow.Cells[dg2].Value.ToString().Equals(""))
-                        txtDiagnosis2.Text = g2.CurrentRow.Cells[dg2].Value.ToString();
-                    if (!g2.CurrentRow.Cells[tt2].Value.ToString().Equals(""))
-                        txtTreatment2.Text = g2.CurrentRow.Cells[tt2].Value.ToString();
+                    txtComplaint2.Text = g2.CurrentRow.Cells[ct2].Value.ToString();
+                    txtHistory2.Text = g2.CurrentRow.Cells[hy2].Value.ToString();
+                    txtFinding2.Text = g2.CurrentRow.Cells[fg2].Value.ToString();
+                    txtDiagnosis2.Text = g2.CurrentRow.Cells[dg2].Value.ToString();
+                    txtTreatment2.Text = g2.CurrentRow.Cells[tt2].Value.ToString();
 
                     // Every entry flag is cleared first, so flags from the previously clicked
                     // doctor do not carry over.
@@ -160,16 +155,11 @@ namespace Welsaren
                         txtSl3.Text = g3.CurrentRow.Cells[sl2].Value.ToString();
                     if (!g3.CurrentRow.Cells[dnm2].Value.ToString().Equals(""))
                         txtDoctor3.Text = g3.CurrentRow.Cells[dnm2].Value.ToString();
-                    if (!g3.CurrentRow.Cells[cpt2].Value.ToString().Equals(""))
-                        txtComplaint3.Text = g3.CurrentRow.Cells[cpt2].Value.ToString();
-                    if (!g3.CurrentRow.Cells[hr2].Value.ToString().Equals(""))
-                        txtHistory3.Text = g3.CurrentRow.Cells[hr2].Value.ToString();
-                    if (!g3.CurrentRow.Cells[fng2].Value.ToString().Equals(""))
-                        txtFinding3.Text = g3.CurrentRow.Cells[fng2].Value.ToString();
-                    if (!g3.CurrentRow.Cells[dgns2].Value.ToString().Equals(""))
-                        txtDiagnosis3.Text = g3.CurrentRow.Cells[dgns2].Value.ToString();
-                    if (!g3.CurrentRow.Cells[tmt2].Value.ToString().Equals(""))
-                        txtTreatment3.Text = g3.CurrentRow.Cells[tmt2].Value.ToString();
+                    txtComplaint3.Text = g3.CurrentRow.Cells[cpt2].Value.ToString();
+                    txtHistory3.Text = g3.CurrentRow.Cells[hr2].Value.ToString();
+                    txtFinding3.Text = g3.CurrentRow.Cells[fng2].Value.ToString();
+                    txtDiagnosis3.Text = g3.CurrentRow.Cells[dgns2].Value.ToString();
+                    txtTreatment3.Text = g3.CurrentRow.Cells[tmt2].Value.ToString();
 
                     // Clears the flags in g32 so that only the entries returned for this doctor
                     // end up marked.

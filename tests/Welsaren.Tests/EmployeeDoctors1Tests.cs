@@ -213,6 +213,43 @@ namespace Welsaren.Tests
             });
         }
 
+        /// <summary>
+        /// A doctor whose case-sheet heading is empty, clicked after one whose heading is not, shows
+        /// it empty (OP and IP), and a save keeps it empty rather than writing the other's.
+        /// </summary>
+        [Fact]
+        public void AnEmptyCaseSheetHeadingIsShownAndSavedEmpty()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            System.Threading.Thread.Sleep(5);
+            string t2 = seed();
+            List<string> boxes = new List<string>();
+            withScreen(scalar("select formName from menubar where formName like '%;EmployeeDoctors1;%;menu'"), boxes, f =>
+            {
+                foreach (string d in new[] { t, t2 })
+                {
+                    search(f, d);
+                    get<ComboBox>(f, "cmbCategory").Text = "ENT " + d;
+                    call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
+                }
+            });
+            value("update doctors2 set complaint='' where doctorId=(select employeeId from employees where employeeNo=@p0)", "E" + t2);
+            withScreen(scalar("select formName from menubar where formName like '%;EmployeeDoctors1;%;menu'"), boxes, f =>
+            {
+                foreach (string[] tab in new[] { new[] { "g2", "g2_CellClick", "txtComplaint2", "btnAdd2_Click", "btnAdd2", "Y" },
+                                                 new[] { "g3", "g4_CellClick", "txtComplaint3", "button15_Click", "button15", "N" } })
+                {
+                    clickCaseSheetRow(f, tab[0], tab[1], t);
+                    Assert.Equal("Complaint", get<TextBox>(f, tab[2]).Text);
+                    clickCaseSheetRow(f, tab[0], tab[1], t2);
+                    Assert.Equal("", get<TextBox>(f, tab[2]).Text);
+                    call(f, tab[3], get<Button>(f, tab[4]));
+                    Assert.Equal("", scalar("select d.complaint from doctors2 d join employees e on d.doctorId=e.employeeId where e.employeeNo=@p0 and d.op=@p1", "E" + t2, tab[5]));
+                }
+            });
+        }
+
         [Fact]
         public void OpenedWithoutTagItLoadsAndTermsWithoutDepartmentAreRefused()
         {
