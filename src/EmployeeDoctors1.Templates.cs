@@ -9,9 +9,8 @@ namespace Welsaren
     {
         private void g2_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            
+            SqlDataReader dtrp = null; DataGridViewRow rw = null;
             try {
-                SqlDataReader dtrp = null; DataGridViewRow rw = null;
                 // The last grid row is never read here or in the loops below; in a grid that lets
                 // users add rows, that row is the empty new-row placeholder.
                 if (e.RowIndex >= 0 && e.RowIndex < g2.RowCount - 1)
@@ -66,6 +65,8 @@ namespace Welsaren
             }
             catch (Exception ex)
             {
+                if (dtrp != null) dtrp.Close();
+                MessageBox.Show(ex.Message.ToString());
             }
 
         }
@@ -143,9 +144,9 @@ namespace Welsaren
 
         private void g4_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            SqlDataReader dtrp = null; DataGridViewRow rw = null;
             try
             {
-                SqlDataReader dtrp = null; DataGridViewRow rw = null;
                 if (e.RowIndex >= 0 && e.RowIndex < g3.RowCount - 1)
                 {
                     // A click on this grid sets clickedDoctorId1, which is separate from
@@ -193,6 +194,8 @@ namespace Welsaren
             }
             catch (Exception ex)
             {
+                if (dtrp != null) dtrp.Close();
+                MessageBox.Show(ex.Message.ToString());
             }
         }
 

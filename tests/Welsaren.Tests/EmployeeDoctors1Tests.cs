@@ -214,6 +214,37 @@ namespace Welsaren.Tests
         }
 
         /// <summary>
+        /// A doctor clicked in a case-sheet list (OP and IP) while a section's name is emptied
+        /// gets the error's message, and a save after it still works.
+        /// </summary>
+        [Fact]
+        public void ACaseSheetClickThatFailsSaysSoAndSavesStillWork()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            List<string> boxes = new List<string>();
+            withScreen(scalar("select formName from menubar where formName like '%;EmployeeDoctors1;%;menu'"), boxes, f =>
+            {
+                search(f, t);
+                get<ComboBox>(f, "cmbCategory").Text = "ENT " + t;
+                call(f, "btnAdd_Click", get<Button>(f, "btnAdd"));
+                foreach (string[] tab in new[] { new[] { "g2", "g2_CellClick", "g22", "btnAdd2_Click", "btnAdd2" },
+                                                 new[] { "g3", "g4_CellClick", "g32", "button15_Click", "button15" } })
+                {
+                    DataGridView g = get<DataGridView>(f, tab[2]);
+                    g.Rows[0].Cells[1].Value = "";
+                    int shown = boxes.Count;
+                    clickCaseSheetRow(f, tab[0], tab[1], t);
+                    Assert.Equal(shown + 1, boxes.Count);
+                    g.Rows[0].Cells[1].Value = "Complaint";
+                    clickCaseSheetRow(f, tab[0], tab[1], t);
+                    call(f, tab[3], get<Button>(f, tab[4]));
+                    Assert.Equal("OK..", boxes.Last());
+                }
+            });
+        }
+
+        /// <summary>
         /// A doctor whose case-sheet heading is empty, clicked after one whose heading is not, shows
         /// it empty (OP and IP), and a save keeps it empty rather than writing the other's.
         /// </summary>
