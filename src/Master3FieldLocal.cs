@@ -455,7 +455,14 @@ namespace Welsaren
             {
                 return;
             }
-            // Two Yes answers are needed before anything is checked or deleted.
+            // Keys below the list's deleteMin are kept.
+            if (clickedId < deleteMin)
+            {
+                MessageBox.Show(txtMainField.Text + " Cannot be REMOVED..", cmbDescription.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            // Two Yes answers are needed before the referencing tables are checked or the entry
+            // deleted.
             if (MessageBox.Show("Delete Master Details?", cmbDescription.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 if (MessageBox.Show("Are you sure?", cmbDescription.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)

@@ -13,7 +13,7 @@ namespace Welsaren.Tests
     /// The three-field list editor (Master3FieldLocal), opened from its menu row on the BILLING
     /// TYPES list of masters3Local: two billing types are added, one is edited and the other
     /// removed; a repeated type is refused with the screen's own message and an empty one adds
-    /// nothing.
+    /// nothing; one below the list's delete minimum is kept.
     /// </summary>
     public class Master3FieldLocalTests : IClassFixture<StartFixture>
     {
@@ -75,6 +75,33 @@ namespace Welsaren.Tests
                 Assert.DoesNotContain(get<DataGridView>(screen, "g1").Rows.Cast<DataGridViewRow>(), r => !r.IsNewRow && r.Cells[2].Value.ToString() == warranty);
             });
             Assert.DoesNotContain(boxes, b => b != "OK.." && b != "Delete Master Details?" && b != "Are you sure?");
+        }
+
+        /// <summary>
+        /// With the list's delete minimum raised above a billing type's key, that type, clicked and
+        /// removed, keeps its row.
+        /// </summary>
+        [Fact]
+        public void ABillingTypeBelowTheDeleteMinimumIsKept()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string name = "RPL" + run;
+            scalar("insert into billingTypes values(@p0,'REPLACEMENT',0)", name);
+            string id = scalar("select btypeId from billingTypes where ftype=@p0", name);
+            string was = scalar("select deleteMin from masters3Local where tableName='billingTypes'");
+            scalar("update masters3Local set deleteMin=@p0 where tableName='billingTypes'", int.Parse(id) + 1);
+            try
+            {
+                withScreen(boxes, screen =>
+                {
+                    click(screen, name);
+                    call(screen, "btnRemove_Click", get<Button>(screen, "btnRemove"));
+                });
+            }
+            finally { scalar("update masters3Local set deleteMin=@p0 where tableName='billingTypes'", int.Parse(was)); }
+            Assert.Equal("1", scalar("select count(*) from billingTypes where ftype=@p0", name));
+            Assert.DoesNotContain("OK..", boxes);
         }
 
         [Fact]
