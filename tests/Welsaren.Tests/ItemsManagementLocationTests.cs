@@ -13,7 +13,8 @@ namespace Welsaren.Tests
     /// repeated entry is refused with the screen's own message; the products then take their
     /// batches on the batch screen (ItemsManagementLocationBatch): opening stock by batch, a
     /// batch's MRP changed and a batch removed, a sale rate changed, and a batch without a
-    /// number refused.
+    /// number refused. A vehicle's advance, saved by the start's add_edit_vehicle, is kept once
+    /// when the vehicle's registration number changes.
     /// </summary>
     [Collection("Start")]
     public class ItemsManagementLocationTests
@@ -272,6 +273,26 @@ namespace Welsaren.Tests
             });
             Assert.Equal(2, boxes.Count(b => b == "Stock Not given at S#:2,  Continue?"));
             Assert.Equal("ZB" + run, scalar("select m.code from itemsBatchStock b join makers m on b.makerId=m.makerId where b.batchNo=@p0", b3));
+        }
+
+        /// <summary>
+        /// A vehicle saved with an advance and edited with a new registration number keeps its one
+        /// advance: the journal holds it once, under the new number.
+        /// </summary>
+        [Fact]
+        public void AVehicleEditedWithANewRegistrationKeepsOneAdvance()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            string customer = "JOSEPH " + run, oldRc = "KL05A" + run, newRc = "KL05B" + run;
+            Func<int, string, string, string> save = (id, rcNo, add) => scalar("exec add_edit_vehicle @pVehicleId=@p0,@pEngineNo='EN1',@pChasisNo='CH1',@pRcNo=@p1," +
+                "@pModel='NA',@pMobileNo='9847012345',@pVin='V1',@pInsExprydate=@p2,@pKms=100,@pOutDate=@p2,@pOutTime='17:00',@pChkdEmpId=1,@pStatus='Created'," +
+                "@pStatusDate=@p2,@pLmyUserId=1,@pLmyDateId=1,@pRemarks='NA',@pDmsNo=@p3,@pCustomer=@p4,@pAdress='KOTTAYAM',@pAmount=5000,@pDate=@p2,@pPmode='CASH'," +
+                "@pBank='-Select One-',@pAmount2=0,@pDate2=@p2,@pPmode2='CASH',@pBank2='-Select One-',@pSuspenseAcId=98,@pAdd=@p5",
+                id, rcNo, CModule.systemDate.Date, "DMS" + run, customer, add);
+            int vehicleId = int.Parse(save(0, oldRc, "Y"));
+            save(vehicleId, newRc, "N");
+            Assert.Equal("5000", scalar("select sum(j.amount) from journal j join sources s on j.srcId=s.srcId where s.entryNo2=@p0", "Vehicle Advance from " + customer));
+            Assert.Equal("0", scalar("select count(*) from sources where entryNo=@p0", oldRc));
         }
     }
 }
