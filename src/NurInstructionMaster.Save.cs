@@ -64,6 +64,7 @@ namespace Welsaren
             string patientType = "O";
             string tockenNo = "0";
             int tockenId;
+            SqlDataReader r3 = null;
             string currentTimeId = CModule.dateTimeId();
             // "0" from dateTimeId is the signal for an unusable system date, and nothing is
             // written in that case.
@@ -82,8 +83,8 @@ namespace Welsaren
                     return;
                 }
             }
-            // If a lookup in this block throws, the ids keep their "0" defaults and the method
-            // still continues to the transaction below.
+            // A patient number that is no patient's, or a lookup in this block that throws, stops
+            // the save before the transaction below.
             try
             {
                 if (!txtPrnNo.Text.Trim().Equals(""))
@@ -91,6 +92,11 @@ namespace Welsaren
                     consltId = DbModule.getSingleFieldT("nursingInstructionMaster", "consultId", "entryNo='" + txtPrnNo.Text.Trim().Replace("'", "''") + "'");
                 }
                 patientId = DbModule.getSingleFieldT("patients", "patientId", "patientNo='" + txtPatientNo.Text.Trim().Replace("'", "''") + "'");
+                if (patientId.Equals("0"))
+                {
+                    MessageBox.Show("Invalid Patient No: " + txtPatientNo.Text.Trim(), "Check *Compulsory  Entries", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
 
                 // A consult id of "0" means no existing prescription was found, so this is a
                 // direct walk-in: a token, a consult and a fresh prescription are created for the
@@ -109,7 +115,7 @@ namespace Welsaren
                     cmdR.Parameters.Add("@pDutyDate", SqlDbType.SmallDateTime).Value = dtpDate.Value.ToLongDateString();
                     cmdR.Parameters.Add("@pDoctorId", SqlDbType.SmallInt).Value = doctorId;
                     cmdR.Parameters.Add("@pPatientType", SqlDbType.Char).Value = patientType;
-                    SqlDataReader r3 = cmdR.ExecuteReader();
+                    r3 = cmdR.ExecuteReader();
                     mainPgbar.Value = 25;
                     if (r3.Read())
                     {
@@ -123,6 +129,9 @@ namespace Welsaren
             }
             catch (Exception e1)
             {
+                if (r3 != null) r3.Close();
+                MessageBox.Show(e1.Message.ToString());
+                return;
             }
 
             //<. . . . . . . . . T R A N S A C T I O N . . . . . . . . . . .>//

@@ -34,9 +34,9 @@ namespace Welsaren.Tests
         }
 
         /// <summary>The patient and doctor picked, and each instruction typed with its action, Enter after each.</summary>
-        static void walkIn(Form f, string t, string amount, string particulars)
+        static void walkIn(Form f, string t, string amount, string particulars, string patientNo = null)
         {
-            get<TextBox>(f, "txtPatientNo").Text = "W" + t;
+            get<TextBox>(f, "txtPatientNo").Text = patientNo ?? "W" + t;
             call(f, "btnPatientSearch_Click", get<Button>(f, "btnPatientSearch"));
             ComboBox doctor = get<ComboBox>(f, "cmbDoctor");
             doctor.SelectedItem = doctor.Items.Cast<object>().First(i => i.ToString() == "DR " + t);
@@ -69,6 +69,22 @@ namespace Welsaren.Tests
             Assert.Equal("DRESSING OF WOUND:DRESSED", scalar("select s.instruction + ':' + s.remarks2 from nursingInstructionSub s join nursingInstructionMaster m on s.consultId=m.consultId join patients p on m.patientId=p.patientId where p.patientNo=@p0 and s.slNo=1", "W" + t));
             Assert.Equal("INJECTION TT:GIVEN IM", scalar("select s.instruction + ':' + s.remarks2 from nursingInstructionSub s join nursingInstructionMaster m on s.consultId=m.consultId join patients p on m.patientId=p.patientId where p.patientNo=@p0 and s.slNo=2", "W" + t));
             Assert.Equal("50", scalar("select d.Amount from demandRegister d join patients p on d.patientId=p.patientId where p.patientNo=@p0 and d.typeId=11", "W" + t));
+        }
+
+        /// <summary>
+        /// A walk-in saved under a patient number that is no patient's is refused: no token,
+        /// consult, instruction or charge is written.
+        /// </summary>
+        [Fact]
+        public void AWalkInWithAnUnknownPatientNumberIsRefused()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            List<string> boxes = new List<string>();
+            withScreen(row(), boxes, f => walkIn(f, t, "50", "Nursing Charges", "U" + t));
+            Assert.Contains("Invalid Patient No: U" + t, boxes);
+            Assert.Equal("0", scalar("select count(*) from tockenRegister k join employees e on k.doctorId=e.employeeId where e.employee=@p0", "DR " + t));
+            Assert.Equal("0", scalar("select count(*) from nursingInstructionMaster m join employees e on m.doctorId=e.employeeId where e.employee=@p0", "DR " + t));
         }
 
         /// <summary>Three instructions, Enter after each action: each goes to a row of its own.</summary>
