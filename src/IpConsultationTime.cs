@@ -497,8 +497,10 @@ namespace Welsaren
                     }
                     drR.Close();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    if (drR != null) drR.Close();
+                    MessageBox.Show(ex.Message.ToString());
                 }
 
             }

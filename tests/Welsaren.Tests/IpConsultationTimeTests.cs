@@ -136,6 +136,24 @@ namespace Welsaren.Tests
             Assert.Equal("11", value("select ct.ftime from consultationTime ct join patients p on ct.patientId=p.patientId join ipRegister ir on ct.ipId=ir.ipId where p.patientNo=@p0 and ir.ipNo=@p1", "PB" + t, "IB" + t).ToString());
         }
 
+        /// <summary>
+        /// A period longer than the day grid's 200 rows cannot be shown: the look-up says so,
+        /// where it went on with no word and OK later said no entry was given.
+        /// </summary>
+        [Fact]
+        public void APeriodLongerThanTheDayGridIsToldOnLookUp()
+        {
+            Assert.Equal("Y", start.startResult);
+            string t = seed();
+            List<string> boxes = new List<string>();
+            withScreen(boxes, f =>
+            {
+                get<DateTimePicker>(f, "dtpTo").Value = get<DateTimePicker>(f, "dtpFrom").Value.Date.AddDays(250);
+                pickPatient(f, t);
+                Assert.Single(boxes);
+            });
+        }
+
         [Fact]
         public void ATimePast24AndATimetableWithNoTimeAreRefused()
         {
