@@ -539,8 +539,13 @@ namespace Welsaren
 
 
             }
-            catch (Exception)
+            catch (FileNotFoundException)
             {
+                // Link icon not found: the rows stand without their links.
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message.ToString());
             }
         }
 
