@@ -477,7 +477,7 @@ namespace Welsaren
 
                     string[] totalRow = new string[ds.Tables[0].Columns.Count];
                     totalRow[2] = "T O T A L";
-                    totalRow[9] = string.Format(fmtStr,tAmount);
+                    totalRow[7] = string.Format(fmtStr,tAmount);
 
                     ds.Tables[0].Rows.Add(totalRow);
 

@@ -91,6 +91,8 @@ namespace Welsaren.Tests
                 Assert.Contains("|IB" + t + "|BINA " + t + "|", discharged[0]);
                 Assert.Contains("|250.00|", discharged[0]);
                 Assert.Contains("||T O T A L|", discharged[1]);
+                Assert.NotEqual("", discharged[1].Split('|')[7]);
+                Assert.Equal("", discharged[1].Split('|')[9]);
                 main.Close();
             }
         }
