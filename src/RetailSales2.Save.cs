@@ -474,7 +474,7 @@ try {
 					cmdR.ExecuteScalar().ToString();
 			}	}
 		}
-		catch(Exception){}
+		catch(Exception ex){MessageBox.Show(ex.Message,"[DATA ENTRY ERROR!]",MessageBoxButtons.OK,MessageBoxIcon.Error);return;}
 	}
 	entryNoKey=getEntryNoKey();
 	mainPgbar.Maximum=(m*2)+200;mainPgbar.Visible=true;

@@ -251,6 +251,33 @@ namespace Welsaren.Tests
             Assert.True("100" == scalar("select discount from salesMaster where srcId=@p0", int.Parse(srcId)), string.Join(" | ", boxes));
         }
 
+        /// <summary>With no account set for the Less amount nor for sales, a gold bill saved while its Less box is left empty is refused, not posted.</summary>
+        [Fact]
+        public void AnEmptiedLessBoxLeavesNoAccountUnchecked()
+        {
+            string a = product('`');
+            List<string> boxes = new List<string>();
+            string[] keys = { "discountAllowedId", "salesAccId" };
+            string[] was = keys.Select(k => scalar("select entryValue from registryTable where fentry=@p0", k)).ToArray();
+            try
+            {
+                foreach (string k in keys) scalar("update registryTable set entryValue='0' where fentry=@p0", k);
+                withScreen(bills, boxes, screen =>
+                {
+                    get<TextBox>(screen, "txtGmRateG").Text = "5000";
+                    line(screen, a, "10", "0", "10", "0");
+                    get<TextBox>(screen, "txtLessRs").Text = "";
+                    call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+                });
+            }
+            finally
+            {
+                for (int i = 0; i < keys.Length; i++) scalar("update registryTable set entryValue=@p1 where fentry=@p0", keys[i], was[i]);
+            }
+            Assert.True("0" == scalar("select count(*) from salesSub sb join itemsMaster im on sb.prodId=im.prodId where im.item=@p0", "RING " + a.Substring(0, a.Length - 1)), string.Join(" | ", boxes));
+            Assert.Contains("Input string was not in a correct format.", boxes);
+        }
+
         /// <summary>With Show In Arabic and Two Rsales on, the gold bill's Open Delivery and Open Sales Order buttons stand
         /// side by side, each wide enough for its caption, and Open Delivery opens the delivery page.</summary>
         [Fact]
