@@ -308,6 +308,7 @@ namespace Welsaren
 			catch (Exception)
 			{
 			}
+			SqlDataReader sqlDataReader = null;
 			try
 			{
 				// The printed flag is set before any settings are read or the file is written, so
@@ -321,7 +322,7 @@ namespace Welsaren
 				this.cmdT.Parameters.Clear();
 				// Only the update uses the srcId parameter; the selects take none.
 				this.cmdT.Parameters.AddWithValue("@srcId", this.txtEntryNo.Tag.ToString());
-				SqlDataReader sqlDataReader = this.cmdT.ExecuteReader();
+				sqlDataReader = this.cmdT.ExecuteReader();
 				this.cmdT.Parameters.Clear();
 				this.mainPgbar.Value = 100;
 				while (sqlDataReader.Read())
@@ -581,8 +582,12 @@ namespace Welsaren
 					this.fillXtraItemNames(itemCount, this.optXtraName.Checked);
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				if (sqlDataReader != null)
+					sqlDataReader.Close();
+				MessageBox.Show(ex.Message, "[DATA ENTRY ERROR!]", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				return;
 			}
 			try
 			{

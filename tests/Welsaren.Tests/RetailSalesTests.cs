@@ -176,6 +176,32 @@ namespace Welsaren.Tests
             Assert.DoesNotMatch(@"\(0\)Tj(?:[^(]|\(\))*\(" + scalar("select entryValue from registryTable where fentry='authorisedCaption'").Split(' ')[0], printed.Item3);
         }
 
+        /// <summary>A greeting set without its size ("...;") stops the special PDF print of a bill with a message, before it writes the bill without its lines.</summary>
+        [Fact]
+        public void ASpecialPdfWithAGreetingWithoutItsSizeSaysSo()
+        {
+            Assert.True(start.startResult.Equals("Y"), start.startResult);
+            List<string> boxes = new List<string>();
+            string code = product('|', 10, 0), billNo = "";
+            withScreen(retail, boxes, screen =>
+            {
+                get<ComboBox>(screen, "cmbSaleTo").Text = "CASH";
+                enter(screen, code, "2");
+                get<TextBox>(screen, "txtCurrency").Text = "20.00";
+                billNo = get<TextBox>(screen, "txtEntryNo").Text;
+                call(screen, "btnAdd_Click", get<Button>(screen, "btnAdd"));
+            });
+            string greetings = scalar("select entryValue from registryTable where fentry='greetings'");
+            scalar("update registryTable set entryValue=@p0 where fentry='greetings'", greetings + ";");
+            try
+            {
+                boxes.Clear();
+                reopened(retail, billNo, boxes, screen => call(screen, "btnPrintPdfSpecial_Click", get<Button>(screen, "btnPdfPrintS")));
+            }
+            finally { scalar("update registryTable set entryValue=@p0 where fentry='greetings'", greetings); }
+            Assert.True(boxes.Contains("Input string was not in a correct format."), string.Join(" | ", boxes));
+        }
+
         /// <summary>Whether the page that the screen's Windows print (winPrint, as btnPrintWin_Click prints it) draws has any ink.</summary>
         internal static bool winPrintInked(Form screen)
         {
