@@ -18,7 +18,8 @@ namespace Welsaren
         /// mark the bill printed and read layout keys from the database, build the header table,
         /// build the items table with its page breaks, build the eye-test and bottom areas, then
         /// write and open the file. Most stages catch and ignore their own exceptions, so a setting
-        /// that fails to load keeps the default declared below.
+        /// that fails to load keeps the default declared below; a failure while reading the layout
+        /// keys or counting the items is shown, and no file is written.
         /// </summary>
         private void btnPrintPdf_Click(object sender, EventArgs e)
         {
@@ -314,6 +315,7 @@ namespace Welsaren
             catch (Exception)
             {
             }
+            SqlDataReader sqlDataReader = null;
             try
             {
                 // One batch marks the bill printed, stores the current order caption, then reads
@@ -326,7 +328,7 @@ namespace Welsaren
                 this.cmdT.Parameters.Clear();
                 this.cmdT.Parameters.AddWithValue("@srcId", this.txtEntryNo.Tag.ToString());
                 this.cmdT.Parameters.AddWithValue("@orderCaption", this.txtOrderCaption.Text);
-                SqlDataReader sqlDataReader = this.cmdT.ExecuteReader();
+                sqlDataReader = this.cmdT.ExecuteReader();
                 this.mainPgbar.Value = 100;
                 while (sqlDataReader.Read())
                 {
@@ -798,8 +800,12 @@ namespace Welsaren
                     this.fillXtraItemNames(itemCount, this.optXtraName.Checked);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (sqlDataReader != null)
+                    sqlDataReader.Close();
+                MessageBox.Show(ex.Message, "[DATA ENTRY ERROR!]", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
             }
             // The footer is the GST declaration, followed by a fixed software credit when
             // softwareByInPrinting is set. It is assigned before the writer and its page event are

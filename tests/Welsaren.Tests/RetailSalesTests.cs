@@ -176,9 +176,9 @@ namespace Welsaren.Tests
             Assert.DoesNotMatch(@"\(0\)Tj(?:[^(]|\(\))*\(" + scalar("select entryValue from registryTable where fentry='authorisedCaption'").Split(' ')[0], printed.Item3);
         }
 
-        /// <summary>A greeting set without its size ("...;") stops the special PDF print of a bill with a message, before it writes the bill without its lines.</summary>
+        /// <summary>A greeting set without its size ("...;") stops the special and the ordinary PDF print of a bill with a message, before either writes the bill without its lines.</summary>
         [Fact]
-        public void ASpecialPdfWithAGreetingWithoutItsSizeSaysSo()
+        public void APdfWithAGreetingWithoutItsSizeSaysSo()
         {
             Assert.True(start.startResult.Equals("Y"), start.startResult);
             List<string> boxes = new List<string>();
@@ -196,7 +196,13 @@ namespace Welsaren.Tests
             try
             {
                 boxes.Clear();
-                reopened(retail, billNo, boxes, screen => call(screen, "btnPrintPdfSpecial_Click", get<Button>(screen, "btnPdfPrintS")));
+                reopened(retail, billNo, boxes, screen =>
+                {
+                    call(screen, "btnPrintPdfSpecial_Click", get<Button>(screen, "btnPdfPrintS"));
+                    Assert.True(boxes.Contains("Input string was not in a correct format."), string.Join(" | ", boxes));
+                    boxes.Clear();
+                    call(screen, "btnPrintPdf_Click", get<Button>(screen, "btnPdfPrint"));
+                });
             }
             finally { scalar("update registryTable set entryValue=@p0 where fentry='greetings'", greetings); }
             Assert.True(boxes.Contains("Input string was not in a correct format."), string.Join(" | ", boxes));
