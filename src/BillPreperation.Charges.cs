@@ -17,7 +17,7 @@ namespace Welsaren
             string bal = "0";
 
             // Rows are written by index into these preallocated rows, then trimmed to the real
-            // count below.
+            // count below. A longer list adds a row for each entry past them.
             g2.Rows.Clear();
             g2.RowCount = 100; 
             SqlDataReader dr = null;
@@ -26,7 +26,7 @@ namespace Welsaren
             float disc = 0;
             float cAmt = 0;
             // Any failure, such as an amount that does not parse, stops filling and leaves the
-            // rows already written. No error is shown.
+            // rows already written. The error is shown.
             try
             {
 
@@ -40,6 +40,7 @@ namespace Welsaren
                 while (dr.Read())
                 {
                     i++;
+                    if (i >= g2.RowCount - 1) g2.RowCount = i + 2;
                     gr = g2.Rows[i];
                     gr.Cells[0].Value = i + 1;
                     gr.Cells[2].Value = dr["particulars"].ToString();
@@ -82,7 +83,10 @@ namespace Welsaren
                 // 1000, 100 and 200 give 700.
                 gr.Cells[7].Value = string.Format(fmtStr, amt - (disc + cAmt));
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message.ToString());
+            }
             finally
             {
                 if (dr != null && !dr.IsClosed)

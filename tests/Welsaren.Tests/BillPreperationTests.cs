@@ -118,6 +118,25 @@ namespace Welsaren.Tests
             }));
         }
 
+        /// <summary>A patient's 101 charges of the year are all listed on the charges page, with their grand total below.</summary>
+        [Fact]
+        public void ChargesBeyondAHundredAreListedWithTheirTotal()
+        {
+            Assert.Equal("Y", start.startResult);
+            string no = admitted();
+            for (int i = 1; i <= 101; i++)
+                value("insert into demandRegister(patientId,typeId,demandDate,amount,discount,cAmount,particulars) select patientId,1,@p1,10,0,0,@p2 from patients where patientNo=@p0", no, DateTime.Today, "CHARGE " + i);
+            List<string> boxes = new List<string>();
+            withScreen(row, boxes, f =>
+            {
+                get<TextBox>(f, "txtPatientNo1").Text = no;
+                call(f, "btnSearchPatientNo1_Click", get<Button>(f, "btnSearchPatientNo1"));
+                DataGridView g2 = get<DataGridView>(f, "g2");
+                Assert.Equal("CHARGE 101", g2.Rows[100].Cells[2].Value.ToString());
+                Assert.Equal("GRAND TOTAL|1010.00", g2.Rows[101].Cells[2].Value + "|" + g2.Rows[101].Cells[3].Value);
+            });
+        }
+
         [Fact]
         public void APaymentOfNothingIsRefused()
         {
