@@ -756,7 +756,12 @@ namespace Welsaren
                         }
                     }
                 }
-                catch (Exception) { }
+                catch (Exception ex)
+                {
+                    if (dr != null && !dr.IsClosed)
+                        dr.Close();
+                    MessageBox.Show(ex.Message.ToString());
+                }
             }
             /*Fee Amount Changes As per the Case Ends*/
             findTotals(true);
