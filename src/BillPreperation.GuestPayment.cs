@@ -744,8 +744,8 @@ namespace Welsaren
         }
         /// <summary>
         /// Deletes one payment or refund after two confirmations. Register, journal and source rows
-        /// are matched by the shared id from column 8. Errors are swallowed, and the progress bar
-        /// is not hidden here.
+        /// are matched by the shared id from column 8 and deleted in one transaction. An error rolls
+        /// them back and is shown, and the progress bar is not hidden here.
         /// </summary>
         private void btnRemove3_Click(object sender, EventArgs e)
         {
@@ -754,6 +754,7 @@ namespace Welsaren
             mainPgbar.Value = 25;
             String msg1 = "Remove Payment/Refund Entry:" + txtEntryNo3.Text;
             string cmdStr = "";
+            SqlTransaction SqlTran = null;
             try
             {
                 if (MessageBox.Show(msg1, "[Entry Removal!]", MessageBoxButtons.YesNo,
@@ -768,7 +769,10 @@ namespace Welsaren
                     cmdT.CommandText = cmdStr;
                     cmdT.Parameters.Clear();
                     cmdT.Parameters.Add("@pSrcId", SqlDbType.Int).Value = clickedId;
+                    SqlTran = DbModule.con.BeginTransaction();
+                    cmdT.Transaction = SqlTran;
                     cmdT.ExecuteNonQuery();
+                    SqlTran.Commit();
 
                     mainPgbar.Value = 175;
                     MessageBox.Show("OK, Removed..", "[Entry Removal!]", MessageBoxButtons.OK,
@@ -779,6 +783,9 @@ namespace Welsaren
             }
             catch (Exception ex)
             {
+                if (SqlTran != null && SqlTran.Connection != null)
+                    SqlTran.Rollback();
+                MessageBox.Show(ex.Message.ToString());
             }
         }
 
