@@ -749,6 +749,12 @@ namespace Welsaren
         /// </summary>
         private void btnRemove3_Click(object sender, EventArgs e)
         {
+            // clickedId is set only by a click on a payment or refund row, so 0 means nothing is
+            // selected.
+            if (clickedId == 0)
+            {
+                return;
+            }
             mainPgbar.Maximum = 200;
             mainPgbar.Visible = true;
             mainPgbar.Value = 25;

@@ -137,6 +137,16 @@ namespace Welsaren.Tests
             });
         }
 
+        /// <summary>Remove on the guest page with no payment chosen, both prompts answered Yes, does not say that one was removed.</summary>
+        [Fact]
+        public void AGuestRemovalWithNoPaymentChosenDoesNotSayRemoved()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            withScreen(row, boxes, f => call(f, "btnRemove3_Click", get<Button>(f, "btnRemove3")));
+            Assert.DoesNotContain("OK, Removed..", boxes);
+        }
+
         [Fact]
         public void APaymentOfNothingIsRefused()
         {
