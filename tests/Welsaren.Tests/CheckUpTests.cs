@@ -317,6 +317,38 @@ namespace Welsaren.Tests
             });
         }
 
+        /// <summary>
+        /// A patient whose card's policy rates the X-ray 10 % and its PA VIEW 50 picks the X-ray:
+        /// the coverage box shows the 10 %, the view its 50, and the marked view of 300 is covered
+        /// 30.00, with no message.
+        /// </summary>
+        [Fact]
+        public void APatientWithACardPicksARatedServiceAndIsShownItsInsurance()
+        {
+            Assert.Equal("Y", start.startResult);
+            List<string> boxes = new List<string>();
+            string run = (DateTime.Now.Ticks % 100000).ToString();
+            string no = PatientSearchTests.register("LEELA " + run, boxes);
+            string name = service();
+            scalar("insert into sponserCompanies(companyName) values(@p0); insert into cards(fCard) values(@p0)", "STAR " + run);
+            int pmId = int.Parse(scalar("insert into policyMaster(companyId,cardId,calcId,fromDate,toDate,serviceOnly) select (select insId from sponserCompanies where companyName=@p0)," +
+                "(select cardId from cards where fCard=@p0),1,@p1,@p2,'N'; select max(pmId) from policyMaster", "STAR " + run, DateTime.Today.AddYears(-1), DateTime.Today.AddYears(1)));
+            scalar("insert into coverages(cardNo,patientId,pmId) select @p0,patientId,@p1 from patients where patientNo=@p2", "S-" + run, pmId, no);
+            scalar("insert into insuranceServices(serviceId,typeId) select serviceId,1 from services where serviceName=@p0; insert into policySub(pmId,insId,rate,isRate) select @p1,max(ssId),10,'Y' from insuranceServices", name, pmId);
+            scalar("insert into insuranceServices(serviceId,typeId) select b.ssId,2 from subService b join services s on b.serviceId=s.serviceId where s.serviceName=@p0 and b.ssName='PA VIEW';" +
+                "insert into policySub(pmId,insId,rate,isRate) select @p1,max(ssId),50,'N' from insuranceServices", name, pmId);
+            withScreen("Radiology;CheckUp;40;InternalRadio", boxes, f =>
+            {
+                boxes.Clear();
+                open(f, no, name);
+                Assert.Equal("S-" + run, get<ComboBox>(f, "cmbCardNo").Text);
+                Assert.Equal("10 [%]|50", get<TextBox>(f, "txtCoverageRate").Text + "|" + get<DataGridView>(f, "g1").Rows[0].Cells[7].Value);
+                mark(f, 0);
+                Assert.Equal("30.00", get<TextBox>(f, "txtInsurance").Text);
+            });
+            Assert.Empty(boxes);
+        }
+
         [Fact]
         public void ABillWithNoSubServiceMarkedIsRefused()
         {
