@@ -699,6 +699,8 @@ namespace Welsaren
             {
                 clickedId = 0;
             }
+            // The card's rate for the service picked before is not kept for this one.
+            txtCoverageRate.Text = "0.00";
             if (!cmbCardNo.Text.Equals("-Select One-"))
             {
                 try

@@ -320,7 +320,8 @@ namespace Welsaren.Tests
         /// <summary>
         /// A patient whose card's policy rates the X-ray 10 % and its PA VIEW 50 picks the X-ray:
         /// the coverage box shows the 10 %, the view its 50, and the marked view of 300 is covered
-        /// 30.00, with no message.
+        /// 30.00, with no message. A second X-ray that the policy does not rate, picked next, is
+        /// covered nothing.
         /// </summary>
         [Fact]
         public void APatientWithACardPicksARatedServiceAndIsShownItsInsurance()
@@ -329,7 +330,7 @@ namespace Welsaren.Tests
             List<string> boxes = new List<string>();
             string run = (DateTime.Now.Ticks % 100000).ToString();
             string no = PatientSearchTests.register("LEELA " + run, boxes);
-            string name = service();
+            string name = service(), other = service();
             scalar("insert into sponserCompanies(companyName) values(@p0); insert into cards(fCard) values(@p0)", "STAR " + run);
             int pmId = int.Parse(scalar("insert into policyMaster(companyId,cardId,calcId,fromDate,toDate,serviceOnly) select (select insId from sponserCompanies where companyName=@p0)," +
                 "(select cardId from cards where fCard=@p0),1,@p1,@p2,'N'; select max(pmId) from policyMaster", "STAR " + run, DateTime.Today.AddYears(-1), DateTime.Today.AddYears(1)));
@@ -345,6 +346,11 @@ namespace Welsaren.Tests
                 Assert.Equal("10 [%]|50", get<TextBox>(f, "txtCoverageRate").Text + "|" + get<DataGridView>(f, "g1").Rows[0].Cells[7].Value);
                 mark(f, 0);
                 Assert.Equal("30.00", get<TextBox>(f, "txtInsurance").Text);
+                ComboBox cmbService = get<ComboBox>(f, "cmbService");
+                cmbService.Text = other;
+                call(f, "cmbService_SelectedIndexChanged", cmbService);
+                mark(f, 0);
+                Assert.Equal("0.00|0|0.00", get<TextBox>(f, "txtCoverageRate").Text + "|" + get<DataGridView>(f, "g1").Rows[0].Cells[7].Value + "|" + get<TextBox>(f, "txtInsurance").Text);
             });
             Assert.Empty(boxes);
         }
