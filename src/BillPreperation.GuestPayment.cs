@@ -749,8 +749,7 @@ namespace Welsaren
         /// </summary>
         private void btnRemove3_Click(object sender, EventArgs e)
         {
-            // clickedId is set only by a click on a payment or refund row, so 0 means nothing is
-            // selected.
+            // clickedId stays 0 until a row is clicked, as on the Charges page's Remove.
             if (clickedId == 0)
             {
                 return;
